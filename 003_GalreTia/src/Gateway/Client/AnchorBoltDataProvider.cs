@@ -1,0 +1,314 @@
+using System;
+using System.Collections.Generic;
+using GalreTia.Gateway.Client.Data;
+using GalreTia.UBSM;
+using GalreTia.UBSM.General;
+using GalreTia.UBSM.Physical.Connections;
+
+namespace GalreTia.Gateway.Client
+{
+    /// <summary>
+    /// Provides anchor bolts from the gateway database. Database items are never removed; retiring
+    /// one marks it Obsolete and saves it again, so every read below filters Obsolete out.
+    /// </summary>
+    public class AnchorBoltDataProvider : IDataProvider<AnchorBoltOverviewItem, AnchorBoltItem>
+    {
+        /// <summary>
+        /// Gets or sets the database. This is the connection with the database layer.
+        /// </summary>
+        /// <value>
+        /// The database connection.
+        /// </value>
+        public Services.Database Database { get; set; }
+
+        /// <summary>
+        /// Gets the current database items.  This is the overview that is shown on startup where the items can be selected.
+        /// </summary>
+        /// <returns></returns>
+        public List<AnchorBoltOverviewItem> GetDatabaseItems()
+        {
+            List<AnchorBoltOverviewItem> result = new List<AnchorBoltOverviewItem>();
+            // With no database attached the overview is empty rather than an error.
+            if (Database != null)
+            {
+                List<AnchorBolt> dbresult = Database.GetAllAnchorBolts();
+                // A null list from the database gives an empty overview rather than an exception.
+                if (dbresult == null)
+                    return result;
+                AnchorBoltOverviewItem item;
+                foreach (AnchorBolt d in dbresult)
+                {
+                    // Obsolete rows still come back from the database and are kept out of the
+                    // overview here.
+                    if (d.Status != DatabaseStatus.Obsolete)
+                    {
+                        item = new AnchorBoltOverviewItem()
+                        {
+                            Location = ItemLocation.Database,
+                            State = ItemState.Existing,
+                            Data = new AnchorBoltDefinition()
+                            {
+                                Definition = d
+                            }
+                        };
+                        result.Add(item);
+                    }
+                }
+                List<VersionInformation> hist;
+                foreach (AnchorBoltOverviewItem i in result)
+                {
+                    // History is fetched per item in a second pass, one remote call per listed
+                    // item, so 40 live bolts cost 41 calls in all.
+                    hist = Database.GetAnchorBoltVersionInformation(i.ID);
+                    foreach (var h in hist)
+                    {
+                        i.History.Add(h);
+                    }
+                }
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Gets the item.  This is the overview part of the item, with only the references to the data part and state information.
+        /// </summary>
+        /// <param name="ID">The ID.</param>
+        /// <returns></returns>
+        public AnchorBoltOverviewItem GetDatabaseItem(Guid ID)
+        {
+            // This overload throws while the database is still updating, so that case never
+            // reaches the null checks below.
+            AnchorBoltItem dataitem = GetDatabaseItemData(ID);
+            if (dataitem != null)
+            {
+                // An item found but marked Obsolete is reported as absent, the same as a missing
+                // one.
+                if (dataitem.Definition.Status != DatabaseStatus.Obsolete)
+                {
+                    AnchorBoltOverviewItem result = new AnchorBoltOverviewItem()
+                    {
+                        Location = ItemLocation.Database,
+                        State = ItemState.Existing,
+                        Data = new AnchorBoltDefinition()
+                        {
+                            Definition = dataitem.Definition
+                        }
+                    };
+                    List<VersionInformation> hist = Database.GetAnchorBoltVersionInformation(result.ID);
+                    foreach (var h in hist)
+                    {
+                        result.History.Add(h);
+                    }
+                    return result;
+                }
+                // Both null returns mean either not found or retired; callers cannot tell which
+                // from the result.
+                return null;
+            }
+            return null;
+
+        }
+
+        /// <summary>
+        /// Gets the program items.  This includes standard items that are added to the program.
+        /// </summary>
+        /// <returns></returns>
+        public List<AnchorBoltItem> GetProgramItemDatas()
+        {
+            // No program-level anchor bolts exist, so this is always empty.
+            return new List<AnchorBoltItem>();
+        }
+
+        /// <summary>
+        /// Gets the project items.  This represents the inital items that should be loaded in the project at start up.  The user can always remove or edit items.  This method is not used for editing.
+        /// </summary>
+        /// <returns></returns>
+        public List<AnchorBoltItem> GetProjectItemDatas()
+        {
+            // No project-level anchor bolts are loaded at start up, so this is always empty.
+            return new List<AnchorBoltItem>();
+        }
+
+        /// <summary>
+        /// Gets the database item data.
+        /// </summary>
+        /// <param name="id">The identifier.</param>
+        /// <returns></returns>
+        public AnchorBoltItem GetDatabaseItemData(Guid id)
+        {
+            DatabaseResult result;
+            AnchorBoltItem i = GetDatabaseItemData(id, out result);
+            // Only UpdateInProgress is turned into an exception; NotFound and NoDatabase both
+            // return null.
+            if (result == DatabaseResult.UpdateInProgress)
+                throw new Exception("Data currently not found on Gateway: Gateway database is updating");
+            return i;
+        }
+
+        /// <summary>
+        /// Gets the database item data.
+        /// </summary>
+        /// <param name="id">The identifier.</param>
+        /// <param name="version">The master version number.</param>
+        /// <returns></returns>
+        public AnchorBoltItem GetDatabaseItemData(Guid id, int version)
+        {
+            AnchorBoltItem result = null;
+            if (Database != null)
+            {
+                AnchorBolt def = Database.GetAnchorBolt(id, version);
+                if (def != null)
+                {
+                    result = new AnchorBoltItem() { Definition = def };
+                }
+                // A missing version only throws if the database is not yet complete; once
+                // complete, a missing version returns null.
+                if (def == null && !Database.IsDatabaseComplete())
+                    throw new Exception("Data currently not found on Gateway: Gateway database is updating");
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Gets the database item version history.  It returns for each finished version a hash that can be used for comparison purposes.
+        /// </summary>
+        /// <param name="id">The identifier.</param>
+        /// <returns></returns>
+        public IEnumerable<VersionInformation> GetDatabaseItemHistory(Guid id)
+        {
+            if (Database != null)
+            {
+                return Database.GetAnchorBoltVersionInformation(id);
+            }
+            // Without a database an empty history is returned, never null.
+            return new List<VersionInformation>();
+        }
+
+        /// <summary>
+        /// Creates the item.  This is a copy of the data item and the overview item.
+        /// </summary>
+        /// <param name="data">The data.</param>
+        /// <param name="loc">The loc.</param>
+        /// <param name="itmstate">State of the itm.</param>
+        /// <returns></returns>
+        public AnchorBoltOverviewItem CreateItem(AnchorBoltItem data, ItemLocation loc, ItemState itmstate)
+        {
+            return new AnchorBoltOverviewItem()
+            {
+                Data = new AnchorBoltDefinition() { Definition = data.Definition.Clone() as AnchorBolt },
+                Location = loc,
+                State = itmstate
+            };
+        }
+
+        /// <summary>
+        /// Creates the new data item.  This is a new data item with default values.
+        /// </summary>
+        /// <returns></returns>
+        public AnchorBoltItem CreateNewData()
+        {
+            return new AnchorBoltItem() { Definition = new AnchorBolt() };
+        }
+
+        /// <summary>
+        /// Saves the item data in database.
+        /// </summary>
+        /// <param name="itm">The itm.</param>
+        public void SaveItemDataInDatabase(AnchorBoltItem itm)
+        {
+            if (Database != null)
+            {
+                // Does nothing when no database is attached, without reporting it.
+                Database.SaveAnchorBolt(itm.Definition);
+            }
+        }
+
+        /// <summary>
+        /// Saves the item data in program.
+        /// </summary>
+        /// <param name="itm">The itm.</param>
+        public void SaveItemDataInProgram(AnchorBoltItem itm)
+        {
+            //// Not supported
+        }
+
+        /// <summary>
+        /// Saves the item data in project.  Can also be used to save the current selection of the items in the project.
+        /// </summary>
+        /// <param name="itm">The itm.</param>
+        public void SaveItemDataInProject(AnchorBoltItem itm)
+        {
+        }
+
+        /// <summary>
+        /// Retires rather than removes: the caller's definition is changed to Obsolete in place and
+        /// then saved, so the caller's object stays Obsolete afterwards.
+        /// </summary>
+        public void DeleteItemDataInDatabase(AnchorBoltItem itm)
+        {
+            if (Database != null)
+            {
+                itm.Definition.Status = DatabaseStatus.Obsolete;
+                Database.SaveAnchorBolt(itm.Definition);
+            }
+        }
+
+        public void DeleteItemDataInProgram(AnchorBoltItem itm)
+        {
+            //// Not supported
+        }
+
+        public void DeleteItemDataInProject(AnchorBoltItem itm)
+        {
+        }
+
+        /// <summary>
+        /// Gets the database item data, with additional result.
+        /// </summary>
+        /// <param name="id">The identifier.</param>
+        /// <param name="result">The result.</param>
+        /// <returns></returns>
+        public AnchorBoltItem GetDatabaseItemData(Guid id, out DatabaseResult result)
+        {
+            // NotFound is the default; it stays when the item is absent and the database is
+            // complete.
+            result = DatabaseResult.NotFound;
+            AnchorBoltItem data = null;
+            if (Database != null)
+            {
+                AnchorBolt itm = Database.GetAnchorBolt(id);
+                if (itm != null)
+                {
+                    data = new AnchorBoltItem()
+                    {
+                        Definition = itm
+                    };
+                    result = DatabaseResult.Success;
+                }
+                else if (!Database.IsDatabaseComplete()) result = DatabaseResult.UpdateInProgress;
+            }
+            else result = DatabaseResult.NoDatabase;
+            return data;
+        }
+
+        /// <summary>
+        /// <para>Saves the item data in database by using a single database writing task.</para>
+        /// <para>If not implemented, an empty class can be provided.</para>
+        /// </summary>
+        /// <param name="itm">The itm list.</param>
+        public void SaveItemDataInDatabase(List<AnchorBoltItem> itm)
+        {
+            if (Database != null)
+            {
+                List<AnchorBolt> bolts = new List<AnchorBolt>();
+                // All definitions are sent in one SaveAnchorBolts call rather than one call per
+                // item.
+                foreach (var i in itm)
+                {
+                    bolts.Add(i.Definition);
+                }
+                Database.SaveAnchorBolts(bolts);
+            }
+        }
+    }
+}

@@ -1,0 +1,36 @@
+using System;
+using GW = GalreTia.Gateway.Client;
+using BD = GalreTia.UBSM.Analysis;
+
+namespace GalreTia.MVVM.UBSM.Analysis
+{
+  /// <summary>
+  /// Wraps a numeric property under a text key; equality compares wrapped data and throws on null.
+  /// </summary>
+  public class PropertyValue : GW.NotifyObject<BD.PropertyValue>, IEquatable<PropertyValue>
+  {
+    public bool Equals(PropertyValue other)
+    {
+      return this.Data.Equals(other.Data);
+    }
+
+    public Int32 ID
+    {
+      get { return this._data.ID; }
+      set { this._data.ID = value; this.OnPropertyChanged("ID"); }
+    }
+
+    public String Key
+    {
+      get { return this._data.Key; }
+      // Key is stored as given; empty or duplicate keys are not rejected here.
+      set { this._data.Key = value; this.OnPropertyChanged("Key"); }
+    }
+
+    public Double Value
+    {
+      get { return this._data.Value; }
+      set { this._data.Value = value; this.OnPropertyChanged("Value"); }
+    }
+  }
+}

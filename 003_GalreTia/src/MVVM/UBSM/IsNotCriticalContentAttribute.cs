@@ -1,0 +1,19 @@
+using System;
+using GalreTia.Gateway.Client;
+
+namespace GalreTia.MVVM.UBSM
+{
+	using UBSM = GalreTia.UBSM;
+
+	/// <summary>
+	/// Wrapper over the attribute type; it has no properties.
+	/// </summary>
+	public class IsNotCriticalContentAttribute : NotifyObject<UBSM.IsNotCriticalContentAttribute>, IEquatable<IsNotCriticalContentAttribute>
+	{
+		public bool Equals(IsNotCriticalContentAttribute other)
+		{
+			// Compares underlying data only.
+			return Data.Equals(other.Data);
+		}
+	}
+}

@@ -1,0 +1,10 @@
+namespace GalreTia.Instrumentation
+{
+    /// <summary>
+    /// Lets callers force buffered output to storage.
+    /// </summary>
+    public interface IFlushHelper
+    {
+        void Flush();
+    }
+}

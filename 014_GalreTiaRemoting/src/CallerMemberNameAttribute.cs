@@ -1,0 +1,8 @@
+using System;
+
+namespace GalreTia.Remoting
+{
+	internal class CallerMemberNameAttribute : Attribute
+	{
+	}
+}

@@ -1,0 +1,7 @@
+namespace GalreTia.Remoting
+{
+	public interface IPingable
+	{
+		void Ping();
+	}
+}

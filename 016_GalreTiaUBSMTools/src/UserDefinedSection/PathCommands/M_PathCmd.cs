@@ -1,0 +1,42 @@
+using System.Collections.Generic;
+using GalreTia.Math.LinAlg;
+
+
+namespace GalreTia.UBSM.Tools.UserDefinedSection.PathCommands
+{
+    /// <summary>
+    /// Move command that adds a single starting point to the path.
+    /// </summary>
+    internal class M_PathCmd : PathCommand
+    {
+        #region Private fields
+
+        private Vector2 _startPoint;
+
+        #endregion // Private fields
+
+
+        #region Constructor
+
+        internal M_PathCmd(bool absoluteOtherwiseRelative, Vector2 startPoint)
+            : base(CommandType.M_MOVE, absoluteOtherwiseRelative)
+        {
+            _startPoint = startPoint.Clone() as Vector2;
+        }
+
+        #endregion // Constructor
+
+
+        #region Public methods
+
+        protected override sealed void AddToPoints(Vector2 previousPoint, bool absoluteOtherwiseRelative, int numberOfDivisionsCurvedPath, ref List<Vector2> points)
+        {
+            // In either mode the start point is offset from the previous point. For a first move
+            // this starts at the origin, so it equals the given point.
+            Vector2 p = new Vector2(previousPoint.X + _startPoint.X, previousPoint.Y + _startPoint.Y);
+            points.Add(p);
+        }
+
+        #endregion // Public methods
+    }
+}

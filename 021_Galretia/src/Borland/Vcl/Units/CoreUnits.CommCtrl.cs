@@ -1,0 +1,8 @@
+namespace Borland.Vcl.Units {
+/// <summary>
+/// Empty holder kept so code referring to this unit still resolves.
+/// </summary>
+internal sealed class CommCtrl {
+}
+
+}

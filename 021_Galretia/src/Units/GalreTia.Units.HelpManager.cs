@@ -1,0 +1,9 @@
+namespace GalreTia.Units
+{
+    /// <summary>
+    /// Declares no members.
+    /// </summary>
+    public sealed class HelpManager
+    {
+    }
+}

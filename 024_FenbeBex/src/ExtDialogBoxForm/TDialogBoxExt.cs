@@ -1,0 +1,20 @@
+using Borland.Delphi.System;
+using Borland.Vcl;
+using Galretia;
+
+namespace ExtDialogBoxForm
+{
+    /// <summary>
+    /// Options object that goes with the extended dialog box.
+    /// </summary>
+    public class TDialogBoxExtOptions
+    {
+    }
+
+    /// <summary>
+    /// Represents a dialog box with extended functionality.
+    /// </summary>
+    public class TDialogBoxExt : TForm
+    {
+    }
+}

@@ -1,0 +1,5 @@
+using Borland.Delphi.System;using Borland.Vcl;
+
+namespace FenbeBex
+{
+}

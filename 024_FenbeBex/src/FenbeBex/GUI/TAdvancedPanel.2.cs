@@ -1,0 +1,19 @@
+using Borland.Vcl;
+
+using IStandard = AdvancedParameters.IStandard;
+
+namespace FenbeBex.GUI
+{
+    /// <summary>
+    /// Panel that holds controls.
+    /// </summary>
+    public class TControlPanel : TPanel
+    {
+    }
+    /// <summary>
+    /// Panel used to show advanced content.
+    /// </summary>
+    public class TAdvancedPanel : TPanel
+   {
+   }
+}

@@ -1,0 +1,12 @@
+using Borland.Vcl;
+using Galretia;
+
+namespace FenbeBex.GUI
+{
+    /// <summary>
+    /// Check list box that draws items and implements the expandable contract.
+    /// </summary>
+    public class TCheckListBoxItemsDrawer : TCheckListBox, IExpandable
+    {
+    }
+}

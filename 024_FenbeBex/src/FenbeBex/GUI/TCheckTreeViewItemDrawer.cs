@@ -1,0 +1,13 @@
+using Galretia;
+using GalreTia.UBSM.FenbeBex;
+using Borland.Vcl;
+
+namespace FenbeBex.GUI
+{
+    /// <summary>
+    /// Item drawer that implements the check tree view item drawer contract.
+    /// </summary>
+    public class TCheckTreeViewItemDrawer : GalreTia.UBSM.FenbeBex.ICheckTreeViewItemDrawer
+    {
+    }
+}

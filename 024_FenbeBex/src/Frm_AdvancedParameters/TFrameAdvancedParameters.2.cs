@@ -1,0 +1,15 @@
+using Standards = AdvancedParameters.Standards;
+using AdvancedParameters;
+using Borland.Delphi.System;
+using Borland.Vcl;
+using GalreTia.Math;
+
+namespace Frm_AdvancedParameters
+{
+    /// <summary>
+    /// Abstract base frame for advanced parameter frames.
+    /// </summary>
+    public abstract class TFrameAdvancedParameters : TFrame
+    {
+    }
+}

@@ -1,0 +1,26 @@
+using System;
+using global::GalreTia.UBSM.General;
+using global::GalreTia.UBSM.Units;
+using global::Borland.Vcl;
+namespace Frm_ThermalProperties.Units
+{
+  public sealed class Frm_ThermalProperties
+  {
+    #region classes
+    
+    private sealed class TThermalPropertiesFrame : global::Borland.Vcl.TForm
+    {
+    }
+
+    #endregion classes
+
+    #region constants
+    /// <summary>
+    /// This marker is two dashes, unlike the single "-" that Common.SetPropertyEdit writes for
+    /// missing values.
+    /// </summary>
+    static internal readonly global::System.String EMPTY = "--";
+    
+    #endregion constants
+  }
+}

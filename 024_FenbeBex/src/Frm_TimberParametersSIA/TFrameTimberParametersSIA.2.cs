@@ -1,0 +1,14 @@
+using Borland.Vcl;
+using Borland.Delphi.System;
+
+using Galretia;
+
+namespace Frm_TimberParametersSIA
+{
+    /// <summary>
+    /// Timber parameter frame variant built on the shared timber base frame.
+    /// </summary>
+    public class TFrameTimberParametersSIA : Frm_TimberParameters.TFrameTimberParameters
+    {
+    }
+}

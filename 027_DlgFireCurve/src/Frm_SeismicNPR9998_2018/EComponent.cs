@@ -1,0 +1,50 @@
+using System.Windows.Forms;
+using PascalCompatible;
+using Borland.Delphi;
+using Borland.Delphi.Arrays;
+using Borland.Delphi.Classes;
+using Borland.Vcl;
+using Borland.Vcl.Classes;
+using Borland.Vcl.IB;
+using Borland.Vcl.Buttons;
+using Borland.Vcl.Dialogs;
+using Borland.Vcl.Grids;
+using Borland.Vcl.StdCtrls;
+using Borland.Vcl.Controls;
+using Borland.Vcl.Forms;
+using Borland.Vcl.Windows;
+using Borland.Vcl.WinUtils;
+using Borland.Vcl.GraphicsClasses;
+using Borland.Vcl.Graphics;
+using Borland.Vcl.Messages;
+using Borland.Vcl;
+using Galretia;
+using Diamonds;
+using Language;
+namespace Frm_SeismicNPR9998_2018
+{
+	/// <summary>
+	/// Components of the 2018 NPR 9998 frame. Unlike the older enum, this one includes TDh, TDv and
+	/// the importance entries.
+	/// </summary>
+	public enum EComponent : byte
+	{
+		agS,
+		agSv,
+		p,
+		importance,
+		qu,
+		qv,
+		qw,
+		TBh,
+		TCh,
+		TDh,
+		TBv,
+		TCv,
+		TDv,
+		/// <summary>
+		/// Keep as the final value.
+		/// </summary>
+		none
+	}
+}

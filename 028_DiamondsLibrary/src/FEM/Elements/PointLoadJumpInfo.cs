@@ -1,0 +1,9 @@
+namespace DiamondsLibrary.FEM.Elements
+{
+    public enum PointLoadJumpInfo
+    {
+        No, 
+        Yes, 
+        WithoutJump
+    };
+}

@@ -1,0 +1,10 @@
+namespace ReinforcementDesign.JSON
+{
+    /**
+     * Abstract JSON type
+     **/
+    public interface JsonSerializable
+    {
+        JsonValue toJSON();
+    }
+}

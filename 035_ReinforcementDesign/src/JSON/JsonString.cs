@@ -1,0 +1,47 @@
+using System;
+using System.Text;
+
+namespace ReinforcementDesign.JSON
+{
+    public class JsonString : JsonValue
+    {
+        public string value;
+
+        public JsonString()
+        {
+            this.value = "";
+        }
+
+        /// <summary>
+        /// A null string is stored as "", so ToString never receives a null value.
+        /// </summary>
+        public JsonString(String str)
+        {
+            if (str == null) str = "";
+            this.value = str;
+        }
+
+        public override String ToString()
+        {
+            // Only backslash and quote are escaped, so control characters are written out raw.
+            string str = value.Replace("\\", "\\\\");
+            str = str.Replace("\"", "\\\"");
+            return "\"" + str + "\"";
+
+        }
+
+        public override void build(StringBuilder sb)
+        {
+            sb.Append(this.ToString());
+        }
+
+        /// <summary>
+        /// A null JsonString, such as a missing key cast to string, converts to null.
+        /// </summary>
+        public static implicit operator string (JsonString str)
+        {
+            return str.value;
+        }
+
+    }
+}

@@ -1,0 +1,17 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Security;
+
+namespace Borland.Vcl.Units
+{
+	internal sealed class Windows
+	{
+		/// <summary>
+		/// Returns a zero handle when no window matches; the error code is then available because
+		/// SetLastError is set.
+		/// </summary>
+		[DllImport("user32.dll", EntryPoint = "FindWindow", CharSet = CharSet.Auto, SetLastError = true), SuppressUnmanagedCodeSecurity]
+		[return: Borland.Vcl.THandle]
+		internal static extern IntPtr FindWindow(string lpClassName, string lpWindowName);
+	}
+}
