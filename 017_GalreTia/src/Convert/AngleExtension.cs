@@ -5,7 +5,7 @@ namespace GalreTia.Convert
     public static class AngleExtension
     {
         // PI / 180
-        private const double PiOver180 = Math.PI / 180.0;
+        private const double PiOver180 = System.Math.PI / 180.0;
 
         /// <summary>
         /// Example: 180 degrees gives PI radians.

@@ -6,12 +6,12 @@ namespace GalreTia.Convert
     {
         public static double Round(this double value, int decimals = 5)
         {
-            return Math.Round(value, decimals);
+            return System.Math.Round(value, decimals);
         }
 
         public static double Abs(this double value)
         {
-            return Math.Abs(value);
+            return System.Math.Abs(value);
         }
 
         /// <summary>

@@ -12,7 +12,7 @@ namespace GalreTia.Convert
         public static Guid ToGuid(this long value)
         {
             var bytes = new byte[16];
-            BitConverter.GetBytes( value ).Reverse().ToArray().CopyTo( bytes, 8 );
+            Enumerable.Reverse( BitConverter.GetBytes( value ) ).ToArray().CopyTo( bytes, 8 );
             return new Guid( bytes );
         }
 
@@ -22,7 +22,7 @@ namespace GalreTia.Convert
         public static Guid ToGuid(this int value)
         {
             var bytes = new byte[16];
-            BitConverter.GetBytes( value ).Reverse().ToArray().CopyTo( bytes, 12 );
+            Enumerable.Reverse( BitConverter.GetBytes( value ) ).ToArray().CopyTo( bytes, 12 );
             return new Guid( bytes );
         }
     }

@@ -7,7 +7,7 @@ namespace GalreTia.Convert
         public static int Abs(this int value)
         {
             // Math.Abs throws OverflowException for int.MinValue.
-            return Math.Abs(value);
+            return System.Math.Abs(value);
         }
 
         public static int ClampMin(this int value, int min)

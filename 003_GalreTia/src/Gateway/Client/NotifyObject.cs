@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Reflection;
 using GalreTia.UBSM.General;
+using static GalreTia.MVVM.Tools.Types;
 
 namespace GalreTia.Gateway.Client
 {
@@ -46,43 +47,6 @@ namespace GalreTia.Gateway.Client
             Initialize();
         }
 
-        /// <summary>
-        /// Walks the interfaces, the type itself and then its base chain, because a closed generic
-        /// like NotifyObject&lt;Foo&gt; is not assignable to the open definition through
-        /// Type.IsAssignableFrom.
-        /// </summary>
-        private static bool IsAssignableToGenericType(Type givenType, Type genericType)
-        {
-            Type[] interfaceTypes = givenType.GetInterfaces();
-
-            foreach (Type it in interfaceTypes)
-            {
-                if (it.IsGenericType && it.GetGenericTypeDefinition() == genericType)
-                    return true;
-            }
-
-            if (givenType.IsGenericType && givenType.GetGenericTypeDefinition() == genericType)
-                return true;
-
-            Type baseType = givenType.BaseType;
-            if (baseType == null)
-                return false;
-
-            return IsAssignableToGenericType(baseType, genericType);
-        }
-        /// <summary>
-        /// Exact match only; an interface reached only through another generic instantiation must
-        /// be the same closed type to count.
-        /// </summary>
-        private static bool ImplementsInterface(Type giventype, Type interfaceType)
-        {
-            foreach (Type t in giventype.GetInterfaces())
-            {
-                if (t == interfaceType)
-                    return true;
-            }
-            return false;
-        }
         /// <summary>
         /// Make sure that all properties are notified when one of them is changed such that the UI will be refreshed.
         /// </summary>

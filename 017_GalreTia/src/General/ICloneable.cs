@@ -1,0 +1,7 @@
+namespace GalreTia.General
+{
+    public interface ICloneable<T>
+    {
+        T Clone();
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace GalreTia.Random
+{
+    public interface IGuidGenerator
+    {
+        Guid Create();
+    }
+}
