@@ -3,9 +3,9 @@ namespace GalreTia.Instrumentation
     public class DebugLogger : WriteLineLogger
     {
         /// <summary>
-        /// Filters and formats like any logger, but discards the output.
+        /// Sends each accepted line to the debug output.
         /// </summary>
-        public DebugLogger(LogLevel allowedLevels, bool showTimestamp = false) : base(allowedLevels, s => { }, showTimestamp)
+        public DebugLogger(LogLevel allowedLevels, bool showTimestamp = false) : base(allowedLevels, s => System.Diagnostics.Debug.WriteLine(s), showTimestamp)
         {
         }
     }
