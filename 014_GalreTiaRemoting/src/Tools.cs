@@ -19,6 +19,15 @@ namespace GalreTia.Remoting
 			return account;
 		}
 
+		/// <summary>
+		/// Mono's IPC channel, a Unix socket guarded by its file permissions, can't be secured by
+		/// the remoting runtime; where the channel is securable the requested security applies.
+		/// </summary>
+		private static void RegisterChannel(IChannel channel, bool ensureSecurity)
+		{
+			ChannelServices.RegisterChannel(channel, ensureSecurity && channel is ISecurableChannel);
+		}
+
 		#region Ipc channels
 
 		public static void RegisterIPCChannel(string portName, string channelName, int priority, string urlContains, bool ensureSecurity)
@@ -45,7 +54,7 @@ namespace GalreTia.Remoting
 			};
 
 			var channel = new IpcChannel(properties, clientSink, serverSink);
-			ChannelServices.RegisterChannel(channel, ensureSecurity);
+			RegisterChannel(channel, ensureSecurity);
 		}
 
 		public static void RegisterTCPChannel(string portName, string channelName, string urlContains)
@@ -95,7 +104,7 @@ namespace GalreTia.Remoting
 
 			var channel = new IpcChannel(properties, null, serverSink);
 
-			ChannelServices.RegisterChannel(channel, true);
+			RegisterChannel(channel, true);
 			RemotingServices.Marshal(service, "RemoteObject.rem");
 		}
 	}
