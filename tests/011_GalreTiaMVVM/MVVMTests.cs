@@ -2,7 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
+using System.Collections.Specialized;
+using System.Data;
 using GalreTia.MVVM;
+using GalreTia.MVVM.Database;
 using Xunit;
 
 namespace Tests.GalreTiaMVVM
@@ -126,6 +129,33 @@ namespace Tests.GalreTiaMVVM
         {
             Assert.Equal("round", EnumUtil.GetAttribute<DescriptionAttribute>(Shape.Circle).Description);
             Assert.Null(EnumUtil.GetAttribute<DescriptionAttribute>(Shape.Square));
+        }
+    }
+
+    public class SqlServerHelperTests
+    {
+        [Fact]
+        public void FactoryAndCommandPrepareSqlWithoutAServer()
+        {
+            Factory.AddConnectionStrings(new StringCollection { "Main; Server=a;Database=b" });
+            Factory.UpdateSQLInstance("new");
+            Assert.Equal("new", Factory.GetSQLInstance());
+            Assert.Equal("Server=new;Database=b", Factory.CreateConnection("Main").ConnectionString);
+
+            var procedure = new Command(Factory.CreateConnection("Main"), GalreTia.MVVM.Database.CommandType.StoredProcedure);
+            Assert.Equal(System.Data.CommandType.StoredProcedure, procedure.SQLCommand.CommandType);
+            var text = new Command(Factory.CreateConnection("Main"));
+            Assert.Equal(GalreTia.MVVM.Database.CommandType.NonQuery, text.Type);
+            Assert.Equal(System.Data.CommandType.Text, text.SQLCommand.CommandType);
+
+            text.AddParameter("@kind", ConsoleColor.Red);
+            text.AddParameter("@none", null);
+            Assert.Equal("Red", Assert.Single(text.SQLCommand.Parameters.Cast<IDataParameter>()).Value);
+            Assert.Throws<ArgumentException>(() => text.AddParameter("@bad", 1.5m));
+            text.AddOutputParameter("@id", typeof(int), "@parent");
+            Assert.Equal("@parent", text.OutputParameter);
+            Assert.Throws<Exception>(() => text.AddOutputParameter("@other", typeof(int)));
+            Assert.True(new List<Command>().ExecuteTransaction());
         }
     }
 }
