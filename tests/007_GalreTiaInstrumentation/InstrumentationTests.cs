@@ -7,6 +7,13 @@ using Xunit;
 
 namespace Tests.GalreTiaInstrumentation
 {
+    // Console.Out and the trace listeners are process-wide: these tests run alone.
+    [CollectionDefinition("Console", DisableParallelization = true)]
+    public class ConsoleCollection
+    {
+    }
+
+    [Collection("Console")]
     public class LoggerTests
     {
         [Fact]
