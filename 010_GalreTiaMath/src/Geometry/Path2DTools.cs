@@ -109,8 +109,8 @@ namespace GalreTia.Math.Geometry
         {
             Containing,
             Outside,
-            Collision
-
+            Collision,
+            DISJOINT = Outside
         }
 
         #endregion Types
