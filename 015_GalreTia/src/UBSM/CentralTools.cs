@@ -78,7 +78,7 @@ namespace GalreTia.UBSM
         /// Decides clonability from the declared T, not the runtime item; a null item throws when T
         /// is ICloneable, and a null src throws.
         /// </summary>
-        public static List<T> CloneList<T>(List<T> src)
+        public static List<T> CloneList<T>(this List<T> src)
         {
             List<T> output = new List<T>();
             foreach (T item in src)
@@ -95,7 +95,7 @@ namespace GalreTia.UBSM
         /// </summary>
         public static bool CompareDouble(double val1, double val2, double precision = 1E-9)
         {
-            return Math.Abs(val1 - val2) < precision;
+            return System.Math.Abs(val1 - val2) < precision;
         }
 
         /// <summary>
@@ -242,6 +242,32 @@ namespace GalreTia.UBSM
             {
                 return false;
             }
+        }
+        public static bool AreEqual<T>(this List<T> list1, List<T> list2, bool exactListCheck = true)
+        {
+            return AreEqual((object)list1, list2, exactListCheck);
+        }
+
+        public static bool AreEqualContent<T>(this List<T> list1, List<T> list2, bool exactListCheck = true)
+        {
+            return AreEqualContent((object)list1, list2, exactListCheck);
+        }
+
+        /// <summary>
+        /// Lists whose item types may differ, compared item by item in order.
+        /// </summary>
+        public static bool AreEqual<T1, T2>(IEnumerable<T1> list1, IEnumerable<T2> list2, bool exactListCheck = true)
+        {
+            return AreEqual(list1.Cast<object>().ToList(), list2.Cast<object>().ToList(), exactListCheck);
+        }
+
+        /// <summary>
+        /// Content form of the above; its callers' lists are marked [IgnoreOrderForContent], so by
+        /// default the order of the items does not count.
+        /// </summary>
+        public static bool AreEqualContent<T1, T2>(IEnumerable<T1> list1, IEnumerable<T2> list2, bool exactListCheck = false)
+        {
+            return AreEqualContent(list1.Cast<object>().ToList(), list2.Cast<object>().ToList(), exactListCheck);
         }
         #endregion // "Static - Comparison"
     }

@@ -54,12 +54,12 @@ namespace GalreTia.UBSM
 
         public static string ConvertByteArrayToString(byte[] value)
         {
-            return Convert.ToBase64String(value);
+            return System.Convert.ToBase64String(value);
         }
 
         public static byte[] ConvertStringToByteArray(string value)
         {
-            return Convert.FromBase64String(value);
+            return System.Convert.FromBase64String(value);
         }
 
         /// <summary>

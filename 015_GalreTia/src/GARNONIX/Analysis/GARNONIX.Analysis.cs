@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
-using GalreTia.GARNONIX;
-using GalreTia.GARNONIX.General;
-using GalreTia.GARNONIX.Math;
+using GalreTia.UBSM;
+using GalreTia.UBSM.General;
+using GalreTia.UBSM.Math;
 
-namespace GalreTia.GARNONIX.Analysis
+namespace GalreTia.UBSM.Analysis
 {
     /// <summary>
     /// A function over points with quantities on both axes. ID is kept for storage only and stays

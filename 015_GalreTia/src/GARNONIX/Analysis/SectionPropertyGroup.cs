@@ -1,8 +1,8 @@
-namespace GalreTia.GARNONIX.Analysis
+namespace GalreTia.UBSM.Analysis
 {
     using System;
     using System.Collections.Generic;
-    using GalreTia.GARNONIX.General;
+    using GalreTia.UBSM.General;
 
     [Serializable]
     [CheckEqualContent]
@@ -52,7 +52,7 @@ namespace GalreTia.GARNONIX.Analysis
             SectionPropertyGroup clone = new SectionPropertyGroup();
             clone.ID = this.ID;
             clone.Standard = this.Standard;
-            clone.MaterialOverrides = InternalTools.CloneList<GalreTia.GARNONIX.General.GuidMapItem>(this.MaterialOverrides);
+            clone.MaterialOverrides = InternalTools.CloneList<GalreTia.UBSM.General.GuidMapItem>(this.MaterialOverrides);
             clone.Description = (AliasedString)this.Description.Clone();
             clone.UserDefined = this.UserDefined;
             clone.Values = InternalTools.CloneList<PropertyValue>(this.Values);

@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 
-using GalreTia.GARNONIX.General;
+using GalreTia.UBSM.General;
 
-namespace GalreTia.GARNONIX.Analysis
+namespace GalreTia.UBSM.Analysis
 {
 	/// <summary>
 	/// A class the contains the settings for an analysis.

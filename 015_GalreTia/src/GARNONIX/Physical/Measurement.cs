@@ -1,9 +1,9 @@
 using System;
 using System.Globalization;
-using GalreTia.HashAlgorithms;
-using GalreTia.GARNONIX.General;
+using GalreTia.UBSM;
+using GalreTia.UBSM.General;
 
-namespace GalreTia.GARNONIX.Physical
+namespace GalreTia.UBSM.Physical
 {
     [Serializable]
     [CheckEqualContent]

@@ -1,6 +1,6 @@
 using System;
 
-namespace GalreTia.GARNONIX.Visualisation
+namespace GalreTia.UBSM.Visualisation
 {
     [Serializable]
     public class Color : ICloneable, IEquatable<Color>, IHasheable

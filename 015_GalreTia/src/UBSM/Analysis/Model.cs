@@ -7,7 +7,7 @@ using GalreTia.UBSM.Analysis.Results;
 using GalreTia.UBSM.Analysis.Fire;
 using GalreTia.UBSM.Analysis.Loads;
 using GalreTia.UBSM.General;
-using GalreTia.UBSM.Miscalenous;
+using GalreTia.UBSM.General;
 
 namespace GalreTia.UBSM.Analysis
     {

@@ -1,6 +1,6 @@
 using System;
 
-using GalreTia.UBSM.Data.Algebra;
+using GalreTia.UBSM.General;
 
 namespace GalreTia.UBSM.Math
 {

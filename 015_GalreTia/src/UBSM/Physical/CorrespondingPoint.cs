@@ -66,11 +66,11 @@ namespace GalreTia.UBSM.Physical
         public int GetStaticHashCode()
         {
             uint hash = 47;
-            hash = (65447 * hash) + (uint)GalreTia.HashAlgorithms.ExternalTools.GetStaticHashCode(this.IsReversed);
-            hash = (65447 * hash) + (uint)GalreTia.HashAlgorithms.ExternalTools.GetStaticHashCode(this.BeginPoint);
+            hash = (65447 * hash) + (uint)GalreTia.UBSM.ExternalTools.GetStaticHashCode(this.IsReversed);
+            hash = (65447 * hash) + (uint)GalreTia.UBSM.ExternalTools.GetStaticHashCode(this.BeginPoint);
             uint endPointsHash = 47;
             if (this.EndPoints != null)
-                for (int i = 0; i < this.EndPoints.Count; i++) endPointsHash = (66359 * endPointsHash) + (uint)GalreTia.HashAlgorithms.ExternalTools.GetStaticHashCode(this.EndPoints[i]);
+                for (int i = 0; i < this.EndPoints.Count; i++) endPointsHash = (66359 * endPointsHash) + (uint)GalreTia.UBSM.ExternalTools.GetStaticHashCode(this.EndPoints[i]);
             hash = (65447 * hash) + endPointsHash;
             return (int)hash;
         }
@@ -93,11 +93,11 @@ namespace GalreTia.UBSM.Physical
         public int GetContentHashCode()
         {
             uint hash = 47;
-            hash = (65447 * hash) + (uint)GalreTia.HashAlgorithms.ExternalTools.GetStaticHashCode(this.IsReversed);
-            hash = (65447 * hash) + (uint)GalreTia.HashAlgorithms.ExternalTools.GetStaticHashCode(this.BeginPoint);
+            hash = (65447 * hash) + (uint)GalreTia.UBSM.ExternalTools.GetStaticHashCode(this.IsReversed);
+            hash = (65447 * hash) + (uint)GalreTia.UBSM.ExternalTools.GetStaticHashCode(this.BeginPoint);
             uint endPointsHash = 47;
             if (this.EndPoints != null)
-                for (int i = 0; i < this.EndPoints.Count; i++) endPointsHash += (uint)GalreTia.HashAlgorithms.ExternalTools.GetStaticHashCode(this.EndPoints[i]);
+                for (int i = 0; i < this.EndPoints.Count; i++) endPointsHash += (uint)GalreTia.UBSM.ExternalTools.GetStaticHashCode(this.EndPoints[i]);
             hash = (65447 * hash) + endPointsHash;
             return (int)hash;
         }
@@ -109,11 +109,11 @@ namespace GalreTia.UBSM.Physical
         public int GetCriticalContentHashCode()
         {
             uint hash = 47;
-            hash = (65447 * hash) + (uint)GalreTia.HashAlgorithms.ExternalTools.GetStaticHashCode(this.IsReversed);
-            hash = (65447 * hash) + (uint)GalreTia.HashAlgorithms.ExternalTools.GetStaticHashCode(this.BeginPoint);
+            hash = (65447 * hash) + (uint)GalreTia.UBSM.ExternalTools.GetStaticHashCode(this.IsReversed);
+            hash = (65447 * hash) + (uint)GalreTia.UBSM.ExternalTools.GetStaticHashCode(this.BeginPoint);
             uint endPointsHash = 47;
             if (this.EndPoints != null)
-                for (int i = 0; i < this.EndPoints.Count; i++) endPointsHash += (uint)GalreTia.HashAlgorithms.ExternalTools.GetStaticHashCode(this.EndPoints[i]);
+                for (int i = 0; i < this.EndPoints.Count; i++) endPointsHash += (uint)GalreTia.UBSM.ExternalTools.GetStaticHashCode(this.EndPoints[i]);
             hash = (65447 * hash) + endPointsHash;
             return (int)hash;
         }

@@ -89,21 +89,21 @@ namespace GalreTia.UBSM.Physical
         public int GetStaticHashCode()
         {
             uint hash = 173;
-            hash = (65111 * hash) + (uint)GalreTia.HashAlgorithms.ExternalTools.GetStaticHashCode(this.SectionID);
-            hash = (65111 * hash) + (uint)GalreTia.HashAlgorithms.ExternalTools.GetStaticHashCode(this.Version);
-            hash = (65111 * hash) + (uint)GalreTia.HashAlgorithms.ExternalTools.GetStaticHashCode(this.ReferencePoint);
+            hash = (65111 * hash) + (uint)GalreTia.UBSM.ExternalTools.GetStaticHashCode(this.SectionID);
+            hash = (65111 * hash) + (uint)GalreTia.UBSM.ExternalTools.GetStaticHashCode(this.Version);
+            hash = (65111 * hash) + (uint)GalreTia.UBSM.ExternalTools.GetStaticHashCode(this.ReferencePoint);
             // Hashes the culture-invariant "G" text of Angle, so the value does not change with
             // the current thread culture.
-            hash = (65111 * hash) + (uint)GalreTia.HashAlgorithms.ExternalTools.GetStaticHashCode(this.Angle.ToString("G", System.Globalization.CultureInfo.InvariantCulture));
-            hash = (65111 * hash) + (uint)GalreTia.HashAlgorithms.ExternalTools.GetStaticHashCode(this.IsOpening);
-            hash = (65111 * hash) + (uint)GalreTia.HashAlgorithms.ExternalTools.GetStaticHashCode(this.MirroredZ);
+            hash = (65111 * hash) + (uint)GalreTia.UBSM.ExternalTools.GetStaticHashCode(this.Angle.ToString("G", System.Globalization.CultureInfo.InvariantCulture));
+            hash = (65111 * hash) + (uint)GalreTia.UBSM.ExternalTools.GetStaticHashCode(this.IsOpening);
+            hash = (65111 * hash) + (uint)GalreTia.UBSM.ExternalTools.GetStaticHashCode(this.MirroredZ);
             uint materialOverridesHash = 47;
             if (this.MaterialOverrides != null)
-                for (int i = 0; i < this.MaterialOverrides.Count; i++) materialOverridesHash = (66359 * materialOverridesHash) + (uint)GalreTia.HashAlgorithms.ExternalTools.GetStaticHashCode(this.MaterialOverrides[i]);
+                for (int i = 0; i < this.MaterialOverrides.Count; i++) materialOverridesHash = (66359 * materialOverridesHash) + (uint)GalreTia.UBSM.ExternalTools.GetStaticHashCode(this.MaterialOverrides[i]);
             hash = (65111 * hash) + materialOverridesHash;
             uint tagsHash = 47;
             if (this.Tags != null)
-                for (int i = 0; i < this.Tags.Count; i++) tagsHash = (66359 * tagsHash) + (uint)GalreTia.HashAlgorithms.ExternalTools.GetStaticHashCode(this.Tags[i]);
+                for (int i = 0; i < this.Tags.Count; i++) tagsHash = (66359 * tagsHash) + (uint)GalreTia.UBSM.ExternalTools.GetStaticHashCode(this.Tags[i]);
             hash = (65111 * hash) + tagsHash;
             return (int)hash;
         }
@@ -141,12 +141,12 @@ namespace GalreTia.UBSM.Physical
         {
             //No ID
             uint hash = 173;
-            hash = (65111 * hash) + (uint)GalreTia.HashAlgorithms.ExternalTools.GetStaticHashCode(this.SectionID);
+            hash = (65111 * hash) + (uint)GalreTia.UBSM.ExternalTools.GetStaticHashCode(this.SectionID);
             //No version
-            hash = (65111 * hash) + (uint)GalreTia.HashAlgorithms.ExternalTools.GetStaticHashCode(this.ReferencePoint);
-            hash = (65111 * hash) + (uint)GalreTia.HashAlgorithms.ExternalTools.GetStaticHashCode(this.Angle.ToString("G", System.Globalization.CultureInfo.InvariantCulture));
-            hash = (65111 * hash) + (uint)GalreTia.HashAlgorithms.ExternalTools.GetStaticHashCode(this.IsOpening);
-            hash = (65111 * hash) + (uint)GalreTia.HashAlgorithms.ExternalTools.GetStaticHashCode(this.MirroredZ);
+            hash = (65111 * hash) + (uint)GalreTia.UBSM.ExternalTools.GetStaticHashCode(this.ReferencePoint);
+            hash = (65111 * hash) + (uint)GalreTia.UBSM.ExternalTools.GetStaticHashCode(this.Angle.ToString("G", System.Globalization.CultureInfo.InvariantCulture));
+            hash = (65111 * hash) + (uint)GalreTia.UBSM.ExternalTools.GetStaticHashCode(this.IsOpening);
+            hash = (65111 * hash) + (uint)GalreTia.UBSM.ExternalTools.GetStaticHashCode(this.MirroredZ);
             //No material overrides
             uint tagsHash = 47;
             if (this.Tags != null)
@@ -160,11 +160,11 @@ namespace GalreTia.UBSM.Physical
         public int GetCriticalContentHashCode()
         {
             uint hash = 173;
-            hash = (65111 * hash) + (uint)GalreTia.HashAlgorithms.ExternalTools.GetStaticHashCode(this.SectionID);
-            hash = (65111 * hash) + (uint)GalreTia.HashAlgorithms.ExternalTools.GetStaticHashCode(this.ReferencePoint);
-            hash = (65111 * hash) + (uint)GalreTia.HashAlgorithms.ExternalTools.GetStaticHashCode(this.Angle.ToString("G", System.Globalization.CultureInfo.InvariantCulture));
-            hash = (65111 * hash) + (uint)GalreTia.HashAlgorithms.ExternalTools.GetStaticHashCode(this.IsOpening);
-            hash = (65111 * hash) + (uint)GalreTia.HashAlgorithms.ExternalTools.GetStaticHashCode(this.MirroredZ);
+            hash = (65111 * hash) + (uint)GalreTia.UBSM.ExternalTools.GetStaticHashCode(this.SectionID);
+            hash = (65111 * hash) + (uint)GalreTia.UBSM.ExternalTools.GetStaticHashCode(this.ReferencePoint);
+            hash = (65111 * hash) + (uint)GalreTia.UBSM.ExternalTools.GetStaticHashCode(this.Angle.ToString("G", System.Globalization.CultureInfo.InvariantCulture));
+            hash = (65111 * hash) + (uint)GalreTia.UBSM.ExternalTools.GetStaticHashCode(this.IsOpening);
+            hash = (65111 * hash) + (uint)GalreTia.UBSM.ExternalTools.GetStaticHashCode(this.MirroredZ);
             uint tagsHash = 47;
             if (this.Tags != null)
             {
@@ -312,28 +312,28 @@ namespace GalreTia.UBSM.Physical
         public int GetStaticHashCode()
         {
             uint hash = 181;
-            hash = (65269 * hash) + (uint)GalreTia.HashAlgorithms.ExternalTools.GetStaticHashCode(ID);
-            hash = (65269 * hash) + (uint)GalreTia.HashAlgorithms.ExternalTools.GetStaticHashCode(this.Name);
-            hash = (65269 * hash) + (uint)GalreTia.HashAlgorithms.ExternalTools.GetStaticHashCode(this.ProductionMethod);
+            hash = (65269 * hash) + (uint)GalreTia.UBSM.ExternalTools.GetStaticHashCode(ID);
+            hash = (65269 * hash) + (uint)GalreTia.UBSM.ExternalTools.GetStaticHashCode(this.Name);
+            hash = (65269 * hash) + (uint)GalreTia.UBSM.ExternalTools.GetStaticHashCode(this.ProductionMethod);
             uint pointsHash = 47;
             if (this.Points != null)
-                for (int i = 0; i < this.Points.Count; i++) pointsHash = (66359 * pointsHash) + (uint)GalreTia.HashAlgorithms.ExternalTools.GetStaticHashCode(this.Points[i]);
+                for (int i = 0; i < this.Points.Count; i++) pointsHash = (66359 * pointsHash) + (uint)GalreTia.UBSM.ExternalTools.GetStaticHashCode(this.Points[i]);
             hash = (65269 * hash) + pointsHash;
             uint linesHash = 47;
             if (this.Lines != null)
-                for (int i = 0; i < this.Lines.Count; i++) linesHash = (66359 * linesHash) + (uint)GalreTia.HashAlgorithms.ExternalTools.GetStaticHashCode(this.Lines[i]);
+                for (int i = 0; i < this.Lines.Count; i++) linesHash = (66359 * linesHash) + (uint)GalreTia.UBSM.ExternalTools.GetStaticHashCode(this.Lines[i]);
             hash = (65269 * hash) + linesHash;
             uint surfacesHash = 47;
             if (this.Surfaces != null)
-                for (int i = 0; i < this.Surfaces.Count; i++) surfacesHash = (66359 * surfacesHash) + (uint)GalreTia.HashAlgorithms.ExternalTools.GetStaticHashCode(this.Surfaces[i]);
+                for (int i = 0; i < this.Surfaces.Count; i++) surfacesHash = (66359 * surfacesHash) + (uint)GalreTia.UBSM.ExternalTools.GetStaticHashCode(this.Surfaces[i]);
             hash = (65269 * hash) + surfacesHash;
             uint sectionsHash = 47;
             if (this.Sections != null)
-                for (int i = 0; i < this.Sections.Count; i++) sectionsHash = (66359 * sectionsHash) + (uint)GalreTia.HashAlgorithms.ExternalTools.GetStaticHashCode(this.Sections[i]);
+                for (int i = 0; i < this.Sections.Count; i++) sectionsHash = (66359 * sectionsHash) + (uint)GalreTia.UBSM.ExternalTools.GetStaticHashCode(this.Sections[i]);
             hash = (65269 * hash) + sectionsHash;
-            hash = (65269 * hash) + (uint)GalreTia.HashAlgorithms.ExternalTools.GetStaticHashCode(this.Version);
-            hash = (65269 * hash) + (uint)GalreTia.HashAlgorithms.ExternalTools.GetStaticHashCode(this.LastChanged);
-            hash = (65269 * hash) + (uint)GalreTia.HashAlgorithms.ExternalTools.GetStaticHashCode(this.Status);
+            hash = (65269 * hash) + (uint)GalreTia.UBSM.ExternalTools.GetStaticHashCode(this.Version);
+            hash = (65269 * hash) + (uint)GalreTia.UBSM.ExternalTools.GetStaticHashCode(this.LastChanged);
+            hash = (65269 * hash) + (uint)GalreTia.UBSM.ExternalTools.GetStaticHashCode(this.Status);
             return (int)hash;
         }
 
@@ -360,7 +360,7 @@ namespace GalreTia.UBSM.Physical
             //No ID
             uint hash = 181;
             hash = (65269 * hash) + (uint)this.Name.GetContentHashCode();
-            hash = (65269 * hash) + (uint)GalreTia.HashAlgorithms.ExternalTools.GetStaticHashCode(this.ProductionMethod);
+            hash = (65269 * hash) + (uint)GalreTia.UBSM.ExternalTools.GetStaticHashCode(this.ProductionMethod);
             uint pointsHash = 47;
             if (this.Points != null)
                 for (int i = 0; i < this.Points.Count; i++) pointsHash += (uint)this.Points[i].GetContentHashCode();
@@ -389,7 +389,7 @@ namespace GalreTia.UBSM.Physical
             //No ID
             uint hash = 181;
             //No name
-            hash = (65269 * hash) + (uint)GalreTia.HashAlgorithms.ExternalTools.GetStaticHashCode(this.ProductionMethod);
+            hash = (65269 * hash) + (uint)GalreTia.UBSM.ExternalTools.GetStaticHashCode(this.ProductionMethod);
             uint pointsHash = 47;
             if (this.Points != null)
                 for (int i = 0; i < this.Points.Count; i++) pointsHash += (uint)this.Points[i].GetCriticalContentHashCode();

@@ -91,19 +91,19 @@ namespace GalreTia.UBSM.Physical
         public int GetStaticHashCode()
         {
             uint hash = 139;
-            hash = (65731 * hash) + (uint)GalreTia.HashAlgorithms.ExternalTools.GetStaticHashCode(this.MaterialID);
+            hash = (65731 * hash) + (uint)GalreTia.UBSM.ExternalTools.GetStaticHashCode(this.MaterialID);
             uint contourHash = 47;
             if (this.Contour != null)
-                for (int i = 0; i < this.Contour.Count; i++) contourHash = (66359 * contourHash) + (uint)GalreTia.HashAlgorithms.ExternalTools.GetStaticHashCode(this.Contour[i]);
+                for (int i = 0; i < this.Contour.Count; i++) contourHash = (66359 * contourHash) + (uint)GalreTia.UBSM.ExternalTools.GetStaticHashCode(this.Contour[i]);
             hash = (65731 * hash) + contourHash;
             uint trianglesHash = 47;
             if (this.Triangles != null)
-                for (int i = 0; i < this.Triangles.Count; i++) trianglesHash = (66359 * trianglesHash) + (uint)GalreTia.HashAlgorithms.ExternalTools.GetStaticHashCode(this.Triangles[i]);
+                for (int i = 0; i < this.Triangles.Count; i++) trianglesHash = (66359 * trianglesHash) + (uint)GalreTia.UBSM.ExternalTools.GetStaticHashCode(this.Triangles[i]);
             hash = (65731 * hash) + trianglesHash;
-            hash = (65731 * hash) + (uint)GalreTia.HashAlgorithms.ExternalTools.GetStaticHashCode(this.IsOpening);
+            hash = (65731 * hash) + (uint)GalreTia.UBSM.ExternalTools.GetStaticHashCode(this.IsOpening);
             uint tagsHash = 47;
             if (this.Tags != null)
-                for (int i = 0; i < this.Tags.Count; i++) tagsHash = (66359 * tagsHash) + (uint)GalreTia.HashAlgorithms.ExternalTools.GetStaticHashCode(this.Tags[i]);
+                for (int i = 0; i < this.Tags.Count; i++) tagsHash = (66359 * tagsHash) + (uint)GalreTia.UBSM.ExternalTools.GetStaticHashCode(this.Tags[i]);
             hash = (65731 * hash) + tagsHash;
             return (int)hash;
         }        
@@ -141,13 +141,13 @@ namespace GalreTia.UBSM.Physical
             //No MaterialID
             uint contourHash = 47;
             if (this.Contour != null)
-                for (int i = 0; i < this.Contour.Count; i++) contourHash = (66359 * contourHash) + (uint)GalreTia.HashAlgorithms.ExternalTools.GetStaticHashCode(this.Contour[i]);
+                for (int i = 0; i < this.Contour.Count; i++) contourHash = (66359 * contourHash) + (uint)GalreTia.UBSM.ExternalTools.GetStaticHashCode(this.Contour[i]);
             hash = (65731 * hash) + contourHash;
             uint trianglesHash = 47;
             if (this.Triangles != null)
-                for (int i = 0; i < this.Triangles.Count; i++) trianglesHash = (66359 * trianglesHash) + (uint)GalreTia.HashAlgorithms.ExternalTools.GetStaticHashCode(this.Triangles[i]);
+                for (int i = 0; i < this.Triangles.Count; i++) trianglesHash = (66359 * trianglesHash) + (uint)GalreTia.UBSM.ExternalTools.GetStaticHashCode(this.Triangles[i]);
             hash = (65731 * hash) + trianglesHash;
-            hash = (65731 * hash) + (uint)GalreTia.HashAlgorithms.ExternalTools.GetStaticHashCode(this.IsOpening);
+            hash = (65731 * hash) + (uint)GalreTia.UBSM.ExternalTools.GetStaticHashCode(this.IsOpening);
             uint tagsHash = 47;
             if (this.Tags != null)
                 for (int i = 0; i < this.Tags.Count; i++) tagsHash = (66359 * tagsHash) + (uint)this.Tags[i].GetContentHashCode();
@@ -164,13 +164,13 @@ namespace GalreTia.UBSM.Physical
             uint hash = 139;
             uint contourHash = 47;
             if (this.Contour != null)
-                for (int i = 0; i < this.Contour.Count; i++) contourHash = (66359 * contourHash) + (uint)GalreTia.HashAlgorithms.ExternalTools.GetStaticHashCode(this.Contour[i]);
+                for (int i = 0; i < this.Contour.Count; i++) contourHash = (66359 * contourHash) + (uint)GalreTia.UBSM.ExternalTools.GetStaticHashCode(this.Contour[i]);
             hash = (65731 * hash) + contourHash;
             uint trianglesHash = 47;
             if (this.Triangles != null)
-                for (int i = 0; i < this.Triangles.Count; i++) trianglesHash = (66359 * trianglesHash) + (uint)GalreTia.HashAlgorithms.ExternalTools.GetStaticHashCode(this.Triangles[i]);
+                for (int i = 0; i < this.Triangles.Count; i++) trianglesHash = (66359 * trianglesHash) + (uint)GalreTia.UBSM.ExternalTools.GetStaticHashCode(this.Triangles[i]);
             hash = (65731 * hash) + trianglesHash;
-            hash = (65731 * hash) + (uint)GalreTia.HashAlgorithms.ExternalTools.GetStaticHashCode(this.IsOpening);
+            hash = (65731 * hash) + (uint)GalreTia.UBSM.ExternalTools.GetStaticHashCode(this.IsOpening);
             uint tagsHash = 47;
             if (this.Tags != null)
                 for (int i = 0; i < this.Tags.Count; i++) tagsHash = (66359 * tagsHash) + (uint)this.Tags[i].GetCriticalContentHashCode();

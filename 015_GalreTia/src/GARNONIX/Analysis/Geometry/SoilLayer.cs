@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
-using GalreTia.GARNONIX.General;
+using GalreTia.UBSM.General;
 
-namespace GalreTia.GARNONIX.Analysis.Geometry
+namespace GalreTia.UBSM.Analysis.Geometry
 {
 	/// <summary>
 	/// Represents a soil layer.

@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Data.SqlTypes;
-using GalreTia.GARNONIX.General;
+using GalreTia.UBSM.General;
 
-namespace GalreTia.GARNONIX.Analysis.Geometry
+namespace GalreTia.UBSM.Analysis.Geometry
 {
 	/// <summary>
 	/// Represents a profile of soil layers.

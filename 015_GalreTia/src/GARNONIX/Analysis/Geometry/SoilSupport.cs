@@ -1,6 +1,6 @@
 using System;
 using System.Globalization;
-namespace GalreTia.GARNONIX.Analysis.Geometry
+namespace GalreTia.UBSM.Analysis.Geometry
 {
     [Serializable()]
     public class SoilSupport : ICloneable, IEquatable<SoilSupport>, IHasheable

@@ -1,7 +1,7 @@
-namespace GalreTia.GARNONIX.Analysis.Loads {
+namespace GalreTia.UBSM.Analysis.Loads {
     using System;
     using System.Collections.Generic;
-    using GalreTia.GARNONIX.General;
+    using GalreTia.UBSM.General;
 
     /// <summary>
     /// A class that defines a dynamic load case.

@@ -1,9 +1,9 @@
-namespace GalreTia.GARNONIX.Analysis.Loads {
+namespace GalreTia.UBSM.Analysis.Loads {
     using System;
     using System.Collections.Generic;
     using System.Globalization;
-    using GalreTia.GARNONIX.General;
-    using GalreTia.GARNONIX.Math;
+    using GalreTia.UBSM.General;
+    using GalreTia.UBSM.Math;
 
     /// <summary>
     /// Represents a <see cref="Loading"/> on a <see cref="Geometry.IMember"/>, that have loads that vary in a linear way.

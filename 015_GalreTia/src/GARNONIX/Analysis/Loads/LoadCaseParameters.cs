@@ -1,6 +1,6 @@
-namespace GalreTia.GARNONIX.Analysis.Loads {
+namespace GalreTia.UBSM.Analysis.Loads {
     using System;
-    using GalreTia.GARNONIX.General;
+    using GalreTia.UBSM.General;
 
     /// <summary>
     /// A class that defines the load case parameters.

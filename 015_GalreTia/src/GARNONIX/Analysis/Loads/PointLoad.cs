@@ -1,7 +1,7 @@
-namespace GalreTia.GARNONIX.Analysis.Loads {
+namespace GalreTia.UBSM.Analysis.Loads {
     using System;
-    using GalreTia.GARNONIX.General;
-    using GalreTia.GARNONIX.Math;
+    using GalreTia.UBSM.General;
+    using GalreTia.UBSM.Math;
     using System.Collections.Generic;
     using System.Globalization;
 

@@ -1,7 +1,7 @@
-namespace GalreTia.GARNONIX.Analysis.Loads {
+namespace GalreTia.UBSM.Analysis.Loads {
     using System;
-    using GalreTia.GARNONIX.Analysis.Loads.Seismic;
-    using GalreTia.GARNONIX.General;
+    using GalreTia.UBSM.Analysis.Loads;
+    using GalreTia.UBSM.General;
 
     /// <summary>
     /// A class that defines a seismic load case.

@@ -1,7 +1,7 @@
 using System;
 using System.Globalization;
 
-namespace GalreTia.GARNONIX.Physical.Geometry
+namespace GalreTia.UBSM.Physical.Geometry
 {
     /// <summary>
     /// Axis shape of a bar: straight or curved, with a radius of curvature that is compared within
@@ -35,7 +35,7 @@ namespace GalreTia.GARNONIX.Physical.Geometry
             {
                 if (this.DirectrixType != other.DirectrixType)
                 {   return false;   }
-                if (!GalreTia.GARNONIX.InternalTools.CompareDouble(RadiusOfCurvature, other.RadiusOfCurvature, 0.000000001))
+                if (!GalreTia.UBSM.InternalTools.CompareDouble(RadiusOfCurvature, other.RadiusOfCurvature, 0.000000001))
                 {   return false;   }
 
                 return true;
@@ -55,10 +55,10 @@ namespace GalreTia.GARNONIX.Physical.Geometry
             UInt32 hashCode = 0x6B;
             unchecked
             {
-                hashCode = hashCode * 0x1023B + (UInt32)GalreTia.GARNONIX.ExternalTools.GetStaticHashCode(DirectrixType,  GalreTia.GARNONIX.Hashfunction.CRC32);
+                hashCode = hashCode * 0x1023B + (UInt32)GalreTia.UBSM.ExternalTools.GetStaticHashCode(DirectrixType,  GalreTia.UBSM.Hashfunction.CRC32);
                 // The radius is hashed through its invariant-culture "G" text, so the result does
                 // not depend on the current culture.
-                hashCode = hashCode * 0x1023B + (UInt32)GalreTia.GARNONIX.ExternalTools.GetStaticHashCode(RadiusOfCurvature.ToString("G", CultureInfo.InvariantCulture),  GalreTia.GARNONIX.Hashfunction.CRC32);
+                hashCode = hashCode * 0x1023B + (UInt32)GalreTia.UBSM.ExternalTools.GetStaticHashCode(RadiusOfCurvature.ToString("G", CultureInfo.InvariantCulture),  GalreTia.UBSM.Hashfunction.CRC32);
             }
             return (Int32)hashCode;
         }

@@ -1,7 +1,7 @@
 using System;
 using System.Globalization;
 
-namespace GalreTia.GARNONIX.Physical.Geometry
+namespace GalreTia.UBSM.Physical.Geometry
 {
     /// <summary>
     /// Chamfer of a bar: its kind plus two dimensions. Equality allows a small tolerance on the
@@ -39,9 +39,9 @@ namespace GalreTia.GARNONIX.Physical.Geometry
                 {   return false;   }
                 // Dimensions count as equal within 1e-9, so rounding noise does not make two
                 // chamfers differ.
-                if (!GalreTia.GARNONIX.InternalTools.CompareDouble(MainDimension, other.MainDimension, 0.000000001))
+                if (!GalreTia.UBSM.InternalTools.CompareDouble(MainDimension, other.MainDimension, 0.000000001))
                 {   return false;   }
-                if (!GalreTia.GARNONIX.InternalTools.CompareDouble(SecondaryDimension, other.SecondaryDimension, 0.000000001))
+                if (!GalreTia.UBSM.InternalTools.CompareDouble(SecondaryDimension, other.SecondaryDimension, 0.000000001))
                 {   return false;   }
 
                 return true;
@@ -63,11 +63,11 @@ namespace GalreTia.GARNONIX.Physical.Geometry
             // is on.
             unchecked
             {
-                hashCode = hashCode * 0x10049 + (UInt32)GalreTia.GARNONIX.ExternalTools.GetStaticHashCode(ChamferType,  GalreTia.GARNONIX.Hashfunction.CRC32);
+                hashCode = hashCode * 0x10049 + (UInt32)GalreTia.UBSM.ExternalTools.GetStaticHashCode(ChamferType,  GalreTia.UBSM.Hashfunction.CRC32);
                 // Invariant culture keeps the formatted text, and so the hash, the same whatever
                 // the current culture's decimal separator.
-                hashCode = hashCode * 0x10049 + (UInt32)GalreTia.GARNONIX.ExternalTools.GetStaticHashCode(MainDimension.ToString("G", CultureInfo.InvariantCulture),  GalreTia.GARNONIX.Hashfunction.CRC32);
-                hashCode = hashCode * 0x10049 + (UInt32)GalreTia.GARNONIX.ExternalTools.GetStaticHashCode(SecondaryDimension.ToString("G", CultureInfo.InvariantCulture),  GalreTia.GARNONIX.Hashfunction.CRC32);
+                hashCode = hashCode * 0x10049 + (UInt32)GalreTia.UBSM.ExternalTools.GetStaticHashCode(MainDimension.ToString("G", CultureInfo.InvariantCulture),  GalreTia.UBSM.Hashfunction.CRC32);
+                hashCode = hashCode * 0x10049 + (UInt32)GalreTia.UBSM.ExternalTools.GetStaticHashCode(SecondaryDimension.ToString("G", CultureInfo.InvariantCulture),  GalreTia.UBSM.Hashfunction.CRC32);
             }
             return (Int32)hashCode;
         }

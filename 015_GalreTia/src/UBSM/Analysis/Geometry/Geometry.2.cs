@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
-using GalreTia.UBSM.Analysis.Sections;
+using GalreTia.UBSM.Physical;
 using GalreTia.UBSM.Math;
 
 namespace GalreTia.UBSM.Analysis.Geometry
 {
-    using Constants = General.Constants;
+    using Constants = GalreTia.UBSM.Version;
 
     /// <summary>
     /// Edge description of a plate

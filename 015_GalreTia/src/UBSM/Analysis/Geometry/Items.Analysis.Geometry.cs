@@ -4,7 +4,7 @@ namespace GalreTia.UBSM.Analysis.Geometry
     /// <summary>
     /// Element kinds that match the Points, Bars and Plates lists of AnalysisVisualisation.
     /// </summary>
-    public enum AnalysisElementType { Point, Bar, Plate }
+    public enum AnalysisElementType { Point, Bar, Plate, Undefined }
     /// <summary>
     /// Nine section anchor points arranged as bottom, mid-depth and top rows from left to right,
     /// plus the centroid.

@@ -1,8 +1,8 @@
 using System;
 
 using GalreTia.UBSM;
-using GalreTia.UBSM.Service;
-using GalreTia.UBSM.Solving;
+using GalreTia.UBSM.Analysis;
+using GalreTia.UBSM.General;
 
 namespace GalreTia.UBSM.Analysis.Loads {
 

@@ -1,5 +1,5 @@
 using System;
-using System.Blob;
+using System.Data.SqlTypes;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 using GalreTia.UBSM.General;

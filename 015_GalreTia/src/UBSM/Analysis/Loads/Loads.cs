@@ -4,7 +4,7 @@ using GalreTia.UBSM.Math;
 
 namespace GalreTia.UBSM.Analysis.Loads
 {
-    using Constants = General.Constants;
+    using Constants = GalreTia.UBSM.Version;
 
     /// <summary>
     /// A class containing all loads

@@ -1,4 +1,4 @@
-using GalreTia.UBSM.IO;
+using System.IO;
 using GalreTia.UBSM.Math;
 using System;
 using System.Data.SqlClient;

@@ -1,9 +1,9 @@
 using System;
-using System.Blob;
+using System.Data.SqlTypes;
 using System.Xml.Serialization;
 using GalreTia.UBSM.General;
 using GalreTia.UBSM.Math;
-using GalreTia.UBSM.Geometry;
+using GalreTia.UBSM.Analysis.Geometry;
 using System.Collections.Generic;
 
 namespace GalreTia.UBSM.Analysis.Mesh

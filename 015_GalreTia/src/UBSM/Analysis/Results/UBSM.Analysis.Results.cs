@@ -1,5 +1,5 @@
 using GalreTia.UBSM.Analysis;
-using GalreTia.UBSM.IO;
+using System.IO;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-using GalreTia.UBSM.Miscalenous;
+using GalreTia.UBSM.General;
 using GalreTia.UBSM.Physical.Geometry;
 
 namespace GalreTia.UBSM.Physical.Connections

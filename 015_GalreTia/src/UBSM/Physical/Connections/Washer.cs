@@ -3,7 +3,7 @@
 using System;
 using System.Data.SqlTypes;
 
-using GalreTia.HashAlgorithms;
+using GalreTia.UBSM;
 using GalreTia.UBSM.General;
 
 #endregion Using directives

@@ -1,7 +1,7 @@
 using System;
 using System.Data.SqlTypes;
 
-using GalreTia.HashAlgorithms;
+using GalreTia.UBSM;
 using GalreTia.UBSM.General;
 using GalreTia.UBSM.Physical.Geometry;
 
