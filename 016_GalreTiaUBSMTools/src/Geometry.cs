@@ -58,7 +58,7 @@ namespace GalreTia.UBSM.Tools
 				{
 					// Only the cardinal points listed here have their lateral coordinate negated
 					// for a mirrored section.
-					if (cardinalPoint == BarCardinalPoint.SC || cardinalPoint == BarCardinalPoint.CT || cardinalPoint == BarCardinalPoint.CB || cardinalPoint == BarCardinalPoint.CL || cardinalPoint == BarCardinalPoint.CR)
+					if (cardinalPoint == BarCardinalPoint.GeometricCentroid || cardinalPoint == BarCardinalPoint.TopInLineGC || cardinalPoint == BarCardinalPoint.BottomInLineGC || cardinalPoint == BarCardinalPoint.LeftInLineGC || cardinalPoint == BarCardinalPoint.RightInLineGC)
 						refLoc.X = -refLoc.X;
 				}
 				// The section-plane point maps X onto local y and Y onto local z, and is
@@ -82,8 +82,8 @@ namespace GalreTia.UBSM.Tools
 			// temporarily flip around if mirrored
 			if (result == Sections.Result.SUCCESS)
 			{
-				// Unlike the overload above, this one negates the lateral coordinate for CT only.
-				if (mirroredAroundZ && cardinalPoint == Analysis.Geometry.BarCardinalPoint.CT)
+				// Unlike the overload above, this one negates the lateral coordinate for the centroid only.
+				if (mirroredAroundZ && cardinalPoint == Analysis.Geometry.BarCardinalPoint.GeometricCentroid)
 					refLoc.X = -refLoc.X;
 				refPoint -= refLoc.X * y + refLoc.Y * z;
 			}

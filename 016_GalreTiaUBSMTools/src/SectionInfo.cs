@@ -134,7 +134,7 @@ namespace GalreTia.UBSM.Tools
                         Y = miny
                     };
                     break;
-                case BarCardinalPoint.BottomCenter:
+                case BarCardinalPoint.BottomCentre:
                     cardinalPointPosition = new Math.Vector2
                     {
                         X = gc.X,
@@ -148,19 +148,19 @@ namespace GalreTia.UBSM.Tools
                         Y = miny
                     };
                     break;
-                case BarCardinalPoint.MiddleLeft:
+                case BarCardinalPoint.MidDepthLeft:
                     cardinalPointPosition = new Math.Vector2
                     {
                         X = minx,
                         Y = gc.Y
                     };
                     break;
-                case BarCardinalPoint.MiddleCenter:
+                case BarCardinalPoint.MidDepthCentre:
                     // gc has a different vector type than the output, so it is converted rather
                     // than assigned.
                     cardinalPointPosition = Converter.ToUBSM(gc);
                     break;
-                case BarCardinalPoint.MiddleRight:
+                case BarCardinalPoint.MidDepthRight:
                     cardinalPointPosition = new Math.Vector2
                     {
                         X = maxx,
@@ -174,7 +174,7 @@ namespace GalreTia.UBSM.Tools
                         Y = maxy
                     };
                     break;
-                case BarCardinalPoint.TopCenter:
+                case BarCardinalPoint.TopCentre:
                     cardinalPointPosition = new Math.Vector2
                     {
                         X = gc.X,
@@ -188,11 +188,11 @@ namespace GalreTia.UBSM.Tools
                         Y = maxy
                     };
                     break;
-                case BarCardinalPoint.ShearCenter:
-                case BarCardinalPoint.PlasticCenter:
-                case BarCardinalPoint.PlaneStressCenter:
-                case BarCardinalPoint.PlaneStrainCenter:
-                case BarCardinalPoint.WarpingCenter:
+                case BarCardinalPoint.GeometricCentroid:
+                case BarCardinalPoint.BottomInLineGC:
+                case BarCardinalPoint.LeftInLineGC:
+                case BarCardinalPoint.RightInLineGC:
+                case BarCardinalPoint.TopInLineGC:
                     // These points all start from the gravity centre. The result comes straight
                     // from TryGetGravityCenter, so on failure the position stays null with that
                     // failure code.
@@ -200,21 +200,21 @@ namespace GalreTia.UBSM.Tools
                     TryGetGravityCenter(info, materialOverrides, standards, out result, out point);
                     if(result == Sections.Result.SUCCESS)
                     {
-                        if (cardinalPoint == BarCardinalPoint.ShearCenter)
+                        if (cardinalPoint == BarCardinalPoint.GeometricCentroid)
                             cardinalPointPosition = point;
-                        else if (cardinalPoint == BarCardinalPoint.PlasticCenter)
+                        else if (cardinalPoint == BarCardinalPoint.BottomInLineGC)
                             cardinalPointPosition = new Math.Vector2
                             {
                                 X = point.X,
                                 Y = miny
                             };
-                        else if (cardinalPoint == BarCardinalPoint.PlaneStressCenter)
+                        else if (cardinalPoint == BarCardinalPoint.LeftInLineGC)
                             cardinalPointPosition = new Math.Vector2
                             {
                                 X = minx,
                                 Y = point.Y
                             };
-                        else if (cardinalPoint == BarCardinalPoint.PlaneStrainCenter)
+                        else if (cardinalPoint == BarCardinalPoint.RightInLineGC)
                             cardinalPointPosition = new Math.Vector2
                             {
                                 X = maxx,
@@ -269,7 +269,7 @@ namespace GalreTia.UBSM.Tools
                         Y = miny
                     };
                     break;
-                case Analysis.Geometry.BarCardinalPoint.BottomCenter:
+                case Analysis.Geometry.BarCardinalPoint.BottomCentre:
                     cardinalPointPosition = new Math.Vector2
                     {
                         X = gc.X,
@@ -283,17 +283,17 @@ namespace GalreTia.UBSM.Tools
                         Y = miny
                     };
                     break;
-                case Analysis.Geometry.BarCardinalPoint.MiddleLeft:
+                case Analysis.Geometry.BarCardinalPoint.MidDepthLeft:
                     cardinalPointPosition = new Math.Vector2
                     {
                         X = minx,
                         Y = gc.Y
                     };
                     break;
-                case Analysis.Geometry.BarCardinalPoint.MiddleCenter:
+                case Analysis.Geometry.BarCardinalPoint.MidDepthCentre:
                     cardinalPointPosition = Converter.ToUBSM(gc);
                     break;
-                case Analysis.Geometry.BarCardinalPoint.MiddleRight:
+                case Analysis.Geometry.BarCardinalPoint.MidDepthRight:
                     cardinalPointPosition = new Math.Vector2
                     {
                         X = maxx,
@@ -307,7 +307,7 @@ namespace GalreTia.UBSM.Tools
                         Y = maxy
                     };
                     break;
-                case Analysis.Geometry.BarCardinalPoint.TopCenter:
+                case Analysis.Geometry.BarCardinalPoint.TopCentre:
                     cardinalPointPosition = new Math.Vector2
                     {
                         X = gc.X,
@@ -321,7 +321,7 @@ namespace GalreTia.UBSM.Tools
                         Y = maxy
                     };
                     break;
-                case Analysis.Geometry.BarCardinalPoint.GravityCenter:
+                case Analysis.Geometry.BarCardinalPoint.GeometricCentroid:
                     Math.Vector2 point;
                     TryGetGravityCenter(info, materialOverrides, standards, out result, out point);
                     if (result == Sections.Result.SUCCESS)

@@ -611,23 +611,11 @@ namespace GalreTia.UBSM.Tools
 
 		#endregion
 
-		public enum Result : int
-		{
-			SUCCESS = 0,
-			INVALID_SECTIONPARAMETERS,
-			POLYLINES_CROSSES,
-			NO_SOLID_PARTS,
-			SECTIONPART_NOT_FOUND,
-			GRAVITYCENTER_FAILED,
-			INVALID_SECTIONINFO,
-			NULL_SECTION,
-			UNSUPPORTED_CARDINAL_POINT,
-			APPLYOPENINGS_FAILED
-		}
-
 		public enum SectionQuality
 		{
-			Low, Medium, High
+			Low, Medium, High,
+			// Names other parts use for the same three levels
+			Corners = Low, sqNormal = Medium, Normal = Medium, Contour = Medium, sqHigh = High, Accurate = High
 		}
 	}
 

@@ -27,6 +27,17 @@ namespace GalreTia.UBSM.Tools
             ILLEGAL_DIMENSION = 6,
             INVALID_SECTIONINFO = 7,
             INVALID_CARDINALPOINT = 8,
+            INVALID_SECTIONPARAMETERS,
+            POLYLINES_CROSSES,
+            NO_SOLID_PARTS,
+            SECTIONPART_NOT_FOUND,
+            GRAVITYCENTER_FAILED,
+            NULL_SECTION,
+            UNSUPPORTED_CARDINAL_POINT,
+            APPLYOPENINGS_FAILED,
+            HAS_OUTER_INTERSECTION_WITH_OPENING,
+            INVALID_INPUT_PARAMETERS,
+            VALID = SUCCESS
         }
 
         #endregion

@@ -18,15 +18,15 @@ namespace GalreTia.UBSM.Tools {
     /// <summary>
     /// Const of type Quantity with value ANGLE_QTY
     /// </summary>
-    public const Quantity ANGLE_QTY = Quantity.ANGLE_QTY;
+    public const Quantity ANGLE_QTY = Quantity.PlaneAngle;
     /// <summary>
     /// Const of type Quantity with value LENGTH_QTY
     /// </summary>
-    public const Quantity LENGTH_QTY = Quantity.LENGTH_QTY;
+    public const Quantity LENGTH_QTY = Quantity.Length;
     /// <summary>
     /// Const of type Quantity with value SCALAR_QTY
     /// </summary>
-    public const Quantity SCALAR_QTY = Quantity.SCALAR_QTY;
+    public const Quantity SCALAR_QTY = Quantity.Scalar;
 
     private const string _B_WIDTH = "B";
     private const string _H_HEIGHT = "H";

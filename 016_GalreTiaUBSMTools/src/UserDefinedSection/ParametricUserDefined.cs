@@ -119,50 +119,50 @@ namespace GalreTia.UBSM.Tools.UserDefinedSection
                 // it and stops TryGetKnownUserDefinedMeasurements from finding it.
                 case MeasurementType.HEIGHT:
                     name = _HEIGHT;
-                    quantity = Quantity.LENGTH;
+                    quantity = Quantity.Length;
                     break;
                 case MeasurementType.WIDTH:
                     name = _WIDTH;
-                    quantity = Quantity.LENGTH;
+                    quantity = Quantity.Length;
                     break;
                 case MeasurementType.OPENING_WIDTH:
                     name = _OPENING_WIDTH;
-                    quantity = Quantity.LENGTH;
+                    quantity = Quantity.Length;
                     break;
                 case MeasurementType.OPENING_HEIGHT:
                     name = _OPENING_HEIGHT;
-                    quantity = Quantity.LENGTH;
+                    quantity = Quantity.Length;
                     break;
                 case MeasurementType.OPENING_POSITION:
                     name = _OPENING_POSITION;
-                    quantity = Quantity.LENGTH;
+                    quantity = Quantity.Length;
                     break;
                 // The number of openings is stored as a dimensionless double, not an integer.
                 case MeasurementType.NUMBEROFOPENINGS:
                     name = _NUMBEROFOPENINGS;
-                    quantity = Quantity.DIMENSIONLESS;
+                    quantity = Quantity.Scalar;
                     break;
                 case MeasurementType.MAIN_THICKNESS:
                     name = _MAIN_THICKNESS;
-                    quantity = Quantity.LENGTH;
+                    quantity = Quantity.Length;
                     break;
                 case MeasurementType.SEC_THICKNESS:
                     name = _SEC_THICKNESS;
-                    quantity = Quantity.LENGTH;
+                    quantity = Quantity.Length;
                     break;
                 case MeasurementType.SEC_SIZE:
                     name = _SEC_SIZE;
-                    quantity = Quantity.LENGTH;
+                    quantity = Quantity.Length;
                     break;
                 // The opening angle is stored in radians with an ANGLE quantity.
                 // MeasurementNameForSectionName converts it to degrees only for the name.
                 case MeasurementType.OPENING_ANGLE:
                     name = _OPENING_ANGLE;
-                    quantity = Quantity.ANGLE;
+                    quantity = Quantity.PlaneAngle;
                     break;
                 default:
                     name = string.Empty;
-                    quantity = Quantity.LENGTH;
+                    quantity = Quantity.Length;
                     break;
             }
             // ID is always 0 here, so measurements are identified by name only.

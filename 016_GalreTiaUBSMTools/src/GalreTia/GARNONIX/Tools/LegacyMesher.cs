@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
-using GalreTia.GARNONIX.Physical;
+using GalreTia.UBSM.Physical;
 using GalreTia.Math.Geometry;
 using GalreTia.Math.LinAlg;
 
-namespace GalreTia.GARNONIX.Tools
+namespace GalreTia.UBSM.Tools
 {
     public partial class LegacyMesher
     {

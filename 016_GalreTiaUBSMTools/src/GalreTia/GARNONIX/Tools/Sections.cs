@@ -1,12 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using GalreTia.GARNONIX.Physical;
-using GalreTia.GARNONIX.Forms.Classes;
-using MathClasses;
+using GalreTia.UBSM.Physical;
+using GalreTia.UBSM.General;
+using GalreTia.Math;
 
 
-namespace GalreTia.GARNONIX.Tools
+namespace GalreTia.UBSM.Tools
 {
     public static partial class Sections
     {

@@ -1,12 +1,12 @@
-using GalreTia.Extensions;
+using GalreTia.UBSM.Tools;
 using GalreTia.Math.Geometry;
 using GalreTia.Math.LinAlg;
-using GalreTia.GARNONIX.Model;
-using GalreTia.GARNONIX.Sections;
+using GalreTia.UBSM.Physical;
+using static GalreTia.UBSM.Tools.Sections;
 using System;
 using System.Collections.Generic;
 
-namespace GalreTia.GARNONIX.Tools.UserDefinedSection
+namespace GalreTia.UBSM.Tools.UserDefinedSection
 {
     /// <summary>Provides calculations for user defined sections.</summary>
     internal class UserDefinedSectionInfo
@@ -14,7 +14,7 @@ namespace GalreTia.GARNONIX.Tools.UserDefinedSection
         SectionQuality _quality;
         double _width;
         double _height;
-        GalreTia.GARNONIX.Math.Vector2 _gc;
+        GalreTia.UBSM.Math.Vector2 _gc;
         double _area;
         List<Polygon2D> _outlines;
         List<Polygon2D> _openings;
@@ -39,11 +39,11 @@ namespace GalreTia.GARNONIX.Tools.UserDefinedSection
         internal double Area { get { return _area; } }
 
         static void Calculate(SectionQuality quality, int numberOfDivisionsCurvedPath, List<RegionInstruction> instructions
-           , out double width, out double height, out GalreTia.GARNONIX.Math.Vector2 gravityCenter, out double area
+           , out double width, out double height, out GalreTia.UBSM.Math.Vector2 gravityCenter, out double area
            , out List<Polygon2D> outlines, out List<Polygon2D> openings, out List<Polygon2D> outlinesAtGravityCenter, out List<Polygon2D> openingsAtGravityCenter)
         {
             width = height = 0;
-            gravityCenter = new GalreTia.GARNONIX.Math.Vector2();
+            gravityCenter = new GalreTia.UBSM.Math.Vector2();
             area = 0;
 
             outlines = new List<Polygon2D>();
@@ -130,7 +130,7 @@ namespace GalreTia.GARNONIX.Tools.UserDefinedSection
                     openingsAtGravityCenter = Clone(openings, xOffset, yOffset);
                     width = maxX - minX;
                     height = maxY - minY;
-                    gravityCenter = new GalreTia.GARNONIX.Math.Vector2 { X = cx, Y = cy };
+                    gravityCenter = new GalreTia.UBSM.Math.Vector2 { X = cx, Y = cy };
                 }
                 else
                 {
