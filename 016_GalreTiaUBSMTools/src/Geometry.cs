@@ -210,10 +210,10 @@ namespace GalreTia.UBSM.Tools
 		{
 			switch (coordinateSystem)
 			{
-				case Math.CoordinateSystemType.CARTESIAN :
+				case Math.CoordinateSystemType.Cartesian :
 				default :
 					return position;
-				case Math.CoordinateSystemType.CYLINDRICAL :
+				case Math.CoordinateSystemType.Polar :
 					var r = position.X;
 					var theta = position.Y;
 					var cosTheta = System.Math.Cos(theta);

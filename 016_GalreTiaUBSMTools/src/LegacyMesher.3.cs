@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 using GalreTia.UBSM;
 using GalreTia.UBSM.Physical;
-using GalreTia.UBSM.Predefined;
+using GalreTia.UBSM.General;
 
 using GalreTia.Math.Geometry;
 using GalreTia.Math.LinAlg;

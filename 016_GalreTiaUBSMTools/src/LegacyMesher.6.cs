@@ -1,7 +1,7 @@
 using System;
 using GalreTia.Math.Geometry;
 using GalreTia.Math.LinAlg;
-using GalreTia.UBSM.DataExchange;
+using GalreTia.UBSM.General;
 using System.Collections.Generic;
 using GalreTia.Math;
 using GalreTia.UBSM.Physical;

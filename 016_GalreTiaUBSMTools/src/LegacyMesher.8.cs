@@ -195,7 +195,7 @@ namespace GalreTia.UBSM.Tools
                 Sections.Result Result;
                 GalreTia.UBSM.Math.Vector2 Cg = new GalreTia.UBSM.Math.Vector2();
                 Sections.TryGetGravityCenter(section, out Result, out Cg);
-                if (Result == Sections.Result.Success)
+                if (Result == Sections.Result.SUCCESS)
                 {
                     // Seeded from Point1 of triangle 0 only; that triangle's Point2 and Point3 are
                     // never compared, because the loop starts at 1.

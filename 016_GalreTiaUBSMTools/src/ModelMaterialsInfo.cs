@@ -6,6 +6,7 @@ using GalreTia.UBSM.Physical;
 using GalreTia.UBSM.Analysis.Geometry;
 using GalreTia.Math;
 using GalreTia.UBSM.General;
+using Model = GalreTia.UBSM.Analysis.Model;
 
 namespace GalreTia.UBSM.Tools
 {

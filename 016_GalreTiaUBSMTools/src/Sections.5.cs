@@ -6,8 +6,8 @@ using GalreTia.UBSM.General;
 using GalreTia.Math.Geometry;
 using GalreTia.Math.LinAlg;
 using System.Linq;
-using GalreTia.UBSM.Core.Tools;
-using m = GalreTia.Math.Auxiliary;
+using GalreTia.UBSM.Tools;
+using m = GalreTia.Math;
 
 namespace GalreTia.UBSM.Tools
 {

@@ -6,6 +6,7 @@ using GalreTia.UBSM.Analysis.Geometry;
 using GalreTia.UBSM.Math;
 using GalreTia.UBSM.Physical;
 using GalreTia.Math;
+using Model = GalreTia.UBSM.Analysis.Model;
 
 namespace GalreTia.UBSM.Tools
 {

@@ -347,19 +347,19 @@ namespace GalreTia.UBSM.Tools {
                 break;
               case ValidationCriteria.GREATER_THAN_QUARTERPI:
                 // Angle bounds are in radians and widened by _TOL, so values at the limit pass.
-                result &= m.Value >= (0.25 * Math.PI - _TOL);
+                result &= m.Value >= (0.25 * System.Math.PI - _TOL);
                 break;
               case ValidationCriteria.GREATER_THAN_HALFPI:
-                result &= m.Value >= (0.5 * Math.PI - _TOL);
+                result &= m.Value >= (0.5 * System.Math.PI - _TOL);
                 break;
               case ValidationCriteria.LESS_THAN_HALFPI:
-                result &= m.Value <= (0.5 * Math.PI + _TOL);
+                result &= m.Value <= (0.5 * System.Math.PI + _TOL);
                 break;
               case ValidationCriteria.LESS_THAN_QUARTERPI:
-                result &= m.Value <= (0.25 * Math.PI + _TOL);
+                result &= m.Value <= (0.25 * System.Math.PI + _TOL);
                 break;
               case ValidationCriteria.LESS_THAN_PI:
-                result &= m.Value <= (Math.PI + _TOL);
+                result &= m.Value <= (System.Math.PI + _TOL);
                 break;
               default:
                 break;

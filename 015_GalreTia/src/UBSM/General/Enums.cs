@@ -19,7 +19,11 @@ namespace GalreTia.UBSM.General
         /// <summary>
         /// All items <see cref="Removed"/>.
         /// </summary>
-        Removed = 2
+        Removed = 2,
+        /// <summary>
+        /// A section the tools have just built and not yet stored.
+        /// </summary>
+        NEW = 3
     }
 
     /// <summary>

@@ -64,7 +64,11 @@ namespace GalreTia.UBSM.Physical
         /// <summary>
         /// Appended last so the implicit values of the earlier material types stay unchanged.
         /// </summary>
-        SteelFibre
+        SteelFibre,
+
+        // Names the section tools use for a material without a standard, appended last
+        NotDefined,
+        Generic
     }
 
     public enum ParametricSectionType
