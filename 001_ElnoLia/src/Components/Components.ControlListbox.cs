@@ -11,7 +11,7 @@ using System.ComponentModel;
 namespace ElnoLia.Components
 {
     [TUnitName("ElnoLia.Components.ControlListbox")]
-    public class TControlListbox : TScrollBox
+    public partial class TControlListbox : TScrollBox
     {
         private static readonly TCursor crDragItem = (TCursor)100;
 

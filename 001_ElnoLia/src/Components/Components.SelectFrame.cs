@@ -6,7 +6,7 @@ using Borland.Vcl;
 namespace ElnoLia.Components
 {
     [TUnitName("ElnoLia.Components.SelectFrame")]
-    public class TSelectFrame : TBaseFrame, ISelectControl, IControl
+    public partial class TSelectFrame : TBaseFrame, ISelectControl, IControl
     {
         protected internal bool fSelected;
         protected internal bool fHighlighted;
@@ -114,7 +114,6 @@ namespace ElnoLia.Components
 
         bool ISelectControl.Highlighted
         {
-            get { return get_Highlighted(); }
             set { set_Highlighted(value); }
         }
 

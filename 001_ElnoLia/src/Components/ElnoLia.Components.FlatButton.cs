@@ -4,6 +4,7 @@ namespace ElnoLia.Components {
 	using Borland.Delphi;
 	using Borland.Vcl;
 	using Borland.Vcl.Units;
+	using Themes = Borland.Vcl.Units.Themes;
 	
 	using ElnoLia.Components.Units;
 	

@@ -1,6 +1,6 @@
 namespace ElnoLia.Components {
   [Borland.Delphi.TUnitName("ElnoLia.Components.BtnGlyphBasics")]
-  public class TGlyphCache: System.IDisposable {
+  public partial class TGlyphCache: System.IDisposable {
     internal Borland.Vcl.TList GlyphLists;
     protected internal bool Disposed_;
     public TGlyphCache() {
@@ -113,7 +113,7 @@ namespace ElnoLia.Components {
   }
   
   [Borland.Delphi.TUnitName("ElnoLia.Components.BtnGlyphBasics")]
-  public class TGlyphList: Borland.Vcl.TImageList {
+  public partial class TGlyphList: Borland.Vcl.TImageList {
     internal Borland.Vcl.TBits Used;
     internal int FCount;
     internal int AllocateIndex() {

@@ -49,14 +49,12 @@ namespace ElnoLia.Components
 		[System.ComponentModel.Browsable(false)]
 		Borland.Vcl.TAlign SCAlign
 		{
-			get;
 			set;
 		}
 
 		[System.ComponentModel.Browsable(false)]
 		bool SCAlignWithMargins
 		{
-			get;
 			set;
 		}
 

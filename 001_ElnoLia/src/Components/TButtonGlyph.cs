@@ -1,6 +1,7 @@
 using Borland.Delphi;
 using Borland.Vcl;
 using Borland.Vcl.Units;
+using Themes = Borland.Vcl.Units.Themes;
 using ElnoLia.Components.Units;
 using System;
 using System.ComponentModel;

@@ -8,7 +8,7 @@ namespace ElnoLia.Components
 	using ElnoLia.Components.Units;
 
 	[Borland.Delphi.TUnitNameAttribute("ElnoLia.Components.CheckAllButton")]
-	public class TCheckAllBtn : TCustomDrawnButton
+	public partial class TCheckAllBtn : TCustomDrawnButton
 	{
 		internal ECheckedState FCheckedState;
 

@@ -1,3 +1,4 @@
+using Borland.Delphi;
 using Borland.Vcl;
 
 using ElnoLia.Components.Units;

@@ -4,7 +4,7 @@ using System.Security;
 
 namespace Borland.Vcl.Units
 {
-	internal sealed class Windows
+	internal sealed partial class Windows
 	{
 		/// <summary>
 		/// Returns a zero handle when no window matches; the error code is then available because

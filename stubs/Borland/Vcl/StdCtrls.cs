@@ -1,0 +1,203 @@
+// Stand-in for Borland.Vcl.StdCtrls / ExtCtrls / Buttons / CheckLst / Menus / ActnList / AppEvnts of
+// Delphi for .NET: the standard controls with their values and events; nothing is drawn.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using Borland.Delphi;
+
+namespace Borland.Vcl
+{
+	public enum TShapeType { stRectangle, stSquare, stRoundRect, stRoundSquare, stEllipse, stCircle }
+
+	public class TCustomAction : TBasicAction
+	{
+		public TCustomAction(Component AOwner) : base(AOwner) { }
+		public string Caption = "", Hint = "";
+		public bool Checked, Enabled = true, Visible = true;
+		public int ImageIndex = -1, GroupIndex;
+		public TCustomActionList ActionList;
+	}
+
+	public class TCustomActionList : Component
+	{
+		public TCustomActionList(Component AOwner) { TComponentHelper.Create(this, AOwner); }
+		public TCustomImageList Images;
+	}
+
+	public class TLabel : TGraphicControl
+	{
+		public TLabel(Component AOwner) : base(AOwner) { }
+		public bool AutoSize { get; set; } = true;
+		public bool WordWrap { get; set; }
+		public TWinControl FocusControl { get; set; }
+	}
+
+	public class TButton : TWinControl
+	{
+		public class __n83d918592905676aaf8a239e : TWinControl.__n5ba6374a88a2a02f3be7817a
+		{
+			public static new __n83d918592905676aaf8a239e __nb235c1e93c71e7796b98d39c = new __n83d918592905676aaf8a239e();
+			public __n83d918592905676aaf8a239e() { FInstanceTypeHandle = typeof(TButton).TypeHandle; FClassParent = TWinControl.__n5ba6374a88a2a02f3be7817a.__nb235c1e93c71e7796b98d39c; }
+		}
+		public TButton(Component AOwner) : base(AOwner) { SetBounds(0, 0, 75, 25); }
+		public int ModalResult { get; set; }
+		public bool Default { get; set; }
+		public bool Cancel { get; set; }
+		/// <summary>Sets the parent form's ModalResult, then raises OnClick.</summary>
+		public override void Click()
+		{
+			var f = Units.Forms.GetParentForm(this, true);
+			if (f != null && ModalResult != 0) f.ModalResult = ModalResult;
+			base.Click();
+		}
+	}
+
+	public class TSpeedButton : TGraphicControl
+	{
+		public class __nb6f97c0e7e9e7df0cf518e23 : TGraphicControl.__n1c5ec5da141d933a6ea26611
+		{
+			public static new __nb6f97c0e7e9e7df0cf518e23 __nb235c1e93c71e7796b98d39c = new __nb6f97c0e7e9e7df0cf518e23();
+			public __nb6f97c0e7e9e7df0cf518e23() { FInstanceTypeHandle = typeof(TSpeedButton).TypeHandle; FClassParent = TGraphicControl.__n1c5ec5da141d933a6ea26611.__nb235c1e93c71e7796b98d39c; }
+		}
+		public TSpeedButton(Component AOwner) : base(AOwner) { SetBounds(0, 0, 23, 22); }
+		protected internal TButtonState FState;
+		public bool Down { get; set; }
+		public bool Flat { get; set; }
+		public bool AllowAllUp { get; set; }
+		public int GroupIndex { get; set; }
+		public TBitmap Glyph { get; set; } = new TBitmap();
+		public TNumGlyphs NumGlyphs { get; set; } = TNumGlyphs.ng1;
+		public TButtonLayout Layout { get; set; }
+		public int Margin { get; set; } = -1;
+		public int Spacing { get; set; } = 4;
+		/// <summary>A left press holds the button down; releasing it over the button clicks it.</summary>
+		protected internal override void MouseDown(TMouseButton Button, TShiftState Shift, int X, int Y)
+		{
+			base.MouseDown(Button, Shift, X, Y);
+			if (Button == TMouseButton.mbLeft && Enabled) FState = TButtonState.bsDown;
+		}
+		protected internal override void MouseUp(TMouseButton Button, TShiftState Shift, int X, int Y)
+		{
+			base.MouseUp(Button, Shift, X, Y);
+			if (FState != TButtonState.bsDown) return;
+			FState = Down ? TButtonState.bsExclusive : TButtonState.bsUp;
+			if (X >= 0 && X < ClientWidth && Y >= 0 && Y <= ClientHeight) Click();
+		}
+	}
+
+	public class TCustomEdit : TWinControl
+	{
+		public class __n06901dfa213556ccbfac644c : TWinControl.__n5ba6374a88a2a02f3be7817a
+		{
+			public static new __n06901dfa213556ccbfac644c __nb235c1e93c71e7796b98d39c = new __n06901dfa213556ccbfac644c();
+			public __n06901dfa213556ccbfac644c() { FInstanceTypeHandle = typeof(TCustomEdit).TypeHandle; FClassParent = TWinControl.__n5ba6374a88a2a02f3be7817a.__nb235c1e93c71e7796b98d39c; }
+		}
+		public TCustomEdit(Component AOwner) : base(AOwner) { SetBounds(0, 0, 121, 21); }
+		public TNotifyEvent OnChange { get; set; }
+		public bool ReadOnly { get; set; }
+		public int MaxLength { get; set; }
+		public bool AutoSelect { get; set; } = true;
+		public TBorderStyle BorderStyle { get; set; } = TBorderStyle.bsSingle;
+		public void SelectAll() { }
+		protected internal virtual void Change() => OnChange?.Invoke(this);
+		/// <summary>A text change raises OnChange through Change, as the edit window's notification does.</summary>
+		[MessageMethod(45074)] public virtual void CMTextChanged(ref TMessage Message) => Change();
+	}
+
+	public class TEdit : TCustomEdit { public TEdit(Component AOwner) : base(AOwner) { } }
+
+	public class TCustomListControl : TWinControl
+	{
+		public TCustomListControl(Component AOwner) : base(AOwner) { }
+		protected readonly TStrings FItems = new TStringList();
+		int FItemIndex = -1;
+		public TStrings Items { get => FItems; set => FItems.Assign(value); }
+		public int ItemIndex { get => FItemIndex; set => FItemIndex = value >= -1 && value < FItems.Count ? value : -1; }
+		public int Count => FItems.Count;
+	}
+
+	public class TCustomListBox : TCustomListControl { public TCustomListBox(Component AOwner) : base(AOwner) { } }
+	public class TListBox : TCustomListBox { public TListBox(Component AOwner) : base(AOwner) { } }
+
+	public class TCheckListBox : TCustomListBox
+	{
+		public TCheckListBox(Component AOwner) : base(AOwner) { }
+		readonly List<bool> FChecked = new List<bool>();
+		public TNotifyEvent OnClickCheck { get; set; }
+		public bool get_Checked(int Index) => Index < FChecked.Count && FChecked[Index];
+		public void set_Checked(int Index, bool Value) { if (Index < 0 || Index >= Items.Count) throw new ArgumentOutOfRangeException(nameof(Index)); while (FChecked.Count <= Index) FChecked.Add(false); FChecked[Index] = Value; }
+		/// <summary>The user toggled an item: raises OnClickCheck.</summary>
+		protected internal virtual void ClickCheck() => OnClickCheck?.Invoke(this);
+	}
+
+	public class TComboBox : TCustomListControl
+	{
+		public TComboBox(Component AOwner) : base(AOwner) { }
+		public TNotifyEvent OnChange { get; set; }
+	}
+
+	public class TRadioGroup : TCustomListControl
+	{
+		public TRadioGroup(Component AOwner) : base(AOwner) { }
+		public int Columns { get; set; } = 1;
+	}
+
+	public class TCustomPanel : TCustomControl
+	{
+		public class __nde9186c65e245920356fb073 : TComponentClass
+		{
+			public static __nde9186c65e245920356fb073 __nb235c1e93c71e7796b98d39c = new __nde9186c65e245920356fb073();
+			public __nde9186c65e245920356fb073() { FInstanceTypeHandle = typeof(TCustomPanel).TypeHandle; }
+		}
+		public TCustomPanel(Component AOwner) : base(AOwner) { SetBounds(0, 0, 185, 41); ControlStyle |= TControlStyle.csAcceptsControls; }
+		public TBorderStyle BorderStyle { get; set; }
+		public int BorderWidth { get; set; }
+		public int BevelWidth { get; set; } = 1;
+		public bool ParentBackground { get; set; } = true;
+	}
+
+	public class TPanel : TCustomPanel { public TPanel(Component AOwner) : base(AOwner) { } }
+
+	public class TShape : TGraphicControl
+	{
+		public TShape(Component AOwner) : base(AOwner) { SetBounds(0, 0, 65, 65); }
+		public TPen Pen { get; } = new TPen();
+		public TBrush Brush { get; } = new TBrush();
+		public TShapeType Shape { get; set; }
+	}
+
+	public class TMenuItem : Component
+	{
+		public TMenuItem(Component AOwner) { TComponentHelper.Create(this, AOwner); }
+		public string Caption { get; set; } = "";
+		public bool Checked { get; set; }
+		public bool Enabled { get; set; } = true;
+		public TNotifyEvent OnClick { get; set; }
+		public void Click() => OnClick?.Invoke(this);
+	}
+
+	public class TPopupMenu : Component
+	{
+		public TPopupMenu(Component AOwner) { TComponentHelper.Create(this, AOwner); }
+		public TNotifyEvent OnPopup { get; set; }
+	}
+
+	/// <summary>A timer that does not tick by itself: Timer() raises OnTimer when it is enabled.</summary>
+	public class TTimer : Component
+	{
+		public TTimer(Component AOwner) { TComponentHelper.Create(this, AOwner); }
+		public bool Enabled { get; set; } = true;
+		public int Interval { get; set; } = 1000;
+		public TNotifyEvent OnTimer { get; set; }
+		public void Timer() { if (Enabled) OnTimer?.Invoke(this); }
+	}
+
+	/// <summary>Hooks the application's messages: OnMessage sees each message the queue delivers.</summary>
+	public class TApplicationEvents : Component
+	{
+		public TApplicationEvents(Component AOwner) { TComponentHelper.Create(this, AOwner); MessageQueue.OnMessage += Message; }
+		public TMessageEvent OnMessage { get; set; }
+		void Message(ref tagMSG Msg, ref bool Handled) => OnMessage?.Invoke(ref Msg, ref Handled);
+		protected override void Dispose(bool disposing) { MessageQueue.OnMessage -= Message; base.Dispose(disposing); }
+	}
+}
