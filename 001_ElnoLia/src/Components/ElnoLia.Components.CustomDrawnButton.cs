@@ -69,10 +69,6 @@ namespace ElnoLia.Components
 			{
 				FState = TButtonState.bsUp;
 				this.Invalidate();
-				if (X >= 0 && X < this.ClientWidth && Y >= 0 && Y < this.ClientHeight)
-				{
-					this.Click();
-				}
 			}
 		}
 	}

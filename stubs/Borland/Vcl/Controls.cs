@@ -259,8 +259,19 @@ namespace Borland.Vcl
 
 		static TPoint Pos(TWMMouse M) => new TPoint(M.XPos, M.YPos);
 		[MessageMethod(512)] public virtual void WMMouseMove(ref TWMMouse Message) { var p = Pos(Message); MouseMove((TShiftState)0, p.X, p.Y); }
-		[MessageMethod(513)] public virtual void WMLButtonDown(ref TWMMouse Message) { var p = Pos(Message); MouseDown(TMouseButton.mbLeft, TShiftState.ssLeft, p.X, p.Y); }
-		[MessageMethod(514)] public virtual void WMLButtonUp(ref TWMMouse Message) { var p = Pos(Message); MouseUp(TMouseButton.mbLeft, (TShiftState)0, p.X, p.Y); }
+		bool FClicked;
+		/// <summary>With csClickEvents a press and a release inside the control click it, as in the VCL.</summary>
+		[MessageMethod(513)] public virtual void WMLButtonDown(ref TWMMouse Message)
+		{
+			FClicked = (ControlStyle & TControlStyle.csClickEvents) != 0;
+			var p = Pos(Message); MouseDown(TMouseButton.mbLeft, TShiftState.ssLeft, p.X, p.Y);
+		}
+		[MessageMethod(514)] public virtual void WMLButtonUp(ref TWMMouse Message)
+		{
+			var p = Pos(Message);
+			if (FClicked) { FClicked = false; if (p.X >= 0 && p.X < ClientWidth && p.Y >= 0 && p.Y < ClientHeight) Click(); }
+			MouseUp(TMouseButton.mbLeft, (TShiftState)0, p.X, p.Y);
+		}
 		[MessageMethod(515)] public virtual void WMLButtonDblClk(ref TWMMouse Message)
 		{
 			var p = Pos(Message);
@@ -300,6 +311,8 @@ namespace Borland.Vcl
 		protected internal virtual void KeyDown(ref ushort Key, TShiftState Shift) => OnKeyDown?.Invoke(this, ref Key, Shift);
 		protected internal virtual void KeyUp(ref ushort Key, TShiftState Shift) => OnKeyUp?.Invoke(this, ref Key, Shift);
 		protected internal virtual void KeyPress(ref char Key) => OnKeyPress?.Invoke(this, ref Key);
+		[MessageMethod(256)] public virtual void WMKeyDown(ref TWMKey Message) { var k = Message.CharCode; KeyDown(ref k, (TShiftState)0); Message.CharCode = k; }
+		[MessageMethod(258)] public virtual void WMChar(ref TWMKey Message) { var c = (char)Message.CharCode; KeyPress(ref c); Message.CharCode = c; }
 		protected override void Dispose(bool disposing)
 		{
 			if (disposing) { MessageQueue.Windows.Remove(FHandle); foreach (var c in FControls.ToArray()) c.Parent = null; }

@@ -59,7 +59,7 @@ namespace Borland.Vcl
 			public static new __nb6f97c0e7e9e7df0cf518e23 __nb235c1e93c71e7796b98d39c = new __nb6f97c0e7e9e7df0cf518e23();
 			public __nb6f97c0e7e9e7df0cf518e23() { FInstanceTypeHandle = typeof(TSpeedButton).TypeHandle; FClassParent = TGraphicControl.__n1c5ec5da141d933a6ea26611.__nb235c1e93c71e7796b98d39c; }
 		}
-		public TSpeedButton(Component AOwner) : base(AOwner) { SetBounds(0, 0, 23, 22); }
+		public TSpeedButton(Component AOwner) : base(AOwner) { SetBounds(0, 0, 23, 22); ControlStyle = TControlStyle.csCaptureMouse | TControlStyle.csDoubleClicks; }
 		protected internal TButtonState FState;
 		public bool Down { get; set; }
 		public bool Flat { get; set; }

@@ -50,34 +50,42 @@ namespace LangUtils.Units
 		}
 
 		/// <summary>
-		/// Opens the file and moves to the section: to line SectieLijn (1-based) when it is known, else
-		/// to the first line whose form name is Naam. Returns false when there is no such line; the
-		/// next LeesVertaling then reads the section's first line.
+		/// Opens the file and moves to a section, a run of lines with one form name: the SectieLijn-th
+		/// run (1-based, as the index lists them) when it is known, else the first line whose form name
+		/// is Naam. Returns false when there is no such section; the next LeesVertaling then reads the
+		/// section's first line.
 		/// </summary>
 		public static bool ZoekSectie(ref Text Bestand, int SectieLijn, string Naam)
 		{
 			Borland.Delphi.Units.System.Reset(Bestand);
-			if (SectieLijn == -1)
+			int Lijn = 0;
+			int Sectie = 0;
+			string Vorige = "";
+			bool Gevonden = false;
+			while (!Gevonden && !Bestand.Eof())
 			{
-				int Lijn = 0;
-				bool Gevonden = false;
-				while (!Gevonden && !Bestand.Eof())
+				Lijn++;
+				string FormNaam = LeesVertaling(ref Bestand).NaamForm;
+				if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(FormNaam, Vorige) != 0)
 				{
-					Lijn++;
-					Gevonden = Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(LeesVertaling(ref Bestand).NaamForm, Naam) == 0;
+					Sectie++;
+					Vorige = FormNaam;
 				}
-				if (!Gevonden)
-				{
-					return false;
-				}
-				SectieLijn = Lijn;
-				Borland.Delphi.Units.System.Reset(Bestand);
+				if (SectieLijn == -1)
+					Gevonden = Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(FormNaam, Naam) == 0;
+				else
+					Gevonden = Sectie == SectieLijn;
 			}
-			for (int i = 1; i < SectieLijn && !Bestand.Eof(); i++)
+			if (!Gevonden)
+			{
+				return false;
+			}
+			Borland.Delphi.Units.System.Reset(Bestand);
+			for (int i = 1; i < Lijn; i++)
 			{
 				Bestand.ReadLn();
 			}
-			return !Bestand.Eof();
+			return true;
 		}
 	}
 }
