@@ -268,6 +268,7 @@ namespace ReinforcementDesign
                 this.child.StartInfo.Arguments = String.Format(". --signal={0} --ini={1} --splash", signal, this.ini);
                 this.child.StartInfo.WorkingDirectory = this.cwd;
             }
+            this.child.EnableRaisingEvents = true;
             this.child.Exited += new EventHandler(this.exited);
             this.child.Start();
 
@@ -304,7 +305,7 @@ namespace ReinforcementDesign
         }
 
         /// <summary>
-        /// Runs only if EnableRaisingEvents is set on the process.
+        /// Runs when the companion ends, so the next call starts it again.
         /// </summary>
         void exited(object sender, EventArgs e)
         {
@@ -420,9 +421,14 @@ namespace ReinforcementDesign
                 {
                     return;
                 }
-                // A read of 0 bytes means the peer closed, but here it only restarts reading
-                // rather than calling connectionClosed.
+                // A read of 0 bytes means the peer closed: reading stops there, so it cannot take
+                // bytes from the next connection.
                 int read = this.stream.EndRead(iar);
+                if (read == 0)
+                {
+                    this.connectionClosed();
+                    return;
+                }
                 for (int i = 0; i < read; i++)
                 {
                     chunker.feed(buffer[i]);
@@ -542,7 +548,11 @@ namespace ReinforcementDesign
                     this.close();
                 }
                 else if (name == "help") {
-                    packet.GetInt("data");
+                    int id = packet.GetInt("data");
+                    if (OnHelp != null)
+                    {
+                        OnHelp(id);
+                    }
                 }
             }
         }
