@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
+using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using ReinforcementDesign;
@@ -91,6 +92,16 @@ namespace Tests.ReinforcementDesign
                 Add("connected " + app.isConnected());
                 Done();
             }));
+        }
+
+        [Fact]
+        public void PacketsEndAtTheOutermostClosingBraceOutsideStrings()
+        {
+            var chunks = new List<string>();
+            var chunker = new JSONChunker();
+            chunker.OnChunk += (s, chunk) => chunks.Add(chunk);
+            foreach (var b in Encoding.UTF8.GetBytes("{\"a\":\"}{\\\"\"}\0{\"b\":{\"c\":1}}")) chunker.feed(b);
+            Assert.Equal(new[] { "{\"a\":\"}{\\\"\"}", "{\"b\":{\"c\":1}}" }, chunks);
         }
 
         [Fact]
