@@ -62,7 +62,8 @@ namespace DiamondsLibrary
         /// <summary>
         /// Inverse Iteration
         /// </summary>
-        InverseI
+        InverseI,
+        Simple
     }
 
 
@@ -79,7 +80,8 @@ namespace DiamondsLibrary
         /// <summary>
         /// External solver
         /// </summary>
-        External
+        External,
+        Diamonds
     }
 
     /// <summary>
@@ -117,7 +119,8 @@ namespace DiamondsLibrary
         /// <summary>
         /// Avoide truncated plasticity 
         /// </summary>
-        AvoidPlasticityTruncated
+        AvoidPlasticityTruncated,
+        Nonlinear
     }
 
 

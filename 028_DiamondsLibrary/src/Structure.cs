@@ -179,7 +179,7 @@ namespace DiamondsLibrary
         #region Load - save a structure
         public void WriteToFileAsync(string path)
         {
-            Database.WriteToFileDelegate DB = new Database.WriteToFileDelegate(WriteToFile);
+            ObvaNia.Database.WriteToFileDelegate DB = new ObvaNia.Database.WriteToFileDelegate(WriteToFile);
             DB.BeginInvoke(path, null, null);
         }
         public void WriteToFile(string path)

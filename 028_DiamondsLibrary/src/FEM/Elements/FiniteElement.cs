@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using GalreTia.Math.LinAlg;
 using Declarations2.Math;
 using DiamondsLibrary.Geometry;
+using DiamondsLibrary.Materials;
 
 namespace DiamondsLibrary.FEM.Elements
 {

@@ -4,6 +4,7 @@ using GalreTia.Math.LinAlg;
 using Declarations2.Math;
 using DiamondsLibrary.FEM.Soil;
 using DiamondsLibrary.FEM.Elements.Info;
+using DiamondsLibrary.Sections;
 
 namespace DiamondsLibrary.FEM.Elements
 {

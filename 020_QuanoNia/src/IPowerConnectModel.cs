@@ -1,0 +1,9 @@
+namespace QuanoNia
+{
+    /// <summary>
+    /// PowerConnect model interface
+    /// </summary>
+    public interface IPowerConnectModel : IGalreTiaModel
+    {
+    }
+}
