@@ -14,6 +14,8 @@ namespace DiamondsCalculations
     public partial class DiamondsModel
     {
         /// <summary>Time step [s] and displacement histories (one full vector per step) by load case.</summary>
+        /// <summary>The spectra give accelerations in g.</summary>
+        private const double Gravity = 9.81;
         private double _dt;
         private readonly Dictionary<int, List<MN.Vector<double>>> _time = new Dictionary<int, List<MN.Vector<double>>>();
 
@@ -175,7 +177,7 @@ namespace DiamondsCalculations
                     {
                         MN.Vector<double> phi = _modes.Column(k);
                         double gamma = (phi * (_M * r)) / (phi * (_M * phi));
-                        double sa = lc.Spectrum.ResponseSpectrum(2 * Math.PI / _omega[k], lc.Direction);
+                        double sa = Gravity * lc.Spectrum.ResponseSpectrum(2 * Math.PI / _omega[k], lc.Direction);
                         u[k] = phi * (gamma * sa / (_omega[k] * _omega[k]));
                         R[k] = K * u[k];
                     }
