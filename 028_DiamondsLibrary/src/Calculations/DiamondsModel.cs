@@ -322,10 +322,11 @@ namespace DiamondsCalculations
             });
         }
 
-        /// <summary>Line axes: x along the line, y in the vertical plane (global Y up).</summary>
+        /// <summary>Line axes: x along the line, y in the vertical plane (global Y up); global axes for a line of no length.</summary>
         private static Declarations2.Math.CoordinateSystem LineAxes(Line l)
         {
             Vector3 x = l.Node2.Location - l.Node1.Location;
+            if (x.Norm < 1e-9) return new Declarations2.Math.CoordinateSystem();
             x = x / x.Norm;
             Vector3 up = new Vector3(0, 1, 0);
             Vector3 z = Vector3.CrossProduct(x, up);

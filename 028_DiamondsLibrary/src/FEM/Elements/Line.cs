@@ -528,9 +528,9 @@ namespace DiamondsLibrary.FEM.Elements
         public override DenseMatrix LocalMass()
         {
             DenseMatrix M = new DenseMatrix(12, 12);
-            // With || this condition is true unless all three flags are set, so the consistent
-            // mass matrix is built in nearly every case.
-            if (!IsRigidLink || !IsFictitiousConnection || !WithSectionRotationOnMass)
+            // Rigid links and fictitious connections carry no mass; the section rotation is applied
+            // to the mass when the settings ask for it.
+            if (!IsRigidLink && !IsFictitiousConnection)
             {
                 var a = Section.A / 1e6;
                 var l = Length;
@@ -581,12 +581,11 @@ namespace DiamondsLibrary.FEM.Elements
                 M[11, 5] = -0.007142857142857143 * totalmassinrotsmall2;
                 M[8, 6] = -0.05238095238095238 * totalmassinrotsmall1;
                 M[11, 10] = 0.05238095238095238 * totalmassinrotsmall1;
-            }
-            // Section is dereferenced here without a null check.
-            if (Math.Abs(Section.Alpha) > 0.001)
-            {
-                var K = SectionRotationMatrix;
-                M = K.Transpose() * M * K;
+                if (WithSectionRotationOnMass && Math.Abs(Section.Alpha) > 0.001)
+                {
+                    var K = SectionRotationMatrix;
+                    M = K.Transpose() * M * K;
+                }
             }
             return M;
         }

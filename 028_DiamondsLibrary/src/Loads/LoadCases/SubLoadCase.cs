@@ -489,8 +489,8 @@ namespace DiamondsLibrary.Loads.LoadCases
       //Add ThermalLineLoadVectors
       if ( isempty && slc.ThermalLineLoadVectorMade )
       {
-        // Unlike the load vector above, this copy is not scaled by coeff.
-        _thllv = (Vector)slc._thllv.Clone();
+        // As the load vector above, the copy is scaled by coeff.
+        _thllv = (Vector)slc._thllv.Clone()*coeff;
         ThermalLineLoadVectorMade = true;
       }
       else if ( ThermalLineLoadVectorMade && slc.ThermalLineLoadVectorMade )
