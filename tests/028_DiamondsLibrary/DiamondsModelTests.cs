@@ -1,0 +1,237 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Declarations2.Math.Functions;
+using Tools = Declarations4.Debug.Tools;
+using DiamondsCalculations;
+using DiamondsLibrary.FEM.Elements;
+using DiamondsLibrary.FEM.Elements.Info;
+using DiamondsLibrary.FEM.Soil;
+using DiamondsLibrary.Loads;
+using DiamondsLibrary.Loads.Combinations;
+using DiamondsLibrary.Loads.LoadCases;
+using DiamondsLibrary.Results.Database;
+using GalreTia.Math.LinAlg;
+using ObvaNia.Database;
+using Xunit;
+
+namespace Tests.DiamondsLibraryTests
+{
+    public class DiamondsModelTests
+    {
+        private static DiamondsModel Model(string name, DiamondsLibrary.Structure structure = null)
+        {
+            DiamondsModel m = new DiamondsModel { Name = name, Model = structure ?? Cantilever.Build() };
+            m.Database = new Database("DB_" + name, Path.Combine(Path.GetTempPath(), "issue7_" + Guid.NewGuid().ToString("N")));
+            Assert.True(m.Initialize());
+            return m;
+        }
+
+        private static TableDataObject[] Read(DiamondsModel m, string path, TableDataObject kind)
+        {
+            return Read(m.Database.Tables.Find(x => x.Path.Contains(path)), kind);
+        }
+
+        private static TableDataObject[] Read(Table t, TableDataObject kind)
+        {
+            using (FileStream fs = new FileStream(t.Path, FileMode.Open))
+                return kind.ReadResultsAsArray(fs);
+        }
+
+        [Fact]
+        public void StaticAnalysisGivesTheCantileverTipDeflection()
+        {
+            DiamondsModel m = Model("Static");
+            Assert.True(m.StaticAnalysis());
+            Table t = m.Database.Tables.Find(x => x.Path.Contains("NodalDisplacement"));
+            TableDataObject[] rows = Read(t, new NodalDisplacement());
+            Assert.Equal(-Cantilever.TipDeflection, rows[rows.Length - 1][1], 4);
+            TableDataObject[] reactions = Read(m.Database.Tables.Find(x => x.Path.Contains("NodalReaction")), new NodalReaction());
+            Assert.Equal(Cantilever.P, reactions[0][1], 3);
+        }
+
+        [Fact]
+        public void ModalAnalysisGivesTheFirstFrequency()
+        {
+            DiamondsModel m = Model("Modal");
+            double[] mass;
+            Assert.True(m.DetermineMassMatrix(out mass));
+            Assert.Equal(Cantilever.Rho * Cantilever.A * 1e-6 * Cantilever.L, mass[1], 6);
+            Assert.True(m.ModalAnalysis());
+            TableDataObject[] info = Read(m.Database.Tables.Find(x => x.Path.Contains("ModalInfo")), new ModalInfo());
+            Assert.Equal(Cantilever.FirstFrequency, info[0][0], 1);
+        }
+    
+        [Fact]
+        public void BucklingAnalysisGivesTheEulerLoad()
+        {
+            DiamondsModel m = Model("Buckling");
+            Assert.True(m.BucklingAnalysis());
+            double euler = Math.PI * Math.PI * Cantilever.EI / (4 * Cantilever.L * Cantilever.L);
+            Assert.Equal(euler / Cantilever.P, m.BucklingFactors[0], 0);
+            Assert.Equal(1000, Read(m, "Buckling", new Buckling())[8][0], 0);
+        }
+
+        [Fact]
+        public void SeismicAnalysisGivesTheFirstModeResponse()
+        {
+            DiamondsLibrary.Structure s = Cantilever.Build();
+            SRS_UserDefined srs = new SRS_UserDefined();
+            srs.Spectrum_W = new CustomFunction(new[] { new Vector2(0, 0.2), new Vector2(100, 0.2) }, CustomFunction.InterpolationType.LinearSpline);
+            srs.Ref_Accelerations = new Vector3(9.8, 9.8, 9.8);
+            s.LoadCases.Add(new LoadCase("Quake", ActionType.SeismicLoad) { Spectrum = srs, Direction = SeismicDirection.W });
+            DiamondsModel m = Model("Seismic", s);
+            m.Settings.DynamicSettings.MaxModes = 2;
+            Assert.True(m.SeismicAnalysis());
+            double w1 = 2 * Math.PI * Cantilever.FirstFrequency;
+            // Participation of the first cantilever mode at the tip: 1.566.
+            Assert.Equal(1.566 * 0.2 * 9.81 / (w1 * w1), Read(m, @"LoadCases\NodalDisplacement\Quake", new NodalDisplacement())[8][1], 4);
+        }
+
+        [Fact]
+        public void SlowRampReachesTheStaticDeflectionAndTimeCombinationsScaleIt()
+        {
+            DiamondsLibrary.Structure s = Cantilever.Build();
+            s.LoadCases[0].Action = ActionType.DynamicLoad;
+            TimeVariation tv = s.LoadCases[0].SubLoadCases[0].TimeVariation;
+            tv.Function = FunctionType.Ramp;
+            tv.Duration = 10 / Cantilever.FirstFrequency;
+            s.CombinationTree.Combinations.Add(new Combination { Name = "Twice", Category = CombinationCategory.CombinationInTime, Factors = { 2 } });
+            DiamondsModel m = Model("Dynamic", s);
+            Assert.True(m.DynamicAnalysis());
+            double min = Read(m, "End load min", new NodalDisplacement())[8][1];
+            Assert.Equal(-Cantilever.TipDeflection, min, 3);
+            Assert.True(m.DetermineTimeCombinations());
+            Assert.Equal(2 * min, Read(m, "Twice min", new NodalDisplacement())[8][1], 4);
+            m.ClearTimeDeformations();
+            string warning = null;
+            m.WarningGenerated += w => warning = w;
+            Assert.True(m.DetermineTimeCombinations());
+            Assert.Contains("Twice", warning);
+        }
+
+        [Fact]
+        public void SoilCalculationSettlesTheFootingOnItsLayer()
+        {
+            // One node on a soil spring: P = 100 kN on 2 m2 over a layer of 1 m with Es = 5000 kN/m2.
+            DiamondsLibrary.Structure s = new DiamondsLibrary.Structure();
+            Node n = new Node(1, 0, 0, 0);
+            Region r = new Region { TopLevel = 0, LayerThickness = { 1 }, LayerWeight = { 18 }, LayerParameters = { new LinearConsolidation(5000) } };
+            n.Support = new Support(n) { SoilInfo = new SoilSupport { Region = r, Area = 2, Kact = 1000 } };
+            s.Mesh.Nodes.Add(n);
+            LoadCase lc = new LoadCase("Weight");
+            lc.SubLoadCases.Add(new SubLoadCase("Weight"));
+            lc.SubLoadCases[0].InsertNodeLoad(0, new NodeLoad(Py: -100));
+            s.LoadCases.Add(lc);
+            DiamondsModel m = Model("Soil", s);
+            m.Settings.Soil.HasSoil = true;
+            m.Settings.Soil.MaxIterationsForSoil = 10;
+            m.Settings.Soil.StressTolerance = 1e-6;
+            Assert.True(m.SoilCalculation());
+            Assert.Equal(50, Read(m, "Soil pressure", new NodalReaction())[0][1], 3);
+            Assert.Equal(-0.01, Read(m, "Soil settlement", new NodalDisplacement())[0][1], 5);
+        }
+
+        [Fact]
+        public void OneSidedSupportReleasesUnderUplift()
+        {
+            // A two-span beam whose end supports only push up: an upward load at the end lifts it off.
+            DiamondsLibrary.Structure s = Cantilever.Build(2);
+            Node end = s.Mesh.Nodes[2];
+            end.Support = new Support(end);
+            end.Support.Update(1, new DiamondsLibrary.Geometry.GeometrySupportCondition { NegativeFixed = true });
+            s.LoadCases[0].SubLoadCases[0].InsertNodeLoad(2, new NodeLoad(Py: Cantilever.P));
+            DiamondsModel m = Model("Uplift", s);
+            Assert.True(m.StaticAnalysis());
+            Assert.Equal(Cantilever.TipDeflection, Read(m, "NodalDisplacement", new NodalDisplacement())[2][1], 4);
+            Assert.False(end.Support.Ty.IsFixed);
+        }
+
+        [Fact]
+        public void TieRodSwitchesOffUnderCompression()
+        {
+            // A horizontal bar pushed at its free end: as a tie rod it carries nothing and the end moves freely.
+            DiamondsLibrary.Structure s = Cantilever.Build(1);
+            Line l = s.Mesh.Lines[0];
+            l.Info = new TieRod(l);
+            s.Mesh.Nodes[1].Support = new Support(s.Mesh.Nodes[1], false, true, true, true, true, true);
+            s.Mesh.Nodes[1].Support.Tx.Actual = 1000;
+            s.LoadCases[0].SubLoadCases[0].InsertNodeLoad(1, new NodeLoad(Px: -Cantilever.P));
+            DiamondsModel m = Model("TieRod", s);
+            Assert.True(m.StaticAnalysis());
+            Assert.Equal((byte)CompressionState.Off, ((TieRod)l.Info).Active);
+            Assert.Equal(-Cantilever.P / 1000, Read(m, "NodalDisplacement", new NodalDisplacement())[1][0], 3);
+        }
+
+        [Fact]
+        public void ErrorsAndCancelReachTheClient()
+        {
+            DiamondsModel m = Model("Events");
+            string error = null;
+            m.ErrorGenerated += (msg, trace) => error = msg;
+            m.Model.Mesh.Nodes[1].ID = 1;
+            Assert.False(m.Initialize());
+            Assert.Contains("Node IDs", error);
+            m = Model("Cancel");
+            List<string> progress = new List<string>();
+            m.UpdateProgress += info => { progress.Add(info[0].Text); m.Cancelled = true; };
+            Assert.False(m.StaticAnalysis());
+            Assert.StartsWith("Static analysis", progress[0]);
+        }
+
+        [Fact]
+        public void DebugSwitchesWriteTextTablesAndReports()
+        {
+            Tools.ExportAllResultsToTxt = Tools.MakeMeshReport = true;
+            try
+            {
+                DiamondsModel m = Model("Debug");
+                Assert.True(m.StaticAnalysis());
+                Table t = m.Database.Tables.Find(x => x.Path.Contains("NodalDisplacement"));
+                Assert.True(File.Exists(t.Path.Substring(0, t.Path.Length - 4) + "txt"));
+                Assert.Contains("9 nodes, 8 lines", File.ReadAllText(Tools.ReportPath("MeshReport.txt")));
+            }
+            finally
+            {
+                Tools.ExportAllResultsToTxt = Tools.MakeMeshReport = false;
+            }
+        }
+    
+        [Fact]
+        public void BlockedFictitiousConnectionJoinsTheHalvesWithoutMass()
+        {
+            DiamondsLibrary.Structure s = Cantilever.Build();
+            Node mid = new Node(10, Cantilever.L / 2, 0, 0);
+            s.Mesh.Nodes.Add(mid);
+            s.Mesh.Lines[4].Node1 = mid;
+            Line fc = new Line(9, s.Mesh.Nodes[4], mid);
+            FictitiousConnection info = new FictitiousConnection(fc);
+            foreach (FictitiousConnection.FictitiousConnectionDOF d in new[] { info.Kx, info.Ky, info.Kz, info.KRx, info.KRy, info.KRz })
+                d.BlockedPositive = d.BlockedNegative = true;
+            fc.Info = info;
+            s.Mesh.Lines.Add(fc);
+            DiamondsModel m = Model("Fictitious", s);
+            Assert.True(m.StaticAnalysis());
+            Assert.Equal(-Cantilever.TipDeflection, Read(m, "NodalDisplacement", new NodalDisplacement())[8][1], 4);
+            Assert.True(m.ModalAnalysis());
+            Assert.Equal(Cantilever.FirstFrequency, Read(m, "ModalInfo", new ModalInfo())[0][0], 1);
+        }
+    
+        [Fact]
+        public void UniformWarmingLengthensTheCantileverAndAddScalesTheThermalLoads()
+        {
+            DiamondsLibrary.Structure s = Cantilever.Build();
+            SubLoadCase warm = s.LoadCases[0].SubLoadCases[0];
+            warm.NodalLoads.Clear();
+            for (int i = 0; i < 8; i++) warm.InsertLineLoad(i, new LineLoad { DTempX1 = 20, DTempX2 = 20 });
+            DiamondsModel m = Model("Thermal", s);
+            Assert.True(m.StaticAnalysis());
+            Assert.Equal(1.2e-5 * 20 * Cantilever.L, Read(m, "NodalDisplacement", new NodalDisplacement())[8][0], 6);
+            double single = warm.ThermalLineLoadVector(s.Mesh)[51];
+            SubLoadCase twice = new SubLoadCase("Twice");
+            twice.Add(warm, 2);
+            Assert.NotEqual(0, single);
+            Assert.Equal(2 * single, twice.ThermalLineLoadVector(s.Mesh)[51], 6);
+        }
+    }
+}

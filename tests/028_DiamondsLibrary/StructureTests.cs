@@ -1,0 +1,62 @@
+using System.IO;
+using DiamondsLibrary;
+using DiamondsLibrary.FEM.Elements;
+using DiamondsLibrary.Geometry;
+using DiamondsLibrary.Results;
+using Xunit;
+
+namespace Tests.DiamondsLibraryTests
+{
+    public class StructureTests
+    {
+        [Fact]
+        public void CloneIsDeepAndKeepsTheMeshLinked()
+        {
+            Structure s = Cantilever.Build();
+            new DiamondsCalculations.DiamondsModel { Model = s }.Initialize();
+            Structure c = (Structure)s.Clone();
+            c.Mesh.Nodes[8].Location.Y = 1;
+            Assert.Equal(0, s.Mesh.Nodes[8].Location.Y);
+            Assert.Same(c.Mesh.Nodes[8], c.Mesh.Lines[7].Node2);
+            Assert.Same(c.Mesh.Nodes[0], c.Mesh.Nodes[0].Support.Node);
+            Assert.Equal(-Cantilever.P, c.LoadCases[0].SubLoadCases[0].NodalLoads[8].Py);
+        }
+
+        [Fact]
+        public void WrittenToFileReadsBackAndAMissingFileGivesNull()
+        {
+            string path = Path.GetTempFileName();
+            Cantilever.Build().WriteToFile(path);
+            Structure s = Structure.ReadFromFile(path);
+            Assert.Equal(9, s.Mesh.Nodes.Count);
+            Assert.Equal(Cantilever.I, s.Mesh.Lines[3].Section.Iv);
+            File.Delete(path);
+            Assert.Null(Structure.ReadFromFile(path));
+        }
+
+        [Fact]
+        public void PurifyDropsRepeatedParentsAndMeshElements()
+        {
+            Structure s = Cantilever.Build(1);
+            Bar bar = new Bar();
+            s.Geometry.Bars.Add(bar);
+            Line l = s.Mesh.Lines[0];
+            l.GeometryParents.AddRange(new GeometryElement[] { bar, bar, bar });
+            bar.MeshInfo.Elements.AddRange(new FiniteElement[] { l, l });
+            s.Purify();
+            Assert.Single(l.GeometryParents);
+            Assert.Single(bar.MeshInfo.Elements);
+        }
+
+        [Fact]
+        public void ResultCountsFollowTheGroup()
+        {
+            Structure s = Cantilever.Build();
+            new DiamondsCalculations.DiamondsModel { Model = s }.Initialize();
+            Assert.Equal(9, s.ResultObjectCount(ResultGroup.NodalReaction));
+            Assert.Equal(16, s.ResultObjectCount(ResultGroup.LineInternalForces));
+            Assert.Equal(0, s.ResultObjectCount(ResultGroup.TriangleStress));
+            Assert.Equal(0, s.ResultObjectCount(ResultGroup.ModalInfo));
+        }
+    }
+}
