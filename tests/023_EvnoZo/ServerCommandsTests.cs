@@ -29,3 +29,34 @@ namespace Tests.EvnoZoTests
         }
     }
 }
+
+namespace Tests.EvnoZoTests
+{
+    public class FactoryTests
+    {
+        [Fact]
+        public void FactoryCreatesAModelOnItsOwnDatabaseAndSetsTheCulture()
+        {
+            System.Globalization.CultureInfo before = System.Threading.Thread.CurrentThread.CurrentCulture;
+            EvnoZo.GalreTiaFactory factory = new EvnoZo.GalreTiaFactory();
+            string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "issue7_factory");
+            QuanoNia.IDiamondsModel model = factory.CreateDiamonds("Frame1", dir);
+            Assert.Equal("Frame1", model.Name);
+            Assert.Equal("DB_Frame1", model.Database.Name);
+            Assert.True(System.IO.Directory.Exists(dir));
+            try
+            {
+                factory.SetCulture("nl-NL");
+                Assert.Equal("nl-NL", System.Threading.Thread.CurrentThread.CurrentCulture.Name);
+                Assert.Equal("1,5", 1.5.ToString());
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = before;
+                System.Threading.Thread.CurrentThread.CurrentUICulture = before;
+                System.Globalization.CultureInfo.DefaultThreadCurrentCulture = null;
+                System.Globalization.CultureInfo.DefaultThreadCurrentUICulture = null;
+            }
+        }
+    }
+}

@@ -10,6 +10,8 @@ using DiamondsLibrary.FEM.Soil;
 using DiamondsLibrary.Loads;
 using DiamondsLibrary.Loads.Combinations;
 using DiamondsLibrary.Loads.LoadCases;
+using DiamondsLibrary.Materials;
+using DiamondsLibrary.Sections;
 using DiamondsLibrary.Results.Database;
 using GalreTia.Math.LinAlg;
 using ObvaNia.Database;
@@ -232,6 +234,51 @@ namespace Tests.DiamondsLibraryTests
             twice.Add(warm, 2);
             Assert.NotEqual(0, single);
             Assert.Equal(2 * single, twice.ThermalLineLoadVector(s.Mesh)[51], 6);
+        }
+    
+        [Fact]
+        public void SecondOrderAmplifiesTheTipDeflection()
+        {
+            // Axial compression N = 1000 kN with the end load P: tip deflection PL^3/3EI times 3(tan u - u)/u^3, u = L sqrt(N/EI).
+            DiamondsLibrary.Structure s = Cantilever.Build();
+            s.LoadCases[0].SubLoadCases[0].NodalLoads[8].Px = -1000;
+            DiamondsModel m = Model("SecondOrder", s);
+            m.Settings.CalcType = DiamondsLibrary.CalculationType.SecondOrder;
+            m.Settings.SecondOrderPrecision = 1e-8;
+            Assert.True(m.StaticAnalysis());
+            double u = Cantilever.L * Math.Sqrt(1000 / Cantilever.EI);
+            Assert.Equal(-Cantilever.TipDeflection * 3 * (Math.Tan(u) - u) / (u * u * u), Read(m, "NodalDisplacement", new NodalDisplacement())[8][1], 3);
+        }
+
+        [Fact]
+        public void PlateStripOfTrianglesBendsLikeABeam()
+        {
+            // A horizontal strip 4 m x 0.5 m, 0.2 m thick, fixed along x = 0, loaded down at its far edge.
+            DiamondsLibrary.Structure s = new DiamondsLibrary.Structure();
+            Material concrete = new Material("C30", 30000, 15000, 2.5);
+            SectionPlate plate = new SectionPlate(200);
+            for (int i = 0; i <= 8; i++)
+                for (int j = 0; j < 2; j++)
+                    s.Mesh.Nodes.Add(new Node(2 * i + j + 1, 0.5 * i, 0, 0.5 * j));
+            for (int i = 0; i < 8; i++)
+            {
+                Node a = s.Mesh.Nodes[2 * i], b = s.Mesh.Nodes[2 * i + 2], c = s.Mesh.Nodes[2 * i + 3], d = s.Mesh.Nodes[2 * i + 1];
+                s.Mesh.Triangles.Add(new Triangle(2 * i + 1, a, b, c) { Material = concrete, Section = plate });
+                s.Mesh.Triangles.Add(new Triangle(2 * i + 2, a, c, d) { Material = concrete, Section = plate });
+            }
+            for (int j = 0; j < 2; j++)
+                s.Mesh.Nodes[j].Support = new Support(s.Mesh.Nodes[j], true, true, true, true, true, true);
+            LoadCase lc = new LoadCase("Edge");
+            lc.SubLoadCases.Add(new SubLoadCase("Edge"));
+            lc.SubLoadCases[0].InsertNodeLoad(16, new NodeLoad(Py: -5));
+            lc.SubLoadCases[0].InsertNodeLoad(17, new NodeLoad(Py: -5));
+            s.LoadCases.Add(lc);
+            DiamondsModel m = Model("Plate", s);
+            Assert.True(m.StaticAnalysis());
+            double beam = 10 * 64 / (3 * 30e6 * 0.5 * 0.008 / 12);
+            double tip = -Read(m, "NodalDisplacement", new NodalDisplacement())[16][1];
+            Assert.InRange(tip, 0.9 * beam, 1.1 * beam);
+            Assert.Equal(16, Read(m, "TriangleInternalForces", new TriangleInternalForces()).Length);
         }
     }
 }
