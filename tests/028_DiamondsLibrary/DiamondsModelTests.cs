@@ -278,7 +278,11 @@ namespace Tests.DiamondsLibraryTests
             double beam = 10 * 64 / (3 * 30e6 * 0.5 * 0.008 / 12);
             double tip = -Read(m, "NodalDisplacement", new NodalDisplacement())[16][1];
             Assert.InRange(tip, 0.9 * beam, 1.1 * beam);
-            Assert.Equal(16, Read(m, "TriangleInternalForces", new TriangleInternalForces()).Length);
+            TableDataObject[] forces = Read(m, "TriangleInternalForces", new TriangleInternalForces());
+            TableDataObject[] stress = Read(m, "TriangleStress", new TriangleStress());
+            Assert.Equal(16, stress.Length);
+            Assert.Equal(6 * forces[0][3] / 0.04 / 1000, stress[0][0], 2);
+            Assert.Equal(-stress[0][0], stress[0][3], 2);
         }
     }
 }

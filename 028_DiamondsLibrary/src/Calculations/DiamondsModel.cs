@@ -565,7 +565,13 @@ namespace DiamondsCalculations
             WriteTable(ResultGroup.NodalReaction, category, name, NodalReactions(R));
             WriteTable(ResultGroup.LineInternalForces, category, name, LineForces(u, slc));
             if (Model.Mesh.Triangles.Count > 0)
-                WriteTable(ResultGroup.TriangleInternalForces, category, name, TriangleForces(u));
+            {
+                ResultContainer forces = TriangleForces(u), stress = new ResultContainer();
+                for (int i = 0; i < forces.Count; i++)
+                    stress.Add(new TriangleStress((TriangleInternalForces)forces[i], Model.Mesh.Triangles[i].Section.Thickness));
+                WriteTable(ResultGroup.TriangleInternalForces, category, name, forces);
+                WriteTable(ResultGroup.TriangleStress, category, name, stress);
+            }
             if (Tools.MakeNodalDisplacementReport)
             {
                 using (StreamWriter sw = new StreamWriter(Tools.ReportPath("displacements.txt"), true))
