@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using DiamondsLibrary;
 using DiamondsLibrary.Loads;
 using DiamondsLibrary.Loads.Combinations;
 using DiamondsLibrary.Loads.LoadCases;
@@ -58,7 +59,8 @@ namespace Tests.EvnoZoTests
                     Assert.Contains("PipeDiamonds.2026.0-" + server.Id, line);
 
                     GalreTia.Remoting.Tools.RegisterIPCChannel("PipeDiamondsClient-" + Process.GetCurrentProcess().Id, "ipc diamonds client", 20, "Diamonds", false);
-                    IGalreTiaFactory factory = (IGalreTiaFactory)Activator.GetObject(typeof(IGalreTiaFactory), "ipc://PipeDiamonds.2026.0-" + server.Id + "/BSFactory");
+                    IGalreTiaFactory factory = (IGalreTiaFactory)Activator.GetObject(typeof(IGalreTiaFactory),
+                        "ipc://" + DiamondsSettings.PipeName + "-" + server.Id + "/" + DiamondsSettings.FactoryName);
                     factory.SetCulture("en-US");
                     Assert.Throws<NotSupportedException>(() => factory.CreatePowerConnect());
                     string dir = Path.Combine(Path.GetTempPath(), "issue7_client_" + Guid.NewGuid().ToString("N"));

@@ -59,9 +59,11 @@ namespace Tests.DiamondsLibraryTests
             double[] mass;
             Assert.True(m.DetermineMassMatrix(out mass));
             Assert.Equal(Cantilever.Rho * Cantilever.A * 1e-6 * Cantilever.L, mass[1], 6);
+            m.Settings.OutputTypes = new[] { DiamondsLibrary.Results.ResultGroup.ModalInfo };
             Assert.True(m.ModalAnalysis());
             TableDataObject[] info = Read(m.Database.Tables.Find(x => x.Path.Contains("ModalInfo")), new ModalInfo());
             Assert.Equal(Cantilever.FirstFrequency, info[0][0], 1);
+            Assert.Single(m.Database.Tables);
         }
     
         [Fact]
@@ -184,7 +186,7 @@ namespace Tests.DiamondsLibraryTests
         [Fact]
         public void DebugSwitchesWriteTextTablesAndReports()
         {
-            Tools.ExportAllResultsToTxt = Tools.MakeMeshReport = true;
+            Tools.ExportAllResultsToTxt = Tools.MakeMeshReport = Tools.MakeNodalDisplacementReport = true;
             try
             {
                 DiamondsModel m = Model("Debug");
@@ -192,10 +194,11 @@ namespace Tests.DiamondsLibraryTests
                 Table t = m.Database.Tables.Find(x => x.Path.Contains("NodalDisplacement"));
                 Assert.True(File.Exists(t.Path.Substring(0, t.Path.Length - 4) + "txt"));
                 Assert.Contains("9 nodes, 8 lines", File.ReadAllText(Tools.ReportPath("MeshReport.txt")));
+                Assert.Contains("LoadCases End load", File.ReadAllText(Tools.ReportPath("displacements.txt")));
             }
             finally
             {
-                Tools.ExportAllResultsToTxt = Tools.MakeMeshReport = false;
+                Tools.ExportAllResultsToTxt = Tools.MakeMeshReport = Tools.MakeNodalDisplacementReport = false;
             }
         }
     

@@ -513,8 +513,12 @@ namespace DiamondsCalculations
         #endregion
 
         #region Result tables
+        /// <summary>
+        /// Writes a result table, when the settings ask for its group (all groups when they name none).
+        /// </summary>
         private void WriteTable(ResultGroup group, string category, string name, TableDataContainer rows)
         {
+            if (Settings.OutputTypes != null && Settings.OutputTypes.Length > 0 && Array.IndexOf(Settings.OutputTypes, group) < 0) return;
             Table t = new Table(Database, new ResultTableInfo(group, category, name));
             t.Write(rows, Settings.AsText || Tools.ExportAllResultsToTxt);
             Database.Tables.RemoveAll(x => x.Path == t.Path);
