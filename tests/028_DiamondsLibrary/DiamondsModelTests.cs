@@ -46,6 +46,7 @@ namespace Tests.DiamondsLibraryTests
             DiamondsModel m = Model("Static");
             Assert.True(m.StaticAnalysis());
             Table t = m.Database.Tables.Find(x => x.Path.Contains("NodalDisplacement"));
+            Assert.Equal(m.Database.Directory + @"\LoadCases\NodalDisplacement\End load.bsdt", t.Path);
             TableDataObject[] rows = Read(t, new NodalDisplacement());
             Assert.Equal(-Cantilever.TipDeflection, rows[rows.Length - 1][1], 4);
             TableDataObject[] reactions = Read(m.Database.Tables.Find(x => x.Path.Contains("NodalReaction")), new NodalReaction());
