@@ -51,6 +51,12 @@ namespace Tests.DiamondsLibraryTests
             Assert.Equal(-Cantilever.TipDeflection, rows[rows.Length - 1][1], 4);
             TableDataObject[] reactions = Read(m.Database.Tables.Find(x => x.Path.Contains("NodalReaction")), new NodalReaction());
             Assert.Equal(Cantilever.P, reactions[0][1], 3);
+            TableDataObject[] forces = Read(m, "LineInternalForces", new LineInternalForces());
+            Assert.Equal(16, forces.Length);
+            Assert.Equal(-Cantilever.P, forces[0][0], 3);
+            Assert.Equal(Cantilever.P * Cantilever.L, Math.Abs(forces[0][3]), 3);
+            Assert.Equal(Cantilever.P, Math.Abs(forces[0][4]), 3);
+            Assert.Equal(0, forces[15][3], 3);
         }
 
         [Fact]
