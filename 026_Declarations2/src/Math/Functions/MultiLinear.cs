@@ -482,11 +482,14 @@ namespace Declarations2.Math.Functions
 
             int index1 = 0;
             int index2 = 0;
+            // Points already inserted shift ml1's nodes to the right in result.
+            int inserted = 0;
             while (index1 < ml1._dp.Count && index2 < ml2._dp.Count)
             {
                 if (ml2._dp[index2].X < ml1._dp[index1].X - 0.0001)
                 {
-                    result._dp.Insert(index1, new Vector2(ml2._dp[index2].X, ml1.Y(ml2._dp[index2].X)));
+                    result._dp.Insert(index1 + inserted, new Vector2(ml2._dp[index2].X, ml1.Y(ml2._dp[index2].X)));
+                    inserted++;
                     index2++;
                 }
                 else if (ml2._dp[index2].X > ml1._dp[index1].X + 0.0001)

@@ -1,0 +1,107 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Declarations2.Math;
+using Declarations2.Math.Functions;
+using Declarations2.Tools;
+using GalreTia.Math.LinAlg;
+using Xunit;
+
+namespace Tests.Declarations2
+{
+    public class FunctionTests
+    {
+        [Fact]
+        public void MultiLinearInterpolatesInvertsAndAdds()
+        {
+            var ml = new MultiLinear(new Vector2(2, 4), new Vector2(0, 0));
+            Assert.Equal(2.0, ml.Y(1));
+            Assert.Equal(6.0, ml.Y(3));
+            Assert.Equal(1.0, ml.X(2));
+            Assert.Equal(2.0, ml.dYdx(5));
+            var sum = new MultiLinear(new Vector2(0, 0), new Vector2(10, 10)) + new MultiLinear(new Vector2(1, 1), new Vector2(2, 2));
+            Assert.Equal(new[] { 0.0, 1, 2, 10 }, sum.Nodes.Select(n => n.X));
+            Assert.Equal(new[] { 0.0, 2, 4, 20 }, sum.Nodes.Select(n => n.Y));
+            Assert.Equal(8.0, (ml * 2).Y(2));
+        }
+
+        [Fact]
+        public void SplineCubicIsANaturalSplineThroughTheNodes()
+        {
+            var nodes = new List<Vector2> { new Vector2(0, 0), new Vector2(1, 1), new Vector2(2, 0), new Vector2(3, 1) };
+            var spline = new SplineCubic(nodes);
+            Assert.Equal(1.0, spline.Y(1), 12);
+            Assert.Equal(0.0, spline.Y(2), 12);
+            Assert.Equal(0.75, spline.Y(0.5), 12);
+            Assert.Equal(0.5, spline.Y(1.5), 12);
+            Assert.Equal(0.0, spline.Parts[0].ScndDerivative(0), 12);
+            Assert.Equal(spline.Parts[0].FrstDerivative(1), spline.Parts[1].FrstDerivative(1), 12);
+        }
+
+        [Fact]
+        public void CustomConstantExponentialAndIsoSpacedFunctionsEvaluate()
+        {
+            var data = new[] { new Vector2(0, 0), new Vector2(1, 1), new Vector2(2, 0), new Vector2(3, 1) };
+            Assert.Equal(0.5, new CustomFunction(data, CustomFunction.InterpolationType.LinearSpline).Y(0.5), 12);
+            var cubic = new CustomFunction(data, CustomFunction.InterpolationType.CubicSpline);
+            Assert.Equal(0.75, cubic.Y(0.5), 12);
+            Assert.Equal(3.0, cubic.Xmax);
+            var none = new CustomFunction(data, CustomFunction.InterpolationType.None);
+            Assert.Equal(0.0, none.Y(1));
+            Assert.True(double.IsNaN(none.X(1)));
+
+            Assert.Equal(3.0, new ConstantFunction(3).Y(100));
+            var exp = new ExponentialCurve(1, 2, 0.5);
+            Assert.Equal(1 + 2 * System.Math.E, exp.Y(2), 12);
+            Assert.Equal(2.0, exp.X(1 + 2 * System.Math.E), 12);
+            Assert.True(double.IsNaN(exp.X(0)));
+
+            var iso = new IsoSpaced(new double[] { 1, 3, 2 }, 0, 0.5);
+            Assert.Equal(2.5, iso.Y(0.75), 12);
+            Assert.Equal(1.0, iso.Y(-1));
+            Assert.Equal(2.0, iso.Y(5));
+        }
+    }
+
+    public class GeometryTests
+    {
+        [Fact]
+        public void CoordinateSystemAndPlane()
+        {
+            var cs = new CoordinateSystem(new Vector3(1, 1, 1), new Vector3(0, 1, 0), new Vector3(-1, 0, 0), new Vector3(0, 0, 1));
+            Vector mapped = cs.TransformMatrix * new Vector3(1, 2, 3);
+            Assert.True(mapped.Equals(new Vector3(-2, 1, 3), 1e-12));
+            var rounded = new CoordinateSystem(new Vector3(), new Vector3(0.70710678, 0.70710678, 0), new Vector3(0, 1, 0), new Vector3(0, 0, 1), 2);
+            Assert.Equal(0.71, rounded.AxisX.X);
+            var copy = (CoordinateSystem)cs.Clone();
+            copy.Origin.X = 5;
+            Assert.Equal(1.0, cs.Origin.X);
+
+            var plane = new global::Declarations2.Math.Plane(0, 0, 2, -4);
+            Assert.Equal(1.0, plane.C);
+            Assert.Equal(-2.0, plane.D);
+            var through = new global::Declarations2.Math.Plane(new Vector3(0, 0, 1), new Vector3(1, 0, 1), new Vector3(0, 1, 1));
+            Assert.True(through.N.Equals(new Vector3(0, 0, 1), 1e-12));
+            Assert.Equal(-1.0, through.D, 12);
+            Assert.Throws<ArgumentException>(() => new global::Declarations2.Math.Plane(new Vector3(0, 0, 0), new Vector3(1, 1, 1), new Vector3(2, 2, 2)));
+        }
+
+        [Fact]
+        public void ShearFactorsOfARectangleAndAnIShape()
+        {
+            // A 100 x 200 rectangle given as two stacked parts goes through the cut sweep: 1.5.
+            SectionTools.DetermineShearFactorTrapezoid(out double lu, out double lv, 100, 100, 200, 100, 50);
+            Assert.Equal(1.5, lu, 6);
+            Assert.Equal(1.5, lv, 6);
+            SectionTools.DetermineShearFactorGeneralI(out lu, out lv, 10, 50);
+            Assert.Equal(1.5, lu);
+
+            // I 200 high, web 10, flanges 100 x 10: A = 3800, Iu = 22926666.7, Iv = 1681666.7.
+            // Strong axis: S = 135500 at the centroid over the web; weak axis: S = 24750 over
+            // both flanges (t = 20) at the web face.
+            SectionTools.DetermineShearFactorGeneralI(out lu, out lv, 10, 200, 45, 10, 45, 10, 45, 10, 45, 10);
+            Assert.Equal(135500.0 * 3800 / (10 * 22926666.667), lu, 3);
+            Assert.InRange(lv, 0.99 * 24750.0 * 3800 / (20 * 1681666.667), 24750.0 * 3800 / (20 * 1681666.667));
+        }
+    }
+}
