@@ -36,6 +36,11 @@ namespace Tests.Declarations2
             Assert.Equal(0.5, spline.Y(1.5), 12);
             Assert.Equal(0.0, spline.Parts[0].ScndDerivative(0), 12);
             Assert.Equal(spline.Parts[0].FrstDerivative(1), spline.Parts[1].FrstDerivative(1), 12);
+            // Unequal spacing: slope and curvature stay continuous at the inner nodes.
+            var uneven = new SplineCubic(new List<Vector2> { new Vector2(0, 0), new Vector2(1, 1), new Vector2(3, 0), new Vector2(4, 2) });
+            Assert.Equal(uneven.Parts[0].FrstDerivative(1), uneven.Parts[1].FrstDerivative(1), 9);
+            Assert.Equal(uneven.Parts[1].FrstDerivative(3), uneven.Parts[2].FrstDerivative(3), 9);
+            Assert.Equal(uneven.Parts[1].ScndDerivative(3), uneven.Parts[2].ScndDerivative(3), 9);
         }
 
         [Fact]

@@ -164,12 +164,12 @@ namespace Declarations2.Math.Functions
                 }
             };
 
-            // fill right side
+            // fill right side: six times the change of slope at each interior node
             
             Vector b = new Vector(M.Length-2);
             for (int i = 0; i < b.Rows; i++ )
             {
-                b[i] = (6.0 * (delta[i + 1] - delta[i]));
+                b[i] = (6.0 * (delta[i + 1] / h[i + 1] - delta[i] / h[i]));
             }
             
             //solve => get second derivatives of interpolation polynomes
