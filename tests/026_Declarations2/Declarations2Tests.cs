@@ -100,13 +100,17 @@ namespace Tests.Declarations2
             Assert.Equal(1.5, lv, 6);
             SectionTools.DetermineShearFactorGeneralI(out lu, out lv, 10, 50);
             Assert.Equal(1.5, lu);
+            // A tall triangle (30 wide, 300 high) has its largest shear at mid-height, 50 below the
+            // centroid: 1.5. The sweep must reach it.
+            SectionTools.DetermineShearFactorTrapezoid(out lu, out lv, 1e-3, 30, 300);
+            Assert.Equal(1.5, lu, 4);
 
             // I 200 high, web 10, flanges 100 x 10: A = 3800, Iu = 22926666.7, Iv = 1681666.7.
             // Strong axis: S = 135500 at the centroid over the web; weak axis: S = 24750 over
             // both flanges (t = 20) at the web face.
             SectionTools.DetermineShearFactorGeneralI(out lu, out lv, 10, 200, 45, 10, 45, 10, 45, 10, 45, 10);
             Assert.Equal(135500.0 * 3800 / (10 * 22926666.667), lu, 3);
-            Assert.InRange(lv, 0.99 * 24750.0 * 3800 / (20 * 1681666.667), 24750.0 * 3800 / (20 * 1681666.667));
+            Assert.Equal(24750.0 * 3800 / (20 * 1681666.667), lv, 3);
         }
     }
 }

@@ -930,10 +930,10 @@ namespace Declarations2.Tools
             // on the calling thread. EndInvoke waits for it and rethrows any exception it raised.
             // Both sweeps only read the shared lists.
             DetermineALambdaDelegate dm = DetermineLambdaV;
-            var h = dm.BeginInvoke(umin, umax, rects, tris, A, Iu, Iv, null, null); 
-            // Cuts for U are placed at successive second coordinates. The bounds go in as (min,
-            // max), which is why DetermineLambdaU names them Umax and Umin.
-            lambdaU = DetermineLambdaU(vmin, vmax, rects, tris, A, Iu, Iv);
+            var h = dm.BeginInvoke(vmin, vmax, rects, tris, A, Iu, Iv, null, null); 
+            // Cuts for U are placed at successive first coordinates, within the first
+            // coordinate's bounds; those for V within the second coordinate's.
+            lambdaU = DetermineLambdaU(umin, umax, rects, tris, A, Iu, Iv);
             lambdaV = dm.EndInvoke(h);
         }
 
