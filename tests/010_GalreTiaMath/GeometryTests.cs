@@ -129,6 +129,13 @@ namespace Tests.GalreTiaMath
             Assert.True(square.IsClockWise == false);
             square.OrderClockwise();
             Assert.True(square.IsClockWise);
+
+            // An open polyline keeps its end points; only the inner corner is rounded.
+            var line = new PolyLine2D(new List<Vector2> { new Vector2(0, 10), new Vector2(0, 0), new Vector2(10, 0) });
+            line.SetFilletedToAllVertices(2, 3);
+            Assert.Equal(5, line.PointsCount);
+            Assert.True(line.GetPoint(0).Equals(new Vector2(0, 10), 0) && line.GetPoint(4).Equals(new Vector2(10, 0), 0));
+            Assert.Equal(8 + 8 + 2 * 2 * System.Math.Sin(System.Math.PI / 8) * 2, line.Length, 9);
         }
     }
 }

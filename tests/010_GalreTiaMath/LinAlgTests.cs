@@ -74,6 +74,8 @@ namespace Tests.GalreTiaMath
             Vector x = tri.Solve(new Vector(4.0, 8.0, 8.0));
             Assert.True(x.Equals(new Vector(1.0, 2.0, 3.0), 1e-12));
             Assert.Equal(0.0, tri[0, 2]);
+            Assert.Throws<System.InvalidOperationException>(() => new MatrixTriDiag(2).Solve(new Vector(1.0, 1.0)));
+            Assert.Throws<System.ArgumentException>(() => m * m);
         }
     }
 }
