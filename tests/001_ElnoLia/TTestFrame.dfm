@@ -1,0 +1,7 @@
+inherited TestFrame: TTestFrame
+  Height = 40
+  object FlatButton1: TFlatButton
+    Caption = '&Go'
+    OnClick = FlatButton1Click
+  end
+end
