@@ -7,35 +7,35 @@ using System.Reflection;
 namespace Borland.Delphi
 {
 	[AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
-	public sealed class TUnitNameAttribute : Attribute { public TUnitNameAttribute(string Name) { this.Name = Name; } public string Name; }
+	public sealed partial class TUnitNameAttribute : Attribute { public TUnitNameAttribute(string Name) { this.Name = Name; } public string Name; }
 
 	[Flags]
 	public enum Methodkind { Constructor = 1, Destructor = 2, Class = 4, Static = 8 }
 
 	[AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
-	public sealed class TMethodAttribute : Attribute { public TMethodAttribute(Methodkind Kind) { } public TMethodAttribute(int Kind) { } }
+	public sealed partial class TMethodAttribute : Attribute { public TMethodAttribute(Methodkind Kind) { } public TMethodAttribute(int Kind) { } }
 
 	[AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
-	public sealed class TAliasTypeAttribute : Attribute { public TAliasTypeAttribute(Type AliasOf) { } }
+	public sealed partial class TAliasTypeAttribute : Attribute { public TAliasTypeAttribute(Type AliasOf) { } }
 
 	[AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
-	public sealed class TIdentifierAttribute : Attribute { public TIdentifierAttribute(string Name) { } }
+	public sealed partial class TIdentifierAttribute : Attribute { public TIdentifierAttribute(string Name) { } }
 
 	[AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
-	public sealed class TSetElementTypeAttribute : Attribute { public TSetElementTypeAttribute(Type ElementType) { } }
+	public sealed partial class TSetElementTypeAttribute : Attribute { public TSetElementTypeAttribute(Type ElementType) { } }
 
 	[AttributeUsage(AttributeTargets.Class)]
-	public sealed class TClassHelperAttribute : Attribute { public TClassHelperAttribute(Type Extends) { } }
+	public sealed partial class TClassHelperAttribute : Attribute { public TClassHelperAttribute(Type Extends) { } }
 
 	/// <summary>Marks a message handler; TObjectHelper.Dispatch calls it for messages with this id.</summary>
 	[AttributeUsage(AttributeTargets.Method)]
-	public sealed class MessageMethodAttribute : Attribute { public MessageMethodAttribute(int Id) { this.Id = Id; } public int Id; }
+	public sealed partial class MessageMethodAttribute : Attribute { public MessageMethodAttribute(int Id) { this.Id = Id; } public int Id; }
 
 	/// <summary>Base of class helpers: FInstance is the helped object.</summary>
-	public class TClassHelperBase { public object FInstance; }
+	public partial class TClassHelperBase { public object FInstance; }
 
 	/// <summary>Win32 BOOL: any non-zero value is true.</summary>
-	public struct LongBool
+	public partial struct LongBool
 	{
 		public int Value;
 		public static explicit operator LongBool(int v) => new LongBool { Value = v };
@@ -47,7 +47,7 @@ namespace Borland.Delphi
 	/// Metaclass (class reference). FInstanceTypeHandle is the class it stands for, FClassParent the
 	/// metaclass of its parent class. Generated metaclasses nest in their class and keep a static Instance.
 	/// </summary>
-	public class __na21253d601aa31a4612b438b
+	public partial class __na21253d601aa31a4612b438b
 	{
 		public RuntimeTypeHandle FInstanceTypeHandle;
 		public __na21253d601aa31a4612b438b FClassParent;
@@ -71,14 +71,14 @@ namespace Borland.Delphi
 	}
 
 	/// <summary>Class reference made from a System.Type (typeof(X) where a TClass is expected).</summary>
-	public class TClass : __na21253d601aa31a4612b438b
+	public partial class TClass : __na21253d601aa31a4612b438b
 	{
 		public TClass(Type T) { FInstanceTypeHandle = T.TypeHandle; }
 		public static implicit operator TClass(Type T) => T == null ? null : new TClass(T);
 	}
 
 	/// <summary>TObject's methods for every .NET object (Delphi's class helper for System.Object).</summary>
-	public static class TObjectHelper
+	public static partial class TObjectHelper
 	{
 		public static void Free(this object Self) { (Self as IDisposable)?.Dispose(); }
 
@@ -143,5 +143,5 @@ namespace Borland.Delphi
 namespace Borland.Delphi.System
 {
 	/// <summary>The unit namespace Borland.Delphi.System; its routines live in Borland.Delphi.Units.System.</summary>
-	public static class Unit { }
+	public static partial class Unit { }
 }

@@ -7,7 +7,7 @@ using System.Text;
 namespace Borland.Delphi
 {
 	/// <summary>A Delphi TextFile: a name (AssignFile) and a reader or writer once opened.</summary>
-	public class Text
+	public partial class Text
 	{
 		public string FileName;
 		internal StreamReader Reader;

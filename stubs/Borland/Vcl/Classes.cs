@@ -16,14 +16,14 @@ namespace Borland.Vcl
 	[Flags]
 	public enum TComponentState { csLoading = 1, csReading = 2, csWriting = 4, csDestroying = 8, csDesigning = 16, csAncestor = 32, csUpdating = 64, csFixups = 128, csFreeNotification = 256, csInline = 512, csDesignInstance = 1024 }
 
-	public class TFiler { }
-	public class TReader : TFiler { }
-	public class TWriter : TFiler { }
-	public class TComponentSite { }
+	public partial class TFiler { }
+	public partial class TReader : TFiler { }
+	public partial class TWriter : TFiler { }
+	public partial class TComponentSite { }
 	public interface IDesignerNotify { }
 
 	/// <summary>TList: a list of objects with Delphi's members.</summary>
-	public class TList : IDisposable, IEnumerable
+	public partial class TList : IDisposable, IEnumerable
 	{
 		protected readonly List<object> FList = new List<object>();
 		public int Count => FList.Count;
@@ -42,7 +42,7 @@ namespace Borland.Vcl
 	}
 
 	/// <summary>TStrings / TStringList: strings with attached objects; OnChange after each change.</summary>
-	public class TStrings : MarshalByRefObject, IEnumerable
+	public partial class TStrings : MarshalByRefObject, IEnumerable
 	{
 		protected readonly List<string> FStrings = new List<string>();
 		protected readonly List<object> FObjects = new List<object>();
@@ -69,10 +69,10 @@ namespace Borland.Vcl
 		public IEnumerator GetEnumerator() => FStrings.GetEnumerator();
 	}
 
-	public class TStringList : TStrings { }
+	public partial class TStringList : TStrings { }
 
 	/// <summary>TBits: a growable bit array.</summary>
-	public class TBits : IDisposable
+	public partial class TBits : IDisposable
 	{
 		readonly List<bool> FBits = new List<bool>();
 		public int Size { get => FBits.Count; set { while (FBits.Count < value) FBits.Add(false); if (FBits.Count > value) FBits.RemoveRange(value, FBits.Count - value); } }
@@ -84,7 +84,7 @@ namespace Borland.Vcl
 		public void Dispose() { }
 	}
 
-	public class TComponentEnumerator : IEnumerator
+	public partial class TComponentEnumerator : IEnumerator
 	{
 		readonly IList<Component> FList; int FIndex = -1;
 		public TComponentEnumerator(IList<Component> List) { FList = List; }
@@ -97,7 +97,7 @@ namespace Borland.Vcl
 	/// TComponent's members for any System.ComponentModel.Component: name, tag, owner, the owned
 	/// Components list and the component state are kept per component here.
 	/// </summary>
-	public static class TComponentHelper
+	public static partial class TComponentHelper
 	{
 		internal class Data
 		{
@@ -143,7 +143,7 @@ namespace Borland.Vcl
 		public static void DestroyComponents(Component Self)
 		{
 			var l = D(Self).Components;
-			while (l.Count > 0) { var c = l[l.Count - 1]; l.RemoveAt(l.Count - 1); D(c).Owner = null; c.Dispose(); }
+			while (l.Count > 0) { var c = l[l.Count - 1]; l.RemoveAt(l.Count - 1); D(c).Owner = null; Borland.Delphi.TObjectHelper.Free(c); }
 		}
 		public static void Destroying(Component Self) => D(Self).State |= TComponentState.csDestroying;
 		public static void Loaded(Component Self) => D(Self).State &= ~TComponentState.csLoading;
@@ -187,7 +187,7 @@ namespace Borland.Vcl
 	}
 
 	/// <summary>TPersistent's members for any MarshalByRefObject.</summary>
-	public static class TPersistentHelper
+	public static partial class TPersistentHelper
 	{
 		public static void AssignTo(MarshalByRefObject Self, MarshalByRefObject Dest) =>
 			throw new InvalidCastException("Cannot assign a " + Self?.GetType().Name + " to a " + Dest?.GetType().Name);
@@ -196,7 +196,7 @@ namespace Borland.Vcl
 	}
 
 	/// <summary>An action: OnExecute runs when Execute is called.</summary>
-	public class TBasicAction : Component
+	public partial class TBasicAction : Component
 	{
 		public TBasicAction(Component AOwner) { TComponentHelper.Create(this, AOwner); }
 		public TNotifyEvent OnExecute;

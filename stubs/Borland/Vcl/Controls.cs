@@ -40,12 +40,12 @@ namespace Borland.Vcl
 	[AttributeUsage(AttributeTargets.All)] public sealed class HRESULTAttribute : Attribute { }
 
 	/// <summary>Metaclass of components: its factory creates an instance of the class it stands for.</summary>
-	public class TComponentClass : __na21253d601aa31a4612b438b
+	public partial class TComponentClass : __na21253d601aa31a4612b438b
 	{
 		public virtual object __n44d8890f883820620ec58307(Component AOwner) => Activator.CreateInstance(InstanceType, AOwner);
 	}
 
-	public class TSizeConstraints : MarshalByRefObject
+	public partial class TSizeConstraints : MarshalByRefObject
 	{
 		public int MaxHeight, MaxWidth, MinHeight, MinWidth;
 	}
@@ -63,9 +63,9 @@ namespace Borland.Vcl
 	}
 
 	/// <summary>Link between a control and its action: the control follows the action's properties.</summary>
-	public class TControlActionLink : MarshalByRefObject
+	public partial class TControlActionLink : MarshalByRefObject
 	{
-		public class __n4f31168109e193225ace31bf : __na21253d601aa31a4612b438b
+		public partial class __n4f31168109e193225ace31bf : __na21253d601aa31a4612b438b
 		{
 			public static __n4f31168109e193225ace31bf __nb235c1e93c71e7796b98d39c = new __n4f31168109e193225ace31bf();
 			public __n4f31168109e193225ace31bf() { FInstanceTypeHandle = typeof(TControlActionLink).TypeHandle; }
@@ -77,7 +77,7 @@ namespace Borland.Vcl
 	}
 
 	/// <summary>The VCL's TControl over System.ComponentModel.Component.</summary>
-	public class TControl : Component
+	public partial class TControl : Component
 	{
 		protected internal bool Disposed_;
 		TWinControl FParent;
@@ -283,9 +283,9 @@ namespace Borland.Vcl
 	}
 
 	/// <summary>A windowed control: holds child controls and gets a handle for messages.</summary>
-	public class TWinControl : TControl
+	public partial class TWinControl : TControl
 	{
-		public class __n5ba6374a88a2a02f3be7817a : TComponentClass
+		public partial class __n5ba6374a88a2a02f3be7817a : TComponentClass
 		{
 			public static __n5ba6374a88a2a02f3be7817a __nb235c1e93c71e7796b98d39c = new __n5ba6374a88a2a02f3be7817a();
 			public __n5ba6374a88a2a02f3be7817a() { FInstanceTypeHandle = typeof(TWinControl).TypeHandle; }
@@ -321,9 +321,9 @@ namespace Borland.Vcl
 	}
 
 	/// <summary>A control without a window that paints on its parent's canvas.</summary>
-	public class TGraphicControl : TControl
+	public partial class TGraphicControl : TControl
 	{
-		public class __n1c5ec5da141d933a6ea26611 : TComponentClass
+		public partial class __n1c5ec5da141d933a6ea26611 : TComponentClass
 		{
 			public static __n1c5ec5da141d933a6ea26611 __nb235c1e93c71e7796b98d39c = new __n1c5ec5da141d933a6ea26611();
 			public __n1c5ec5da141d933a6ea26611() { FInstanceTypeHandle = typeof(TGraphicControl).TypeHandle; }
@@ -333,7 +333,7 @@ namespace Borland.Vcl
 		protected internal virtual void Paint() { }
 	}
 
-	public class TCustomControl : TWinControl
+	public partial class TCustomControl : TWinControl
 	{
 		public TCustomControl(Component AOwner) : base(AOwner) { }
 		public TCanvas Canvas { get; } = new TCanvas();

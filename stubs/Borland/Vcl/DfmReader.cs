@@ -18,7 +18,7 @@ namespace Borland.Vcl
 	/// classes are read first, so an "inherited" layout adds to its ancestor's. A class without a layout
 	/// gets no controls.
 	/// </summary>
-	public static class DfmReader
+	public static partial class DfmReader
 	{
 		const BindingFlags All = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
 

@@ -14,13 +14,13 @@ namespace Borland.Vcl
 	public delegate void TCloseEvent(object Sender, ref TCloseAction Action);
 	public delegate void TCloseQueryEvent(object Sender, ref bool CanClose);
 
-	public class TControlScrollBar : MarshalByRefObject
+	public partial class TControlScrollBar : MarshalByRefObject
 	{
 		public bool Tracking, Visible = true;
 		public int Position, Range, Increment = 8;
 	}
 
-	public class TScrollingWinControl : TWinControl
+	public partial class TScrollingWinControl : TWinControl
 	{
 		public TScrollingWinControl(Component AOwner) : base(AOwner) { ControlStyle |= TControlStyle.csAcceptsControls; }
 		public TControlScrollBar VertScrollBar { get; } = new TControlScrollBar();
@@ -28,9 +28,9 @@ namespace Borland.Vcl
 		public bool AutoScroll { get; set; }
 	}
 
-	public class TScrollBox : TScrollingWinControl
+	public partial class TScrollBox : TScrollingWinControl
 	{
-		public class __n94a25b5193f8c31ce6b2fe1f : TWinControl.__n5ba6374a88a2a02f3be7817a
+		public partial class __n94a25b5193f8c31ce6b2fe1f : TWinControl.__n5ba6374a88a2a02f3be7817a
 		{
 			public static new __n94a25b5193f8c31ce6b2fe1f __nb235c1e93c71e7796b98d39c = new __n94a25b5193f8c31ce6b2fe1f();
 			public __n94a25b5193f8c31ce6b2fe1f() { FInstanceTypeHandle = typeof(TScrollBox).TypeHandle; FClassParent = TWinControl.__n5ba6374a88a2a02f3be7817a.__nb235c1e93c71e7796b98d39c; }
@@ -39,7 +39,7 @@ namespace Borland.Vcl
 		public TBorderStyle BorderStyle { get; set; } = TBorderStyle.bsSingle;
 	}
 
-	public class TGlassFrame : MarshalByRefObject
+	public partial class TGlassFrame : MarshalByRefObject
 	{
 		public bool Enabled, SheetOfGlass;
 		public int Left, Top, Right, Bottom;
@@ -48,7 +48,7 @@ namespace Borland.Vcl
 	}
 
 	/// <summary>A form: created from its .dfm layout; Show/ShowModal/Close raise the form's events.</summary>
-	public class TCustomForm : TScrollingWinControl
+	public partial class TCustomForm : TScrollingWinControl
 	{
 		bool FShowing;
 		public TCustomForm(Component AOwner) : base(AOwner) { Visible = false; DfmReader.Load(this); }
@@ -125,21 +125,21 @@ namespace Borland.Vcl
 		public static TApplication Application => Units.Forms.Application;
 	}
 
-	public class TForm : TCustomForm
+	public partial class TForm : TCustomForm
 	{
 		public TForm(Component AOwner) : base(AOwner) { }
 		public TForm(Component AOwner, int Dummy) : base(AOwner, Dummy) { }
 	}
 
 	/// <summary>A frame: created from its .dfm layout like a form, shown inside its parent.</summary>
-	public class TCustomFrame : TScrollingWinControl
+	public partial class TCustomFrame : TScrollingWinControl
 	{
 		public TCustomFrame(Component AOwner) : base(AOwner) { SetBounds(0, 0, 320, 240); DfmReader.Load(this); }
 	}
 
-	public class TFrame : TCustomFrame
+	public partial class TFrame : TCustomFrame
 	{
-		public class __nfdc455896f880c51fe8dffc6 : TWinControl.__n5ba6374a88a2a02f3be7817a
+		public partial class __nfdc455896f880c51fe8dffc6 : TWinControl.__n5ba6374a88a2a02f3be7817a
 		{
 			public static new __nfdc455896f880c51fe8dffc6 __nb235c1e93c71e7796b98d39c = new __nfdc455896f880c51fe8dffc6();
 			public __nfdc455896f880c51fe8dffc6() { FInstanceTypeHandle = typeof(TFrame).TypeHandle; FClassParent = TWinControl.__n5ba6374a88a2a02f3be7817a.__nb235c1e93c71e7796b98d39c; }
@@ -148,7 +148,7 @@ namespace Borland.Vcl
 	}
 
 	/// <summary>The application: no message loop of its own; Run returns when there is no main form.</summary>
-	public class TApplication : Component
+	public partial class TApplication : Component
 	{
 		readonly List<TCustomForm> FForms = new List<TCustomForm>();
 		public string ExeName => global::System.Reflection.Assembly.GetEntryAssembly()?.Location ?? global::System.AppDomain.CurrentDomain.BaseDirectory + "Application.exe";
@@ -175,7 +175,7 @@ namespace Borland.Vcl
 		}
 	}
 
-	public class TScreen : Component
+	public partial class TScreen : Component
 	{
 		readonly Dictionary<int, IntPtr> FCursors = new Dictionary<int, IntPtr>();
 		public TCursor Cursor { get; set; }

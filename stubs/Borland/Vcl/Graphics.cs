@@ -19,13 +19,13 @@ namespace Borland.Vcl
 		cl3DLight = unchecked((int)0xFF000016), clInfoBk = unchecked((int)0xFF000018), clHotLight = unchecked((int)0xFF00001A),
 	}
 
-	public struct TPoint
+	public partial struct TPoint
 	{
 		public int X, Y;
 		public TPoint(int X, int Y) { this.X = X; this.Y = Y; }
 	}
 
-	public struct TSize
+	public partial struct TSize
 	{
 		public int cx, cy;
 		public int Width => cx;
@@ -33,7 +33,7 @@ namespace Borland.Vcl
 		public static TSize Create(int cx, int cy) => new TSize { cx = cx, cy = cy };
 	}
 
-	public struct TRect
+	public partial struct TRect
 	{
 		public int Left, Top, Right, Bottom;
 		public static TRect Create(int Left, int Top, int Right, int Bottom) => new TRect { Left = Left, Top = Top, Right = Right, Bottom = Bottom };
@@ -48,13 +48,13 @@ namespace Borland.Vcl
 	public enum TBitmapHandleType { bmDIB, bmDDB }
 
 	/// <summary>Base of fonts, pens and brushes: OnChange after a change.</summary>
-	public class TGraphicsObject : MarshalByRefObject
+	public partial class TGraphicsObject : MarshalByRefObject
 	{
 		public TNotifyEvent OnChange;
 		protected void Changed() => OnChange?.Invoke(this);
 	}
 
-	public class TFont : TGraphicsObject
+	public partial class TFont : TGraphicsObject
 	{
 		TColor FColor = TColor.clWindowText; string FName = "Tahoma"; int FSize = 8; TFontStyles FStyle;
 		public TColor Color { get => FColor; set { FColor = value; Changed(); } }
@@ -65,7 +65,7 @@ namespace Borland.Vcl
 		public void Assign(TFont Source) { if (Source == null) return; FColor = Source.FColor; FName = Source.FName; FSize = Source.FSize; FStyle = Source.FStyle; Changed(); }
 	}
 
-	public class TPen : TGraphicsObject
+	public partial class TPen : TGraphicsObject
 	{
 		TColor FColor = TColor.clBlack; int FWidth = 1; TPenStyle FStyle;
 		public TColor Color { get => FColor; set { FColor = value; Changed(); } }
@@ -73,7 +73,7 @@ namespace Borland.Vcl
 		public TPenStyle Style { get => FStyle; set { FStyle = value; Changed(); } }
 	}
 
-	public class TBrush : TGraphicsObject
+	public partial class TBrush : TGraphicsObject
 	{
 		TColor FColor = TColor.clWhite; TBrushStyle FStyle; TBitmap FBitmap;
 		public TColor Color { get => FColor; set { FColor = value; Changed(); } }
@@ -82,7 +82,7 @@ namespace Borland.Vcl
 	}
 
 	/// <summary>A canvas that keeps its pen, brush, font and pen position and draws nothing.</summary>
-	public class TCanvas : MarshalByRefObject
+	public partial class TCanvas : MarshalByRefObject
 	{
 		/// <summary>Character cell the stand-in measures text with (no fonts are rendered).</summary>
 		public const int CharWidth = 6, LineHeight = 13;
@@ -103,7 +103,7 @@ namespace Borland.Vcl
 	}
 
 	/// <summary>A bitmap with a size and a canvas; OnChange after its size or content changes.</summary>
-	public class TBitmap : MarshalByRefObject, IDisposable
+	public partial class TBitmap : MarshalByRefObject, IDisposable
 	{
 		int FWidth, FHeight; TCanvas FCanvas;
 		public TNotifyEvent OnChange;
@@ -130,10 +130,10 @@ namespace Borland.Vcl
 	}
 
 	/// <summary>An image list of equal-sized images; only the count is kept.</summary>
-	public class TCustomImageList : Component
+	public partial class TCustomImageList : Component
 	{
 		/// <summary>Creation flags of CreateSize (unused here).</summary>
-		public struct __nd949bbf04837c28ed2eea5b7 { }
+		public partial struct __nd949bbf04837c28ed2eea5b7 { }
 
 		protected internal bool Disposed_;
 		int FCount;
@@ -152,9 +152,9 @@ namespace Borland.Vcl
 		public void Free() => Dispose();
 	}
 
-	public class TImageList : TCustomImageList
+	public partial class TImageList : TCustomImageList
 	{
-		public class __n6a3de0c6b26c381257b02469 : __na21253d601aa31a4612b438b
+		public partial class __n6a3de0c6b26c381257b02469 : __na21253d601aa31a4612b438b
 		{
 			public static __n6a3de0c6b26c381257b02469 __nb235c1e93c71e7796b98d39c = new __n6a3de0c6b26c381257b02469 { FInstanceTypeHandle = typeof(TImageList).TypeHandle };
 			public virtual object __n44d8890f883820620ec58307(Component AOwner) => new TImageList(AOwner);

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 namespace Borland.Vcl
 {
 	/// <summary>A window message; Dispatch sends it to the [MessageMethod(Msg)] handler.</summary>
-	public class TMessage
+	public partial class TMessage
 	{
 		public int Msg; public IntPtr WParam, LParam, Result;
 		public TMessage() { }
@@ -14,16 +14,16 @@ namespace Borland.Vcl
 		public TMessage(TMessage M) : this(M.Msg, M.WParam, M.LParam) { Result = M.Result; }
 	}
 
-	public class TWMNoParams : TMessage { public TWMNoParams() { } public TWMNoParams(TMessage M) : base(M) { } }
+	public partial class TWMNoParams : TMessage { public TWMNoParams() { } public TWMNoParams(TMessage M) : base(M) { } }
 
-	public class TWMKey : TMessage
+	public partial class TWMKey : TMessage
 	{
 		public TWMKey() { }
 		public TWMKey(TMessage M) : base(M) { }
 		public ushort CharCode { get => (ushort)WParam.ToInt64(); set => WParam = (IntPtr)value; }
 	}
 
-	public class TWMMouse : TMessage
+	public partial class TWMMouse : TMessage
 	{
 		public TWMMouse() { }
 		public TWMMouse(TMessage M) : base(M) { }
@@ -32,12 +32,12 @@ namespace Borland.Vcl
 		public int Keys => (int)WParam.ToInt64();
 	}
 
-	public struct tagMSG
+	public partial struct tagMSG
 	{
 		public IntPtr hwnd; public uint message; public IntPtr wParam, lParam; public uint time; public TPoint pt;
 	}
 
-	public static class THandleHelper
+	public static partial class THandleHelper
 	{
 		public static IntPtr op_Implicit(byte Value) => (IntPtr)Value;
 		public static IntPtr op_Implicit(int Value) => (IntPtr)Value;
@@ -48,7 +48,7 @@ namespace Borland.Vcl
 	/// Post queues a message for one, Deliver (Application.ProcessMessages) hands each queued message to
 	/// the Application.OnMessage hooks and then to the control's message methods, as the VCL loop does.
 	/// </summary>
-	public static class MessageQueue
+	public static partial class MessageQueue
 	{
 		static readonly Queue<tagMSG> Queue = new Queue<tagMSG>();
 		internal static readonly Dictionary<IntPtr, TWinControl> Windows = new Dictionary<IntPtr, TWinControl>();

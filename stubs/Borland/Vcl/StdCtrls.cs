@@ -9,7 +9,7 @@ namespace Borland.Vcl
 {
 	public enum TShapeType { stRectangle, stSquare, stRoundRect, stRoundSquare, stEllipse, stCircle }
 
-	public class TCustomAction : TBasicAction
+	public partial class TCustomAction : TBasicAction
 	{
 		public TCustomAction(Component AOwner) : base(AOwner) { }
 		public string Caption = "", Hint = "";
@@ -18,13 +18,13 @@ namespace Borland.Vcl
 		public TCustomActionList ActionList;
 	}
 
-	public class TCustomActionList : Component
+	public partial class TCustomActionList : Component
 	{
 		public TCustomActionList(Component AOwner) { TComponentHelper.Create(this, AOwner); }
 		public TCustomImageList Images;
 	}
 
-	public class TLabel : TGraphicControl
+	public partial class TLabel : TGraphicControl
 	{
 		public TLabel(Component AOwner) : base(AOwner) { }
 		public bool AutoSize { get; set; } = true;
@@ -32,9 +32,9 @@ namespace Borland.Vcl
 		public TWinControl FocusControl { get; set; }
 	}
 
-	public class TButton : TWinControl
+	public partial class TButton : TWinControl
 	{
-		public class __n83d918592905676aaf8a239e : TWinControl.__n5ba6374a88a2a02f3be7817a
+		public partial class __n83d918592905676aaf8a239e : TWinControl.__n5ba6374a88a2a02f3be7817a
 		{
 			public static new __n83d918592905676aaf8a239e __nb235c1e93c71e7796b98d39c = new __n83d918592905676aaf8a239e();
 			public __n83d918592905676aaf8a239e() { FInstanceTypeHandle = typeof(TButton).TypeHandle; FClassParent = TWinControl.__n5ba6374a88a2a02f3be7817a.__nb235c1e93c71e7796b98d39c; }
@@ -52,9 +52,9 @@ namespace Borland.Vcl
 		}
 	}
 
-	public class TSpeedButton : TGraphicControl
+	public partial class TSpeedButton : TGraphicControl
 	{
-		public class __nb6f97c0e7e9e7df0cf518e23 : TGraphicControl.__n1c5ec5da141d933a6ea26611
+		public partial class __nb6f97c0e7e9e7df0cf518e23 : TGraphicControl.__n1c5ec5da141d933a6ea26611
 		{
 			public static new __nb6f97c0e7e9e7df0cf518e23 __nb235c1e93c71e7796b98d39c = new __nb6f97c0e7e9e7df0cf518e23();
 			public __nb6f97c0e7e9e7df0cf518e23() { FInstanceTypeHandle = typeof(TSpeedButton).TypeHandle; FClassParent = TGraphicControl.__n1c5ec5da141d933a6ea26611.__nb235c1e93c71e7796b98d39c; }
@@ -85,9 +85,9 @@ namespace Borland.Vcl
 		}
 	}
 
-	public class TCustomEdit : TWinControl
+	public partial class TCustomEdit : TWinControl
 	{
-		public class __n06901dfa213556ccbfac644c : TWinControl.__n5ba6374a88a2a02f3be7817a
+		public partial class __n06901dfa213556ccbfac644c : TWinControl.__n5ba6374a88a2a02f3be7817a
 		{
 			public static new __n06901dfa213556ccbfac644c __nb235c1e93c71e7796b98d39c = new __n06901dfa213556ccbfac644c();
 			public __n06901dfa213556ccbfac644c() { FInstanceTypeHandle = typeof(TCustomEdit).TypeHandle; FClassParent = TWinControl.__n5ba6374a88a2a02f3be7817a.__nb235c1e93c71e7796b98d39c; }
@@ -104,9 +104,9 @@ namespace Borland.Vcl
 		[MessageMethod(45074)] public virtual void CMTextChanged(ref TMessage Message) => Change();
 	}
 
-	public class TEdit : TCustomEdit { public TEdit(Component AOwner) : base(AOwner) { } }
+	public partial class TEdit : TCustomEdit { public TEdit(Component AOwner) : base(AOwner) { } }
 
-	public class TCustomListControl : TWinControl
+	public partial class TCustomListControl : TWinControl
 	{
 		public TCustomListControl(Component AOwner) : base(AOwner) { }
 		protected readonly TStrings FItems = new TStringList();
@@ -116,10 +116,10 @@ namespace Borland.Vcl
 		public int Count => FItems.Count;
 	}
 
-	public class TCustomListBox : TCustomListControl { public TCustomListBox(Component AOwner) : base(AOwner) { } }
-	public class TListBox : TCustomListBox { public TListBox(Component AOwner) : base(AOwner) { } }
+	public partial class TCustomListBox : TCustomListControl { public TCustomListBox(Component AOwner) : base(AOwner) { } }
+	public partial class TListBox : TCustomListBox { public TListBox(Component AOwner) : base(AOwner) { } }
 
-	public class TCheckListBox : TCustomListBox
+	public partial class TCheckListBox : TCustomListBox
 	{
 		public TCheckListBox(Component AOwner) : base(AOwner) { }
 		readonly List<bool> FChecked = new List<bool>();
@@ -130,21 +130,21 @@ namespace Borland.Vcl
 		protected internal virtual void ClickCheck() => OnClickCheck?.Invoke(this);
 	}
 
-	public class TComboBox : TCustomListControl
+	public partial class TComboBox : TCustomListControl
 	{
 		public TComboBox(Component AOwner) : base(AOwner) { }
 		public TNotifyEvent OnChange { get; set; }
 	}
 
-	public class TRadioGroup : TCustomListControl
+	public partial class TRadioGroup : TCustomListControl
 	{
 		public TRadioGroup(Component AOwner) : base(AOwner) { }
 		public int Columns { get; set; } = 1;
 	}
 
-	public class TCustomPanel : TCustomControl
+	public partial class TCustomPanel : TCustomControl
 	{
-		public class __nde9186c65e245920356fb073 : TComponentClass
+		public partial class __nde9186c65e245920356fb073 : TComponentClass
 		{
 			public static __nde9186c65e245920356fb073 __nb235c1e93c71e7796b98d39c = new __nde9186c65e245920356fb073();
 			public __nde9186c65e245920356fb073() { FInstanceTypeHandle = typeof(TCustomPanel).TypeHandle; }
@@ -156,9 +156,9 @@ namespace Borland.Vcl
 		public bool ParentBackground { get; set; } = true;
 	}
 
-	public class TPanel : TCustomPanel { public TPanel(Component AOwner) : base(AOwner) { } }
+	public partial class TPanel : TCustomPanel { public TPanel(Component AOwner) : base(AOwner) { } }
 
-	public class TShape : TGraphicControl
+	public partial class TShape : TGraphicControl
 	{
 		public TShape(Component AOwner) : base(AOwner) { SetBounds(0, 0, 65, 65); }
 		public TPen Pen { get; } = new TPen();
@@ -166,7 +166,7 @@ namespace Borland.Vcl
 		public TShapeType Shape { get; set; }
 	}
 
-	public class TMenuItem : Component
+	public partial class TMenuItem : Component
 	{
 		public TMenuItem(Component AOwner) { TComponentHelper.Create(this, AOwner); }
 		public string Caption { get; set; } = "";
@@ -176,14 +176,14 @@ namespace Borland.Vcl
 		public void Click() => OnClick?.Invoke(this);
 	}
 
-	public class TPopupMenu : Component
+	public partial class TPopupMenu : Component
 	{
 		public TPopupMenu(Component AOwner) { TComponentHelper.Create(this, AOwner); }
 		public TNotifyEvent OnPopup { get; set; }
 	}
 
 	/// <summary>A timer that does not tick by itself: Timer() raises OnTimer when it is enabled.</summary>
-	public class TTimer : Component
+	public partial class TTimer : Component
 	{
 		public TTimer(Component AOwner) { TComponentHelper.Create(this, AOwner); }
 		public bool Enabled { get; set; } = true;
@@ -193,7 +193,7 @@ namespace Borland.Vcl
 	}
 
 	/// <summary>Hooks the application's messages: OnMessage sees each message the queue delivers.</summary>
-	public class TApplicationEvents : Component
+	public partial class TApplicationEvents : Component
 	{
 		public TApplicationEvents(Component AOwner) { TComponentHelper.Create(this, AOwner); MessageQueue.OnMessage += Message; }
 		public TMessageEvent OnMessage { get; set; }

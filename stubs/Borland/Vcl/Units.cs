@@ -18,17 +18,17 @@ namespace Borland.Vcl
 	public enum TThemedTab { ttTabDontCare, ttTabRoot, ttTabItemNormal, ttTabItemHot, ttTabItemSelected, ttTabItemDisabled, ttTabItemFocused }
 	public enum THEMESIZE { TS_MIN, TS_TRUE, TS_DRAW }
 
-	public struct TThemedElementDetails { public TThemedElement Element; public int Part, State; }
+	public partial struct TThemedElementDetails { public TThemedElement Element; public int Part, State; }
 
 	/// <summary>DrawThemeTextEx options.</summary>
-	public struct DTTOPTS
+	public partial struct DTTOPTS
 	{
 		public uint dwSize, dwFlags, crText, crBorder, crShadow; public int iTextShadowType; public TPoint ptShadowOffset;
 		public int iBorderSize, iFontPropId, iColorPropId, iStateId; public bool fApplyOverlay; public int iGlowSize; public IntPtr pfnDrawTextCallback, lParam;
 	}
 
 	/// <summary>Theme services: themes are off here, so the classic look is taken and nothing is drawn.</summary>
-	public class TThemeServices
+	public partial class TThemeServices
 	{
 		public bool ThemesEnabled => false;
 		public IntPtr get_Theme(TThemedElement Element) => IntPtr.Zero;
@@ -41,43 +41,43 @@ namespace Borland.Vcl
 		public void DrawIcon(IntPtr DC, TThemedElementDetails Details, TRect R, IntPtr himl, int Index) { }
 	}
 
-	public class TMouse { public TPoint CursorPos; }
+	public partial class TMouse { public TPoint CursorPos; }
 }
 
 namespace Borland.Vcl.Units
 {
-	public sealed class Messages { }
-	public sealed class Menus { }
-	public sealed class Buttons { }
-	public sealed class StdCtrls { }
-	public sealed class ExtCtrls { }
+	public sealed partial class Messages { }
+	public sealed partial class Menus { }
+	public sealed partial class Buttons { }
+	public sealed partial class StdCtrls { }
+	public sealed partial class ExtCtrls { }
 
-	public sealed class WinUtils
+	public sealed partial class WinUtils
 	{
 		/// <summary>Module handle of the program (the stand-in's fixed image base).</summary>
 		public static IntPtr HInstance() => (IntPtr)0x400000;
 	}
 
-	public sealed class DwmApi
+	public sealed partial class DwmApi
 	{
 		public static bool DwmCompositionEnabled() => false;
 	}
 
-	public sealed class Themes
+	public sealed partial class Themes
 	{
 		static readonly TThemeServices Services = new TThemeServices();
 		public static TThemeServices ThemeServices() => Services;
 		public static bool ThemeControl(TControl AControl) => AControl != null && Services.ThemesEnabled;
 	}
 
-	public sealed class Types
+	public sealed partial class Types
 	{
 		public static TRect Rect(int Left, int Top, int Right, int Bottom) => TRect.Create(Left, Top, Right, Bottom);
 		public static TPoint Point(int X, int Y) => new TPoint(X, Y);
 		public static bool OffsetRect(ref TRect R, int DX, int DY) { R.Left += DX; R.Right += DX; R.Top += DY; R.Bottom += DY; return true; }
 	}
 
-	public sealed class Graphics
+	public sealed partial class Graphics
 	{
 		public const TColor clBlack = TColor.clBlack, clWhite = TColor.clWhite, clGray = TColor.clGray, clOlive = TColor.clOlive,
 			clFuchsia = TColor.clFuchsia, clNone = TColor.clNone, clDefault = TColor.clDefault, clBtnFace = TColor.clBtnFace,
@@ -102,7 +102,7 @@ namespace Borland.Vcl.Units
 		public static TBitmap AllocPatternBitmap(TColor BkColor, TColor FgColor) => new TBitmap { Width = 8, Height = 8 };
 	}
 
-	public sealed class Controls
+	public sealed partial class Controls
 	{
 		public static readonly TMouse Mouse = new TMouse();
 		/// <summary>The control owning a window handle (see MessageQueue), or null.</summary>
@@ -112,7 +112,7 @@ namespace Borland.Vcl.Units
 		public static void PerformEraseBackground(TControl Control, IntPtr DC) { }
 	}
 
-	public sealed class Forms
+	public sealed partial class Forms
 	{
 		public static readonly TApplication Application = new TApplication();
 		public static readonly TScreen Screen = new TScreen();
@@ -135,14 +135,14 @@ namespace Borland.Vcl.Units
 		}
 	}
 
-	public sealed class Dialogs
+	public sealed partial class Dialogs
 	{
 		/// <summary>The last text ShowMessage was given (nothing is shown).</summary>
 		public static string LastMessage;
 		public static void ShowMessage(string Msg) { LastMessage = Msg; Console.Error.WriteLine(Msg); }
 	}
 
-	public sealed class Classes
+	public sealed partial class Classes
 	{
 		/// <summary>The component palette: the classes RegisterComponents put on each page.</summary>
 		public static readonly Dictionary<string, List<Type>> Palette = new Dictionary<string, List<Type>>();
@@ -154,7 +154,7 @@ namespace Borland.Vcl.Units
 		}
 	}
 
-	public sealed class SysUtils
+	public sealed partial class SysUtils
 	{
 		public static bool FileExists(string FileName) => File.Exists(FileName);
 		public static string IntToStr(int Value) => Value.ToString(CultureInfo.InvariantCulture);
