@@ -39,9 +39,19 @@ namespace Tests.ElnoLia
             a.Perform(513, IntPtr.Zero, At(5, 5));
             a.Perform(514, IntPtr.Zero, At(40, 5));
             Assert.Equal(1, clicks);
-            var c = new TFlatButton(null);
+            var c = new TFlatButton(null) { Caption = "&Ok", Glyph = new TBitmap { Width = 32, Height = 16 } };
             c.Down = true;
-            Assert.False(c.Down);
+            Assert.Equal((false, TNumGlyphs.ng2), (c.Down, c.NumGlyphs));
+            c.OnClick = a.OnClick;
+            Assert.Equal(IntPtr.Zero, c.Perform(45062, (IntPtr)'O', IntPtr.Zero));
+            var form = new TForm(null);
+            panel.Parent = form;
+            c.Parent = panel;
+            form.Show();
+            Assert.Equal((IntPtr)1, c.Perform(45062, (IntPtr)'O', IntPtr.Zero));
+            Assert.Equal(2, clicks);
+            c.Enabled = false;
+            c.Perform(15, IntPtr.Zero, IntPtr.Zero);
         }
 
         [Fact]

@@ -331,6 +331,8 @@ namespace Borland.Vcl
 		public TGraphicControl(Component AOwner) : base(AOwner) { }
 		public TCanvas Canvas { get; } = new TCanvas();
 		protected internal virtual void Paint() { }
+		/// <summary>WM_PAINT paints the control (on a canvas that draws nothing).</summary>
+		[MessageMethod(15)] public virtual void WMPaint(ref TMessage Message) => Paint();
 	}
 
 	public partial class TCustomControl : TWinControl
@@ -338,6 +340,7 @@ namespace Borland.Vcl
 		public TCustomControl(Component AOwner) : base(AOwner) { }
 		public TCanvas Canvas { get; } = new TCanvas();
 		protected internal virtual void Paint() { }
+		[MessageMethod(15)] public virtual void WMPaint(ref TMessage Message) => Paint();
 	}
 
 	internal static class Extensions
