@@ -10,6 +10,8 @@ using Xunit;
 
 namespace Tests.GalreTiaMVVMServices
 {
+    using Language = GalreTia.MVVM.Language;
+
     public class Owner
     {
         public string Name { get; set; }
