@@ -110,12 +110,12 @@ namespace GalreTia.UBSM.Tools
 			Sections.Result r;
 			GalreTia.Math.LinAlg.Vector3 pb;
 			Geometry.TryGetReferencePoint(bar.Begin, bar.CardinalPoint, bar.LocalCS, bar.SectionMirroredAroundZAxis, info, matInfo, bar.MaterialOverrides, standards, out r, out pb);
-			// The results of both ends are combined with &, so the box is built only if both
+			// The results of both ends are combined with |, so the box is built only if both
 			// lookups succeed; otherwise boundingBox stays null.
-			result = result & r;
+			result = result | r;
 			GalreTia.Math.LinAlg.Vector3 pe;
 			Geometry.TryGetReferencePoint(bar.End, bar.CardinalPoint, bar.LocalCS, bar.SectionMirroredAroundZAxis, info, matInfo, bar.MaterialOverrides, standards, out r, out pe);
-			result = result & r;
+			result = result | r;
 
 			if (result == Sections.Result.SUCCESS)
 			{
@@ -146,10 +146,10 @@ namespace GalreTia.UBSM.Tools
 			Sections.Result r;
 			GalreTia.Math.LinAlg.Vector3 pbl;
 			Geometry.TryGetReferencePoint(beginLocation, bar.Begin.GlobalOffset, bar.Begin.LocalOffset, bar.SectionMirroredAroundZAxis, bar.Begin.CardinalPoint, bar.LocalCS, info, matInfo, bar.MaterialOverrides, standards, out r, out pbl);
-			result = result & r;
+			result = result | r;
 			GalreTia.Math.LinAlg.Vector3 pel;
 			Geometry.TryGetReferencePoint(endLocation, bar.End.GlobalOffset, bar.End.LocalOffset, bar.SectionMirroredAroundZAxis, bar.End.CardinalPoint, bar.LocalCS, info, matInfo, bar.MaterialOverrides, standards, out r, out pel);
-			result = result & r;
+			result = result | r;
 			if (result == Sections.Result.SUCCESS)
 			{
 				var vertices = new List<GalreTia.Math.LinAlg.Vector3>();

@@ -139,7 +139,7 @@ namespace GalreTia.UBSM.Tools
                     {
                         // A custom section builds its own outline and opening lists from the
                         // user-defined instructions.
-                        case ParametricSectionType.Custom:
+                        case ParametricSectionType.UserDefined:
                             bool forMaterial = false; // the default
                             // Setting outline to null keeps the empty default polygon from being
                             // added to the outlines list further down.

@@ -483,7 +483,7 @@ namespace GalreTia.UBSM.Tools
 
 			Result result;
 
-			if (section.SectionType == ParametricSectionType.LIPPEDCHANNEL ||
+			if (section.SectionType == ParametricSectionType.CProfileWithLips ||
 			    section.SectionType == ParametricSectionType.I)
 			{
 				Double depth = section.Measurements.Find(x => x.Name == "H").Value;
@@ -537,11 +537,11 @@ namespace GalreTia.UBSM.Tools
 
 				switch (section.SectionType)
 				{
-					case ParametricSectionType.LIPPEDCHANNEL:
+					case ParametricSectionType.CProfileWithLips:
 					case ParametricSectionType.TAPEREDLIPPEDCHANNEL:
 					case ParametricSectionType.SECTION:
-					case ParametricSectionType.CHANNEL:
-					case ParametricSectionType.ANGLE:
+					case ParametricSectionType.Channel:
+					case ParametricSectionType.AngleProfile:
 						// triangles between polygon vertices and its gravity center
 						for (Int32 i = 0; i < polygon.PointsCount; i++)
 						{
@@ -560,9 +560,9 @@ namespace GalreTia.UBSM.Tools
 						}
 						break;
 					case ParametricSectionType.I:
-					case ParametricSectionType.RECTHOLLOW:
-					case ParametricSectionType.ROUNDHOLLOW:
-					case ParametricSectionType.PARAMETRICBOX:
+					case ParametricSectionType.RectangularHollow:
+					case ParametricSectionType.CircularHollow:
+					case ParametricSectionType.Box:
 					case ParametricSectionType.CID:
 						// there must be a opening
 						if (opening == null || opening.PointsCount != polygon.PointsCount) break;

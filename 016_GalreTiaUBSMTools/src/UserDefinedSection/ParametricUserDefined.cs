@@ -77,7 +77,7 @@ namespace GalreTia.UBSM.Tools.UserDefinedSection
                 ID = Guid.NewGuid(),
                 LastChanged = DateTime.UtcNow,
                 Status = DatabaseStatus.NEW,
-                SectionType = ParametricSectionType.UserDefinedSection,
+                SectionType = ParametricSectionType.UserDefined,
                 ProductionMethod = productionMethod,
                 ReadOnly = false,
                 MaterialID = materialID
@@ -359,7 +359,7 @@ namespace GalreTia.UBSM.Tools.UserDefinedSection
         private static void TryGetKnownUserDefinedMeasurements(ParametricSection section, out double? H,
             out double? tw, out double? s, out double? d, out double? t)
         {
-            if (section != null && section.SectionType == ParametricSectionType.UserDefinedSection)
+            if (section != null && section.SectionType == ParametricSectionType.UserDefined)
             {
                 List<Measurement> measurements = section.Measurements;
                 H = GetValue(_HEIGHT, measurements);
@@ -381,7 +381,7 @@ namespace GalreTia.UBSM.Tools.UserDefinedSection
         private static void TryGetKnownUserDefinedMeasurements(ParametricSection section, out double? H, out double? B,
             out double? ho, out double? hb, out double? to, out double? N)
         {
-            if (section != null && section.SectionType == ParametricSectionType.UserDefinedSection)
+            if (section != null && section.SectionType == ParametricSectionType.UserDefined)
             {
                 List<Measurement> measurements = section.Measurements;
                 H = GetValue(_HEIGHT, measurements);

@@ -683,9 +683,10 @@ namespace GalreTia.UBSM.Tools.UserDefinedSection {
 
                             d = GetPolynomialValue(mtch.Value, ref dimensions);
 
-                            // Replaces the first remaining occurrence. Repeated identical groups
+                            // Replaces the first remaining bracketed occurrence, so a name such as
+                            // H is not taken for the command letter H. Repeated identical groups
                             // are therefore substituted in order, one per match.
-                            idt = potentialString.IndexOf(mtch.Value, 0);
+                            idt = potentialString.IndexOf("[" + mtch.Value + "]", 0) + 1;
 
                             potentialString = potentialString.Substring(0, idt) + GetValueString(d) + potentialString.Substring(idt + mtch.Value.Length);
 

@@ -147,14 +147,14 @@ namespace GalreTia.UBSM.Physical
         LippedOmega,
 
         // Names the section tools and other parts use, appended so earlier values stay
-        ANGLE, AngleProfile, AngleRollSection, AsymmetricalIBeamBottomFlange, AsymmetricalIRollSection, BeamType10_Parametric,
+        AngleProfile, AngleRollSection, AsymmetricalIBeamBottomFlange, AsymmetricalIRollSection, BeamType10_Parametric,
         BeamType11_Parametric, BeamType12_Parametric, BeamType13_Parametric, BeamType14_Parametric, BeamType16_Parametric, BeamType19_Parametric,
         BeamType20_Parametric, BeamType24_Parametric, BeamType26_Parametric, BeamType29_Parametric, BeamType37_Parametric, BeamType40_Parametric,
         BeamType48_Parametric, BeamType57_Parametric, BeamType58_Parametric, BeamType61_Parametric, BeamType65_Parametric, BeamType67_Parametric,
-        BeamType9_Parametric, Box, BoxSection, CHANNEL, CHSPipe, CID,
+        BeamType9_Parametric, Box, BoxSection, CHSPipe, CID,
         CLIPSLIP, CProfile, CProfileQuad, CProfileWithBottomLip, CProfileWithDoubleLips, CProfileWithLips,
         CProfileWithSlopedLips, CSection, ChannelTapered, Circle_Parametric, CircularHollow, CircularSolid,
-        ConstantPlusDoubleLinearTaperedProfile, Cross, Custom, DIN1025B, DIN1025C, DoubleT,
+        ConstantPlusDoubleLinearTaperedProfile, Cross, DIN1025B, DIN1025C, DoubleT,
         DoubleTaperedIProfileWithVariableDepth, EccentricTChann, EccentricTCol, EccentricTPeaked, EccentricTSpread, EccentricTTapered,
         EccentricTWeb, EccentricTZircon, EccentricU, EccentricUR, EccentricYOrMod, EccentricZ,
         EccentricZEnds, EccentricZircon, ElementaryAngleSection, ElementaryIBeamBothFlangesBulged, ElementaryIBeamTopFlangeBulged, EllipticalHollow,
@@ -162,10 +162,10 @@ namespace GalreTia.UBSM.Physical
         HatProfileWithLips, Hexagon, HexagonAsHollow, HexagonHollowSection, HexagonSection, HexagonalHollow,
         HollowBox_Parametric, I, IPE, IProfileAsymmetrical, IProfileMirrorTapered, IProfileQuad,
         IProfileSymmetricalTopBulge, IProfileTapered, IProfileTaperedWeb, IRollSection, ISection, LD,
-        LIPPEDCHANNEL, LNPStand, LProfile, LProfileColdFormed, NPIW, OSLIP,
+        LNPStand, LProfile, LProfileColdFormed, NPIW, OSLIP,
         Octagon, OctagonAsHollow, OctagonHollowSection, OctagonSection, OctagonalHollow, OmegaProfile,
-        OmegaProfileWithLips, PARAMETRICBOX, Parametric_CAP, Parametric_Syriria, Parametric_Syriria_2, Parametric_ZED,
-        Polygon, PolygonHollow, RECTHOLLOW, RHSTube, RHSTubeRounded, ROUNDHOLLOW,
+        OmegaProfileWithLips, Parametric_CAP, Parametric_Syriria, Parametric_Syriria_2, Parametric_ZED,
+        Polygon, PolygonHollow, RHSTube, RHSTubeRounded,
         Rectangle, RectangularHollow, RectangularHollowBox_Parametric, RolledTSection, RoundedRectangularHollow, SECTION,
         SECTION_ASYMMETRIC_I, SECTION_DOUBLE_SYMMETRIC_I, SHSRolled, SHSWelded, SProfileWithLips, STab,
         SigmaProfileWithDoubleLips, SigmaProfileWithLips, SlopedChannel, SlopedI, SolidAsymmetricQuadrilateral, SolidCircular,
@@ -174,7 +174,7 @@ namespace GalreTia.UBSM.Physical
         Syriria_Gen_B, Syriria_Gen_B2, Syriria_Gen_C, Syriria_Gen_C2, Syriria_Gen_CS, Syriria_Gen_D,
         Syriria_Gen_DS, TAPEREDLIPPEDCHANNEL, TProfileTapered, TaperedTSection, Tee_Parametric, ThreeSidedArc,
         Triangle, TriangleHollowSection, TriangleSection, TriangularHollow, Tube, Tube_Parametric,
-        UPE, UPN, UProfileWithDoubleLips, UserDefinedSection, ZProfile, ZProfileConstantThickness,
+        UPE, UPN, UProfileWithDoubleLips, ZProfile, ZProfileConstantThickness,
         ZProfileWithLips, Zed_Parametric
     }
 

@@ -1,0 +1,154 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using GalreTia.Math.Geometry;
+using GalreTia.UBSM.General;
+using GalreTia.UBSM.Physical;
+using GalreTia.UBSM.Tools;
+using GalreTia.UBSM.Tools.UserDefinedSection;
+using Xunit;
+using UVector2 = GalreTia.UBSM.Math.Vector2;
+using UVector3 = GalreTia.UBSM.Math.Vector3;
+
+namespace Tests.GalreTiaUBSMTools
+{
+    public class SectionTests
+    {
+        static ParametricSection Section(ParametricSectionType type, params (string name, double value)[] ms)
+        {
+            var s = new ParametricSection { SectionType = type, MaterialID = Guid.NewGuid() };
+            s.Measurements.AddRange(ms.Select(m => new Measurement { Name = m.name, Value = m.value, Quantity = Quantity.Length }));
+            return s;
+        }
+
+        // Asymmetric I: top flange 200 x 10, bottom flange 100 x 20, web 6, height 300.
+        static ParametricSection AsymmetricI() => Section(ParametricSectionType.IProfileAsymmetrical,
+            ("H", 300), ("Bt", 200), ("Bb", 100), ("tft", 10), ("tfb", 20), ("tw", 6));
+
+        [Fact]
+        public void IShapeOutlineAreaGravityCentreAndDimensions()
+        {
+            Sections.TryGetOutlinesAndOpeningsAtGeometricCenter(AsymmetricI(), out var result, out var outlines, out var openings);
+            Assert.Equal(Sections.Result.SUCCESS, result);
+            Assert.Empty(openings);
+            // 200*10 + 100*20 + 6*270 = 5620
+            Assert.Equal(5620, Path2DTools.GetArea(outlines), 6);
+
+            Sections.TryGetDimensions(AsymmetricI(), out result, out double width, out double height);
+            Assert.Equal(Sections.Result.SUCCESS, result);
+            Assert.Equal(200, width, 6);
+            Assert.Equal(300, height, 6);
+
+            Sections.TryGetGravityCenter(AsymmetricI(), out result, out UVector2 gc);
+            Assert.Equal(Sections.Result.SUCCESS, result);
+            // From the top: (2000*5 + 2000*290 + 1620*145) / 5620 = 146.779..., the box centre is at 150.
+            Assert.Equal(0, gc.X, 6);
+            Assert.Equal(150 - (2000 * 5 + 2000 * 290 + 1620 * 145) / 5620.0, gc.Y, 6);
+        }
+
+        static double Area(Triangle2D t) => System.Math.Abs((t.Point2.X - t.Point1.X) * (t.Point3.Y - t.Point1.Y) - (t.Point3.X - t.Point1.X) * (t.Point2.Y - t.Point1.Y)) / 2;
+
+        [Fact]
+        public void MeshTrianglesAddUpToTheSectionArea()
+        {
+            // A 100 x 200 hollow rectangle with walls of 10: 20000 - 80 * 180 = 5600.
+            var tube = Section(ParametricSectionType.RectangularHollow, ("H", 200), ("B", 100), ("tw", 10), ("tf", 10));
+            Assert.Empty(LegacyMesher.TryGetMesh(tube));
+            Assert.True(Sections.TryGetMeshTriangles(tube, out var triangles, Sections.SectionQuality.Low));
+            Assert.Equal(8, triangles.Count);
+            Assert.Equal(5600, triangles.Sum(Area), 6);
+            // A shape the mesher has no rule for is reported, not half meshed.
+            Assert.False(Sections.TryGetMeshTriangles(AsymmetricI(), out triangles, Sections.SectionQuality.Low));
+        }
+
+        [Fact]
+        public void UserDefinedSectionFromThePathLanguage()
+        {
+            // A B x H rectangle with a 20 x 20 opening, written in the path language.
+            var measurements = new List<Measurement> { new Measurement { Name = "B", Value = 100 }, new Measurement { Name = "H", Value = 200 } };
+            var instructions = new List<string> { "M 0;0 H [B] V [H] H 0 Z", "@M 40;90 h 20 v 20 h -20 Z" };
+            var data = new UserDefinedSectionGeomData(measurements, instructions);
+            Assert.Equal(20000 - 400, data.GetArea(Sections.SectionQuality.Low), 2);
+            data.GetDimensions(Sections.SectionQuality.Low, out double width, out double height);
+            Assert.Equal(100, width, 2);
+            Assert.Equal(200, height, 2);
+            data.GetOutlinesAndOpenings(Sections.SectionQuality.Low, false, out var outlines, out var openings);
+            Assert.Single(outlines);
+            Assert.Single(openings);
+        }
+
+        [Fact]
+        public void ParametricUserDefinedBuildersAreRecognised()
+        {
+            var material = Guid.NewGuid();
+            var core = ParametricUserDefined.CreateHollowCore(1200, 200, 100, 120, 40, 5, material, ProductionMethodType.Precast);
+            Assert.Equal(ParametricSectionType.UserDefined, core.SectionType);
+            Assert.True(ParametricUserDefined.IsHollowCore(core, out double h, out double w, out _, out _, out _, out double n));
+            Assert.Equal(200, h);
+            Assert.Equal(1200, w);
+            Assert.Equal(5, n);
+            Assert.False(ParametricUserDefined.IsCSL1(core, out _, out _, out _));
+
+            var csl = ParametricUserDefined.CreateCSL1(300, 10, 0.5, material, ProductionMethodType.Welded);
+            Assert.True(ParametricUserDefined.IsCSL1(csl, out double d, out double t, out _));
+            Assert.Equal(300, d);
+            Assert.Equal(10, t);
+            Assert.False(ParametricUserDefined.IsHollowCore(csl, out _, out _, out _, out _, out _, out _));
+            // The section tools draw it: a polygon close to the 300 circle.
+            Sections.TryGetDimensions(csl, out var result, out double cw, out _);
+            Assert.Equal(Sections.Result.SUCCESS, result);
+            Assert.InRange(cw, 290, 300.001);
+        }
+
+        [Fact]
+        public void SectionInfoCardinalPoints()
+        {
+            var info = new SectionInfo(AsymmetricI());
+            Assert.Equal(200, info.Width, 6);
+            Assert.Equal(300, info.Height, 6);
+            info.TryGetCardinalPoint(GalreTia.UBSM.Physical.Geometry.BarCardinalPoint.TopRight, null, null, null, out var result, out UVector2 p);
+            Assert.Equal(Sections.Result.SUCCESS, result);
+            Assert.Equal((100.0, 150.0), (p.X, p.Y));
+            info.TryGetCardinalPoint(GalreTia.UBSM.Physical.Geometry.BarCardinalPoint.BottomInLineGC, null, null, null, out result, out p);
+            Assert.Equal(Sections.Result.SUCCESS, result);
+            Assert.Equal(-150, p.Y, 6);
+            Assert.Equal(0, p.X, 6);
+            info.TryGetCardinalPoint(GalreTia.UBSM.Analysis.Geometry.BarCardinalPoint.MidDepthLeft, null, null, null, out result, out p);
+            Assert.Equal((-100.0, 0.0), (p.X, p.Y));
+            info.TryGetCardinalPoint(GalreTia.UBSM.Physical.Geometry.BarCardinalPoint.ShearCentre, null, null, null, out result, out p);
+            Assert.Equal(Sections.Result.INVALID_CARDINALPOINT, result);
+        }
+
+        [Fact]
+        public void BarReferencePointsAndOrientedBoundingBox()
+        {
+            var section = AsymmetricI();
+            var info = new SectionInfo(section);
+            var bar = new GalreTia.UBSM.Physical.Geometry.Bar { SectionID = section.ID, CardinalPoint = GalreTia.UBSM.Physical.Geometry.BarCardinalPoint.TopCentre };
+            bar.End.Location = new UVector3 { X = 1000 };
+            // Local y and z are the global ones: the top of the section sits on the bar line.
+            Geometry.TryGetReferencePoint(bar.Begin, bar.CardinalPoint, bar.LocalCS, false, info, null, null, null, out var result, out var refPoint);
+            Assert.Equal(Sections.Result.SUCCESS, result);
+            Assert.Equal(-150, refPoint.Z, 6);
+            bar.TryDetermineBoundingBox(info, null, null, out var box, out result);
+            Assert.Equal(Sections.Result.SUCCESS, result);
+            Assert.True(Geometry.IsPointInsideBoundingBox(new UVector3 { X = 500, Y = 90, Z = -290 }, box));
+            Assert.False(Geometry.IsPointInsideBoundingBox(new UVector3 { X = 500, Y = 0, Z = 10 }, box));
+            // A section whose parts cannot be built gives no box.
+            new GalreTia.UBSM.Physical.Geometry.Bar().TryDetermineBoundingBox(new SectionInfo(Section(ParametricSectionType.IProfileAsymmetrical)), null, null, out box, out result);
+            Assert.NotEqual(Sections.Result.SUCCESS, result);
+            Assert.Null(box);
+        }
+
+        [Fact]
+        public void ConverterBetweenModelAndMathVectors()
+        {
+            var v = new UVector3 { X = 1, Y = -2, Z = 3 };
+            var m = v.ToMath();
+            Assert.Equal((1.0, -2.0, 3.0), (m.X, m.Y, m.Z));
+            Assert.Equal(v, m.ToUBSM());
+            var u = new UVector2 { X = 4, Y = 5 }.ToMath().ToUBSM();
+            Assert.Equal(new UVector2 { X = 4, Y = 5 }, u);
+        }
+    }
+}
