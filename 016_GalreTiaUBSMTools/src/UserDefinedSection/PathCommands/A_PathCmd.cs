@@ -32,8 +32,8 @@ namespace GalreTia.UBSM.Tools.UserDefinedSection.PathCommands
             _xRadius = xRadius;
             _yRadius = yRadius;
             _rotationAngle = rotationAngle;
-            _isLargeArc = Convert.ToBoolean(isLargeArcFlag);
-            _sweepDirection = Convert.ToBoolean(sweepDirectionFlag);
+            _isLargeArc = System.Convert.ToBoolean(isLargeArcFlag);
+            _sweepDirection = System.Convert.ToBoolean(sweepDirectionFlag);
             _endPoint = endPoint.Clone() as Vector2;
         }
 
