@@ -1,45 +1,49 @@
 using System;
+using System.Collections.Generic;
+using System.Globalization;
 
 namespace GalreTia.UBSM.Analysis
 {
     /// <summary>
-    /// A named number property, on the pattern of PropertyFunction: ID is for the database and
-    /// left out of equality, content and hashes.
+    /// Body shared by PropertyValue, PropertyText and PropertyFlag, on the pattern of
+    /// PropertyFunction: a keyed value whose ID is for the database and left out of equality,
+    /// content and hashes.
     /// </summary>
     [Serializable]
-    [CheckEqualContent]
-    public class PropertyValue : ICloneable, IEquatable<PropertyValue>, IEquatableContent<PropertyValue>, IEquatableContent, IHasheable
+    public abstract class PropertyItem<TSelf, TValue> : ICloneable, IEquatable<TSelf>, IEquatableContent<TSelf>, IEquatableContent, IHasheable
+        where TSelf : PropertyItem<TSelf, TValue>
     {
         [IsForDatabase]
         [IsNotContent]
         public int ID;
         public string Key = string.Empty;
-        public double Value;
+        public TValue Value;
 
-        public object Clone()
-        {
-            return new PropertyValue { ID = this.ID, Key = this.Key, Value = this.Value };
-        }
+        protected abstract uint HashSeed { get; }
+        protected virtual bool HasEqualValue(TValue other) { return EqualityComparer<TValue>.Default.Equals(this.Value, other); }
+        protected virtual object HashedValue { get { return this.Value; } }
 
-        public bool Equals(PropertyValue other)
+        public object Clone() { return this.MemberwiseClone(); }
+
+        public bool Equals(TSelf other)
         {
             if (other == null) return false;
-            return this.Key == other.Key && InternalTools.CompareDouble(this.Value, other.Value);
+            return this.Key == other.Key && this.HasEqualValue(other.Value);
         }
 
         public override bool Equals(object other)
         {
-            if (!(other is PropertyValue)) return false;
-            return this.Equals((PropertyValue)other);
+            if (!(other is TSelf)) return false;
+            return this.Equals((TSelf)other);
         }
 
         public int GetStaticHashCode()
         {
             unchecked
             {
-                UInt32 hashCode = 193;
+                UInt32 hashCode = HashSeed;
                 if (Key != null) hashCode = hashCode * 65269 + (uint)ExternalTools.GetStaticHashCode(Key, Hashfunction.CRC32);
-                hashCode = hashCode * 65269 + (uint)ExternalTools.GetStaticHashCode(Value.ToString("G", System.Globalization.CultureInfo.InvariantCulture), Hashfunction.CRC32);
+                hashCode = hashCode * 65269 + (uint)ExternalTools.GetStaticHashCode(HashedValue, Hashfunction.CRC32);
                 return (int)hashCode;
             }
         }
@@ -47,111 +51,42 @@ namespace GalreTia.UBSM.Analysis
         public override int GetHashCode() { return this.GetStaticHashCode(); }
         public int GetContentHashCode() { return this.GetStaticHashCode(); }
         public int GetCriticalContentHashCode() { return this.GetStaticHashCode(); }
-        public bool HasEqualContent(PropertyValue other) { return this.Equals(other); }
-        public bool HasEqualCriticalContent(PropertyValue other) { return this.Equals(other); }
+        public bool HasEqualContent(TSelf other) { return this.Equals(other); }
+        public bool HasEqualCriticalContent(TSelf other) { return this.Equals(other); }
         public bool HasEqualContent(object other) { return this.Equals(other); }
         public bool HasEqualCriticalContent(object other) { return this.Equals(other); }
     }
 
     /// <summary>
-    /// A named text property, on the pattern of PropertyFunction: ID is for the database and
-    /// left out of equality, content and hashes.
+    /// A named number; values within 1e-9 are equal.
     /// </summary>
     [Serializable]
     [CheckEqualContent]
-    public class PropertyText : ICloneable, IEquatable<PropertyText>, IEquatableContent<PropertyText>, IEquatableContent, IHasheable
+    public class PropertyValue : PropertyItem<PropertyValue, double>
     {
-        [IsForDatabase]
-        [IsNotContent]
-        public int ID;
-        public string Key = string.Empty;
-        public string Value = string.Empty;
-
-        public object Clone()
-        {
-            return new PropertyText { ID = this.ID, Key = this.Key, Value = this.Value };
-        }
-
-        public bool Equals(PropertyText other)
-        {
-            if (other == null) return false;
-            return this.Key == other.Key && this.Value == other.Value;
-        }
-
-        public override bool Equals(object other)
-        {
-            if (!(other is PropertyText)) return false;
-            return this.Equals((PropertyText)other);
-        }
-
-        public int GetStaticHashCode()
-        {
-            unchecked
-            {
-                UInt32 hashCode = 197;
-                if (Key != null) hashCode = hashCode * 65269 + (uint)ExternalTools.GetStaticHashCode(Key, Hashfunction.CRC32);
-                hashCode = hashCode * 65269 + (uint)ExternalTools.GetStaticHashCode(Value, Hashfunction.CRC32);
-                return (int)hashCode;
-            }
-        }
-
-        public override int GetHashCode() { return this.GetStaticHashCode(); }
-        public int GetContentHashCode() { return this.GetStaticHashCode(); }
-        public int GetCriticalContentHashCode() { return this.GetStaticHashCode(); }
-        public bool HasEqualContent(PropertyText other) { return this.Equals(other); }
-        public bool HasEqualCriticalContent(PropertyText other) { return this.Equals(other); }
-        public bool HasEqualContent(object other) { return this.Equals(other); }
-        public bool HasEqualCriticalContent(object other) { return this.Equals(other); }
+        protected override uint HashSeed { get { return 193; } }
+        protected override bool HasEqualValue(double other) { return InternalTools.CompareDouble(this.Value, other); }
+        protected override object HashedValue { get { return this.Value.ToString("G", CultureInfo.InvariantCulture); } }
     }
 
     /// <summary>
-    /// A named yes/no property, on the pattern of PropertyFunction: ID is for the database and
-    /// left out of equality, content and hashes.
+    /// A named text.
     /// </summary>
     [Serializable]
     [CheckEqualContent]
-    public class PropertyFlag : ICloneable, IEquatable<PropertyFlag>, IEquatableContent<PropertyFlag>, IEquatableContent, IHasheable
+    public class PropertyText : PropertyItem<PropertyText, string>
     {
-        [IsForDatabase]
-        [IsNotContent]
-        public int ID;
-        public string Key = string.Empty;
-        public bool Value;
+        public PropertyText() { this.Value = string.Empty; }
+        protected override uint HashSeed { get { return 197; } }
+    }
 
-        public object Clone()
-        {
-            return new PropertyFlag { ID = this.ID, Key = this.Key, Value = this.Value };
-        }
-
-        public bool Equals(PropertyFlag other)
-        {
-            if (other == null) return false;
-            return this.Key == other.Key && this.Value == other.Value;
-        }
-
-        public override bool Equals(object other)
-        {
-            if (!(other is PropertyFlag)) return false;
-            return this.Equals((PropertyFlag)other);
-        }
-
-        public int GetStaticHashCode()
-        {
-            unchecked
-            {
-                UInt32 hashCode = 199;
-                if (Key != null) hashCode = hashCode * 65269 + (uint)ExternalTools.GetStaticHashCode(Key, Hashfunction.CRC32);
-                hashCode = hashCode * 65269 + (uint)ExternalTools.GetStaticHashCode(Value, Hashfunction.CRC32);
-                return (int)hashCode;
-            }
-        }
-
-        public override int GetHashCode() { return this.GetStaticHashCode(); }
-        public int GetContentHashCode() { return this.GetStaticHashCode(); }
-        public int GetCriticalContentHashCode() { return this.GetStaticHashCode(); }
-        public bool HasEqualContent(PropertyFlag other) { return this.Equals(other); }
-        public bool HasEqualCriticalContent(PropertyFlag other) { return this.Equals(other); }
-        public bool HasEqualContent(object other) { return this.Equals(other); }
-        public bool HasEqualCriticalContent(object other) { return this.Equals(other); }
+    /// <summary>
+    /// A named yes/no flag.
+    /// </summary>
+    [Serializable]
+    [CheckEqualContent]
+    public class PropertyFlag : PropertyItem<PropertyFlag, bool>
+    {
+        protected override uint HashSeed { get { return 199; } }
     }
 }
