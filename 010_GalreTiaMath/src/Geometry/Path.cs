@@ -80,9 +80,13 @@ namespace GalreTia.Math.Geometry
             AddVertex(vertex, null);
         }
 
+        /// <summary>
+        /// A copy of the vertex is kept, so paths never share vertices with each other or with
+        /// the caller.
+        /// </summary>
         public void AddVertex(T vertex, VertexModifier vertexModifier)
         {
-            _vertices.Add(vertex);
+            _vertices.Add((T)vertex.Clone());
             _modifiers.Add(vertexModifier);
             VerticesChanged();
         }
@@ -138,8 +142,10 @@ namespace GalreTia.Math.Geometry
         /// </summary>
         public void Translate(T displacement)
         {
+            // The displacement may be one of this path's own vertices.
+            T d = (T)displacement.Clone();
             foreach (T v in _vertices)
-                v.Translate(displacement);
+                v.Translate(d);
             VerticesChanged();
         }
 
