@@ -10,6 +10,7 @@ using Model = GalreTia.UBSM.Analysis.Model;
 
 namespace GalreTia.UBSM.Tools
 {
+    using Material = GalreTia.UBSM.Physical.Material;
     /// <summary>
     /// Contains all materials defined in a structure
     /// </summary>

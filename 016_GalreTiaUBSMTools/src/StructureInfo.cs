@@ -10,6 +10,7 @@ using Model = GalreTia.UBSM.Analysis.Model;
 
 namespace GalreTia.UBSM.Tools
 {
+    using Material = GalreTia.UBSM.Physical.Material;
     /// <summary>
     /// Provides an interface with a UBSM structure.
     /// In addition to retrieving information about the structure,

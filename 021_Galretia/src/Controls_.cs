@@ -5,7 +5,6 @@ namespace GalreTia {
 	using Borland.Delphi;
 	using Borland.Delphi.System;
 	using Borland.Vcl;
-	using GalreTia.IizToPas;
 	using System.Runtime.InteropServices;
 	
 	
@@ -109,7 +108,6 @@ namespace GalreTia.Material {
 	using Borland.Delphi;
 	using Borland.Delphi.System;
 	using Borland.Vcl;
-	using GalreTia.IizToPas;
 	using System.Runtime.InteropServices;
 	
 	
@@ -120,9 +118,7 @@ namespace GalreTia.Material {
 }
 
 namespace Galretia {
-	using GalreTia.UBSM.OGLFont;
 	using GalreTia.Gateway.Client.Services;
-	using GalreTia.UBSM.SectionTools;
 	using Rectangle = System.Drawing.RectangleF;
 	using System;
 	using System.Drawing;
@@ -133,7 +129,6 @@ namespace Galretia {
 	using Borland.Delphi;
 	using Borland.Delphi.System;
 	using Borland.Vcl;
-	using GalreTia.IizToPas;
 	
 	
 	/// <summary>

@@ -296,15 +296,15 @@ namespace Galretia
     [Serializable]
     public struct TBasisR3
     {
-        public GalreTia.Math.doublexyz U;
-        public GalreTia.Math.doublexyz V;
-        public GalreTia.Math.doublexyz W;
+        public Galretia.doublexyz U;
+        public Galretia.doublexyz V;
+        public Galretia.doublexyz W;
 
         /// <summary>
         /// Because this is a struct, calling this on a copy changes only that copy. No check is
         /// made that the three vectors are independent or of unit length.
         /// </summary>
-        public void SetBasisVectors(GalreTia.Math.doublexyz U, GalreTia.Math.doublexyz V, GalreTia.Math.doublexyz W)
+        public void SetBasisVectors(Galretia.doublexyz U, Galretia.doublexyz V, Galretia.doublexyz W)
         {
             this.U = U;
             this.V = V;
@@ -317,13 +317,13 @@ namespace Galretia
     [Serializable]
     public struct TBasisR2
     {
-        public GalreTia.Math.doublexy U;
-        public GalreTia.Math.doublexy V;
+        public Galretia.doublexy U;
+        public Galretia.doublexy V;
 
         /// <summary>
         /// Called on a copy, this changes only the copy, and no check is made on the two vectors.
         /// </summary>
-        public void SetBasisVectors(GalreTia.Math.doublexy U, GalreTia.Math.doublexy V)
+        public void SetBasisVectors(Galretia.doublexy U, Galretia.doublexy V)
         {
             this.U = U;
             this.V = V;

@@ -4,7 +4,6 @@ using System.Collections;
 using System.Runtime.CompilerServices;
 using Borland.Delphi;
 using Borland.Vcl;
-using StrUtils = Borland.Vcl.Units.StrUtils;
 
 namespace Galretia
 {

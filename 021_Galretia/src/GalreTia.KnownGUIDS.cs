@@ -6,7 +6,6 @@ using Borland.Delphi.System;
 using Borland.Vcl;
 
 using GalreTia;
-using Borland.Vcl.Forms;
 using GalreTia.Units;
 namespace GalreTia
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Collections;
 
-using GalreTia.UBSM.SectionTools;
 using GalreTia.UBSM.General;
 using GalreTia.UBSM.Physical;
 using Galretia.Units;

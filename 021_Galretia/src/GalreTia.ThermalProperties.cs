@@ -1,4 +1,3 @@
-using GalreTia.UBSM.SectionTools;
 using GalreTia.UBSM.General;
 using GalreTia.UBSM.Physical;
 using Borland.Vcl;

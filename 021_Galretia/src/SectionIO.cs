@@ -16,7 +16,7 @@ using GalreTia.Math.LinAlg;
 using GalreTia.UBSM.Analysis.Fire;
 using GalreTia.UBSM.General;
 using GalreTia.UBSM.Physical;
-using GalreTia.UBSM.Tools.Sections;
+using static GalreTia.UBSM.Tools.Sections;
 
 namespace Galretia {
 	[Serializable]

@@ -4,12 +4,10 @@ using System.Runtime.InteropServices;
 using Borland.Delphi;
 using Borland.Delphi.System;
 using Borland.Vcl;
-using Borland.Vcl.SysUtils;
 using GalreTia.Gateway.Client;
 using GalreTia.UBSM.Physical;
 using GalreTia.UBSM.General;
 using GalreTia.UBSM;
-using GalreTia.UBSM.SectionTools;
 
 
 namespace GalreTia

@@ -10,7 +10,7 @@ using GalreTia.UBSM;
 using GalreTia.UBSM.Analysis;
 using GalreTia.UBSM.General;
 using GalreTia.UBSM.Physical;
-using GalreTia.UBSM.Tools.Sections;
+using static GalreTia.UBSM.Tools.Sections;
 using SectionTools = Galretia.Units.SectionTools;
 using GeneralTools = Galretia.Units.GeneralTools;
 namespace Galretia {

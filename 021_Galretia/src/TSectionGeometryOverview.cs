@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using GalreTia.UBSM.Tools.Sections;
+using static GalreTia.UBSM.Tools.Sections;
 using GalreTia.Math.LinAlg;
 using GalreTia.Math.Geometry;
 using System.Runtime.InteropServices;

@@ -2,11 +2,8 @@ namespace GalreTia
 {
     using System;
     using Borland.Delphi;
-    using GalreTia.Timber;
     using GalreTia.UBSM;
-    using GalreTia.UBSM.SectionTools;
     using GalreTia.UBSM.General;
-    using GalreTia.PlugIns.TimberCalculations;
     using GalreTia.Units;
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;

@@ -74,7 +74,6 @@ namespace Galretia
 using System;
 using System.ComponentModel;
 using Borland.Delphi;
-using CommonFilesCS;
 using Language;
 
 
@@ -374,7 +373,6 @@ namespace GalreTia
   using System.Collections.Generic;
   using Borland.Delphi;
   using Borland.Vcl;
-  using CommonFilesCS;
 
 
   [TUnitNameAttribute("GalreTia.GlobalVariables")]
@@ -528,7 +526,6 @@ namespace GalreTia
   using Borland.Delphi;
   using Borland.Vcl;
   using System.ComponentModel;
-  using CommonFilesCS;
   using GalreTia;
   using Galretia;
   using System.Text;

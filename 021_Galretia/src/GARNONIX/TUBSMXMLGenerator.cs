@@ -2,25 +2,21 @@ using System;
 using GalreTia.Gateway.Client.Delphi;
 using GalreTia.Gateway.Contracts.Remoting;
 using Borland.Delphi;
-using Borland.Delphi.Interop.JRO;
 using Borland.Vcl;
 using Borland.Vcl.Units;
-using Builddll = Galretia.Units.Builddll;
-using JRO = Borland.Delphi.Interop.JRO;
-using WinProcs = Borland.Vcl.Units.WinProcs;
 
-namespace GalreTia.GARNONIX
+namespace GalreTia.UBSM
 {
-    [TUnitName("GalreTia.GARNONIX.XML")]	
+    [TUnitName("GalreTia.UBSM.XML")]	
     public partial class TUBSMXMLGenerator
 	{
 		[TMethod(0x0004)]
-		public static void ReadGuidMapItemFromXMLFile(ha Self, GalreTia.GARNONIX.General.GuidMapItem itm, Borland.Vcl.IXMLNode ParentObject)
+		public static void ReadGuidMapItemFromXMLFile(ha Self, GalreTia.UBSM.General.GuidMapItem itm, Borland.Vcl.IXMLNode ParentObject)
 		{
 			// A default instance is built only to supply fallback values for fields missing from
 			// the node, which is how fields skipped by the writer for being equal to their
 			// defaults come back on read.
-			GalreTia.GARNONIX.General.GuidMapItem itmdefault = new GalreTia.GARNONIX.General.GuidMapItem();
+			GalreTia.UBSM.General.GuidMapItem itmdefault = new GalreTia.UBSM.General.GuidMapItem();
 
 			// new Guid throws on a string that is not in a Guid format, so a malformed BaseID or
 			// ReplacedWith value aborts the read rather than falling back to the default. The
@@ -36,17 +32,17 @@ namespace GalreTia.GARNONIX
 		/// writer produced.
 		/// </summary>
 		[TMethod(0x0004)]
-		public static void WriteSectionPropertyGroupInXMLFile(ha Self, GalreTia.GARNONIX.Analysis.SectionPropertyGroup itm, TXmlNode ParentObject)
+		public static void WriteSectionPropertyGroupInXMLFile(ha Self, GalreTia.UBSM.Analysis.SectionPropertyGroup itm, TXmlNode ParentObject)
 		{
 			int i;
 			TXmlNode XMLChild;
 			// Every field is compared against a freshly constructed default, and only differing
 			// fields are written. The reader must use the same defaults, or values equal to the
 			// default are restored wrongly.
-			GalreTia.GARNONIX.Analysis.SectionPropertyGroup itmdefault = new GalreTia.GARNONIX.Analysis.SectionPropertyGroup();
+			GalreTia.UBSM.Analysis.SectionPropertyGroup itmdefault = new GalreTia.UBSM.Analysis.SectionPropertyGroup();
 
 			if (!AreEqual(Self, itm.ID, itmdefault.ID)) Galretia.Units.GeneralTools.WriteAttributeInXML(ParentObject, "ID", itm.ID);
-			if (!AreEqual(Self, itm.Standard, itmdefault.Standard)) Galretia.Units.GeneralTools.WriteStringInXML(ParentObject, "Standard", TypInfo.GetEnumName(typeof(GalreTia.GARNONIX.General.Standards), (int)itm.Standard), -1);
+			if (!AreEqual(Self, itm.Standard, itmdefault.Standard)) Galretia.Units.GeneralTools.WriteStringInXML(ParentObject, "Standard", TypInfo.GetEnumName(typeof(GalreTia.UBSM.General.Standards), (int)itm.Standard), -1);
 			// A list that differs from the default but is empty writes nothing at all, so on read
 			// it comes back empty, the same as a missing node. Both checks are needed: AreEqual
 			// alone could let an empty list through and produce an empty container node.
@@ -123,13 +119,13 @@ namespace GalreTia.GARNONIX
 		/// with it and with both readers.
 		/// </summary>
 		[TMethod(0x0004)]
-		public static void WriteSectionPropertyGroupInXMLFile(ha Self, GalreTia.GARNONIX.Analysis.SectionPropertyGroup itm, Borland.Vcl.IXMLNode ParentObject)
+		public static void WriteSectionPropertyGroupInXMLFile(ha Self, GalreTia.UBSM.Analysis.SectionPropertyGroup itm, Borland.Vcl.IXMLNode ParentObject)
 		{
 			int i;
-			GalreTia.GARNONIX.Analysis.SectionPropertyGroup itmdefault = new GalreTia.GARNONIX.Analysis.SectionPropertyGroup();
+			GalreTia.UBSM.Analysis.SectionPropertyGroup itmdefault = new GalreTia.UBSM.Analysis.SectionPropertyGroup();
 
 			if (!AreEqual(Self, itm.ID, itmdefault.ID)) Galretia.Units.GeneralTools.WriteAttributeInXMLFile(ParentObject, "ID", itm.ID);
-			if (!AreEqual(Self, itm.Standard, itmdefault.Standard)) Galretia.Units.GeneralTools.WriteStringInXMLFile(ParentObject, "Standard", TypInfo.GetEnumName(typeof(GalreTia.GARNONIX.General.Standards), (int)itm.Standard), -1);
+			if (!AreEqual(Self, itm.Standard, itmdefault.Standard)) Galretia.Units.GeneralTools.WriteStringInXMLFile(ParentObject, "Standard", TypInfo.GetEnumName(typeof(GalreTia.UBSM.General.Standards), (int)itm.Standard), -1);
 			if (!AreEqual(Self, itm.MaterialOverrides, itmdefault.MaterialOverrides))
 				if (itm.MaterialOverrides.Count > 0)
 				{
@@ -198,25 +194,25 @@ namespace GalreTia.GARNONIX
 		/// instance's values, and absent list nodes leave the lists as they were.
 		/// </summary>
 		[TMethod(0x0004)]
-		public static void ReadSectionPropertyGroupFromXMLFile(ha Self, GalreTia.GARNONIX.Analysis.SectionPropertyGroup itm, TXmlNode ParentObject)
+		public static void ReadSectionPropertyGroupFromXMLFile(ha Self, GalreTia.UBSM.Analysis.SectionPropertyGroup itm, TXmlNode ParentObject)
 		{
 			int i;
 			TXmlNode XMLChildList;
 			object o;
 			TXmlNode XMLChild;
-			GalreTia.GARNONIX.Analysis.SectionPropertyGroup itmdefault = new GalreTia.GARNONIX.Analysis.SectionPropertyGroup();
+			GalreTia.UBSM.Analysis.SectionPropertyGroup itmdefault = new GalreTia.UBSM.Analysis.SectionPropertyGroup();
 
 			itm.ID = Galretia.Units.GeneralTools.ReadIntegerAttributeInXML(ParentObject, "ID", itmdefault.ID);
 			bool found = default(bool);
 			// The fallback is the enum name of the default Standard, which keeps Enum.Parse
 			// working when the node is absent, because absence is what the writer produces for a
 			// default value.
-			string sValue = Galretia.Units.GeneralTools.ReadStringInXML(ParentObject, "Standard", TypInfo.GetEnumName(typeof(GalreTia.GARNONIX.General.Standards), (int)itmdefault.Standard), -1);
+			string sValue = Galretia.Units.GeneralTools.ReadStringInXML(ParentObject, "Standard", TypInfo.GetEnumName(typeof(GalreTia.UBSM.General.Standards), (int)itmdefault.Standard), -1);
 			// Enum.Parse throws if the stored name does not match a member of Standards, so
 			// renaming an enum member breaks loading of files that were written with the old name.
 			// The name is written through TypInfo.GetEnumName, so the write and read sides must
 			// keep using names, not numeric values.
-			itm.Standard = (GalreTia.GARNONIX.General.Standards)Enum.Parse(typeof(GalreTia.GARNONIX.General.Standards), sValue);
+			itm.Standard = (GalreTia.UBSM.General.Standards)Enum.Parse(typeof(GalreTia.UBSM.General.Standards), sValue);
 			XMLChildList = Galretia.Units.GeneralTools.GetXMLChild(ParentObject, "MaterialOverrides", ref found);
 			if (found)
 				for (i = 0; i <= XMLChildList.NodeCount - 1; ++i)
@@ -227,13 +223,13 @@ namespace GalreTia.GARNONIX
 					XMLChild = Galretia.Units.GeneralTools.GetXMLChildWithIndex(XMLChildList, i, ref found);
 					if (found)
 					{
-						o = new GalreTia.GARNONIX.General.GuidMapItem();
-						ReadGuidMapItemFromXMLFile(Self, o as GalreTia.GARNONIX.General.GuidMapItem, XMLChild);
+						o = new GalreTia.UBSM.General.GuidMapItem();
+						ReadGuidMapItemFromXMLFile(Self, o as GalreTia.UBSM.General.GuidMapItem, XMLChild);
 						// Items are appended, not replaced, so reading into an object whose lists
 						// already hold entries leaves the old entries in place and adds the file's
 						// entries after them. Callers are expected to pass a fresh or cleared
 						// object.
-						itm.MaterialOverrides.Add(o as GalreTia.GARNONIX.General.GuidMapItem);
+						itm.MaterialOverrides.Add(o as GalreTia.UBSM.General.GuidMapItem);
 					}
 				}
 
@@ -249,9 +245,9 @@ namespace GalreTia.GARNONIX
 					XMLChild = Galretia.Units.GeneralTools.GetXMLChildWithIndex(XMLChildList, i, ref found);
 					if (found)
 					{
-						o = new GalreTia.GARNONIX.Analysis.PropertyValue();
-						ReadPropertyValueFromXMLFile(Self, o as GalreTia.GARNONIX.Analysis.PropertyValue, XMLChild);
-						itm.Values.Add(o as GalreTia.GARNONIX.Analysis.PropertyValue);
+						o = new GalreTia.UBSM.Analysis.PropertyValue();
+						ReadPropertyValueFromXMLFile(Self, o as GalreTia.UBSM.Analysis.PropertyValue, XMLChild);
+						itm.Values.Add(o as GalreTia.UBSM.Analysis.PropertyValue);
 					}
 				}
 
@@ -262,9 +258,9 @@ namespace GalreTia.GARNONIX
 					XMLChild = Galretia.Units.GeneralTools.GetXMLChildWithIndex(XMLChildList, i, ref found);
 					if (found)
 					{
-						o = new GalreTia.GARNONIX.Analysis.PropertyFlag();
-						ReadPropertyFlagFromXMLFile(Self, o as GalreTia.GARNONIX.Analysis.PropertyFlag, XMLChild);
-						itm.Flags.Add(o as GalreTia.GARNONIX.Analysis.PropertyFlag);
+						o = new GalreTia.UBSM.Analysis.PropertyFlag();
+						ReadPropertyFlagFromXMLFile(Self, o as GalreTia.UBSM.Analysis.PropertyFlag, XMLChild);
+						itm.Flags.Add(o as GalreTia.UBSM.Analysis.PropertyFlag);
 					}
 				}
 
@@ -275,9 +271,9 @@ namespace GalreTia.GARNONIX
 					XMLChild = Galretia.Units.GeneralTools.GetXMLChildWithIndex(XMLChildList, i, ref found);
 					if (found)
 					{
-						o = new GalreTia.GARNONIX.Analysis.PropertyText();
-						ReadPropertyTextFromXMLFile(Self, o as GalreTia.GARNONIX.Analysis.PropertyText, XMLChild);
-						itm.Texts.Add(o as GalreTia.GARNONIX.Analysis.PropertyText);
+						o = new GalreTia.UBSM.Analysis.PropertyText();
+						ReadPropertyTextFromXMLFile(Self, o as GalreTia.UBSM.Analysis.PropertyText, XMLChild);
+						itm.Texts.Add(o as GalreTia.UBSM.Analysis.PropertyText);
 					}
 				}
 
@@ -288,9 +284,9 @@ namespace GalreTia.GARNONIX
 					XMLChild = Galretia.Units.GeneralTools.GetXMLChildWithIndex(XMLChildList, i, ref found);
 					if (found)
 					{
-						o = new GalreTia.GARNONIX.Analysis.PropertyFunction();
-						ReadPropertyFunctionFromXMLFile(Self, o as GalreTia.GARNONIX.Analysis.PropertyFunction, XMLChild);
-						itm.Functions.Add(o as GalreTia.GARNONIX.Analysis.PropertyFunction);
+						o = new GalreTia.UBSM.Analysis.PropertyFunction();
+						ReadPropertyFunctionFromXMLFile(Self, o as GalreTia.UBSM.Analysis.PropertyFunction, XMLChild);
+						itm.Functions.Add(o as GalreTia.UBSM.Analysis.PropertyFunction);
 					}
 				}
 		}
@@ -300,20 +296,20 @@ namespace GalreTia.GARNONIX
 		/// GetChildNodes().GetCount() instead of NodeCount, but the item handling is the same.
 		/// </summary>
 		[TMethod(0x0004)]
-		public static void ReadSectionPropertyGroupFromXMLFile(ha Self, GalreTia.GARNONIX.Analysis.SectionPropertyGroup itm, Borland.Vcl.IXMLNode ParentObject)
+		public static void ReadSectionPropertyGroupFromXMLFile(ha Self, GalreTia.UBSM.Analysis.SectionPropertyGroup itm, Borland.Vcl.IXMLNode ParentObject)
 		{
 			int i;
 			object o;
 			// found is shared by every lookup below and is overwritten by each one, so each if
 			// tests only the most recent lookup.
 			bool found = default(bool);
-			GalreTia.GARNONIX.Analysis.SectionPropertyGroup itmdefault = new GalreTia.GARNONIX.Analysis.SectionPropertyGroup();
+			GalreTia.UBSM.Analysis.SectionPropertyGroup itmdefault = new GalreTia.UBSM.Analysis.SectionPropertyGroup();
 
 			itm.ID = Galretia.Units.GeneralTools.ReadIntegerAttributeInXMLFile(ParentObject, "ID", itmdefault.ID);
 			// Same rule as the other node API: the stored text must be a member name of Standards
 			// or Enum.Parse throws.
-			string sValue = Galretia.Units.GeneralTools.ReadStringInXMLFile(ParentObject, "Standard", TypInfo.GetEnumName(typeof(GalreTia.GARNONIX.General.Standards), (int)itmdefault.Standard), -1);
-			itm.Standard = (GalreTia.GARNONIX.General.Standards)Enum.Parse(typeof(GalreTia.GARNONIX.General.Standards), sValue);
+			string sValue = Galretia.Units.GeneralTools.ReadStringInXMLFile(ParentObject, "Standard", TypInfo.GetEnumName(typeof(GalreTia.UBSM.General.Standards), (int)itmdefault.Standard), -1);
+			itm.Standard = (GalreTia.UBSM.General.Standards)Enum.Parse(typeof(GalreTia.UBSM.General.Standards), sValue);
 			Borland.Vcl.IXMLNode XMLChildList = Galretia.Units.GeneralTools.GetXMLChildObject(ParentObject, "MaterialOverrides", ref found);
 			if (found)
 				for (i = 0; i <= XMLChildList.GetChildNodes().GetCount() - 1; ++i)
@@ -321,9 +317,9 @@ namespace GalreTia.GARNONIX
 					Borland.Vcl.IXMLNode XMLChild = Galretia.Units.GeneralTools.GetXMLChildObjectWithIndex(XMLChildList, i, ref found);
 					if (found)
 					{
-						o = new GalreTia.GARNONIX.General.GuidMapItem();
-						ReadGuidMapItemFromXMLFile(Self, o as GalreTia.GARNONIX.General.GuidMapItem, XMLChild);
-						itm.MaterialOverrides.Add(o as GalreTia.GARNONIX.General.GuidMapItem);
+						o = new GalreTia.UBSM.General.GuidMapItem();
+						ReadGuidMapItemFromXMLFile(Self, o as GalreTia.UBSM.General.GuidMapItem, XMLChild);
+						itm.MaterialOverrides.Add(o as GalreTia.UBSM.General.GuidMapItem);
 					}
 				}
 
@@ -339,9 +335,9 @@ namespace GalreTia.GARNONIX
 					Borland.Vcl.IXMLNode XMLChild = Galretia.Units.GeneralTools.GetXMLChildObjectWithIndex(XMLChildList, i, ref found);
 					if (found)
 					{
-						o = new GalreTia.GARNONIX.Analysis.PropertyValue();
-						ReadPropertyValueFromXMLFile(Self, o as GalreTia.GARNONIX.Analysis.PropertyValue, XMLChild);
-						itm.Values.Add(o as GalreTia.GARNONIX.Analysis.PropertyValue);
+						o = new GalreTia.UBSM.Analysis.PropertyValue();
+						ReadPropertyValueFromXMLFile(Self, o as GalreTia.UBSM.Analysis.PropertyValue, XMLChild);
+						itm.Values.Add(o as GalreTia.UBSM.Analysis.PropertyValue);
 					}
 				}
 
@@ -352,9 +348,9 @@ namespace GalreTia.GARNONIX
 					Borland.Vcl.IXMLNode XMLChild = Galretia.Units.GeneralTools.GetXMLChildObjectWithIndex(XMLChildList, i, ref found);
 					if (found)
 					{
-						o = new GalreTia.GARNONIX.Analysis.PropertyFlag();
-						ReadPropertyFlagFromXMLFile(Self, o as GalreTia.GARNONIX.Analysis.PropertyFlag, XMLChild);
-						itm.Flags.Add(o as GalreTia.GARNONIX.Analysis.PropertyFlag);
+						o = new GalreTia.UBSM.Analysis.PropertyFlag();
+						ReadPropertyFlagFromXMLFile(Self, o as GalreTia.UBSM.Analysis.PropertyFlag, XMLChild);
+						itm.Flags.Add(o as GalreTia.UBSM.Analysis.PropertyFlag);
 					}
 				}
 
@@ -365,9 +361,9 @@ namespace GalreTia.GARNONIX
 					Borland.Vcl.IXMLNode XMLChild = Galretia.Units.GeneralTools.GetXMLChildObjectWithIndex(XMLChildList, i, ref found);
 					if (found)
 					{
-						o = new GalreTia.GARNONIX.Analysis.PropertyText();
-						ReadPropertyTextFromXMLFile(Self, o as GalreTia.GARNONIX.Analysis.PropertyText, XMLChild);
-						itm.Texts.Add(o as GalreTia.GARNONIX.Analysis.PropertyText);
+						o = new GalreTia.UBSM.Analysis.PropertyText();
+						ReadPropertyTextFromXMLFile(Self, o as GalreTia.UBSM.Analysis.PropertyText, XMLChild);
+						itm.Texts.Add(o as GalreTia.UBSM.Analysis.PropertyText);
 					}
 				}
 
@@ -378,9 +374,9 @@ namespace GalreTia.GARNONIX
 					Borland.Vcl.IXMLNode XMLChild = Galretia.Units.GeneralTools.GetXMLChildObjectWithIndex(XMLChildList, i, ref found);
 					if (found)
 					{
-						o = new GalreTia.GARNONIX.Analysis.PropertyFunction();
-						ReadPropertyFunctionFromXMLFile(Self, o as GalreTia.GARNONIX.Analysis.PropertyFunction, XMLChild);
-						itm.Functions.Add(o as GalreTia.GARNONIX.Analysis.PropertyFunction);
+						o = new GalreTia.UBSM.Analysis.PropertyFunction();
+						ReadPropertyFunctionFromXMLFile(Self, o as GalreTia.UBSM.Analysis.PropertyFunction, XMLChild);
+						itm.Functions.Add(o as GalreTia.UBSM.Analysis.PropertyFunction);
 					}
 				}
 		}
@@ -390,9 +386,9 @@ namespace GalreTia.GARNONIX
 		/// indexed SectionPropertyGroup child.
 		/// </summary>
 		[TMethod(0x0004)]
-		public static void WriteSectionPropertiesInXMLFile(ha Self, GalreTia.GARNONIX.Analysis.SectionProperties itm, TXmlNode ParentObject)
+		public static void WriteSectionPropertiesInXMLFile(ha Self, GalreTia.UBSM.Analysis.SectionProperties itm, TXmlNode ParentObject)
 		{
-			GalreTia.GARNONIX.Analysis.SectionProperties itmdefault = new GalreTia.GARNONIX.Analysis.SectionProperties();
+			GalreTia.UBSM.Analysis.SectionProperties itmdefault = new GalreTia.UBSM.Analysis.SectionProperties();
 
 			if (!AreEqual(Self, itm.ID, itmdefault.ID)) Galretia.Units.GeneralTools.WriteAttributeInXML(ParentObject, "ID", itm.ID);
 			// SectionID is stored as text through Guid.ToString, which is the format the reader
@@ -413,9 +409,9 @@ namespace GalreTia.GARNONIX
 		}
 
 		[TMethod(0x0004)]
-		public static void WriteSectionPropertiesInXMLFile(ha Self, GalreTia.GARNONIX.Analysis.SectionProperties itm, Borland.Vcl.IXMLNode ParentObject)
+		public static void WriteSectionPropertiesInXMLFile(ha Self, GalreTia.UBSM.Analysis.SectionProperties itm, Borland.Vcl.IXMLNode ParentObject)
 		{
-			GalreTia.GARNONIX.Analysis.SectionProperties itmdefault = new GalreTia.GARNONIX.Analysis.SectionProperties();
+			GalreTia.UBSM.Analysis.SectionProperties itmdefault = new GalreTia.UBSM.Analysis.SectionProperties();
 
 			if (!AreEqual(Self, itm.ID, itmdefault.ID)) Galretia.Units.GeneralTools.WriteAttributeInXMLFile(ParentObject, "ID", itm.ID);
 			if (!AreEqual(Self, itm.SectionID, itmdefault.SectionID)) Galretia.Units.GeneralTools.WriteStringInXMLFile(ParentObject, "SectionID", itm.SectionID.ToString(), -1);
@@ -437,13 +433,13 @@ namespace GalreTia.GARNONIX
 		/// order.
 		/// </summary>
 		[TMethod(0x0004)]
-		public static void ReadSectionPropertiesFromXMLFile(ha Self, GalreTia.GARNONIX.Analysis.SectionProperties itm, TXmlNode ParentObject)
+		public static void ReadSectionPropertiesFromXMLFile(ha Self, GalreTia.UBSM.Analysis.SectionProperties itm, TXmlNode ParentObject)
 		{
 			int i;
 			TXmlNode XMLChildList;
 			object o;
 			TXmlNode XMLChild;
-			GalreTia.GARNONIX.Analysis.SectionProperties itmdefault = new GalreTia.GARNONIX.Analysis.SectionProperties();
+			GalreTia.UBSM.Analysis.SectionProperties itmdefault = new GalreTia.UBSM.Analysis.SectionProperties();
 
 			itm.ID = Galretia.Units.GeneralTools.ReadIntegerAttributeInXML(ParentObject, "ID", itmdefault.ID);
 			// A SectionID string that is not a valid Guid makes the constructor throw, so a
@@ -457,19 +453,19 @@ namespace GalreTia.GARNONIX
 					XMLChild = Galretia.Units.GeneralTools.GetXMLChildWithIndex(XMLChildList, i, ref found);
 					if (found)
 					{
-						o = new GalreTia.GARNONIX.Analysis.SectionPropertyGroup();
-						ReadSectionPropertyGroupFromXMLFile(Self, o as GalreTia.GARNONIX.Analysis.SectionPropertyGroup, XMLChild);
-						itm.PropertyGroups.Add(o as GalreTia.GARNONIX.Analysis.SectionPropertyGroup);
+						o = new GalreTia.UBSM.Analysis.SectionPropertyGroup();
+						ReadSectionPropertyGroupFromXMLFile(Self, o as GalreTia.UBSM.Analysis.SectionPropertyGroup, XMLChild);
+						itm.PropertyGroups.Add(o as GalreTia.UBSM.Analysis.SectionPropertyGroup);
 					}
 				}
 		}
 
 		[TMethod(0x0004)]
-		public static void ReadSectionPropertiesFromXMLFile(ha Self, GalreTia.GARNONIX.Analysis.SectionProperties itm, Borland.Vcl.IXMLNode ParentObject)
+		public static void ReadSectionPropertiesFromXMLFile(ha Self, GalreTia.UBSM.Analysis.SectionProperties itm, Borland.Vcl.IXMLNode ParentObject)
 		{
 			int i;
 			object o;
-			GalreTia.GARNONIX.Analysis.SectionProperties itmdefault = new GalreTia.GARNONIX.Analysis.SectionProperties();
+			GalreTia.UBSM.Analysis.SectionProperties itmdefault = new GalreTia.UBSM.Analysis.SectionProperties();
 
 			itm.ID = Galretia.Units.GeneralTools.ReadIntegerAttributeInXMLFile(ParentObject, "ID", itmdefault.ID);
 			itm.SectionID = new Guid(Galretia.Units.GeneralTools.ReadStringInXMLFile(ParentObject, "SectionID", itmdefault.SectionID.ToString(), -1));
@@ -481,9 +477,9 @@ namespace GalreTia.GARNONIX
 					Borland.Vcl.IXMLNode XMLChild = Galretia.Units.GeneralTools.GetXMLChildObjectWithIndex(XMLChildList, i, ref found);
 					if (found)
 					{
-						o = new GalreTia.GARNONIX.Analysis.SectionPropertyGroup();
-						ReadSectionPropertyGroupFromXMLFile(Self, o as GalreTia.GARNONIX.Analysis.SectionPropertyGroup, XMLChild);
-						itm.PropertyGroups.Add(o as GalreTia.GARNONIX.Analysis.SectionPropertyGroup);
+						o = new GalreTia.UBSM.Analysis.SectionPropertyGroup();
+						ReadSectionPropertyGroupFromXMLFile(Self, o as GalreTia.UBSM.Analysis.SectionPropertyGroup, XMLChild);
+						itm.PropertyGroups.Add(o as GalreTia.UBSM.Analysis.SectionPropertyGroup);
 					}
 				}
 		}

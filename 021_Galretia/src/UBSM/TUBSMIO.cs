@@ -7,7 +7,6 @@ using Galretia;
 using Galretia.Units;
 using GalreTia.UBSM.Physical;
 using GalreTia.UBSM.Analysis;
-using GalreTia.UBSM.Data;
 using System.Collections;
 using GalreTia.Gateway.Client.Data;
 using ItemSet = GalreTia.Gateway.Contracts.Remoting.ItemSet;

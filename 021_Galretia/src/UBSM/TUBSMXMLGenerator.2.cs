@@ -1,20 +1,11 @@
 using System;
 using Borland.Delphi;
 using System.Globalization;
-using Galretia.Math;
 using Galretia.Units;
 using Borland.Vcl;
 using Borland.Vcl.Units;
-using DewRes.MtxVec3.Core11;
-using GalreTia.UBSM.CommonTools;
 using GalreTia.UBSM.General;
-using GalreTia.UBSM.Others;
-using GalreTia.UBSM.PathTools;
 using GalreTia.UBSM.Physical;
-using GalreTia.UBSM.PhysicalProperties;
-using GalreTia.UBSM.Recipe;
-using GalreTia.UBSM.VisualProperties;
-using JRO;
 
 
 namespace GalreTia.UBSM

@@ -8,7 +8,6 @@ using Galretia.Units;
 using GalreTia.UBSM.General;
 using GalreTia.UBSM.Analysis;
 using GalreTia.UBSM.Physical;
-using GalreTia.UBSM.Geometric;
 
 namespace GalreTia.UBSM
 {

@@ -7,7 +7,7 @@ using JRO;
 
 namespace GalreTia.Units;
 
-public sealed class DatabaseConnection
+public sealed partial class DatabaseConnection
 {
 	/// <summary>
 	/// Fills list.fileList with the *.sql names in dirPath that compare ranks above currentUpdate,

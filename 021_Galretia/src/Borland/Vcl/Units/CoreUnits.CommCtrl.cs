@@ -2,7 +2,7 @@ namespace Borland.Vcl.Units {
 /// <summary>
 /// Empty holder kept so code referring to this unit still resolves.
 /// </summary>
-internal sealed class CommCtrl {
+internal sealed partial class CommCtrl {
 }
 
 }

@@ -1,0 +1,90 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+
+// Enums, delegates, interfaces and small records that the 021 files use and no file declares,
+// written from their callers.
+namespace GalreTia
+{
+    /// <summary>Which end of a line a measurement refers to.</summary>
+    public enum ELinePosition : byte { eBegin, eEnd }
+
+    /// <summary>Profile family of the thermal (intumescent coating) tables.</summary>
+    public enum EThermalTablesProfileType : byte { Standard, ttptI, ttptRHS, ttptCHS, ColumnPlate, FlangePlate }
+
+    /// <summary>How a material's thermal conductivity is given.</summary>
+    public enum EConductivityType : byte { tcNone, tcValue, tcTemperatureFunction, tcCustomTables, tcCustomSteel2008, tcCustomCastIron, tcCustomEC4Part12, tcCustomEC4Part12High }
+
+    /// <summary>How a material's specific heat capacity is given.</summary>
+    public enum ECapacityType : byte { hcNone }
+
+    /// <summary>Timber design code of the old material files (stored as a number).</summary>
+    public enum ETimberNorm : byte { tnNone, tnEC5 }
+
+    /// <summary>National annex of the timber design code (stored as a number).</summary>
+    public enum ETimberAnnex : byte { taNone }
+
+    /// <summary>Horizontal and vertical alignment of a formula part.</summary>
+    public enum THorAlign : byte { ehLeft, ehCenter, ehRight }
+    public enum TVertAlign : byte { evTop, evCenter, evBottom }
+
+    /// <summary>Produces a translated text.</summary>
+    public interface ITranslator { string Translate(); }
+
+    /// <summary>Receives a translated text.</summary>
+    public interface ITranslationSetter { void SetTranslation(string Value); }
+
+    /// <summary>Asks the host whether a licence is enabled; handled says whether the answer counts.</summary>
+    public delegate bool DFetchLicense(string index, ref bool handled);
+
+    /// <summary>Finds the ID of a material from its old name code.</summary>
+    public delegate Guid DNameToID(string code);
+
+    /// <summary>Says whether a material standard is implemented.</summary>
+    public delegate bool DelegateStandardImplemented(GalreTia.UBSM.General.Standards standard);
+
+    /// <summary>Compares two update names: greater than zero when the first is the newer.</summary>
+    public delegate int TCheckNewerUpdate(string a, string b);
+
+    /// <summary>A list of error texts, read 1-based as the error box shows them.</summary>
+    public class TErrorList
+    {
+        readonly List<string> errors = new List<string>();
+        public void PushError(string error) => errors.Add(error);
+        public void Clear() => errors.Clear();
+        public int Count() => errors.Count;
+        public string GetError(int index) => errors[index - 1];
+        public bool ThereAreErrors => errors.Count > 0;
+    }
+
+    /// <summary>A function y(x) given by its data.</summary>
+    public interface IXYFunction { double GetValue(double x); void SetData(TFunctionData data); }
+
+    /// <summary>Names and units of the axes of a function.</summary>
+    public interface IAxisProperties
+    {
+        string GetName(TAxisType axis);
+        Galretia.EUnitType GetUnits(TAxisType axis);
+    }
+
+    /// <summary>Glyph metrics of an outline font (wglUseFontOutlines).</summary>
+    [StructLayout(LayoutKind.Sequential)]
+    public struct TGlyphMetricsFloat { public float gmfBlackBoxX, gmfBlackBoxY, gmfptGlyphOriginX, gmfptGlyphOriginY, gmfCellIncX, gmfCellIncY; }
+
+    /// <summary>One entry of wglSwapMultipleBuffers.</summary>
+    [StructLayout(LayoutKind.Sequential)]
+    public struct _WGLSWAP { public int hdc; public uint uiFlags; }
+
+    /// <summary>The property asked of a section that it does not know.</summary>
+    public class TPropertyNotFoundEventArgs : EventArgs
+    {
+        public readonly string PropertyName;
+        public TPropertyNotFoundEventArgs(string PropertyName) { this.PropertyName = PropertyName; }
+    }
+}
+
+namespace GalreTia.Units
+{
+    /// <summary>Start and close delimiters of a tag kind, reversed for reading backwards.</summary>
+    public struct TTagDelimiters { public string FStart; public string FClose; }
+}
