@@ -12,7 +12,7 @@ namespace Tests.LangUtils
 {
     public class TTaalForm : TForm
     {
-        public TLabel Label1;
+        public TLabel Label1, Label2, Label3;
         public TPanel Panel1;
         public TButton Button1;
         public TTaalbox Taalbox1;
@@ -82,6 +82,8 @@ namespace Tests.LangUtils
             Assert.Equal("TaalForm", translated);
             Assert.Equal("Close-2", f.Button1.Caption);
             Assert.Equal("Name-2", f.Label1.Caption);
+            // Without a line of its own a caption takes the global translation of its text; a negative Tag is left alone.
+            Assert.Equal(("Other-2", "Other-1"), (f.Label2.Caption, f.Label3.Caption));
             // A click posted to the button is delivered by ShowModal and closes the form with its ModalResult.
             MessageQueue.Post(f.Button1.Handle, 513, IntPtr.Zero, (IntPtr)0x00050005);
             MessageQueue.Post(f.Button1.Handle, 514, IntPtr.Zero, (IntPtr)0x00050005);
@@ -108,12 +110,11 @@ namespace Tests.LangUtils
         public void KopieerBestandLeavesOutTheFormAndSchrijfVertalingRoundTrips()
         {
             var list = new TList();
-            var cwd = Environment.CurrentDirectory;
-            Environment.CurrentDirectory = Dir;
-            try { LU.KopieerBestand(Dir + "taal.txt", list, "TaalForm"); }
-            finally { Environment.CurrentDirectory = cwd; }
+            string[] copy;
+            File.Delete("TaalStr.TMP");
+            try { LU.KopieerBestand(Dir + "taal.txt", list, "TaalForm"); copy = File.ReadAllLines("TaalStr.TMP"); }
+            finally { File.Delete("TaalStr.TMP"); }
             Assert.Equal(new[] { "Button1", "Label1" }, list.Cast<TVertaling>().Select(v => v.NaamComponent));
-            var copy = File.ReadAllLines(Dir + "TaalStr.TMP");
             Assert.Equal(3, copy.Length);
             Assert.StartsWith("Other|Edit1\tCaption\tOther-1\t", copy[0].TrimStart('\uFEFF'));
 
