@@ -52,6 +52,15 @@ namespace Tests.ElnoLia
             Assert.Equal(2, clicks);
             c.Enabled = false;
             c.Perform(15, IntPtr.Zero, IntPtr.Zero);
+            var act = new TCustomAction(null) { Checked = true, GroupIndex = 1 };
+            int runs = 0;
+            act.OnExecute = s => runs++;
+            b.Action = act;
+            b.Down = true;
+            Press(a);
+            Assert.Equal((true, false, false), (a.Down, b.Down, act.Checked));
+            b.Click();
+            Assert.Equal(1, runs);
         }
 
         [Fact]
