@@ -82,7 +82,8 @@ namespace Borland.Vcl
 		protected internal bool Disposed_;
 		TWinControl FParent;
 		string FCaption = "";
-		bool FEnabled = true, FVisible = true;
+		bool FEnabled = true;
+		internal bool FVisible = true;
 		TFont FFont = new TFont();
 		TBasicAction FAction;
 		protected internal int FLeft, FTop, FWidth, FHeight;

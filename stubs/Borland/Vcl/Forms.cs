@@ -49,9 +49,9 @@ namespace Borland.Vcl
 	public partial class TCustomForm : TScrollingWinControl
 	{
 		bool FShowing;
-		public TCustomForm(Component AOwner) : base(AOwner) { Visible = false; DfmReader.Load(this); }
+		public TCustomForm(Component AOwner) : base(AOwner) { FVisible = false; DfmReader.Load(this); }
 		/// <summary>CreateNew: a form without its layout.</summary>
-		public TCustomForm(Component AOwner, int Dummy) : base(AOwner) { Visible = false; }
+		public TCustomForm(Component AOwner, int Dummy) : base(AOwner) { FVisible = false; }
 		public int ModalResult { get; set; }
 		public TBorderStyle BorderStyle { get; set; } = TBorderStyle.bsSizeable;
 		public TGlassFrame GlassFrame { get; } = new TGlassFrame();
