@@ -113,7 +113,8 @@ namespace Borland.Vcl
 				TComponentHelper.DestroyComponents(this);
 				Destroy();
 				if (FParent != null) Parent = null;
-				TComponentHelper.get_Owner(this)?.Let(o => TComponentHelper.RemoveComponent(o, this));
+				var owner = TComponentHelper.get_Owner(this);
+				if (owner != null) TComponentHelper.RemoveComponent(owner, this);
 				Disposed_ = true;
 			}
 			base.Dispose(disposing);
@@ -224,8 +225,7 @@ namespace Borland.Vcl
 		public virtual void Click()
 		{
 			if (OnClick != null && (FAction == null || OnClick != FAction.OnExecute)) OnClick(this);
-			else if (FAction != null) FAction.Execute();
-			else OnClick?.Invoke(this);
+			else FAction?.Execute();
 		}
 		protected internal virtual void DblClick() => OnDblClick?.Invoke(this);
 		protected internal virtual void MouseDown(TMouseButton Button, TShiftState Shift, int X, int Y) => OnMouseDown?.Invoke(this, Button, Shift, X, Y);
@@ -338,10 +338,5 @@ namespace Borland.Vcl
 		public TCanvas Canvas { get; } = new TCanvas();
 		protected internal virtual void Paint() { }
 		[MessageMethod(15)] public virtual void WMPaint(ref TMessage Message) => Paint();
-	}
-
-	internal static class Extensions
-	{
-		internal static void Let<T>(this T Value, Action<T> A) => A(Value);
 	}
 }
