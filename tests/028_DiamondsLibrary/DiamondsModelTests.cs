@@ -294,5 +294,26 @@ namespace Tests.DiamondsLibraryTests
             Assert.Equal(6 * forces[0][3] / 0.04 / 1000, stress[0][0], 2);
             Assert.Equal(-stress[0][0], stress[0][3], 2);
         }
+    
+        [Fact]
+        public void MultilinearSupportSettlesWhereItsCurveCarriesTheLoad()
+        {
+            // A node on a spring of 1000 kN/m up to 10 mm and 100 kN/m beyond: 20 kN down settles 110 mm.
+            DiamondsLibrary.Structure s = new DiamondsLibrary.Structure();
+            Node n = new Node(1, 0, 0, 0);
+            n.Support = new Support(n);
+            MultiLinear curve = new MultiLinear(new Vector2(-1, -109), new Vector2(-0.01, -10), new Vector2(0, 0), new Vector2(0.01, 10), new Vector2(1, 109));
+            n.Support.Update(1, new DiamondsLibrary.Geometry.GeometrySupportCondition { MLFunction = curve });
+            s.Mesh.Nodes.Add(n);
+            LoadCase lc = new LoadCase("Weight");
+            lc.SubLoadCases.Add(new SubLoadCase("Weight"));
+            lc.SubLoadCases[0].InsertNodeLoad(0, new NodeLoad(Py: -20));
+            s.LoadCases.Add(lc);
+            DiamondsModel m = Model("Multilinear", s);
+            m.Settings.MaxIterations = 50;
+            Assert.True(m.StaticAnalysis());
+            Assert.Equal(-0.11, Read(m, "NodalDisplacement", new NodalDisplacement())[0][1], 3);
+            Assert.Equal(20, Read(m, "NodalReaction", new NodalReaction())[0][1], 1);
+        }
     }
 }
