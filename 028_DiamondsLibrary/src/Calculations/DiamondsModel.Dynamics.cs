@@ -49,7 +49,7 @@ namespace DiamondsCalculations
         {
             return Run("Modal analysis", prref, () =>
             {
-                MN.Matrix<double> K = AssembleStiffness(), Ks;
+                MN.Matrix<double> K = Stiffness(), Ks;
                 if (_M == null) _M = AssembleMass();
                 List<int> free = FreeDofs(K, out Ks);
                 int count = Settings.DynamicSettings.MaxModes > 0 ? Settings.DynamicSettings.MaxModes : 10;
@@ -163,7 +163,7 @@ namespace DiamondsCalculations
             return Run("Seismic analysis", prref, () =>
             {
                 if (!EnsureModes(prref)) return false;
-                MN.Matrix<double> K = AssembleStiffness();
+                MN.Matrix<double> K = Stiffness();
                 for (int i = 0; i < Model.LoadCases.Count && !Cancelled; i++)
                 {
                     LoadCase lc = Model.LoadCases[i];

@@ -368,6 +368,15 @@ namespace DiamondsCalculations
             });
         }
 
+        /// <summary>
+        /// The element stiffness matrix, assembled once after Initialize or a static analysis
+        /// (which may switch lines and supports).
+        /// </summary>
+        private MN.Matrix<double> Stiffness()
+        {
+            return _K ?? (_K = AssembleStiffness());
+        }
+
         public bool DetermineMassMatrix(out double[] totalmass, int prref = 0)
         {
             double[] tm = new double[3];
@@ -507,6 +516,7 @@ namespace DiamondsCalculations
                     MN.Vector<double> u = Solve(LoadVector(slc), out R);
                     WriteStaticResults(Constants.CombinationsSubDirectory(), comb.Name, u, R, slc);
                 }
+                _K = null;
                 return true;
             });
         }
