@@ -13,7 +13,7 @@ namespace PrintPreview {
         
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public class TPrintPreviewBoxMeta : Borland.Delphi.__na21253d601aa31a4612b438b {
+        public partial class TPrintPreviewBoxMeta : Borland.Delphi.__na21253d601aa31a4612b438b {
             
             /// <summary>
             /// Every metaclass instance refers to TPrintPreviewBox, so the instances it creates are
@@ -425,12 +425,17 @@ namespace PrintPreview {
         
         /// <summary>
         /// Adding a handler replaces the stored one instead of combining them, so only the last
-        /// handler added is called. The same holds for every event below.
+        /// handler added is called; removing it clears the stored one when it is that handler. The
+        /// same holds for every event below.
         /// </summary>
         public event PrintPreview.TPreviewEvent OnMakePreview {
             [MethodImplAttribute(MethodImplOptions.Synchronized)]
             add {
                 this.set_OnMakePreview(value);
+            }
+            [MethodImplAttribute(MethodImplOptions.Synchronized)]
+            remove {
+                if (this.get_OnMakePreview() == value) this.set_OnMakePreview(null);
             }
         }
         
@@ -451,6 +456,10 @@ namespace PrintPreview {
             add {
                 this.set_OnPrint(value);
             }
+            [MethodImplAttribute(MethodImplOptions.Synchronized)]
+            remove {
+                if (this.get_OnPrint() == value) this.set_OnPrint(null);
+            }
         }
         
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
@@ -469,6 +478,10 @@ namespace PrintPreview {
             [MethodImplAttribute(MethodImplOptions.Synchronized)]
             add {
                 this.set_OnPrintingDone(value);
+            }
+            [MethodImplAttribute(MethodImplOptions.Synchronized)]
+            remove {
+                if (this.get_OnPrintingDone() == value) this.set_OnPrintingDone(null);
             }
         }
         
@@ -489,6 +502,10 @@ namespace PrintPreview {
             add {
                 this.set_OnZoom(value);
             }
+            [MethodImplAttribute(MethodImplOptions.Synchronized)]
+            remove {
+                if (this.get_OnZoom() == value) this.set_OnZoom(null);
+            }
         }
         
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
@@ -507,6 +524,10 @@ namespace PrintPreview {
             [MethodImplAttribute(MethodImplOptions.Synchronized)]
             add {
                 this.set_OnClosePreview(value);
+            }
+            [MethodImplAttribute(MethodImplOptions.Synchronized)]
+            remove {
+                if (this.get_OnClosePreview() == value) this.set_OnClosePreview(null);
             }
         }
         
@@ -527,6 +548,10 @@ namespace PrintPreview {
             add {
                 this.set_OnCanvasChange(value);
             }
+            [MethodImplAttribute(MethodImplOptions.Synchronized)]
+            remove {
+                if (this.get_OnCanvasChange() == value) this.set_OnCanvasChange(null);
+            }
         }
         
         [MethodImplAttribute(MethodImplOptions.Synchronized)]
@@ -545,6 +570,10 @@ namespace PrintPreview {
             [MethodImplAttribute(MethodImplOptions.Synchronized)]
             add {
                 this.set_OnOpenPreview(value);
+            }
+            [MethodImplAttribute(MethodImplOptions.Synchronized)]
+            remove {
+                if (this.get_OnOpenPreview() == value) this.set_OnOpenPreview(null);
             }
         }
         

@@ -3,7 +3,7 @@ namespace PrintPreviewForm
     using System.Runtime.InteropServices;
 
     [global::Borland.Delphi.TUnitNameAttribute("PrintPreviewForm")]
-    public class TPreviewForm : global::Borland.Vcl.TForm
+    public partial class TPreviewForm : global::Borland.Vcl.TForm
     {
         [global::System.CLSCompliant(false)]
         [global::System.Runtime.InteropServices.ComVisible(false)]
@@ -52,7 +52,7 @@ namespace PrintPreviewForm
     
 
     [global::Borland.Delphi.TUnitNameAttribute("PrintPreviewForm")]
-    public class TMetaFileCanvasModified : global::Borland.Vcl.TMetafileCanvas
+    public partial class TMetaFileCanvasModified : global::Borland.Vcl.TMetafileCanvas
     {
         [global::System.Runtime.InteropServices.ComVisible(false)]
         [global::System.CLSCompliant(false)]

@@ -7,7 +7,7 @@ using PrintPreview.Units;
 namespace PrintPreviewForm
 {
     [Borland.Delphi.TUnitNameAttribute("PrintPreviewForm")]
-    public class TMetaFileCanvasModified : Borland.Vcl.TMetafileCanvas
+    public partial class TMetaFileCanvasModified : Borland.Vcl.TMetafileCanvas
     {
         /// <summary>
         /// Resolution in pixels per inch that the canvas font is forced to. Set by the first
@@ -17,7 +17,7 @@ namespace PrintPreviewForm
         /// <summary>
         /// hResolutie is stored before any font work happens in CreateHandle or Changing.
         /// </summary>
-        public TMetaFileCanvasModified(Borland.Vcl.TMetafile AMetafile, [Borland.Vcl.THandle] IntPtr ReferenceDevice, int hResolutie)
+        public TMetaFileCanvasModified(Borland.Vcl.TMetafile AMetafile, [Borland.Vcl.THandle] nint ReferenceDevice, int hResolutie)
             : base(AMetafile, ReferenceDevice)
         {
             this.FResolutie = hResolutie;
@@ -84,7 +84,7 @@ namespace Borland.Vcl.Units
     /// GDI and user32 imports used for clipping regions, device capabilities and mouse capture.
     /// Unmanaged security checks are suppressed on every call.
     /// </summary>
-    internal sealed class Windows
+    internal sealed partial class Windows
     {
         [System.Runtime.InteropServices.DllImportAttribute("gdi32.dll", EntryPoint = "CombineRgn", CharSet = System.Runtime.InteropServices.CharSet.Ansi, SetLastError = true), System.Security.SuppressUnmanagedCodeSecurityAttribute()]
         internal static extern Int32 CombineRgn([Borland.Vcl.THandleAttribute()] IntPtr p1, [Borland.Vcl.THandleAttribute()] IntPtr p2, [Borland.Vcl.THandleAttribute()] IntPtr p3, Int32 p4);
@@ -101,10 +101,6 @@ namespace Borland.Vcl.Units
 
         [System.Runtime.InteropServices.DllImportAttribute("gdi32.dll", EntryPoint = "SelectClipRgn", CharSet = System.Runtime.InteropServices.CharSet.Ansi, SetLastError = true), System.Security.SuppressUnmanagedCodeSecurityAttribute()]
         internal static extern Int32 SelectClipRgn([Borland.Vcl.THandleAttribute()] IntPtr DC, [Borland.Vcl.THandleAttribute()] IntPtr Region);
-
-        [System.Runtime.InteropServices.DllImportAttribute("user32.dll", EntryPoint = "LoadCursor", CharSet = System.Runtime.InteropServices.CharSet.Auto, SetLastError = true), System.Security.SuppressUnmanagedCodeSecurityAttribute()]
-        [return: Borland.Vcl.THandleAttribute()]
-        internal static extern IntPtr LoadCursor([Borland.Vcl.THandleAttribute()] IntPtr hInstance, string lpCursorName);
 
         [System.Runtime.InteropServices.DllImportAttribute("user32.dll", EntryPoint = "ReleaseCapture", CharSet = System.Runtime.InteropServices.CharSet.Ansi, SetLastError = true), System.Security.SuppressUnmanagedCodeSecurityAttribute()]
         internal extern static Borland.Delphi.LongBool ReleaseCapture();

@@ -14,7 +14,7 @@ using static Borland.Vcl.Units.Types;
 namespace PrintPreviewForm
 {
     [TUnitName("PrintPreviewForm")]
-    public class TPreviewForm : TForm
+    public partial class TPreviewForm : TForm
     {
         public TPanel Panel1;
         public TSpeedButton PrintBut;
@@ -61,6 +61,14 @@ namespace PrintPreviewForm
         [TIdentifier("CreateNew")]
         public TPreviewForm(Component AOwner, int Dummy = 0)
             : base(AOwner, Dummy)
+        {
+        }
+
+        /// <summary>
+        /// CreateNew as the metaclass calls it, with the creation mode: a form without its layout.
+        /// </summary>
+        public TPreviewForm(Component AOwner, int Dummy, TCustomForm.__n0be0df517a220723ab663310 CreateMode)
+            : this(AOwner, Dummy)
         {
         }
 
@@ -727,10 +735,10 @@ namespace PrintPreviewForm
                                                 nint SaveRegion = Windows.CreateRectRgnIndirect(ref TempRect);
                                                 TRect ccr = ClientRect;
                                                 nint ClipRegion = Windows.CreateRectRgnIndirect(ref ccr);
-                                                nint DestRegion = System.IntPtr.Zero;  // Must initialize first as zero
-                                                // CombineRgn writes into DestRegion, so DestRegion
-                                                // must be a real region handle for the clip to work.
-                                                Windows.CombineRgn(SaveRegion, ClipRegion, DestRegion, Windows.RGN_AND);
+                                                // CombineRgn writes into its first argument, so
+                                                // DestRegion is a real region handle, passed first.
+                                                nint DestRegion = Windows.CreateRectRgnIndirect(ref ccr);
+                                                Windows.CombineRgn(DestRegion, SaveRegion, ClipRegion, Windows.RGN_AND);
                                                 Windows.SelectClipRgn(canvasBuffer.Handle, DestRegion);
                                                 Windows.DeleteObject(SaveRegion);
                                             }
