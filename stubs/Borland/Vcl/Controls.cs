@@ -130,6 +130,7 @@ namespace Borland.Vcl
 		public int ClientWidth { get => FWidth; set => Width = value; }
 		public int ClientHeight { get => FHeight; set => Height = value; }
 		public TRect ClientRect => TRect.Create(0, 0, ClientWidth, ClientHeight);
+		public TRect BoundsRect => TRect.Create(FLeft, FTop, FLeft + FWidth, FTop + FHeight);
 		public TAlign Align { get; set; }
 		public bool AlignWithMargins { get; set; }
 		public TAnchors Anchors { get; set; } = TAnchors.akLeft | TAnchors.akTop;
@@ -169,6 +170,8 @@ namespace Borland.Vcl
 		public bool stored_Visible() => true; public bool stored_OnClick() => true;
 		public virtual void Invalidate() { }
 		public virtual void Repaint() { }
+		public void Refresh() => Repaint();
+		public void Update() { }
 		protected internal virtual IntPtr GetPalette() => IntPtr.Zero;
 
 		// Parent
@@ -181,6 +184,7 @@ namespace Borland.Vcl
 			AParent?.FControls.Add(this);
 		}
 		public virtual bool HasParent() => FParent != null;
+		public void BringToFront() { if (FParent != null) { FParent.FControls.Remove(this); FParent.FControls.Add(this); } }
 
 		// Actions
 		public TBasicAction Action

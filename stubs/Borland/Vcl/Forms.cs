@@ -9,6 +9,8 @@ using Borland.Delphi;
 namespace Borland.Vcl
 {
 	public enum TCloseAction { caNone, caHide, caFree, caMinimize }
+	public enum TFormStyle { fsNormal, fsMDIChild, fsMDIForm, fsStayOnTop }
+	public enum TPosition { poDesigned, poDefault, poDefaultPosOnly, poDefaultSizeOnly, poScreenCenter, poDesktopCenter, poMainFormCenter, poOwnerFormCenter }
 	public delegate void TCloseEvent(object Sender, ref TCloseAction Action);
 	public delegate void TCloseQueryEvent(object Sender, ref bool CanClose);
 
@@ -54,6 +56,8 @@ namespace Borland.Vcl
 		public TCustomForm(Component AOwner, int Dummy) : base(AOwner) { FVisible = false; }
 		public int ModalResult { get; set; }
 		public TBorderStyle BorderStyle { get; set; } = TBorderStyle.bsSizeable;
+		public TFormStyle FormStyle { get; set; }
+		public TPosition Position { get; set; }
 		public TGlassFrame GlassFrame { get; } = new TGlassFrame();
 		public TWinControl ActiveControl { get; set; }
 		public bool KeyPreview { get; set; }
@@ -148,8 +152,13 @@ namespace Borland.Vcl
 	{
 		readonly List<TCustomForm> FForms = new List<TCustomForm>();
 		public string ExeName => global::System.Reflection.Assembly.GetEntryAssembly()?.Location ?? global::System.AppDomain.CurrentDomain.BaseDirectory + "Application.exe";
+		public string Title { get; set; } = "";
 		public TCustomForm MainForm { get; private set; }
+		public bool Terminated { get; private set; }
+		public TNotifyEvent OnIdle { get; set; }
+		public void Initialize() { }
 		public void ProcessMessages() => MessageQueue.Deliver();
+		public void Terminate() => Terminated = true;
 		public void CreateForm(Type InstanceClass, out object Reference)
 		{
 			var f = (TCustomForm)Activator.CreateInstance(InstanceClass, this);
@@ -172,5 +181,7 @@ namespace Borland.Vcl
 		public TCursor Cursor { get; set; }
 		public IntPtr get_Cursors(int Index) => FCursors.TryGetValue(Index, out var h) ? h : IntPtr.Zero;
 		public void set_Cursors(int Index, IntPtr Handle) => FCursors[Index] = Handle;
+		public int Width => 1024;
+		public int Height => 768;
 	}
 }

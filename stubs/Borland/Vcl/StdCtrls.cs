@@ -104,6 +104,8 @@ namespace Borland.Vcl
 		[MessageMethod(45074)] public virtual void CMTextChanged(ref TMessage Message) => Change();
 	}
 
+	public partial class TEdit : TCustomEdit { public TEdit(Component AOwner) : base(AOwner) { } }
+
 	public partial class TCustomListControl : TWinControl
 	{
 		public TCustomListControl(Component AOwner) : base(AOwner) { }
