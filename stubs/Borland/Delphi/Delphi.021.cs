@@ -24,7 +24,6 @@ namespace Borland.Delphi
 		public TMethodAttribute(TMethodImplementationFlags Kind) { }
 		public TMethodAttribute(HeaderMethodKind Kind) { }
 		public TMethodAttribute(MethodKind Kind) { }
-		public TMethodAttribute(uint Kind) { }
 	}
 
 	/// <summary>Metaclass (class reference) as the code names it; a class's nested metaclasses derive from it.</summary>
