@@ -57,14 +57,37 @@ namespace GalreTia
         public bool ThereAreErrors => errors.Count > 0;
     }
 
+    /// <summary>
+    /// Translates by reading the static string property named propname of a class (for example
+    /// TBDTaalBox.Group), so the text follows the class's current language.
+    /// </summary>
+    public class TClassPropertyTranslator : ITranslator
+    {
+        readonly string propname;
+        readonly Borland.Delphi.__na21253d601aa31a4612b438b owner;
+        public TClassPropertyTranslator(string propname, Borland.Delphi.__na21253d601aa31a4612b438b owner)
+        {
+            this.propname = propname;
+            this.owner = owner;
+        }
+        public string Translate() =>
+            (string)owner.InstanceType.GetProperty(propname, System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static).GetValue(null);
+    }
+
+    /// <summary>Reads a strength item from a NativeXml node, as the IXMLNode overload does.</summary>
+    public abstract partial class TStrengthItem
+    {
+        public abstract void ReadFromXMLFile(TXmlNode ParentObject);
+    }
+
     /// <summary>A function y(x) given by its data.</summary>
     public interface IXYFunction { double GetValue(double x); void SetData(TFunctionData data); }
 
     /// <summary>Names and units of the axes of a function.</summary>
     public interface IAxisProperties
     {
-        string GetName(TAxisType axis);
-        Galretia.EUnitType GetUnits(TAxisType axis);
+        string GetName(Galretia.TAxisType axis);
+        Galretia.EUnitType GetUnits(Galretia.TAxisType axis);
     }
 
     /// <summary>Glyph metrics of an outline font (wglUseFontOutlines).</summary>
@@ -75,6 +98,10 @@ namespace GalreTia
     [StructLayout(LayoutKind.Sequential)]
     public struct _WGLSWAP { public int hdc; public uint uiFlags; }
 
+}
+
+namespace Galretia
+{
     /// <summary>The property asked of a section that it does not know.</summary>
     public class TPropertyNotFoundEventArgs : EventArgs
     {

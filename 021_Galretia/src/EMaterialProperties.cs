@@ -161,50 +161,50 @@ namespace Galretia
 		}
 
 		[TMethodAttribute(4u)]
-		public static Galretia.Units.EUnitType GetUnitType(hd Self, string value)
+		public static Galretia.EUnitType GetUnitType(hd Self, string value)
 		{
-		  Galretia.Units.EUnitType  result = Galretia.Units.EUnitType.uNone;
+		  Galretia.EUnitType  result = Galretia.EUnitType.uNone;
 		  // Each branch applies only when the call returns 0 for that constant.
 		  if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(value, YOUNGMODULUS) == 0) {
-		    result = Galretia.Units.EUnitType.uEModulus;
+		    result = Galretia.EUnitType.uEModulus;
 		  } else if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(value, TRANSVERSALYOUNGMODULUS) == 0) {
-		    result = Galretia.Units.EUnitType.uEModulus;
+		    result = Galretia.EUnitType.uEModulus;
 		  } else if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(value, THERMALDILATATION) == 0) {
-		    result = Galretia.Units.EUnitType.uThermicDilatationCoefficient;
+		    result = Galretia.EUnitType.uThermicDilatationCoefficient;
 		  } else if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(value, DENSITY) == 0) {
-		    result = Galretia.Units.EUnitType.uDensity;
+		    result = Galretia.EUnitType.uDensity;
 		  } else if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(value, FCK) == 0) {
-		    result = Galretia.Units.EUnitType.uStress;
+		    result = Galretia.EUnitType.uStress;
 		  } else if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(value, FCT) == 0) {
-		    result = Galretia.Units.EUnitType.uStress;
+		    result = Galretia.EUnitType.uStress;
 		  } else if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(value, FYCOMPRESSION) == 0) {
-		    result = Galretia.Units.EUnitType.uStress;
+		    result = Galretia.EUnitType.uStress;
 		  } else if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(value, FYMOMENT) == 0) {
-		    result = Galretia.Units.EUnitType.uStress;
+		    result = Galretia.EUnitType.uStress;
 		  } else if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(value, FYSHEAR) == 0) {
-		    result = Galretia.Units.EUnitType.uStress;
+		    result = Galretia.EUnitType.uStress;
 		  } else if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(value, FYTENSION) == 0) {
-		    result = Galretia.Units.EUnitType.uStress;
+		    result = Galretia.EUnitType.uStress;
 		  } else if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(value, FY90TENSION) == 0) {
-		    result = Galretia.Units.EUnitType.uStress;
+		    result = Galretia.EUnitType.uStress;
 		  } else if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(value, FY90COMPRESSION) == 0) {
-		    result = Galretia.Units.EUnitType.uStress;
+		    result = Galretia.EUnitType.uStress;
 		  } else if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(value, FYKREINFLONG) == 0) {
-		    result = Galretia.Units.EUnitType.uStress;
+		    result = Galretia.EUnitType.uStress;
 		  } else if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(value, FYWKREINFTRANS) == 0) {
-		    result = Galretia.Units.EUnitType.uStress;
+		    result = Galretia.EUnitType.uStress;
 		  } else if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(value, MINRATIOREINF) == 0) {
-		    result = Galretia.Units.EUnitType.uRatio;
+		    result = Galretia.EUnitType.uRatio;
 		  } else if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(value, MAXRATIOREINF) == 0) {
-		    result = Galretia.Units.EUnitType.uRatio;
+		    result = Galretia.EUnitType.uRatio;
 		  } else if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(value, MAXRATIOFYKSLSRC) == 0) {
-		    result = Galretia.Units.EUnitType.uRatio;
+		    result = Galretia.EUnitType.uRatio;
 		  } else if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(value, SIGMAMAXCOMPRESSIVESTRESSRC) == 0) {
-		    result = Galretia.Units.EUnitType.uStress;
+		    result = Galretia.EUnitType.uStress;
 		  } else if (Borland.Delphi.Units.System.__n5c13c701d68c16d38d30a747(value, SIGMAMAXCOMPRESSIVESTRESSQPC) == 0) {
-		    result = Galretia.Units.EUnitType.uStress;
+		    result = Galretia.EUnitType.uStress;
 		  } else {
-		    result = Galretia.Units.EUnitType.uNone;
+		    result = Galretia.EUnitType.uNone;
 		  }
 		  return result;
 		}

@@ -28,7 +28,7 @@ namespace GalreTia
 	}
 	public partial class TGalreTiaSteelParameters
 	{
-		public partial class _TClass : Borland.Delphi.TMetaclass { public _TClass() { FInstanceTypeHandle = typeof(TGalreTiaSteelParameters).TypeHandle; } }
+		public partial class _TClass : Borland.Delphi.TMetaclass { public _TClass() { FInstanceTypeHandle = typeof(TGalreTiaSteelParameters).TypeHandle; } public static Meta Instance => Meta.Instance; }
 		public partial class Meta : _TClass { public Meta() { FInstanceTypeHandle = typeof(TGalreTiaSteelParameters).TypeHandle; } public static readonly Meta Instance = new Meta(); }
 	}
 	public partial class THelpManager
@@ -43,7 +43,7 @@ namespace GalreTia
 	{
 		public partial class MetaClass : Borland.Delphi.TMetaclass { public MetaClass() { FInstanceTypeHandle = typeof(TOldSection).TypeHandle; } public static readonly MetaClass Instance = new MetaClass(); }
 	}
-	public partial class TSectionComparer
+	internal partial class TSectionComparer
 	{
 		public partial class im : Borland.Delphi.TMetaclass { public im() { FInstanceTypeHandle = typeof(TSectionComparer).TypeHandle; } public static readonly im Instance = new im(); }
 	}
@@ -89,7 +89,7 @@ namespace GalreTia
 	}
 	public partial class TUBSMThermalTools
 	{
-		public partial class bm : Borland.Delphi.TMetaclass { public bm() { FInstanceTypeHandle = typeof(TUBSMThermalTools).TypeHandle; } }
+		public partial class bm : Borland.Delphi.TMetaclass { public bm() { FInstanceTypeHandle = typeof(TUBSMThermalTools).TypeHandle; } public static hm Instance => hm.Instance; }
 		public partial class hm : bm { public hm() { FInstanceTypeHandle = typeof(TUBSMThermalTools).TypeHandle; } public static readonly hm Instance = new hm(); }
 	}
 	public partial class TDatabaseItem
@@ -154,8 +154,8 @@ namespace GalreTia.UBSM
 {
 	public partial class TUBSMXMLGenerator
 	{
-		public partial class ha : Borland.Delphi.TMetaclass { public ha() { FInstanceTypeHandle = typeof(TUBSMXMLGenerator).TypeHandle; } public static MetaClass tk => MetaClass.Instance; }
-		public partial class MetaTUBSMXMLGenerator : ha { public MetaTUBSMXMLGenerator() { FInstanceTypeHandle = typeof(TUBSMXMLGenerator).TypeHandle; } }
+		public partial class ha : Borland.Delphi.TMetaclass { public ha() { FInstanceTypeHandle = typeof(TUBSMXMLGenerator).TypeHandle; } public static MetaClass Instance => MetaClass.Instance; public static MetaClass tk => MetaClass.Instance; }
+		public partial class MetaTUBSMXMLGenerator : ha { public MetaTUBSMXMLGenerator() { FInstanceTypeHandle = typeof(TUBSMXMLGenerator).TypeHandle; } public static MetaClass Instance => MetaClass.Instance; }
 		public partial class MetaClass : MetaTUBSMXMLGenerator { public MetaClass() { FInstanceTypeHandle = typeof(TUBSMXMLGenerator).TypeHandle; } public static readonly MetaClass Instance = new MetaClass(); }
 	}
 	public partial class TCommonUBSM
@@ -196,7 +196,10 @@ namespace Galretia
 	}
 	public partial class TBDTaalBox
 	{
-		public partial class Meta : Borland.Delphi.TMetaclass { public Meta() { FInstanceTypeHandle = typeof(TBDTaalBox).TypeHandle; } public static readonly Meta Instance = new Meta(); }
+		public partial class Meta : Borland.Delphi.TMetaclass { public Meta() { FInstanceTypeHandle = typeof(TBDTaalBox).TypeHandle; } public static MetaClass Instance => MetaClass.Instance; }
+		public partial class eq : Meta { public eq() { FInstanceTypeHandle = typeof(TBDTaalBox).TypeHandle; } public static MetaClass Instance => MetaClass.Instance; public static MetaClass ra => MetaClass.Instance; }
+		public partial class MetaTBDTaalBox : eq { public MetaTBDTaalBox() { FInstanceTypeHandle = typeof(TBDTaalBox).TypeHandle; } public static MetaClass Instance => MetaClass.Instance; }
+		public partial class MetaClass : MetaTBDTaalBox { public MetaClass() { FInstanceTypeHandle = typeof(TBDTaalBox).TypeHandle; } public static readonly MetaClass Instance = new MetaClass(); }
 	}
 	public partial class TSection
 	{

@@ -69,3 +69,47 @@ namespace Borland.Vcl
 	public enum TMsgDlgBtn { mbYes, mbNo, mbOK, mbCancel, mbAbort, mbRetry, mbIgnore, mbAll, mbNoToAll, mbYesToAll, mbHelp }
 	[Flags] public enum TMsgDlgButtons { }
 }
+
+namespace Borland.Vcl
+{
+	using System.ComponentModel;
+
+	/// <summary>A check box: setting Checked raises OnClick, as the VCL does.</summary>
+	public partial class TCheckBox : TWinControl
+	{
+		bool FChecked;
+		public TCheckBox(Component AOwner) : base(AOwner) { }
+		public bool Checked { get => FChecked; set { if (FChecked == value) return; FChecked = value; Click(); } }
+	}
+
+	/// <summary>A multi-line edit.</summary>
+	public partial class TMemo : TCustomEdit
+	{
+		public TMemo(Component AOwner) : base(AOwner) { }
+	}
+
+	/// <summary>A picture holder.</summary>
+	public partial class TPicture : MarshalByRefObject
+	{
+		public TGraphic Graphic { get; set; }
+	}
+
+	/// <summary>An image control; it shows nothing here.</summary>
+	public partial class TImage : TGraphicControl
+	{
+		public TImage(Component AOwner) : base(AOwner) { }
+		public TPicture Picture { get; } = new TPicture();
+	}
+
+	/// <summary>Marks a string property as a file name.</summary>
+	[AttributeUsage(AttributeTargets.All)]
+	public sealed partial class TFileNameAttribute : Attribute { }
+}
+
+namespace Borland.Vcl.Units
+{
+	public sealed partial class Messages
+	{
+		public const int WM_COMMAND = 0x0111;
+	}
+}
