@@ -115,3 +115,26 @@ namespace GalreTia.Units
     /// <summary>Start and close delimiters of a tag kind, reversed for reading backwards.</summary>
     public struct TTagDelimiters { public string FStart; public string FClose; }
 }
+
+namespace GalreTia
+{
+    /// <summary>
+    /// The conflicts of one import into the database (materials, parametric, custom or variable
+    /// sections) and the items on both sides of each conflict, as TImportManager reads them.
+    /// </summary>
+    public interface IImportItems
+    {
+        System.Collections.ArrayList GetAllConflicts();
+        GalreTia.Gateway.Client.ConflictType GetConflictType(object conflict);
+        object GetExistingItem(object conflict);
+        object GetConflictingItem(object conflict);
+        void ResolveConflict(object conflict, GalreTia.Gateway.Client.ConflictSolution solution);
+        GalreTia.Gateway.Client.ConflictSolution DefaultSolution();
+        string GetItemName();
+        Guid GetID(object item);
+        int GetVersion(object item);
+        string GetName(object item);
+        DateTime GetDateTime(object item);
+        bool GetIsReadOnly(object item);
+    }
+}

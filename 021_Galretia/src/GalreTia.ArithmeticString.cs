@@ -92,8 +92,10 @@ namespace GalreTia
 		internal TArithmPartList FNumerator;
 		internal TArithmPartList FDenominator;
 
-		public override void set_Text(string Value)
+		public override string Text
 		{
+			set
+			{ string Value = value;
 			FText = Value;
             if (FAutoExtract)
             {
@@ -111,6 +113,7 @@ namespace GalreTia
                 }
             }
         }
+		}
 
 		// Area handling
 
@@ -240,8 +243,10 @@ namespace GalreTia
 			return Result;
 		}
 
-		public override void set_Text(string Value)
+		public override string Text
 		{
+			set
+			{ string Value = value;
 			FText = Value;
 			if (FAutoExtract)
 			{
@@ -252,6 +257,7 @@ namespace GalreTia
 					fSubPart = new TArithmPartList(Value.Substring(System.Math.Min(lPositionOfSecondGAG + 2 - 1, Value.Length)), FAutoExtract);
 				}
 			}
+		}
 		}
 
 		public override int GetHeight(TCanvas ACanvas)
@@ -401,8 +407,10 @@ namespace GalreTia
 			return Result;
 		}
 
-		public override void set_Text(string Value)
+		public override string Text
 		{
+			set
+			{ string Value = value;
 			FText = Value;
 			if (FAutoExtract)
 			{
@@ -419,6 +427,7 @@ namespace GalreTia
 					FInnerPart = new TArithmPartList(Value, FAutoExtract);
 				}
             }
+		}
 		}
 
 		public override int GetWidth(TCanvas ACanvas)
@@ -497,8 +506,10 @@ namespace GalreTia
 			return Result;
 		}
 
-		public override void set_Text(string Value)
+		public override string Text
 		{
+			set
+			{ string Value = value;
 			FText = Value;
 			if (FAutoExtract)
 			{
@@ -509,6 +520,7 @@ namespace GalreTia
 					fSuperPart = new TArithmPartList(Value.Substring(System.Math.Min(lPositionOfEndOfSuper + 2 - 1, Value.Length)), FAutoExtract);
 				}
 			}
+		}
 		}
 
 		public override int GetHeight(TCanvas ACanvas)

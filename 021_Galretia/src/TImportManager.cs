@@ -12,6 +12,7 @@ namespace GalreTia {
     using GalreTia.Gateway.Client;
     using GalreTia.Gateway.Client.Data;
     using GalreTia.Gateway.Client.Delphi;
+    using Model = GalreTia.Gateway.Client.Delphi.Model;
     using Galretia.Units;
     using System.Text;
     using System.Security.Principal;

@@ -12,6 +12,7 @@ using GalreTia.UBSM;
 using GalreTia.UBSM.Physical;
 using GalreTia.Gateway.Client;
 using GalreTia.Gateway.Client.Delphi;
+using Model = GalreTia.Gateway.Client.Delphi.Model;
 using GalreTia.Gateway.Contracts.Remoting;
 
 namespace GalreTia

@@ -78,7 +78,7 @@ public class TArithmPart
 }
 
 
-      public string Text{ [System.Diagnostics.DebuggerNonUserCode]set {
+      public virtual string Text{ [System.Diagnostics.DebuggerNonUserCode]set {
 
   // With AutoExtract, every assignment replaces the inner list with a fresh parse of the new
   // value.
