@@ -178,9 +178,9 @@ namespace GalreTia
 			double[] h = default;
 			double[] f = default;
 			double[] g = default;
-			/* TVec */ MtxVec.TVec vec1 = default;
-			/* TVec */ MtxVec.TVec vec2 = default;
-			/* TMtx */ MtxVec.TMtx A = default;
+			GalreTia.Math.LinAlg.Vector vec1 = default;
+			GalreTia.Math.LinAlg.Vector vec2 = default;
+			GalreTia.Math.LinAlg.MatrixTriDiag A = default;
 			double At = 0;
 			double Bt = 0;
 			double Ct = 0;
@@ -202,43 +202,38 @@ namespace GalreTia
 			}
 			g[0] = 0;
 			g[ListOfNodes.Length - 1] = 0;
-			A = new /* TMtx */ MtxVec.TMtx();
 			// The unknowns are the interior second derivatives only, so the system is tridiagonal
 			// with size node count minus 2.
-			A.Resize(ListOfNodes.Length - 2, ListOfNodes.Length - 2);
+			A = new GalreTia.Math.LinAlg.MatrixTriDiag(ListOfNodes.Length - 2);
 			for (i = 0; i <= ListOfNodes.Length - 3; ++i)
 			{
 				if (i > 0)
 				{
-					A.set_DefArray(i, i - 1, h[i]);
+					A[i, i - 1] = h[i];
 				}
 				// Row i is the continuity condition for the first derivative at interior node i+1.
-				A.set_DefArray(i, i, IsFinite(2 * (h[i] + h[i + 1]))
+				A[i, i] = IsFinite(2 * (h[i] + h[i + 1]))
 					? 2 * (h[i] + h[i + 1])
-					: throw new System.OverflowException());
+					: throw new System.OverflowException();
 				// The last row has no superdiagonal entry, and the first row (skipped above) has
 				// no subdiagonal entry.
 				if (i < ListOfNodes.Length - 3)
 				{
-					A.set_DefArray(i, i + 1, h[i + 1]);
+					A[i, i + 1] = h[i + 1];
 				}
 			}
-			vec1 = new /* TVec */ MtxVec.TVec();
-			vec2 = new /* TVec */ MtxVec.TVec();
-			vec1.Resize(ListOfNodes.Length - 2, false);
-			vec2.Resize(ListOfNodes.Length - 2, false);
-			vec1.SetZero();
+			vec2 = new GalreTia.Math.LinAlg.Vector(ListOfNodes.Length - 2);
 			for (i = 0; i <= ListOfNodes.Length - 3; ++i)
 			{
-				vec2.set_Values(i, IsFinite(6 * (f[i + 1] - f[i]))
+				vec2[i] = IsFinite(6 * (f[i + 1] - f[i]))
 					? 6 * (f[i + 1] - f[i])
-					: throw new System.OverflowException());
+					: throw new System.OverflowException();
 			}
-			A.LUSolve(vec2, vec1, MtxVec.TMtxType.mtGeneral, MtxVec.TMtxOperation.opNone);
+			vec1 = A.Solve(vec2);
 			for (i = 1; i <= ListOfNodes.Length - 2; ++i)
 			{
 				// Solution index i-1 belongs to node i, because g[0] and the last g stay 0.
-				g[i] = vec1.get_Values(i - 1);
+				g[i] = vec1[i - 1];
 			}
 			// Old parts are freed before the array is resized, so no stale part survives a
 			// Refresh.

@@ -469,9 +469,8 @@ namespace GalreTia
         this.ADOTablePolygon.Open();
         this.ADOTableTriangle.Open();
         this.ADOTablePolygonPoint.Open();
-        // Holes is opened only if the table exists, matching the constructor, which created
-        // ADOTableHoles under the same condition.
-        if (this.TableExists("Holes"))
+        // Holes is opened only when the constructor created ADOTableHoles (the table existed then).
+        if (this.ADOTableHoles != null)
           this.ADOTableHoles.Open();
         result = true;
       }

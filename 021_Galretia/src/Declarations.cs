@@ -138,3 +138,20 @@ namespace GalreTia
         bool GetIsReadOnly(object item);
     }
 }
+
+// Classes that hand themselves to TObjectHelper as Delphi TObjects.
+namespace GalreTia
+{
+    public partial class TCubicSplinePart : Borland.Delphi.TObject { }
+    public partial class TCubicSpline : Borland.Delphi.TObject { }
+}
+
+namespace GalreTia.Calculations
+{
+    public partial class StainlessSteelCalculations : Borland.Delphi.TObject { }
+}
+
+namespace Galretia
+{
+    public partial class TTranslator : Borland.Delphi.TObject { }
+}

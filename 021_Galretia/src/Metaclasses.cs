@@ -1,5 +1,5 @@
-// Metaclasses (Delphi class references) of 021's classes under every name the code uses: each
-// name derives from the one before it, so the single instance (the last name's Instance) fits all.
+// Metaclasses (Delphi class references) of 021's classes under every name the code uses; the names
+// of one class convert into each other, and a class's metaclass derives from its parent's.
 using Borland.Delphi;
 using GalreTia;
 using Galretia;
@@ -20,7 +20,7 @@ namespace GalreTia
 	}
 	public partial class TBasicUnits
 	{
-		public partial class et : Borland.Delphi.TMetaclass { public et() { FInstanceTypeHandle = typeof(TBasicUnits).TypeHandle; } public static readonly et Instance = new et(); public static et re => et.Instance; public static et mu => et.Instance; }
+		public partial class et : Borland.Delphi.TMetaclass { public et() { FInstanceTypeHandle = typeof(TBasicUnits).TypeHandle; } public static readonly et Instance = new et(); public static et re => Instance; public static et mu => Instance; }
 	}
 	public partial class TErrorbox
 	{
@@ -28,8 +28,8 @@ namespace GalreTia
 	}
 	public partial class TGalreTiaSteelParameters
 	{
-		public partial class _TClass : Borland.Delphi.TMetaclass { public _TClass() { FInstanceTypeHandle = typeof(TGalreTiaSteelParameters).TypeHandle; } public static Meta Instance => Meta.Instance; }
-		public partial class Meta : _TClass { public Meta() { FInstanceTypeHandle = typeof(TGalreTiaSteelParameters).TypeHandle; } public static readonly Meta Instance = new Meta(); }
+		public partial class _TClass : Borland.Delphi.TMetaclass { public _TClass() { FInstanceTypeHandle = typeof(TGalreTiaSteelParameters).TypeHandle; } public static readonly _TClass Instance = new _TClass(); public static implicit operator Meta(_TClass x) => x == null ? null : Meta.Instance; }
+		public partial class Meta : Borland.Delphi.TMetaclass { public Meta() { FInstanceTypeHandle = typeof(TGalreTiaSteelParameters).TypeHandle; } public static readonly Meta Instance = new Meta(); public static implicit operator _TClass(Meta x) => x == null ? null : _TClass.Instance; }
 	}
 	public partial class THelpManager
 	{
@@ -89,12 +89,12 @@ namespace GalreTia
 	}
 	public partial class TUBSMThermalTools
 	{
-		public partial class bm : Borland.Delphi.TMetaclass { public bm() { FInstanceTypeHandle = typeof(TUBSMThermalTools).TypeHandle; } public static hm Instance => hm.Instance; }
-		public partial class hm : bm { public hm() { FInstanceTypeHandle = typeof(TUBSMThermalTools).TypeHandle; } public static readonly hm Instance = new hm(); }
+		public partial class bm : Borland.Delphi.TMetaclass { public bm() { FInstanceTypeHandle = typeof(TUBSMThermalTools).TypeHandle; } public static readonly bm Instance = new bm(); public static implicit operator hm(bm x) => x == null ? null : hm.Instance; }
+		public partial class hm : Borland.Delphi.TMetaclass { public hm() { FInstanceTypeHandle = typeof(TUBSMThermalTools).TypeHandle; } public static readonly hm Instance = new hm(); public static implicit operator bm(hm x) => x == null ? null : bm.Instance; }
 	}
 	public partial class TDatabaseItem
 	{
-		public partial class gn : Borland.Delphi.TMetaclass { public gn() { FInstanceTypeHandle = typeof(TDatabaseItem).TypeHandle; } public static readonly gn Instance = new gn(); public static gn sx => gn.Instance; }
+		public partial class gn : Borland.Delphi.TMetaclass { public gn() { FInstanceTypeHandle = typeof(TDatabaseItem).TypeHandle; } public static readonly gn Instance = new gn(); public static gn sx => Instance; }
 	}
 	public partial class TCustomSection
 	{
@@ -154,13 +154,13 @@ namespace GalreTia.UBSM
 {
 	public partial class TUBSMXMLGenerator
 	{
-		public partial class ha : Borland.Delphi.TMetaclass { public ha() { FInstanceTypeHandle = typeof(TUBSMXMLGenerator).TypeHandle; } public static MetaClass Instance => MetaClass.Instance; public static MetaClass tk => MetaClass.Instance; }
-		public partial class MetaTUBSMXMLGenerator : ha { public MetaTUBSMXMLGenerator() { FInstanceTypeHandle = typeof(TUBSMXMLGenerator).TypeHandle; } public static MetaClass Instance => MetaClass.Instance; }
-		public partial class MetaClass : MetaTUBSMXMLGenerator { public MetaClass() { FInstanceTypeHandle = typeof(TUBSMXMLGenerator).TypeHandle; } public static readonly MetaClass Instance = new MetaClass(); }
+		public partial class ha : Borland.Delphi.TMetaclass { public ha() { FInstanceTypeHandle = typeof(TUBSMXMLGenerator).TypeHandle; } public static readonly ha Instance = new ha(); public static ha tk => Instance; public static implicit operator MetaTUBSMXMLGenerator(ha x) => x == null ? null : MetaTUBSMXMLGenerator.Instance; public static implicit operator MetaClass(ha x) => x == null ? null : MetaClass.Instance; }
+		public partial class MetaTUBSMXMLGenerator : Borland.Delphi.TMetaclass { public MetaTUBSMXMLGenerator() { FInstanceTypeHandle = typeof(TUBSMXMLGenerator).TypeHandle; } public static readonly MetaTUBSMXMLGenerator Instance = new MetaTUBSMXMLGenerator(); public static implicit operator ha(MetaTUBSMXMLGenerator x) => x == null ? null : ha.Instance; public static implicit operator MetaClass(MetaTUBSMXMLGenerator x) => x == null ? null : MetaClass.Instance; }
+		public partial class MetaClass : Borland.Delphi.TMetaclass { public MetaClass() { FInstanceTypeHandle = typeof(TUBSMXMLGenerator).TypeHandle; } public static readonly MetaClass Instance = new MetaClass(); public static implicit operator ha(MetaClass x) => x == null ? null : ha.Instance; public static implicit operator MetaTUBSMXMLGenerator(MetaClass x) => x == null ? null : MetaTUBSMXMLGenerator.Instance; }
 	}
 	public partial class TCommonUBSM
 	{
-		public partial class fq : Borland.Delphi.TMetaclass { public fq() { FInstanceTypeHandle = typeof(TCommonUBSM).TypeHandle; } public static readonly fq Instance = new fq(); public static fq sb => fq.Instance; }
+		public partial class fq : Borland.Delphi.TMetaclass { public fq() { FInstanceTypeHandle = typeof(TCommonUBSM).TypeHandle; } public static readonly fq Instance = new fq(); public static fq sb => Instance; }
 	}
 }
 
@@ -196,14 +196,14 @@ namespace Galretia
 	}
 	public partial class TBDTaalBox
 	{
-		public partial class Meta : Borland.Delphi.TMetaclass { public Meta() { FInstanceTypeHandle = typeof(TBDTaalBox).TypeHandle; } public static MetaClass Instance => MetaClass.Instance; }
-		public partial class eq : Meta { public eq() { FInstanceTypeHandle = typeof(TBDTaalBox).TypeHandle; } public static MetaClass Instance => MetaClass.Instance; public static MetaClass ra => MetaClass.Instance; }
-		public partial class MetaTBDTaalBox : eq { public MetaTBDTaalBox() { FInstanceTypeHandle = typeof(TBDTaalBox).TypeHandle; } public static MetaClass Instance => MetaClass.Instance; }
-		public partial class MetaClass : MetaTBDTaalBox { public MetaClass() { FInstanceTypeHandle = typeof(TBDTaalBox).TypeHandle; } public static readonly MetaClass Instance = new MetaClass(); }
+		public partial class Meta : Borland.Delphi.TMetaclass { public Meta() { FInstanceTypeHandle = typeof(TBDTaalBox).TypeHandle; } public static readonly Meta Instance = new Meta(); public static implicit operator eq(Meta x) => x == null ? null : eq.Instance; public static implicit operator MetaTBDTaalBox(Meta x) => x == null ? null : MetaTBDTaalBox.Instance; public static implicit operator MetaClass(Meta x) => x == null ? null : MetaClass.Instance; }
+		public partial class eq : Borland.Delphi.TMetaclass { public eq() { FInstanceTypeHandle = typeof(TBDTaalBox).TypeHandle; } public static readonly eq Instance = new eq(); public static eq ra => Instance; public static implicit operator Meta(eq x) => x == null ? null : Meta.Instance; public static implicit operator MetaTBDTaalBox(eq x) => x == null ? null : MetaTBDTaalBox.Instance; public static implicit operator MetaClass(eq x) => x == null ? null : MetaClass.Instance; }
+		public partial class MetaTBDTaalBox : Borland.Delphi.TMetaclass { public MetaTBDTaalBox() { FInstanceTypeHandle = typeof(TBDTaalBox).TypeHandle; } public static readonly MetaTBDTaalBox Instance = new MetaTBDTaalBox(); public static implicit operator Meta(MetaTBDTaalBox x) => x == null ? null : Meta.Instance; public static implicit operator eq(MetaTBDTaalBox x) => x == null ? null : eq.Instance; public static implicit operator MetaClass(MetaTBDTaalBox x) => x == null ? null : MetaClass.Instance; }
+		public partial class MetaClass : Borland.Delphi.TMetaclass { public MetaClass() { FInstanceTypeHandle = typeof(TBDTaalBox).TypeHandle; } public static readonly MetaClass Instance = new MetaClass(); public static implicit operator Meta(MetaClass x) => x == null ? null : Meta.Instance; public static implicit operator eq(MetaClass x) => x == null ? null : eq.Instance; public static implicit operator MetaTBDTaalBox(MetaClass x) => x == null ? null : MetaTBDTaalBox.Instance; }
 	}
 	public partial class TSection
 	{
-		public partial class go : TDatabaseItem.gn { public go() { FInstanceTypeHandle = typeof(TSection).TypeHandle; } public static readonly go Instance = new go(); public static go sy => go.Instance; }
+		public partial class go : TDatabaseItem.gn { public go() { FInstanceTypeHandle = typeof(TSection).TypeHandle; } public static readonly go Instance = new go(); public static go sy => Instance; }
 	}
 	public partial class TSectionGeometryOverview
 	{

@@ -300,9 +300,9 @@ public sealed class MathTools
 	{
 		bool IsEvenRet = default;
 
-		// For odd Value, the rounded half falls below the exact half; IsOdd below depends on the
-		// same test.
-		if (CheckFinite((double)Borland.Delphi.Units.System.__nc995c433d07adee8dfab3c3e(0.5 * Value)) < CheckFinite(0.5 * Value))
+		// For odd Value, the truncated half differs from the exact half (below it for positive
+		// values, above it for negative ones); IsOdd below depends on the same test.
+		if (CheckFinite((double)Borland.Delphi.Units.System.__nc995c433d07adee8dfab3c3e(0.5 * Value)) != CheckFinite(0.5 * Value))
 		{
 			IsEvenRet = false;
 		}
@@ -318,7 +318,7 @@ public sealed class MathTools
 	{
 		bool IsOddRet = default;
 
-		if (CheckFinite((double)Borland.Delphi.Units.System.__nc995c433d07adee8dfab3c3e(0.5 * Value)) < CheckFinite(0.5 * Value))
+		if (CheckFinite((double)Borland.Delphi.Units.System.__nc995c433d07adee8dfab3c3e(0.5 * Value)) != CheckFinite(0.5 * Value))
 		{
 			IsOddRet = true;
 		}
