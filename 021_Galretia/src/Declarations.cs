@@ -142,6 +142,12 @@ namespace GalreTia
 // Classes that hand themselves to TObjectHelper as Delphi TObjects.
 namespace GalreTia
 {
+    public partial class TUBSMThermalTools
+    {
+        /// <summary>The thicknesses read from the intumescent coating tables (-1 where a table gives none).</summary>
+        internal struct bm { public double[] ThicknessArray; }
+    }
+
     public partial class TCubicSplinePart : Borland.Delphi.TObject { }
     public partial class TCubicSpline : Borland.Delphi.TObject { }
 }

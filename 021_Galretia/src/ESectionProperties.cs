@@ -12,7 +12,7 @@ namespace Galretia
 	/// display label, the unit category and the value type.
 	/// </summary>
 	[TUnitName("Galretia.Section")]
-	public class ESectionProperties
+	public partial class ESectionProperties
 	{
 		#region Methods
 

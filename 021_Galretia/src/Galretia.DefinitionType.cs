@@ -82,9 +82,9 @@ namespace Galretia
         }
         public static int op_Round(bsDouble a)
         {
-            // Math.Round rounds halves to even, so 2.5 gives 2 and 3.5 gives 4. The checked cast
+            // System.Math.Round rounds halves to even, so 2.5 gives 2 and 3.5 gives 4. The checked cast
             // throws OverflowException outside the long range.
-            int _ = (int)checked((long)Math.Round(a.value));
+            int _ = (int)checked((long)System.Math.Round(a.value));
             
             return _;
         }
@@ -111,7 +111,7 @@ namespace Galretia
         public static explicit operator int(bsDouble a)
         {
             // Same rounding and range check as op_Round.
-            int _ = (int)checked((long)Math.Round(a.value));
+            int _ = (int)checked((long)System.Math.Round(a.value));
             
             return _;
         }
@@ -186,7 +186,7 @@ namespace Galretia
         {
             bool _ = true;
             double RP = 0.000000000001;
-            if (CheckFinite(Math.Abs(CheckFinite(a.value - b.value))) > CheckFinite(RP * Math.Max(CheckFinite(Math.Abs(a.value)), CheckFinite(Math.Abs(b.value)))))
+            if (CheckFinite(System.Math.Abs(CheckFinite(a.value - b.value))) > CheckFinite(RP * System.Math.Max(CheckFinite(System.Math.Abs(a.value)), CheckFinite(System.Math.Abs(b.value)))))
             {
                 _ = false;
             }

@@ -41,7 +41,8 @@ namespace GalreTia
 	}
 	public partial class TOldSection
 	{
-		public partial class MetaClass : Borland.Delphi.TMetaclass { public MetaClass() { FInstanceTypeHandle = typeof(TOldSection).TypeHandle; } public static readonly MetaClass Instance = new MetaClass(); }
+		public partial class MetaClass : Borland.Delphi.TMetaclass { public MetaClass() { FInstanceTypeHandle = typeof(TOldSection).TypeHandle; } public static readonly MetaClass Instance = new MetaClass(); public static implicit operator hu(MetaClass x) => x == null ? null : hu.Instance; }
+		public partial class hu : Borland.Delphi.TMetaclass { public hu() { FInstanceTypeHandle = typeof(TOldSection).TypeHandle; } public static readonly hu Instance = new hu(); public static hu ui => Instance; public static implicit operator MetaClass(hu x) => x == null ? null : MetaClass.Instance; }
 	}
 	internal partial class TSectionComparer
 	{
@@ -89,8 +90,7 @@ namespace GalreTia
 	}
 	public partial class TUBSMThermalTools
 	{
-		public partial class bm : Borland.Delphi.TMetaclass { public bm() { FInstanceTypeHandle = typeof(TUBSMThermalTools).TypeHandle; } public static readonly bm Instance = new bm(); public static implicit operator hm(bm x) => x == null ? null : hm.Instance; }
-		public partial class hm : Borland.Delphi.TMetaclass { public hm() { FInstanceTypeHandle = typeof(TUBSMThermalTools).TypeHandle; } public static readonly hm Instance = new hm(); public static implicit operator bm(hm x) => x == null ? null : bm.Instance; }
+		public partial class hm : Borland.Delphi.TMetaclass { public hm() { FInstanceTypeHandle = typeof(TUBSMThermalTools).TypeHandle; } public static readonly hm Instance = new hm(); }
 	}
 	public partial class TDatabaseItem
 	{
@@ -162,6 +162,10 @@ namespace GalreTia.UBSM
 	{
 		public partial class fq : Borland.Delphi.TMetaclass { public fq() { FInstanceTypeHandle = typeof(TCommonUBSM).TypeHandle; } public static readonly fq Instance = new fq(); public static fq sb => Instance; }
 	}
+	public partial class TUBSMSectionTools
+	{
+		public partial class fs : GalreTia.UBSM.TCommonUBSM.fq { public fs() { FInstanceTypeHandle = typeof(TUBSMSectionTools).TypeHandle; } public static readonly fs Instance = new fs(); }
+	}
 }
 
 namespace GalreTia.Units
@@ -188,11 +192,16 @@ namespace Galretia
 	}
 	public partial class TAdvancedScript
 	{
-		public partial class MetaClass : Borland.Delphi.TMetaclass { public MetaClass() { FInstanceTypeHandle = typeof(TAdvancedScript).TypeHandle; } public static readonly MetaClass Instance = new MetaClass(); }
+		public partial class MetaClass : Borland.Delphi.TMetaclass { public MetaClass() { FInstanceTypeHandle = typeof(TAdvancedScript).TypeHandle; } public static readonly MetaClass Instance = new MetaClass(); public static implicit operator eu(MetaClass x) => x == null ? null : eu.Instance; }
+		public partial class eu : Borland.Delphi.TMetaclass { public eu() { FInstanceTypeHandle = typeof(TAdvancedScript).TypeHandle; } public static readonly eu Instance = new eu(); public static eu rf => Instance; public static implicit operator MetaClass(eu x) => x == null ? null : MetaClass.Instance; }
 	}
 	public partial class EMaterialProperties
 	{
 		public partial class hd : Borland.Delphi.TMetaclass { public hd() { FInstanceTypeHandle = typeof(EMaterialProperties).TypeHandle; } public static readonly hd Instance = new hd(); }
+	}
+	public partial class ESectionProperties
+	{
+		public partial class gz : Borland.Delphi.TMetaclass { public gz() { FInstanceTypeHandle = typeof(ESectionProperties).TypeHandle; } public static readonly gz Instance = new gz(); public static gz tj => Instance; }
 	}
 	public partial class TBDTaalBox
 	{
@@ -215,7 +224,7 @@ namespace Galretia
 	}
 	public partial class TMaterial
 	{
-		public partial class gm : TDatabaseItem.gn { public gm() { FInstanceTypeHandle = typeof(TMaterial).TypeHandle; } public static readonly gm Instance = new gm(); }
+		public partial class gm : TDatabaseItem.gn { public gm() { FInstanceTypeHandle = typeof(TMaterial).TypeHandle; } public static readonly gm Instance = new gm(); public static gm sw => Instance; }
 	}
 }
 

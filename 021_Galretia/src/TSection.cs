@@ -206,12 +206,12 @@ namespace Galretia {
                 // The shifted coordinates are rounded to 6 decimals so that vertices which should
                 // lie on the same line compare equal when the cut lines are intersected. Changing
                 // the precision changes which triangles a cut line just touches.
-                Tr.S1.x = Math.Round(ListTriangle[i].S1.x - G.x, 6);
-                Tr.S1.y = Math.Round(ListTriangle[i].S1.y - G.y, 6);
-                Tr.S2.x = Math.Round(ListTriangle[i].S2.x - G.x, 6);
-                Tr.S2.y = Math.Round(ListTriangle[i].S2.y - G.y, 6);
-                Tr.S3.x = Math.Round(ListTriangle[i].S3.x - G.x, 6);
-                Tr.S3.y = Math.Round(ListTriangle[i].S3.y - G.y, 6);
+                Tr.S1.x = System.Math.Round(ListTriangle[i].S1.x - G.x, 6);
+                Tr.S1.y = System.Math.Round(ListTriangle[i].S1.y - G.y, 6);
+                Tr.S2.x = System.Math.Round(ListTriangle[i].S2.x - G.x, 6);
+                Tr.S2.y = System.Math.Round(ListTriangle[i].S2.y - G.y, 6);
+                Tr.S3.x = System.Math.Round(ListTriangle[i].S3.x - G.x, 6);
+                Tr.S3.y = System.Math.Round(ListTriangle[i].S3.y - G.y, 6);
                 GTList.Add(Tr);
             }
             // The ±1E+99 start values are replaced by the first vertex. With an empty list they
@@ -255,13 +255,13 @@ namespace Galretia {
                 tempDir.y = 0;
                 // lambdaU starts at 0 and only grows, so a negative value from DetermineLambda
                 // never replaces it.
-                lambdaU = Math.Max(lambdaU, DetermineLambda(tempP, tempDir, GTList, A, Iu, Iv));
+                lambdaU = System.Math.Max(lambdaU, DetermineLambda(tempP, tempDir, GTList, A, Iu, Iv));
                 
                 tempP.x = TempX;
                 tempP.y = 0;
                 tempDir.x = 0;
                 tempDir.y = 1;
-                lambdaV = Math.Max(lambdaV, DetermineLambda(tempP, tempDir, GTList, A, Iu, Iv));
+                lambdaV = System.Math.Max(lambdaV, DetermineLambda(tempP, tempDir, GTList, A, Iu, Iv));
             }
         }
         
@@ -287,15 +287,15 @@ namespace Galretia {
             // cosines. For dir = (1, 0): cosPhi = 0 and cosAlfa = π/2, so cos(2·cosAlfa) = −1 and
             // I = Iv. For dir = (0, 1): perpendicular = (−1, 0), cosPhi = π/2, which is not above
             // π/2, cosAlfa = 0 and I = Iu.
-            Double cosPhi = Math.Acos(perpendicular.y);
-            Double cosAlfa = Math.Acos(dir.y);
-            if (cosPhi > Math.PI*0.5) {
+            Double cosPhi = System.Math.Acos(perpendicular.y);
+            Double cosAlfa = System.Math.Acos(dir.y);
+            if (cosPhi > System.Math.PI*0.5) {
                 cosAlfa = -cosAlfa;
             }
             // This is the rotated-axis inertia from the two principal values: I = (Iu+Iv)/2 −
             // (Iv−Iu)/2·cos 2α. It returns Iu or Iv exactly for the two axis-aligned directions
             // used by CalculateLambdasUandV.
-            Double I = (Iu + Iv) * 0.5 - (Iv - Iu) * 0.5 * Math.Cos(2 * cosAlfa);
+            Double I = (Iu + Iv) * 0.5 - (Iv - Iu) * 0.5 * System.Math.Cos(2 * cosAlfa);
             Double result = 0;
             if (b > 0) {
                 result =s * A / (b * I);
@@ -375,7 +375,7 @@ namespace Galretia {
         /// </summary>
         protected internal Double CalculSurfaceTriangleAvec3Points2D(Double X1, Double Y1, Double X2, Double Y2, Double X3, Double Y3) {
             Double result = default(Double);
-            result = 0.5 * Math.Abs(X1 * (Y2 - Y3) - X2 * (Y1 - Y3) + X3 * (Y1 - Y2));
+            result = 0.5 * System.Math.Abs(X1 * (Y2 - Y3) - X2 * (Y1 - Y3) + X3 * (Y1 - Y2));
             return result;
         }
         
@@ -1837,12 +1837,12 @@ namespace Galretia {
                                         if (GeneralTools.CompareReal(Iyz / IY, 0, 0.001)) {
                                             calculation = 0;
                                         } else {
-                                            calculation = Math.PI * 0.25;
+                                            calculation = System.Math.PI * 0.25;
                                         }
                                     } else {
                                         calculation = Borland.Delphi.Units.System.ArcTan((2 * Iyz / (IZ - IY))) * 0.5;
                                         if (IZ > IY) {
-                                            calculation = Math.PI * 0.5 + calculation;
+                                            calculation = System.Math.PI * 0.5 + calculation;
                                         }
                                     }
                                     Setalpha(calculation, standard, materialID);
@@ -2117,12 +2117,12 @@ namespace Galretia {
                                         if (GeneralTools.CompareReal(Iyz / IY, 0, 0.001)) {
                                             calculation = 0;
                                         } else {
-                                            calculation = Math.PI * 0.25;
+                                            calculation = System.Math.PI * 0.25;
                                         }
                                     } else {
                                         calculation = Borland.Delphi.Units.System.ArcTan((2 * Iyz / (IZ - IY))) * 0.5;
                                         if (IZ > IY) {
-                                            calculation = Math.PI * 0.5 + calculation;
+                                            calculation = System.Math.PI * 0.5 + calculation;
                                         }
                                     }
                                     // writes Alpha to Database
@@ -2434,7 +2434,7 @@ namespace Galretia {
                     ACanvas.LineTo(ToScreenX(ref context, context.XMin) + Scaled(ref context, 20), ToScreenY(ref context, context.YMin));
                     ACanvas.MoveTo(ToScreenX(ref context, context.XMin), ToScreenY(ref context, context.YMin));
                     ACanvas.LineTo(ToScreenX(ref context, context.XMin), ToScreenY(ref context, context.YMin) - Scaled(ref context, 20));
-                    ACanvas.TextOut((int)(ToScreenX(ref context, context.XMin) - (long)Math.Round((double)ACanvas.TextWidth("Z")) - 2), ToScreenY(ref context, context.YMin) - Scaled(ref context, 20) - ACanvas.TextHeight("Z"), "Z");
+                    ACanvas.TextOut((int)(ToScreenX(ref context, context.XMin) - (long)System.Math.Round((double)ACanvas.TextWidth("Z")) - 2), ToScreenY(ref context, context.YMin) - Scaled(ref context, 20) - ACanvas.TextHeight("Z"), "Z");
                     ACanvas.TextOut(ToScreenX(ref context, context.XMin) + Scaled(ref context, 20), ToScreenY(ref context, context.YMin) + Scaled(ref context, 2), "Y");
                 }
 
@@ -2460,17 +2460,17 @@ namespace Galretia {
 
                     Borland.Vcl.TPoint firstLine1 = default(Borland.Vcl.TPoint);
                     Borland.Vcl.TPoint secondLine1 = default(Borland.Vcl.TPoint);
-                    firstLine1.X = (int)(PosSpoint.X - (long)Math.Round(Borland.Delphi.Units.System.Cos(Getalpha(standard, DefaultMaterial)) * k));
-                    firstLine1.Y = (int)(PosSpoint.Y + (long)Math.Round(Borland.Delphi.Units.System.Sin(Getalpha(standard, DefaultMaterial)) * k));
-                    secondLine1.X = (int)(PosSpoint.X + (long)Math.Round(Borland.Delphi.Units.System.Cos(Getalpha(standard, DefaultMaterial)) * k));
-                    secondLine1.Y = (int)(PosSpoint.Y - (long)Math.Round(Borland.Delphi.Units.System.Sin(Getalpha(standard, DefaultMaterial)) * k));
+                    firstLine1.X = (int)(PosSpoint.X - (long)System.Math.Round(Borland.Delphi.Units.System.Cos(Getalpha(standard, DefaultMaterial)) * k));
+                    firstLine1.Y = (int)(PosSpoint.Y + (long)System.Math.Round(Borland.Delphi.Units.System.Sin(Getalpha(standard, DefaultMaterial)) * k));
+                    secondLine1.X = (int)(PosSpoint.X + (long)System.Math.Round(Borland.Delphi.Units.System.Cos(Getalpha(standard, DefaultMaterial)) * k));
+                    secondLine1.Y = (int)(PosSpoint.Y - (long)System.Math.Round(Borland.Delphi.Units.System.Sin(Getalpha(standard, DefaultMaterial)) * k));
 
                     Borland.Vcl.TPoint firstLine2 = default(Borland.Vcl.TPoint);
                     Borland.Vcl.TPoint secondLine2 = default(Borland.Vcl.TPoint);
-                    firstLine2.X = (int)(PosSpoint.X - (long)Math.Round(Borland.Delphi.Units.System.Sin(Getalpha(standard, DefaultMaterial)) * k));
-                    firstLine2.Y = (int)(PosSpoint.Y - (long)Math.Round(Borland.Delphi.Units.System.Cos(Getalpha(standard, DefaultMaterial)) * k));
-                    secondLine2.X = (int)(PosSpoint.X + (long)Math.Round(Borland.Delphi.Units.System.Sin(Getalpha(standard, DefaultMaterial)) * k));
-                    secondLine2.Y = (int)(PosSpoint.Y + (long)Math.Round(Borland.Delphi.Units.System.Cos(Getalpha(standard, DefaultMaterial)) * k));
+                    firstLine2.X = (int)(PosSpoint.X - (long)System.Math.Round(Borland.Delphi.Units.System.Sin(Getalpha(standard, DefaultMaterial)) * k));
+                    firstLine2.Y = (int)(PosSpoint.Y - (long)System.Math.Round(Borland.Delphi.Units.System.Cos(Getalpha(standard, DefaultMaterial)) * k));
+                    secondLine2.X = (int)(PosSpoint.X + (long)System.Math.Round(Borland.Delphi.Units.System.Sin(Getalpha(standard, DefaultMaterial)) * k));
+                    secondLine2.Y = (int)(PosSpoint.Y + (long)System.Math.Round(Borland.Delphi.Units.System.Cos(Getalpha(standard, DefaultMaterial)) * k));
 
                     var Point1 = firstLine1;
                     var Point2 = secondLine1;
@@ -2482,34 +2482,34 @@ namespace Galretia {
                     if (!GeneralTools.CompareReal(Point2.X, Point1.X, 0.0001)) {
                         if (Point1.X < Scaled(ref context, 10)) {
                             firstLine1.X = Scaled(ref context, 10);
-                            firstLine1.Y = (int)((long)Math.Round(Point1.Y + ((double)(Point2.Y - Point1.Y) / (double)(Point2.X - Point1.X) * (Scaled(ref context, 10) - Point1.X))));
+                            firstLine1.Y = (int)((long)System.Math.Round(Point1.Y + ((double)(Point2.Y - Point1.Y) / (double)(Point2.X - Point1.X) * (Scaled(ref context, 10) - Point1.X))));
                         } else if (Point1.X > context.W - Scaled(ref context, 10)) {
                             firstLine1.X = context.W - Scaled(ref context, 10);
-                            firstLine1.Y = (int)((long)Math.Round(Point1.Y + (double)(Point2.Y - Point1.Y) / (double)(Point2.X - Point1.X) * (context.W - Scaled(ref context, 10) - Point1.X)));
+                            firstLine1.Y = (int)((long)System.Math.Round(Point1.Y + (double)(Point2.Y - Point1.Y) / (double)(Point2.X - Point1.X) * (context.W - Scaled(ref context, 10) - Point1.X)));
                         }
                         if (Point2.X < Scaled(ref context, 10)) {
                             secondLine1.X = Scaled(ref context, 10);
-                            secondLine1.Y = (int)((long)Math.Round(Point1.Y + ((double)(Point2.Y - Point1.Y) / (double)(Point2.X - Point1.X)) * (Scaled(ref context, 10) - Point1.X)));
+                            secondLine1.Y = (int)((long)System.Math.Round(Point1.Y + ((double)(Point2.Y - Point1.Y) / (double)(Point2.X - Point1.X)) * (Scaled(ref context, 10) - Point1.X)));
                         } else if (Point2.X > context.W - Scaled(ref context, 10)) {
                             secondLine1.X = context.W - Scaled(ref context, 10);
-                            secondLine1.Y = (int)((long)Math.Round(Point1.Y + ((double)(Point2.Y - Point1.Y) / (double)(Point2.X - Point1.X)) * (context.W - Scaled(ref context, 10) - Point1.X)));
+                            secondLine1.Y = (int)((long)System.Math.Round(Point1.Y + ((double)(Point2.Y - Point1.Y) / (double)(Point2.X - Point1.X)) * (context.W - Scaled(ref context, 10) - Point1.X)));
                         }
                     }
                     
                     if (!GeneralTools.CompareReal(Point4.X, Point3.X, 0.0001)) {
                         if (Point3.X < Scaled(ref context, 10)) {
                             firstLine2.X = Scaled(ref context, 10);
-                            firstLine2.Y = (int)((long)Math.Round(Point3.Y + ((double)(Point4.Y - Point3.Y) / (double)(Point4.X - Point3.X)) * (Scaled(ref context, 10) - Point3.X)));
+                            firstLine2.Y = (int)((long)System.Math.Round(Point3.Y + ((double)(Point4.Y - Point3.Y) / (double)(Point4.X - Point3.X)) * (Scaled(ref context, 10) - Point3.X)));
                         } else if (Point3.X > context.W - Scaled(ref context, 10)) {
                             firstLine2.X = context.W - Scaled(ref context, 10);
-                            firstLine2.Y = (int)((long)Math.Round(Point3.Y + ((double)(Point4.Y - Point3.Y) / (double)(Point4.X - Point3.X)) * (context.W - Scaled(ref context, 10) - Point3.X)));
+                            firstLine2.Y = (int)((long)System.Math.Round(Point3.Y + ((double)(Point4.Y - Point3.Y) / (double)(Point4.X - Point3.X)) * (context.W - Scaled(ref context, 10) - Point3.X)));
                         }
                         if (Point4.X < Scaled(ref context, 10)) {
                             secondLine2.X = Scaled(ref context, 10);
-                            secondLine2.Y = (int)((long)Math.Round(Point3.Y + ((double)(Point4.Y - Point3.Y) / (double)(Point4.X - Point3.X)) * (Scaled(ref context, 10) - Point3.X)));
+                            secondLine2.Y = (int)((long)System.Math.Round(Point3.Y + ((double)(Point4.Y - Point3.Y) / (double)(Point4.X - Point3.X)) * (Scaled(ref context, 10) - Point3.X)));
                         } else if (Point4.X > context.W - Scaled(ref context, 10)) {
                             secondLine2.X = context.W - Scaled(ref context, 10);
-                            secondLine2.Y = (int)((long)Math.Round(Point3.Y + ((double)(Point4.Y - Point3.Y) / (double)(Point4.X - Point3.X)) * (context.W - Scaled(ref context, 10) - Point3.X)));
+                            secondLine2.Y = (int)((long)System.Math.Round(Point3.Y + ((double)(Point4.Y - Point3.Y) / (double)(Point4.X - Point3.X)) * (context.W - Scaled(ref context, 10) - Point3.X)));
                         }
                     }
                     
@@ -2519,33 +2519,33 @@ namespace Galretia {
                     Point4 = secondLine2;
                     if (!GeneralTools.CompareReal(Point1.Y, Point2.Y, 0.0001)) {
                         if (Point1.Y < Scaled(ref context, 10)) {
-                            firstLine1.X = (int)((long)Math.Round(Point1.X + ((double)(Point2.X - Point1.X) / (double)(Point2.Y - Point1.Y)) * (Scaled(ref context, 10) - Point1.Y)));
+                            firstLine1.X = (int)((long)System.Math.Round(Point1.X + ((double)(Point2.X - Point1.X) / (double)(Point2.Y - Point1.Y)) * (Scaled(ref context, 10) - Point1.Y)));
                             firstLine1.Y = Scaled(ref context, 10);
                         } else if (Point1.Y > context.H - Scaled(ref context, 10)) {
-                            firstLine1.X = (int)((long)Math.Round(Point1.X + ((double)(Point2.X - Point1.X) / (double)(Point2.Y - Point1.Y)) * (context.H - Scaled(ref context, 10) - Point1.Y)));
+                            firstLine1.X = (int)((long)System.Math.Round(Point1.X + ((double)(Point2.X - Point1.X) / (double)(Point2.Y - Point1.Y)) * (context.H - Scaled(ref context, 10) - Point1.Y)));
                             firstLine1.Y = context.H - Scaled(ref context, 10);
                         }
                         if (Point2.Y < Scaled(ref context, 10)) {
-                            secondLine1.X = (int)((long)Math.Round(Point1.X + ((double)(Point2.X - Point1.X) / (double)(Point2.Y - Point1.Y)) * (Scaled(ref context, 10) - Point1.Y)));
+                            secondLine1.X = (int)((long)System.Math.Round(Point1.X + ((double)(Point2.X - Point1.X) / (double)(Point2.Y - Point1.Y)) * (Scaled(ref context, 10) - Point1.Y)));
                             secondLine1.Y = Scaled(ref context, 10);
                         } else if (Point2.Y > context.H - Scaled(ref context, 10)) {
-                            secondLine1.X = (int)((long)Math.Round(Point1.X + ((double)(Point2.X - Point1.X) / (double)(Point2.Y - Point1.Y)) * (context.H - Scaled(ref context, 10) - Point1.Y)));
+                            secondLine1.X = (int)((long)System.Math.Round(Point1.X + ((double)(Point2.X - Point1.X) / (double)(Point2.Y - Point1.Y)) * (context.H - Scaled(ref context, 10) - Point1.Y)));
                             secondLine1.Y = context.H - Scaled(ref context, 10);
                         }
                     }
                     if (!GeneralTools.CompareReal(Point3.Y, Point4.Y, 0.0001)) {
                         if (Point3.Y < Scaled(ref context, 10)) {
-                            firstLine2.X = (int)((long)Math.Round(Point3.X + ((double)(Point4.X - Point3.X) / (double)(Point4.Y - Point3.Y)) * (Scaled(ref context, 10) - Point3.Y)));
+                            firstLine2.X = (int)((long)System.Math.Round(Point3.X + ((double)(Point4.X - Point3.X) / (double)(Point4.Y - Point3.Y)) * (Scaled(ref context, 10) - Point3.Y)));
                             firstLine2.Y = Scaled(ref context, 10);
                         } else if (Point3.Y > context.H - Scaled(ref context, 10)) {
-                            firstLine2.X = (int)((long)Math.Round(Point3.X + ((double)(Point4.X - Point3.X) / (double)(Point4.Y - Point3.Y)) * (context.H - Scaled(ref context, 10) - Point3.Y)));
+                            firstLine2.X = (int)((long)System.Math.Round(Point3.X + ((double)(Point4.X - Point3.X) / (double)(Point4.Y - Point3.Y)) * (context.H - Scaled(ref context, 10) - Point3.Y)));
                             firstLine2.Y = context.H - Scaled(ref context, 10);
                         }
                         if (Point4.Y < Scaled(ref context, 10)) {
-                            secondLine2.X = (int)((long)Math.Round(Point3.X + ((double)(Point4.X - Point3.X) / (double)(Point4.Y - Point3.Y)) * (Scaled(ref context, 10) - Point3.Y)));
+                            secondLine2.X = (int)((long)System.Math.Round(Point3.X + ((double)(Point4.X - Point3.X) / (double)(Point4.Y - Point3.Y)) * (Scaled(ref context, 10) - Point3.Y)));
                             secondLine2.Y = Scaled(ref context, 10);
                         } else if (Point4.Y > context.H - Scaled(ref context, 10)) {
-                            secondLine2.X = (int)((long)Math.Round(Point3.X + ((double)(Point4.X - Point3.X) / (double)(Point4.Y - Point3.Y)) * (context.H - Scaled(ref context, 10) - Point3.Y)));
+                            secondLine2.X = (int)((long)System.Math.Round(Point3.X + ((double)(Point4.X - Point3.X) / (double)(Point4.Y - Point3.Y)) * (context.H - Scaled(ref context, 10) - Point3.Y)));
                             secondLine2.Y = context.H - Scaled(ref context, 10);
                         }
                     }
@@ -2557,20 +2557,20 @@ namespace Galretia {
                     ACanvas.LineTo(secondLine2.X, secondLine2.Y);
 
                     // mark U and V
-                    Double Temp4 = 180 * Getalpha(standard, DefaultMaterial) / Math.PI;
+                    Double Temp4 = 180 * Getalpha(standard, DefaultMaterial) / System.Math.PI;
                     if (Temp4 >= 360) {
-                        Temp4 = (long)Math.Round(Temp4) % 360;
+                        Temp4 = (long)System.Math.Round(Temp4) % 360;
                     }
                     if (Temp4 >= 0 && Temp4 < 5 || Temp4 > 353 && Temp4 < 360) {
                         if (Temp4 > 353) {
                             ACanvas.TextOut(secondLine1.X, secondLine1.Y, "U");
-                            ACanvas.TextOut((int)(firstLine2.X - Scaled(ref context, 14) + (long)Math.Round(Temp4 - 353)), firstLine2.Y, "V");
+                            ACanvas.TextOut((int)(firstLine2.X - Scaled(ref context, 14) + (long)System.Math.Round(Temp4 - 353)), firstLine2.Y, "V");
                         } else {
                             ACanvas.TextOut(secondLine1.X, secondLine1.Y, "U");
                             ACanvas.TextOut(firstLine2.X - Scaled(ref context, 8), firstLine2.Y, "V");
                         }
                     } else if (Temp4 > 83 && Temp4 < 95) {
-                        ACanvas.TextOut((int)(secondLine1.X - Scaled(ref context, 14) + (long)Math.Round(Temp4 - 83)), secondLine1.Y, "U");
+                        ACanvas.TextOut((int)(secondLine1.X - Scaled(ref context, 14) + (long)System.Math.Round(Temp4 - 83)), secondLine1.Y, "U");
                         ACanvas.TextOut(firstLine2.X, firstLine2.Y, "V");
                     } else {
                         ACanvas.TextOut(secondLine1.X, secondLine1.Y, "U");
@@ -2993,7 +2993,7 @@ namespace Galretia {
         public Boolean UseXYValues(Standards standard, Guid materialID, Boolean allowCalculation) {
             bool result = false;
             if (Exists("alpha", standard, materialID, true, true)) {
-                if (GetUserDefined(standard, materialID) && GeneralTools.CompareReal(Getalpha(standard, materialID), 0, 0.001) || Cool || GeneralTools.CompareReal(Getalpha(standard, materialID), Math.PI * 0.5, 0.001)) {
+                if (GetUserDefined(standard, materialID) && GeneralTools.CompareReal(Getalpha(standard, materialID), 0, 0.001) || Cool || GeneralTools.CompareReal(Getalpha(standard, materialID), System.Math.PI * 0.5, 0.001)) {
                     result = true;
                 } else {
                     result = false;
@@ -3251,13 +3251,13 @@ namespace Galretia {
             int result = 0;
             // Centers the boundary midpoint on the canvas. ToScreenY subtracts instead of adding
             // because screen y grows downward.
-            result = (int)(long)Math.Round(context.W / 2.0 + (val - (context.XMin + context.XMax) / 2) * context.scale);
+            result = (int)(long)System.Math.Round(context.W / 2.0 + (val - (context.XMin + context.XMax) / 2) * context.scale);
             return result;
         }
         
         private static int ToScreenY(ref PaintContext context, double val) {
             int result = 0;
-            result = (int)(long)Math.Round(context.H / 2.0 - (val - (context.YMin + context.YMax) / 2) * context.scale);
+            result = (int)(long)System.Math.Round(context.H / 2.0 - (val - (context.YMin + context.YMax) / 2) * context.scale);
             return result;
         }
         
@@ -3266,7 +3266,7 @@ namespace Galretia {
         /// </summary>
         private static int Scaled(ref PaintContext context, double val) {
             int result = 0;
-            result = (int)(long)Math.Round(val * context.GlobalScale);
+            result = (int)(long)System.Math.Round(val * context.GlobalScale);
             return result;
         }
         #endregion

@@ -325,7 +325,7 @@ var result = default(int);
 var _tmpDouble = default(double);
 
 _tmpDouble = GetValue(key, s, materialID);
-// Math.Round uses banker's rounding, so 2.5 becomes 2 and 3.5 becomes 4.
+// System.Math.Round uses banker's rounding, so 2.5 becomes 2 and 3.5 becomes 4.
 result = (int)System.Math.Round(_tmpDouble);
 return result;
 }

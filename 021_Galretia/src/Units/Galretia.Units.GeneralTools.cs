@@ -117,7 +117,7 @@ namespace Galretia.Units
 		static string Attr(XmlNode node, string name) => (node as XmlElement)?.GetAttributeNode(name)?.Value;
 
 		static string Format(object value) => value is double d ? d.ToString("R", CultureInfo.InvariantCulture)
-			: value is bool b ? (b ? "True" : "False") : Convert.ToString(value, CultureInfo.InvariantCulture);
+			: value is bool b ? (b ? "True" : "False") : System.Convert.ToString(value, CultureInfo.InvariantCulture);
 
 		static double ToDouble(string s, double def) =>
 			s != null && double.TryParse(s.Trim().Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out var v) ? v : def;
