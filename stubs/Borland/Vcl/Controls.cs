@@ -312,7 +312,7 @@ namespace Borland.Vcl
 		[MessageMethod(258)] public virtual void WMChar(ref TWMKey Message) { var c = (char)Message.CharCode; KeyPress(ref c); Message.CharCode = c; }
 		protected override void Dispose(bool disposing)
 		{
-			if (disposing) { MessageQueue.Windows.Remove(FHandle); foreach (var c in FControls.ToArray()) c.Parent = null; }
+			if (disposing) { MessageQueue.Remove(FHandle); foreach (var c in FControls.ToArray()) c.Parent = null; }
 			base.Dispose(disposing);
 		}
 	}

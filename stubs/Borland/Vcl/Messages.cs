@@ -44,37 +44,51 @@ namespace Borland.Vcl
 	}
 
 	/// <summary>
-	/// The stand-in's message queue. Window handles are numbers handed out by TWinControl.Handle;
-	/// Post queues a message for one, Deliver (Application.ProcessMessages) hands each queued message to
-	/// the Application.OnMessage hooks and then to the control's message methods, as the VCL loop does.
+	/// The stand-in's message queues. Window handles are numbers handed out by TWinControl.Handle; as in
+	/// Windows, each thread has its own queue and a message posted to a window goes to the queue of the
+	/// thread that created it. Post queues a message, Deliver (Application.ProcessMessages) hands each
+	/// message of the calling thread's queue to the Application.OnMessage hooks and then to the control's
+	/// message methods, as the VCL loop does.
 	/// </summary>
-	public static partial class MessageQueue
+	public static class MessageQueue
 	{
-		static readonly Queue<tagMSG> Queue = new Queue<tagMSG>();
-		internal static readonly Dictionary<IntPtr, TWinControl> Windows = new Dictionary<IntPtr, TWinControl>();
+		[ThreadStatic] static Queue<tagMSG> ThreadQueue;
+		static Queue<tagMSG> Current => ThreadQueue ?? (ThreadQueue = new Queue<tagMSG>());
+		static readonly Dictionary<IntPtr, KeyValuePair<TWinControl, Queue<tagMSG>>> Windows = new Dictionary<IntPtr, KeyValuePair<TWinControl, Queue<tagMSG>>>();
 		internal static event TMessageEvent OnMessage;
 		static int LastHandle = 0x100;
 
-		internal static IntPtr NewHandle(TWinControl Control) { var h = (IntPtr)(++LastHandle); Windows[h] = Control; return h; }
+		internal static IntPtr NewHandle(TWinControl Control)
+		{
+			var h = (IntPtr)global::System.Threading.Interlocked.Increment(ref LastHandle);
+			lock (Windows) Windows[h] = new KeyValuePair<TWinControl, Queue<tagMSG>>(Control, Current);
+			return h;
+		}
+
+		internal static void Remove(IntPtr hWnd) { lock (Windows) Windows.Remove(hWnd); }
+
+		internal static TWinControl Find(IntPtr hWnd) { lock (Windows) return Windows.TryGetValue(hWnd, out var w) ? w.Key : null; }
 
 		/// <summary>Queues the message when the handle belongs to a control; false otherwise (as PostMessage).</summary>
 		public static bool Post(IntPtr hWnd, uint Msg, IntPtr WParam, IntPtr LParam)
 		{
-			if (!Windows.ContainsKey(hWnd)) return false;
-			Queue.Enqueue(new tagMSG { hwnd = hWnd, message = Msg, wParam = WParam, lParam = LParam, time = (uint)Environment.TickCount });
+			KeyValuePair<TWinControl, Queue<tagMSG>> w;
+			lock (Windows) if (!Windows.TryGetValue(hWnd, out w)) return false;
+			lock (w.Value) w.Value.Enqueue(new tagMSG { hwnd = hWnd, message = Msg, wParam = WParam, lParam = LParam, time = (uint)Environment.TickCount });
 			return true;
 		}
 
-		/// <summary>Delivers the queued messages, including those posted while delivering.</summary>
+		/// <summary>Delivers the calling thread's queued messages, including those posted while delivering.</summary>
 		public static void Deliver()
 		{
-			while (Queue.Count > 0)
+			var q = Current;
+			while (true)
 			{
-				var m = Queue.Dequeue();
+				tagMSG m;
+				lock (q) { if (q.Count == 0) return; m = q.Dequeue(); }
 				bool handled = false;
 				OnMessage?.Invoke(ref m, ref handled);
-				if (!handled && Windows.TryGetValue(m.hwnd, out var c))
-					c.Perform((int)m.message, m.wParam, m.lParam);
+				if (!handled) Find(m.hwnd)?.Perform((int)m.message, m.wParam, m.lParam);
 			}
 		}
 	}

@@ -106,7 +106,7 @@ namespace Borland.Vcl.Units
 	{
 		public static readonly TMouse Mouse = new TMouse();
 		/// <summary>The control owning a window handle (see MessageQueue), or null.</summary>
-		public static TControl FindControl(IntPtr Handle) => MessageQueue.Windows.TryGetValue(Handle, out var c) ? c : null;
+		public static TControl FindControl(IntPtr Handle) => MessageQueue.Find(Handle);
 		/// <summary>No control is on a screen here, so no control is under a point.</summary>
 		public static TControl FindDragTarget(TPoint Pos, bool AllowDisabled) => null;
 		public static void PerformEraseBackground(TControl Control, IntPtr DC) { }
