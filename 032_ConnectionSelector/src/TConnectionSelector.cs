@@ -607,11 +607,11 @@ namespace ConnectionSelector
     {
       // Two glyphs per button means each bitmap holds two images side by side, used for the up and
       // disabled states.
-      this.ECButton.NumGlyphs = 2;
+      this.ECButton.NumGlyphs = (TNumGlyphs)2;
       OpenBitmap(ECButton.Glyph, "EUROPE");
-      this.AISCButton.NumGlyphs = 2;
+      this.AISCButton.NumGlyphs = (TNumGlyphs)2;
       OpenBitmap(AISCButton.Glyph, "US");
-      this.IS800Button.NumGlyphs = 2;
+      this.IS800Button.NumGlyphs = (TNumGlyphs)2;
       OpenBitmap(IS800Button.Glyph, "INDIA");
     }
 

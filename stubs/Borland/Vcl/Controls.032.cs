@@ -1,12 +1,18 @@
 // Stand-in for Borland.Vcl.Controls / ExtCtrls / StrUtils / TypInfo of Delphi for .NET (see Controls.cs,
 // StdCtrls.cs, Units.cs): margins, panel bevels, the flow panel, the paint box and a bitmap's handle
-// (032's connection selector). Nothing is drawn.
+// (032's connection selector), rectangles made from their sides and Format with one argument.
+// Nothing is drawn.
 using System;
 using System.ComponentModel;
 
 namespace Borland.Vcl
 {
 	public enum TBevelCut { bvNone, bvLowered, bvRaised, bvSpace }
+
+	public partial struct TRect
+	{
+		public TRect(int Left, int Top, int Right, int Bottom) { this.Left = Left; this.Top = Top; this.Right = Right; this.Bottom = Bottom; }
+	}
 
 	public partial class TMargins : MarshalByRefObject
 	{
@@ -48,6 +54,12 @@ namespace Borland.Vcl
 
 namespace Borland.Vcl.Units
 {
+	public sealed partial class SysUtils
+	{
+		/// <summary>Format with a single argument.</summary>
+		public static string Format(string Fmt, object Arg) => Format(Fmt, new[] { Arg });
+	}
+
 	public sealed partial class StrUtils
 	{
 		/// <summary>The last ACount characters of AText (all of it when shorter).</summary>

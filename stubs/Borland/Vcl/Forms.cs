@@ -151,7 +151,7 @@ namespace Borland.Vcl
 	public partial class TApplication : Component
 	{
 		readonly List<TCustomForm> FForms = new List<TCustomForm>();
-		public string ExeName => global::System.Reflection.Assembly.GetEntryAssembly()?.Location ?? global::System.AppDomain.CurrentDomain.BaseDirectory + "Application.exe";
+		public string ExeName => global::System.Reflection.Assembly.GetEntryAssembly()?.Location ?? global::System.IO.Path.Combine(global::System.AppDomain.CurrentDomain.BaseDirectory, "Application.exe");
 		public string Title { get; set; } = "";
 		public TCustomForm MainForm { get; private set; }
 		public bool Terminated { get; private set; }
