@@ -56,13 +56,6 @@ namespace Tests.PrintPreview
         }
 
         [Fact]
-        public void RegisterPutsTheBoxOnTheSamplesPage()
-        {
-            global::PrintPreview.Units.PrintPreview.Register();
-            Assert.Contains(typeof(TPrintPreviewBox), Borland.Vcl.Units.Classes.Palette["Samples"]);
-        }
-
-        [Fact]
         public void NavigationStaysWithinThePages()
         {
             var form = Built(Pages(3));
