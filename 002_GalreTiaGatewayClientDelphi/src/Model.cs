@@ -36,7 +36,7 @@ namespace GalreTia.Gateway.Client.Delphi
 
         private double _databaseloaded = 0;
 
-        private DatabaseChangeStatus _databaseStatus = DatabaseChangeStatus.NoChanges;
+        private DatabaseChangeStatus _databaseStatus = DatabaseChangeStatus.Completed;
 
         private Dictionary<Guid, int> _customsectionindexcache = new Dictionary<Guid, int>();
         private Dictionary<Guid, int> _variablesectionindexcache = new Dictionary<Guid, int>();
@@ -377,7 +377,7 @@ namespace GalreTia.Gateway.Client.Delphi
             {
                 otherinfo.Add(new Message.Chapter.Paragraph<string>()
                 {
-                    Key = Message.Chapter.ParagraphKey.AdditionalInformation,
+                    Key = Message.Chapter.ParagraphKey.Other,
                     OtherKey = (i + 1).ToString(),
                     Content = args[i]
                 });
@@ -522,7 +522,7 @@ namespace GalreTia.Gateway.Client.Delphi
             switch (m.Title)
             {
                 // panel with progress
-                case Message.Header.SyncProgressUpdate:
+                case Message.Header.NotifyDatabaseIsChanging:
                     int progress;
                     // The percentage comes out as an integer from 0 to 100. LoadingStatus receives
                     // that whole number rather than a fraction.
@@ -531,7 +531,7 @@ namespace GalreTia.Gateway.Client.Delphi
                     break;
 
                 // model has changed -> need to ask to download it
-                case Message.Header.Updated:
+                case Message.Header.ExchangeRequest:
                     // If the message carries several ID paragraphs, the last one wins. If it
                     // carries none, the ID stays Guid.Empty and the host is not told.
                     Guid id = Guid.Empty;
@@ -542,15 +542,15 @@ namespace GalreTia.Gateway.Client.Delphi
                         {
                             // Only the RelevantOnes chapter is read. IDs and information in any
                             // other chapter are ignored.
-                            case Message.Chapter.Category.RelevantOnes:
+                            case Message.Chapter.Category.ImportAction:
                                 foreach (Message.Chapter.IParagraph p in c.Paragraphs)
                                 {
                                     switch (p.Key)
                                     {
-                                        case Message.Chapter.ParagraphKey.ID:
+                                        case Message.Chapter.ParagraphKey.PackageID:
                                             id = (Guid)p.Value;
                                             break;
-                                        case Message.Chapter.ParagraphKey.AdditionalInformation:
+                                        case Message.Chapter.ParagraphKey.Other:
                                             // Only string values are collected, in the order they
                                             // appear. Paragraphs with other value types are
                                             // skipped.
@@ -568,7 +568,7 @@ namespace GalreTia.Gateway.Client.Delphi
                     break;
 
                 // the gateway database changed!
-                case Message.Header.SyncStatusUpdate:
+                case Message.Header.NotifyDatabaseStatusChanged:
                     DatabaseChangeStatus status;
                     MessageTools.TryGetDatabaseStatus(m, out status);
                     // The status is set only when the message has exactly one chapter containing
@@ -1928,7 +1928,7 @@ namespace GalreTia.Gateway.Client.Delphi
                 {
                     // With onlyVisible set, only project sections whose DatabaseStatus is None are
                     // kept. With it cleared, every project section is kept.
-                    if (!onlyVisible || ParametricSectionDatabase.Items[i].Overview.DatabaseStatus == DatabaseStatus.None)
+                    if (!onlyVisible || ParametricSectionDatabase.Items[i].Overview.DatabaseStatus == DatabaseStatus.Visible)
                     {
                         l.Add(ParametricSectionDatabase.Items[i].Overview.ID);
                     }
@@ -1940,7 +1940,7 @@ namespace GalreTia.Gateway.Client.Delphi
             {
                 if (GetInLocation(CustomSectionDatabase.Items[i].Overview, ItemLocation.Project))
                 {
-                    if (!onlyVisible || CustomSectionDatabase.Items[i].Overview.DatabaseStatus == DatabaseStatus.None)
+                    if (!onlyVisible || CustomSectionDatabase.Items[i].Overview.DatabaseStatus == DatabaseStatus.Visible)
                     {
                         l.Add(CustomSectionDatabase.Items[i].Overview.ID);
                     }
@@ -1952,7 +1952,7 @@ namespace GalreTia.Gateway.Client.Delphi
             {
                 if (GetInLocation(VariableSectionDatabase.Items[i].Overview, ItemLocation.Project))
                 {
-                    if (!onlyVisible || VariableSectionDatabase.Items[i].Overview.DatabaseStatus == DatabaseStatus.None)
+                    if (!onlyVisible || VariableSectionDatabase.Items[i].Overview.DatabaseStatus == DatabaseStatus.Visible)
                     {
                         l.Add(VariableSectionDatabase.Items[i].Overview.ID);
                     }

@@ -11,7 +11,7 @@ namespace GalreTia.Gateway.Client
     /// Provides anchor bolts from the gateway database. Database items are never removed; retiring
     /// one marks it Obsolete and saves it again, so every read below filters Obsolete out.
     /// </summary>
-    public class AnchorBoltDataProvider : IDataProvider<AnchorBoltOverviewItem, AnchorBoltItem>
+    public class AnchorBoltDataProvider : IDataProvider<AnchorBoltOverviewItem, Data.AnchorBoltItem>
     {
         /// <summary>
         /// Gets or sets the database. This is the connection with the database layer.
@@ -40,7 +40,7 @@ namespace GalreTia.Gateway.Client
                 {
                     // Obsolete rows still come back from the database and are kept out of the
                     // overview here.
-                    if (d.Status != DatabaseStatus.Obsolete)
+                    if (d.Status != DatabaseStatus.Removed)
                     {
                         item = new AnchorBoltOverviewItem()
                         {
@@ -78,12 +78,12 @@ namespace GalreTia.Gateway.Client
         {
             // This overload throws while the database is still updating, so that case never
             // reaches the null checks below.
-            AnchorBoltItem dataitem = GetDatabaseItemData(ID);
+            Data.AnchorBoltItem dataitem = GetDatabaseItemData(ID);
             if (dataitem != null)
             {
                 // An item found but marked Obsolete is reported as absent, the same as a missing
                 // one.
-                if (dataitem.Definition.Status != DatabaseStatus.Obsolete)
+                if (dataitem.Definition.Status != DatabaseStatus.Removed)
                 {
                     AnchorBoltOverviewItem result = new AnchorBoltOverviewItem()
                     {
@@ -113,20 +113,20 @@ namespace GalreTia.Gateway.Client
         /// Gets the program items.  This includes standard items that are added to the program.
         /// </summary>
         /// <returns></returns>
-        public List<AnchorBoltItem> GetProgramItemDatas()
+        public List<Data.AnchorBoltItem> GetProgramItemDatas()
         {
             // No program-level anchor bolts exist, so this is always empty.
-            return new List<AnchorBoltItem>();
+            return new List<Data.AnchorBoltItem>();
         }
 
         /// <summary>
         /// Gets the project items.  This represents the inital items that should be loaded in the project at start up.  The user can always remove or edit items.  This method is not used for editing.
         /// </summary>
         /// <returns></returns>
-        public List<AnchorBoltItem> GetProjectItemDatas()
+        public List<Data.AnchorBoltItem> GetProjectItemDatas()
         {
             // No project-level anchor bolts are loaded at start up, so this is always empty.
-            return new List<AnchorBoltItem>();
+            return new List<Data.AnchorBoltItem>();
         }
 
         /// <summary>
@@ -134,10 +134,10 @@ namespace GalreTia.Gateway.Client
         /// </summary>
         /// <param name="id">The identifier.</param>
         /// <returns></returns>
-        public AnchorBoltItem GetDatabaseItemData(Guid id)
+        public Data.AnchorBoltItem GetDatabaseItemData(Guid id)
         {
             DatabaseResult result;
-            AnchorBoltItem i = GetDatabaseItemData(id, out result);
+            Data.AnchorBoltItem i = GetDatabaseItemData(id, out result);
             // Only UpdateInProgress is turned into an exception; NotFound and NoDatabase both
             // return null.
             if (result == DatabaseResult.UpdateInProgress)
@@ -151,15 +151,15 @@ namespace GalreTia.Gateway.Client
         /// <param name="id">The identifier.</param>
         /// <param name="version">The master version number.</param>
         /// <returns></returns>
-        public AnchorBoltItem GetDatabaseItemData(Guid id, int version)
+        public Data.AnchorBoltItem GetDatabaseItemData(Guid id, int version)
         {
-            AnchorBoltItem result = null;
+            Data.AnchorBoltItem result = null;
             if (Database != null)
             {
                 AnchorBolt def = Database.GetAnchorBolt(id, version);
                 if (def != null)
                 {
-                    result = new AnchorBoltItem() { Definition = def };
+                    result = new Data.AnchorBoltItem() { Definition = def };
                 }
                 // A missing version only throws if the database is not yet complete; once
                 // complete, a missing version returns null.
@@ -191,7 +191,7 @@ namespace GalreTia.Gateway.Client
         /// <param name="loc">The loc.</param>
         /// <param name="itmstate">State of the itm.</param>
         /// <returns></returns>
-        public AnchorBoltOverviewItem CreateItem(AnchorBoltItem data, ItemLocation loc, ItemState itmstate)
+        public AnchorBoltOverviewItem CreateItem(Data.AnchorBoltItem data, ItemLocation loc, ItemState itmstate)
         {
             return new AnchorBoltOverviewItem()
             {
@@ -205,16 +205,16 @@ namespace GalreTia.Gateway.Client
         /// Creates the new data item.  This is a new data item with default values.
         /// </summary>
         /// <returns></returns>
-        public AnchorBoltItem CreateNewData()
+        public Data.AnchorBoltItem CreateNewData()
         {
-            return new AnchorBoltItem() { Definition = new AnchorBolt() };
+            return new Data.AnchorBoltItem() { Definition = new AnchorBolt() };
         }
 
         /// <summary>
         /// Saves the item data in database.
         /// </summary>
         /// <param name="itm">The itm.</param>
-        public void SaveItemDataInDatabase(AnchorBoltItem itm)
+        public void SaveItemDataInDatabase(Data.AnchorBoltItem itm)
         {
             if (Database != null)
             {
@@ -227,7 +227,7 @@ namespace GalreTia.Gateway.Client
         /// Saves the item data in program.
         /// </summary>
         /// <param name="itm">The itm.</param>
-        public void SaveItemDataInProgram(AnchorBoltItem itm)
+        public void SaveItemDataInProgram(Data.AnchorBoltItem itm)
         {
             //// Not supported
         }
@@ -236,7 +236,7 @@ namespace GalreTia.Gateway.Client
         /// Saves the item data in project.  Can also be used to save the current selection of the items in the project.
         /// </summary>
         /// <param name="itm">The itm.</param>
-        public void SaveItemDataInProject(AnchorBoltItem itm)
+        public void SaveItemDataInProject(Data.AnchorBoltItem itm)
         {
         }
 
@@ -244,21 +244,21 @@ namespace GalreTia.Gateway.Client
         /// Retires rather than removes: the caller's definition is changed to Obsolete in place and
         /// then saved, so the caller's object stays Obsolete afterwards.
         /// </summary>
-        public void DeleteItemDataInDatabase(AnchorBoltItem itm)
+        public void DeleteItemDataInDatabase(Data.AnchorBoltItem itm)
         {
             if (Database != null)
             {
-                itm.Definition.Status = DatabaseStatus.Obsolete;
+                itm.Definition.Status = DatabaseStatus.Removed;
                 Database.SaveAnchorBolt(itm.Definition);
             }
         }
 
-        public void DeleteItemDataInProgram(AnchorBoltItem itm)
+        public void DeleteItemDataInProgram(Data.AnchorBoltItem itm)
         {
             //// Not supported
         }
 
-        public void DeleteItemDataInProject(AnchorBoltItem itm)
+        public void DeleteItemDataInProject(Data.AnchorBoltItem itm)
         {
         }
 
@@ -268,18 +268,18 @@ namespace GalreTia.Gateway.Client
         /// <param name="id">The identifier.</param>
         /// <param name="result">The result.</param>
         /// <returns></returns>
-        public AnchorBoltItem GetDatabaseItemData(Guid id, out DatabaseResult result)
+        public Data.AnchorBoltItem GetDatabaseItemData(Guid id, out DatabaseResult result)
         {
             // NotFound is the default; it stays when the item is absent and the database is
             // complete.
             result = DatabaseResult.NotFound;
-            AnchorBoltItem data = null;
+            Data.AnchorBoltItem data = null;
             if (Database != null)
             {
                 AnchorBolt itm = Database.GetAnchorBolt(id);
                 if (itm != null)
                 {
-                    data = new AnchorBoltItem()
+                    data = new Data.AnchorBoltItem()
                     {
                         Definition = itm
                     };
@@ -296,7 +296,7 @@ namespace GalreTia.Gateway.Client
         /// <para>If not implemented, an empty class can be provided.</para>
         /// </summary>
         /// <param name="itm">The itm list.</param>
-        public void SaveItemDataInDatabase(List<AnchorBoltItem> itm)
+        public void SaveItemDataInDatabase(List<Data.AnchorBoltItem> itm)
         {
             if (Database != null)
             {

@@ -1070,7 +1070,7 @@ namespace GalreTia.Gateway.Client
                 if (wasexternal)
                     ExternalDatabaseUpdates.Remove(id);
 
-                if (ret.Definition.Status == DatabaseStatus.Deleted)
+                if (ret.Definition.Status == DatabaseStatus.Removed)
                 {
                     // An item deleted centrally is dropped at once if it is not used anywhere. If
                     // it lives only in the database, a first unforced pass records it as pending,
@@ -1177,7 +1177,7 @@ namespace GalreTia.Gateway.Client
                 {
                     // Status is set before the comparison, so it is part of the content compared
                     // with the database copy.
-                    itm.Model.CurrentState.Item.Definition.Status = DatabaseStatus.Aktive;
+                    itm.Model.CurrentState.Item.Definition.Status = DatabaseStatus.Visible;
 
                     bool changed = true;
 
@@ -1250,7 +1250,7 @@ namespace GalreTia.Gateway.Client
 
                 foreach (var i in itm)
                 {
-                    i.Model.CurrentState.Item.Definition.Status = DatabaseStatus.Aktive;
+                    i.Model.CurrentState.Item.Definition.Status = DatabaseStatus.Visible;
 
                     //check for changes
 

@@ -11,7 +11,7 @@ namespace GalreTia.Gateway.Client
     /// Provides bolts from the gateway database. Database items are never removed; retiring one
     /// marks it Obsolete and saves it again, so every read below filters Obsolete out.
     /// </summary>
-    public class BoltDataProvider : IDataProvider<BoltOverviewItem, BoltItem>
+    public class BoltDataProvider : IDataProvider<BoltOverviewItem, Data.BoltItem>
     {
         /// <summary>
         /// Gets or sets the database. This is the connection with the database layer.
@@ -39,7 +39,7 @@ namespace GalreTia.Gateway.Client
                 {
                     // Obsolete rows still come back from the database and are kept out of the
                     // overview here.
-                    if (d.Status != DatabaseStatus.Obsolete)
+                    if (d.Status != DatabaseStatus.Removed)
                     {
                         item = new BoltOverviewItem()
                         {
@@ -77,12 +77,12 @@ namespace GalreTia.Gateway.Client
         {
             // This overload throws while the database is still updating, so that case never
             // reaches the null checks below.
-            BoltItem dataitem = GetDatabaseItemData(ID);
+            Data.BoltItem dataitem = GetDatabaseItemData(ID);
             if (dataitem != null)
             {
                 // An item found but marked Obsolete is reported as absent, the same as a missing
                 // one.
-                if (dataitem.Definition.Status != DatabaseStatus.Obsolete)
+                if (dataitem.Definition.Status != DatabaseStatus.Removed)
                 {
                     BoltOverviewItem result = new BoltOverviewItem()
                     {
@@ -110,20 +110,20 @@ namespace GalreTia.Gateway.Client
         /// Gets the program items.  This includes standard items that are added to the program.
         /// </summary>
         /// <returns></returns>
-        public List<BoltItem> GetProgramItemDatas()
+        public List<Data.BoltItem> GetProgramItemDatas()
         {
             // No program-level bolts exist, so this is always empty.
-            return new List<BoltItem>();
+            return new List<Data.BoltItem>();
         }
 
         /// <summary>
         /// Gets the project items.  This represents the inital items that should be loaded in the project at start up.  The user can always remove or edit items.  This method is not used for editing.
         /// </summary>
         /// <returns></returns>
-        public List<BoltItem> GetProjectItemDatas()
+        public List<Data.BoltItem> GetProjectItemDatas()
         {
             // No project-level bolts are loaded at start up, so this is always empty.
-            return new List<BoltItem>();
+            return new List<Data.BoltItem>();
         }
 
         /// <summary>
@@ -131,10 +131,10 @@ namespace GalreTia.Gateway.Client
         /// </summary>
         /// <param name="id">The identifier.</param>
         /// <returns></returns>
-        public BoltItem GetDatabaseItemData(Guid id)
+        public Data.BoltItem GetDatabaseItemData(Guid id)
         {
             DatabaseResult result;
-            BoltItem i = GetDatabaseItemData(id, out result);
+            Data.BoltItem i = GetDatabaseItemData(id, out result);
             // Only UpdateInProgress is turned into an exception; NotFound and NoDatabase both
             // return null.
             if (result == DatabaseResult.UpdateInProgress)
@@ -148,15 +148,15 @@ namespace GalreTia.Gateway.Client
         /// <param name="id">The identifier.</param>
         /// <param name="version">The master version number.</param>
         /// <returns></returns>
-        public BoltItem GetDatabaseItemData(Guid id, int version)
+        public Data.BoltItem GetDatabaseItemData(Guid id, int version)
         {
-            BoltItem result = null;
+            Data.BoltItem result = null;
             if (Database != null)
             {
                 Bolt def = Database.GetBolt(id, version);
                 if (def != null)
                 {
-                    result = new BoltItem() { Definition = def };
+                    result = new Data.BoltItem() { Definition = def };
                 }
                 // A missing version only throws if the database is not yet complete; once
                 // complete, a missing version returns null.
@@ -188,7 +188,7 @@ namespace GalreTia.Gateway.Client
         /// <param name="loc">The loc.</param>
         /// <param name="itmstate">State of the itm.</param>
         /// <returns></returns>
-        public BoltOverviewItem CreateItem(BoltItem data, ItemLocation loc, ItemState itmstate)
+        public BoltOverviewItem CreateItem(Data.BoltItem data, ItemLocation loc, ItemState itmstate)
         {
             return new BoltOverviewItem()
             {
@@ -202,16 +202,16 @@ namespace GalreTia.Gateway.Client
         /// Creates the new data item.  This is a new data item with default values.
         /// </summary>
         /// <returns></returns>
-        public BoltItem CreateNewData()
+        public Data.BoltItem CreateNewData()
         {
-            return new BoltItem() { Definition = new Bolt() };
+            return new Data.BoltItem() { Definition = new Bolt() };
         }
 
         /// <summary>
         /// Saves the item data in database.
         /// </summary>
         /// <param name="itm">The itm.</param>
-        public void SaveItemDataInDatabase(BoltItem itm)
+        public void SaveItemDataInDatabase(Data.BoltItem itm)
         {
             if (Database != null)
             {
@@ -224,7 +224,7 @@ namespace GalreTia.Gateway.Client
         /// Saves the item data in program.
         /// </summary>
         /// <param name="itm">The itm.</param>
-        public void SaveItemDataInProgram(BoltItem itm)
+        public void SaveItemDataInProgram(Data.BoltItem itm)
         {
             //// Not supported
         }
@@ -233,7 +233,7 @@ namespace GalreTia.Gateway.Client
         /// Saves the item data in project.  Can also be used to save the current selection of the items in the project.
         /// </summary>
         /// <param name="itm">The itm.</param>
-        public void SaveItemDataInProject(BoltItem itm)
+        public void SaveItemDataInProject(Data.BoltItem itm)
         {
         }
 
@@ -241,21 +241,21 @@ namespace GalreTia.Gateway.Client
         /// Retires rather than removes: the caller's definition is changed to Obsolete in place and
         /// then saved.
         /// </summary>
-        public void DeleteItemDataInDatabase(BoltItem itm)
+        public void DeleteItemDataInDatabase(Data.BoltItem itm)
         {
             if (Database != null)
             {
-                itm.Definition.Status = DatabaseStatus.Obsolete;
+                itm.Definition.Status = DatabaseStatus.Removed;
                 Database.SaveBolt(itm.Definition);
             }
         }
 
-        public void DeleteItemDataInProgram(BoltItem itm)
+        public void DeleteItemDataInProgram(Data.BoltItem itm)
         {
             //// Not supported
         }
 
-        public void DeleteItemDataInProject(BoltItem itm)
+        public void DeleteItemDataInProject(Data.BoltItem itm)
         {
         }
 
@@ -265,18 +265,18 @@ namespace GalreTia.Gateway.Client
         /// <param name="id">The identifier.</param>
         /// <param name="result">The result.</param>
         /// <returns></returns>
-        public BoltItem GetDatabaseItemData(Guid id, out DatabaseResult result)
+        public Data.BoltItem GetDatabaseItemData(Guid id, out DatabaseResult result)
         {
             // NotFound is the default; it stays when the item is absent and the database is
             // complete.
             result = DatabaseResult.NotFound;
-            BoltItem data = null;
+            Data.BoltItem data = null;
             if (Database != null)
             {
                 Bolt itm = Database.GetBolt(id);
                 if (itm != null)
                 {
-                    data = new BoltItem()
+                    data = new Data.BoltItem()
                     {
                         Definition = itm
                     };
@@ -293,7 +293,7 @@ namespace GalreTia.Gateway.Client
         /// <para>If not implemented, an empty class can be provided.</para>
         /// </summary>
         /// <param name="itm">The itm list.</param>
-        public void SaveItemDataInDatabase(List<BoltItem> itm)
+        public void SaveItemDataInDatabase(List<Data.BoltItem> itm)
         {
             if (Database != null)
             {

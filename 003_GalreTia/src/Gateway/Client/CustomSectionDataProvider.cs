@@ -12,7 +12,7 @@ namespace GalreTia.Gateway.Client
     /// Provides custom cross-sections. Unlike bolts, each item carries section properties beside
     /// its definition, and both travel together on every save.
     /// </summary>
-    public class CustomSectionDataProvider : IDataProvider<CustomSectionOverviewItem, CustomSectionItem>
+    public class CustomSectionDataProvider : IDataProvider<CustomSectionOverviewItem, Data.CustomSectionItem>
     {
         /// <summary>
         /// Gets or sets the database. This is the connection with the database layer.
@@ -40,7 +40,7 @@ namespace GalreTia.Gateway.Client
                 {
                     // Obsolete rows still come back from the database and are kept out of the
                     // overview here.
-                    if (d.Status != DatabaseStatus.Obsolete)
+                    if (d.Status != DatabaseStatus.Removed)
                     {
                         item = new CustomSectionOverviewItem()
                         {
@@ -78,12 +78,12 @@ namespace GalreTia.Gateway.Client
         {
             // This overload throws while the database is still updating, so that case never
             // reaches the null checks below.
-            CustomSectionItem dataitem = GetDatabaseItemData(ID);
+            Data.CustomSectionItem dataitem = GetDatabaseItemData(ID);
             if (dataitem != null)
             {
                 // An item found but marked Obsolete is reported as absent, the same as a missing
                 // one.
-                if (dataitem.Definition.Status != DatabaseStatus.Obsolete)
+                if (dataitem.Definition.Status != DatabaseStatus.Removed)
                 {
                     CustomSectionOverviewItem result = new CustomSectionOverviewItem()
                     {
@@ -111,20 +111,20 @@ namespace GalreTia.Gateway.Client
         /// Gets the program items.  This includes standard items that are added to the program.
         /// </summary>
         /// <returns></returns>
-        public List<CustomSectionItem> GetProgramItemDatas()
+        public List<Data.CustomSectionItem> GetProgramItemDatas()
         {
             // No program-level sections exist, so this is always empty.
-            return new List<CustomSectionItem>();
+            return new List<Data.CustomSectionItem>();
         }
 
         /// <summary>
         /// Gets the project items.  This represents the inital items that should be loaded in the project at start up.  The user can always remove or edit items.  This method is not used for editing.
         /// </summary>
         /// <returns></returns>
-        public List<CustomSectionItem> GetProjectItemDatas()
+        public List<Data.CustomSectionItem> GetProjectItemDatas()
         {
             // No project-level sections are loaded at start up, so this is always empty.
-            return new List<CustomSectionItem>();
+            return new List<Data.CustomSectionItem>();
         }
 
         /// <summary>
@@ -132,10 +132,10 @@ namespace GalreTia.Gateway.Client
         /// </summary>
         /// <param name="id">The identifier.</param>
         /// <returns></returns>
-        public CustomSectionItem GetDatabaseItemData(Guid id)
+        public Data.CustomSectionItem GetDatabaseItemData(Guid id)
         {
             DatabaseResult result;
-            CustomSectionItem i = GetDatabaseItemData(id, out result);
+            Data.CustomSectionItem i = GetDatabaseItemData(id, out result);
             // Only UpdateInProgress is turned into an exception; NotFound and NoDatabase both
             // return null.
             if (result == DatabaseResult.UpdateInProgress)
@@ -149,9 +149,9 @@ namespace GalreTia.Gateway.Client
         /// <param name="id">The identifier.</param>
         /// <param name="version">The master version number.</param>
         /// <returns></returns>
-        public CustomSectionItem GetDatabaseItemData(Guid id, int version)
+        public Data.CustomSectionItem GetDatabaseItemData(Guid id, int version)
         {
-            CustomSectionItem result = null;
+            Data.CustomSectionItem result = null;
             if (Database != null)
             {
                 // The database returns the whole item, definition and properties, for the
@@ -187,7 +187,7 @@ namespace GalreTia.Gateway.Client
         /// <param name="loc">The loc.</param>
         /// <param name="itmstate">State of the itm.</param>
         /// <returns></returns>
-        public CustomSectionOverviewItem CreateItem(CustomSectionItem data, ItemLocation loc, ItemState itmstate)
+        public CustomSectionOverviewItem CreateItem(Data.CustomSectionItem data, ItemLocation loc, ItemState itmstate)
         {
             return new CustomSectionOverviewItem()
             {
@@ -201,10 +201,10 @@ namespace GalreTia.Gateway.Client
         /// Creates the new data item.  This is a new data item with default values.
         /// </summary>
         /// <returns></returns>
-        public CustomSectionItem CreateNewData()
+        public Data.CustomSectionItem CreateNewData()
         {
             // Properties are created as well, so a new section is saved with both parts present.
-            return new CustomSectionItem() 
+            return new Data.CustomSectionItem() 
             { 
                 Definition = new CustomSection(), 
                 Properties = new SectionProperties() 
@@ -215,7 +215,7 @@ namespace GalreTia.Gateway.Client
         /// Saves the item data in database.
         /// </summary>
         /// <param name="itm">The itm.</param>
-        public void SaveItemDataInDatabase(CustomSectionItem itm)
+        public void SaveItemDataInDatabase(Data.CustomSectionItem itm)
         {
             if (Database != null)
             {
@@ -228,7 +228,7 @@ namespace GalreTia.Gateway.Client
         /// Saves the item data in program.
         /// </summary>
         /// <param name="itm">The itm.</param>
-        public void SaveItemDataInProgram(CustomSectionItem itm)
+        public void SaveItemDataInProgram(Data.CustomSectionItem itm)
         {
             //// Not supported
         }
@@ -237,7 +237,7 @@ namespace GalreTia.Gateway.Client
         /// Saves the item data in project.  Can also be used to save the current selection of the items in the project.
         /// </summary>
         /// <param name="itm">The itm.</param>
-        public void SaveItemDataInProject(CustomSectionItem itm)
+        public void SaveItemDataInProject(Data.CustomSectionItem itm)
         {
         }
 
@@ -245,21 +245,21 @@ namespace GalreTia.Gateway.Client
         /// Retires rather than removes: the caller's definition is changed to Obsolete in place and
         /// saved with its properties.
         /// </summary>
-        public void DeleteItemDataInDatabase(CustomSectionItem itm)
+        public void DeleteItemDataInDatabase(Data.CustomSectionItem itm)
         {
             if (Database != null)
             {
-                itm.Definition.Status = DatabaseStatus.Obsolete;
+                itm.Definition.Status = DatabaseStatus.Removed;
                 Database.SaveCustomSection(itm.Definition, itm.Properties);
             }
         }
 
-        public void DeleteItemDataInProgram(CustomSectionItem itm)
+        public void DeleteItemDataInProgram(Data.CustomSectionItem itm)
         {
             //// Not supported
         }
 
-        public void DeleteItemDataInProject(CustomSectionItem itm)
+        public void DeleteItemDataInProject(Data.CustomSectionItem itm)
         {
         }
 
@@ -269,12 +269,12 @@ namespace GalreTia.Gateway.Client
         /// <param name="id">The identifier.</param>
         /// <param name="result">The result.</param>
         /// <returns></returns>
-        public CustomSectionItem GetDatabaseItemData(Guid id, out DatabaseResult result)
+        public Data.CustomSectionItem GetDatabaseItemData(Guid id, out DatabaseResult result)
         {
             // NotFound is the default; it stays when the section is absent and the database is
             // complete.
             result = DatabaseResult.NotFound;
-            CustomSectionItem data = null;
+            Data.CustomSectionItem data = null;
             if (Database != null)
             {
                 CustomSection itm = Database.GetCustomSection(id);
@@ -283,7 +283,7 @@ namespace GalreTia.Gateway.Client
                     // Properties are read in a second call only once the section exists; they may
                     // still be null.
                     SectionProperties prop = Database.GetSectionProperties(id);
-                    data = new CustomSectionItem()
+                    data = new Data.CustomSectionItem()
                     {
                         Definition = itm,
                         Properties = prop == null ? null : prop
@@ -301,7 +301,7 @@ namespace GalreTia.Gateway.Client
         /// <para>If not implemented, an empty class can be provided.</para>
         /// </summary>
         /// <param name="itm">The itm list.</param>
-        public void SaveItemDataInDatabase(List<CustomSectionItem> itm)
+        public void SaveItemDataInDatabase(List<Data.CustomSectionItem> itm)
         {
             if (Database != null)
             {

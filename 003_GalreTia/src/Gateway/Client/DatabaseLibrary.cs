@@ -464,7 +464,7 @@ namespace GalreTia.Gateway.Client
                 }
 
                 // DatabaseStatus vs. Location
-                if (ovm.DatabaseStatus != DatabaseStatus.Unknown)
+                if (ovm.DatabaseStatus != DatabaseStatus.Visible)
                 {
                     ovm.Location &= ~ItemLocation.Database;
 

@@ -239,7 +239,7 @@ namespace GalreTia.Gateway.Client
                 {
                     if (_dbengine != null)
                     {
-                        item.Definition.Status = DatabaseStatus.Invalidated;
+                        item.Definition.Status = DatabaseStatus.Removed;
                         _dbengine.SavePlateSection(item.Definition);
                     }
                 },

@@ -202,7 +202,7 @@ namespace GalreTia.Gateway.Client
             #endregion
 
             #region TechnicalFields
-            Func<int, Data.MaterialItem> _getversion;
+            System.Func<int, Data.MaterialItem> _getversion;
             bool _undoredoactive;
             #endregion
             #endregion
@@ -254,7 +254,7 @@ namespace GalreTia.Gateway.Client
                         Data.MaterialItem item = _getversion(_selversion);
                         DataProvider dp = new DataProvider();
                         dp.Item = item;
-                        dp.Location = GalreTia.Gateway.Client.Data.ItemLocation.Database;
+                        dp.Location = ItemLocation.Database;
                         _oldversioncontainer.Data = dp;
                         return _oldversioncontainer;
                     }
@@ -376,7 +376,7 @@ namespace GalreTia.Gateway.Client
             /// </summary>
             /// <param name="overview"></param>
             /// <param name="getversion"></param>
-            public EditModel(MaterialOverviewItem overview, Func<int, Data.MaterialItem> getversion)
+            public EditModel(MaterialOverviewItem overview, System.Func<int, Data.MaterialItem> getversion)
             {
                 Errors = new ObservableCollection<Error>();
 
@@ -1998,7 +1998,7 @@ namespace GalreTia.Gateway.Client
                 // A deleted server record removes the item only when nothing but the database held
                 // it; items also in program or project keep their place and just lose the Database
                 // flag.
-                if (mi.Definition.Status == GalreTia.UBSM.General.DatabaseStatus.deleted)
+                if (mi.Definition.Status == GalreTia.UBSM.General.DatabaseStatus.Removed)
                 {
                     if (Items[index].Overview.Location == ItemLocation.Unused)
                         Items.RemoveAt(index);

@@ -12,7 +12,7 @@ namespace GalreTia.Gateway.Client
     /// Reads, saves and soft-deletes materials in the shared database. Every database call is
     /// skipped when Database is null, so the provider is inert until one is assigned.
     /// </summary>
-    public class MaterialDataProvider : IDataProvider<MaterialOverviewItem, MaterialItem>
+    public class MaterialDataProvider : IDataProvider<MaterialOverviewItem, Data.MaterialItem>
     {
         public Database Database { get; set; }
 
@@ -35,7 +35,7 @@ namespace GalreTia.Gateway.Client
                 {
                     // Deleted materials stay stored and are only hidden here, because deletion
                     // just sets the status.
-                    if (m.Status != DatabaseStatus.Deleted)
+                    if (m.Status != DatabaseStatus.Removed)
                     {
                         MaterialOverviewItem n = new MaterialOverviewItem() { Location = ItemLocation.Database, State = ItemState.Existing, Data = new MaterialDefinition() { Definition = m } };
                         baseitems.Add(n);
@@ -64,11 +64,11 @@ namespace GalreTia.Gateway.Client
         /// </summary>
         public MaterialOverviewItem GetDatabaseItem(Guid ID)
         {
-            MaterialItem itemdata = this.GetDatabaseItemData(ID);
+            Data.MaterialItem itemdata = this.GetDatabaseItemData(ID);
 
             if (itemdata != null)
             {
-                if (itemdata.Definition.Status != DatabaseStatus.Deleted)
+                if (itemdata.Definition.Status != DatabaseStatus.Removed)
                 {
                     var item = new MaterialOverviewItem
                     {
@@ -94,24 +94,24 @@ namespace GalreTia.Gateway.Client
             return null;
         }
 
-        public List<MaterialItem> GetProgramItemDatas()
+        public List<Data.MaterialItem> GetProgramItemDatas()
         {
-            return new List<MaterialItem>();
+            return new List<Data.MaterialItem>();
         }
 
-        public List<MaterialItem> GetProjectItemDatas()
+        public List<Data.MaterialItem> GetProjectItemDatas()
         {
-            return new List<MaterialItem>();
+            return new List<Data.MaterialItem>();
         }
 
         /// <summary>
         /// Turns UpdateInProgress into an exception, so a null return means either not found or no
         /// database.
         /// </summary>
-        public MaterialItem GetDatabaseItemData(Guid id)
+        public Data.MaterialItem GetDatabaseItemData(Guid id)
         {
             DatabaseResult result;
-            MaterialItem data = this.GetDatabaseItemData(id, out result);
+            Data.MaterialItem data = this.GetDatabaseItemData(id, out result);
             if (result == DatabaseResult.UpdateInProgress)
             {
                 throw new Exception("Data currently not found on Gateway: Gateway database is updating");
@@ -126,9 +126,9 @@ namespace GalreTia.Gateway.Client
         /// Fetches one specific version. A miss throws only while the database is incomplete;
         /// otherwise the result is null.
         /// </summary>
-        public MaterialItem GetDatabaseItemData(Guid id, int version)
+        public Data.MaterialItem GetDatabaseItemData(Guid id, int version)
         {
-            MaterialItem data = null;
+            Data.MaterialItem data = null;
 
             if (this.Database != null)
             {
@@ -159,7 +159,7 @@ namespace GalreTia.Gateway.Client
         /// Clones the definition, so editing the new overview item leaves the caller's data
         /// unchanged.
         /// </summary>
-        public MaterialOverviewItem CreateItem(MaterialItem data, ItemLocation loc, ItemState itmstate)
+        public MaterialOverviewItem CreateItem(Data.MaterialItem data, ItemLocation loc, ItemState itmstate)
         {
             return new MaterialOverviewItem
             {
@@ -173,20 +173,20 @@ namespace GalreTia.Gateway.Client
         /// Properties are created together with the definition because the material save calls pass
         /// both.
         /// </summary>
-        public MaterialItem CreateNewData()
+        public Data.MaterialItem CreateNewData()
         {
-            MaterialItem itmData = new MaterialItem();
+            Data.MaterialItem itmData = new Data.MaterialItem();
             itmData.Definition = new Material();
             itmData.Properties = new UBSM.Analysis.MaterialProperties();
             return itmData;
         }
 
-        public bool TryResolveContentClash(MaterialItem referencedata, MaterialItem newdata, out MaterialItem proposedresolution)
+        public bool TryResolveContentClash(Data.MaterialItem referencedata, Data.MaterialItem newdata, out Data.MaterialItem proposedresolution)
         {
             throw new NotImplementedException();
         }
 
-        public void SaveItemDataInDatabase(MaterialItem itm)
+        public void SaveItemDataInDatabase(Data.MaterialItem itm)
         {
             if (this.Database != null)
             {
@@ -194,11 +194,11 @@ namespace GalreTia.Gateway.Client
             }
         }
 
-        public void SaveItemDataInProgram(MaterialItem itm)
+        public void SaveItemDataInProgram(Data.MaterialItem itm)
         {
         }
 
-        public void SaveItemDataInProject(MaterialItem itm)
+        public void SaveItemDataInProject(Data.MaterialItem itm)
         {
         }
 
@@ -207,20 +207,20 @@ namespace GalreTia.Gateway.Client
         /// so the record and its history remain. The caller's item is modified even if the save
         /// fails.
         /// </summary>
-        public void DeleteItemDataInDatabase(MaterialItem itm)
+        public void DeleteItemDataInDatabase(Data.MaterialItem itm)
         {
             if (this.Database != null)
             {
-                itm.Definition.Status = DatabaseStatus.Deleted;
+                itm.Definition.Status = DatabaseStatus.Removed;
                 this.Database.SaveMaterial(itm.Definition, itm.Properties);
             }
         }
 
-        public void DeleteItemDataInProgram(MaterialItem itm)
+        public void DeleteItemDataInProgram(Data.MaterialItem itm)
         {
         }
 
-        public void DeleteItemDataInProject(MaterialItem itm)
+        public void DeleteItemDataInProject(Data.MaterialItem itm)
         {
         }
 
@@ -229,10 +229,10 @@ namespace GalreTia.Gateway.Client
         /// UpdateInProgress only while IsDatabaseComplete is false, so the same id may turn up
         /// later.
         /// </summary>
-        public MaterialItem GetDatabaseItemData(Guid id, out DatabaseResult result)
+        public Data.MaterialItem GetDatabaseItemData(Guid id, out DatabaseResult result)
         {
             result = DatabaseResult.NotFound;
-            MaterialItem itm = null;
+            Data.MaterialItem itm = null;
 
             if (this.Database != null)
             {
@@ -242,7 +242,7 @@ namespace GalreTia.Gateway.Client
                     // Properties are looked up only after the definition is found, and may be null
                     // in the returned item.
                     UBSM.Analysis.MaterialProperties matprop = this.Database.GetMaterialProperties(id);
-                    itm = new MaterialItem { Definition = mat, Properties = matprop == null ? null : matprop };
+                    itm = new Data.MaterialItem { Definition = mat, Properties = matprop == null ? null : matprop };
                     result = DatabaseResult.Success;
                 }
                 else
@@ -265,13 +265,13 @@ namespace GalreTia.Gateway.Client
         /// Builds two parallel lists, so the properties at index i belong to the material at index
         /// i.
         /// </summary>
-        public void SaveItemDataInDatabase(List<MaterialItem> itmList)
+        public void SaveItemDataInDatabase(List<Data.MaterialItem> itmList)
         {
             if (this.Database != null)
             {
                 List<Material> matList = new List<Material>();
                 List<UBSM.Analysis.MaterialProperties> propList = new List<UBSM.Analysis.MaterialProperties>();
-                foreach (MaterialItem itm in itmList)
+                foreach (Data.MaterialItem itm in itmList)
                 {
                     matList.Add(itm.Definition);
                     propList.Add(itm.Properties);
@@ -284,13 +284,13 @@ namespace GalreTia.Gateway.Client
         /// <summary>
         /// This writes to the database, exactly as SaveItemDataInDatabase does.
         /// </summary>
-        public void SaveItemDataInProgram(List<MaterialItem> itm)
+        public void SaveItemDataInProgram(List<Data.MaterialItem> itm)
         {
             if (this.Database != null)
             {
                 List<Material> matList = new List<Material>();
                 List<UBSM.Analysis.MaterialProperties> propList = new List<UBSM.Analysis.MaterialProperties>();
-                foreach (MaterialItem beam in itm)
+                foreach (Data.MaterialItem beam in itm)
                 {
                     matList.Add(beam.Definition);
                     propList.Add(beam.Properties);
@@ -300,7 +300,7 @@ namespace GalreTia.Gateway.Client
             }
         }
 
-        public void SaveItemDataInProject(List<MaterialItem> itm)
+        public void SaveItemDataInProject(List<Data.MaterialItem> itm)
         {
             throw new NotImplementedException();
         }

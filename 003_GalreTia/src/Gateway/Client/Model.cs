@@ -353,9 +353,9 @@ namespace GalreTia.Gateway.Client {
       var importplatform = ConvertPlatform (ClientInformation.HostType);
       var exportplatform = ConvertPlatform (hosttype);
 
-      var m = GalreTia.Gateway.Client.Data.MessageTools.CreateExchangeRequest (ClientInformation.ID, ClientInformation.HostType, Guid.Empty, hosttype, targetuser);
-      GalreTia.Gateway.Client.Data.MessageTools.SetImportPlugin (m, importplatform, parameters, true);
-      GalreTia.Gateway.Client.Data.MessageTools.SetExportPlugin (m, exportplatform);
+      var m = MessageTools.CreateExchangeRequest (ClientInformation.ID, ClientInformation.HostType, Guid.Empty, hosttype, targetuser);
+      MessageTools.SetImportPlugin (m, importplatform, parameters, true);
+      MessageTools.SetExportPlugin (m, exportplatform);
 
       ExchangeService.UploadFile (m, file);
     }
@@ -585,7 +585,7 @@ namespace GalreTia.Gateway.Client {
           if (MessageTools.TryGetDatabaseStatus (m, out n)) {
             DatabaseService.DatabaseStatus = n;
             // Loaded only in the DatabaseReady status; any other status clears the flag.
-            IsDatabaseLoaded = ( n == DatabaseChangeStatus.DatabaseReady );
+            IsDatabaseLoaded = ( n == DatabaseChangeStatus.Completed );
           }
 
           break;

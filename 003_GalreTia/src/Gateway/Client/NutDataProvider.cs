@@ -12,7 +12,7 @@ namespace GalreTia.Gateway.Client
     /// Reads, saves and soft-deletes nuts in the shared database. Nuts have no separate properties,
     /// so only the definition is read and written.
     /// </summary>
-    public class NutDataProvider : IDataProvider<NutOverviewItem, NutItem>
+    public class NutDataProvider : IDataProvider<NutOverviewItem, Data.NutItem>
     {
         public Database Database { get; set; }
 
@@ -34,7 +34,7 @@ namespace GalreTia.Gateway.Client
                 foreach (Nut m in nuts)
                 {
                     // Deleted nuts remain stored and are filtered out here.
-                    if (m.Status != DatabaseStatus.Deleted)
+                    if (m.Status != DatabaseStatus.Removed)
                     {
                         NutOverviewItem n = new NutOverviewItem() { Location = ItemLocation.Database, State = ItemState.Existing, Data = new NutDefinition() { Definition = m } };
                         baseitems.Add(n);
@@ -61,11 +61,11 @@ namespace GalreTia.Gateway.Client
         /// </summary>
         public NutOverviewItem GetDatabaseItem(Guid ID)
         {
-            NutItem itemdata = this.GetDatabaseItemData(ID);
+            Data.NutItem itemdata = this.GetDatabaseItemData(ID);
 
             if (itemdata != null)
             {
-                if (itemdata.Definition.Status != DatabaseStatus.Deleted)
+                if (itemdata.Definition.Status != DatabaseStatus.Removed)
                 {
                     var item = new NutOverviewItem
                     {
@@ -90,24 +90,24 @@ namespace GalreTia.Gateway.Client
             return null;
         }
 
-        public List<NutItem> GetProgramItemDatas()
+        public List<Data.NutItem> GetProgramItemDatas()
         {
-            return new List<NutItem>();
+            return new List<Data.NutItem>();
         }
 
-        public List<NutItem> GetProjectItemDatas()
+        public List<Data.NutItem> GetProjectItemDatas()
         {
-            return new List<NutItem>();
+            return new List<Data.NutItem>();
         }
 
         /// <summary>
         /// Turns UpdateInProgress into an exception, so a null return means either not found or no
         /// database.
         /// </summary>
-        public NutItem GetDatabaseItemData(Guid id)
+        public Data.NutItem GetDatabaseItemData(Guid id)
         {
             DatabaseResult result;
-            NutItem data = this.GetDatabaseItemData(id, out result);
+            Data.NutItem data = this.GetDatabaseItemData(id, out result);
             if (result == DatabaseResult.UpdateInProgress)
             {
                 throw new Exception("Data currently not found on Gateway: Gateway database is updating");
@@ -122,16 +122,16 @@ namespace GalreTia.Gateway.Client
         /// Fetches one version. A miss throws only while the database is incomplete; otherwise the
         /// result is null.
         /// </summary>
-        public NutItem GetDatabaseItemData(Guid id, int version)
+        public Data.NutItem GetDatabaseItemData(Guid id, int version)
         {
-            NutItem data = null;
+            Data.NutItem data = null;
 
             if (this.Database != null)
             {
                 Nut nut = this.Database.GetNut(id, version);
                 if (nut != null)
                 {
-                    data = new NutItem { Definition = nut };
+                    data = new Data.NutItem { Definition = nut };
                 }
 
                 if (nut == null && !this.Database.IsDatabaseComplete())
@@ -156,7 +156,7 @@ namespace GalreTia.Gateway.Client
         /// <summary>
         /// Clones the definition, so later edits do not reach the caller's NutItem.
         /// </summary>
-        public NutOverviewItem CreateItem(NutItem data, ItemLocation loc, ItemState itmstate)
+        public NutOverviewItem CreateItem(Data.NutItem data, ItemLocation loc, ItemState itmstate)
         {
             return new NutOverviewItem
             {
@@ -166,21 +166,21 @@ namespace GalreTia.Gateway.Client
             };
         }
 
-        public NutItem CreateNewData()
+        public Data.NutItem CreateNewData()
         {
-            NutItem itmData = new NutItem();
+            Data.NutItem itmData = new Data.NutItem();
 
             itmData.Definition = new Nut();
 
             return itmData;
         }
 
-        public bool TryResolveContentClash(NutItem referencedata, NutItem newdata, out NutItem proposedresolution)
+        public bool TryResolveContentClash(Data.NutItem referencedata, Data.NutItem newdata, out Data.NutItem proposedresolution)
         {
             throw new NotImplementedException();
         }
 
-        public void SaveItemDataInDatabase(NutItem itm)
+        public void SaveItemDataInDatabase(Data.NutItem itm)
         {
             if (this.Database != null)
             {
@@ -188,11 +188,11 @@ namespace GalreTia.Gateway.Client
             }
         }
 
-        public void SaveItemDataInProgram(NutItem itm)
+        public void SaveItemDataInProgram(Data.NutItem itm)
         {
          }
 
-        public void SaveItemDataInProject(NutItem itm)
+        public void SaveItemDataInProject(Data.NutItem itm)
         {
         }
 
@@ -200,21 +200,21 @@ namespace GalreTia.Gateway.Client
         /// Soft delete: the status is set on the caller's object and then saved like any other
         /// change.
         /// </summary>
-        public void DeleteItemDataInDatabase(NutItem itm)
+        public void DeleteItemDataInDatabase(Data.NutItem itm)
         {
             if (this.Database != null)
             {
-                itm.Definition.Status = DatabaseStatus.Deleted;
+                itm.Definition.Status = DatabaseStatus.Removed;
 
                 this.Database.SaveNut(itm.Definition);
             }
         }
 
-        public void DeleteItemDataInProgram(NutItem itm)
+        public void DeleteItemDataInProgram(Data.NutItem itm)
         {
         }
 
-        public void DeleteItemDataInProject(NutItem itm)
+        public void DeleteItemDataInProject(Data.NutItem itm)
         {
         }
 
@@ -222,17 +222,17 @@ namespace GalreTia.Gateway.Client
         /// Sets result to Success, NotFound, UpdateInProgress or NoDatabase. A miss counts as
         /// UpdateInProgress only while the database is incomplete.
         /// </summary>
-        public NutItem GetDatabaseItemData(Guid id, out DatabaseResult result)
+        public Data.NutItem GetDatabaseItemData(Guid id, out DatabaseResult result)
         {
             result = DatabaseResult.NotFound;
-            NutItem itm = null;
+            Data.NutItem itm = null;
 
             if (this.Database != null)
             {
                 Nut nut = this.Database.GetNut(id);
                 if (nut != null)
                 {
-                    itm = new NutItem { Definition = nut };
+                    itm = new Data.NutItem { Definition = nut };
                     result = DatabaseResult.Success;
                 }
                 else
@@ -254,12 +254,12 @@ namespace GalreTia.Gateway.Client
         /// <summary>
         /// Sends all definitions in a single call, in the order of the input list.
         /// </summary>
-        public void SaveItemDataInDatabase(List<NutItem> itm)
+        public void SaveItemDataInDatabase(List<Data.NutItem> itm)
         {
             if (this.Database != null)
             {
                 List<Nut> nutlist = new List<Nut>();
-                foreach ( NutItem item in itm )
+                foreach ( Data.NutItem item in itm )
                 {
                     nutlist.Add(item.Definition);
                 }
@@ -268,12 +268,12 @@ namespace GalreTia.Gateway.Client
             }
         }
 
-        public void SaveItemDataInProgram(List<NutItem> itm)
+        public void SaveItemDataInProgram(List<Data.NutItem> itm)
         {
             throw new NotImplementedException();
         }
 
-        public void SaveItemDataInProject(List<NutItem> itm)
+        public void SaveItemDataInProject(List<Data.NutItem> itm)
         {
             throw new NotImplementedException();
         }

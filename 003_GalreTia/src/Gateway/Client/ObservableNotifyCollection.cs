@@ -152,12 +152,12 @@ namespace GalreTia.Gateway.Client
                         {
                             // The offset from NewStartingIndex keeps each record at the same
                             // position as its wrapper.
-                            _linkeddata.Insert(e.NewStartingIndex + i, nto.Data);
+                            _linkeddata.Insert(e.StartIndex + i, nto.Data);
                             nto.PropertyChanged += _pceh;
                         }
                         else
                         {
-                            _linkeddata.Insert(e.NewStartingIndex + i, default(TData));
+                            _linkeddata.Insert(e.StartIndex + i, default(TData));
                         }
                     }
                     break;
@@ -165,7 +165,7 @@ namespace GalreTia.Gateway.Client
                     // ObservableCollection raises Remove for one item at a time, so only the first
                     // old item is handled.
                     if (e.OldItems[0] != null)((T)e.OldItems[0]).PropertyChanged -= _pceh;
-                    _linkeddata.RemoveAt(e.OldStartingIndex);
+                    _linkeddata.RemoveAt(e.StartIndex);
                     break;
                 case NotifyCollectionChangedAction.Reset:
                     for (int i = 0; i < e.OldItems.Count; i++)
@@ -179,7 +179,7 @@ namespace GalreTia.Gateway.Client
                     if (e.NewItems[0] != null)((T)e.NewItems[0]).PropertyChanged += _pceh;
                     // Replace keeps the index, so the record is overwritten in place and the count
                     // does not change.
-                    _linkeddata[e.NewStartingIndex] = ((T)e.NewItems[0]).Data;
+                    _linkeddata[e.StartIndex] = ((T)e.NewItems[0]).Data;
                     break;
 
             }

@@ -14,7 +14,7 @@ namespace GalreTia.Gateway.Client
     /// Reads, saves and soft-deletes parametric sections in the shared database. Every save sends
     /// both the definition and the section properties.
     /// </summary>
-    public class ParametricSectionDataProvider : IDataProvider<ParametricSectionOverviewItem, ParametricSectionItem>
+    public class ParametricSectionDataProvider : IDataProvider<ParametricSectionOverviewItem, Data.ParametricSectionItem>
     {
         public Database Database { get; set; }
 
@@ -36,7 +36,7 @@ namespace GalreTia.Gateway.Client
                 foreach (ParametricSection m in itms)
                 {
                     // Deleted sections remain stored and are only hidden here.
-                    if (m.Status != DatabaseStatus.Deleted)
+                    if (m.Status != DatabaseStatus.Removed)
                     {
                         ParametricSectionOverviewItem n = new ParametricSectionOverviewItem() { Location = ItemLocation.Database, State = ItemState.Existing, Data = new ParametricSectionDefinition() { Definition = m } };
                         baseitems.Add(n);
@@ -63,11 +63,11 @@ namespace GalreTia.Gateway.Client
         /// </summary>
         public ParametricSectionOverviewItem GetDatabaseItem(Guid ID)
         {
-            ParametricSectionItem itemdata = this.GetDatabaseItemData(ID);
+            Data.ParametricSectionItem itemdata = this.GetDatabaseItemData(ID);
 
             if (itemdata != null)
             {
-                if (itemdata.Definition.Status != DatabaseStatus.Deleted)
+                if (itemdata.Definition.Status != DatabaseStatus.Removed)
                 {
                     var item = new ParametricSectionOverviewItem
                     {
@@ -92,24 +92,24 @@ namespace GalreTia.Gateway.Client
             return null;
         }
 
-        public List<ParametricSectionItem> GetProgramItemDatas()
+        public List<Data.ParametricSectionItem> GetProgramItemDatas()
         {
-            return new List<ParametricSectionItem>();
+            return new List<Data.ParametricSectionItem>();
         }
 
-        public List<ParametricSectionItem> GetProjectItemDatas()
+        public List<Data.ParametricSectionItem> GetProjectItemDatas()
         {
-            return new List<ParametricSectionItem>();
+            return new List<Data.ParametricSectionItem>();
         }
 
         /// <summary>
         /// Turns UpdateInProgress into an exception, so a null return means either not found or no
         /// database.
         /// </summary>
-        public ParametricSectionItem GetDatabaseItemData(Guid id)
+        public Data.ParametricSectionItem GetDatabaseItemData(Guid id)
         {
             DatabaseResult result;
-            ParametricSectionItem data = this.GetDatabaseItemData(id, out result);
+            Data.ParametricSectionItem data = this.GetDatabaseItemData(id, out result);
             if (result == DatabaseResult.UpdateInProgress)
             {
                 throw new Exception("Data currently not found on Gateway: Gateway database is updating");
@@ -124,9 +124,9 @@ namespace GalreTia.Gateway.Client
         /// Fetches one version. A miss throws only while the database is incomplete; otherwise the
         /// result is null.
         /// </summary>
-        public ParametricSectionItem GetDatabaseItemData(Guid id, int version)
+        public Data.ParametricSectionItem GetDatabaseItemData(Guid id, int version)
         {
-            ParametricSectionItem data = null;
+            Data.ParametricSectionItem data = null;
 
             if (this.Database != null)
             {
@@ -156,7 +156,7 @@ namespace GalreTia.Gateway.Client
         /// <summary>
         /// Clones the definition, so editing the overview item leaves the source unchanged.
         /// </summary>
-        public ParametricSectionOverviewItem CreateItem(ParametricSectionItem data, ItemLocation loc, ItemState itmstate)
+        public ParametricSectionOverviewItem CreateItem(Data.ParametricSectionItem data, ItemLocation loc, ItemState itmstate)
         {
             return new ParametricSectionOverviewItem
             {
@@ -170,9 +170,9 @@ namespace GalreTia.Gateway.Client
         /// Creates empty properties as well, because the save calls pass them alongside the
         /// definition.
         /// </summary>
-        public ParametricSectionItem CreateNewData()
+        public Data.ParametricSectionItem CreateNewData()
         {
-            ParametricSectionItem itmData = new ParametricSectionItem();
+            Data.ParametricSectionItem itmData = new Data.ParametricSectionItem();
 
             itmData.Definition = new ParametricSection();
             itmData.Properties = new SectionProperties();
@@ -180,12 +180,12 @@ namespace GalreTia.Gateway.Client
             return itmData;
         }
 
-        public bool TryResolveContentClash(ParametricSectionItem referencedata, ParametricSectionItem newdata, out ParametricSectionItem proposedresolution)
+        public bool TryResolveContentClash(Data.ParametricSectionItem referencedata, Data.ParametricSectionItem newdata, out Data.ParametricSectionItem proposedresolution)
         {
             throw new NotImplementedException();
         }
 
-        public void SaveItemDataInDatabase(ParametricSectionItem itm)
+        public void SaveItemDataInDatabase(Data.ParametricSectionItem itm)
         {
             if (this.Database != null)
             {
@@ -193,11 +193,11 @@ namespace GalreTia.Gateway.Client
             }
         }
 
-        public void SaveItemDataInProgram(ParametricSectionItem itm)
+        public void SaveItemDataInProgram(Data.ParametricSectionItem itm)
         {
         }
 
-        public void SaveItemDataInProject(ParametricSectionItem itm)
+        public void SaveItemDataInProject(Data.ParametricSectionItem itm)
         {
         }
 
@@ -205,21 +205,21 @@ namespace GalreTia.Gateway.Client
         /// Soft delete: the caller's definition is marked Deleted and saved together with its
         /// properties.
         /// </summary>
-        public void DeleteItemDataInDatabase(ParametricSectionItem itm)
+        public void DeleteItemDataInDatabase(Data.ParametricSectionItem itm)
         {
             if (this.Database != null)
             {
-                itm.Definition.Status = DatabaseStatus.Deleted;
+                itm.Definition.Status = DatabaseStatus.Removed;
 
                 this.Database.SaveParametricSection(itm.Definition, itm.Properties);
             }
         }
 
-        public void DeleteItemDataInProgram(ParametricSectionItem itm)
+        public void DeleteItemDataInProgram(Data.ParametricSectionItem itm)
         {
         }
 
-        public void DeleteItemDataInProject(ParametricSectionItem itm)
+        public void DeleteItemDataInProject(Data.ParametricSectionItem itm)
         {
         }
 
@@ -227,10 +227,10 @@ namespace GalreTia.Gateway.Client
         /// Sets result to Success, NotFound, UpdateInProgress or NoDatabase. A miss counts as
         /// UpdateInProgress only while the database is incomplete.
         /// </summary>
-        public ParametricSectionItem GetDatabaseItemData(Guid id, out DatabaseResult result)
+        public Data.ParametricSectionItem GetDatabaseItemData(Guid id, out DatabaseResult result)
         {
             result = DatabaseResult.NotFound;
-            ParametricSectionItem itm = null;
+            Data.ParametricSectionItem itm = null;
 
             if (this.Database != null)
             {
@@ -240,7 +240,7 @@ namespace GalreTia.Gateway.Client
                     // Properties are looked up after the section is found, and may be null in the
                     // returned item.
                     SectionProperties prop = this.Database.GetSectionProperties(id);
-                    itm = new ParametricSectionItem { Definition = section, Properties = prop == null ? null : prop };
+                    itm = new Data.ParametricSectionItem { Definition = section, Properties = prop == null ? null : prop };
                     result = DatabaseResult.Success;
                 }
                 else
@@ -263,13 +263,13 @@ namespace GalreTia.Gateway.Client
         /// Builds two parallel lists, so the properties at index i belong to the section at index
         /// i.
         /// </summary>
-        public void SaveItemDataInDatabase(List<ParametricSectionItem> itm)
+        public void SaveItemDataInDatabase(List<Data.ParametricSectionItem> itm)
         {
             if (this.Database != null)
             {
                 List<ParametricSection> sectionList = new List<ParametricSection>();
                 List<SectionProperties> propList = new List<SectionProperties>();
-                foreach (ParametricSectionItem item in itm)
+                foreach (Data.ParametricSectionItem item in itm)
                 {
                     sectionList.Add(item.Definition);
                     propList.Add(item.Properties);
@@ -279,12 +279,12 @@ namespace GalreTia.Gateway.Client
             }
         }
 
-        public void SaveItemDataInProgram(List<ParametricSectionItem> itm)
+        public void SaveItemDataInProgram(List<Data.ParametricSectionItem> itm)
         {
             throw new NotImplementedException();
         }
 
-        public void SaveItemDataInProject(List<ParametricSectionItem> itm)
+        public void SaveItemDataInProject(List<Data.ParametricSectionItem> itm)
         {
             throw new NotImplementedException();
         }

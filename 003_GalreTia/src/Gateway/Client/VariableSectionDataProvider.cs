@@ -13,7 +13,7 @@ namespace GalreTia.Gateway.Client
     /// Reads, saves and soft-deletes variable sections in the shared database. Only the definition
     /// is stored.
     /// </summary>
-    public class VariableSectionDataProvider : IDataProvider<VariableSectionOverviewItem, VariableSectionItem>
+    public class VariableSectionDataProvider : IDataProvider<VariableSectionOverviewItem, Data.VariableSectionItem>
     {
         public Database Database { get; set; }
 
@@ -35,7 +35,7 @@ namespace GalreTia.Gateway.Client
                 foreach (VariableSection m in itms)
                 {
                     // Deleted sections remain stored and are filtered out here.
-                    if (m.Status != DatabaseStatus.Deleted)
+                    if (m.Status != DatabaseStatus.Removed)
                     {
                         VariableSectionOverviewItem n = new VariableSectionOverviewItem() { Location = ItemLocation.Database, State = ItemState.Existing, Data = new VariableSectionDefinition() { Definition = m } };
                         baseitems.Add(n);
@@ -61,11 +61,11 @@ namespace GalreTia.Gateway.Client
         /// </summary>
         public VariableSectionOverviewItem GetDatabaseItem(Guid ID)
         {
-            VariableSectionItem itemdata = this.GetDatabaseItemData(ID);
+            Data.VariableSectionItem itemdata = this.GetDatabaseItemData(ID);
 
             if (itemdata != null)
             {
-                if (itemdata.Definition.Status != DatabaseStatus.Deleted)
+                if (itemdata.Definition.Status != DatabaseStatus.Removed)
                 {
                     var item = new VariableSectionOverviewItem
                     {
@@ -90,24 +90,24 @@ namespace GalreTia.Gateway.Client
             return null;
         }
 
-        public List<VariableSectionItem> GetProgramItemDatas()
+        public List<Data.VariableSectionItem> GetProgramItemDatas()
         {
-            return new List<VariableSectionItem>();
+            return new List<Data.VariableSectionItem>();
         }
 
-        public List<VariableSectionItem> GetProjectItemDatas()
+        public List<Data.VariableSectionItem> GetProjectItemDatas()
         {
-            return new List<VariableSectionItem>();
+            return new List<Data.VariableSectionItem>();
         }
 
         /// <summary>
         /// Turns UpdateInProgress into an exception, so a null return means either not found or no
         /// database.
         /// </summary>
-        public VariableSectionItem GetDatabaseItemData(Guid id)
+        public Data.VariableSectionItem GetDatabaseItemData(Guid id)
         {
             DatabaseResult result;
-            VariableSectionItem data = this.GetDatabaseItemData(id, out result);
+            Data.VariableSectionItem data = this.GetDatabaseItemData(id, out result);
             if (result == DatabaseResult.UpdateInProgress)
             {
                 throw new Exception("Data currently not found on Gateway: Gateway database is updating");
@@ -122,16 +122,16 @@ namespace GalreTia.Gateway.Client
         /// Fetches one version. A miss throws only while the database is incomplete; otherwise the
         /// result is null.
         /// </summary>
-        public VariableSectionItem GetDatabaseItemData(Guid id, int version)
+        public Data.VariableSectionItem GetDatabaseItemData(Guid id, int version)
         {
-            VariableSectionItem data = null;
+            Data.VariableSectionItem data = null;
 
             if (this.Database != null)
             {
                 VariableSection sec = this.Database.GetVariableSection(id, version);
                 if (sec != null)
                 {
-                    data = new VariableSectionItem { Definition = sec };
+                    data = new Data.VariableSectionItem { Definition = sec };
                 }
 
                 if (sec == null && !this.Database.IsDatabaseComplete())
@@ -156,7 +156,7 @@ namespace GalreTia.Gateway.Client
         /// <summary>
         /// Clones the definition, so the overview item does not share it with the caller.
         /// </summary>
-        public VariableSectionOverviewItem CreateItem(VariableSectionItem data, ItemLocation loc, ItemState itmstate)
+        public VariableSectionOverviewItem CreateItem(Data.VariableSectionItem data, ItemLocation loc, ItemState itmstate)
         {
             return new VariableSectionOverviewItem
             {
@@ -166,21 +166,21 @@ namespace GalreTia.Gateway.Client
             };
         }
 
-        public VariableSectionItem CreateNewData()
+        public Data.VariableSectionItem CreateNewData()
         {
-            VariableSectionItem itmData = new VariableSectionItem();
+            Data.VariableSectionItem itmData = new Data.VariableSectionItem();
 
             itmData.Definition = new VariableSection();
 
             return itmData;
         }
 
-        public bool TryResolveContentClash(VariableSectionItem referencedata, VariableSectionItem newdata, out VariableSectionItem proposedresolution)
+        public bool TryResolveContentClash(Data.VariableSectionItem referencedata, Data.VariableSectionItem newdata, out Data.VariableSectionItem proposedresolution)
         {
             throw new NotImplementedException();
         }
 
-        public void SaveItemDataInDatabase(VariableSectionItem itm)
+        public void SaveItemDataInDatabase(Data.VariableSectionItem itm)
         {
             if (this.Database != null)
             {
@@ -188,32 +188,32 @@ namespace GalreTia.Gateway.Client
             }
         }
 
-        public void SaveItemDataInProgram(VariableSectionItem itm)
+        public void SaveItemDataInProgram(Data.VariableSectionItem itm)
         {
         }
 
-        public void SaveItemDataInProject(VariableSectionItem itm)
+        public void SaveItemDataInProject(Data.VariableSectionItem itm)
         {
         }
 
         /// <summary>
         /// Soft delete: the caller's object is marked Deleted and saved as a normal write.
         /// </summary>
-        public void DeleteItemDataInDatabase(VariableSectionItem itm)
+        public void DeleteItemDataInDatabase(Data.VariableSectionItem itm)
         {
             if (this.Database != null)
             {
-                itm.Definition.Status = DatabaseStatus.Deleted;
+                itm.Definition.Status = DatabaseStatus.Removed;
 
                 this.Database.SaveVariableSection(itm.Definition);
             }
         }
 
-        public void DeleteItemDataInProgram(VariableSectionItem itm)
+        public void DeleteItemDataInProgram(Data.VariableSectionItem itm)
         {
         }
 
-        public void DeleteItemDataInProject(VariableSectionItem itm)
+        public void DeleteItemDataInProject(Data.VariableSectionItem itm)
         {
         }
 
@@ -221,17 +221,17 @@ namespace GalreTia.Gateway.Client
         /// Sets result to Success, NotFound, UpdateInProgress or NoDatabase. A miss counts as
         /// UpdateInProgress only while the database is incomplete.
         /// </summary>
-        public VariableSectionItem GetDatabaseItemData(Guid id, out DatabaseResult result)
+        public Data.VariableSectionItem GetDatabaseItemData(Guid id, out DatabaseResult result)
         {
             result = DatabaseResult.NotFound;
-            VariableSectionItem itm = null;
+            Data.VariableSectionItem itm = null;
 
             if (this.Database != null)
             {
                 VariableSection sec = this.Database.GetVariableSection(id);
                 if (sec != null)
                 {
-                    itm = new VariableSectionItem { Definition = sec };
+                    itm = new Data.VariableSectionItem { Definition = sec };
                     result = DatabaseResult.Success;
                 }
                 else
@@ -253,12 +253,12 @@ namespace GalreTia.Gateway.Client
         /// <summary>
         /// Sends all definitions in a single call, in the order of the input list.
         /// </summary>
-        public void SaveItemDataInDatabase(List<VariableSectionItem> itm)
+        public void SaveItemDataInDatabase(List<Data.VariableSectionItem> itm)
         {
             if (this.Database != null)
             {
                 List<VariableSection> sectionList = new List<VariableSection>();
-                foreach (VariableSectionItem item in itm)
+                foreach (Data.VariableSectionItem item in itm)
                 {
                     sectionList.Add(item.Definition);
                 }
@@ -267,12 +267,12 @@ namespace GalreTia.Gateway.Client
             }
         }
 
-        public void SaveItemDataInProgram(List<VariableSectionItem> itm)
+        public void SaveItemDataInProgram(List<Data.VariableSectionItem> itm)
         {
             throw new NotImplementedException();
         }
 
-        public void SaveItemDataInProject(List<VariableSectionItem> itm)
+        public void SaveItemDataInProject(List<Data.VariableSectionItem> itm)
         {
             throw new NotImplementedException();
         }

@@ -10,7 +10,7 @@ namespace GalreTia.Gateway.Client
 	/// Adapts the gateway Database service to the generic provider. Program and project stores hold
 	/// no washers here, so those members return empty lists or do nothing.
 	/// </summary>
-	public class WasherDataProvider : IDataProvider<WasherOverviewItem, WasherItem>
+	public class WasherDataProvider : IDataProvider<WasherOverviewItem, Data.WasherItem>
 	{
 		#region IDataProvider Members
 
@@ -28,7 +28,7 @@ namespace GalreTia.Gateway.Client
 				{
 					// Deleted washers stay on the server with Deleted status and are filtered out
 					// of the list here.
-					if (b.Status != DatabaseStatus.Deleted)
+					if (b.Status != DatabaseStatus.Removed)
 					{
 						WasherOverviewItem i = new WasherOverviewItem()
 						{
@@ -58,7 +58,7 @@ namespace GalreTia.Gateway.Client
 			var b = GetDatabaseItemData(ID);
 			if (b != null)
 			{
-				if (b.Definition.Status != DatabaseStatus.Deleted)
+				if (b.Definition.Status != DatabaseStatus.Removed)
 				{
 					WasherOverviewItem i = new WasherOverviewItem()
 					{
@@ -77,21 +77,21 @@ namespace GalreTia.Gateway.Client
 			return null;
 		}
 
-		public List<WasherItem> GetProgramItemDatas()
+		public List<Data.WasherItem> GetProgramItemDatas()
 		{
-			return new List<WasherItem>();
+			return new List<Data.WasherItem>();
 		}
 
-		public List<WasherItem> GetProjectItemDatas()
+		public List<Data.WasherItem> GetProjectItemDatas()
 		{
-			return new List<WasherItem>();
+			return new List<Data.WasherItem>();
 		}
 
 		/// <summary>
 		/// Returns null when the washer is missing or no Database is set. It throws only while the
 		/// gateway database is still updating.
 		/// </summary>
-		public WasherItem GetDatabaseItemData(Guid id)
+		public Data.WasherItem GetDatabaseItemData(Guid id)
 		{
 			DatabaseResult dr;
 			var retval = GetDatabaseItemData(id, out dr);
@@ -102,15 +102,15 @@ namespace GalreTia.Gateway.Client
 			return retval;
 		}
 
-		public WasherItem GetDatabaseItemData(Guid id, int version)
+		public Data.WasherItem GetDatabaseItemData(Guid id, int version)
 		{
-			WasherItem retval = null;
+			Data.WasherItem retval = null;
 			if (Database != null)
 			{
 				var b = Database.GetWasher(id, version);
 				if (b != null)
 				{
-					retval = new WasherItem { Definition = b };
+					retval = new Data.WasherItem { Definition = b };
 				}
 				// A missing version is an error only while the gateway database is incomplete.
 				// Otherwise null is returned.
@@ -135,7 +135,7 @@ namespace GalreTia.Gateway.Client
 		/// The definition goes through Clone rather than being shared by reference. A Clone result
 		/// that is not a Washer leaves Definition null.
 		/// </summary>
-		public WasherOverviewItem CreateItem(WasherItem data, ItemLocation loc, ItemState itmstate)
+		public WasherOverviewItem CreateItem(Data.WasherItem data, ItemLocation loc, ItemState itmstate)
 		{
 			return new WasherOverviewItem()
 			{
@@ -145,12 +145,12 @@ namespace GalreTia.Gateway.Client
 			};
 		}
 
-		public WasherItem CreateNewData()
+		public Data.WasherItem CreateNewData()
 		{
-			return new WasherItem { Definition = new Washer() };
+			return new Data.WasherItem { Definition = new Washer() };
 		}
 
-		public void SaveItemDataInDatabase(WasherItem itm)
+		public void SaveItemDataInDatabase(Data.WasherItem itm)
 		{
 			if (Database != null)
 			{
@@ -158,30 +158,30 @@ namespace GalreTia.Gateway.Client
 			}
 		}
 
-		public void SaveItemDataInProgram(WasherItem itm)
+		public void SaveItemDataInProgram(Data.WasherItem itm)
 		{
 		}
 
-		public void SaveItemDataInProject(WasherItem itm)
+		public void SaveItemDataInProject(Data.WasherItem itm)
 		{
 		}
 
-		public void DeleteItemDataInDatabase(WasherItem itm)
+		public void DeleteItemDataInDatabase(Data.WasherItem itm)
 		{
 			if (Database != null)
 			{
 				// This is a soft delete. The caller's Definition is changed in place before it is
 				// saved back.
-				itm.Definition.Status = DatabaseStatus.Deleted;
+				itm.Definition.Status = DatabaseStatus.Removed;
 				Database.SaveWasher(itm.Definition);
 			}
 		}
 
-		public void DeleteItemDataInProgram(WasherItem itm)
+		public void DeleteItemDataInProgram(Data.WasherItem itm)
 		{
 		}
 
-		public void DeleteItemDataInProject(WasherItem itm)
+		public void DeleteItemDataInProject(Data.WasherItem itm)
 		{
 		}
 
@@ -189,16 +189,16 @@ namespace GalreTia.Gateway.Client
 		/// The result stays NotFound when the database is complete but lacks the washer. It is
 		/// NoDatabase when no Database is set.
 		/// </summary>
-		public WasherItem GetDatabaseItemData(Guid id, out DatabaseResult result)
+		public Data.WasherItem GetDatabaseItemData(Guid id, out DatabaseResult result)
 		{
 			result = DatabaseResult.NotFound;
-			WasherItem itm = null;
+			Data.WasherItem itm = null;
 			if (Database != null)
 			{
 				var b = Database.GetWasher(id);
 				if (b != null)
 				{
-					itm = new WasherItem { Definition = b };
+					itm = new Data.WasherItem { Definition = b };
 					result = DatabaseResult.Success;
 				}
 				else
@@ -223,7 +223,7 @@ namespace GalreTia.Gateway.Client
 		/// <summary>
 		/// All definitions go to the server in one SaveWashers call instead of one call per item.
 		/// </summary>
-		public void SaveItemDataInDatabase(List<WasherItem> itm)
+		public void SaveItemDataInDatabase(List<Data.WasherItem> itm)
 		{
 			if (Database != null)
 			{

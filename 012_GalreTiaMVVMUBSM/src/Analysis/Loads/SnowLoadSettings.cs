@@ -28,7 +28,7 @@ namespace GalreTia.MVVM.UBSM.Analysis.Loads
             }
         }
 
-        public KeyValues Values { get; private set; }
+        public GalreTia.MVVM.UBSM.General.KeyValues Values { get; private set; }
 
     }
 }

@@ -27,7 +27,7 @@ namespace GalreTia.MVVM.UBSM.Analysis.Loads
             }
         }
 
-        public AliasedString Name { get; private set; }
+        public GalreTia.MVVM.UBSM.General.AliasedString Name { get; private set; }
 
         /// <summary>
         /// Stored as given. This setter does not check the value against the axles or for sign.

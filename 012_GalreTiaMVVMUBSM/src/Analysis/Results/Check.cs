@@ -26,7 +26,7 @@ namespace GalreTia.MVVM.UBSM.Analysis.Results
         /// <summary>
         /// Gets the name of the check.
         /// </summary>
-        public AliasedString Name { get; private set; }
+        public GalreTia.MVVM.UBSM.General.AliasedString Name { get; private set; }
 
         /// <summary>
         /// Gets or sets the standard to which the check conforms.
@@ -76,7 +76,7 @@ namespace GalreTia.MVVM.UBSM.Analysis.Results
         /// <summary>
         /// Gets check options for add-ons.
         /// </summary>
-        public KeyValues Options { get; private set; }
+        public GalreTia.MVVM.UBSM.General.KeyValues Options { get; private set; }
 
         #endregion
     }

@@ -45,7 +45,7 @@ namespace GalreTia.MVVM.UBSM.Physical.Connections
         /// <summary>
         /// Gets the name of the bolt.
         /// </summary>
-        public AliasedString Name { get; private set; }
+        public GalreTia.MVVM.UBSM.General.AliasedString Name { get; private set; }
 
         /// <summary>
         /// Gets or sets the bolt material.
@@ -162,7 +162,7 @@ namespace GalreTia.MVVM.UBSM.Physical.Connections
         /// <summary>
         /// Gets any additional information bound to the AnchorBolt.
         /// </summary>
-        public KeyValues Information { get; private set; }
+        public GalreTia.MVVM.UBSM.General.KeyValues Information { get; private set; }
 
         #region Versioning and Status
         /// <summary>

@@ -107,19 +107,19 @@ namespace GalreTia.Gateway.Client.Services
       {
          _logger.InfoOrSkip("GetAllUserNames");
          return RemotingBase.Instance.Proxy.ServiceRequest(
-            proxy => proxy.GetAllUserNames(_info.ID));
+            proxy => proxy.GetAllUserNames(_info.ID), "GetAllUserNames");
       }//end method
 
       public Boolean PasswordNeeded(string name)
       {
          return RemotingBase.Instance.Proxy.ServiceRequest(
-            proxy => proxy.PasswordNeeded(_info.ID, name));
+            proxy => proxy.PasswordNeeded(_info.ID, name), "PasswordNeeded");
       }//end method
 
       public bool AutoLoginPossible()
       {
          return RemotingBase.Instance.Proxy.ServiceRequest(
-            proxy => proxy.AutoLoginPossible(_info.ID));
+            proxy => proxy.AutoLoginPossible(_info.ID), "AutoLoginPossible");
       }//end method
 
       public void Register()
@@ -131,7 +131,7 @@ namespace GalreTia.Gateway.Client.Services
          // reset.
          RemotingBase.Instance.ResetChannel(_info.ID);
          ConnectionStatus csr = RemotingBase.Instance.Proxy.ServiceRequest(
-            proxy => proxy.Register(_info, RemotingBase.Instance.Sink));
+            proxy => proxy.Register(_info, RemotingBase.Instance.Sink), "Register");
          // A null status raises nothing, because OnConnectionStatusChanged ignores null.
          OnConnectionStatusChanged(csr);
       }//end method
@@ -142,14 +142,14 @@ namespace GalreTia.Gateway.Client.Services
          // Cleared before closing, so a later status change does not register again.
          _registerRequested = false;
          RemotingBase.Instance.Proxy.ServiceRequest(
-            proxy => proxy.Unregister(_info.ID));
+            proxy => proxy.Unregister(_info.ID), "Unregister");
          RemotingBase.Instance.Proxy.Close();
       }//end method
 
       public void UpdateDescription(string descr)
       {
          RemotingBase.Instance.Proxy.ServiceRequest(
-            proxy => proxy.UpdateDescription(_info.ID, descr));
+            proxy => proxy.UpdateDescription(_info.ID, descr), "UpdateDescription");
       }//end method
 
       /// <summary>
@@ -170,7 +170,7 @@ namespace GalreTia.Gateway.Client.Services
          { Marshal.ZeroFreeGlobalAllocUnicode(pSecureString); }//end finally
          // No extra entropy is used, so decrypting needs only the same machine.
          byte[] barray = ProtectedData.Protect(result, null, DataProtectionScope.LocalMachine);
-         return Convert.ToBase64String(barray);
+         return System.Convert.ToBase64String(barray);
       }//end method
 
       public void RequestLogin()
@@ -178,27 +178,27 @@ namespace GalreTia.Gateway.Client.Services
          _logger.InfoOrSkip("RequestLogin");
          // The password is transformed inside the delegate, so it is read when the request runs.
          RemotingBase.Instance.Proxy.ServiceRequest(
-            proxy => proxy.RequestLogin(_info.ID, UserName, TransformedSecurePassword()));
+            proxy => proxy.RequestLogin(_info.ID, UserName, TransformedSecurePassword()), "RequestLogin");
       }//end method
 
       public void RequestLogout()
       {
          _logger.InfoOrSkip("RequestLogout");
          RemotingBase.Instance.Proxy.ServiceRequest(
-            proxy => proxy.RequestLogout(_info.ID));
+            proxy => proxy.RequestLogout(_info.ID), "RequestLogout");
       }//end method
 
       public void RefreshConnectionStatus()
       {
          ConnectionStatus csr = RemotingBase.Instance.Proxy.ServiceRequest(
-            proxy => proxy.GetConnectionStatus(_info.ID));
+            proxy => proxy.GetConnectionStatus(_info.ID), "GetConnectionStatus");
          OnConnectionStatusChanged(csr);
       }//end method
 
       public void RefreshPendingDownloads()
       {
          RemotingBase.Instance.Proxy.ServiceRequest(
-            proxy => proxy.RefreshPendingDownloads(_info.ID));
+            proxy => proxy.RefreshPendingDownloads(_info.ID), "RefreshPendingDownloads");
       }//end method
 
       public List<GatewayClient> GetAllClients()
@@ -212,14 +212,14 @@ namespace GalreTia.Gateway.Client.Services
                List<Contracts.Remoting.Client> lst = RemotingBase.Instance.ServerReference.GetAllClients(_info.ID);
                foreach (Contracts.Remoting.Client cli in lst)
                   res.Add(new GatewayClient(cli));
-            });
+            }, "GetAllClients");
          return res;
       }//end method
 
       public string GetGatewaySQLInstanceName()
       {
          return RemotingBase.Instance.Proxy.ServiceRequest(
-            proxy => proxy.GetGatewaySQLInstanceName());
+            proxy => proxy.GetGatewaySQLInstanceName(), "GetGatewaySQLInstanceName");
       }//end method
 
       public bool IsGatewaySQLInstanceRunning()

@@ -1,0 +1,1460 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Linq;
+using GalreTia.Gateway.Client.Data;
+using GalreTia.Gateway.Client.Services;
+using GalreTia.Gateway.Contracts.Remoting;
+using GalreTia.Instrumentation.Contracts;
+using System.Reflection;
+using GalreTia.Remoting;
+using GalreTia.UBSM.Client;
+namespace GalreTia.Gateway.Client
+{
+    public class LibraryDataContainer<TOverview, TData, TItem> : Notifier, IDataContainer
+        where TOverview : OverviewItemBase
+        where TData : class, Data.IDatabaseLibraryItemData<TData>
+        where TItem : NotifyObject<TData>, new()
+    {
+        public class DataVersion
+        {
+            public int Version { get; private set; }
+            public TData Data { get; private set; }
+            public DataVersion(int v, TData dt)
+            {
+                this.Version = v;
+                this.Data = dt;
+            }
+        }
+        public class EditModel : Notifier
+        {
+            public class DataProvider : ICloneable, IEquatable<DataProvider>
+            {
+                public TData Item { get; set; }
+                public ItemLocation Location { get; set; }
+                public object Clone()
+                {
+                    DataProvider newstate = new DataProvider();
+                    newstate.Item = (TData)this.Item.Clone();
+                    newstate.Location = Location;
+                    return newstate;
+                }
+                public bool Equals(DataProvider other)
+                {
+                    return Item.Equals(other.Item) && Location == other.Location;
+                }
+            }
+            public class StateProvider : NotifyObject<DataProvider>
+            {
+                public TItem Item { get; private set; }
+                public ItemLocation Location
+                {
+                    get { return _data.Location; }
+                    set 
+                    { 
+                        _data.Location = value; 
+                        OnPropertyChanged("Location"); 
+                    }
+                }
+            }
+            internal class MementoManager : Gateway.Client.MementoManager<DataProvider>
+            {
+                public void UpdateVersionInformation(int v, DateTime dt)
+                {
+                    foreach (IMemento<DataProvider> u in _undoStack)
+                    {
+                        u.State.Item.Version = v;
+                        u.State.Item.LastSaved = dt;
+                    }
+                    foreach (IMemento<DataProvider> r in _redoStack)
+                    {
+                        r.State.Item.Version = v;
+                        r.State.Item.LastSaved = dt;
+                    }
+                }
+            }
+            internal class UndoRedoEngine : Gateway.Client.UndoRedoEngine<DataProvider>
+            {
+                public UndoRedoEngine(StateProvider stateprovider)
+                {
+                    _mm = new MementoManager();
+                    _mm.PropertyChanged += (s, e) =>
+                    {
+                        switch (e.PropertyName)
+                        {
+                            case "CanUndo": OnPropertyChanged("CanUndo"); break;
+                            case "CanRedo": OnPropertyChanged("CanRedo"); break;
+                        }
+                    };
+                    _provider = stateprovider;
+                }
+                public void UpdateVersionInformation(int v, DateTime dt)
+                {
+                    (_mm as MementoManager).UpdateVersionInformation(v, dt);
+                }
+            }
+            private TOverview _overview;
+            private UndoRedoEngine _undoredo;
+            private DataProvider _ss;
+            private StateProvider _oldversioncontainer;
+            private int _selversion;
+            System.Func<int, TData> _getversion;
+            bool _undoredoactive;
+            public DataProvider SavedState
+            {
+                get
+                {
+                    return _ss;
+                }
+                set
+                {
+                    _ss = value;
+                    OnPropertyChanged("SavedState");
+                }
+            }
+            public StateProvider CurrentState { get; private set; }
+            public StateProvider SelectedVersionState
+            {
+                get
+                {
+                    if (!HasVersions || _selversion == AvailableVersions[AvailableVersions.Count - 1])
+                    {
+                        IsEnabled = true;
+                        return CurrentState;
+                    }
+                    else
+                    {
+                        IsEnabled = false;
+                        TData item = _getversion(_selversion);
+                        DataProvider dp = new DataProvider();
+                        dp.Item = item;
+                        dp.Location = ItemLocation.Database;
+                        _oldversioncontainer.Data = dp;
+                        return _oldversioncontainer;
+                    }
+                }
+            }
+            public ObservableCollection<int> AvailableVersions { get; private set; }
+            public bool HasVersions
+            {
+                get { return AvailableVersions.Count > 1; }
+            }
+            public int SelectedVersion
+            {
+                get
+                {
+                    return _selversion;
+                }
+                set
+                {
+                    _selversion = value;
+                    OnPropertyChanged("SelectedVersion");
+                    OnPropertyChanged("IsEnabled");
+                    OnPropertyChanged("SelectedVersionState");
+                }
+            }
+            public bool CanCommit
+            {
+                get
+                {
+                    if ((_overview.State == ItemState.New && CurrentState.Location != ItemLocation.Unused) ||
+                        _overview.State == ItemState.Deleted)
+                        return true;
+                    return (SavedState == null ||
+                        CurrentState.Location != SavedState.Location ||
+                        !CurrentState.Data.Equals(SavedState));
+                }
+            }
+            public bool CanUndo
+            {
+                get
+                {
+                    return _undoredo.CanUndo;
+                }
+            }
+            public bool CanRedo
+            {
+                get
+                {
+                    return _undoredo.CanRedo;
+                }
+            }
+            public bool IsEnabled
+            {
+                get
+                {
+                    bool btemp = !(HasVersions) || _selversion == AvailableVersions[AvailableVersions.Count - 1];
+                    if (_en) return btemp;
+                    return false;
+                }
+                set
+                {
+                    _en = value;
+                    OnPropertyChanged("IsEnabled");
+                }
+            }
+            public ObservableCollection<Error> Errors { get; private set; }
+            private bool _en = true;
+            public EditModel(TOverview overview, System.Func<int, TData> getversion)
+            {
+                Errors = new ObservableCollection<Error>();
+                _getversion = getversion;
+                _overview = overview;
+                _overview.PropertyChanged += Overview_PropertyChanged;
+                _undoredoactive = false;
+                _getversion = getversion;
+                AvailableVersions = new ObservableCollection<int>();
+                AvailableVersions.CollectionChanged += (s, e) =>
+                {
+                    OnPropertyChanged("SelectedVersion");
+                    OnPropertyChanged("IsEnabled");
+                    OnPropertyChanged("HasVersions");
+                };
+                int maxversion = overview.Version;
+                if (maxversion == 0)
+                    AvailableVersions.Add(0);
+                else
+                {
+                    for (int i = 1; i <= maxversion; i++)
+                        AvailableVersions.Add(i);
+                }
+                _oldversioncontainer = new StateProvider();
+                TData mat = getversion(maxversion);
+                CurrentState = new StateProvider();
+                CurrentState.Data = new DataProvider();
+                CurrentState.Data.Item = mat;
+                CurrentState.Data.Location = _overview.Location;
+                if (overview.State == ItemState.Existing)
+                    SavedState = CurrentState.Data.Clone() as DataProvider;
+                _undoredo = new UndoRedoEngine(CurrentState);
+                _undoredo.PropertyChanged += (s, e) =>
+                    {
+                        switch (e.PropertyName)
+                        {
+                            case "CanUndo":
+                            case "CanRedo":
+                                OnPropertyChanged(e.PropertyName);
+                                break;
+                        }
+                    };
+                CurrentState.PropertyChanged += CurrentState_PropertyChanged;
+                _undoredo.SaveState("Loaded", new object[0], false);
+                _undoredoactive = true;
+                SelectedVersion = AvailableVersions[AvailableVersions.Count - 1];
+                _overview.Edited = CanCommit;
+            }
+            private static object[] CreateUndoArgumentsFromTrace(PropertyChangedEventArgsWithTracking e)
+            {
+                List<PropertyChangedEventArgsWithTracking.Trace> tracemap = e.Origin;
+                List<object> res = new List<object>();
+                for (int i = 0; i < tracemap.Count; i++)
+                {
+                    PropertyChangedEventArgsWithTracking.Trace current = tracemap[tracemap.Count - 1 - i];
+                    Type t = current.Sender.GetType();
+                    res.Add(t.ToString());
+                    PropertyInfo pi = t.GetProperty("ID", BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
+                    if (pi != null)
+                        res.Add(pi.GetValue(current.Sender, null));
+                    res.Add(current.PropertyName);
+                }
+                return res.ToArray();
+            }
+            internal void Commit()
+            {
+                if (CanCommit)
+                {
+                    SavedState = CurrentState.Data.Clone() as DataProvider;
+                    _overview.Edited = false;
+                    OnPropertyChanged("CanCommit");
+                }
+            }
+            public void ReplaceCurrentData(TData data, ItemLocation loc)
+            {
+                if (!data.Equals(CurrentState.Data.Item) || loc != CurrentState.Location)
+                {
+                    int pversion = CurrentState.Item.Data.Version;
+                    if (data.HasEqualContent(CurrentState.Data.Item) && loc == CurrentState.Data.Location)
+                    {
+                        bool b = this._undoredoactive;
+                        _undoredoactive = false;
+                        CurrentState.Data = new DataProvider()
+                        {
+                            Item = (TData)data.Clone(),
+                            Location = loc
+                        };
+                        _undoredoactive = b;
+                    }
+                    else
+                    {
+                        CurrentState.Data = new DataProvider()
+                        {
+                            Item = (TData)data.Clone(),
+                            Location = loc
+                        };
+                    }
+                    _undoredo.UpdateVersionInformation(data.Version, data.LastSaved);
+                    if (pversion == 0)
+                        AvailableVersions.Remove(pversion);
+                    AvailableVersions.Add(data.Version);
+                    SelectedVersion = data.Version;
+                    OnPropertyChanged("CanUndo");
+                    OnPropertyChanged("CanRedo");
+                }
+            }
+            public void Undo()
+            {
+                if (_undoredo.CanUndo)
+                    _undoredo.ExecuteUndo(1);
+            }
+            public void Redo()
+            {
+                if (_undoredo.CanRedo)
+                    _undoredo.ExecuteRedo(1);
+            }
+            public void ClearErrors(ErrorGroup grp)
+            {
+                int i = Errors.Count;
+                while ((i = i - 1) >= 0)
+                {
+                    if (Errors[i].Group == grp)
+                    { Errors.RemoveAt(i); }
+                }
+            }
+            void CurrentState_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+            {
+                if (_undoredoactive && !_undoredo.Executing)
+                {
+                    if (e.GetType() == typeof(PropertyChangedEventArgsWithTracking))
+                        _undoredo.SaveState("EditInformation",
+                            CreateUndoArgumentsFromTrace(e as PropertyChangedEventArgsWithTracking),
+                            true);
+                    else
+                        _undoredo.SaveState("EditInformation",
+                            new[] { e.PropertyName },
+                            true);
+                }
+                OnPropertyChanged("CanCommit");
+                _overview.PropertyChanged -= Overview_PropertyChanged;
+                _overview.Update(CurrentState.Item);
+                _overview.Name.Data = CurrentState.Item.Data.Name;
+                _overview.Location = CurrentState.Location;
+                _overview.Edited = CanCommit;
+                _overview.PropertyChanged += Overview_PropertyChanged;
+            }
+            void Overview_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+            {
+                CurrentState.PropertyChanged -= CurrentState_PropertyChanged;
+                ((dynamic)CurrentState.Item).Definition.Name.Data = _overview.Name.Data;
+                CurrentState.Location = _overview.Location;
+                CurrentState.PropertyChanged += CurrentState_PropertyChanged;
+                _overview.PropertyChanged -= Overview_PropertyChanged;
+                _overview.Edited = CanCommit;
+                _overview.PropertyChanged += Overview_PropertyChanged;
+                OnPropertyChanged("CanCommit");
+            }
+        }
+        public class Item : Notifier
+        {
+            private object _backgrounddatalock = new object();
+            private EditModel _v;
+            private TOverview _ov;
+            private IDataProvider<TOverview, TData> _prov;
+            public TOverview Overview
+            {
+                get
+                {
+                    return _ov;
+                }
+                private set
+                {
+                    _ov = value;
+                    OnPropertyChanged("Overview");
+                }
+            }
+            public ObservableCollection<DataVersion> BackgroundData { get; private set; }
+            public EditModel Model
+            {
+                get
+                {
+                    if (_v == null)
+                        _v = new EditModel(_ov, GetBackgroundData);
+                    return _v;
+                }
+            }
+            public bool HasModel
+            {
+                get
+                {
+                    return !(_v == null);
+                }
+            }
+            public Item(TOverview overview, IDataProvider<TOverview, TData> prov)
+            {
+                BackgroundData = new ObservableCollection<DataVersion>();
+                Overview = overview;
+                _prov = prov;
+            }
+            public TData GetBackgroundData(int version)
+            {
+                lock (_backgrounddatalock)
+                {
+                    int i = 0;
+                    TData d = null;
+                    while (i < BackgroundData.Count && d == null)
+                    {
+                        var tempdatver = BackgroundData[i++];
+                        if (tempdatver.Version == version)
+                            d = tempdatver.Data;
+                    }
+                    if (d == null)
+                    {
+                        d = _prov.GetDatabaseItemData(_ov.ID, version);
+                        if(d != null)
+                            BackgroundData.Add(new DataVersion(version, d));
+                    }
+                    return d;
+                }
+            }
+            public void ResetModel()
+            {
+                _v = null;
+            }
+        }
+        public class ContainerConflict : Notifier
+        {
+            int _selcandidateIndex;
+            public Guid ID { get; private set; }
+            public ConflictType Description { get; private set; }
+            public TOverview ProposedItem { get; private set; }
+            public TData ProposedItemData { get; private set; }
+            public List<Candidate> Candidates { get; private set; }
+            public int SelectedCandidateIndex
+            {
+                get { return _selcandidateIndex; }
+                set { _selcandidateIndex = value; OnPropertyChanged("SelectedCandidateIndex"); }
+            }
+            public ContainerConflict(ConflictType d, TOverview pi, TData pid, List<Candidate> cand)
+            {
+                this.ID = Guid.NewGuid();
+                this.Description = d;
+                this.ProposedItem = pi;
+                this.ProposedItemData = pid;
+                this.Candidates = cand;
+            }
+            public class Candidate
+            {
+                public Item ListItem { get; private set; }
+                public bool SharesContent { get; private set; }
+                public int Version { get; private set; }
+                public Candidate(Item li, bool cont, int v)
+                {
+                    this.ListItem = li;
+                    this.SharesContent = cont;
+                    this.Version = v;
+                }
+                internal bool IsBetterThan(Candidate c)
+                {
+                    if (this.SharesContent == c.SharesContent)
+                    {
+                        return this.Version > c.Version;
+                    }
+                    else
+                        return this.SharesContent;
+                }
+            }
+        }
+        public class ItemReplaceEventArgs : EventArgs
+        {
+            public Item TargetItem { get; private set; }
+            public TOverview OrginalItem { get; private set; }
+            public ItemReplaceEventArgs(TOverview orig, Item by)
+            {
+                TargetItem = by;
+                OrginalItem = orig;
+            }
+        }
+        private RequestQueue _requestqueue;
+        private IDataProvider<TOverview, TData> _provider;
+        private string _title;
+        private bool _databaseLoaded;
+        private bool _programLoaded;
+        private bool _projectLoaded;
+        private bool _updatesComplete;
+        private readonly object _conflictlock = new object();
+        private object loadedLock = new object();
+        public string Title
+        {
+            get
+            {
+                return _title;
+            }
+            set
+            {
+                _title = value;
+                OnPropertyChanged("Title");
+            }
+        }
+        public ObservableCollection<Item> Items { get; private set; }
+        public ObservableCollection<Guid> ExternalDatabaseUpdates { get; private set; }
+        public DataContainerItemOptions ItemMode { get; private set; }
+        public ObservableCollection<ContainerConflict> UnresolvedConflicts { get; private set; }
+        public bool DatabaseLoaded
+        {
+            get { return _databaseLoaded; }
+            private set 
+            {
+                _databaseLoaded = value;
+                OnPropertyChanged("DatabaseLoaded");
+            }
+        }
+        public bool ProgramLoaded
+        {
+            get { return _programLoaded; }
+            private set 
+            { 
+                _programLoaded = value;
+                OnPropertyChanged("ProgramLoaded");
+            }
+        }
+        public bool ProjectLoaded
+        {
+            get { return _projectLoaded; }
+            private set { _projectLoaded = value; OnPropertyChanged("ProjectLoaded"); }
+        }
+        public bool UpdatesComplete
+        {
+            get { return _updatesComplete; }
+            private set { _updatesComplete = value; OnPropertyChanged("UpdatesComplete"); }
+        }
+        public LibraryDataContainer(IDataProvider<TOverview, TData> provider, DataContainerItemOptions itemmode = DataContainerItemOptions.Complete)
+        {
+            _requestqueue = new RequestQueue();
+            _provider = provider;
+            Items = new ObservableCollection<Item>();
+            ItemMode = itemmode;
+            UnresolvedConflicts = new ObservableCollection<ContainerConflict>();
+            ExternalDatabaseUpdates = new ObservableCollection<Guid>();
+        }
+        void AddConflict(ConflictType descr, TOverview itm, TData dt, List<ContainerConflict.Candidate> cand)
+        {
+            lock (_conflictlock)
+                UnresolvedConflicts.Add(new ContainerConflict(descr, itm, dt, cand));
+        }
+        bool ContainsLocation(ItemLocation reflocation, ItemLocation testlocation)
+        {
+            return (reflocation & testlocation) == testlocation;
+        }
+        void LoadDatabaseItems()
+        {
+            lock (loadedLock)
+            {
+                if (DatabaseLoaded)
+                    return;
+                ExternalDatabaseUpdates.Clear();
+                bool i = Items.Count > 0;
+                int j = 0;
+                while (i)
+                {
+                    if (ContainsLocation(Items[j].Overview.Location, ItemLocation.Program) ||
+                        ContainsLocation(Items[j].Overview.Location, ItemLocation.Project))
+                    {
+                        bool wascommited = Items[j].Model.CanCommit;
+                        Items[j].Overview.Location &= ~ItemLocation.Database;
+                        if (!wascommited)
+                            Items[j].Model.Commit();
+                        j++;
+                    }
+                    else
+                        Items.RemoveAt(j);
+                    i = j < Items.Count;
+                }
+                int UnCleanIndex = Items.Count;
+                List<TOverview> l = _provider.GetDatabaseItems();
+                List<Guid> AddedAsUpdates = new List<Guid>();
+                foreach (TOverview m in l)
+                {
+                    bool foundhcdata = false;
+                    int matchindex = -1;
+                    for (int k = 0; k < UnCleanIndex && !foundhcdata; k++)
+                        if (Items[k].Overview.ID == m.ID)
+                        {
+                            matchindex = k;
+                            if (Items[k].Overview.Version == m.Version)
+                            {
+                                TData hcdata = _provider.GetDatabaseItemData(m.ID, m.Version);
+                                foundhcdata = Items[k].GetBackgroundData(Items[k].Overview.Version).Equals(hcdata);
+                            }
+                        }
+                    if (foundhcdata)
+                    {
+                        bool wascommited = Items[matchindex].Model.CanCommit;
+                        Items[matchindex].Overview.Location |= ItemLocation.Database;
+                        if (!wascommited)
+                            Items[matchindex].Model.Commit();
+                        continue;
+                    }
+                    else if (matchindex != -1)
+                        AddedAsUpdates.Add(m.ID);
+                    else
+                    {
+                        TData itmdata = ItemMode == DataContainerItemOptions.Complete ? _provider.GetDatabaseItemData(m.ID, m.Version) : null;
+                        AddToItemList(m, itmdata);
+                    }
+                }
+                List<ContainerConflict> oldconflicts = new List<ContainerConflict>();
+                foreach (ContainerConflict c in UnresolvedConflicts)
+                    oldconflicts.Add(c);
+                UnresolvedConflicts.Clear();
+                foreach (ContainerConflict oc in oldconflicts)
+                    TryAddOrMergeItem(oc.ProposedItem, oc.ProposedItemData);
+                DatabaseLoaded = true;
+                foreach (Guid guid in AddedAsUpdates)
+                    ExternalDatabaseUpdates.Add(guid);
+            }
+        }
+        void LoadProgramItems()
+        {
+            List<TData> l = _provider.GetProgramItemDatas();
+            foreach (TData m in l)
+                TryAddOrMergeItem(_provider.CreateItem(m, ItemLocation.Program, ItemState.Existing), m);
+            ProgramLoaded = true;
+        }
+        void LoadProjectItems()
+        {
+            List<TData> l = _provider.GetProjectItemDatas();
+            foreach (TData m in l)
+                TryAddOrMergeItem(_provider.CreateItem(m, ItemLocation.Project, ItemState.Existing), m);
+            ProjectLoaded = true;
+        }
+        void InspectContent(Item listitem, TOverview newitm, TData newitmdata, ref List<ContainerConflict.Candidate> candidates)
+        {
+            if (newitmdata == null) return;
+            if (listitem.Overview.History != null && listitem.Overview.History.Count > 0)
+            {
+                foreach (VersionInformation vi in listitem.Overview.History)
+                    if (vi.CriticalContentHashCode == newitmdata.GetCriticalContentHashCode())
+                        candidates.Add(new ContainerConflict.Candidate(listitem, vi.ContentHashCode == newitmdata.GetContentHashCode(), vi.Version));
+            }
+            else
+            {
+                DataVersion dv = listitem.BackgroundData[0];
+                if (dv.Data.GetCriticalContentHashCode() == newitmdata.GetCriticalContentHashCode())
+                    candidates.Add(new ContainerConflict.Candidate(listitem, dv.Data.HasEqualContent(newitmdata), dv.Version));
+            }
+        }
+        void AddToItemList(TOverview itm, TData itmdata)
+        {
+            Item l = new Item(itm, _provider);
+            if (itmdata != null)
+                l.BackgroundData.Add(new DataVersion(itm.Version, itmdata));
+            l.Overview.Edited = l.Overview.State == ItemState.New;
+            Items.Add(l);
+        }
+        void AddToItemList(Guid ID)
+        {
+            TOverview newitm = _provider.GetDatabaseItem(ID);
+            if (newitm != null)
+            {
+                Item litm = new Item(newitm, _provider);
+                TData newitmdt = _provider.GetDatabaseItemData(newitm.ID, newitm.Version);
+                litm.BackgroundData.Add(new DataVersion(newitm.Version, newitmdt));
+                litm.Overview.Edited = litm.Overview.State == ItemState.New;
+                Items.Add(litm);
+            }
+        }
+        void TryAddOrMergeItem(TOverview itm, TData itmdata)
+        {
+            bool flag = false;
+            int i = 0;
+            while (!flag && i < Items.Count)
+                flag = TryMergeItem(Items[i++], itm, itmdata);
+            if (!flag)
+                flag = TryFindPossibleDuplicates(itm, itmdata);
+            if (!flag)
+                AddToItemList(itm, itmdata);
+        }
+        void TryMergeItemBothWithHistory(Item listitem, TOverview newitm, TData newitmdata)
+        {
+            var lhistory = listitem.Overview.History;
+            var nhistory = newitm.History;
+            int common = 0;
+            int i = 0;
+            int j = Math.Min(lhistory.Count, nhistory.Count);
+            while (i < j)
+            {
+                if (lhistory[i].Equals(nhistory[i++]))
+                    common++;
+                else
+                    i = j;
+            }
+            if (lhistory.Count < nhistory.Count)
+            {
+                if (common == lhistory.Count)
+                {
+                    listitem.Overview.Update(newitm);
+                    listitem.Overview.Location |= newitm.Location;
+                    if (listitem.GetBackgroundData(newitm.Version) == null)
+                        listitem.BackgroundData.Add(new DataVersion(newitm.Version, newitmdata));
+                    listitem.Model.ReplaceCurrentData(newitmdata, listitem.Overview.Location);
+                    listitem.Model.Commit();
+                    ExecuteLocalSave(listitem);
+                    listitem.Model.IsEnabled = true;
+                }
+                else
+                {
+                    List<ContainerConflict.Candidate> clist = new List<ContainerConflict.Candidate>();
+                    clist.Add(new ContainerConflict.Candidate(listitem, false, lhistory[lhistory.Count - 1].Version));
+                    AddConflict(ConflictType.DifferentHistory, newitm, newitmdata, clist);
+                }
+            }
+            else if (lhistory.Count == nhistory.Count)
+            {
+                if (common == lhistory.Count)
+                {
+                    listitem.Overview.Location |= newitm.Location;
+                    int q = 0;
+                    bool flagv = false;
+                    while (!flagv && q < listitem.BackgroundData.Count)
+                    {
+                        var tmpd = listitem.BackgroundData[q++];
+                        if (tmpd.Version == newitm.Version)
+                            flagv = true;
+                        else if (tmpd.Version > newitm.Version)
+                        {
+                            listitem.BackgroundData.Insert(q - 1, new DataVersion(newitm.Version, newitmdata));
+                            flagv = true;
+                        }
+                    }
+                    if (!flagv && listitem.GetBackgroundData(newitm.Version) == null)
+                        listitem.BackgroundData.Add(new DataVersion(newitm.Version, newitmdata));
+                }
+                else
+                {
+                    List<ContainerConflict.Candidate> clist = new List<ContainerConflict.Candidate>();
+                    clist.Add(new ContainerConflict.Candidate(listitem, false, lhistory[lhistory.Count - 1].Version));
+                    AddConflict(ConflictType.DifferentHistory, newitm, newitmdata, clist);
+                }
+            }
+            else // newitem has less history than olditem
+            {
+                if (common == nhistory.Count)
+                {
+                    listitem.Overview.Location |= newitm.Location;
+                    int q = 0;
+                    bool flagv = false;
+                    while (!flagv && q < listitem.BackgroundData.Count)
+                    {
+                        var tmpd = listitem.BackgroundData[q++];
+                        if (tmpd.Version == newitm.Version)
+                            flagv = true;
+                        else if (tmpd.Version > newitm.Version)
+                        {
+                            listitem.BackgroundData.Insert(q - 1, new DataVersion(newitm.Version, newitmdata));
+                            flagv = true;
+                        }
+                    }
+                    if (!flagv && listitem.GetBackgroundData(newitm.Version) == null)
+                        listitem.BackgroundData.Add(new DataVersion(newitm.Version, newitmdata));
+                }
+                else
+                {
+                    List<ContainerConflict.Candidate> clist = new List<ContainerConflict.Candidate>();
+                    clist.Add(new ContainerConflict.Candidate(listitem, false, lhistory[lhistory.Count - 1].Version));
+                    AddConflict(ConflictType.DifferentHistory, newitm, newitmdata, clist);
+                }
+            }
+        }
+        void TryMergeItemListItemWithHistory(Item listitem, TOverview newitm, TData newitmdata)
+        {
+            VersionInformation vin = new VersionInformation(newitm.Version, newitm.LastSaved,
+                newitmdata.GetStaticHashCode(), newitmdata.GetContentHashCode(), newitmdata.GetCriticalContentHashCode());
+            bool cd = false;
+            int j = 0;
+            while (!cd && j < listitem.Overview.History.Count)
+            {
+                VersionInformation vli = listitem.Overview.History[j++];
+                cd = vli.Equals(vin);
+            }
+            if (cd)
+            {
+                listitem.Overview.Location |= newitm.Location;
+                if (listitem.HasModel)
+                {
+                    listitem.Model.CurrentState.Location = listitem.Overview.Location;
+                    listitem.Model.SavedState.Location |= newitm.Location;
+                }
+                int q = 0;
+                bool flagv = false;
+                while (!flagv && q < listitem.BackgroundData.Count)
+                {
+                    var tmpd = listitem.BackgroundData[q++];
+                    if (tmpd.Version == newitm.Version)
+                        flagv = true;
+                    else if (tmpd.Version > newitm.Version)
+                    {
+                        listitem.BackgroundData.Insert(q - 1, new DataVersion(newitm.Version, newitmdata));
+                        flagv = true;
+                    }
+                }
+                if (!flagv && listitem.GetBackgroundData(newitm.Version) == null)
+                    listitem.BackgroundData.Add(new DataVersion(newitm.Version, newitmdata));
+            }
+            else
+            {
+                if (newitm.Version > 0 && newitm.Version <= listitem.Overview.History.Count)
+                {
+                    VersionInformation hinf = listitem.Overview.History[newitm.Version - 1];
+                    if (hinf.ContentHashCode == newitmdata.GetContentHashCode())
+                    {
+                        TData indb = listitem.GetBackgroundData(newitm.Version);
+                        if (indb != null)
+                        {
+                            if (indb.HasEqualContent(newitmdata))
+                                listitem.Overview.Location |= newitm.Location;
+                            else
+                                AddConflict(ConflictType.ContentClash, newitm, newitmdata,
+                                    new List<ContainerConflict.Candidate>() { new ContainerConflict.Candidate(listitem, false, newitm.Version) });
+                            return;
+                        }
+                    }
+                    else
+                    {
+                        AddConflict(ConflictType.ContentClash, newitm, newitmdata,
+                            new List<ContainerConflict.Candidate>() { new ContainerConflict.Candidate(listitem, false, newitm.Version) });
+                        return;
+                    }
+                }
+                else
+                {
+                    cd = false;
+                    j = 0;
+                    bool x = false;
+                    while (!cd && j < listitem.Overview.History.Count)
+                    {
+                        VersionInformation pvi = listitem.Overview.History[j++];
+                        cd = pvi.ContentHashCode == newitmdata.GetContentHashCode();
+                        if (cd)
+                        {
+                            TData itmdb = listitem.GetBackgroundData(pvi.Version);
+                            if (itmdb != null)
+                                cd = itmdb.HasEqualContent(newitmdata);
+                            else
+                                x = true;
+                        }
+                    }
+                    if (cd)
+                        listitem.Overview.Location |= newitm.Location;
+                    else if (!x)
+                        AddConflict(ConflictType.ContentClash, newitm, newitmdata,
+                            new List<ContainerConflict.Candidate>() { new ContainerConflict.Candidate(listitem, false, newitm.Version) });
+                }
+            }
+        }
+        void TryMergeItemNewItemWithHistory(Item listitem, TOverview newitm, TData newitmdata)
+        {
+            TData listitem_id = listitem.BackgroundData[0].Data;
+            if (!listitem.HasModel) throw new ArgumentException("Model is not in an edit state");
+            EditModel.DataProvider listitem_sl = listitem.Model.CurrentState.Data;
+            if (!listitem_sl.Item.HasEqualContent(newitmdata))
+            {
+                AddConflict(ConflictType.ContentClash, newitm, newitmdata,
+                    new List<ContainerConflict.Candidate>() { new ContainerConflict.Candidate(listitem, false, newitm.Version) });
+            }
+            else
+            {
+                listitem.Overview.Update(newitm);
+                listitem.Overview.Location |= listitem_sl.Location;
+                listitem.BackgroundData[0] = new DataVersion(1, newitmdata);
+                listitem.Model.ReplaceCurrentData(newitmdata, listitem.Overview.Location);
+                listitem.Model.Commit();
+                ExecuteLocalSave(listitem);
+                listitem.Model.IsEnabled = true;
+            }
+        }
+        void TryMergeItemWithoutHistory(Item listitem, TOverview newitm, TData newitmdata)
+        {
+            if (listitem.BackgroundData[0].Data.HasEqualContent(newitmdata))
+            {
+                listitem.Overview.Update(newitm);
+                listitem.Overview.Location |= newitm.Location;
+                return;
+            }
+            AddConflict(ConflictType.ContentClash, newitm, newitmdata, new List<ContainerConflict.Candidate>() { new ContainerConflict.Candidate(listitem, false, newitm.Version) });
+        }
+        bool TryMergeItem(Item listitem, TOverview newitm, TData newitmdata)
+        {
+            bool flag = false;
+            if (listitem.Overview.ID == newitm.ID)
+            {
+                bool hasHistory = listitem.Overview.History != null && listitem.Overview.History.Count > 0;
+                bool hasNewHistory = newitm.History != null && newitm.History.Count > 0;
+                if (hasHistory && hasNewHistory)
+                    TryMergeItemBothWithHistory(listitem, newitm, newitmdata);
+                else if (hasHistory && !hasNewHistory)
+                    TryMergeItemListItemWithHistory(listitem, newitm, newitmdata);
+                else if (!hasHistory && hasNewHistory)
+                    TryMergeItemNewItemWithHistory(listitem, newitm, newitmdata);
+                else
+                    TryMergeItemWithoutHistory(listitem, newitm, newitmdata);
+                flag = true;
+            }
+            return flag;
+        }
+        bool TryFindPossibleDuplicates(TOverview newitm, TData newitmdata)
+        {
+            List<ContainerConflict.Candidate> candidates = new List<ContainerConflict.Candidate>();
+            foreach (Item li in Items)
+                InspectContent(li, newitm, newitmdata, ref candidates);
+            for (int i = candidates.Count - 1; i >= 0; i--)
+            {
+                var candidate = candidates[i];
+                bool b = false;
+                for (int j = i - 1; !b && j >= 0; j--)
+                {
+                    b = candidates[j].IsBetterThan(candidate);
+                    if (b)
+                        candidates.RemoveAt(i);
+                }
+            }
+            if (candidates.Count > 0)
+            {
+                AddConflict(ConflictType.PossibleDuplicate, newitm, newitmdata, candidates);
+                return true;
+            }
+            return false;
+        }
+        void SaveOnDatabase(Item itm)
+        {
+            if (ExternalDatabaseUpdates.Count == 0)
+            {
+                try
+                {
+                    bool wssave = true;
+                    TData curdb = _provider.GetDatabaseItemData(itm.Overview.ID);
+                    if (curdb != null && itm.Model.CurrentState.Item.Data.GetStaticHashCode() == curdb.GetStaticHashCode())
+                        wssave = !itm.Model.CurrentState.Item.Data.Equals(curdb);
+                    if (wssave)
+                    {
+                        DateTime prevsave = itm.Overview.LastSaved;
+                        if (curdb != null)
+                            prevsave = curdb.LastSaved;
+                        _provider.SaveItemDataInDatabase(itm.Model.CurrentState.Data.Item);
+                        itm.Overview.State = ItemState.Existing;
+                        DateTime now = DateTime.Now;
+                        bool wdloop = true;
+                        while (wdloop)
+                        {
+                            try
+                            {
+                                DatabaseResult dbr;
+                                TData tdb = _provider.GetDatabaseItemData(itm.Overview.ID, out dbr);
+                                if (DateTime.Now.Subtract(now).TotalSeconds > 15)
+                                    wdloop = false;
+                                else if (tdb != null)
+                                    wdloop = tdb.LastSaved == prevsave;
+                            }
+                            catch (Exception)
+                            {
+                                wdloop = true;
+                            }
+                        }
+                        UpdateDatabaseItem(itm.Overview.ID, true);
+                    }
+                }
+                catch (Exception ex)
+                {
+                    itm.Model.Errors.Add(new Error() { Description = ex.Message, Group = ErrorGroup.Save });
+                }
+            }
+            else
+                _ErrorReceived(this, new Services.ErrorEventArgs(Services.ErrorType.Database, "The local database is not synced with the central database. Refresh your database before saving.", null));
+        }
+        void SaveOnDatabase(List<Item> itm)
+        {
+            if (ExternalDatabaseUpdates.Count == 0)
+            {
+                List<Item> itms = new List<Item>();
+                List<TData> mdds = new List<TData>();
+                List<DateTime> vats = new List<DateTime>();
+                foreach (Item cdi in itm)
+                {
+                    bool wssave = true;
+                    TData curdb = _provider.GetDatabaseItemData(cdi.Overview.ID);
+                    if (curdb != null && cdi.Model.CurrentState.Item.Data.GetStaticHashCode() == curdb.GetStaticHashCode())
+                        wssave = !cdi.Model.CurrentState.Item.Data.Equals(curdb);
+                    if (wssave)
+                    {
+                        itms.Add(cdi);
+                        mdds.Add(cdi.Model.CurrentState.Data.Item);
+                        DateTime prevsave = cdi.Overview.LastSaved;
+                        if (curdb != null)
+                            prevsave = curdb.LastSaved;
+                        vats.Add(prevsave);
+                    }
+                }
+                if (itms.Count > 0)
+                {
+                    _provider.SaveItemDataInDatabase(mdds);
+                    foreach (Item cdi in itms)
+                        cdi.Overview.State = ItemState.Existing;
+                    DateTime now = DateTime.Now;
+                    bool stillWaiting = true;
+                    bool[] saveDetected = new bool[itms.Count];
+                    while (stillWaiting)
+                    {
+                        try
+                        {
+                            for (int i = 0; i < itms.Count; i++)
+                            {
+                                TItem tdbPlaceholder = null;
+                                DatabaseResult dbr;
+                                TData tdb = _provider.GetDatabaseItemData(itms[i].Overview.ID, out dbr);
+                                saveDetected[i] = saveDetected[i] ? true : tdb == null ? false : tdb.LastSaved > vats[i];
+                            }
+                            if (DateTime.Now.Subtract(now).TotalSeconds > Math.Min(15 * itms.Count, 60))
+                                stillWaiting = false;
+                            else
+                            { // no timeout yet
+                                stillWaiting = false;
+                                for (int i = 0; !stillWaiting && i < saveDetected.Length; stillWaiting = !saveDetected[i], i++) ;
+                            }
+                        }
+                        catch (Exception)
+                        {
+                            stillWaiting = true;
+                        }
+                    }
+                    for (int i = 0; i < itms.Count; i++)
+                    {
+                        if (saveDetected[i])
+                            UpdateDatabaseItem(itms[i].Overview.ID, true);
+                        else
+                            itms[i].Model.Errors.Add(new Error() { Description = "Server response timeout", Group = ErrorGroup.Save });
+                    }
+                }
+            }
+            else
+                _ErrorReceived(this, new Services.ErrorEventArgs(Services.ErrorType.Database, "The local database is not synced with the central database. Refresh your database before saving.", null));
+        }
+        void DeleteOnDatabase(Item itm)
+        {
+            if (ExternalDatabaseUpdates.Count == 0)
+            {
+                try
+                {
+                    _provider.DeleteItemDataInDatabase(itm.Model.CurrentState.Data.Item);
+                }
+                catch (Exception ex)
+                {
+                    itm.Model.Errors.Add(new Error() { Description = ex.Message, Group = ErrorGroup.Save });
+                }
+                finally
+                {
+                    itm.Model.IsEnabled = true;
+                }
+            }
+            else
+                _ErrorReceived(this, new Services.ErrorEventArgs(Services.ErrorType.Database, "The local database is not synced with the central database. Refresh your database first.", null));
+        }
+        void ExecuteLocalSave(Item itm)
+        {
+            try
+            {
+                var dt = itm.HasModel ?
+                    itm.Model.CurrentState.Data.Item :
+                    itm.BackgroundData[itm.BackgroundData.Count - 1].Data;
+                if (ContainsLocation(itm.Overview.Location, ItemLocation.Program))
+                {
+                    itm.Overview.State = ItemState.Existing;
+                    _provider.SaveItemDataInProgram(dt);
+                }
+                if (ContainsLocation(itm.Overview.Location, ItemLocation.Project))
+                {
+                    itm.Overview.State = ItemState.Existing;
+                    _provider.SaveItemDataInProject(dt);
+                }
+            }
+            catch (Exception ex)
+            {
+                itm.Model.Errors.Add(new Error() { Description = ex.Message, Group = ErrorGroup.Save });
+            }
+        }
+        public void Load()
+        {
+            _requestqueue.Enqueue(LoadDatabaseItems);
+            _requestqueue.Enqueue(LoadProgramItems);
+            _requestqueue.Enqueue(LoadProjectItems);
+        }
+        public void AddItem()
+        {
+            AddItem(_provider.CreateNewData(), false);
+        }
+        public void AddItem(object data, ItemLocation loc = ItemLocation.Unused)
+        {
+            if (data.GetType() == typeof(TData))
+                AddItem((TData)data);
+            else
+                throw new ArgumentException("Not correct type");
+        }
+        public void AddItem(TData data, bool wait = false, ItemLocation loc = ItemLocation.Unused)
+        {
+            if (wait)
+                _requestqueue.WaitFor(() => TryAddOrMergeItem(_provider.CreateItem(data, loc, ItemState.New), data));
+            else
+                _requestqueue.Enqueue(() => TryAddOrMergeItem(_provider.CreateItem(data, loc, ItemState.New), data));
+        }
+        void PerformDatabaseItemUpdate(int index, Guid id, bool force)
+        {
+            bool foundguid = false;
+            int i;
+            for (i = 0; i < ExternalDatabaseUpdates.Count && !foundguid; foundguid = ExternalDatabaseUpdates[i] == id, i++) ;
+            TData mi = _provider.GetDatabaseItemData(id);
+            if (force || mi.HasEqualContent(Items[index].Model.CurrentState.Item.Data))
+            {
+                if (foundguid)
+                    ExternalDatabaseUpdates.Remove(id);
+                if (((dynamic)mi).Definition.Status == GalreTia.UBSM.General.DatabaseStatus.Removed)
+                {
+                    if (Items[index].Overview.Location == ItemLocation.Unused)
+                        Items.RemoveAt(index);
+                    else if (Items[index].Overview.Location == ItemLocation.Database)
+                    {
+                        if (foundguid)
+                            Items.RemoveAt(index);
+                        else
+                            ExternalDatabaseUpdates.Add(Items[index].Overview.ID);
+                    }
+                    else
+                    {
+                        bool modelcommited = Items[index].Model.CanCommit;
+                        Items[index].Overview.Location &= ~ItemLocation.Database;
+                        if (!modelcommited)
+                            Items[index].Model.Commit();
+                    }
+                }
+                else
+                {
+                    IEnumerable<VersionInformation> vi = _provider.GetDatabaseItemHistory(id);
+                    ItemLocation l = Items[index].Overview.Location & ~ItemLocation.Database;
+                    TOverview moi = _provider.CreateItem(mi, l | ItemLocation.Database, ItemState.Existing);
+                    foreach (VersionInformation v in vi)
+                        moi.History.Add(v);
+                    Item item = new Item(moi, _provider);
+                    item.BackgroundData.Add(new DataVersion(moi.Version, mi));
+                    Items[index] = item;
+                }
+            }
+            else if (!foundguid)
+                ExternalDatabaseUpdates.Add(id);
+        }
+        void UpdateDatabaseItem(Guid id, bool force = false)
+        {
+            int i = 0;
+            int index = -1;
+            for (; i < Items.Count && index == -1; i++)
+            {
+                if (Items[i].Overview.ID == id)
+                    index = i;
+            }
+            if (index != -1)
+            {
+                if (force)
+                {
+                    _requestqueue.WaitFor(() =>
+                        {
+                            PerformDatabaseItemUpdate(index, id, force);
+                        });
+                    return;
+                }
+                else
+                {
+                    _requestqueue.Enqueue(() =>
+                        {
+                            PerformDatabaseItemUpdate(index, id, force);
+                        });
+                    return;
+                }
+            }
+            _requestqueue.WaitFor(() => AddToItemList(id));
+        }
+        public void UpdateItem(object data)
+        {
+            if (data is Guid)
+                UpdateDatabaseItem((Guid)data, false);
+        }
+        public void UpdateItems(List<object> data)
+        {
+            _requestqueue.Enqueue(() =>
+            {
+                bool prog = false;
+                if (ExternalDatabaseUpdates.Count > 0)
+                {
+                    UpdatesComplete = false;
+                    prog = true;
+                }
+                try
+                {
+                    foreach (object dt in data)
+                        if (dt is Guid)
+                        {
+                            int i = 0;
+                            int index = -1;
+                            for (; i < Items.Count && index == -1; i++)
+                                if (Items[i].Overview.ID == (Guid)dt)
+                                    index = i;
+                            if (index != -1)
+                                PerformDatabaseItemUpdate(index, (Guid)dt, false);
+                            else
+                                AddToItemList((Guid)dt);
+                        }
+                }
+                finally
+                {
+                    if (prog) UpdatesComplete = true;
+                }
+                return;
+            });
+        }
+        public void AcceptExternalUpdates()
+        {
+            _requestqueue.WaitFor(() =>
+                {
+                    while (ExternalDatabaseUpdates.Count > 0)
+                    {
+                        Guid itmid = ExternalDatabaseUpdates[0];
+                        UpdateDatabaseItem(itmid, true);
+                        int k = 0;
+                        for (bool b = false; k < ExternalDatabaseUpdates.Count && !b; k++)
+                        {
+                            if (ExternalDatabaseUpdates[k] == itmid)
+                            {
+                                b = true;
+                                ExternalDatabaseUpdates.RemoveAt(k);
+                            }
+                        }
+                    }
+                });
+        }
+        public void ResetAllItemsToLastSaved()
+        {
+            for (int i = Items.Count - 1; i > -1; i--)
+            {
+                Item itm = Items[i];
+                if (itm.Overview.State == ItemState.New && itm.Overview.Location != ItemLocation.Project)
+                    Items.RemoveAt(i);
+                else if (itm.HasModel)
+                {
+                    if (itm.Model.SavedState == null || itm.Overview.State == ItemState.New)
+                    {
+                        if (itm.Overview.Location != ItemLocation.Project)
+                        {
+                            Items.RemoveAt(i);
+                            continue;
+                        }
+                    }
+                    if (itm.Model.SavedState != null)
+                    {
+                        if (itm.Overview.Edited)
+                            itm.Model.ReplaceCurrentData(itm.Model.SavedState.Item, itm.Model.SavedState.Location);
+                        else if (itm.Model.SavedState.Location != itm.Model.CurrentState.Location)
+                            itm.Model.CurrentState.Location = itm.Model.SavedState.Location;
+                    }
+                }
+            }
+        }
+        public void Clear()
+        {
+            _requestqueue.Enqueue(() =>
+            {
+                Items.Clear();
+                DatabaseLoaded = false;
+            });
+        }
+        public void SaveItems(List<Item> value)
+        {
+            var saveondb = new List<Item>();
+            var deleteondb = new List<Item>();
+            var cleanuplocaly = new List<Item>();
+            foreach (Item itm in value)
+            {
+                if (!itm.Overview.ReadOnly && itm.Model.CanCommit)
+                {
+                    itm.Model.IsEnabled = false;
+                    itm.Model.ClearErrors(ErrorGroup.Save);
+                    if (itm.Model.CurrentState.Location == ItemLocation.Unused || itm.Overview.State == ItemState.Deleted)
+                        cleanuplocaly.Add(itm);
+                    if (ContainsLocation(itm.Model.CurrentState.Location, ItemLocation.Database))
+                        saveondb.Add(itm);
+                    else if (itm.Model.SavedState != null && ContainsLocation(itm.Model.SavedState.Location, ItemLocation.Database))
+                        deleteondb.Add(itm);
+                }
+            }
+            foreach (Item itm in cleanuplocaly)
+                Items.Remove(itm);
+            SaveOnDatabase(saveondb);
+            foreach (var item in saveondb)
+            {
+                ExecuteLocalSave(item);
+                item.Model.IsEnabled = true;
+            }
+            foreach (var item in deleteondb)
+            {
+                DeleteOnDatabase(item);
+                ExecuteLocalSave(item);
+                item.Model.IsEnabled = true;
+            }
+            foreach (Item itm in value)
+            {
+                if (itm.Model.CurrentState.Location != ItemLocation.Unused)
+                    itm.Model.Commit();
+            }
+        }
+        public void SaveItem(Item itm)
+        {
+            if (!itm.Overview.ReadOnly && itm.Model.CanCommit)
+            {
+                itm.Model.IsEnabled = false;
+                itm.Model.ClearErrors(ErrorGroup.Save);
+                if (itm.Model.CurrentState.Location == ItemLocation.Unused || itm.Overview.State == ItemState.Deleted)
+                    Items.Remove(itm);
+                if (ContainsLocation(itm.Model.CurrentState.Location, ItemLocation.Database))
+                    SaveOnDatabase(itm);
+                else if (itm.Model.SavedState != null && ContainsLocation(itm.Model.SavedState.Location, ItemLocation.Database))
+                    DeleteOnDatabase(itm);
+                ExecuteLocalSave(itm);
+                itm.Model.IsEnabled = true;
+            }
+            if (itm.Model.CurrentState.Location != ItemLocation.Unused)
+                itm.Model.Commit();
+        }
+        public void DeleteItem(Item itm)
+        {
+            itm.Overview.Location = ItemLocation.Unused;
+            itm.Overview.State = ItemState.Deleted;
+            SaveItem(itm);
+        }
+        public void DeleteItems(List<Item> itm)
+        {
+            foreach (Item im in itm)
+            {
+                im.Overview.Location = ItemLocation.Unused;
+                im.Overview.State = ItemState.Deleted;
+            }
+            SaveItems(itm);
+        }
+        public void DuplicateItem(TData itm)
+        {
+            itm = itm.Clone() as TData;
+            ((dynamic)itm).Definition.ID = Guid.NewGuid();
+            ((dynamic)itm).Definition.Version = 0;
+            ((dynamic)itm).Definition.Name.Default += "(Copy)";
+            Item tmpitm;
+            TData tmpdmi;
+            int id = 1;
+            for (int i = 0; i < Items.Count; i++)
+            {
+                tmpitm = Items[i];
+                tmpdmi = tmpitm.GetBackgroundData(tmpitm.Overview.Version);
+                if (((dynamic)tmpdmi).Properties.ID >= id)
+                    id = ((dynamic)tmpdmi).Properties.ID + 1;
+            }
+            ((dynamic)itm).Properties.ID = id;
+            ((dynamic)itm).Properties.MaterialID = itm.ID;
+            AddItem(itm);
+        }
+        public void AddError(Guid id, Error error)
+        {
+            bool flag = false;
+            int i = 0;
+            while (!flag && i < Items.Count)
+            {
+                Item itm = Items[i++];
+                if (itm.Overview.ID == id)
+                {
+                    itm.Model.Errors.Add(error);
+                }
+            }
+        }
+        public void ResolveConflict(ContainerConflict conflict, ConflictSolution solution)
+        {
+            lock (loadedLock)
+            {
+                if (DatabaseLoaded)
+                {
+                    switch (solution)
+                    {
+                        case ConflictSolution.AddAsNew:
+                            _requestqueue.WaitFor(() =>
+                                {
+                                    Guid newID = conflict.ProposedItemData.ID;
+                                    foreach (var itm in Items)
+                                        if (itm.Overview.ID == newID)
+                                            newID = Guid.NewGuid();
+                                    conflict.ProposedItemData.ID = newID;
+                                    ((dynamic)conflict.ProposedItemData).Definition.ReadOnly = false;
+                                    conflict.ProposedItemData.Version = 0;
+                                    conflict.ProposedItemData.LastSaved = DateTime.UtcNow;
+                                    conflict.ProposedItem.SyncWithItem(conflict.ProposedItemData);
+                                    TOverview overview = _provider.CreateItem(conflict.ProposedItemData,
+                                        conflict.ProposedItem.Location, conflict.ProposedItem.State);
+                                    Item dine = new Item(overview, _provider);
+                                    dine.BackgroundData.Add(new DataVersion(0, conflict.ProposedItemData));
+                                    dine.Overview.Edited = dine.Overview.State == ItemState.New;
+                                    Items.Add(dine);
+                                    UnresolvedConflicts.Remove(conflict);
+                                });
+                            break;
+                        case ConflictSolution.ChangeToExisting:
+                            if (conflict.Candidates.Count > 0)
+                            {
+                                ContainerConflict.Candidate candidate = conflict.Candidates[conflict.SelectedCandidateIndex];
+                                candidate.ListItem.Overview.Location |= conflict.ProposedItem.Location;
+                                OnItemReplaced(conflict.ProposedItem, candidate.ListItem);
+                                UnresolvedConflicts.Remove(conflict);
+                            }
+                            else
+                                throw new Exception("missing a candidate to change");
+                            break;
+                        case ConflictSolution.UpdateExisting:
+                            if (conflict.Candidates.Count > 0)
+                            {
+                                ContainerConflict.Candidate candidate = conflict.Candidates[conflict.SelectedCandidateIndex];
+                                TData newitem = (TData)conflict.ProposedItemData.Clone();
+                                newitem.ID = candidate.ListItem.Overview.ID;
+                                newitem.Version = candidate.ListItem.Overview.Version;
+                                newitem.LastSaved = candidate.ListItem.Overview.LastSaved;
+                                var ll = (EditModel.DataProvider)candidate.ListItem.Model.CurrentState.Data.Clone();
+                                ll.Item = newitem;
+                                ll.Location |= conflict.ProposedItem.Location;
+                                candidate.ListItem.Model.CurrentState.Data = ll;
+                                OnItemReplaced(conflict.ProposedItem, candidate.ListItem);
+                                UnresolvedConflicts.Remove(conflict);
+                            }
+                            else
+                                throw new Exception("missing a candidate to change");
+                            break;
+                        default:
+                            throw new NotImplementedException("Can't resolve conflict yet for " + solution.ToString());
+                    }
+                }
+                else
+                    throw new AccessViolationException("Container update in progress");
+            }
+        }
+        public event EventHandler<ItemReplaceEventArgs> ItemReplaced;
+        protected void OnItemReplaced(TOverview orig, Item by)
+        {
+            if (ItemReplaced != null)
+                ItemReplaced(this, new ItemReplaceEventArgs(orig, by));
+        }
+        public event EventHandler<Services.ErrorEventArgs> ErrorReceived;
+        private void _ErrorReceived(object sender, Services.ErrorEventArgs e)
+        {
+            if (ErrorReceived != null)
+                ErrorReceived(this, e);
+        }
+    }
+}
