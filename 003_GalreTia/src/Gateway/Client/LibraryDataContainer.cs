@@ -224,9 +224,7 @@ namespace GalreTia.Gateway.Client
                 _oldversioncontainer = new StateProvider();
                 TData mat = getversion(maxversion);
                 CurrentState = new StateProvider();
-                CurrentState.Data = new DataProvider();
-                CurrentState.Data.Item = mat;
-                CurrentState.Data.Location = _overview.Location;
+                CurrentState.Data = new DataProvider() { Item = mat, Location = _overview.Location };
                 if (overview.State == ItemState.Existing)
                     SavedState = CurrentState.Data.Clone() as DataProvider;
                 _undoredo = new UndoRedoEngine(CurrentState);

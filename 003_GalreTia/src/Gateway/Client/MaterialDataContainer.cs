@@ -417,10 +417,9 @@ namespace GalreTia.Gateway.Client
 
                 // create new stateful item
                 CurrentState = new StateProvider();
-                CurrentState.Data = new DataProvider();
-                // The item returned by getversion is used directly, not cloned.
-                CurrentState.Data.Item = mat;
-                CurrentState.Data.Location = _overview.Location;
+                // The item returned by getversion is used directly, not cloned. The provider is
+                // filled before it is assigned, so the state's Item wraps that data.
+                CurrentState.Data = new DataProvider() { Item = mat, Location = _overview.Location };
 
                 // if this is an existing item
                 if (overview.State == ItemState.Existing)
