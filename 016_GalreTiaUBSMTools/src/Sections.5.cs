@@ -6,8 +6,8 @@ using GalreTia.UBSM.General;
 using GalreTia.Math.Geometry;
 using GalreTia.Math.LinAlg;
 using System.Linq;
-using GalreTia.UBSM.Core.Tools;
-using m = GalreTia.Math.Auxiliary;
+using GalreTia.UBSM.Tools;
+using m = GalreTia.Math;
 
 namespace GalreTia.UBSM.Tools
 {
@@ -483,7 +483,7 @@ namespace GalreTia.UBSM.Tools
 
 			Result result;
 
-			if (section.SectionType == ParametricSectionType.LIPPEDCHANNEL ||
+			if (section.SectionType == ParametricSectionType.CProfileWithLips ||
 			    section.SectionType == ParametricSectionType.I)
 			{
 				Double depth = section.Measurements.Find(x => x.Name == "H").Value;
@@ -537,11 +537,11 @@ namespace GalreTia.UBSM.Tools
 
 				switch (section.SectionType)
 				{
-					case ParametricSectionType.LIPPEDCHANNEL:
+					case ParametricSectionType.CProfileWithLips:
 					case ParametricSectionType.TAPEREDLIPPEDCHANNEL:
 					case ParametricSectionType.SECTION:
-					case ParametricSectionType.CHANNEL:
-					case ParametricSectionType.ANGLE:
+					case ParametricSectionType.Channel:
+					case ParametricSectionType.AngleProfile:
 						// triangles between polygon vertices and its gravity center
 						for (Int32 i = 0; i < polygon.PointsCount; i++)
 						{
@@ -560,9 +560,9 @@ namespace GalreTia.UBSM.Tools
 						}
 						break;
 					case ParametricSectionType.I:
-					case ParametricSectionType.RECTHOLLOW:
-					case ParametricSectionType.ROUNDHOLLOW:
-					case ParametricSectionType.PARAMETRICBOX:
+					case ParametricSectionType.RectangularHollow:
+					case ParametricSectionType.CircularHollow:
+					case ParametricSectionType.Box:
 					case ParametricSectionType.CID:
 						// there must be a opening
 						if (opening == null || opening.PointsCount != polygon.PointsCount) break;
@@ -611,23 +611,11 @@ namespace GalreTia.UBSM.Tools
 
 		#endregion
 
-		public enum Result : int
-		{
-			SUCCESS = 0,
-			INVALID_SECTIONPARAMETERS,
-			POLYLINES_CROSSES,
-			NO_SOLID_PARTS,
-			SECTIONPART_NOT_FOUND,
-			GRAVITYCENTER_FAILED,
-			INVALID_SECTIONINFO,
-			NULL_SECTION,
-			UNSUPPORTED_CARDINAL_POINT,
-			APPLYOPENINGS_FAILED
-		}
-
 		public enum SectionQuality
 		{
-			Low, Medium, High
+			Low, Medium, High,
+			// Names other parts use for the same three levels
+			Corners = Low, sqNormal = Medium, Normal = Medium, Contour = Medium, sqHigh = High, Accurate = High
 		}
 	}
 

@@ -10,6 +10,8 @@ using Xunit;
 
 namespace Tests.GalreTiaMVVMServices
 {
+    using Language = GalreTia.MVVM.Language;
+
     public class Owner
     {
         public string Name { get; set; }
@@ -128,10 +130,10 @@ namespace Tests.GalreTiaMVVMServices
         [Fact]
         public void DescriptionsAndResourceClassesReadTheEmbeddedResources()
         {
-            var dutch = EnumUtil.GetAttribute<LocalizedDescription>(Language.Dutch);
+            var dutch = EnumUtil.GetAttribute<LocalizedDescription>(GalreTia.MVVM.Language.Dutch);
             Assert.Equal("Dutch", dutch.LocalizedString);
-            Assert.Equal("Latvian", EnumUtil.GetAttribute<LocalizedDescription>(Language.Latvian).GetDescriptionForGivenCulture("lv"));
-            Assert.Equal("nl", EnumUtil.GetAttribute<DescriptionAttribute>(Language.Dutch).Description);
+            Assert.Equal("Latvian", EnumUtil.GetAttribute<LocalizedDescription>(GalreTia.MVVM.Language.Latvian).GetDescriptionForGivenCulture("lv"));
+            Assert.Equal("nl", EnumUtil.GetAttribute<DescriptionAttribute>(GalreTia.MVVM.Language.Dutch).Description);
             Assert.Equal("BS EN 1990", GalreTia.MVVM.Languages.Standards.BS_EN1990);
             Assert.Equal("Reading bars...", GalreTia.MVVM.Languages.XML.ReadingBars);
             Assert.Equal("Temperature", GalreTia.MVVM.Languages.Units.Temperature);

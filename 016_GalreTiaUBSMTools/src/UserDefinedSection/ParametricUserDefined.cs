@@ -77,7 +77,7 @@ namespace GalreTia.UBSM.Tools.UserDefinedSection
                 ID = Guid.NewGuid(),
                 LastChanged = DateTime.UtcNow,
                 Status = DatabaseStatus.NEW,
-                SectionType = ParametricSectionType.UserDefinedSection,
+                SectionType = ParametricSectionType.UserDefined,
                 ProductionMethod = productionMethod,
                 ReadOnly = false,
                 MaterialID = materialID
@@ -119,50 +119,50 @@ namespace GalreTia.UBSM.Tools.UserDefinedSection
                 // it and stops TryGetKnownUserDefinedMeasurements from finding it.
                 case MeasurementType.HEIGHT:
                     name = _HEIGHT;
-                    quantity = Quantity.LENGTH;
+                    quantity = Quantity.Length;
                     break;
                 case MeasurementType.WIDTH:
                     name = _WIDTH;
-                    quantity = Quantity.LENGTH;
+                    quantity = Quantity.Length;
                     break;
                 case MeasurementType.OPENING_WIDTH:
                     name = _OPENING_WIDTH;
-                    quantity = Quantity.LENGTH;
+                    quantity = Quantity.Length;
                     break;
                 case MeasurementType.OPENING_HEIGHT:
                     name = _OPENING_HEIGHT;
-                    quantity = Quantity.LENGTH;
+                    quantity = Quantity.Length;
                     break;
                 case MeasurementType.OPENING_POSITION:
                     name = _OPENING_POSITION;
-                    quantity = Quantity.LENGTH;
+                    quantity = Quantity.Length;
                     break;
                 // The number of openings is stored as a dimensionless double, not an integer.
                 case MeasurementType.NUMBEROFOPENINGS:
                     name = _NUMBEROFOPENINGS;
-                    quantity = Quantity.DIMENSIONLESS;
+                    quantity = Quantity.Scalar;
                     break;
                 case MeasurementType.MAIN_THICKNESS:
                     name = _MAIN_THICKNESS;
-                    quantity = Quantity.LENGTH;
+                    quantity = Quantity.Length;
                     break;
                 case MeasurementType.SEC_THICKNESS:
                     name = _SEC_THICKNESS;
-                    quantity = Quantity.LENGTH;
+                    quantity = Quantity.Length;
                     break;
                 case MeasurementType.SEC_SIZE:
                     name = _SEC_SIZE;
-                    quantity = Quantity.LENGTH;
+                    quantity = Quantity.Length;
                     break;
                 // The opening angle is stored in radians with an ANGLE quantity.
                 // MeasurementNameForSectionName converts it to degrees only for the name.
                 case MeasurementType.OPENING_ANGLE:
                     name = _OPENING_ANGLE;
-                    quantity = Quantity.ANGLE;
+                    quantity = Quantity.PlaneAngle;
                     break;
                 default:
                     name = string.Empty;
-                    quantity = Quantity.LENGTH;
+                    quantity = Quantity.Length;
                     break;
             }
             // ID is always 0 here, so measurements are identified by name only.
@@ -359,7 +359,7 @@ namespace GalreTia.UBSM.Tools.UserDefinedSection
         private static void TryGetKnownUserDefinedMeasurements(ParametricSection section, out double? H,
             out double? tw, out double? s, out double? d, out double? t)
         {
-            if (section != null && section.SectionType == ParametricSectionType.UserDefinedSection)
+            if (section != null && section.SectionType == ParametricSectionType.UserDefined)
             {
                 List<Measurement> measurements = section.Measurements;
                 H = GetValue(_HEIGHT, measurements);
@@ -381,7 +381,7 @@ namespace GalreTia.UBSM.Tools.UserDefinedSection
         private static void TryGetKnownUserDefinedMeasurements(ParametricSection section, out double? H, out double? B,
             out double? ho, out double? hb, out double? to, out double? N)
         {
-            if (section != null && section.SectionType == ParametricSectionType.UserDefinedSection)
+            if (section != null && section.SectionType == ParametricSectionType.UserDefined)
             {
                 List<Measurement> measurements = section.Measurements;
                 H = GetValue(_HEIGHT, measurements);
