@@ -153,7 +153,7 @@ namespace GalreTia.Gateway.Client
 
             // The index is advanced inside the Equals call, so setting i to max on a mismatch ends
             // the loop without counting further entries.
-            for (int i = 0, max = Math.Min(listitemhist.Count, othiercollectionhist.Count); i < max; )
+            for (int i = 0, max = System.Math.Min(listitemhist.Count, othiercollectionhist.Count); i < max; )
             {
 
                 VersionInformation info1 = listitemhist[i],

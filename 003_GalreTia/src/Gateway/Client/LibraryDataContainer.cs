@@ -421,11 +421,10 @@ namespace GalreTia.Gateway.Client
                 _v = null;
             }
         }
-        public class ContainerConflict : Notifier
+        public class ContainerConflict : ItemConflict
         {
             int _selcandidateIndex;
             public Guid ID { get; private set; }
-            public ConflictType Description { get; private set; }
             public TOverview ProposedItem { get; private set; }
             public TData ProposedItemData { get; private set; }
             public List<Candidate> Candidates { get; private set; }
@@ -680,7 +679,7 @@ namespace GalreTia.Gateway.Client
             var nhistory = newitm.History;
             int common = 0;
             int i = 0;
-            int j = Math.Min(lhistory.Count, nhistory.Count);
+            int j = System.Math.Min(lhistory.Count, nhistory.Count);
             while (i < j)
             {
                 if (lhistory[i].Equals(nhistory[i++]))
@@ -1012,7 +1011,7 @@ namespace GalreTia.Gateway.Client
                                 TData tdb = _provider.GetDatabaseItemData(itms[i].Overview.ID, out dbr);
                                 saveDetected[i] = saveDetected[i] ? true : tdb == null ? false : tdb.LastSaved > vats[i];
                             }
-                            if (DateTime.Now.Subtract(now).TotalSeconds > Math.Min(15 * itms.Count, 60))
+                            if (DateTime.Now.Subtract(now).TotalSeconds > System.Math.Min(15 * itms.Count, 60))
                                 stillWaiting = false;
                             else
                             { // no timeout yet

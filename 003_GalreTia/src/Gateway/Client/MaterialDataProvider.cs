@@ -26,12 +26,12 @@ namespace GalreTia.Gateway.Client
 
             if (this.Database != null)
             {
-                List<Material> mats = this.Database.GetAllMaterials();
+                List<GalreTia.UBSM.Physical.Material> mats = this.Database.GetAllMaterials();
 
                 if (mats == null)
                     return baseitems;
 
-                foreach (Material m in mats)
+                foreach (GalreTia.UBSM.Physical.Material m in mats)
                 {
                     // Deleted materials stay stored and are only hidden here, because deletion
                     // just sets the status.
@@ -163,7 +163,7 @@ namespace GalreTia.Gateway.Client
         {
             return new MaterialOverviewItem
             {
-                Data = new MaterialDefinition { Definition = data.Definition.Clone() as Material },
+                Data = new MaterialDefinition { Definition = data.Definition.Clone() as GalreTia.UBSM.Physical.Material },
                 Location = loc,
                 State = itmstate
             };
@@ -176,7 +176,7 @@ namespace GalreTia.Gateway.Client
         public Data.MaterialItem CreateNewData()
         {
             Data.MaterialItem itmData = new Data.MaterialItem();
-            itmData.Definition = new Material();
+            itmData.Definition = new GalreTia.UBSM.Physical.Material();
             itmData.Properties = new UBSM.Analysis.MaterialProperties();
             return itmData;
         }
@@ -236,7 +236,7 @@ namespace GalreTia.Gateway.Client
 
             if (this.Database != null)
             {
-                Material mat = this.Database.GetMaterial(id);
+                GalreTia.UBSM.Physical.Material mat = this.Database.GetMaterial(id);
                 if (mat != null)
                 {
                     // Properties are looked up only after the definition is found, and may be null
@@ -269,7 +269,7 @@ namespace GalreTia.Gateway.Client
         {
             if (this.Database != null)
             {
-                List<Material> matList = new List<Material>();
+                List<GalreTia.UBSM.Physical.Material> matList = new List<GalreTia.UBSM.Physical.Material>();
                 List<UBSM.Analysis.MaterialProperties> propList = new List<UBSM.Analysis.MaterialProperties>();
                 foreach (Data.MaterialItem itm in itmList)
                 {
@@ -288,7 +288,7 @@ namespace GalreTia.Gateway.Client
         {
             if (this.Database != null)
             {
-                List<Material> matList = new List<Material>();
+                List<GalreTia.UBSM.Physical.Material> matList = new List<GalreTia.UBSM.Physical.Material>();
                 List<UBSM.Analysis.MaterialProperties> propList = new List<UBSM.Analysis.MaterialProperties>();
                 foreach (Data.MaterialItem beam in itm)
                 {

@@ -24,7 +24,7 @@ namespace GalreTia.Gateway.Client.Data
         public int Version { get { return Definition.Version; } set { Definition.Version = value; } }
         public DateTime LastSaved { get { return Definition.LastChanged; } set { Definition.LastChanged = value; } }
 
-        public Material Definition { get; set; }
+        public GalreTia.UBSM.Physical.Material Definition { get; set; }
 
         #endregion
 
@@ -35,7 +35,7 @@ namespace GalreTia.Gateway.Client.Data
         /// </summary>
         public MaterialDefinition()
         {
-            Definition = new Material();
+            Definition = new GalreTia.UBSM.Physical.Material();
         }
 
         #endregion
@@ -47,7 +47,7 @@ namespace GalreTia.Gateway.Client.Data
             // Clones the definition, so the copy can be edited without touching the original.
             return new MaterialDefinition()
             {
-                Definition = Definition.Clone() as Material,
+                Definition = Definition.Clone() as GalreTia.UBSM.Physical.Material,
             };
         }
         public bool Equals(MaterialDefinition other)

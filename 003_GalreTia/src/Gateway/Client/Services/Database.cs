@@ -78,12 +78,12 @@ namespace GalreTia.Gateway.Client.Services
         public void SaveSectionSet(ItemSet set) { Request(p => p.SaveSectionSet(_id, set)); }
         public void DeleteSectionSet(Guid id) { Request(p => p.DeleteSectionSet(_id, id)); }
 
-        public List<Material> GetAllMaterials() { return Request(p => p.GetMaterials(_id)); }
-        public Material GetMaterial(Guid id) { return Request(p => p.GetMaterial(_id, id)); }
+        public List<GalreTia.UBSM.Physical.Material> GetAllMaterials() { return Request(p => p.GetMaterials(_id)); }
+        public GalreTia.UBSM.Physical.Material GetMaterial(Guid id) { return Request(p => p.GetMaterial(_id, id)); }
         public MaterialProperties GetMaterialProperties(Guid id) { return Request(p => p.GetMaterialProperties(_id, id)); }
         public List<VersionInformation> GetMaterialVersionInformation(Guid id) { return Versions(p => p.GetMaterialHistory(_id, id)); }
-        public void SaveMaterial(Material m, MaterialProperties props) { Request(p => p.SaveMaterial(_id, m, props)); }
-        public void SaveMaterials(List<Material> m, List<MaterialProperties> props) { Request(p => p.SaveMaterials(_id, m, props)); }
+        public void SaveMaterial(GalreTia.UBSM.Physical.Material m, MaterialProperties props) { Request(p => p.SaveMaterial(_id, m, props)); }
+        public void SaveMaterials(List<GalreTia.UBSM.Physical.Material> m, List<MaterialProperties> props) { Request(p => p.SaveMaterials(_id, m, props)); }
 
         public Data.MaterialItem GetMaterialItem(Guid id, int version)
         {

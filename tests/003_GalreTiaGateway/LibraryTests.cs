@@ -1,0 +1,72 @@
+using System;
+using System.Linq;
+using GalreTia.Gateway.Client;
+using GalreTia.UBSM.Analysis;
+using GalreTia.UBSM.Physical;
+using GalreTia.UBSM.Physical.Connections;
+using Xunit;
+
+namespace Tests.Gateway
+{
+    [Collection("Gateway")]
+    public class LibraryTests
+    {
+        private readonly GatewayServerFixture _server;
+
+        public LibraryTests(GatewayServerFixture server)
+        {
+            _server = server;
+        }
+
+        /// <summary>
+        /// Materials of one type are possible duplicates of each other, so each test uses its own.
+        /// </summary>
+        internal static Material NewMaterial(string name, MaterialType type = MaterialType.Custom)
+        {
+            var m = new Material { ID = Guid.NewGuid(), Version = 0, MaterialType = type };
+            m.Name.Default = name;
+            return m;
+        }
+
+        [Fact]
+        public void LibrariesLoadItemsWithTheirVersionsAndLocation()
+        {
+            var m = ModelTests.StartLoggedIn(_server, "alice");
+            var db = m.DatabaseService;
+            var mat = NewMaterial("S235");
+            db.SaveMaterial(mat, new MaterialProperties());
+            var saved = db.GetMaterial(mat.ID);
+            saved.Name.Default = "S235 JR";
+            db.SaveMaterial(saved, new MaterialProperties());
+            var bolt = new Bolt { ID = Guid.NewGuid() };
+            db.SaveBolt(bolt);
+            var plate = new PlateSection { ID = Guid.NewGuid() };
+            db.SavePlateSection(plate);
+
+            var materials = m.Database.AddMaterialLibrary("Materials", DataContainerItemOptions.Complete);
+            var bolts = m.Database.AddBoltLibrary();
+            var plates = m.Database.AddPlateSectionLibrary();
+            var sections = new IDataContainer[]
+            {
+                m.Database.AddParametricSectionLibrary(), m.Database.AddCustomSectionLibrary(), m.Database.AddVariableSectionLibrary(),
+                m.Database.AddAnchorBoltLibrary(), m.Database.AddNutLibrary(), m.Database.AddWasherLibrary()
+            };
+            Assert.True(GatewayServerFixture.Wait(() => materials.DatabaseLoaded && bolts.DatabaseLoaded));
+
+            var item = materials.Items.First(i => i.Overview.ID == mat.ID);
+            Assert.Equal(2, item.Overview.Version);
+            Assert.Equal(new[] { 1, 2 }, item.Overview.History.Select(h => h.Version).ToArray());
+            Assert.Equal(ItemLocation.Database, item.Overview.Location);
+            Assert.True(item.Overview.ContainsLocation(ItemLocation.Team));
+            Assert.False(item.Overview.ContainsLocation(ItemLocation.Database | ItemLocation.Project));
+            Assert.Equal("S235", item.GetBackgroundData(1).Definition.Name.Default);
+            item.Model.SelectedVersion = 1;
+            Assert.Equal(1, item.Model.SelectedVersionState.Item.Data.Version);
+            Assert.False(item.Model.IsEnabled);
+
+            Assert.Contains(bolts.Items, i => i.Overview.ID == bolt.ID);
+            Assert.Contains(plates.Overview, o => o.ID == plate.ID && o.Version == 1);
+            m.Stop();
+        }
+    }
+}
