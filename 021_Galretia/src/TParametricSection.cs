@@ -1445,7 +1445,7 @@ namespace GalreTia
 		{
 			if (value is GalreTia.MVVM.UBSM.Physical.ParametricSection)
 			{
-				GalreTia.Gateway.Client.NotifyObject<GalreTia.UBSM.Physical.ParametricSection> notifyObject = value as GalreTia.MVVM.UBSM.Physical.ParametricSection;
+				GalreTia.MVVM.NotifyObject<GalreTia.UBSM.Physical.ParametricSection> notifyObject = value as GalreTia.MVVM.UBSM.Physical.ParametricSection;
 				SetSection(notifyObject.Data);
 			}
 			else if (value is GalreTia.UBSM.Physical.ParametricSection)

@@ -2622,7 +2622,7 @@ namespace Galretia {
             if (value == null) {
                 SetData(null);
             } else if (value is GalreTia.MVVM.UBSM.Analysis.SectionProperties) {
-                SetSection(((GalreTia.Gateway.Client.NotifyObject<SectionProperties>)(value as GalreTia.MVVM.UBSM.Analysis.SectionProperties)).Data);
+                SetSection(((GalreTia.MVVM.NotifyObject<SectionProperties>)(value as GalreTia.MVVM.UBSM.Analysis.SectionProperties)).Data);
             } else if (value is SectionProperties) {
                 SetData((SectionProperties)(value as SectionProperties).Clone());
             }

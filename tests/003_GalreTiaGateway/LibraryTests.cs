@@ -40,18 +40,21 @@ namespace Tests.Gateway
             db.SaveMaterial(saved, new MaterialProperties());
             var bolt = new Bolt { ID = Guid.NewGuid() };
             db.SaveBolt(bolt);
+            var section = new ParametricSection { ID = Guid.NewGuid() };
+            db.SaveParametricSection(section, new SectionProperties());
             var plate = new PlateSection { ID = Guid.NewGuid() };
             db.SavePlateSection(plate);
 
             var materials = m.Database.AddMaterialLibrary("Materials", DataContainerItemOptions.Complete);
             var bolts = m.Database.AddBoltLibrary();
             var plates = m.Database.AddPlateSectionLibrary();
-            var sections = new IDataContainer[]
+            var parametric = m.Database.AddParametricSectionLibrary("Sections", DataContainerItemOptions.Complete);
+            var others = new dynamic[]
             {
-                m.Database.AddParametricSectionLibrary(), m.Database.AddCustomSectionLibrary(), m.Database.AddVariableSectionLibrary(),
+                m.Database.AddCustomSectionLibrary(), m.Database.AddVariableSectionLibrary(),
                 m.Database.AddAnchorBoltLibrary(), m.Database.AddNutLibrary(), m.Database.AddWasherLibrary()
             };
-            Assert.True(GatewayServerFixture.Wait(() => materials.DatabaseLoaded && bolts.DatabaseLoaded));
+            Assert.True(GatewayServerFixture.Wait(() => materials.DatabaseLoaded && bolts.DatabaseLoaded && parametric.DatabaseLoaded && others.All(c => (bool)c.DatabaseLoaded)));
 
             var item = materials.Items.First(i => i.Overview.ID == mat.ID);
             Assert.Equal(2, item.Overview.Version);
@@ -65,6 +68,9 @@ namespace Tests.Gateway
             Assert.False(item.Model.IsEnabled);
 
             Assert.Contains(bolts.Items, i => i.Overview.ID == bolt.ID);
+            var sectionItem = parametric.Items.First(i => i.Overview.ID == section.ID);
+            Assert.Equal(1, sectionItem.Model.CurrentState.Item.Data.Version);
+            Assert.NotNull(sectionItem.Model.CurrentState.Item.Data.Properties);
             Assert.Contains(plates.Overview, o => o.ID == plate.ID && o.Version == 1);
             m.Stop();
         }
