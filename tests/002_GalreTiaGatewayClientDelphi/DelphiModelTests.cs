@@ -64,6 +64,8 @@ namespace Tests.GatewayDelphi
             Assert.True(m.GetMaterialInLocation(mat.ID, ItemLocation.Team));
             Assert.False(m.GetMaterialInLocation(mat.ID, ItemLocation.Project));
 
+            m.RequestLogout();
+            Assert.True(GatewayServerFixture.Wait(() => !m.IsAuthenticated));
             m.Stop();
             Assert.DoesNotContain(_server.Service.GetAllClients(Guid.Empty), c => c.ID == m.ClientID);
         }
