@@ -202,7 +202,7 @@ namespace GalreTia.Gateway.Client
             #endregion
 
             #region TechnicalFields
-            Func<int, Data.MaterialItem> _getversion;
+            System.Func<int, Data.MaterialItem> _getversion;
             bool _undoredoactive;
             #endregion
             #endregion
@@ -254,7 +254,7 @@ namespace GalreTia.Gateway.Client
                         Data.MaterialItem item = _getversion(_selversion);
                         DataProvider dp = new DataProvider();
                         dp.Item = item;
-                        dp.Location = GalreTia.Gateway.Client.Data.ItemLocation.Database;
+                        dp.Location = ItemLocation.Database;
                         _oldversioncontainer.Data = dp;
                         return _oldversioncontainer;
                     }
@@ -376,7 +376,7 @@ namespace GalreTia.Gateway.Client
             /// </summary>
             /// <param name="overview"></param>
             /// <param name="getversion"></param>
-            public EditModel(MaterialOverviewItem overview, Func<int, Data.MaterialItem> getversion)
+            public EditModel(MaterialOverviewItem overview, System.Func<int, Data.MaterialItem> getversion)
             {
                 Errors = new ObservableCollection<Error>();
 
@@ -417,10 +417,9 @@ namespace GalreTia.Gateway.Client
 
                 // create new stateful item
                 CurrentState = new StateProvider();
-                CurrentState.Data = new DataProvider();
-                // The item returned by getversion is used directly, not cloned.
-                CurrentState.Data.Item = mat;
-                CurrentState.Data.Location = _overview.Location;
+                // The item returned by getversion is used directly, not cloned. The provider is
+                // filled before it is assigned, so the state's Item wraps that data.
+                CurrentState.Data = new DataProvider() { Item = mat, Location = _overview.Location };
 
                 // if this is an existing item
                 if (overview.State == ItemState.Existing)
@@ -1291,7 +1290,7 @@ namespace GalreTia.Gateway.Client
             int i = 0;
             // Counts the leading history entries that agree; the first difference sets i to j to
             // end the loop.
-            int j = Math.Min(lhistory.Count, nhistory.Count);
+            int j = System.Math.Min(lhistory.Count, nhistory.Count);
             while (i < j)
             {
                 // i is post-incremented inside the comparison, so lhistory[i] and nhistory[i] use
@@ -1831,7 +1830,7 @@ namespace GalreTia.Gateway.Client
 
                             // Timeout grows 15 seconds per item and is capped at 60, e.g. 2 items
                             // wait up to 30 seconds, 10 items up to 60.
-                            if (DateTime.Now.Subtract(now).TotalSeconds > Math.Min(15 * itms.Count, 60))
+                            if (DateTime.Now.Subtract(now).TotalSeconds > System.Math.Min(15 * itms.Count, 60))
                                 stillWaiting = false;
                             else
                             { // no timeout yet
@@ -1998,7 +1997,7 @@ namespace GalreTia.Gateway.Client
                 // A deleted server record removes the item only when nothing but the database held
                 // it; items also in program or project keep their place and just lose the Database
                 // flag.
-                if (mi.Definition.Status == GalreTia.UBSM.General.DatabaseStatus.deleted)
+                if (mi.Definition.Status == GalreTia.UBSM.General.DatabaseStatus.Removed)
                 {
                     if (Items[index].Overview.Location == ItemLocation.Unused)
                         Items.RemoveAt(index);
