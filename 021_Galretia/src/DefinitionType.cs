@@ -382,7 +382,7 @@ namespace Galretia
         public abstract int UnitTypeToCategory(EUnitType value);
 
         [Borland.Delphi.TMethod(Borland.Delphi.HeaderMethodKind.hmkClassMethod)]
-        public static double SIConversionFactor(TGalretiaParameters Self, [System.Runtime.InteropServices.In] EUnitType value)
+        public static double SIConversionFactor(Borland.Delphi.TMetaclass Self, [System.Runtime.InteropServices.In] EUnitType value)
         {
             double result = default(double);
             switch (value)

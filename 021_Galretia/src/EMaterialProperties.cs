@@ -213,7 +213,7 @@ namespace Galretia
 		[TMethodAttribute(4u)]
 		public static double GetConversionFactor(hd Self, string value)
 		{
-		  double  result = GalreTia.TGalretiaParameters.SIConversionFactor(GalreTia.TBasicUnits.et.re, GetUnitType(Self, value));
+		  double  result = Galretia.TGalretiaParameters.SIConversionFactor(GalreTia.TBasicUnits.et.re, GetUnitType(Self, value));
 		  return result;
 		}
 

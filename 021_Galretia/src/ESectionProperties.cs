@@ -4,6 +4,7 @@ using System.Collections;
 using System.Runtime.CompilerServices;
 using Borland.Delphi;
 using Borland.Vcl;
+using StrUtils = Borland.Vcl.Units.StrUtils;
 
 namespace Galretia
 {
@@ -21,7 +22,7 @@ namespace Galretia
 		/// class methods.
 		/// </summary>
 		[TMethod(MethodKind.ClassMethod)]
-		internal static Hashtable GetDictionary(System.Type Self)
+		internal static Hashtable GetDictionary(Borland.Delphi.TMetaclass Self)
 		{
 			Hashtable result;
 			// A new table is built on every call, so callers can change it without affecting one
@@ -205,7 +206,7 @@ namespace Galretia
 		/// come after the exact matches so that an exact key is never taken as a prefixed one.
 		/// </summary>
 		[TMethod(MethodKind.ClassMethod)]
-		public static EUnitType GetUnitType(System.Type Self, string value)
+		public static EUnitType GetUnitType(Borland.Delphi.TMetaclass Self, string value)
 		{
 			EUnitType result;
 			if (value == SURFACE)
@@ -569,7 +570,7 @@ namespace Galretia
 		/// factor SIConversionFactor returns for uNone.
 		/// </summary>
 		[TMethod(MethodKind.ClassMethod)]
-		public static double GetConversionFactor(System.Type Self, string value)
+		public static double GetConversionFactor(Borland.Delphi.TMetaclass Self, string value)
 		{
 			double result;
 			result = TGalretiaParameters.SIConversionFactor(GalreTia.TBasicUnits.et.re, GetUnitType(Self, value));
@@ -583,7 +584,7 @@ namespace Galretia
 		/// instance method object.GetType().
 		/// </summary>
 		[TMethod(MethodKind.ClassMethod)]
-		public static Type GetType(System.Type Self, string value)
+		public static Type GetType(Borland.Delphi.TMetaclass Self, string value)
 		{
 			Type result;
 			if (value == SECTIONCLASSN || value == SECTIONCLASSMY || value == SECTIONCLASSMZ || value == SECTIONCLASSNCALCULATIONTYPE || value == SECTIONCLASSMYCALCULATIONTYPE || value == SECTIONCLASSMZCALCULATIONTYPE)
@@ -606,7 +607,7 @@ namespace Galretia
 		/// and false selects Kdown.
 		/// </summary>
 		[TMethod(MethodKind.ClassMethod)]
-		public static string GetSheetingType(System.Type Self, ESheetingType value, bool up)
+		public static string GetSheetingType(Borland.Delphi.TMetaclass Self, ESheetingType value, bool up)
 		{
 			string result;
 			switch (value)
@@ -636,7 +637,7 @@ namespace Galretia
 		}
 
 		[TMethod(MethodKind.ClassMethod)]
-		public static bool IsKup(System.Type Self, string value)
+		public static bool IsKup(Borland.Delphi.TMetaclass Self, string value)
 		{
 			bool result;
 			// The trailing underscore is part of the prefix, so "Kup" itself and "Khup" return
@@ -646,7 +647,7 @@ namespace Galretia
 		}
 
 		[TMethod(MethodKind.ClassMethod)]
-		public static bool IsKdown(System.Type Self, string value)
+		public static bool IsKdown(Borland.Delphi.TMetaclass Self, string value)
 		{
 			bool result;
 			// The same prefix rule as IsKup: plain "Kdown" and "Khdown" return false.
@@ -766,7 +767,7 @@ namespace Galretia
 		/// defined.
 		/// </summary>
 		[TMethod(MethodKind.ClassMethod)]
-		public static string GetName(System.Type Self, string p)
+		public static string GetName(Borland.Delphi.TMetaclass Self, string p)
 		{
 			string result;
 			Hashtable h;

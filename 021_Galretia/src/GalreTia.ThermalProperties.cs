@@ -97,5 +97,12 @@ namespace GalreTia
   }
 
   public class TAxisThermal : TAxisXY
-  { }
+  {
+    /// <summary>Temperature against the thermal property (capacity or conductivity).</summary>
+    public TAxisThermal(EThermalProperties property)
+      : base("Temperature", property == EThermalProperties.tpCapacity ? "Capacity" : "Conductivity", EUnitType.uTemperature,
+             property == EThermalProperties.tpCapacity ? EUnitType.uThermalCapacity : EUnitType.uThermalConductivity)
+    {
+    }
+  }
 }

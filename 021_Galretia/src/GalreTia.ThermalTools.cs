@@ -192,7 +192,7 @@ public partial class TUBSMThermalTools
 
                TAxisXY ax = Galretia.TMaterial.GetAxis(TObjectHelper.ClassType(m) as Galretia.TMaterial.gm, "CustomConductivityFunction");
 
-               _result = TFunctionData.Convert(TFunctionData.fk.ru, "CustomConductivityName", NewFunction, ax);
+               _result = TFunctionData.Convert("CustomConductivityName", NewFunction, ax);
             }
          }
       }

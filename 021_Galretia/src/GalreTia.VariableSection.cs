@@ -66,12 +66,12 @@ namespace GalreTia
 
         protected internal override string GetItemName(string culture)
         {
-            return TMVVMTools.GetName(culture, FDefinition.Name);
+            return TMVVMTools.GetName(TMVVMTools.ft.Instance, culture, FDefinition.Name);
         }
 
         protected internal override void SetName(string culture, string Value)
         {
-            TMVVMTools.SetName(Value, culture, FDefinition.Name);
+            TMVVMTools.SetName(TMVVMTools.ft.Instance, Value, culture, FDefinition.Name);
         }
 
         protected internal override bool GetIsReadOnly()
@@ -90,15 +90,15 @@ namespace GalreTia
         /// </summary>
         protected internal override bool GetIsVisible()
         {
-            return FDefinition.Status == DatabaseStatus.Active;
+            return FDefinition.Status == DatabaseStatus.Visible;
         }
 
         protected internal override void SetIsVisible(bool Value)
         {
             if (Value)
-                FDefinition.Status = DatabaseStatus.Active;
+                FDefinition.Status = DatabaseStatus.Visible;
             else
-                FDefinition.Status = DatabaseStatus.Inactive;
+                FDefinition.Status = DatabaseStatus.Invisible;
         }
 
         /// <summary>
@@ -128,7 +128,7 @@ namespace GalreTia
         public override object Clone()
         {
             return new TVariableSection(
-                (GalreTia.UBSM.Physical.VariableSection)FDefinition.Data.Clone(),
+                new VariableSection { Data = (GalreTia.UBSM.Physical.VariableSection)FDefinition.Data.Clone() },
                 (TSection)FBeginSection.Clone(),
                 (TSection)FEndSection.Clone());
         }

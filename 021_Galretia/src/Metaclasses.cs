@@ -21,6 +21,7 @@ namespace GalreTia
 	public partial class TBasicUnits
 	{
 		public partial class et : Borland.Delphi.TMetaclass { public et() { FInstanceTypeHandle = typeof(TBasicUnits).TypeHandle; } public static readonly et Instance = new et(); public static et re => Instance; public static et mu => Instance; }
+		public partial class MetaClass : Borland.Delphi.TMetaclass { public MetaClass() { FInstanceTypeHandle = typeof(TBasicUnits).TypeHandle; } public static readonly MetaClass Instance = new MetaClass(); public static implicit operator et(MetaClass x) => x == null ? null : et.Instance; }
 	}
 	public partial class TErrorbox
 	{
@@ -56,9 +57,14 @@ namespace GalreTia
 	{
 		public partial class hj : Borland.Delphi.TMetaclass { public hj() { FInstanceTypeHandle = typeof(TThermalProperties).TypeHandle; } public static readonly hj Instance = new hj(); }
 	}
+	public partial class ESectionGUIDS
+	{
+		public partial class MetaClass : Borland.Delphi.TMetaclass { public MetaClass() { FInstanceTypeHandle = typeof(ESectionGUIDS).TypeHandle; } public static readonly MetaClass Instance = new MetaClass(); }
+	}
 	public partial class EMaterialGUIDS
 	{
 		public partial class MetaEMaterialGUIDS : Borland.Delphi.TMetaclass { public MetaEMaterialGUIDS() { FInstanceTypeHandle = typeof(EMaterialGUIDS).TypeHandle; } public static readonly MetaEMaterialGUIDS Instance = new MetaEMaterialGUIDS(); }
+		public partial class MetaClass : Borland.Delphi.TMetaclass { public MetaClass() { FInstanceTypeHandle = typeof(EMaterialGUIDS).TypeHandle; } public static readonly MetaClass Instance = new MetaClass(); public static implicit operator MetaEMaterialGUIDS(MetaClass x) => x == null ? null : MetaEMaterialGUIDS.Instance; }
 	}
 	public partial class TCubicSpline
 	{
@@ -75,6 +81,7 @@ namespace GalreTia
 	public partial class TGlobalVariables
 	{
 		public partial class Meta : Borland.Delphi.TMetaclass { public Meta() { FInstanceTypeHandle = typeof(TGlobalVariables).TypeHandle; } public static readonly Meta Instance = new Meta(); }
+		public partial class es : Borland.Delphi.TMetaclass { public es() { FInstanceTypeHandle = typeof(TGlobalVariables).TypeHandle; } public static readonly es Instance = new es(); public static es rd => Instance; public static implicit operator Meta(es x) => x == null ? null : Meta.Instance; }
 	}
 	public partial class TMaterialIO
 	{
@@ -152,6 +159,10 @@ namespace GalreTia.Material
 
 namespace GalreTia.UBSM
 {
+	public partial class TUBSMIO
+	{
+		public partial class hr : Borland.Delphi.TMetaclass { public hr() { FInstanceTypeHandle = typeof(TUBSMIO).TypeHandle; } public static readonly hr Instance = new hr(); public static hr uf => Instance; }
+	}
 	public partial class TUBSMXMLGenerator
 	{
 		public partial class ha : Borland.Delphi.TMetaclass { public ha() { FInstanceTypeHandle = typeof(TUBSMXMLGenerator).TypeHandle; } public static readonly ha Instance = new ha(); public static ha tk => Instance; public static implicit operator MetaTUBSMXMLGenerator(ha x) => x == null ? null : MetaTUBSMXMLGenerator.Instance; public static implicit operator MetaClass(ha x) => x == null ? null : MetaClass.Instance; }
@@ -161,6 +172,7 @@ namespace GalreTia.UBSM
 	public partial class TCommonUBSM
 	{
 		public partial class fq : Borland.Delphi.TMetaclass { public fq() { FInstanceTypeHandle = typeof(TCommonUBSM).TypeHandle; } public static readonly fq Instance = new fq(); public static fq sb => Instance; }
+		public partial class MetaClass : Borland.Delphi.TMetaclass { public MetaClass() { FInstanceTypeHandle = typeof(TCommonUBSM).TypeHandle; } public static readonly MetaClass Instance = new MetaClass(); public static implicit operator fq(MetaClass x) => x == null ? null : fq.Instance; }
 	}
 	public partial class TUBSMSectionTools
 	{
@@ -227,4 +239,3 @@ namespace Galretia
 		public partial class gm : TDatabaseItem.gn { public gm() { FInstanceTypeHandle = typeof(TMaterial).TypeHandle; } public static readonly gm Instance = new gm(); public static gm sw => Instance; }
 	}
 }
-

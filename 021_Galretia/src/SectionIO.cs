@@ -507,7 +507,7 @@ namespace GalreTia
                     // not None), at or above Custom, or None with at least one accurate outline
                     // are rebuilt as custom polygon sections; all other children are passed
                     // through unchanged.
-                    if (TempSection is TParametricSection && ((TempSection.SectionType != ESectionType.None && TempSection.SectionType < ESectionType.AlwoodIConstant) || TempSection.SectionType >= ESectionType.Custom || (TempSection.SectionType == ESectionType.None && TempSection.GetOutlines(SectionQuality.Accurate, false, true).Count > 0)))
+                    if (TempSection is TParametricSection && ((TempSection.SectionType != ESectionType.None && TempSection.SectionType < ESectionType.NotSupported) || TempSection.SectionType >= ESectionType.Custom || (TempSection.SectionType == ESectionType.None && TempSection.GetOutlines(SectionQuality.Accurate, false, true).Count > 0)))
                     {
                         TempCustomSection = new TCustomSection(true);
                         TempCustomSection.Init(false);
@@ -542,7 +542,7 @@ namespace GalreTia
                 // Same rule as for the children of a custom section. A parametric section that
                 // fails it is written as it stands, and a section that is neither custom nor
                 // parametric is not added, so the file then holds no sections.
-                if ((((TSection)hSection).SectionType != ESectionType.None && ((TSection)hSection).SectionType < ESectionType.AlwoodIConstant) || ((TSection)hSection).SectionType >= ESectionType.Custom || (((TSection)hSection).SectionType == ESectionType.None && ((TSection)hSection).GetOutlines(SectionQuality.Accurate, false, true).Count > 0))
+                if ((((TSection)hSection).SectionType != ESectionType.None && ((TSection)hSection).SectionType < ESectionType.NotSupported) || ((TSection)hSection).SectionType >= ESectionType.Custom || (((TSection)hSection).SectionType == ESectionType.None && ((TSection)hSection).GetOutlines(SectionQuality.Accurate, false, true).Count > 0))
                 {
                     // Unlike the child branch, the ID, the culture name and Init are not copied
                     // onto the rebuilt section here.

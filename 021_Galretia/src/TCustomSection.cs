@@ -122,7 +122,7 @@ public partial class TCustomSection : Galretia.TSection
 
     protected internal override bool GetIsVisible()
     {
-        bool Result = FDefinition.Status == GalreTia.UBSM.General.DatabaseStatus.Default;
+        bool Result = FDefinition.Status == GalreTia.UBSM.General.DatabaseStatus.Visible;
         return Result;
     }
 
@@ -130,11 +130,11 @@ public partial class TCustomSection : Galretia.TSection
     {
         if (Value)
         {
-            FDefinition.Status = GalreTia.UBSM.General.DatabaseStatus.Default;
+            FDefinition.Status = GalreTia.UBSM.General.DatabaseStatus.Visible;
         }
         else
         {
-            FDefinition.Status = GalreTia.UBSM.General.DatabaseStatus.NotInUse;
+            FDefinition.Status = GalreTia.UBSM.General.DatabaseStatus.Invisible;
         }
     }
 
@@ -890,7 +890,7 @@ public partial class TCustomSection : Galretia.TSection
         if (value is GalreTia.Gateway.Client.CustomSectionItem)
         {
             SetSection((value as GalreTia.Gateway.Client.CustomSectionItem).Definition.Data);
-            base.SetSection((value as GalreTia.Gateway.Client.CustomSectionItem).Properties.Data);
+            base.SetSection((value as GalreTia.Gateway.Client.CustomSectionItem).Data.Properties);
         }
         else
         {

@@ -16,6 +16,7 @@ namespace GalreTia
         bool GetIsReadOnly();
         bool GetIsVisible();
         Guid ID { get; set; }
+        string DefaultName { get; set; }
         int Version { get; set; }
         bool Visible { get; set; }
         bool IsReadOnly { get; set; }

@@ -774,7 +774,7 @@ namespace GalreTia
 		[return: TAliasTypeAttribute(typeof(_TClass))]
 		public _TClass ClassType()
 		{
-			return TObjectHelper.ClassType(this);
+			return TObjectHelper.ClassType(this) as _TClass;
 		}
 		
 		[TMethodAttribute(TMethodAttributeKind.ClassMethod)]
@@ -793,7 +793,7 @@ namespace GalreTia
 		[TMethodAttribute(TMethodAttributeKind.ClassMethod)]
 		public static _TClass ClassParent(TGalreTiaSteelParameters.Meta Self)
 		{
-			return TObjectHelper.ClassParent(Self);
+			return TObjectHelper.ClassParent(Self) as _TClass;
 		}
 		
 		[TMethodAttribute(TMethodAttributeKind.ClassMethod)]

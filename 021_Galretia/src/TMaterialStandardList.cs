@@ -195,7 +195,7 @@ namespace GalreTia
 					GalreTia.UBSM.General.Standards[] _annexes = this.normsUsed[index];
 					for (int i = 0; i <= (_annexes != null ? _annexes.Length : 0) - 1; i++)
 					{
-						this.comboAnnex.Items.Add(Galretia.Units.NormInformation.GetName(this.normsUsed[index][i], Galretia.EStandardName.Long, false));
+						this.comboAnnex.Items.Add(Galretia.Units.NormInformation.GetName(this.normsUsed[index][i], Galretia.EStandardName.snComplete, false));
 					}
 				}
 			}
@@ -312,7 +312,7 @@ namespace GalreTia
 				{
 					if ((this.normsUsed[i] != null ? this.normsUsed[i].Length : 0) > 0)
 					{
-						this.comboParent.Items.Add(Galretia.Units.NormInformation.GetName(this.normsUsed[i][0], Galretia.EStandardName.Short, _isSteel));
+						this.comboParent.Items.Add(Galretia.Units.NormInformation.GetName(this.normsUsed[i][0], Galretia.EStandardName.snCompact, _isSteel));
 					}
 					else
 					{

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics;
 using Borland.Delphi;
+using TClass = Borland.Delphi.__na21253d601aa31a4612b438b;
 using Borland.Delphi.System;
 using Borland.Vcl;
 using GalreTia;
@@ -891,7 +892,7 @@ variableSectionData.BeginSectionVersion = section1.Version ;
 variableSectionData.EndSectionVersion = section2.Version ;
 variableSectionData.ID = ID ;
 variableSectionData.Name.Default = DefaultName();
-variableSection = new TVariableSection(variableSectionData, section1, section2);
+variableSection = new TVariableSection(new GalreTia.MVVM.UBSM.Physical.VariableSection { Data = variableSectionData }, section1, section2);
 __result = variableSection;
 } else {
 section.ID = ID ;

@@ -315,18 +315,18 @@ namespace GalreTia
 		
 		protected internal override bool GetIsVisible()
 		{
-			return FDefinition.Status == GalreTia.UBSM.General.DatabaseStatus.Active;
+			return FDefinition.Status == GalreTia.UBSM.General.DatabaseStatus.Visible;
 		}
 		
 		protected internal override void SetIsVisible(bool Value)
 		{
 			if (Value)
 			{
-				FDefinition.Status = GalreTia.UBSM.General.DatabaseStatus.Active;
+				FDefinition.Status = GalreTia.UBSM.General.DatabaseStatus.Visible;
 			}
 			else
 			{
-				FDefinition.Status = GalreTia.UBSM.General.DatabaseStatus.Inactive;
+				FDefinition.Status = GalreTia.UBSM.General.DatabaseStatus.Invisible;
 			}
 		}
 		
@@ -1462,7 +1462,7 @@ namespace GalreTia
 			{
 				GalreTia.Gateway.Client.ParametricSectionItem item = value as GalreTia.Gateway.Client.ParametricSectionItem;
 				SetSection(item.Definition);
-				base.SetSection(item.Properties);
+				base.SetSection(item.Data.Properties);
 			}
 			else
 			{

@@ -7,6 +7,7 @@ using System.Runtime.InteropServices;
 using System.ComponentModel;
 using Galretia.Units;
 using Borland.Delphi;
+using TClass = Borland.Delphi.__na21253d601aa31a4612b438b;
 namespace Galretia
 {
     [TUnitNameAttribute("Galretia.Section")]

@@ -13,6 +13,9 @@ using GalreTia.UBSM.Physical;
 using GalreTia.Gateway.Client;
 using GalreTia.Gateway.Client.Delphi;
 using Model = GalreTia.Gateway.Client.Delphi.Model;
+using VariableSectionItem = GalreTia.Gateway.Client.Data.VariableSectionItem;
+using ParametricSectionItem = GalreTia.Gateway.Client.Data.ParametricSectionItem;
+using CustomSectionItem = GalreTia.Gateway.Client.Data.CustomSectionItem;
 using GalreTia.Gateway.Contracts.Remoting;
 
 namespace GalreTia
@@ -177,7 +180,7 @@ namespace GalreTia
 					// out of the result, with no error raised.
 					if (beginSection != null && endSection != null)
 					{
-						sectionList.Add(new TVariableSection((VariableSection)variableSections[index], beginSection, endSection));
+						sectionList.Add(new TVariableSection(new GalreTia.MVVM.UBSM.Physical.VariableSection { Data = (VariableSection)variableSections[index] }, beginSection, endSection));
 					}
 				}
 			}
@@ -337,7 +340,7 @@ namespace GalreTia
 					}
 					if (beginSection != null && endSection != null)
 					{
-						sectionList.Add(new TVariableSection((VariableSection)variableSections[index], beginSection, endSection));
+						sectionList.Add(new TVariableSection(new GalreTia.MVVM.UBSM.Physical.VariableSection { Data = (VariableSection)variableSections[index] }, beginSection, endSection));
 					}
 				}
 			}
@@ -414,7 +417,7 @@ namespace GalreTia
 					sectionNode = GeneralTools.SetXMLChildObject(childNode, TSectionLibraryOperations.VARIABLESECTIONNODE, counter);
 					// Only the tapered section's own definition is written here. Its begin and end
 					// sections are written only if they are also entries in sectionList.
-					TUBSMXMLGenerator.WriteVariableSectionInXMLFile(TUBSMXMLGenerator.ha.tk, ((NotifyObject<VariableSection>)(sectionList[index] as TVariableSection).Definition).Data, sectionNode);
+					TUBSMXMLGenerator.WriteVariableSectionInXMLFile(TUBSMXMLGenerator.ha.tk, ((GalreTia.MVVM.NotifyObject<VariableSection>)(sectionList[index] as TVariableSection).Definition).Data, sectionNode);
 					counter++;
 				}
 			}
@@ -447,7 +450,7 @@ namespace GalreTia
 				else if (sectionList[index] is TVariableSection)
 				{
 					sectionNode = GeneralTools.SetXMLChild(childNode, TSectionLibraryOperations.VARIABLESECTIONNODE, counter);
-					TUBSMXMLGenerator.WriteVariableSectionInXMLFile(TUBSMXMLGenerator.ha.tk, ((NotifyObject<VariableSection>)(sectionList[index] as TVariableSection).Definition).Data, sectionNode);
+					TUBSMXMLGenerator.WriteVariableSectionInXMLFile(TUBSMXMLGenerator.ha.tk, ((GalreTia.MVVM.NotifyObject<VariableSection>)(sectionList[index] as TVariableSection).Definition).Data, sectionNode);
 					counter++;
 				}
 			}
@@ -564,7 +567,7 @@ namespace GalreTia
 					guid.ToString()
 				}));
 				variableSectionItem = new VariableSectionItem();
-				variableSectionItem.Definition = ((NotifyObject<VariableSection>)value.Definition).Data;
+				variableSectionItem.Definition = ((GalreTia.MVVM.NotifyObject<VariableSection>)value.Definition).Data;
 				model.VariableSectionDatabase.AddItem(variableSectionItem, true, initlocation);
 			}
 			else
@@ -580,7 +583,7 @@ namespace GalreTia
 				if (!variableSectionItem.Definition.ReadOnly)
 				{
 					variableSectionItem = new VariableSectionItem();
-					variableSectionItem.Definition = ((NotifyObject<VariableSection>)value.Definition).Data;
+					variableSectionItem.Definition = ((GalreTia.MVVM.NotifyObject<VariableSection>)value.Definition).Data;
 					editModel = model.GetVariableSectionEditModel(value.ID);
 					// Replacing the data keeps the item's current location. initlocation is not
 					// applied here.

@@ -110,6 +110,9 @@ namespace GalreTia
         /// "Wzetau", khup under "Khup"). Renaming a key breaks the match with data that already
         /// holds the old key.
         /// </summary>
+        /// <summary>A copy of the record.</summary>
+        public TSectionProperty Copy() => this;
+
         public void AddTo([In] Standards standard, [In] Guid materialID, ref Galretia.TSection section)
         {
             // Always false. It is passed as both flags to every Exists check, so those checks

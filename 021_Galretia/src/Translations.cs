@@ -367,6 +367,7 @@ public partial class TBDTaalBox
 }
 namespace GalreTia
 {
+  using Localisation = Declarations4.Localisation;
   using System;
   using System.ComponentModel;
   using System.Collections;

@@ -142,8 +142,6 @@ namespace Galretia
 			
 			private static class TypeReferences
 			{
-				private static TTriangleElementaire TTriangleElementaire;
-				private static TTriangleElementaire[] TListTriangle;
 				private static doublexy[] TListPolygoon;
 				private static TPolygoonInfo TPolygoonInfo;
 				private static ESheetingType ESheetingType;
@@ -160,10 +158,7 @@ namespace Galretia
 				private static EReinforcement EReinforcement;
 				private static TSectionGeometryOverview TSectionGeometryOverview;
 				private static TSection TSection;
-				private static RSectionPaintResult RSectionPaintResult;
 				private static DSectionPainter DSectionPainter;
-				private static TPaintResult TPaintResult;
-				private static TSectionVisualiser TSectionVisualiser;
 			}
 			
 			static Section()
@@ -380,7 +375,6 @@ namespace GalreTia
 			
 			private static class TypeReferences
 			{
-				private static TNameSearch TNameSearch;
 				private static IDatabaseItem IDatabaseItem;
 				private static TDatabaseItem TDatabaseItem;
 			}

@@ -17,6 +17,8 @@ namespace GalreTia
 		internal static TXmlNode Wrap(XmlNode N) => N is XmlElement e ? new TXmlNode(e) : null;
 
 		public string Name { get => Element.Name; }
+		/// <summary>The node written as XML text.</summary>
+		public string WriteToString() => Element.OuterXml;
 		public string ValueAsString { get => Element.InnerText; set => Element.InnerText = value ?? ""; }
 		public int NodeCount
 		{

@@ -278,7 +278,7 @@ iProp = -1;
 iGroup = IndexOf(s, materialID, useDefault, useParent);
 if(iGroup != -1)
 {
-iProp = ValueIndex(this, key, this.GetValues(iGroup));
+iProp = ValueIndex(GalreTia.UBSM.TCommonUBSM.fq.sb, key, this.GetValues(iGroup));
 // A recursive call overwrites iGroup, so on success the reported group is the one where the key
 // was found, not the first group located.
 if(iProp == -1 & useDefault)
@@ -378,7 +378,7 @@ iProp = -1;
 iGroup = IndexOf(s, materialID, useDefault, useParent);
 if(iGroup != -1)
 {
-iProp = GalreTia.UBSM.TCommonUBSM.FlagIndex(this, key, this.GetFlags(iGroup));
+iProp = GalreTia.UBSM.TCommonUBSM.FlagIndex(GalreTia.UBSM.TCommonUBSM.fq.sb, key, this.GetFlags(iGroup));
 if(iProp == -1 & useDefault)
 {
                  GetIndexOfFlag(key, s, Guid.Empty, false, false, ref iGroup, ref iProp);
@@ -474,7 +474,7 @@ iProp = -1;
 iGroup = IndexOf(s, materialID, useDefault, useParent);
 if(iGroup != -1)
 {
-iProp = GalreTia.UBSM.TCommonUBSM.TextIndex(this, key, this.GetTexts(iGroup));
+iProp = GalreTia.UBSM.TCommonUBSM.TextIndex(GalreTia.UBSM.TCommonUBSM.fq.sb, key, this.GetTexts(iGroup));
 if(iProp == -1 & useDefault)
 {
                  GetIndexOfText(key, s, Guid.Empty, false, false, ref iGroup, ref iProp);

@@ -55,7 +55,7 @@ namespace GalreTia.Material
 			table[0][0] = TBDTaalBox.GetString(TBDTaalBox.eq.ra, 12) + " (" + Units.BDGetUnits(15, RTF) + ")";
 			for (int strength = 0; strength < 2; strength++)
 			{
-				table[strength + 1][0] = Galretia.Units.Material.GetStrengthTypeName((Galretia.StrengthTypes)strength, TBDTaalBox.Language) + " (" + Units.BDGetUnits(28, RTF) + ")";
+				table[strength + 1][0] = Galretia.Units.Material.GetStrengthTypeName((Galretia.TSteelParameterType)strength, TBDTaalBox.Language) + " (" + Units.BDGetUnits(28, RTF) + ")";
 			}
 			for (int zone = 0; zone < zoneCount; zone++)
 			{

@@ -13,7 +13,7 @@ namespace GalreTia.UBSM
         /// Reads one item set from a TXmlNode. The IXMLNode overload below follows the same steps,
         /// so a change to either should be made in both.
         /// </summary>
-        public static void ReadSectionSetFromXMLFile(ItemSet itm, TXmlNode ParentObject)
+        public static void ReadSectionSetFromXMLFile(ha Self, ItemSet itm, TXmlNode ParentObject)
         {
             // A freshly built ItemSet supplies the fallback value for each attribute or flag that
             // is absent from the XML.
@@ -37,7 +37,7 @@ namespace GalreTia.UBSM
             bool found = false;
             TXmlNode node = GeneralTools.GetXMLChild(ParentObject, "Name", ref found);
             if (found)
-                ReadAliasedStringFromXMLFile(itm.Name, node);
+                ReadAliasedStringFromXMLFile(Self, itm.Name, node);
 
             itm.IsPrivate = GeneralTools.ReadBooleanInXML(ParentObject, "IsPrivate", defaults.IsPrivate, -1);
             itm.IsReadOnly = GeneralTools.ReadBooleanInXML(ParentObject, "IsReadOnly", defaults.IsReadOnly, -1);
@@ -75,7 +75,7 @@ namespace GalreTia.UBSM
         /// This overload works on IXMLNode and its child-node collection. Otherwise it matches the
         /// TXmlNode version step for step.
         /// </summary>
-        public static void ReadSectionSetFromXMLFile(ItemSet itm, IXMLNode ParentObject)
+        public static void ReadSectionSetFromXMLFile(ha Self, ItemSet itm, IXMLNode ParentObject)
         {
             ItemSet defaults = new ItemSet();
             defaults.ItemIDs = new List<Guid>();
@@ -92,7 +92,7 @@ namespace GalreTia.UBSM
             bool found = false;
             IXMLNode node = GeneralTools.GetXMLChildObject(ParentObject, "Name", ref found);
             if (found)
-                ReadAliasedStringFromXMLFile(itm.Name, node);
+                ReadAliasedStringFromXMLFile(Self, itm.Name, node);
 
             itm.IsPrivate = GeneralTools.ReadBooleanInXMLFile(ParentObject, "IsPrivate", defaults.IsPrivate, -1);
             itm.IsReadOnly = GeneralTools.ReadBooleanInXMLFile(ParentObject, "IsReadOnly", defaults.IsReadOnly, -1);

@@ -14,9 +14,10 @@ using CustomFireConfiguration = GalreTia.UBSM.Analysis.Fire.CustomFireConfigurat
 using NativeXml = GalreTia.Units.NativeXml;
 
 namespace GalreTia.UBSM {
+  using Material = GalreTia.UBSM.Physical.Material;
 
 [TUnitName("GalreTia.UBSM.IO")]
-public class TUBSMIO {
+public partial class TUBSMIO {
   internal String path;
   internal const String PROJECT = "Project";
   internal const String MODEL = "Model";
@@ -118,7 +119,7 @@ public class TUBSMIO {
   //------------------------------------------------------------------------------------------//
   // Verzamelt bij ieder CustomSection de onderliggende objecten
   //------------------------------------------------------------------------------------------//
-  internal static void AddParts(TUBSMIO Self, ref TCustomSection c, ref ArrayList sections) {
+  internal static void AddParts(hr Self, ref TCustomSection c, ref ArrayList sections) {
     {
       int lastSection = c.GetNumberOfSections() - 1;
       for (int i = 0; i <= lastSection; i++) {
@@ -166,7 +167,7 @@ public class TUBSMIO {
   /// list is copied first, so AddParts removes entries from the copy and not from the caller's
   /// list.
   /// </summary>
-  public static ArrayList LoadCustomSections(TUBSMIO Self, ArrayList sections) {
+  public static ArrayList LoadCustomSections(hr Self, ArrayList sections) {
     ArrayList result = new ArrayList();
     ArrayList work_of_art = new ArrayList();
     TCustomSection tc;
@@ -627,7 +628,7 @@ public class TUBSMIO {
             int lastConfig = customFireConfigurationList.Count - 1;
             for (i = 0; i <= lastConfig; i++) {
               IXMLNode nm = GeneralTools.SetXMLChildObject(nodes2, CUSTOMFIRECONFIG, i);
-              TUBSMXMLGenerator.WriteCustomFireConfigurationInXMLFile(TUBSMXMLGenerator.ha.tk, (CustomFireConfiguration)(customFireConfigurationList[i]), nodes2);
+              TUBSMXMLGenerator.WriteCustomFireConfigurationInXMLFile(TUBSMXMLGenerator.ha.tk, (CustomFireConfiguration)(customFireConfigurationList[i]), nm);
             }
           }
         }
@@ -734,7 +735,7 @@ public class TUBSMIO {
             int lastConfig = customFireConfigurationList.Count - 1;
             for (i = 0; i <= lastConfig; i++) {
               IXMLNode nm = GeneralTools.SetXMLChildObject(nodes2, CUSTOMFIRECONFIG, i);
-              TUBSMXMLGenerator.WriteCustomFireConfigurationInXMLFile(TUBSMXMLGenerator.ha.tk, (CustomFireConfiguration)(customFireConfigurationList[i]), nodes2);
+              TUBSMXMLGenerator.WriteCustomFireConfigurationInXMLFile(TUBSMXMLGenerator.ha.tk, (CustomFireConfiguration)(customFireConfigurationList[i]), nm);
             }
           }
         }

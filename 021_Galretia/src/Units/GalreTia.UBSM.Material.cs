@@ -39,7 +39,7 @@ namespace Galretia.Units {
 				case GalreTia.UBSM.Physical.MaterialType.Aluminium:
 					result = TBDTaalBox.GetString(TBDTaalBox.eq.ra, 6);
 					break;
-				case GalreTia.UBSM.Physical.MaterialType.Stainless:
+				case GalreTia.UBSM.Physical.MaterialType.StainlessSteel:
 					result = TBDTaalBox.GetString(TBDTaalBox.eq.ra, 7);
 					break;
 				case GalreTia.UBSM.Physical.MaterialType.Concrete:

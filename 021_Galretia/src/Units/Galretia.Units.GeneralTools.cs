@@ -157,14 +157,14 @@ namespace Galretia.Units
 			return T(e);
 		}
 
-		public static double ReadDoubleInXML(TXmlNode parent, string name, double def, int index) => ToDouble(ReadText(N(parent), name, index), def);
-		public static int ReadIntegerInXML(TXmlNode parent, string name, int def, int index) => ToInteger(ReadText(N(parent), name, index), def);
-		public static string ReadStringInXML(TXmlNode parent, string name, string def, int index) => ReadText(N(parent), name, index) ?? def;
-		public static bool ReadBooleanInXML(TXmlNode parent, string name, bool def, int index) => ToBoolean(ReadText(N(parent), name, index), def);
-		public static void WriteDoubleInXML(TXmlNode parent, string name, double value, int index) => WriteText(N(parent), name, Format(value), index);
-		public static void WriteIntegerInXML(TXmlNode parent, string name, int value, int index) => WriteText(N(parent), name, Format(value), index);
-		public static void WriteStringInXML(TXmlNode parent, string name, string value, int index) => WriteText(N(parent), name, value, index);
-		public static void WriteBooleanInXML(TXmlNode parent, string name, bool value, int index) => WriteText(N(parent), name, Format(value), index);
+		public static double ReadDoubleInXML(TXmlNode parent, string name, double def = 0, int index = -1) => ToDouble(ReadText(N(parent), name, index), def);
+		public static int ReadIntegerInXML(TXmlNode parent, string name, int def = 0, int index = -1) => ToInteger(ReadText(N(parent), name, index), def);
+		public static string ReadStringInXML(TXmlNode parent, string name, string def = "", int index = -1) => ReadText(N(parent), name, index) ?? def;
+		public static bool ReadBooleanInXML(TXmlNode parent, string name, bool def = false, int index = -1) => ToBoolean(ReadText(N(parent), name, index), def);
+		public static void WriteDoubleInXML(TXmlNode parent, string name, double value, int index = -1) => WriteText(N(parent), name, Format(value), index);
+		public static void WriteIntegerInXML(TXmlNode parent, string name, int value, int index = -1) => WriteText(N(parent), name, Format(value), index);
+		public static void WriteStringInXML(TXmlNode parent, string name, string value, int index = -1) => WriteText(N(parent), name, value, index);
+		public static void WriteBooleanInXML(TXmlNode parent, string name, bool value, int index = -1) => WriteText(N(parent), name, Format(value), index);
 
 		public static void WriteAttributeInXML(TXmlNode node, string name, object value) => node.Element.SetAttribute(name, Format(value));
 		public static int ReadIntegerAttributeInXML(TXmlNode node, string name, int def) => ToInteger(Attr(N(node), name), def);
@@ -174,7 +174,7 @@ namespace Galretia.Units
 
 		// ---- XML: IXMLNode (VCL)
 
-		public static IXMLNode SetXMLChildObject(IXMLNode parent, string name, int index) => I(Set(N(parent), name, index), parent);
+		public static IXMLNode SetXMLChildObject(IXMLNode parent, string name, int index = -1) => I(Set(N(parent), name, index), parent);
 
 		public static IXMLNode GetXMLChildObject(IXMLNode parent, string name, ref bool found)
 		{
@@ -190,14 +190,14 @@ namespace Galretia.Units
 			return I(e, parent);
 		}
 
-		public static double ReadDoubleInXMLFile(IXMLNode parent, string name, double def, int index) => ToDouble(ReadText(N(parent), name, index), def);
-		public static int ReadIntegerInXMLFile(IXMLNode parent, string name, int def, int index) => ToInteger(ReadText(N(parent), name, index), def);
-		public static string ReadStringInXMLFile(IXMLNode parent, string name, string def, int index) => ReadText(N(parent), name, index) ?? def;
-		public static bool ReadBooleanInXMLFile(IXMLNode parent, string name, bool def, int index) => ToBoolean(ReadText(N(parent), name, index), def);
-		public static void WriteDoubleInXMLFile(IXMLNode parent, string name, double value, int index) => WriteText(N(parent), name, Format(value), index);
-		public static void WriteIntegerInXMLFile(IXMLNode parent, string name, int value, int index) => WriteText(N(parent), name, Format(value), index);
-		public static void WriteStringInXMLFile(IXMLNode parent, string name, string value, int index) => WriteText(N(parent), name, value, index);
-		public static void WriteBooleanInXMLFile(IXMLNode parent, string name, bool value, int index) => WriteText(N(parent), name, Format(value), index);
+		public static double ReadDoubleInXMLFile(IXMLNode parent, string name, double def = 0, int index = -1) => ToDouble(ReadText(N(parent), name, index), def);
+		public static int ReadIntegerInXMLFile(IXMLNode parent, string name, int def = 0, int index = -1) => ToInteger(ReadText(N(parent), name, index), def);
+		public static string ReadStringInXMLFile(IXMLNode parent, string name, string def = "", int index = -1) => ReadText(N(parent), name, index) ?? def;
+		public static bool ReadBooleanInXMLFile(IXMLNode parent, string name, bool def = false, int index = -1) => ToBoolean(ReadText(N(parent), name, index), def);
+		public static void WriteDoubleInXMLFile(IXMLNode parent, string name, double value, int index = -1) => WriteText(N(parent), name, Format(value), index);
+		public static void WriteIntegerInXMLFile(IXMLNode parent, string name, int value, int index = -1) => WriteText(N(parent), name, Format(value), index);
+		public static void WriteStringInXMLFile(IXMLNode parent, string name, string value, int index = -1) => WriteText(N(parent), name, value, index);
+		public static void WriteBooleanInXMLFile(IXMLNode parent, string name, bool value, int index = -1) => WriteText(N(parent), name, Format(value), index);
 
 		public static void WriteAttributeInXMLFile(IXMLNode node, string name, object value) => ((XmlElement)N(node)).SetAttribute(name, Format(value));
 		public static int ReadIntegerAttributeInXMLFile(IXMLNode node, string name, int def) => ToInteger(Attr(N(node), name), def);

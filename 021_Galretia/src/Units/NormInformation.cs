@@ -450,7 +450,7 @@ namespace Galretia.Units
 					case GalreTia.UBSM.General.Standards.ES_EN1992:
 					case GalreTia.UBSM.General.Standards.LU_EN1992:
 						{
-							r.Add(GalreTia.UBSM.Physical.MaterialType.mtConcrete);
+							r.Add(GalreTia.UBSM.Physical.MaterialType.Concrete);
 							break;
 						}
 
@@ -462,7 +462,7 @@ namespace Galretia.Units
 					case GalreTia.UBSM.General.Standards.CTE:
 					case GalreTia.UBSM.General.Standards.NBN_EN40:
 						{
-							r.Add(GalreTia.UBSM.Physical.MaterialType.mtSteel);
+							r.Add(GalreTia.UBSM.Physical.MaterialType.Steel);
 							break;
 						}
 
@@ -493,7 +493,7 @@ namespace Galretia.Units
 					case GalreTia.UBSM.General.Standards.ME_EN1992:
 					case GalreTia.UBSM.General.Standards.HR_EN1992:
 						{
-							r.Add(GalreTia.UBSM.Physical.MaterialType.mtConcrete);
+							r.Add(GalreTia.UBSM.Physical.MaterialType.Concrete);
 							break;
 						}
 
@@ -505,15 +505,15 @@ namespace Galretia.Units
 					case GalreTia.UBSM.General.Standards.ME_EN1993:
 					case GalreTia.UBSM.General.Standards.HR_EN1993:
 						{
-							r.Add(GalreTia.UBSM.Physical.MaterialType.mtSteel);
-							r.Add(GalreTia.UBSM.Physical.MaterialType.mtStainlessSteel);
+							r.Add(GalreTia.UBSM.Physical.MaterialType.Steel);
+							r.Add(GalreTia.UBSM.Physical.MaterialType.StainlessSteel);
 							break;
 						}
 
 					case GalreTia.UBSM.General.Standards.CE21:
 						{
-							r.Add(GalreTia.UBSM.Physical.MaterialType.mtSteel);
-							r.Add(GalreTia.UBSM.Physical.MaterialType.mtConcrete);
+							r.Add(GalreTia.UBSM.Physical.MaterialType.Steel);
+							r.Add(GalreTia.UBSM.Physical.MaterialType.Concrete);
 							break;
 						}
 
@@ -532,7 +532,7 @@ namespace Galretia.Units
 					case GalreTia.UBSM.General.Standards.BS5950:
 					case GalreTia.UBSM.General.Standards.LT_EN1993:
 						{
-							r.Add(GalreTia.UBSM.Physical.MaterialType.mtSteel);
+							r.Add(GalreTia.UBSM.Physical.MaterialType.Steel);
 							break;
 						}
 
@@ -554,7 +554,7 @@ namespace Galretia.Units
 					case GalreTia.UBSM.General.Standards.ME_EN1995:
 					case GalreTia.UBSM.General.Standards.HR_EN1995:
 						{
-							r.Add(GalreTia.UBSM.Physical.MaterialType.mtTimber);
+							r.Add(GalreTia.UBSM.Physical.MaterialType.Timber);
 							break;
 						}
 
@@ -593,7 +593,7 @@ namespace Galretia.Units
 			GalreTia.UBSM.General.Standards result = GalreTia.UBSM.General.Standards.NoStandard;
 			switch (materialType)
 			{
-				case GalreTia.UBSM.Physical.MaterialType.mtConcrete:
+				case GalreTia.UBSM.Physical.MaterialType.Concrete:
 					switch (norm)
 					{
 						case 1: // Eurocode
@@ -687,7 +687,7 @@ namespace Galretia.Units
 							break;
 					}
 					break;
-				case GalreTia.UBSM.Physical.MaterialType.mtSteel:
+				case GalreTia.UBSM.Physical.MaterialType.Steel:
 					switch (norm)
 					{
 						case 1:
@@ -788,7 +788,7 @@ namespace Galretia.Units
 							break;
 					}
 					break;
-				case GalreTia.UBSM.Physical.MaterialType.mtTimber:
+				case GalreTia.UBSM.Physical.MaterialType.Timber:
 					switch (norm)
 					{
 						case 1:
@@ -845,7 +845,7 @@ namespace Galretia.Units
 					break;
 				// Stainless steel accepts only norm 2. Any other norm falls through to the
 				// NoStandard exception below.
-				case GalreTia.UBSM.Physical.MaterialType.mtStainlessSteel:
+				case GalreTia.UBSM.Physical.MaterialType.StainlessSteel:
 					if (norm == 2)
 					{
 						switch (annex)

@@ -67,8 +67,8 @@ namespace Borland.Vcl.Units
 {
 	public sealed partial class SysUtils
 	{
-		public static char DecimalSeparator = '.';
-		public static char ThousandSeparator = ',';
+		public static string DecimalSeparator = ".";
+		public static string ThousandSeparator = ",";
 		public const int fmOpenReadWrite = 2, fmShareDenyWrite = 0x20;
 
 		static NumberFormatInfo Numbers() => new NumberFormatInfo { NumberDecimalSeparator = DecimalSeparator.ToString(), NumberGroupSeparator = ThousandSeparator.ToString() };

@@ -193,6 +193,8 @@ namespace GalreTia.UBSM.Physical
         /// Unknown marks the end or the zero value.
         /// </summary>
         Unknown,
-        HotFinished
+        HotFinished,
+        // Names 021's sections use, appended so earlier values stay
+        SingleOffset, SawnConiferWood, SawnHardwood, CustomHotFinished, HotRolled
     }
 }
