@@ -57,6 +57,23 @@ namespace Galretia
             }
         }
 
+        /// <summary>
+        /// 016's geometry names some of 021's shapes otherwise (with the same measurement names):
+        /// the definition is handed on under 016's name.
+        /// </summary>
+        static readonly Dictionary<ParametricSectionType, ParametricSectionType> GeometryTypes = new Dictionary<ParametricSectionType, ParametricSectionType>
+        {
+            { ParametricSectionType.SolidRectangular, ParametricSectionType.Rectangle },
+            { ParametricSectionType.SymmetricI, ParametricSectionType.IProfileQuad },
+        };
+
+        static ParametricSection Geometry(ParametricSection definition)
+        {
+            var result = (ParametricSection)definition.Clone();
+            if (GeometryTypes.TryGetValue(result.SectionType, out var type)) result.SectionType = type;
+            return result;
+        }
+
         static bool TryGetOutlines(TSection section, bool geo, SectionQuality quality, out List<Polygon2D> outlines, out List<Polygon2D> openings)
         {
             Result result = Result.MISSING_SECTION;
@@ -64,8 +81,8 @@ namespace Galretia
             openings = new List<Polygon2D>();
             if (section is TParametricSection p)
             {
-                if (geo) TryGetOutlinesAndOpeningsAtGeometricCenter(p.FDefinition, out result, out outlines, out openings, quality);
-                else TryGetOutlinesAndOpeningsAtGravityCenter(p.FDefinition, out result, out outlines, out openings, quality);
+                if (geo) TryGetOutlinesAndOpeningsAtGeometricCenter(Geometry(p.FDefinition), out result, out outlines, out openings, quality);
+                else TryGetOutlinesAndOpeningsAtGravityCenter(Geometry(p.FDefinition), out result, out outlines, out openings, quality);
             }
             else if (section is TCustomSection c)
             {
@@ -102,7 +119,7 @@ namespace Galretia
             List<Polygon2D> o = null, h = null;
             disp = new GalreTia.UBSM.Math.Vector2();
             if (section is TParametricSection p)
-                TryGetOutlinesAndOpeningsAtGravityCenterDisplacement(p.FDefinition, out disp, out result, out o, out h, quality);
+                TryGetOutlinesAndOpeningsAtGravityCenterDisplacement(Geometry(p.FDefinition), out disp, out result, out o, out h, quality);
             else if (section is TCustomSection c)
             {
                 List<ParametricSection> ps = null;
@@ -125,7 +142,7 @@ namespace Galretia
         {
             double f = TGalretiaParameters.SIConversionFactor(TBasicUnits.et.re, unit);
             var result = new List<TTriangle2D>();
-            if (section is TParametricSection p && TryGetMeshTriangles((ParametricSection)p.FDefinition.Clone(), out var triangles, quality))
+            if (section is TParametricSection p && TryGetMeshTriangles(Geometry(p.FDefinition), out var triangles, quality))
             {
                 foreach (var t in triangles) result.Add(Triangle(t.Point1, t.Point2, t.Point3, f));
                 return result;
