@@ -1,0 +1,103 @@
+using System;
+using System.Collections;
+using System.IO;
+using Borland.Vcl;
+using Galretia;
+using GalreTia;
+using GalreTia.UBSM;
+using GalreTia.UBSM.General;
+using GalreTia.UBSM.Physical;
+using Xunit;
+using GT = global::Galretia.Units.GeneralTools;
+
+namespace Tests.Galretia
+{
+    public class UBSMXmlTests
+    {
+        static string TempFile() => Path.Combine(Path.GetTempPath(), "ubsm" + Guid.NewGuid().ToString("N") + ".xml");
+
+        [Fact]
+        public void TUBSMIOWritesSectionsAndMaterialsAndReadsThemBack()
+        {
+            var material = new TMaterial { DefaultName = "S235", MaterialType = GalreTia.UBSM.Physical.MaterialType.Steel };
+            material[Standards.Eurocode] = 210e9;
+            var section = new TParametricSection(true) { SectionType = ESectionType.SolidRectangular, DefaultName = "R100x200" };
+            section.SetMeasurement("B", 100);
+            section.SetMeasurement("H", 200);
+            string path = TempFile();
+            try
+            {
+                new TUBSMIO(path).Write(new ArrayList { material }, new ArrayList { section }, null);
+                var materials = new TUBSMIO(path).ReadMaterials();
+                var sections = new TUBSMIO(path).ReadSections();
+                var m = Assert.IsType<TMaterial>(Assert.Single(materials));
+                Assert.Equal(material.ID, m.ID);
+                Assert.Equal("S235", m.DefaultName);
+                Assert.Equal(GalreTia.UBSM.Physical.MaterialType.Steel, m.MaterialType);
+                var s = Assert.IsType<TParametricSection>(Assert.Single(sections));
+                Assert.Equal(section.ID, s.ID);
+                Assert.Equal(ESectionType.SolidRectangular, s.SectionType);
+                Assert.Equal(200, s.GetMeasurement("H"), 6);
+            }
+            finally { File.Delete(path); }
+        }
+
+        static Measurement Sample() => new Measurement { ID = 3, Name = "tw", Value = 0.0065, Quantity = Quantity.Length };
+
+        [Fact]
+        public void GeneratorWritesAndReadsThroughIXMLNode()
+        {
+            var doc = new TXMLDocument((System.ComponentModel.Component)null);
+            var node = doc.AddChild("Measurement", "");
+            TUBSMXMLGenerator.WriteMeasurementInXMLFile(TUBSMXMLGenerator.ha.tk, Sample(), node);
+            var back = new Measurement();
+            TUBSMXMLGenerator.ReadMeasurementFromXMLFile(TUBSMXMLGenerator.ha.tk, back, node);
+            Assert.True(Sample().Equals(back));
+
+            var region = new PointRegion { ID = 2, Radius = 0.01, IsOpening = true };
+            region.Location.X = 0.5;
+            var regionNode = doc.DocumentElement.AddChild("PointRegion");
+            TUBSMXMLGenerator.WritePointRegionInXMLFile(TUBSMXMLGenerator.ha.tk, region, regionNode);
+            var regionBack = new PointRegion();
+            TUBSMXMLGenerator.ReadPointRegionFromXMLFile(TUBSMXMLGenerator.ha.tk, regionBack, regionNode);
+            Assert.True(region.Equals(regionBack));
+        }
+
+        [Fact]
+        public void GeneratorWritesAndReadsThroughNativeXml()
+        {
+            var xml = new TNativeXml();
+            TUBSMXMLGenerator.WriteMeasurementInXMLFile(TUBSMXMLGenerator.ha.tk, Sample(), xml.Root);
+            var back = new Measurement();
+            TUBSMXMLGenerator.ReadMeasurementFromXMLFile(TUBSMXMLGenerator.ha.tk, back, xml.Root);
+            Assert.True(Sample().Equals(back));
+            // A value equal to a new item's is not written, and reads back as that default.
+            var empty = new TNativeXml();
+            TUBSMXMLGenerator.WriteMeasurementInXMLFile(TUBSMXMLGenerator.ha.tk, new Measurement(), empty.Root);
+            Assert.Equal(0, empty.Root.NodeCount);
+        }
+
+        [Fact]
+        public void OldSectionNodeBecomesAUBSMSection()
+        {
+            var doc = new TXMLDocument((System.ComponentModel.Component)null);
+            var node = doc.AddChild("Section", "");
+            GT.WriteStringInXMLFile(node, "Name", "100x200");
+            GT.WriteStringInXMLFile(node, "Group", "R");
+            GT.WriteIntegerInXMLFile(node, "SectionType", 1);
+            var list = GT.SetXMLChildObject(node, "Measurements", -1);
+            foreach (var (v, i) in new[] { (100.0, 0), (200.0, 1), (100.0, 2), (200.0, 3) })
+                GT.WriteDoubleInXMLFile(list, "M", v, i);
+            Assert.True(TSectionIO.IsOldSectionNode(TSectionIO.hw.uk, node));
+            IDatabaseItem item = null;
+            ArrayList materials = null;
+            string group = null;
+            TSectionIO.ReadFromXMLDocument(TSectionIO.hw.uk, node, ref item, ref materials, ref group);
+            var s = Assert.IsType<TParametricSection>(item);
+            Assert.Equal("R", group);
+            Assert.Equal("R 100x200", s.DefaultName);
+            Assert.Equal(ESectionType.SolidRectangular, s.SectionType);
+            Assert.Equal(200, s.GetMeasurement("H"), 6);
+        }
+    }
+}
