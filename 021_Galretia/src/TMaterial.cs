@@ -5,7 +5,7 @@ using GalreTia;
 using GalreTia.UBSM;
 using GalreTia.UBSM.Analysis;
 using GalreTia.UBSM.General;
-using GalreTia.Math.LinAlg;
+using Vector2 = GalreTia.UBSM.Math.Vector2;
 using MaterialData = GalreTia.Gateway.Client.Data.MaterialItem;
 
 namespace Galretia
@@ -144,30 +144,32 @@ namespace Galretia
         {
             string key = EMaterialProperties.ToString(EMaterialProperties.hd.Instance, type);
             var values = new ArrayList();
-            foreach (var p in points) values.Add(p is doublexy d ? new Vector2(d.x, d.y) : p);
+            foreach (var p in points) values.Add(p is doublexy d ? new Vector2 { X = d.x, Y = d.y } : p);
             FTools.Remove(key, s);
             FTools.AddFunction(TCommonUBSM.CreatePropertyFunction(TCommonUBSM.fq.sb, key, values), s);
         }
 
-        /// <summary>The thickness limits of the strength curve's zones, two per zone.</summary>
+        /// <summary>The thickness limits (program unit, mm) of the strength curve's zones, two per zone.</summary>
         public TAdvListDouble GetRangeZones(Standards s, TSteelParameterType type)
         {
             var result = new TAdvListDouble();
+            double mm = TGalretiaParameters.SIConversionFactor(TBasicUnits.et.re, EUnitType.uSectionDimension);
             var f = FTools.GetFunction(EMaterialProperties.ToString(EMaterialProperties.hd.Instance, type), s);
             if (f == null) return result;
             for (int i = 0; i + 1 < f.Points.Count; i++)
             {
-                result.Add(f.Points[i].X);
-                result.Add(f.Points[i + 1].X);
+                result.Add(f.Points[i].X * mm);
+                result.Add(f.Points[i + 1].X * mm);
             }
             return result;
         }
 
-        /// <summary>The strength of zone (0-based) of the fy curve (strength 0) or the fu curve (strength 1).</summary>
+        /// <summary>The strength (program unit, N/mm²) of zone (0-based) of the fy curve (strength 0) or the fu curve (strength 1).</summary>
         public double GetRangeValue(Standards s, int zone, int strength)
         {
             var f = FTools.GetFunction(EMaterialProperties.ToString(EMaterialProperties.hd.Instance, (TSteelParameterType)strength), s);
-            return f != null && zone < f.Points.Count ? f.Points[zone].Y : 0;
+            // Each point holds the strength up to its thickness: zone k ends at point k + 1.
+            return f != null && zone + 1 < f.Points.Count ? f.Points[zone + 1].Y * TGalretiaParameters.SIConversionFactor(TBasicUnits.et.re, EUnitType.uStress) : 0;
         }
 
         // concrete and reinforcement
@@ -221,7 +223,7 @@ namespace Galretia
             FTools.Remove(key, s);
             if (value == null) return;
             var points = new ArrayList();
-            foreach (var p in value.Data ?? new doublexy[0]) points.Add(new Vector2(p.x, p.y));
+            foreach (var p in value.Data ?? new doublexy[0]) points.Add(new Vector2 { X = p.x, Y = p.y });
             FTools.AddFunction(TCommonUBSM.CreatePropertyFunction(TCommonUBSM.fq.sb, key, points), s);
             FTools.SetValue(value.Name ?? "", nameKey, s);
         }
