@@ -2,7 +2,7 @@ using GalreTia.Gateway.ConfigurationTool.Model;
 using AdminRef = GalreTia.Gateway.ConfigurationTool.Model.AdminRef;
 using GalreTia.Gateway.ConfigurationTool.Model.Library;
 using GalreTia.MVVM;
-using GalreTia.MVVM.PropertyChangedEventArgsWithTracking;
+using static GalreTia.MVVM.PropertyChangedEventArgsWithTracking;
 using GalreTia.MVVM.Services;
 using GalreTia.WPF.Library;
 using System;

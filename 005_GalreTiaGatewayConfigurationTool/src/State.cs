@@ -47,6 +47,11 @@ namespace GalreTia.Gateway.ConfigurationTool.ViewModel
             "Stopped",
             typeof(Services)
         )]
-        Stopped = 6
+        Stopped = 6,
+        [LocalizedDescription(
+            "Ambiguous",
+            typeof(Services)
+        )]
+        Ambiguous = 7
     }
 }

@@ -1,5 +1,5 @@
 using GalreTia.MVVM;
-using GalreTia.MVVM.PropertyChangedEventArgsWithTracking;
+using static GalreTia.MVVM.PropertyChangedEventArgsWithTracking;
 using GalreTia.Gateway.ConfigurationTool.ViewModel.Languages.Admin;
 using GalreTia.Gateway.ConfigurationTool.Model.Library;
 using GalreTia.Gateway.ConfigurationTool.Model.AdminRef;
@@ -171,7 +171,7 @@ namespace GalreTia.Gateway.ConfigurationTool.ViewModel
         /// <summary>
         /// The enumeration of available roles.
         /// </summary>
-        private TeamMemberRole[] _tmroles = { TeamMemberRole.Member, TeamMemberRole.Deputy, TeamMemberRole.Leader };
+        private TeamMemberRole[] _tmroles = { TeamMemberRole.Subscriber, TeamMemberRole.Contributor, TeamMemberRole.Administrator };
         /// <summary>
         /// Gets an enumeration of possible team roles.
         /// </summary>
@@ -191,7 +191,7 @@ namespace GalreTia.Gateway.ConfigurationTool.ViewModel
         {
             get
             {
-                // When this is false, every user with a role other than None is already a member.
+                // When this is false, every user who is not banned is already a member.
                 return PotentialMembers.Count > 0;
             }
         }
@@ -207,7 +207,6 @@ namespace GalreTia.Gateway.ConfigurationTool.ViewModel
                 return pattern.Length == 0 || tm.Name.Contains(pattern);
             })
             {
-                Source = Model.UsersAndTeams.Teams,
                 RememberSelectionAction = () =>
                 {
                     // The selection is kept by team ID, so it survives the results list being
@@ -219,6 +218,7 @@ namespace GalreTia.Gateway.ConfigurationTool.ViewModel
                     RestoreSelection();
                 }
             };
+            Search.Source = Model.UsersAndTeams.Teams;
 
             PotentialMembers = new ObservableCollection<TeamMemberVM>();
             PotentialMembers.CollectionChanged += PotentialMembers_CollectionChanged;
@@ -273,7 +273,7 @@ namespace GalreTia.Gateway.ConfigurationTool.ViewModel
                         // was.
                         Model.UndoRedoUsersAndTeams.SaveState("AddMember");
                         TeamMemberVM memvm = p as TeamMemberVM;
-                        if (p != null)
+                        if (memvm != null)
                         {
                             PotentialMembers.Remove(memvm);
                             // Adding to Members also inserts the member's data into the selected
@@ -364,7 +364,7 @@ namespace GalreTia.Gateway.ConfigurationTool.ViewModel
                 try
                 {
                     // Potential members are rebuilt from scratch, so a removed member that was
-                    // given a role shows up again with the default Member role.
+                    // given a role shows up again with the default Subscriber role.
                     PotentialMembers.Clear();
                     Members.Clear();
                     foreach (var mem in _seltm.Members)
@@ -373,13 +373,13 @@ namespace GalreTia.Gateway.ConfigurationTool.ViewModel
                     }
                     foreach (var usr in Model.UsersAndTeams.Users)
                     {
-                        // Users whose role is None are never offered, and users already in the
+                        // Banned users are never offered, and users already in the
                         // team are left out.
-                        if (usr.Role != UserRole.None && !Members.Any(mem => mem.UserID == usr.ID))
+                        if (usr.Role != UserRole.Banned && !Members.Any(mem => mem.UserID == usr.ID))
                         {
                             // This TeamMember is not in the model until the command moves it into
                             // Members.
-                            PotentialMembers.Add(new TeamMemberVM(new TeamMember() { UserID = usr.ID, Role = TeamMemberRole.Member }, usr));
+                            PotentialMembers.Add(new TeamMemberVM(new TeamMember() { UserID = usr.ID, Role = TeamMemberRole.Subscriber }, usr));
                         }
                     }
                 }
@@ -452,7 +452,7 @@ namespace GalreTia.Gateway.ConfigurationTool.ViewModel
                                 {
                                     for(int i = e.OldItems.Count - 1; i >= 0; i--)
                                     {
-                                        _seltm.Members.RemoveAt(e.OldStartingIndex - i);
+                                        _seltm.Members.RemoveAt(e.OldStartingIndex + i);
                                     }
                                 }
                                 break;

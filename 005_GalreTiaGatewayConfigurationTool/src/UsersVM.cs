@@ -38,10 +38,8 @@ namespace GalreTia.Gateway.ConfigurationTool.ViewModel
       // The filter lambda reads Search.Pattern at evaluation time, so it only works once Search
       // has been assigned; an empty pattern matches every user. The match is a case-sensitive
       // substring test on UserName.
-      Search = new SearchEngine<User>(usr => (Search.Pattern.Length == 0 || usr.UserName.Contains(Search.Pattern)), new SearchEngine<User>.SortParameter(nameof(User.UserName), false))
-      {
-        Source = Model.UsersAndTeams.Users
-      };
+      Search = new SearchEngine<User>(usr => (Search.Pattern.Length == 0 || usr.UserName.Contains(Search.Pattern)), new SearchEngine<User>.SortParameter(nameof(User.UserName), false));
+      Search.Source = Model.UsersAndTeams.Users;
 
       // When the search results are rebuilt, the selected user's ID is stored first and looked up
       // again afterwards, so the selection survives as long as that user is still in the results.
@@ -55,9 +53,9 @@ namespace GalreTia.Gateway.ConfigurationTool.ViewModel
       // after.
       LanguageChanged += (s, e) =>
         {
-          // View is only a fallback; it is never written back because the restore step is skipped
+          // Subscriber is only a fallback; it is never written back because the restore step is skipped
           // when no user is selected.
-          AdminRef.UserRole tempUserRole = AdminRef.UserRole.View;
+          AdminRef.UserRole tempUserRole = AdminRef.UserRole.Subscriber;
 
           if (SelectedUser != null)
             tempUserRole = SelectedUser.Role;
@@ -96,7 +94,7 @@ namespace GalreTia.Gateway.ConfigurationTool.ViewModel
                             {
                               ID = Guid.NewGuid(),
                               UserName = userName,
-                              Role = AdminRef.UserRole.Visualize,
+                              Role = AdminRef.UserRole.Subscriber,
                               Background = new AdminRef.Color() { Red = 255, Green = 255, Blue = 0, Alpha = 255 },
                               Department = "System user",
                               Email = string.Empty,

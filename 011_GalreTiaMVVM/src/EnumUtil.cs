@@ -14,7 +14,7 @@ namespace GalreTia.MVVM
         /// <typeparam name="T">The type of the Attribute to find</typeparam>
         /// <param name="en">the Enum value with associated Attribute</param>
         /// <returns></returns>
-        public static T GetAttribute<T>(System.Enum en) where T : System.Attribute
+        public static T GetAttribute<T>(this System.Enum en) where T : System.Attribute
         {   
             // A value that is not a single named member, such as combined flags, has no matching
             // field and throws NullReferenceException.
