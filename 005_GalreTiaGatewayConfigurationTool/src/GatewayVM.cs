@@ -49,7 +49,15 @@ namespace GalreTia.Gateway.ConfigurationTool.ViewModel
             private set { _status = value; OnPropertyChanged(nameof(Status)); }
         }
 
-        public IAsyncCommand RefreshCommand => _refreshcmd ?? (_refreshcmd = new AsyncRelayCommand<bool>((p, ct) => Task.Run(() => Model.Clients.CheckRunning())));
+        /// <summary>
+        /// Asks the server whether it runs; the state stays ambiguous until then.
+        /// </summary>
+        public IAsyncCommand RefreshCommand => _refreshcmd ?? (_refreshcmd = new AsyncRelayCommand<bool>(async (p, ct) =>
+        {
+            bool running = await Task.Run(() => Model.Clients.CheckRunning());
+            Status = running ? State.Running : State.Stopped;
+            return running;
+        }));
 
         public IAsyncCommand StartCommand => _startcmd ?? (_startcmd = new AsyncRelayCommand<bool>(async (p, ct) =>
         {

@@ -1,0 +1,59 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using GalreTia.Gateway.ConfigurationTool.Model;
+using GalreTia.Gateway.ConfigurationTool.Model.AdminRef;
+using GalreTia.MVVM.Services;
+using GatewayServer;
+using Xunit;
+
+namespace Tests.ConfigurationTool
+{
+    /// <summary>
+    /// Runs the replacement server's WCF services over a fresh data folder on a free loopback port,
+    /// and points the tool's clients at it. The tool's model is one for all tests, so they run in
+    /// one collection, one after the other.
+    /// </summary>
+    public class GatewayFixture : IDisposable
+    {
+        private class Direct : IDispatcher
+        {
+            public void Invoke(Action a) => a();
+            public T Invoke<T>(Func<T> a) => a();
+        }
+
+        public WcfHost Host { get; }
+        public string Folder { get; }
+
+        public GatewayFixture()
+        {
+            Provider.Dispatcher = new Direct();
+            Folder = Path.Combine(Path.GetTempPath(), "gateway-admin-" + Guid.NewGuid().ToString("N"));
+            Clients.Address = FreeAddress();
+            Host = new WcfHost(Folder, Clients.Address);
+            Host.Store.AddUser("Chief", "secret", UserRole.Administrator, "chief@example.org");
+            Host.Store.AddUser("Reader", "read", UserRole.Subscriber);
+            Host.Store.AddUser("Outcast", null, UserRole.Banned);
+            Host.Open();
+        }
+
+        public static string FreeAddress()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return "http://localhost:" + port + "/Gateway/";
+        }
+
+        public void Dispose()
+        {
+            Host.Close();
+            Directory.Delete(Folder, true);
+        }
+    }
+
+    [CollectionDefinition("Gateway")]
+    public class GatewayCollection : ICollectionFixture<GatewayFixture> { }
+}
