@@ -51,9 +51,9 @@ namespace Borland.Vcl
 	public partial class TCustomForm : TScrollingWinControl
 	{
 		bool FShowing;
-		public TCustomForm(Component AOwner) : base(AOwner) { Visible = false; DfmReader.Load(this); }
+		public TCustomForm(Component AOwner) : base(AOwner) { FVisible = false; DfmReader.Load(this); }
 		/// <summary>CreateNew: a form without its layout.</summary>
-		public TCustomForm(Component AOwner, int Dummy) : base(AOwner) { Visible = false; }
+		public TCustomForm(Component AOwner, int Dummy) : base(AOwner) { FVisible = false; }
 		public int ModalResult { get; set; }
 		public TBorderStyle BorderStyle { get; set; } = TBorderStyle.bsSizeable;
 		public TFormStyle FormStyle { get; set; }
@@ -151,7 +151,7 @@ namespace Borland.Vcl
 	public partial class TApplication : Component
 	{
 		readonly List<TCustomForm> FForms = new List<TCustomForm>();
-		public string ExeName => global::System.Reflection.Assembly.GetEntryAssembly()?.Location ?? global::System.AppDomain.CurrentDomain.BaseDirectory + "Application.exe";
+		public string ExeName => global::System.Reflection.Assembly.GetEntryAssembly()?.Location ?? global::System.IO.Path.Combine(global::System.AppDomain.CurrentDomain.BaseDirectory, "Application.exe");
 		public string Title { get; set; } = "";
 		public TCustomForm MainForm { get; private set; }
 		public bool Terminated { get; private set; }

@@ -51,6 +51,11 @@ namespace GatewayServer
 
         public UsersAndTeamsInfo UsersAndTeams => _data.UsersAndTeams;
 
+        /// <summary>
+        /// Raised when a restore point has been put back into the data folder.
+        /// </summary>
+        public event EventHandler Restored;
+
         private static AliasedString Text(string s) => new AliasedString { Default = s, Aliases = new List<KeyStringValue>() };
 
         private static T Read<T>(string file)
@@ -205,6 +210,7 @@ namespace GatewayServer
                     File.Copy(file, Path.Combine(Folder, Path.GetFileName(file)), true);
                 _data = Read<AdminData>(DataFile);
             }
+            Restored?.Invoke(this, EventArgs.Empty);
         }
 
         public void RestoreFactory()

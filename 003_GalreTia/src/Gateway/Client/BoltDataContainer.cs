@@ -662,7 +662,7 @@ namespace GalreTia.Gateway.Client
             // [a,x,c] gives same = 1.
             int same = 0;
             int i = 0;
-            int end = Math.Min(listhistory.Count, newhistory.Count);
+            int end = System.Math.Min(listhistory.Count, newhistory.Count);
             while (i < end)
             {
                 if (listhistory[i].Equals(newhistory[i++]))
@@ -1070,7 +1070,7 @@ namespace GalreTia.Gateway.Client
                 if (wasexternal)
                     ExternalDatabaseUpdates.Remove(id);
 
-                if (ret.Definition.Status == DatabaseStatus.Deleted)
+                if (ret.Definition.Status == DatabaseStatus.Removed)
                 {
                     // An item deleted centrally is dropped at once if it is not used anywhere. If
                     // it lives only in the database, a first unforced pass records it as pending,
@@ -1177,7 +1177,7 @@ namespace GalreTia.Gateway.Client
                 {
                     // Status is set before the comparison, so it is part of the content compared
                     // with the database copy.
-                    itm.Model.CurrentState.Item.Definition.Status = DatabaseStatus.Aktive;
+                    itm.Model.CurrentState.Item.Definition.Status = DatabaseStatus.Visible;
 
                     bool changed = true;
 
@@ -1250,7 +1250,7 @@ namespace GalreTia.Gateway.Client
 
                 foreach (var i in itm)
                 {
-                    i.Model.CurrentState.Item.Definition.Status = DatabaseStatus.Aktive;
+                    i.Model.CurrentState.Item.Definition.Status = DatabaseStatus.Visible;
 
                     //check for changes
 
@@ -1305,7 +1305,7 @@ namespace GalreTia.Gateway.Client
 
                             // The timeout grows by 15 seconds per item and is capped at 60.
                             // Example: 2 items wait up to 30 s, 5 or more wait up to 60 s.
-                            if (elapsed.TotalSeconds > Math.Min(15 * savelist.Count, 60)) //timeout
+                            if (elapsed.TotalSeconds > System.Math.Min(15 * savelist.Count, 60)) //timeout
                                 nec = false;
                             else
                             {
