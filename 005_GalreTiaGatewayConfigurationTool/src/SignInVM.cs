@@ -58,7 +58,6 @@ namespace GalreTia.Gateway.ConfigurationTool.ViewModel
             bool ok = await Model.TryLoginAsync();
             if (ok)
                 await Model.RefreshDB();
-            OnPropertyChanged(nameof(IsSignedIn));
             return ok;
         }));
 
@@ -94,8 +93,12 @@ namespace GalreTia.Gateway.ConfigurationTool.ViewModel
         protected override void ModelPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             base.ModelPropertyChanged(sender, e);
+            // Every sign-in sets the exception, so the signed-in state is announced with it.
             if (e.PropertyName == nameof(Model.LoginException))
+            {
                 OnPropertyChanged(nameof(LoginException));
+                OnPropertyChanged(nameof(IsSignedIn));
+            }
         }
 
         public string LoginString => Login.SignIn;

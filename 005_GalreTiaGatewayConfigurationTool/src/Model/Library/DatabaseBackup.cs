@@ -11,6 +11,10 @@ namespace GalreTia.Gateway.ConfigurationTool.Model.Library
     public class DatabaseBackup : NotifyObject<AdminRef.DatabaseBackup>
     {
         public AliasedString Name { get { return _data.Name; } set { _data.Name = value; OnPropertyChanged(nameof(Name)); } }
+        /// <summary>
+        /// The default text of the name, for the views to edit (the name's text is a field).
+        /// </summary>
+        public string DefaultName { get { return _data.Name?.Default; } set { _data.Name.Default = value; OnPropertyChanged(nameof(DefaultName)); } }
         public AliasedString Description { get { return _data.Description; } set { _data.Description = value; OnPropertyChanged(nameof(Description)); } }
         public DatabaseBackupType BackupType { get { return _data.BackupType; } set { _data.BackupType = value; OnPropertyChanged(nameof(BackupType)); } }
         public bool RetainIndefinitely { get { return _data.RetainIndefinitely; } set { _data.RetainIndefinitely = value; OnPropertyChanged(nameof(RetainIndefinitely)); } }
