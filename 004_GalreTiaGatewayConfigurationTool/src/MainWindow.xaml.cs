@@ -7,7 +7,7 @@ namespace GalreTia.Gateway.ConfigurationTool
 {
     /// <summary>
     /// The main window: the gateway screen and the database screens. It asks the server for its
-    /// state every few seconds and fetches the user names to sign in with.
+    /// state every few seconds and fetches the user names to sign in with and the database instance.
     /// </summary>
     public partial class MainWindow : Window
     {
@@ -25,6 +25,7 @@ namespace GalreTia.Gateway.ConfigurationTool
             gateway.RefreshCommand.Execute(null);
             _poll.Start();
             ((SignInVM)databaseCtrl.signInCtrl.DataContext).RefreshUserNamesCommand.Execute(null);
+            ((SettingsVM)databaseCtrl.settingsCtrl.DataContext).RefreshInstanceCommand.Execute(null);
         }
     }
 }
