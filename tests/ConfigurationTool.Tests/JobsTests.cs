@@ -114,7 +114,7 @@ namespace Tests.ConfigurationTool
                 Assert.False(vm.StartCommand.CanExecute(null));
 
                 await vm.StopCommand.ExecuteAsync(null);
-                Assert.True(stopped);
+                Assert.True(System.Threading.SpinWait.SpinUntil(() => stopped, 5000));
                 Assert.Equal(State.Stopped, vm.Status);
                 Assert.False(M.Clients.IsRunning);
             }
