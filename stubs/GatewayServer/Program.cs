@@ -1,8 +1,8 @@
 // Stand-in for the Gateway server program, which can't be had: starts GatewayService (see there)
 // on the IPC port the gateway clients connect to, with its data in the folder given as the first
-// argument, and the WCF services of the configuration tool (Wcf/WcfHost) over the same folder at
+// argument, and the WCF services of the configuration tool (Wcf/WcfHost) over the same data at
 // the address of the setting GatewayAddress. Further arguments add users: name or name:password
-// (administrators for the configuration tool).
+// (in a new data folder also administrators for the configuration tool).
 using System;
 using System.Configuration;
 using System.IO;
@@ -28,13 +28,12 @@ namespace GatewayServer
                 service.AddUser(parts[0], parts.Length > 1 ? parts[1] : null);
             }
             service.Host();
-            var wcf = new WcfHost(service.Folder, ConfigurationManager.AppSettings["GatewayAddress"] ?? WcfHost.DefaultAddress);
+            var wcf = new WcfHost(service, ConfigurationManager.AppSettings["GatewayAddress"] ?? WcfHost.DefaultAddress);
             for (int i = 1; fresh && i < args.Length; i++)
             {
                 var parts = args[i].Split(new[] { ':' }, 2);
                 wcf.Store.AddUser(parts[0], parts.Length > 1 ? parts[1] : null, UserRole.Administrator);
             }
-            wcf.Store.Restored += (s, e) => service.Reload();
             var stopped = new ManualResetEventSlim();
             wcf.Stopped += (s, e) => stopped.Set();
             try

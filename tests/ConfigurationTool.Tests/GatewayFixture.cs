@@ -11,8 +11,9 @@ using Xunit;
 namespace Tests.ConfigurationTool
 {
     /// <summary>
-    /// Runs the replacement server's WCF services over a fresh data folder on a free loopback port,
-    /// and points the tool's clients at it. The tool's model is one for all tests, so they run in
+    /// Runs the replacement server's WCF services over a fresh data folder on a free loopback port
+    /// (its Gateway service in this process, not published over IPC), and points the tool's
+    /// clients at it. The tool's model is one for all tests, so they run in
     /// one collection, one after the other.
     /// </summary>
     public class GatewayFixture : IDisposable
@@ -31,7 +32,7 @@ namespace Tests.ConfigurationTool
             Provider.Dispatcher = new Direct();
             Folder = Path.Combine(Path.GetTempPath(), "gateway-admin-" + Guid.NewGuid().ToString("N"));
             Clients.Address = FreeAddress();
-            Host = new WcfHost(Folder, Clients.Address);
+            Host = new WcfHost(new GatewayService(Folder), Clients.Address);
             Host.Store.AddUser("Chief", "secret", UserRole.Administrator, "chief@example.org");
             Host.Store.AddUser("Reader", "read", UserRole.Subscriber);
             Host.Store.AddUser("Outcast", null, UserRole.Banned);

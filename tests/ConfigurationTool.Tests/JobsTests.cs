@@ -102,7 +102,7 @@ namespace Tests.ConfigurationTool
             string address = Clients.Address;
             string folder = Path.Combine(_gw.Folder, "second");
             Clients.Address = GatewayFixture.FreeAddress();
-            var host = new WcfHost(folder, Clients.Address);
+            var host = new WcfHost(new GatewayService(folder), Clients.Address);
             bool stopped = false;
             host.Stopped += (s, e) => stopped = true;
             host.Open();

@@ -1,6 +1,8 @@
-// Stand-in for the Gateway server's administration data, which can't be had: the users and teams
-// with their password hashes (admin.xml in the data folder), the signed-in sessions, and the
-// restore points (backups/<time>/), each a copy of the files in the data folder.
+// Stand-in for the Gateway server's administration data, which can't be had. The users, teams and
+// passwords are the ones the Gateway service (GatewayService) keeps for the clients; this store
+// adds what only the administration has (role, mail address, salt of each user: admin.xml in the
+// data folder), the signed-in sessions of the configuration tool, and the restore points
+// (backups/<time>/), each a copy of the files in the data folder (gateway.bin and admin.xml).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -9,52 +11,48 @@ using System.Runtime.Serialization;
 using GalreTia.Gateway.ConfigurationTool.Model.AdminRef;
 using GalreTia.UBSM;
 using GalreTia.UBSM.General;
+using Remoting = GalreTia.Gateway.Contracts.Remoting;
 
 namespace GatewayServer
 {
     public class AdminStore
     {
         [DataContract(Namespace = AdminService.DataNamespace)]
-        private class AdminData
+        private class Extra
         {
-            [DataMember] public UsersAndTeamsInfo UsersAndTeams = new UsersAndTeamsInfo { Users = new List<UserInfo>(), Teams = new List<TeamInfo>() };
-            [DataMember] public Dictionary<Guid, byte[]> Passwords = new Dictionary<Guid, byte[]>();
+            [DataMember] public UserRole Role;
+            [DataMember] public string Email;
+            [DataMember] public byte[] Salt;
         }
 
         public const string FactoryAdministrator = "Administrator";
         private const string BackupFile = "backup.xml";
         private readonly object _lock = new object();
         private readonly Dictionary<Guid, Guid> _sessions = new Dictionary<Guid, Guid>();
-        private AdminData _data;
+        private readonly GatewayService _gateway;
+        private Dictionary<Guid, Extra> _extras;
 
-        public string Folder { get; }
+        public string Folder => _gateway.Folder;
         private string DataFile => Path.Combine(Folder, "admin.xml");
         private string BackupFolder => Path.Combine(Folder, "backups");
 
         /// <summary>
-        /// A folder without data starts with the factory database, which holds the user
-        /// Administrator without a password, and keeps it as the factory restore point.
+        /// A folder without administration data gets the user Administrator (without a password)
+        /// and keeps this state as the factory restore point.
         /// </summary>
-        public AdminStore(string folder)
+        public AdminStore(GatewayService gateway)
         {
-            Folder = folder;
+            _gateway = gateway;
             Directory.CreateDirectory(BackupFolder);
             if (File.Exists(DataFile))
-                _data = Read<AdminData>(DataFile);
+                _extras = Read<Dictionary<Guid, Extra>>(DataFile);
             else
             {
-                _data = new AdminData();
+                _extras = new Dictionary<Guid, Extra>();
                 AddUser(FactoryAdministrator, null, UserRole.Administrator);
                 Snapshot(new DatabaseBackup { Name = Text("Factory settings"), Description = Text(""), BackupType = DatabaseBackupType.Factory, RetainIndefinitely = true });
             }
         }
-
-        public UsersAndTeamsInfo UsersAndTeams => _data.UsersAndTeams;
-
-        /// <summary>
-        /// Raised when a restore point has been put back into the data folder.
-        /// </summary>
-        public event EventHandler Restored;
 
         private static AliasedString Text(string s) => new AliasedString { Default = s, Aliases = new List<KeyStringValue>() };
 
@@ -70,54 +68,74 @@ namespace GatewayServer
                 new DataContractSerializer(typeof(T)).WriteObject(f, item);
         }
 
-        private void Save() => Write(DataFile, _data);
+        private void Save() => Write(DataFile, _extras);
 
         /// <summary>
-        /// Adds a user (with a password when one is given) and makes it a member of the first team.
+        /// The Gateway service's users and teams with the administration's part; a user the
+        /// administration has not seen yet is a subscriber.
+        /// </summary>
+        public UsersAndTeamsInfo UsersAndTeams
+        {
+            get
+            {
+                lock (_lock)
+                    return _gateway.Data(false, (users, teams, passwords) => new UsersAndTeamsInfo
+                    {
+                        Users = users.Select(ToInfo).ToList(),
+                        Teams = teams.Select(t => new TeamInfo
+                        {
+                            ID = t.ID,
+                            Name = t.Name,
+                            Members = t.Members.Select(m => new TeamMemberInfo { UserID = m.UserID, Role = (TeamMemberRole)Enum.Parse(typeof(TeamMemberRole), m.Role.ToString()) }).ToList()
+                        }).ToList()
+                    });
+            }
+        }
+
+        private UserInfo ToInfo(Remoting.User user)
+        {
+            Extra extra;
+            if (!_extras.TryGetValue(user.ID, out extra))
+                _extras[user.ID] = extra = new Extra { Role = UserRole.Subscriber, Email = "", Salt = SaltedString.GetNewSalt() };
+            var c = user.Color ?? new GalreTia.UBSM.Visualisation.Color();
+            return new UserInfo
+            {
+                ID = user.ID, UserName = user.UserName, Department = user.Department, LastLogin = user.LastLogin,
+                Email = extra.Email, Role = extra.Role, Salt = extra.Salt,
+                Background = new Color { Alpha = (byte)c.Alpha, Red = (byte)c.R, Green = (byte)c.G, Blue = (byte)c.B }
+            };
+        }
+
+        /// <summary>
+        /// Adds a user to the Gateway service (with a password when one is given, in its first
+        /// team) and gives it its role and mail address.
         /// </summary>
         public UserInfo AddUser(string name, string password, UserRole role, string email = "")
         {
             lock (_lock)
             {
-                var user = new UserInfo { ID = Guid.NewGuid(), UserName = name, Department = "", Email = email, Role = role, Salt = SaltedString.GetNewSalt(), Background = new Color { Alpha = 255 } };
-                _data.UsersAndTeams.Users.Add(user);
-                SetPassword(user, password);
-                if (_data.UsersAndTeams.Teams.Count == 0)
-                    _data.UsersAndTeams.Teams.Add(new TeamInfo { ID = Guid.NewGuid(), Name = "Users", Members = new List<TeamMemberInfo>() });
-                _data.UsersAndTeams.Teams[0].Members.Add(new TeamMemberInfo { UserID = user.ID, Role = TeamMemberRole.Subscriber });
+                _gateway.AddUser(name, password);
+                var user = _gateway.Data(false, (users, teams, passwords) => users.First(u => u.UserName == name));
+                _extras[user.ID] = new Extra { Role = role, Email = email, Salt = SaltedString.GetNewSalt() };
                 Save();
-                return user;
+                return ToInfo(user);
             }
         }
 
-        private void SetPassword(UserInfo user, string password)
-        {
-            if (string.IsNullOrEmpty(password))
-                _data.Passwords.Remove(user.ID);
-            else
-                _data.Passwords[user.ID] = SaltedString.GetHash(password, user.Salt);
-        }
+        public UserInfo FindUser(Func<UserInfo, bool> match) => UsersAndTeams.Users.FirstOrDefault(match);
 
-        public UserInfo FindUser(Func<UserInfo, bool> match)
-        {
-            lock (_lock) return _data.UsersAndTeams.Users.FirstOrDefault(match);
-        }
-
-        public bool HasPassword(UserInfo user)
-        {
-            lock (_lock) return _data.Passwords.ContainsKey(user.ID);
-        }
+        public bool HasPassword(UserInfo user) => _gateway.Data(false, (users, teams, passwords) => passwords.ContainsKey(user.UserName));
 
         /// <summary>
         /// A user without a password signs in with any password.
         /// </summary>
         public bool CheckPassword(UserInfo user, string password)
         {
-            lock (_lock)
+            return _gateway.Data(false, (users, teams, passwords) =>
             {
-                byte[] hash;
-                return !_data.Passwords.TryGetValue(user.ID, out hash) || SaltedString.GetHash(password ?? "", user.Salt).SequenceEqual(hash);
-            }
+                string expected;
+                return !passwords.TryGetValue(user.UserName, out expected) || expected == password;
+            });
         }
 
         /// <summary>
@@ -125,13 +143,8 @@ namespace GatewayServer
         /// </summary>
         public string NewPassword(UserInfo user)
         {
-            lock (_lock)
-            {
-                string password = Guid.NewGuid().ToString("N").Substring(0, 10);
-                SetPassword(user, password);
-                Save();
-                return password;
-            }
+            string password = Guid.NewGuid().ToString("N").Substring(0, 10);
+            return _gateway.Data(true, (users, teams, passwords) => passwords[user.UserName] = password);
         }
 
         public Guid OpenSession(UserInfo user)
@@ -140,8 +153,7 @@ namespace GatewayServer
             {
                 var token = Guid.NewGuid();
                 _sessions[token] = user.ID;
-                user.LastLogin = DateTime.UtcNow;
-                Save();
+                _gateway.Data(true, (users, teams, passwords) => users.First(u => u.ID == user.ID).LastLogin = DateTime.UtcNow);
                 return token;
             }
         }
@@ -152,18 +164,18 @@ namespace GatewayServer
         }
 
         /// <summary>
-        /// The signed-in user of a session; an unknown token throws.
+        /// The signed-in user of a session; an unknown token, or a user no longer there, throws.
         /// </summary>
         public UserInfo SessionUser(Guid token)
         {
+            Guid id;
             lock (_lock)
-            {
-                Guid id;
-                var user = _sessions.TryGetValue(token, out id) ? _data.UsersAndTeams.Users.FirstOrDefault(u => u.ID == id) : null;
-                if (user == null)
-                    throw new UnauthorizedAccessException("The session is not signed in");
-                return user;
-            }
+                if (!_sessions.TryGetValue(token, out id))
+                    id = Guid.Empty;
+            var user = FindUser(u => u.ID == id);
+            if (user == null)
+                throw new UnauthorizedAccessException("The session is not signed in");
+            return user;
         }
 
         #region Restore points
@@ -196,8 +208,8 @@ namespace GatewayServer
         }
 
         /// <summary>
-        /// Puts the files of a restore point back into the data folder; sessions of users that the
-        /// restored data no longer holds end.
+        /// Puts the files of a restore point back into the data folder, and the Gateway service
+        /// reads them again; sessions of users that the restored data no longer holds end.
         /// </summary>
         public void Restore(DateTime time)
         {
@@ -208,9 +220,9 @@ namespace GatewayServer
                     throw new ArgumentException("There is no restore point of " + time.ToString("o"));
                 foreach (var file in Directory.GetFiles(dir).Where(f => Path.GetFileName(f) != BackupFile))
                     File.Copy(file, Path.Combine(Folder, Path.GetFileName(file)), true);
-                _data = Read<AdminData>(DataFile);
+                _extras = Read<Dictionary<Guid, Extra>>(DataFile);
+                _gateway.Reload();
             }
-            Restored?.Invoke(this, EventArgs.Empty);
         }
 
         public void RestoreFactory()

@@ -1,6 +1,6 @@
 // Stand-in for the Gateway server's WCF services, which can't be had: hosts the admin, gateway and
 // notification services the configuration tool calls (see GatewayAdminService) at a base address
-// on this machine, over the data of an AdminStore.
+// on this machine, over the data of the Gateway service and an AdminStore.
 using System;
 using System.ServiceModel;
 
@@ -12,9 +12,9 @@ namespace GatewayServer
 
         private readonly ServiceHost _host;
 
-        public WcfHost(string folder, string address)
+        public WcfHost(GatewayService gateway, string address)
         {
-            Store = new AdminStore(folder);
+            Store = new AdminStore(gateway);
             var service = new GatewayAdminService(Store, this);
             _host = new ServiceHost(service, new Uri(address));
             _host.AddServiceEndpoint(typeof(GalreTia.Gateway.ConfigurationTool.Model.AdminRef.IAdminService), new BasicHttpBinding(), "Admin");
