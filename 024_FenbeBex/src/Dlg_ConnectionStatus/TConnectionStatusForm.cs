@@ -5,7 +5,7 @@ namespace Dlg_ConnectionStatus {
     
     
     [TUnitNameAttribute("Dlg_ConnectionStatus")]
-    public class TConnectionStatusForm : TForm {
+    public partial class TConnectionStatusForm : TForm {
         
         public TPanel Panel1;
         

@@ -18,7 +18,7 @@ using static Galretia.Units.GeneralTools;
 namespace Dlg_FunctionEditor
 {
     [TUnitName("Dlg_FunctionEditor")]
-    public class TFunctionEditorForm : TForm
+    public partial class TFunctionEditorForm : TForm
     {
         #region Published properties and fields
         public TButton btnOk;

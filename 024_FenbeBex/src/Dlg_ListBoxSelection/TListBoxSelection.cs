@@ -12,7 +12,7 @@ using Borland.Vcl.Units;
 namespace Dlg_ListBoxSelection
 {
   [TUnitName("Dlg_ListBoxSelection")]
-  public class TListBoxSelection : TForm
+  public partial class TListBoxSelection : TForm
   {
     public TPanel Panel2;
     public TPanel Panel3;

@@ -5,7 +5,7 @@ namespace Dlg_Login {
     
     
     [TUnitNameAttribute("Dlg_Login")]
-    public class TLoginForm : TForm {
+    public partial class TLoginForm : TForm {
         
         internal const string PASSWORD = "Password";
         

@@ -19,7 +19,7 @@ using ViewModelCommon;
 namespace FenbeBex {
   namespace ViewModel {
     [Borland.Delphi.TUnitName("FenbeBex.ViewModel.SectionSelection")]
-    public abstract class TSectionSelectionViewModel: TBasicLibrarySelectionViewModel {
+    public abstract partial class TSectionSelectionViewModel: TBasicLibrarySelectionViewModel {
       protected internal ViewModelCommon.TViewModelCommon common;
       protected internal abstract void SetsListChanged(object Sender, System.ComponentModel.ListChangedEventArgs e);
       protected internal abstract void SetsItemChanged(object Sender, System.ComponentModel.PropertyChangedEventArgs e);

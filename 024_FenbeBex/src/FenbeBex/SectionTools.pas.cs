@@ -15,7 +15,7 @@ namespace FenbeBex
 	/// Column-major table of dimension names for a parametric section: Matrix[column] is a list of
 	/// names, one per row, with "" marking an empty cell.
 	/// </summary>
-	public class TMeasurementMatrix
+	public partial class TMeasurementMatrix
 	{
 		internal TParametricSection FSection;
 		

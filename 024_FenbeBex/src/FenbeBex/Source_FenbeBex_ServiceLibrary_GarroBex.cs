@@ -17,7 +17,7 @@ namespace FenbeBex
 	namespace GUI
 	{
 		[TUnitName("FenbeBex.GUI.FilterDrawers")]
-		public class TFilterNodeCheckListItem : TCheckListBoxItemsDrawer 
+		public partial class TFilterNodeCheckListItem : TCheckListBoxItemsDrawer 
 		{
 			public override void Destroy()
 			{
@@ -214,12 +214,12 @@ namespace FenbeBex
 		}
 
 		[TUnitName("FenbeBex.GUI.FilterDrawers")]
-		public class TMaterialTypeFilterBitmapDrawer : TItemDrawer 
+		public partial class TMaterialTypeFilterBitmapDrawer : TItemDrawer 
 		{
 		}
 
 		[TUnitName("FenbeBex.GUI.FilterDrawers")]
-		public class TMaterialTypeFilterBitmapItem : TFilterBitmapItem 
+		public partial class TMaterialTypeFilterBitmapItem : TFilterBitmapItem 
 		{
 			protected internal override TBitmap GetEnabledBitmap()
 			{
@@ -254,7 +254,7 @@ namespace FenbeBex
 		}
 
 		[TUnitName("FenbeBex.GUI.FilterDrawers")]
-		public class TFilterAdvancedPanelItem : TAdvancedPanel 
+		public partial class TFilterAdvancedPanelItem : TAdvancedPanel 
 		{
 			public override void Destroy()
 			{
@@ -304,7 +304,7 @@ namespace FenbeBex
 		}
 
 		[TUnitName("FenbeBex.GUI.FilterDrawers")]
-		public class TOriginFilterBitmapItem : TFilterBitmapItem 
+		public partial class TOriginFilterBitmapItem : TFilterBitmapItem 
 		{
 			protected internal override TBitmap GetEnabledBitmap()
 			{
@@ -340,12 +340,12 @@ namespace FenbeBex
 		}
 
 		[TUnitName("FenbeBex.GUI.FilterDrawers")]
-		public class TOriginFilterBitmapDrawer : TItemDrawer 
+		public partial class TOriginFilterBitmapDrawer : TItemDrawer 
 		{
 		}
 
 		[TUnitName("FenbeBex.GUI.FilterDrawers")]
-		public class TFilterPopupMenuItem : TPopupMenuDrawer 
+		public partial class TFilterPopupMenuItem : TPopupMenuDrawer 
 		{
 			internal void OnClick(Object Sender)
 			{
@@ -367,7 +367,7 @@ namespace FenbeBex
 		}
 
 		[TUnitName("FenbeBex.GUI.FilterDrawers")]
-		public class TFilterMenuItemDrawer : TItemDrawer 
+		public partial class TFilterMenuItemDrawer : TItemDrawer 
 		{
 			/// <summary>
 			/// Builds the menu tree recursively from names only. Its depth is the depth of the

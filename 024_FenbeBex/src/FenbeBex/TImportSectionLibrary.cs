@@ -11,7 +11,7 @@ using Borland.Vcl.Units;
 namespace FenbeBex
 {
     [TUnitName("FenbeBex.ImportSectionLibrary")]
-    public class TImportSectionLibrary
+    public partial class TImportSectionLibrary
     {
         /// <summary>
         /// The ref lists are always replaced with new lists, even when the file does not exist, and

@@ -13,7 +13,7 @@ using System.ComponentModel;
 namespace Frm_LoginStatus
 {
     [TUnitNameAttribute("Frm_LoginStatus")]
-    public class TLoginStatusFrame : TFrame
+    public partial class TLoginStatusFrame : TFrame
     {
         public TLabel Label2;
         public TLabel lblName;

@@ -15,7 +15,7 @@ using Dlg_FunctionEditor;
 namespace Frm_ThermalProperties
 {
 	[TUnitName("Frm_ThermalProperties")]
-	public class TThermalPropertiesFrame : TFrame
+	public partial class TThermalPropertiesFrame : TFrame
 	{
 		public TImage imgCapacity;
 		public TImage imgConductivity;

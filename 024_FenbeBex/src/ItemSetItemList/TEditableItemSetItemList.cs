@@ -9,7 +9,7 @@ using GalreTia.UBSM.General;
 
 namespace ItemSetItemList {
     [TUnitName("ItemSetItemList")]
-    public class TEditableItemSetItemList : TItemSetItemList, IEditableItemList, System.ICloneable, IBasicItemList {
+    public partial class TEditableItemSetItemList : TItemSetItemList, IEditableItemList, System.ICloneable, IBasicItemList {
         /// <summary>
         /// Returns the position of the first set with this ID, or -1 if there is none.
         /// </summary>

@@ -9,7 +9,7 @@ using FenbeBex.ViewModel;
 namespace FenbeBex.GUI
 {
     [TUnitNameAttribute("FenbeBex.GUI.LibraryCombobox")]
-    public class TExtComboBox : TComboBox
+    public partial class TExtComboBox : TComboBox
     {
         protected internal override void SetDropDownCount([In] int Value)
         {
@@ -55,7 +55,7 @@ namespace FenbeBex.GUI
     }
 
     [TUnitNameAttribute("FenbeBex.GUI.LibraryCombobox")]
-    public class TLibraryCombobox : TCustomPanel
+    public partial class TLibraryCombobox : TCustomPanel
     {
         #region Interface
         #region Types

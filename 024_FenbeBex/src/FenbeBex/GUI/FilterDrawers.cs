@@ -10,7 +10,7 @@ using Galretia;
 namespace FenbeBex.GUI
 {
 [Borland.Delphi.TUnitNameAttribute("FenbeBex.GUI.FilterDrawers")]
-public class TFilterNodeAdvancedPanelDrawer : TItemDrawer
+public partial class TFilterNodeAdvancedPanelDrawer : TItemDrawer
 {
 	public TFilterNodeAdvancedPanelDrawer()
 	{
@@ -19,7 +19,7 @@ public class TFilterNodeAdvancedPanelDrawer : TItemDrawer
 }
 
 [Borland.Delphi.TUnitNameAttribute("FenbeBex.GUI.FilterDrawers")]
-public class TSectionTypeFilterBitmapDrawer : TItemDrawer
+public partial class TSectionTypeFilterBitmapDrawer : TItemDrawer
 {
 	public TSectionTypeFilterBitmapDrawer()
 	{
@@ -32,7 +32,7 @@ public class TSectionTypeFilterBitmapDrawer : TItemDrawer
 /// notices that arrive via a message capture form.
 /// </summary>
 [Borland.Delphi.TUnitNameAttribute("FenbeBex.GUI.FilterDrawers")]
-public abstract class TFilterBitmapItem : TLabeledBitmapItemDrawer
+public abstract partial class TFilterBitmapItem : TLabeledBitmapItemDrawer
 {
 	internal MessageCaptureForm.TMessageCapture FMessageForm;
 	protected internal TFilterNode FData;
@@ -132,7 +132,7 @@ public abstract class TFilterBitmapItem : TLabeledBitmapItemDrawer
 }
 
 [Borland.Delphi.TUnitNameAttribute("FenbeBex.GUI.FilterDrawers")]
-public class TSectionTypeFilterBitmapItem : TFilterBitmapItem
+public partial class TSectionTypeFilterBitmapItem : TFilterBitmapItem
 {
 	protected internal override TBitmap GetEnabledBitmap()
 	{
@@ -151,7 +151,7 @@ public class TSectionTypeFilterBitmapItem : TFilterBitmapItem
 }
 
 [Borland.Delphi.TUnitNameAttribute("FenbeBex.GUI.FilterDrawers")]
-public class TFilterFlowPanelDrawer : TItemDrawer
+public partial class TFilterFlowPanelDrawer : TItemDrawer
 {
 	public TFilterFlowPanelDrawer()
 	{
@@ -160,7 +160,7 @@ public class TFilterFlowPanelDrawer : TItemDrawer
 }
 
 [Borland.Delphi.TUnitNameAttribute("FenbeBex.GUI.FilterDrawers")]
-public class TFilterNodeCheckListBoxDrawer : TItemDrawer
+public partial class TFilterNodeCheckListBoxDrawer : TItemDrawer
 {
 	public TFilterNodeCheckListBoxDrawer()
 	{

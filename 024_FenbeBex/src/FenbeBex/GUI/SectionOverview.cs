@@ -21,7 +21,7 @@ namespace FenbeBex.GUI
 	/// Shows one section: type picture, asynchronous preview, dimension grid, material and weight
 	/// per metre.
 	/// </summary>
-	public class TSectionOverviewFrame : TFrame
+	public partial class TSectionOverviewFrame : TFrame
 	{
 		public TLabel Label1;
 		public TLabel Label2;
@@ -346,7 +346,7 @@ namespace FenbeBex.GUI
 	
 	#region TSectionOverviewFrameDrawer
 	
-	public class TSectionOverviewFrameDrawer : TItemDrawer
+	public partial class TSectionOverviewFrameDrawer : TItemDrawer
 	{
 	}
 

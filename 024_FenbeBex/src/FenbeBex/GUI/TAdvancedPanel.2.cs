@@ -13,7 +13,7 @@ namespace FenbeBex.GUI
     /// <summary>
     /// Panel used to show advanced content.
     /// </summary>
-    public class TAdvancedPanel : TPanel
+    public partial class TAdvancedPanel : TPanel
    {
    }
 }

@@ -23,7 +23,7 @@ namespace FenbeBex.GUI
 	/// footer that expands or collapses IExpandable items in the body.
 	/// </summary>
 	[TUnitName("FenbeBex.GUI.AdvancedPanel")]
-	public class TAdvancedPanel : TPanel
+	public partial class TAdvancedPanel : TPanel
 	{
 		public TPanel FHeader;
 		public TPanel FHeaderButtonPanel;

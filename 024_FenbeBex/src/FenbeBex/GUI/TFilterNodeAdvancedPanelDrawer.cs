@@ -8,7 +8,7 @@ namespace FenbeBex.GUI
     /// <summary>
     /// Represents a visualisation of a <see cref="TFilterNode"/>.
     /// </summary>
-    public class TFilterNodeAdvancedPanelDrawer : TItemDrawer
+    public partial class TFilterNodeAdvancedPanelDrawer : TItemDrawer
     {
         /// <summary>
         /// Builds an expandable panel for a filter node and fills its body with the first other

@@ -13,7 +13,7 @@ using Galretia.Units;
 namespace FenbeBex.GUI
 {
   [TUnitName("FenbeBex.GUI.ListBoxItemsSelection")]
-  public class TListBoxItemsSelectionFrame : TFrame
+  public partial class TListBoxItemsSelectionFrame : TFrame
   {
     public TPanel Panel1;
     public TEdit editSearch;

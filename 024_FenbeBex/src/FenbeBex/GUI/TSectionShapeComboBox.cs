@@ -7,7 +7,7 @@ using Galretia;
 namespace FenbeBex.GUI
 {
     [TUnitNameAttribute("FenbeBex.GUI.SectionShapeComboBox")]
-    public class TSectionShapeComboBox : TComboBox
+    public partial class TSectionShapeComboBox : TComboBox
     {
         #region Interface
         /// <summary>

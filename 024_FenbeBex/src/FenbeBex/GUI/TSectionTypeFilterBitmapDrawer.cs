@@ -9,7 +9,7 @@ namespace FenbeBex.GUI
     /// <summary>
     /// Represents a drawer that visualizes a <see cref="TSectionTypeFilter"/> as a <see cref="TFilterBitmapItem"/>.
     /// </summary>
-    public class TSectionTypeFilterBitmapDrawer : TItemDrawer
+    public partial class TSectionTypeFilterBitmapDrawer : TItemDrawer
     {
         /// <summary>
         /// Wraps a section type filter in a bitmap item attached to the given parent.

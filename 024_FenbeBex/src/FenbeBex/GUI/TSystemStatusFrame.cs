@@ -14,7 +14,7 @@ namespace FenbeBex.GUI {
     
     
     [Borland.Delphi.TUnitNameAttribute("FenbeBex.GUI.SystemStatus")]
-    public class TSystemStatusFrame : Borland.Vcl.TFrame {
+    public partial class TSystemStatusFrame : Borland.Vcl.TFrame {
         
         public Borland.Vcl.TPanel item0;
         

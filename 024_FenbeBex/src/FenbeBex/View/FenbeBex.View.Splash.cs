@@ -20,7 +20,7 @@ namespace FenbeBex.View
 	/// through UpdateGUI, so handlers mostly set a view model flag rather than touching controls.
 	/// </summary>
 	[TUnitName("FenbeBex.View.Splash")]
-	public class TSplashForm : TForm
+	public partial class TSplashForm : TForm
 	{
 		/// <summary>
 		/// TColor values are BGR, so 0x000080 is a dark red and 0x808080 a mid gray.

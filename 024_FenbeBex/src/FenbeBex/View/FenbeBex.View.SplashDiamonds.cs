@@ -12,7 +12,7 @@ namespace FenbeBex.View
 	/// unchanged.
 	/// </summary>
 	[TUnitName("FenbeBex.View.SplashDiamonds")]
-	public class TDiamondsSplashForm : TSplashForm
+	public partial class TDiamondsSplashForm : TSplashForm
 	{
 		static TDiamondsSplashForm()
 		{

@@ -12,7 +12,7 @@ namespace FenbeBex.View
 	/// unchanged.
 	/// </summary>
 	[TUnitName("FenbeBex.View.SplashPowerConnect")]
-	public class TPowerConnectSplashForm : TSplashForm
+	public partial class TPowerConnectSplashForm : TSplashForm
 	{
 		static TPowerConnectSplashForm()
 		{

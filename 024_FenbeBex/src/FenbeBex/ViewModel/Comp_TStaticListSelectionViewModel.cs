@@ -10,7 +10,7 @@ using Galretia;
 namespace FenbeBex.ViewModel
 {
     [TUnitNameAttribute("FenbeBex.ViewModel.FilteredGUIDListSelection")]
-    public class TStaticListSelectionViewModel : ILibrarySelectionViewModel, IBasicItemList, IDisposable
+    public partial class TStaticListSelectionViewModel : ILibrarySelectionViewModel, IBasicItemList, IDisposable
     {
         #region Interface
         #region Members
@@ -276,7 +276,7 @@ namespace FenbeBex.ViewModel
     }
 
     [TUnitNameAttribute("FenbeBex.ViewModel.FilteredGUIDListSelection")]
-    public class TDynamicListSelectionViewModel : TStaticListSelectionViewModel
+    public partial class TDynamicListSelectionViewModel : TStaticListSelectionViewModel
     {
         #region Interface
         #region Constructors and Destructors

@@ -25,7 +25,7 @@ using Taalbox;
 namespace FenbeBex.ViewModel
 {
     [TUnitName("FenbeBex.ViewModel.SectionLibrary")]
-    public class TSectionLibraryViewModel : TSectionSelectionViewModel, ILibraryViewModel, IEditableList, IBasicItemList, ILibrarySelectionViewModel
+    public partial class TSectionLibraryViewModel : TSectionSelectionViewModel, ILibraryViewModel, IEditableList, IBasicItemList, ILibrarySelectionViewModel
     {
         public TSectionLibraryViewModel(Model model, string settingsPath, System.Collections.ArrayList programFilters, System.Collections.ArrayList userFilters, Guid selected) : base(model, settingsPath, programFilters, userFilters, selected, true)
         {

@@ -10,7 +10,7 @@ using FenbeBex.ViewModel.Units;
 
 namespace FenbeBex.ViewModel {
     [TUnitName("FenbeBex.ViewModel.ImportDatabaseItems")]
-    public class TImportMaterialManager : IImportDatabaseItems {
+    public partial class TImportMaterialManager : IImportDatabaseItems {
         public TImportMaterialManager(Model model) {
             this.model = model;
         }

@@ -15,7 +15,7 @@ using System.ComponentModel;
 namespace FenbeBex.ViewModel
 {
     [TUnitName(@"FenbeBex.ViewModel.ImportDatabaseItems")]
-    public class TImportSectionManager : IImportDatabaseItems
+    public partial class TImportSectionManager : IImportDatabaseItems
     {
         internal DOnGroupsImported FOnGroupsImported;
         public GalreTia.Gateway.Client.Delphi.Model model;

@@ -19,7 +19,7 @@ using GalreTia.Math.Geometry;
 
 namespace FenbeBex.ViewModel
 {
-    public class TLocalSectionSelectionViewModel : ILibrarySelectionViewModel, ICloneable, IBasicItemList, IDisposable
+    public partial class TLocalSectionSelectionViewModel : ILibrarySelectionViewModel, ICloneable, IBasicItemList, IDisposable
     {
         internal ArrayList sections;
         internal IDatabaseItem FCurrentItem;

@@ -28,7 +28,7 @@ namespace FenbeBex.ViewModel
   /// reports and export on top of the shared material selection view model.
   /// </summary>
   [Borland.Delphi.TUnitName("FenbeBex.ViewModel.MaterialLibrary")]
-  public class TMaterialLibraryViewModel : TMaterialSelectionViewModel, /*implements*/
+  public partial class TMaterialLibraryViewModel : TMaterialSelectionViewModel, /*implements*/
                                                                      ILibraryViewModel,
                                                                      IBasicItemList,
                                                                      ILibrarySelectionViewModel

@@ -18,7 +18,7 @@ using Galretia.VCL.Selection;
 
 namespace FenbeBex.ViewModel
 {
-    public class TMaterialSelectionViewModel : TBasicLibrarySelectionViewModel 
+    public partial class TMaterialSelectionViewModel : TBasicLibrarySelectionViewModel 
     {
         #region Declarations
 		

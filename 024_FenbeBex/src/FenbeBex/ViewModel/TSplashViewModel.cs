@@ -14,7 +14,7 @@ namespace FenbeBex.ViewModel
     using GalreTia.Gateway.Client.Services;
 
     [TUnitName("FenbeBex.ViewModel.Splash")]
-    public class TSplashViewModel : TSplashViewModelBasic, IDisposable
+    public partial class TSplashViewModel : TSplashViewModelBasic, IDisposable
     {
         internal string FCurrentCulture;
         internal bool FCulturesShowing;

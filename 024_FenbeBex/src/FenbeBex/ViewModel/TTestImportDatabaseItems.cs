@@ -13,7 +13,7 @@ namespace FenbeBex.ViewModel
 	/// Sample importer for testing: every answer is fixed and no file under the given path is ever
 	/// read.
 	/// </summary>
-	public class TTestImportDatabaseItems : IImportDatabaseItems
+	public partial class TTestImportDatabaseItems : IImportDatabaseItems
 	{
 		public string GetInitialDirectory()
 		{
