@@ -39,7 +39,7 @@ namespace Runner.Units {
   using bsvum = FenbeBex.View.Units;
   using guc = FenbeBex.GUI.Units;
   using bvm = FenbeBex.ViewModel;
-  using bsum = FenbeBex.Units;
+  using bsum = FenbeBex;
   using bgg = GalreTia.Gateway.Client.Delphi;
   using omu = FenbeBex.View.Units;
   using bsvmu = FenbeBex.ViewModel.Units;
@@ -88,7 +88,7 @@ namespace Runner.Units {
           bsum.TLibOpSettings libOpsSettings = new bsum.TLibOpSettings() { libSettings = libSettingsFile, defaultLibSettings = "" };
           // From here on the library is running. The finally block stops it with the same company
           // number, even when a dialog throws.
-          bsum.TLib.Start((uint)company, model, libOpsSettings);
+          bsum.TLib.Start(bsum.TLib.MetaTLib.Instance, model, libOpsSettings);
 
           try {
 
@@ -102,10 +102,10 @@ namespace Runner.Units {
                 }
 
                 if(isTabStrokEditor) {
-                  bsvum.SectionLibrary.ShowSectionLibraryInterface((bvm.ILibraryViewModel)vm, bsgu.FilterDrawers.SECTIONFILTERDRAWERS, bsgu.TSectionOverviewFrameDrawer.Create());
+                  bsvum.SectionLibrary.ShowSectionLibraryInterface((bvm.ILibraryViewModel)vm, bsgu.FilterDrawers.SECTIONFILTERDRAWERS, FenbeBex.GUI.TSectionOverviewFrameDrawer.MetaTSectionOverviewFrameDrawer.Instance);
                 } else {
                   itemId = bsvum.LibrarySelection.SelectItemFromDatabase(vm, new FenbeBex.IListBoxItemDrawer[] { new FenbeBex.TDatabaseItemDrawer() },
-                                                       bsgu.FilterDrawers.SECTIONFILTERDRAWERS, bsgu.TSectionOverviewFrameDrawer.Create(), false);
+                                                       bsgu.FilterDrawers.SECTIONFILTERDRAWERS, FenbeBex.GUI.TSectionOverviewFrameDrawer.MetaTSectionOverviewFrameDrawer.Instance, false);
                 }
 
                 // Only the selector branch assigns itemId. An editor pass keeps the id from the
@@ -129,7 +129,7 @@ namespace Runner.Units {
                     // Only parametric types outside the range from Rectangular up to (not
                     // including) Custom, and not Undefined, are rebuilt as custom outlines. All
                     // other sections are written unchanged.
-                    if(sectionType != Galretia.ESectionType.Undefined && (sectionType < Galretia.ESectionType.Rectangular || sectionType >= Galretia.ESectionType.Custom)) {
+                    if(sectionType != Galretia.ESectionType.None && (sectionType < Galretia.ESectionType.SolidRectangular || sectionType >= Galretia.ESectionType.Custom)) {
                       GalreTia.TCustomSection unparametrised = new GalreTia.TCustomSection(true);
                       unparametrised.SetSection(((GalreTia.TParametricSection)section).Properties);
                       ((Galretia.TSection)unparametrised).DefaultMaterial = ((Galretia.TSection)section).DefaultMaterial;
@@ -171,20 +171,16 @@ namespace Runner.Units {
 
               }
 
+              // Exit code 1 means the selector of this pass gave no item id; 0 is left as the
+              // default.
+              Environment.ExitCode = (itemId == Guid.Empty && !isTabStrokEditor) ? 1 : 0;
               repeat = doLoop;
               // Flipping the flag makes a looping run alternate between the editor and the
-              // selector. A non-looping run does one pass only, so the flip there only changes the
-              // exit-code test below.
+              // selector.
               isTabStrokEditor = !isTabStrokEditor;
             }
 
-            // This reads the flag after the flip, so it is the opposite of the mode used in the
-            // last pass. Exit code 1 means no item id was obtained; 0 is left as the default.
-            if(itemId == Guid.Empty && !isTabStrokEditor) {
-              Environment.ExitCode = 1;
-            }
-
-          } finally { bsum.TLib.Stop((uint)company); }
+          } finally { bsum.TLib.Stop(bsum.TLib.MetaTLib.Instance); }
         } else {
           Environment.ExitCode = 2;
         }
