@@ -30,3 +30,12 @@ namespace FenbeBex.GUI
         public static class Defaults { public static TItemDrawer.TFilterDrawer Instance => eb.mc; }
     }
 }
+
+namespace FenbeBex.GUI.Units
+{
+    public sealed partial class FilterDrawers
+    {
+        /// <summary>The drawers of the section and material filter panels, in the order they are tried.</summary>
+        public static Galretia.TItemDrawer.TFilterDrawer[] SECTIONFILTERDRAWERS, MATERIALFILTERDRAWERS;
+    }
+}
