@@ -1,9 +1,6 @@
-using Databases;
-using Databases.GUI;
 using Borland.Vcl;
 using Borland.Delphi.System;
 using Galretia;
-using GalreTia.UBSM.FenbeBex;
 
 namespace Dlg_ImageListsForms
 {

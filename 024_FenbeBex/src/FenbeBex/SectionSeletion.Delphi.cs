@@ -12,8 +12,6 @@ using GalreTia.Gateway.Contracts.Remoting;
 using GalreTia.Math;
 using GalreTia.UBSM;
 using GalreTia.UBSM.General;
-using GalreTia.UBSM.SectionTools;
-using GalreTiaDeclarations;
 using Galretia;
 using ViewModelCommon;
 namespace FenbeBex {

@@ -8,7 +8,6 @@ using Borland.Vcl;
 using Borland.Delphi;
 using Borland.Delphi.Units;
 using Borland.Vcl.Units;
-using Taalbox_TLB;
 using FenbeBex.View.Units;
 using FenbeBex.GUI.Units;
 

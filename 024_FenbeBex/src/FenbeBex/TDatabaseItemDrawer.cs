@@ -1,7 +1,6 @@
 using Borland.Vcl;
 using Borland.Delphi.System;
 using Galretia;
-using GalreTia.UBSM.FenbeBex;
 
 namespace FenbeBex
 {

@@ -1,6 +1,6 @@
 #pragma warning disable 109, 1591
 
-using GalreTia.Units.Dlg_ErrorBox;
+ using static GalreTia.Units.Dlg_ErrorBox;
 
 namespace FenbeBex
 {
@@ -21,10 +21,7 @@ namespace FenbeBex
     using Galretia;
     using GalreTia.Math;
     using GalreTia.UBSM;
-    using GalreTia.UBSM.SectionTools;
-    using GalreTia.UBSM.SectionTools.Algorithms;
     using GalreTia.UBSM.Physical;
-    using GalreTia.UBSM.Loads;
     using GalreTia.Gateway.Client;
     using GalreTia.Gateway.Client.Delphi;
     using Material = GalreTia.Gateway.Client.Data.MaterialItem;

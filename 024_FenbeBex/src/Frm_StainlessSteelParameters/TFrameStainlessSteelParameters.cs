@@ -1,4 +1,3 @@
-using Standards = AdvancedParameters.Standards;
 using Galretia;
 using Borland.Delphi.System;
 using Borland.Vcl;

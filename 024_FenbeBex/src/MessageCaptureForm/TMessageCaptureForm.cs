@@ -20,8 +20,8 @@ namespace MessageCaptureForm
 
         /// <summary>When false, posted notices are dropped on arrival.</summary>
         public bool HandlePropertyChanged = true;
-        public PropertyChangedEventHandler PropertyChanged { get; set; }
-        public NotifyCollectionChangedEventHandler CollectionChanged { get; set; }
+        public PropertyChangedEventHandler PropertyChanged;
+        public NotifyCollectionChangedEventHandler CollectionChanged;
 
         public TMessageCaptureForm(System.ComponentModel.Component AOwner) : base(AOwner) { }
 
@@ -68,7 +68,7 @@ namespace MessageCaptureForm
     public partial class TMessageCapture : TWinControl
     {
         public bool HandlePropertyChanged = true;
-        public PropertyChangedEventHandler PropertyChanged { get; set; }
+        public PropertyChangedEventHandler PropertyChanged;
 
         public TMessageCapture(System.ComponentModel.Component AOwner) : base(AOwner) { }
 

@@ -4,10 +4,8 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using Borland.Delphi;
 using Borland.Delphi.Classes;
-using FenbeBex.Controller;
 using FenbeBex.ViewModel;
 using Galretia;
-using Taalbox.Switch_Language;
 
 namespace FenbeBex.GUI
 {

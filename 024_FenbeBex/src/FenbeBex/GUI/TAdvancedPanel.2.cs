@@ -1,6 +1,5 @@
 using Borland.Vcl;
 
-using IStandard = AdvancedParameters.IStandard;
 
 namespace FenbeBex.GUI
 {

@@ -8,7 +8,6 @@ using GalreTia;
 using GalreTia.Gateway.Client;
 using GalreTia.Math;
 using GalreTia.UBSM;
-using GalreTia.UBSM.SectionTools;
 using Borland.Vcl;
 using Borland.Vcl.Units;
 using Borland.Delphi;

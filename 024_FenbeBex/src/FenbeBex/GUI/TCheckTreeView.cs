@@ -1,6 +1,5 @@
 using Galretia;
 using Borland.Delphi.System;
-using GalreTia.UBSM.FenbeBex;
 using Borland.Vcl;
 using System.Windows.Forms;
 

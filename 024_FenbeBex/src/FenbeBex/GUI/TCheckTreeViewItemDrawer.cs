@@ -1,5 +1,4 @@
 using Galretia;
-using GalreTia.UBSM.FenbeBex;
 using Borland.Vcl;
 
 namespace FenbeBex.GUI

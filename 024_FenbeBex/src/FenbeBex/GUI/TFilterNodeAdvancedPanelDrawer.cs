@@ -1,6 +1,5 @@
 using Borland.Vcl;
 using Galretia;
-using GalreTia.UBSM.FenbeBex;
 using GalreTia.UBSM.General;
 
 namespace FenbeBex.GUI

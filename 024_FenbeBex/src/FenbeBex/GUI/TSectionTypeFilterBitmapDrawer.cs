@@ -1,8 +1,6 @@
 using Borland.Vcl;
 using Galretia;
-using GalreTia.UBSM.FenbeBex;
 using GalreTia.UBSM.General;
-using GalreTia.UBSM.SectionTools;
 
 namespace FenbeBex.GUI
 {

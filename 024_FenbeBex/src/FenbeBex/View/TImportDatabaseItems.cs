@@ -3,11 +3,8 @@ using System.Linq;
 using Borland.Vcl;
 using Borland.Delphi.System;
 using Galretia;
-using GalreTia.UBSM.FenbeBex;
 using GalreTia.UBSM.General;
-using GalreTia.UBSM.GUI;
 using Windows = System.Windows.Forms;
-using Databases.View;
 
 namespace FenbeBex.View
 {

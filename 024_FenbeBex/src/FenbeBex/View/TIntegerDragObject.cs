@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using Borland.Vcl;
 using Galretia;
 using Borland.Delphi.System;
-using GalreTia.UBSM.FenbeBex;
 using GalreTia.UBSM.General;
 
 namespace FenbeBex.View

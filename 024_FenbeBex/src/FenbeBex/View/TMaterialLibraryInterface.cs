@@ -7,7 +7,7 @@ using GalreTia;
 using GalreTia.Units;
 using GalreTia.UBSM.General;
 using GalreTia.UBSM.Physical;
-using GalreTia.Gateway.Client.MaterialDataContainer;
+ using static GalreTia.Gateway.Client.MaterialDataContainer;
 using Galretia;
 using Galretia.Units;
 namespace FenbeBex.View

@@ -1,14 +1,10 @@
-using Standards = AdvancedParameters.Standards;
 
-using IStandard = AdvancedParameters.IStandard;
 
 using Borland.Vcl;
 using Borland.Delphi.System;
 using Galretia;
 
-using GalreTia.UBSM.FenbeBex;
 using GalreTia.UBSM.General;
-using GalreTia.UBSM.GUI;
 
 namespace FenbeBex.View
 {

@@ -11,16 +11,13 @@ using GalreTia;
 using Galretia;
 using GalreTia.Gateway.Client;
 using GalreTia.Gateway.Client.Delphi;
-using GalreTia.Gateway.Client.Remoting;
 using GalreTia.Gateway.Contracts.Remoting;
 using GalreTia.MVVM.UBSM;
 using GalreTia.UBSM;
 using GalreTia.UBSM.Analysis;
 using GalreTia.UBSM.General;
 using GalreTia.UBSM.Physical;
-using GalreTia.UBSM.SectionTools;
 using Borland.Vcl;
-using Taalbox;
 
 namespace FenbeBex.ViewModel
 {

@@ -2,11 +2,8 @@ using AdvancedParameters;
 using Borland.Delphi.System;
 using Borland.Vcl;
 using Galretia;
-using GalreTia.GuiControls;
-using GalreTia.UBSM.FenbeBex;
 using GalreTia.UBSM.General;
 using System.Collections;
-using Databases.View;
 
 namespace FenbeBex.ViewModel
 {

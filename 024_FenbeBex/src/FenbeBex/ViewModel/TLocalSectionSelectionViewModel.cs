@@ -7,7 +7,7 @@ using GalreTia;
 using Galretia;
 using GalreTia.Gateway.Client;
 using GalreTia.UBSM.Tools;
-using GalreTia.UBSM.Tools.Sections;
+ using static GalreTia.UBSM.Tools.Sections;
 using GalreTia.UBSM.Physical;
 using Borland.Vcl;
 using System.Runtime.InteropServices;

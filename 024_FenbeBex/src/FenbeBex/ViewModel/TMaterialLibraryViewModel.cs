@@ -12,12 +12,8 @@ using GalreTia.UBSM.Physical;
 using GalreTia.UBSM.General;
 using GalreTia.MVVM.UBSM.General;
 using GalreTia.MVVM.UBSM.Physical;
-using GalreTia.UBSM.Cores;
 using GalreTia.Gateway.Client;
-using FenbeBex.Application;
 
-using Galretia.CRM;
-using FenbeBex.Application.MaterialInfoForm;
 
 using FenbeBex.ViewModel.Units;
 

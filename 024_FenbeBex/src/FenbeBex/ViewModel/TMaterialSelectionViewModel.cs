@@ -13,7 +13,6 @@ using GalreTia.UBSM.General;
 using GalreTia.UBSM.Physical;
 using Galretia;
 using Galretia.Units;
-using Galretia.VCL.Selection;
 
 
 namespace FenbeBex.ViewModel

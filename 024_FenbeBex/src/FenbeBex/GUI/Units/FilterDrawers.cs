@@ -4,8 +4,7 @@ using Borland.Vcl;
 using Borland.Vcl.Units;
 using Galretia.Units;
 using FenbeBex.Units;
-using Section = FenbeBex.Units.Section;
-using AdvancedPanel = GalreTia.AdvancedPanel.Units.AdvancedPanel;
+using AdvancedPanel = FenbeBex.GUI.Units.AdvancedPanel;
 using MessageCaptureForm.Units;
 
 namespace FenbeBex.GUI.Units

@@ -8,9 +8,6 @@ using Galretia.Units;
 using GalreTia.Units;
 using FenbeBex.Units;
 using FenbeBex.ViewModel.Units;
-using DetailedInformation.Units;
-using Section = FenbeBex.Units.Section;
-using Material = FenbeBex.Units.Material;
 using Math = Borland.Vcl.Units.Math;
 
 namespace FenbeBex.View.Units

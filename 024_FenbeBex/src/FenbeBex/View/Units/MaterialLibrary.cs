@@ -7,17 +7,9 @@ using Borland.Delphi.Types;
 using Borland.Delphi.Classes;
 using Borland.Delphi.SysUtils;
 using Borland.Vcl;
-using Borland.Vcl.Graphics;
-using Borland.Vcl.Controls;
-using Borland.Vcl.ComCtrls;
-using Borland.Vcl.StdCtrls;
-using Borland.Vcl.ExtCtrls;
-using Borland.Vcl.Buttons;
-using Borland.Vcl.ToolWin;
 
 using GalreTia.UBSM.General; // For Standards
 
-using GalreTia.Gateway.Client.Remoting; // For EntryDataContainer
 using Language;
 using FenbeBex.GUI.Units;
 using Galretia.Units;

@@ -5,14 +5,10 @@ using Borland.Vcl.Units;
 using GalreTia.Gateway.Client;
 using Galretia.Units;
 using GalreTia.Units;
-using Section = FenbeBex.Units.Section;
 using MessageWrapper = GalreTia.Units.MessageWrapper;
-using Material = FenbeBex.Units.Material;
 using FenbeBex.Units;
 using FenbeBex.GUI.Units;
-using Dlg_ImageListsForms.Units;
 using FenbeBex.ViewModel.Units;
-using DetailedInformation.Units;
 
 
 namespace FenbeBex.View.Units

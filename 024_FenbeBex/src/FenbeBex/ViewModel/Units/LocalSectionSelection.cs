@@ -6,11 +6,6 @@ using GalreTia.Units;
 using Galretia.Units;
 using FenbeBex.Units;
 using Math = System.Math;
-using Section = FenbeBex.Units.Section;
-using DefaultSection = Galretia.Units.Section;
-using GalretiaDeclarations;
-using DetailedInformation.Units;
-using Dlg_ImageListsForms.Units;
 
 namespace FenbeBex.ViewModel.Units
 {

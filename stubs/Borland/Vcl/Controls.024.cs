@@ -1,0 +1,117 @@
+// Stand-in for the Borland.Vcl controls the section and material library (024) uses beyond the others:
+// ExtCtrls' TImage and TBevel, StdCtrls' TRadioButton and TStaticText, ComCtrls' TToolBar, TToolButton and
+// TTreeView, Grids' TStringGrid, the owner-draw state and list sort types. Plain: values and events only.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using Borland.Delphi;
+
+namespace Borland.Vcl
+{
+	public enum TOwnerDrawStates { odSelected, odGrayed, odDisabled, odChecked, odFocused, odDefault, odHotLight, odInactive, odNoAccel, odNoFocusRect, odReserved1, odReserved2, odComboBoxEdit }
+	[Flags] public enum TOwnerDrawState { }
+	public delegate void TDrawItemEvent(TWinControl Control, int Index, TRect Rect, TOwnerDrawState State);
+	public delegate int TStringListSortCompare(TStringList List, int Index1, int Index2);
+
+	public partial class TWMSize : TMessage
+	{
+		public TWMSize() { }
+		public TWMSize(TMessage M) : base(M) { }
+	}
+
+	public partial class TPicture
+	{
+		public TBitmap Bitmap { get; set; } = new TBitmap();
+		public TNotifyEvent OnChange { get; set; }
+		public void Assign(object Source) { if (Source is TPicture p) Bitmap = p.Bitmap; else if (Source is TBitmap b) Bitmap = b; OnChange?.Invoke(this); }
+	}
+
+	public partial class TImage : TGraphicControl
+	{
+		public TImage(Component AOwner) : base(AOwner) { SetBounds(0, 0, 105, 105); }
+		public TPicture Picture { get; } = new TPicture();
+		public bool Stretch { get; set; }
+		public bool Center { get; set; }
+		public bool Proportional { get; set; }
+		public bool Transparent { get; set; }
+	}
+
+	public partial class TBevel : TGraphicControl
+	{
+		public TBevel(Component AOwner) : base(AOwner) { SetBounds(0, 0, 50, 50); }
+	}
+
+	public partial class TRadioButton : TWinControl
+	{
+		public TRadioButton(Component AOwner) : base(AOwner) { SetBounds(0, 0, 113, 17); }
+		bool FChecked;
+		/// <summary>Checking a radio button unchecks the others of its parent and clicks it.</summary>
+		public bool Checked
+		{
+			get => FChecked;
+			set
+			{
+				if (FChecked == value) return;
+				FChecked = value;
+				if (value)
+				{
+					if (Parent != null) foreach (var c in Parent.ControlsOf<TRadioButton>()) if (c != this) c.Checked = false;
+					Click();
+				}
+			}
+		}
+	}
+
+	public partial class TStaticText : TWinControl
+	{
+		public TStaticText(Component AOwner) : base(AOwner) { }
+	}
+
+	public partial class TToolBar : TWinControl
+	{
+		public TToolBar(Component AOwner) : base(AOwner) { }
+		public TCustomImageList Images { get; set; }
+		public bool ShowCaptions { get; set; }
+	}
+
+	public partial class TToolButton : TGraphicControl
+	{
+		public TToolButton(Component AOwner) : base(AOwner) { }
+		public int ImageIndex { get; set; } = -1;
+		public bool Down { get; set; }
+	}
+
+	public partial class TStringGrid : TWinControl
+	{
+		public TStringGrid(Component AOwner) : base(AOwner) { }
+		readonly Dictionary<(int, int), string> FCells = new Dictionary<(int, int), string>();
+		public int ColCount { get; set; } = 5;
+		public int RowCount { get; set; } = 5;
+		public int FixedCols { get; set; } = 1;
+		public int FixedRows { get; set; } = 1;
+		public int Col { get; set; }
+		public int Row { get; set; }
+		public string get_Cells(int ACol, int ARow) => FCells.TryGetValue((ACol, ARow), out var s) ? s : "";
+		public void set_Cells(int ACol, int ARow, string Value) => FCells[(ACol, ARow)] = Value ?? "";
+	}
+
+	public partial class TTreeView : TWinControl
+	{
+		public TTreeView(Component AOwner) : base(AOwner) { }
+	}
+
+	public partial class TWinControl
+	{
+		/// <summary>The child controls of type T.</summary>
+		internal IEnumerable<T> ControlsOf<T>() where T : TControl { for (int i = 0; i < ControlCount; i++) if (get_Controls(i) is T c) yield return c; }
+	}
+}
+
+namespace Borland.Delphi.Classes { /// <summary>Unit name the code imports; its classes are in Borland.Vcl.</summary>
+	public static partial class Unit { } }
+namespace Borland.Delphi.SysUtils { /// <summary>Unit name the code imports; its routines are in Borland.Vcl.Units.SysUtils.</summary>
+	public static partial class Unit { } }
+namespace Borland.Delphi.Exceptions { /// <summary>Unit name the code imports.</summary>
+	public static partial class Unit { } }
+namespace Borland.Delphi.Types { /// <summary>Unit name the code imports; its types are in Borland.Vcl.</summary>
+	public static partial class Unit { } }
