@@ -28,6 +28,7 @@ namespace FenbeBex
     using LibrarySettings = GalreTia.Gateway.Client.Delphi.LibrarySettings;
     using ItemSet = GalreTia.Gateway.Contracts.Remoting.ItemSet;
     using FenbeBex.ViewModel;
+    using Model = GalreTia.Gateway.Client.Delphi.Model;
 
 
     [TUnitName("FenbeBex.LibraryOperations")]

@@ -7,6 +7,7 @@ using GalreTia;
 using GalreTia.Gateway.Client;
 using GalreTia.Gateway.Client.Delphi;
 using GalreTia.UBSM.General;
+using Model = GalreTia.Gateway.Client.Delphi.Model;
 
 
 namespace FenbeBex {

@@ -9,6 +9,7 @@ using Dlg_Login;
 using System;
 using System.Diagnostics;
 using System.ComponentModel;
+using Model = GalreTia.Gateway.Client.Delphi.Model;
 
 namespace Frm_LoginStatus
 {

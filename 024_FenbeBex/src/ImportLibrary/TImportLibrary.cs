@@ -7,6 +7,7 @@ using GalreTia.UBSM;
 using GalreTia.Gateway.Client;
 using GalreTia.Gateway.Client.Delphi;
 using Galretia.Units;
+using Model = GalreTia.Gateway.Client.Delphi.Model;
 
 
 namespace ImportLibrary {

@@ -20,7 +20,7 @@ namespace Borland.Vcl
 	public partial class TCustomForm
 	{
 		/// <summary>How CreateNew makes the form.</summary>
-		public enum __n0be0df517a220723ab663310 { }
+		public enum __n0be0df517a220723ab663310 { doBlendForm }
 
 		public TCanvas Canvas { get; } = new TCanvas();
 		public TNotifyEvent OnPaint { get; set; }

@@ -64,7 +64,7 @@ public class TMenuItemDrawer : TMenuItem
 }
 
 [Borland.Delphi.TUnitNameAttribute("FenbeBex.GUI.MenuItemDrawer")]
-public class TPopupMenuDrawer : TPopupMenu
+public partial class TPopupMenuDrawer : TPopupMenu
 {
 
 	/// <summary>

@@ -13,7 +13,7 @@ namespace FenbeBex.GUI
 /// is hidden.
 /// </summary>
 [Borland.Delphi.TUnitNameAttribute("FenbeBex.GUI.CheckListBoxItem")]
-public class TCheckListBoxItemsDrawer : TCheckListBox, IExpandable
+public partial class TCheckListBoxItemsDrawer : TCheckListBox, IExpandable
 {
 		/// <summary>
 		/// These three arrays are indexed by data index and must stay as long as FInitialData.

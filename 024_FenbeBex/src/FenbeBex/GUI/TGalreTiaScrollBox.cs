@@ -6,7 +6,7 @@ namespace FenbeBex.GUI
     /// <summary>
     /// Scroll box base class that the item panel derives from.
     /// </summary>
-    public class TGalreTiaScrollBox : TScrollBox
+    public partial class TGalreTiaScrollBox : TScrollBox
     {
         /// <summary>
         /// The owner is passed straight to the base scroll box constructor.

@@ -10,7 +10,7 @@ namespace FenbeBex.GUI
 /// itself to fit both.
 /// </summary>
 [Borland.Delphi.TUnitNameAttribute("FenbeBex.GUI.BitmapItem")]
-public class TLabeledBitmapItemDrawer : TSpeedButton
+public partial class TLabeledBitmapItemDrawer : TSpeedButton
 {
 	internal const byte OFFSET = 2;
 	/// <summary>

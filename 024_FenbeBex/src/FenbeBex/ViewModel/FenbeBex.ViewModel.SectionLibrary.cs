@@ -18,6 +18,7 @@ using GalreTia.UBSM.Analysis;
 using GalreTia.UBSM.General;
 using GalreTia.UBSM.Physical;
 using Borland.Vcl;
+using Model = GalreTia.Gateway.Client.Delphi.Model;
 
 namespace FenbeBex.ViewModel
 {

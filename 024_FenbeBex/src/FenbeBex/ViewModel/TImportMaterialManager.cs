@@ -6,6 +6,7 @@ using Borland.Vcl.Units;
 using GalreTia.Gateway.Client;
 using GalreTia.Gateway.Client.Delphi;
 using FenbeBex.ViewModel.Units;
+using Model = GalreTia.Gateway.Client.Delphi.Model;
 
 
 namespace FenbeBex.ViewModel {

@@ -13,6 +13,7 @@ using GalreTia.UBSM.General;
 using GalreTia.UBSM.Physical;
 using Galretia;
 using Galretia.Units;
+using Model = GalreTia.Gateway.Client.Delphi.Model;
 
 
 namespace FenbeBex.ViewModel

@@ -12,6 +12,7 @@ namespace FenbeBex.ViewModel
     using GalreTia.Gateway.Client;
     using GalreTia.Gateway.Client.Delphi;
     using GalreTia.Gateway.Client.Services;
+    using Model = GalreTia.Gateway.Client.Delphi.Model;
 
     [TUnitName("FenbeBex.ViewModel.Splash")]
     public partial class TSplashViewModel : TSplashViewModelBasic, IDisposable
