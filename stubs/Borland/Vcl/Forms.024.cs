@@ -1,6 +1,6 @@
 // Stand-in for the Borland.Vcl form pieces the section and material library (024) names: CreateNew with a
 // creation mode (both spellings of the mode), its default constant, the combo box class reference, the
-// WM_USER base of the private messages, and the Math and Clipbrd units.
+// WM_USER base of the private messages, and the Clipbrd unit.
 using System;
 using System.ComponentModel;
 using Borland.Delphi;
@@ -45,9 +45,6 @@ namespace Borland.Vcl.Units
 	{
 		public const int WM_USER = 0x0400;
 	}
-
-	/// <summary>The Math unit (its routines are not called by 024; the unit is initialised).</summary>
-	public sealed partial class Math { }
 
 	/// <summary>The Clipbrd unit: the clipboard holds text for this process.</summary>
 	public sealed partial class Clipbrd
