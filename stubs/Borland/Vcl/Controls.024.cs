@@ -1,6 +1,6 @@
 // Stand-in for the Borland.Vcl controls the section and material library (024) uses beyond the others:
 // ExtCtrls' TImage and TBevel, StdCtrls' TRadioButton and TStaticText, ComCtrls' TToolBar, TToolButton and
-// TTreeView, Grids' TStringGrid, the owner-draw state and list sort types. Plain: values and events only.
+// TTreeView, Grids' TStringGrid, ActnList's TAction, the owner-draw state and list sort types. Plain: values and events only.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -12,6 +12,11 @@ namespace Borland.Vcl
 	[Flags] public enum TOwnerDrawState { }
 	public delegate void TDrawItemEvent(TWinControl Control, int Index, TRect Rect, TOwnerDrawState State);
 	public delegate int TStringListSortCompare(TStringList List, int Index1, int Index2);
+
+	public partial class TAction : TCustomAction
+	{
+		public TAction(Component AOwner) : base(AOwner) { }
+	}
 
 	public partial class TWMSize : TMessage
 	{
