@@ -33,8 +33,6 @@ namespace Borland.Vcl
 
 	public partial class TImage : TGraphicControl
 	{
-		public TImage(Component AOwner) : base(AOwner) { SetBounds(0, 0, 105, 105); }
-		public TPicture Picture { get; } = new TPicture();
 		public bool Stretch { get; set; }
 		public bool Center { get; set; }
 		public bool Proportional { get; set; }
