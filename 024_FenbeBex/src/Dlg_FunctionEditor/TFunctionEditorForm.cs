@@ -12,7 +12,7 @@ using static Borland.Vcl.Units.Graphics;
 using static Borland.Vcl.Units.SysUtils;
 using static Borland.Vcl.Units.Windows;
 using static GalreTia.TGlobalVariables;
-using static GalreTia.UBSM.Math;
+using GalreTia.UBSM.Math;
 using static Galretia.Units.GeneralTools;
 
 namespace Dlg_FunctionEditor

@@ -16,5 +16,14 @@ namespace ExtDialogBoxForm
     /// </summary>
     public class TDialogBoxExt : TForm
     {
+        public TPanel Panel1;
+        public TLabel lblTitle;
+        public TLabel lblMessage;
+        public TButton btnOK;
+        public TButton btnCancel;
+        public TSpeedButton sbHelp;
+        public TCheckBox checkShow;
+
+        public TDialogBoxExt(System.ComponentModel.Component AOwner) : base(AOwner) { }
     }
 }

@@ -1,6 +1,6 @@
 // Stand-in for the Borland.Vcl controls the section and material library (024) uses beyond the others:
 // ExtCtrls' TImage and TBevel, StdCtrls' TRadioButton and TStaticText, ComCtrls' TToolBar, TToolButton and
-// TTreeView, Grids' TStringGrid, ActnList's TAction, the owner-draw state and list sort types. Plain: values and events only.
+// TTreeView, Grids' TStringGrid, ActnList's TAction, the owner-draw state and list sort types, window creation hooks. Plain: values and events only.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -103,8 +103,33 @@ namespace Borland.Vcl
 		public TTreeView(Component AOwner) : base(AOwner) { }
 	}
 
+	public partial struct TCreateParams
+	{
+		public string Caption;
+		public int Style, ExStyle, X, Y, Width, Height;
+	}
+
+	public partial class TDragObject { }
+
+	public partial class TControl
+	{
+		protected internal virtual void SetEnabled(bool Value) => Enabled = Value;
+	}
+
+	public partial class TComboBox
+	{
+		public int DropDownCount { get; set; } = 8;
+		protected internal virtual void SetDropDownCount(int Value) => DropDownCount = Value;
+		/// <summary>Owner drawing of an item; nothing is drawn here.</summary>
+		protected internal virtual void DrawItem(int Index, TRect Rect, TOwnerDrawState State) { }
+	}
+
 	public partial class TWinControl
 	{
+		/// <summary>The window is made (nothing calls it here: handles are handed out on demand).</summary>
+		protected virtual void CreateWnd() { }
+		protected virtual void CreateParams(ref TCreateParams Params) { }
+
 		/// <summary>The child controls of type T.</summary>
 		internal IEnumerable<T> ControlsOf<T>() where T : TControl { for (int i = 0; i < ControlCount; i++) if (get_Controls(i) is T c) yield return c; }
 	}

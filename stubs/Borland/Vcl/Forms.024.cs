@@ -43,7 +43,7 @@ namespace Borland.Vcl.Units
 {
 	public sealed partial class Messages
 	{
-		public const int WM_USER = 0x0400;
+		public const int WM_SIZE = 0x0005, WM_USER = 0x0400;
 	}
 
 	/// <summary>The Clipbrd unit: the clipboard holds text for this process.</summary>

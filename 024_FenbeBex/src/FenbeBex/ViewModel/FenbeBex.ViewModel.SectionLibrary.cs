@@ -37,7 +37,7 @@ namespace FenbeBex.ViewModel
         internal TFilterNode FLibraryGroupFilter;
         internal bool FGroupFilterUpdatePending;
         internal bool FAllowGroupFilterUpdate;
-        internal GalreTia.Gateway.Client.Action<Guid> FOnEdit;
+        internal System.Action<Guid> FOnEdit;
         public const string USERDEFINEDYES = "0a1824e1-0d79-49f8-b75a-7a696d4bd47c";
         public const string USERDEFINEDNO = "4145bac6-6263-4cc2-a8bc-80252e6a3f8b";
 
@@ -1462,7 +1462,7 @@ namespace FenbeBex.ViewModel
         }
 
         [Browsable(false)]
-        public GalreTia.Gateway.Client.Action<Guid> OnEdit 
+        public System.Action<Guid> OnEdit 
         {
             get { return FOnEdit; }
             set { FOnEdit = value; }

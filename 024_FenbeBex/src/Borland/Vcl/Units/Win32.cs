@@ -7,7 +7,7 @@ using Borland.Vcl;
 using GalreTia.UBSM.Physical;
 namespace Borland.Vcl.Units
 {
-    sealed class Windows
+    sealed partial class Windows
     {
         /// <summary>
         /// With CharSet.Auto the buffer length is counted in characters; the StringBuilder passed
@@ -20,22 +20,6 @@ namespace Borland.Vcl.Units
         [SuppressUnmanagedCodeSecurityAttribute]
         [return: THandle]
         internal static extern IntPtr CreateRectRgn(int p1,int p2,int p3,int p4);
-        [DllImport("gdi32.dll", EntryPoint="SelectClipRgn", CharSet=CharSet.Ansi, SetLastError=true)]
-        [SuppressUnmanagedCodeSecurityAttribute]
-        internal static extern int SelectClipRgn([THandle]IntPtr DC,[THandle]IntPtr Region);
-        [DllImport("user32.dll", EntryPoint="DrawFocusRect", CharSet=CharSet.Ansi, SetLastError=true)]
-        [SuppressUnmanagedCodeSecurityAttribute]
-        internal static extern LongBool DrawFocusRect([THandle]IntPtr hDC,[In]ref TRect lprc);
-        /// <summary>
-        /// Passing -1 as nCount makes DrawText treat lpString as null-terminated; the rectangle is
-        /// passed by ref because some uFormat flags write back into it.
-        /// </summary>
-        [DllImport("user32.dll", EntryPoint="DrawText", CharSet=CharSet.Auto, SetLastError=true)]
-        [SuppressUnmanagedCodeSecurityAttribute]
-        internal static extern int DrawText([THandle]IntPtr hDC,string lpString,int nCount,ref TRect lpRect,uint uFormat);
-        [DllImport("user32.dll", EntryPoint="GetCursorPos", CharSet=CharSet.Ansi, SetLastError=true)]
-        [SuppressUnmanagedCodeSecurityAttribute]
-        internal static extern LongBool GetCursorPos(out TPoint lpPoint);
         [DllImport("user32.dll", EntryPoint="GetForegroundWindow", CharSet=CharSet.Ansi, SetLastError=true)]
         [SuppressUnmanagedCodeSecurityAttribute]
         [return: THandle]
@@ -47,9 +31,6 @@ namespace Borland.Vcl.Units
         [DllImport("user32.dll", EntryPoint="GetKeyState", CharSet=CharSet.Ansi, SetLastError=true)]
         [SuppressUnmanagedCodeSecurityAttribute]
         internal static extern short GetKeyState(int nVirtKey);
-        [DllImport("user32.dll", EntryPoint="GetSysColor", CharSet=CharSet.Ansi, SetLastError=true)]
-        [SuppressUnmanagedCodeSecurityAttribute]
-        internal static extern uint GetSysColor(int nIndex);
         /// <summary>
         /// This returns a pointer-sized value, but on 64-bit Windows user32 exports GetWindowLong
         /// only as a 32-bit call, and GetWindowLongPtr is the pointer-sized one.
@@ -58,31 +39,6 @@ namespace Borland.Vcl.Units
         [SuppressUnmanagedCodeSecurityAttribute]
         [return: THandle]
         internal static extern IntPtr GetWindowLong([THandle]IntPtr hWnd,int nIndex);
-        [DllImport("user32.dll", EntryPoint="LoadBitmap", CharSet=CharSet.Auto, SetLastError=true)]
-        [SuppressUnmanagedCodeSecurityAttribute]
-        [return: THandle]
-        internal static extern IntPtr LoadBitmap([THandle]IntPtr hInstance,string lpBitmapName);
-        [DllImport("user32.dll", EntryPoint="MessageBox", CharSet=CharSet.Auto, SetLastError=true)]
-        [SuppressUnmanagedCodeSecurityAttribute]
-        internal static extern int MessageBox([THandle]IntPtr hWnd,string lpText,string lpCaption,uint uType);
-        /// <summary>
-        /// PostMessage queues the message and returns at once; SendMessage below waits until the
-        /// target window has handled it and returns its result.
-        /// </summary>
-        [DllImport("user32.dll", EntryPoint="PostMessage", CharSet=CharSet.Auto, SetLastError=true)]
-        [SuppressUnmanagedCodeSecurityAttribute]
-        internal static extern LongBool PostMessage([THandle]IntPtr hWnd,uint Msg,[THandle]IntPtr wParam,[THandle]IntPtr lParam);
-        [DllImport("user32.dll", EntryPoint="SendMessage", CharSet=CharSet.Auto, SetLastError=true)]
-        [SuppressUnmanagedCodeSecurityAttribute]
-        [return: THandle]
-        internal static extern IntPtr SendMessage([THandle]IntPtr hWnd,uint Msg,[THandle]IntPtr wParam,[THandle]IntPtr lParam);
-        /// <summary>
-        /// uFlags controls which of the position, size and z-order arguments are used; the rest are
-        /// ignored.
-        /// </summary>
-        [DllImport("user32.dll", EntryPoint="SetWindowPos", CharSet=CharSet.Ansi, SetLastError=true)]
-        [SuppressUnmanagedCodeSecurityAttribute]
-        internal static extern LongBool SetWindowPos([THandle]IntPtr hWnd,[THandle]IntPtr hWndInsertAfter,int X,int Y,int cx,int cy,uint uFlags);
         static Windows()
         {
             // A class constructor runs at most once per type, so asking the runtime to run this
@@ -299,7 +255,6 @@ namespace FenbeBex.Units
         }
         class Types
         {
-            TCommonSection TCommonSection;
         }
     }
 }
