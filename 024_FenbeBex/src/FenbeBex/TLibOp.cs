@@ -47,7 +47,7 @@ namespace FenbeBex
         internal bool fMatLibReady;
         internal Model FGatewayModel = null;    // TGatewayModel;
         internal TMaterial[] FDefaultMaterials = null;   // TList;
-        internal TLibOpSettings FlibOpSettings = null;   // TLibOpSettings;
+        internal TLibOpSettings FlibOpSettings = default;   // TLibOpSettings;
         internal List<TMaterial> FMaterialsCache = null;
         internal ArrayList FSectionCache = null;
         internal ArrayList FSectionSetCache = null;
