@@ -7,27 +7,27 @@ namespace FenbeBex.GUI
 
     public partial class TFilterNodeAdvancedPanelDrawer
     {
-        public static class Defaults { public static readonly TItemDrawer.TFilterDrawer Instance = new TItemDrawer.__n4b3d3d3e291fa7c4580b9466(typeof(TFilterNodeAdvancedPanelDrawer)); }
+        public static class Defaults { public static readonly TItemDrawer.TFilterDrawer Instance = new TItemDrawer.TFilterDrawer(typeof(TFilterNodeAdvancedPanelDrawer)); }
     }
 
     public partial class TSectionTypeFilterBitmapDrawer
     {
-        public static class Defaults { public static readonly TItemDrawer.TFilterDrawer Instance = new TItemDrawer.__n4b3d3d3e291fa7c4580b9466(typeof(TSectionTypeFilterBitmapDrawer)); }
+        public static class Defaults { public static readonly TItemDrawer.TFilterDrawer Instance = new TItemDrawer.TFilterDrawer(typeof(TSectionTypeFilterBitmapDrawer)); }
     }
 
     public partial class TFilterFlowPanelDrawer
     {
-        public static class Defaults { public static TItemDrawer.TFilterDrawer Instance => dx.ly; }
+        public static class Defaults { public static readonly TItemDrawer.TFilterDrawer Instance = new TItemDrawer.TFilterDrawer(dx.ly); }
     }
 
     public partial class TFilterNodeCheckListBoxDrawer
     {
-        public static class Defaults { public static TItemDrawer.TFilterDrawer Instance => dz.ma; }
+        public static class Defaults { public static readonly TItemDrawer.TFilterDrawer Instance = new TItemDrawer.TFilterDrawer(dz.ma); }
     }
 
     public partial class TMaterialTypeFilterBitmapDrawer
     {
-        public static class Defaults { public static TItemDrawer.TFilterDrawer Instance => eb.mc; }
+        public static class Defaults { public static readonly TItemDrawer.TFilterDrawer Instance = new TItemDrawer.TFilterDrawer(eb.mc); }
     }
 }
 
