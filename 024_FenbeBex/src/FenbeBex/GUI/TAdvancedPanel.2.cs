@@ -1,6 +1,5 @@
 using Borland.Vcl;
 
-using IStandard = AdvancedParameters.IStandard;
 
 namespace FenbeBex.GUI
 {
@@ -13,7 +12,7 @@ namespace FenbeBex.GUI
     /// <summary>
     /// Panel used to show advanced content.
     /// </summary>
-    public class TAdvancedPanel : TPanel
+    public partial class TAdvancedPanel : TPanel
    {
    }
 }

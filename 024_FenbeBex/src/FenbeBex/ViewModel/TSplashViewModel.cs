@@ -12,9 +12,10 @@ namespace FenbeBex.ViewModel
     using GalreTia.Gateway.Client;
     using GalreTia.Gateway.Client.Delphi;
     using GalreTia.Gateway.Client.Services;
+    using Model = GalreTia.Gateway.Client.Delphi.Model;
 
     [TUnitName("FenbeBex.ViewModel.Splash")]
-    public class TSplashViewModel : TSplashViewModelBasic, IDisposable
+    public partial class TSplashViewModel : TSplashViewModelBasic, IDisposable
     {
         internal string FCurrentCulture;
         internal bool FCulturesShowing;
