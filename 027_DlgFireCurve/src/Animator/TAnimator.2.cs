@@ -22,7 +22,7 @@ namespace Animator
 	/// Animator class. Its metaclass inherits directly from the root metaclass.
 	/// </summary>
 	[Borland.Delphi.TUnitNameAttribute("Animator")]
-	public class TAnimator
+	public partial class TAnimator
 	{
 		[System.Runtime.InteropServices.ComVisible(false)]
 		[System.CLSCompliant(false)]

@@ -4,7 +4,7 @@ namespace DblClickCheckBox
     /// Check box that raises OnDoubleClick on a left double-click. The message is not passed to the
     /// base handler.
     /// </summary>
-    public class TDblClickCheckBox : Borland.Vcl.TCheckBox
+    public partial class TDblClickCheckBox : Borland.Vcl.TCheckBox
     {
 
         internal Borland.Vcl.TNotifyEvent FOnDoubleClick;

@@ -7,11 +7,11 @@ using Galretia.Units;
 using Borland.Vcl;
 using Borland.Vcl.Units;
 using Language;
-using Diamonds.Units.MainInterface;
+using static Diamonds.Units.MainInterface;
 namespace Dlg_CatchAValue
 {
     [TUnitName("Dlg_CatchAValue")]
-    public class TCatchAValueForm : TForm
+    public partial class TCatchAValueForm : TForm
     {
         public TPanel Panel1;
         public TButton Button1;

@@ -4,14 +4,14 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Borland.Delphi;
 using Borland.Vcl;
-using FenbeBex.TLib;
+using static FenbeBex.TLib;
 using Diamonds;
 using Frm_FireCoatings;
 
 namespace Dlg_FireCurve {
 
     [TUnitName("Dlg_FireCurve")]
-    public class TFireCurveForm : TForm {
+    public partial class TFireCurveForm : TForm {
         /// <summary>
         /// Section type together with the derived section infos collected for it
         /// </summary>

@@ -6,7 +6,7 @@ using Borland.Delphi;
 namespace Dlg_TrainDefinition
 {
 	[TUnitName("Dlg_TrainDefinition")]
-	public class TColumnInformation
+	public partial class TColumnInformation
 	{
 		public int Category;
 		public string Name;

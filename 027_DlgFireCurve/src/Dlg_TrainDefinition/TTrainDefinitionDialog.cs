@@ -4,10 +4,10 @@ using System.IO;
 using Borland.Vcl;
 using ElnoLia.Components;
 using GalreTia;
-using GalreTia.Units.Dlg_ErrorBox;
+using static GalreTia.Units.Dlg_ErrorBox;
 using Galretia.Units;
 using Diamonds;
-using Diamonds.Units.MainInterface;
+using static Diamonds.Units.MainInterface;
 using Language;
 using static Galretia.Units.GeneralTools;
 using static Borland.Vcl.Units.Graphics;
@@ -19,7 +19,7 @@ namespace Dlg_TrainDefinition {
 	/// 1..n map to FTrain.Elements[0..n-1]. Grid columns map to info[0..7]: positions d1 and d2,
 	/// forces Fx..Fz and moments Mx..Mz.
 	/// </summary>
-	public class TTrainDefinitionDialog : TForm {
+	public partial class TTrainDefinitionDialog : TForm {
 		public TButton Button2;
 		public TButton Button1;
 		public TPanel Panel1;

@@ -8,7 +8,7 @@ namespace Dlg_ZonesRO
 	using DiamondsUnit;
 	using Frm_SeismicCS;
 	using Language;
-	using Diamonds.Units.MainInterface;
+	using static Diamonds.Units.MainInterface;
 
 /// <summary>
 /// Unita' TZonesROForm - In questa unità è presente la finestra con la mappa delle zone sismiche della Romania

@@ -6,7 +6,7 @@ namespace Dlg_agrBA
 	using Borland.Vcl;
 	using Borland.Delphi;
 	using Language;
-	using Diamonds.Units.MainInterface;
+	using static Diamonds.Units.MainInterface;
 
 /// <summary>
 /// Unita' TAgrBAForm - In questa unità è presente la finestra con la mappa del Mediterranean Zones

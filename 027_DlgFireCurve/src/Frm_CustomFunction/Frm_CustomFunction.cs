@@ -16,13 +16,15 @@ namespace Frm_CustomFunction
 	/// <summary>
 	/// Raised with true only when every validated input field currently holds an acceptable value.
 	/// </summary>
+#if false // a repeat of TOnInputCheck in Frm_CustomFunction.2.cs, which builds
 	public delegate   void   TOnInputCheck(bool isValid);
+#endif
 
 	#endregion
 
 
 	[TUnitName("Frm_CustomFunction")]
-	public class TCustomFunctionFrame : Borland.Vcl.TFrame
+	public partial class TCustomFunctionFrame : Borland.Vcl.TFrame
 	{
 		#region Components
 
@@ -616,7 +618,7 @@ namespace Frm_CustomFunction
 
 		#region Delegates/Events
 
-		public TOnUpdate OnUpdate = null;
+		public TOnDataChanged OnUpdate = null;
 		public TOnInputCheck OnInputCheck = null;
 
 		#endregion

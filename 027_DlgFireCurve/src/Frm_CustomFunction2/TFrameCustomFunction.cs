@@ -10,7 +10,7 @@ using CustomFunctionVM;
 namespace Frm_CustomFunction2
 {
 	[Borland.Delphi.TUnitNameAttribute("Frm_CustomFunction2")]
-	public class TFrameCustomFunction : Borland.Vcl.TFrame
+	public partial class TFrameCustomFunction : Borland.Vcl.TFrame
 	{
 		public Borland.Vcl.TPanel Panel1;
 		public Borland.Vcl.TPanel Panel2;

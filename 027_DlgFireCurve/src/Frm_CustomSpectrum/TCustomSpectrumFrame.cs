@@ -11,7 +11,7 @@ using System.ComponentModel;
 namespace Frm_CustomSpectrum
 {
 	[TUnitName("Frm_CustomSpectrum")]
-	public class TCustomSpectrumFrame : Borland.Vcl.TFrame
+	public partial class TCustomSpectrumFrame : Borland.Vcl.TFrame
 	{
 		#region Components
 
@@ -268,7 +268,7 @@ namespace Frm_CustomSpectrum
 
 		#region Delegates and Events
 
-		public TOnUpdate OnUpdate = null;
+		public TOnDataChanged OnUpdate = null;
 		public TOnInputCheck OnInputCheck = null;
 		
 		#endregion

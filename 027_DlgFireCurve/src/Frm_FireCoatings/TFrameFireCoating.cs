@@ -2,7 +2,7 @@ using System;
 using Borland.Vcl.Units;
 namespace Frm_FireCoatings { 
 [Borland.Delphi.TUnitName("Frm_FireCoatings")]
-public class TFrameFireCoating : Borland.Vcl.TFrame {
+public partial class TFrameFireCoating : Borland.Vcl.TFrame {
     public Borland.Vcl.TScrollBox sbxPanels;
     public Borland.Vcl.TImageList ListOfIcons;
     public Borland.Vcl.TImageList IconsSection4;

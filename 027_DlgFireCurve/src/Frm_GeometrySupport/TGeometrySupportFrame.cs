@@ -14,7 +14,7 @@ using System.Runtime.CompilerServices;
 namespace Frm_GeometrySupport
 {
 	[Borland.Delphi.TUnitNameAttribute("Frm_GeometrySupport")]
-	public class TGeometrySupportFrame : Borland.Vcl.TFrame
+	public partial class TGeometrySupportFrame : Borland.Vcl.TFrame
 	{
 		public Borland.Vcl.TComboBox cmbMain;
 		public Borland.Vcl.TComboBox cmbFunctions;

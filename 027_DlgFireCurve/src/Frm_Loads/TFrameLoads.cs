@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using Borland.Delphi;
 using Borland.Vcl;
 using Borland.Vcl.Units;
-using Diamonds.Units.MainInterface;
+using static Diamonds.Units.MainInterface;
 using Language;
 
 namespace Frm_Loads
@@ -16,7 +16,7 @@ namespace Frm_Loads
 	/// each load feature, and resizes itself to the visible panels through OnSizeChange.
 	/// </summary>
 	[TUnitName("Frm_Loads")]
-	public class TFrameLoads : TFrame
+	public partial class TFrameLoads : TFrame
 	{
 		// Main panel and its componeNts
 		public TPanel pnlLoads;

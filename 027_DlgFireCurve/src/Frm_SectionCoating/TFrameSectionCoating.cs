@@ -8,7 +8,7 @@ using Diamonds;
 namespace Frm_SectionCoating
 {
 [Borland.Delphi.TUnitName("Frm_SectionCoating")]
-public class TFrameSectionCoating : Borland.Vcl.TFrame
+public partial class TFrameSectionCoating : Borland.Vcl.TFrame
 {
 public Borland.Vcl.TPanel pnlISection;
 public Borland.Vcl.TSpeedButton sbCoating0;

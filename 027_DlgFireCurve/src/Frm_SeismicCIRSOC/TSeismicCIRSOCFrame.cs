@@ -70,8 +70,8 @@ namespace Frm_SeismicCIRSOC
         /// feed half-loaded values back through ModifyParameters.
         /// </summary>
         internal bool Made; //Made the form once
-        public TOnDataChanged OnDataChanged;
-        public TOnInputCheck OnInputCheck;
+        public Frm_CustomFunction.TOnDataChanged OnDataChanged;
+        public Frm_CustomFunction.TOnInputCheck OnInputCheck;
 
         public void cbSeismicZoneChange(System.Object Sender)
         {

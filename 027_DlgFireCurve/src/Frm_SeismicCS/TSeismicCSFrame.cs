@@ -12,7 +12,7 @@ namespace Frm_SeismicCS
     using Borland.Vcl.Units;
     using Language;
     using Galretia.Units;
-    using Diamonds.Units.MainInterface;
+    using static Diamonds.Units.MainInterface;
 
     /// <summary>
     /// Unita' TSeismicCSFrame - In questa unità è presente il frame con i parametri dello spettro sismico CS
@@ -52,8 +52,8 @@ namespace Frm_SeismicCS
 	   /// "0." is not overwritten with "0.000", then resets this to none.
 	   /// </summary>
 	   internal EComponent Focused;
-	   public TOnDataChanged OnDataChanged;
-	   public TOnInputCheck OnInputCheck;
+	   public Frm_CustomFunction.TOnDataChanged OnDataChanged;
+	   public Frm_CustomFunction.TOnInputCheck OnInputCheck;
 
 	   /// <summary>
 	   /// VCL colors in $00BBGGRR form. The edit background doubles as its validity flag:

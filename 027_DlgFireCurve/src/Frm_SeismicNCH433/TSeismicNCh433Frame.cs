@@ -63,8 +63,8 @@ namespace Frm_SeismicNCH433
         /// it is being edited.
         /// </summary>
         internal EComponent Focused;
-        public Diamonds.TOnDataChanged OnDataChanged;
-        public Diamonds.TOnInputCheck OnInputCheck;
+        public Frm_CustomFunction.TOnDataChanged OnDataChanged;
+        public Frm_CustomFunction.TOnInputCheck OnInputCheck;
         public void cbSeismicZoneChange(Object Sender)
         {
             ModifyParameters();

@@ -44,8 +44,8 @@ namespace Frm_SeismicNCSE02
         internal TSRSpectrum_NCSE02 SRSpectrum_NCSE02;
         internal bool Made;
         internal EComponent Focused;
-        public Diamonds.TOnDataChanged OnDataChanged;
-        public Diamonds.TOnInputCheck OnInputCheck;
+        public Frm_CustomFunction.TOnDataChanged OnDataChanged;
+        public Frm_CustomFunction.TOnInputCheck OnInputCheck;
         public void eabChange(Object Sender)
         {
             if ((eab.Focused()))

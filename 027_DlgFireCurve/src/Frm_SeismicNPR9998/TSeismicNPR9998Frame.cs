@@ -11,7 +11,7 @@ using Borland.Vcl;
 namespace Frm_SeismicNPR9998
 {
     [TUnitName("Frm_SeismicNPR9998")]
-    public class TSeismicNPR9998Frame : TFrame
+    public partial class TSeismicNPR9998Frame : TFrame
     {
         public TLabel lblGroundAcc;
         public TLabel lblTB;

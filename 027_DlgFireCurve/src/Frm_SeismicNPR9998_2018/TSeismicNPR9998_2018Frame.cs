@@ -12,7 +12,7 @@ using Frm_CustomFunction;
 namespace Frm_SeismicNPR9998_2018
 {
     [Borland.Delphi.TUnitNameAttribute("Frm_SeismicNPR9998_2018")]
-    public class TSeismicNPR9998_2018Frame : TFrame
+    public partial class TSeismicNPR9998_2018Frame : TFrame
     {
         public TLabel lblGroundAcc;
         public TLabel lblTB;

@@ -10,7 +10,7 @@ namespace Frm_SeismicSI413
     using Diamonds;
 
     [TUnitName("Frm_SeismicSI413")]
-    public class TSeismicSI413Frame : TFrame
+    public partial class TSeismicSI413Frame : TFrame
     {
         public Borland.Vcl.TEdit eZ;
         public Borland.Vcl.TLabel Label5;
@@ -29,8 +29,8 @@ namespace Frm_SeismicSI413
         internal TSRSpectrum_SI413 SRSpectrum_SI413;
         internal bool Made;
         internal EComponent Focused;
-        public Diamonds.TOnDataChanged OnDataChanged;
-        public Diamonds.TOnInputCheck OnInputCheck;
+        public Frm_CustomFunction.TOnDataChanged OnDataChanged;
+        public Frm_CustomFunction.TOnInputCheck OnInputCheck;
         public void eZChange(Object Sender)
         {
             if ((eZ.Focused()))

@@ -7,7 +7,7 @@ namespace Frm_SupportTypes
 	/// Row of speed buttons selecting a support type by index 0 to 9; any other index is shown with
 	/// sbOther pressed.
 	/// </summary>
-	public class TSupportTypeFrame : Borland.Vcl.TFrame 
+	public partial class TSupportTypeFrame : Borland.Vcl.TFrame 
 	{
         public Borland.Vcl.TSpeedButton SpeedButton1;
         public Borland.Vcl.TSpeedButton SpeedButton3;

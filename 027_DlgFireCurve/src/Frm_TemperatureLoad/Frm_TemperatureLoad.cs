@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 using Borland.Vcl;
 using Borland.Delphi;
 
-using Diamonds.Units.MainInterface;
+using static Diamonds.Units.MainInterface;
 using GalreTia.UBSM.General;
 using GalreTia.UBSM.Tools.Sections;
 using GalreTia;

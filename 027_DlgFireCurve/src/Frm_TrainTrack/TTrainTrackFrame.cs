@@ -9,7 +9,7 @@ namespace Frm_TrainTrack
 	/// four intermediate stop combos, and a length label that turns red when the track is too short
 	/// for the train.
 	/// </summary>
-	public class TTrainTrackFrame : Borland.Vcl.TFrame
+	public partial class TTrainTrackFrame : Borland.Vcl.TFrame
 	{
         public Borland.Vcl.TLabel lblStart;
         public Borland.Vcl.TLabel Label2;

@@ -1,6 +1,6 @@
 using System;
 using Borland.Vcl;
-using Diamonds.Units.MainInterface;
+using static Diamonds.Units.MainInterface;
 using Diamonds.Units;
 using ElnoLia.Components;
 using Diamonds;

@@ -15,7 +15,7 @@ namespace OpenGLButton
 	/// that surface.
 	/// </summary>
 	[TUnitName("OpenGLButton")]
-	public class TOpenGLButton : TPanel
+	public partial class TOpenGLButton : TPanel
 	{
 		private const int CM_MOUSEENTER = 45075;
 		private const int CM_MOUSELEAVE = 45076;

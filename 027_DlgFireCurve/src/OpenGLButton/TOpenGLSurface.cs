@@ -9,7 +9,7 @@ namespace OpenGLButton
 	/// Panel whose painting is handed to an OpenGL handler, with notifications for mouse enter,
 	/// leave and left button press.
 	/// </summary>
-	public class TOpenGLSurface: Borland.Vcl.TPanel
+	public partial class TOpenGLSurface: Borland.Vcl.TPanel
     {
         internal Borland.Vcl.TNotifyEvent FOnPaint;
         internal Borland.Vcl.TNotifyEvent FEnter;

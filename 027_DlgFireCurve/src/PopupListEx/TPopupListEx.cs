@@ -9,7 +9,7 @@ namespace PopupListEx
 	/// Popup list that forwards menu-loop messages to the main form as custom messages, then lets
 	/// normal processing continue.
 	/// </summary>
-	internal class TPopupListEx : TPopupList
+	internal partial class TPopupListEx : TPopupList
 	{
 		protected override void WndProc(ref TMessage Message)
 		{

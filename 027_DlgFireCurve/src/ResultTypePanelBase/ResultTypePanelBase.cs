@@ -4,7 +4,7 @@ namespace ResultTypePanelBase
     /// A speed button that can draw a small wedge in its top-right corner when Marked is set.
     /// </summary>
     [global::Borland.Delphi.TUnitNameAttribute("ResultTypePanelBase")]
-    public class TMarkedSpeedButton : Borland.Vcl.TSpeedButton
+    public partial class TMarkedSpeedButton : Borland.Vcl.TSpeedButton
     {
         internal bool FMarked;
         /// <summary>
@@ -188,7 +188,7 @@ namespace ResultTypePanelBase
     /// OnEndUpdate, including when they throw.
     /// </summary>
     [global::Borland.Delphi.TUnitNameAttribute("ResultTypePanelBase")]
-    public class TResultTypePanelBase : Borland.Vcl.TPanel
+    public partial class TResultTypePanelBase : Borland.Vcl.TPanel
     {
         internal Borland.Vcl.TNotifyEvent FOnChange;
         internal Borland.Vcl.TNotifyEvent FOnBeginUpdate;

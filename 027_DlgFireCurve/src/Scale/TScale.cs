@@ -15,7 +15,7 @@ namespace Scale
 	/// scale split into negative and positive ranges.
 	/// </summary>
 	[TUnitName("Scale")]
-	public class TScale : TFrame
+	public partial class TScale : TFrame
 	{
 		public TPanel ScalePanel;
 		public TImage Image1;

@@ -10,7 +10,7 @@ using Borland.Vcl;
 namespace Borland.Vcl.Units
 {
   //======================================================================================================================
-  internal sealed class Windows
+  internal sealed partial class Windows
   {
     static Windows()
     {
