@@ -18,7 +18,7 @@ namespace Animator
         internal bool FLeftToRight;
         internal void SetTimer([global::System.Runtime.InteropServices.InAttribute()] int value)
         {
-            FTimer.Interval = ((uint)(value));
+            FTimer.Interval = (int)((uint)(value));
         }
 
         internal int GetTimer()
@@ -266,44 +266,44 @@ namespace Animator
         }
 
         [global::Borland.Delphi.TMethodAttribute(4u)]
-        public static string ClassName(TAnimator.h Self)
+        public static string ClassName(TAnimator.AnimatorMetaClass Self)
         {
             return global::Borland.Delphi.TObjectHelper.ClassName(Self);
         }
 
         [global::Borland.Delphi.TMethodAttribute(4u)]
-        public static bool ClassNameIs(TAnimator.h Self, [global::System.Runtime.InteropServices.InAttribute()] string Name)
+        public static bool ClassNameIs(TAnimator.AnimatorMetaClass Self, [global::System.Runtime.InteropServices.InAttribute()] string Name)
         {
             return global::Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
         }
 
         [global::Borland.Delphi.TMethodAttribute(4u)]
         [return: global::Borland.Delphi.TAliasTypeAttribute(typeof(global::Borland.Delphi.__na21253d601aa31a4612b438b))]
-        public static global::Borland.Delphi.__na21253d601aa31a4612b438b ClassParent(TAnimator.h Self)
+        public static global::Borland.Delphi.__na21253d601aa31a4612b438b ClassParent(TAnimator.AnimatorMetaClass Self)
         {
             return global::Borland.Delphi.TObjectHelper.ClassParent(Self);
         }
 
         [global::Borland.Delphi.TMethodAttribute(4u)]
-        public static global::System.Type ClassInfo(TAnimator.h Self)
+        public static global::System.Type ClassInfo(TAnimator.AnimatorMetaClass Self)
         {
             return global::Borland.Delphi.TObjectHelper.ClassInfo(Self);
         }
 
         [global::Borland.Delphi.TMethodAttribute(4u)]
-        public static bool InheritsFrom(TAnimator.h Self, global::Borland.Delphi.__na21253d601aa31a4612b438b AClass)
+        public static bool InheritsFrom(TAnimator.AnimatorMetaClass Self, global::Borland.Delphi.__na21253d601aa31a4612b438b AClass)
         {
             return global::Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
         }
 
         [global::Borland.Delphi.TMethodAttribute(4u)]
-        public static global::System.Reflection.MemberInfo MethodAddress(TAnimator.h Self, [global::System.Runtime.InteropServices.InAttribute()] string AName)
+        public static global::System.Reflection.MemberInfo MethodAddress(TAnimator.AnimatorMetaClass Self, [global::System.Runtime.InteropServices.InAttribute()] string AName)
         {
             return global::Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
         }
 
         [global::Borland.Delphi.TMethodAttribute(4u)]
-        public static string MethodName(TAnimator.h Self, global::System.Reflection.MemberInfo ACode)
+        public static string MethodName(TAnimator.AnimatorMetaClass Self, global::System.Reflection.MemberInfo ACode)
         {
             return global::Borland.Delphi.TObjectHelper.MethodName(Self, ACode);
         }

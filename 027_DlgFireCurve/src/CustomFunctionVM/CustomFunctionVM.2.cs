@@ -32,7 +32,7 @@ namespace CustomFunctionVM
 	}
 
 	[Borland.Delphi.TUnitNameAttribute("CustomFunctionVM")]
-	public class TCustomFunctionVM : ViewModel.TViewModel
+	public partial class TCustomFunctionVM : ViewModel.TViewModel
 	{
 		/// <summary>
 		/// Metaclass for TCustomFunctionVM. Its class parent is the TViewModel metaclass, so

@@ -11,7 +11,7 @@ namespace CustomFunctionVM {
     ///Defined in Unit 'CustomFunctionVM'
     ///</para></summary>
     [TUnitNameAttribute("CustomFunctionVM")]
-    public class TCustomFunctionVM : ViewModel.TViewModel {
+    public partial class TCustomFunctionVM : ViewModel.TViewModel {
         
         internal int FIndex;
         

@@ -1,7 +1,7 @@
 using System;
 using The_Class;
 using BaseGraphics;
-using WinUtils;
+using static Borland.Vcl.Units.WinUtils;
 using Functions_GUI;
 using Frm_DBParameters;
 using Borland.Vcl;

@@ -2,42 +2,219 @@
 // repository): each with the members the dialogs call and the plainest behaviour those calls show.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using Borland.Vcl;
 
 namespace Diamonds
 {
 	public enum TResultType { }
 	public enum EResultType { rtNone, rtFEM }
-	public enum EBoundaryType { btNone, btPaint }
 	public enum STemperatureLoadsAllowed { tlaPositive, tlaNegative, tlaGradientY, tlaGradientZ }
-	public partial class TFireStore { }
-	public partial class TCustomFireCurve { }
-	public partial class TFireCurve : TCustomFireCurve { }
+
+	/// <summary>One soil layer of a soil profile.</summary>
+	public partial class TSoilLayer
+	{
+		public double LayerThickness, C, A, OCR, Perc, alpha, E, GammaDry, GammaHumid;
+		public void Assign(TSoilLayer Source)
+		{
+			LayerThickness = Source.LayerThickness; C = Source.C; A = Source.A; OCR = Source.OCR; Perc = Source.Perc;
+			alpha = Source.alpha; E = Source.E; GammaDry = Source.GammaDry; GammaHumid = Source.GammaHumid;
+		}
+	}
+
+	/// <summary>
+	/// One load of a load train: its positions d1 and d2 along the train and its six load components,
+	/// indexed 0..7 in that order (d1, d2, Fx, Fy, Fz, Mx, My, Mz).
+	/// </summary>
+	public partial class TTrainElement
+	{
+		public readonly double[] Values = new double[8];
+		public double Distance { get => Values[0]; set => Values[0] = value; }
+		public double IndexedValue(int Index) => Values[Index];
+		public void SetIndexedValue(int Index, double Value) => Values[Index] = Value;
+		public void Assign(TTrainElement Source) => Array.Copy(Source.Values, Values, Values.Length);
+		/// <summary>True when the element carries a load (a force or moment other than zero).</summary>
+		public bool HasLoad() { for (int i = 2; i < 8; i++) if (Values[i] != 0) return true; return false; }
+	}
+
+	/// <summary>
+	/// A load train: a named set of loads over a length L. Its text file holds the name, the length, 1
+	/// or 0 for the global coordinate system, then one line per load with its eight values, separated
+	/// by tabs, numbers with a decimal point.
+	/// </summary>
+	public partial class TTrain
+	{
+		public string Name = "";
+		double FL;
+		bool FGlobal;
+		public TTrainElement[] Elements = new TTrainElement[0];
+		public TNotifyEvent OnChange;
+
+		public double L { get => FL; set { FL = value; Changed(); } }
+		public bool InGlobalCoordinateSystem { get => FGlobal; set { FGlobal = value; Changed(); } }
+		void Changed() => OnChange?.Invoke(this);
+
+		/// <summary>Resizes the loads to Count; new loads stand at Length (d1 and d2).</summary>
+		public void ChangeLength(int Count, double Length)
+		{
+			int old = Elements.Length;
+			Array.Resize(ref Elements, Math.Max(0, Count));
+			for (int i = old; i < Elements.Length; i++)
+			{
+				Elements[i] = new TTrainElement();
+				Elements[i].Values[0] = Length;
+				Elements[i].Values[1] = Length;
+			}
+			Changed();
+		}
+
+		/// <summary>Moves every load's positions by Delta.</summary>
+		public void OffsetElements(double Delta)
+		{
+			foreach (var e in Elements) { e.Values[0] += Delta; e.Values[1] += Delta; }
+			Changed();
+		}
+
+		public bool ContainsLoads()
+		{
+			foreach (var e in Elements) if (e.HasLoad()) return true;
+			return false;
+		}
+
+		public TTrain Clone()
+		{
+			var t = new TTrain { Name = Name, FL = FL, FGlobal = FGlobal };
+			t.ChangeLength(Elements.Length, 0);
+			for (int i = 0; i < Elements.Length; i++) t.Elements[i].Assign(Elements[i]);
+			return t;
+		}
+
+		static string Num(double v) => v.ToString("R", CultureInfo.InvariantCulture);
+		static double Num(string s) => double.Parse(s.Trim(), NumberStyles.Float, CultureInfo.InvariantCulture);
+
+		public void WriteToFile(string FileName)
+		{
+			var lines = new List<string> { Name, Num(FL), FGlobal ? "1" : "0" };
+			foreach (var e in Elements) lines.Add(string.Join("\t", Array.ConvertAll(e.Values, Num)));
+			File.WriteAllLines(FileName, lines);
+		}
+
+		public void ReadFromFile(string FileName)
+		{
+			var lines = File.ReadAllLines(FileName);
+			if (lines.Length < 3) throw new FormatException("'" + FileName + "' is not a load train file");
+			Name = lines[0];
+			FL = Num(lines[1]);
+			FGlobal = lines[2].Trim() == "1";
+			var elements = new List<TTrainElement>();
+			for (int i = 3; i < lines.Length; i++)
+			{
+				if (lines[i].Trim() == "") continue;
+				var parts = lines[i].Split('\t');
+				if (parts.Length != 8) throw new FormatException("Line " + (i + 1) + " of '" + FileName + "' does not hold 8 values");
+				var e = new TTrainElement();
+				for (int k = 0; k < 8; k++) e.Values[k] = Num(parts[k]);
+				elements.Add(e);
+			}
+			Elements = elements.ToArray();
+			Changed();
+		}
+	}
+
+	/// <summary>A list of load trains (the program's library, a structure's trains).</summary>
+	public partial class TTrainList : List<TTrain>
+	{
+		public TTrainList Clone()
+		{
+			var l = new TTrainList();
+			foreach (var t in this) l.Add(t.Clone());
+			return l;
+		}
+	}
+
+	/// <summary>
+	/// A track a train runs along: the structure's point numbers it passes, the stops (indices into
+	/// the points, the first and last always included) and the offsets at its start and end.
+	/// SegmentLengths holds the length between consecutive points.
+	/// </summary>
+	public partial class TTrainTrack
+	{
+		public int[] PointNumbers = new int[0];
+		public double[] SegmentLengths = new double[0];
+		public double StartOffset, EndOffset;
+		public bool MirrorTrain;
+		public TNotifyEvent OnStopsChanged;
+		int[] FStops = new int[0];
+
+		public int GetNumberOfStops() => FStops.Length;
+		public int GetStopIndex(int Index) => FStops[Index];
+		public void SetStopIndex(int Index, int Value) { FStops[Index] = Value; OnStopsChanged?.Invoke(this); }
+		public void SetNumberOfStops(int Count) { Array.Resize(ref FStops, Math.Max(0, Count)); OnStopsChanged?.Invoke(this); }
+		public double TotalLength() { double s = 0; foreach (var l in SegmentLengths) s += l; return s; }
+		/// <summary>The length the train can use: the total less both offsets.</summary>
+		public double FunctionalLength() => TotalLength() - StartOffset - EndOffset;
+	}
+
+	/// <summary>A train running over a set of tracks.</summary>
+	public partial class TTrainSet
+	{
+		public int TrainIndex;
+		public TTrainTrack[] Tracks = new TTrainTrack[0];
+	}
+
+	/// <summary>An interaction formula (a text the program evaluates).</summary>
+	public partial class TInteractionFormula
+	{
+		public string Formula = "";
+		public TInteractionFormula Clone() { var f = new TInteractionFormula(); f.Assign(this); return f; }
+		public void Assign(TInteractionFormula Source) => Formula = Source.Formula;
+	}
+
+	/// <summary>The limits of a parametric connection's forces.</summary>
+	public partial class TConnectionLimitations
+	{
+		public bool Active;
+		public double MinValue, MaxValue;
+		public void Assign(TConnectionLimitations Source) { Active = Source.Active; MinValue = Source.MinValue; MaxValue = Source.MaxValue; }
+		public bool Compare(TConnectionLimitations Other) => Active == Other.Active && MinValue == Other.MinValue && MaxValue == Other.MaxValue;
+	}
+
+	/// <summary>A connection described by its stiffness (of a kind) and its limitations.</summary>
+	public partial class TParametricConnection
+	{
+		public int StiffnessType;
+		public double Stiffness;
+		public TConnectionLimitations Limitations = new TConnectionLimitations();
+		public TParametricConnection Clone(bool WithLimitations)
+		{
+			var c = new TParametricConnection { StiffnessType = StiffnessType, Stiffness = Stiffness };
+			if (WithLimitations) c.Limitations.Assign(Limitations);
+			return c;
+		}
+		public void Assign(TParametricConnection Source)
+		{
+			StiffnessType = Source.StiffnessType; Stiffness = Source.Stiffness; Limitations.Assign(Source.Limitations);
+		}
+	}
+}
+
+namespace Diamonds
+{
 	public partial class TFireInfo { }
 	public partial interface IModelBar { }
 	public partial class TFireSectionProperties { }
-	public partial class TSectionSetsDatabase { }
-	public partial class TSectionSet { }
-	public partial class TSectionInfo { }
-	public partial class TTrain { }
-	public partial class TTrainElement { }
-	public partial class TTrainTrack { }
-	public partial class TTrainSet { }
-	public partial class TSoilLayer { }
 	public partial class TSoilLayersProfile { }
 	public partial class TGeometrySupport { }
 	public partial class TXYFunction { }
 	public partial class TXYFunctionCollection { }
-	public partial class TInteractionFormula { }
-	public partial class TParametricConnection { }
 	public partial class TTimeVariation { }
 	public partial class TFireResult { }
 	public partial interface IEvolutionForm { }
 	public partial class TBoundaryDescription { }
-	public partial class TSectionUtilityCaller { }
-	public partial class TSectionUtilityRunner { }
+	public delegate void TSectionUtilityRunner(ref TDerivedFireSection Section);
 	public partial class TCubicSpline { }
 	public partial class TDrawingParameters { }
-	public partial class TDerivedFireSection { }
 	public partial class TResultConverter { }
 	public partial class TSRSpectrum_ASCE { }
 	public partial class TSRSpectrum_CIRSOC { }

@@ -32,7 +32,6 @@ namespace SharedBaseTypes { }
 namespace Taalbox { }
 namespace Taalbox0 { }
 namespace The_Class { }
-namespace WinUtils { }
 namespace UBSM_ToolsLib.Units { }
 namespace ElnoLia.DataObjects { }
 namespace Diamonds.Types { }
@@ -43,3 +42,7 @@ namespace GalreTia.UBSM.SectionTools.Gw { }
 // Until 021 is in the main library (its files declare these namespaces):
 namespace Galretia.Units { }
 namespace Galretia.Math.Functions { }
+namespace GalreTia.Units { }
+namespace Dlg_FireCurve { }
+namespace Dlg_TrainDefinition.Units { }
+namespace Dlg_ParametricConnection.Types { }

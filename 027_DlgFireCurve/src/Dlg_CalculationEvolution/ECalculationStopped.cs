@@ -57,7 +57,7 @@ namespace Dlg_CalculationEvolution
         [return: Borland.Delphi.TAliasTypeAttribute(typeof(Borland.Delphi.TClass))]
         public Borland.Delphi.TClass ClassType()
         {
-            return Borland.Delphi.TObjectHelper.ClassType(this);
+            return (Borland.Delphi.TClass)Borland.Delphi.TObjectHelper.ClassType(this);
         }
         
         [Borland.Delphi.TMethodAttribute(4U)]
@@ -76,7 +76,7 @@ namespace Dlg_CalculationEvolution
         [return: Borland.Delphi.TAliasTypeAttribute(typeof(Borland.Delphi.TClass))]
         public static Borland.Delphi.TClass ClassParent(ECalculationStopped.Meta Self)
         {
-            return Borland.Delphi.TObjectHelper.ClassParent((Borland.Delphi.TClass) Self);
+            return (Borland.Delphi.TClass)Borland.Delphi.TObjectHelper.ClassParent((Borland.Delphi.TClass) Self);
         }
         
         [Borland.Delphi.TMethodAttribute(4U)]

@@ -2,7 +2,7 @@ using System;
 using SettingsClass;
 using Dlg_SectionSets;
 using Functions_TaalBox;
-using WinUtils;
+using static Borland.Vcl.Units.WinUtils;
 using Borland.Vcl;
 using Dlg_FireCurveEditor;
 using Functions_GUI;

@@ -1,6 +1,6 @@
 using System;
 using Functions_GUI;
-using WinUtils;
+using static Borland.Vcl.Units.WinUtils;
 using Borland.Vcl;
 using Functions_TaalBox;
 using SettingsClass;

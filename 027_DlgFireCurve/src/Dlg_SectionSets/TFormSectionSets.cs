@@ -3,7 +3,7 @@ using SectionSetDeclarations;
 using Functions_TaalBox;
 using SettingsClass;
 using DiaUtils;
-using WinUtils;
+using static Borland.Vcl.Units.WinUtils;
 using Borland.Vcl;
 using Dlg_FireCurveEditor;
 using System.ComponentModel;

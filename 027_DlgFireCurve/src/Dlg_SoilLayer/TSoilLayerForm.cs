@@ -9,7 +9,7 @@ using Frm_Geometry;
 using Dlg_SectionSets;
 using Dlg_FireCurve;
 using Functions_GUI;
-using WinUtils;
+using static Borland.Vcl.Units.WinUtils;
 using System.ComponentModel;
 
 using System.Runtime.InteropServices;

@@ -4,7 +4,7 @@ using Functions_TaalBox;
 using Functions_GUI;
 using BaseGraphics;
 using Borland.Vcl;
-using WinUtils;
+using static Borland.Vcl.Units.WinUtils;
 using SavableForm;
 using System.ComponentModel;
 

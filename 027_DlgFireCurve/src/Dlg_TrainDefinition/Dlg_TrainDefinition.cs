@@ -4,7 +4,7 @@ using Borland.Vcl;
 using Functions_TaalBox;
 using Functions_GUI;
 using The_Class;
-using WinUtils;
+using static Borland.Vcl.Units.WinUtils;
 using DiaUtils;
 using DiaType;
 using BaseGraphics;

@@ -4,7 +4,7 @@ using FormDiaBD;
 using Borland.Vcl;
 using Dlg_TrainDefinition;
 using Functions_GUI;
-using WinUtils;
+using static Borland.Vcl.Units.WinUtils;
 using DiaUtils;
 using BaseGraphics;
 using GUIDeclarations;

@@ -1,6 +1,7 @@
 namespace Dlg_ZonesRO
 {
 	using System;
+	using System.ComponentModel;
 	using Borland.Vcl.Units;
 	using Borland.Vcl;
 	using Borland.Delphi;

@@ -1,6 +1,7 @@
 namespace Dlg_agrBA
 {
 	using System;
+	using System.ComponentModel;
 	using Galretia.Units;
 	using Borland.Vcl.Units;
 	using Borland.Vcl;

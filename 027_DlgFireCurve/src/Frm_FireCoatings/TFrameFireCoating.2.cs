@@ -1,7 +1,7 @@
 using System;
 using The_Class;
 using Functions_GUI;
-using WinUtils;
+using static Borland.Vcl.Units.WinUtils;
 using Borland.Vcl;
 using System.ComponentModel;
 

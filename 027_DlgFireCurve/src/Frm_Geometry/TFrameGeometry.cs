@@ -6,7 +6,7 @@ using Functions_GUI;
 using BaseGraphics;
 using The_Class;
 using Functions_DiaBD;
-using WinUtils;
+using static Borland.Vcl.Units.WinUtils;
 using DiaUtils;
 using DiaType;
 using GUIDeclarations;

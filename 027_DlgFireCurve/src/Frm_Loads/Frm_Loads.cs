@@ -30,7 +30,8 @@ namespace Frm_Loads
 		pfWind,
 		pfSnow,
 		pfTrainLoads,
-		pfFire
+		pfFire,
+		pfSelfWeightOrder
 	}
 
 	/// <summary>

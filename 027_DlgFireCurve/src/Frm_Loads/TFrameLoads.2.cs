@@ -4,7 +4,7 @@ using Functions_GUI;
 using Functions_TaalBox;
 using GeneralTypes;
 using Borland.Vcl;
-using WinUtils;
+using static Borland.Vcl.Units.WinUtils;
 using DiaUtils;
 using Functions_DiaBD;
 using Dlg_TrainLibrary;

@@ -1,7 +1,7 @@
 using System;
 using Functions_GUI;
 using Borland.Vcl;
-using WinUtils;
+using static Borland.Vcl.Units.WinUtils;
 using System.ComponentModel;
 
 using System.Runtime.InteropServices;

@@ -2,7 +2,7 @@ using System;
 using Functions_GUI;
 using Functions_SectionTools;
 using Borland.Vcl;
-using WinUtils;
+using static Borland.Vcl.Units.WinUtils;
 using DiaUtils;
 using Functions_TaalBox;
 using System.ComponentModel;

@@ -552,7 +552,7 @@ namespace Frm_SeismicASCE
 		internal TSRSpectrum_ASCE SRSpectrum_ASCE;
 		internal bool Made;
 		internal EComponent Focused;
-		public TOnDataChanged OnDataChanged;
-		public TOnInputCheck OnInputCheck;
+		public Frm_CustomFunction.TOnDataChanged OnDataChanged;
+		public Frm_CustomFunction.TOnInputCheck OnInputCheck;
 	}
 }

@@ -107,8 +107,8 @@ namespace Frm_SeismicEC8
 		internal TSRSpectrum_EC8 SRSpectrum_EC8;
 		internal bool AllowEvents;
 		internal EComponent Focused;
-		public TOnDataChanged OnDataChanged;
-		public TOnInputCheck OnInputCheck;
+		public Frm_CustomFunction.TOnDataChanged OnDataChanged;
+		public Frm_CustomFunction.TOnInputCheck OnInputCheck;
 		/// <summary>
 		/// Edit handlers act only when their control has focus, so programmatic Text changes, such
 		/// as those from LoadData or the mouse wheel, do not each trigger a model update. Focused

@@ -85,8 +85,8 @@ namespace Frm_SeismicNPR9998
         }
         internal EComponent Focused;
 
-        public TOnDataChanged OnDataChanged;
-        public TOnInputCheck OnInputCheck;
+        public Frm_CustomFunction.TOnDataChanged OnDataChanged;
+        public Frm_CustomFunction.TOnInputCheck OnInputCheck;
  
 
         public void eGroundAccelerationChange(object Sender)

@@ -7,7 +7,7 @@ using Functions_GUI;
 using BaseGraphics;
 using Functions_Math;
 using DiaUtils;
-using WinUtils;
+using static Borland.Vcl.Units.WinUtils;
 using GUIDeclarations;
 using System.ComponentModel;
 

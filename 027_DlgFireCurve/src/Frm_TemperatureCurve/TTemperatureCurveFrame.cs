@@ -2,7 +2,7 @@ using System;
 using The_Class;
 using Functions_GUI;
 using BaseGraphics;
-using WinUtils;
+using static Borland.Vcl.Units.WinUtils;
 using Borland.Vcl;
 using Functions_DiaBD;
 using System.ComponentModel;

@@ -6,7 +6,7 @@ using Borland.Delphi;
 
 using static Diamonds.Units.MainInterface;
 using GalreTia.UBSM.General;
-using GalreTia.UBSM.Tools.Sections;
+using static GalreTia.UBSM.Tools.Sections;
 using GalreTia;
 using Galretia;
 

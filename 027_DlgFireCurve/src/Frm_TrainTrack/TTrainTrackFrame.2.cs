@@ -6,7 +6,7 @@ using Functions_GUI;
 using BaseGraphics;
 using Functions_DiaBD;
 using The_Class;
-using WinUtils;
+using static Borland.Vcl.Units.WinUtils;
 using GeneralTypes;
 using DiaUtils;
 using SharedBaseTypes;

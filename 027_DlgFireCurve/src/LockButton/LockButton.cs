@@ -56,7 +56,7 @@ namespace LockButton
 
     /*$REGION Declaratie TLockButton*/
     [TUnitNameAttribute("LockButton")]
-    public class TLockButton : TSpeedButton
+    public partial class TLockButton : TSpeedButton
     {
         internal EPropertyState FPropertyState;
         internal TControl[] FControls;

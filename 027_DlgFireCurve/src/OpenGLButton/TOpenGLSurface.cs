@@ -80,7 +80,7 @@ namespace OpenGLButton
         /// makes it current on the panel's device context.
         /// </summary>
         internal int LeRCWindow;
-        protected override void Paint()
+        protected internal override void Paint()
 		{
 			// The handler runs only when one is assigned and the context was made current;
 			// otherwise nothing is drawn, not even the panel background, because the base Paint is

@@ -1,6 +1,6 @@
 using System;
 using Borland.Vcl;
-using WinUtils;
+using static Borland.Vcl.Units.WinUtils;
 
 using System.Runtime.InteropServices;
 

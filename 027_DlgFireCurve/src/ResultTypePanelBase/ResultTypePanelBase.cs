@@ -165,7 +165,7 @@ namespace ResultTypePanelBase
         /// the new bitmap. Its handle is zero when the resource is missing.
         /// </summary>
         [global::Borland.Delphi.TMethodAttribute(4u)]
-        public static Borland.Vcl.TBitmap GetImage(TResultTypeButton.j Self, Diamonds.TResultType rt)
+        public static Borland.Vcl.TBitmap GetImage(TResultTypeButton.ResultTypeButtonMetaClass Self, Diamonds.TResultType rt)
         {
             Borland.Vcl.TBitmap result;
             int i = Diamonds.TResultConverter.ConvertToResultTypeIndex(Diamonds.TResultConverter.__n633cd7b3d8497cfcf8415999.__nb235c1e93c71e7796b98d39c, rt);

@@ -1,7 +1,7 @@
 using System;
 using Borland.Vcl;
 using Functions_TaalBox;
-using WinUtils;
+using static Borland.Vcl.Units.WinUtils;
 using System.ComponentModel;
 
 using System.Runtime.InteropServices;

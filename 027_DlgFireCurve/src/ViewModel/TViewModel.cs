@@ -8,7 +8,7 @@ using ViewModel;
 namespace ViewModel
 {
   [TUnitName("ViewModel")]
-  public class TViewModel
+  public partial class TViewModel
   {
     /// <summary>
     /// Raises the change for the named property; does nothing when no handler is set.

@@ -22,7 +22,7 @@ namespace ViewModel
 	/// Base view model. Derived view models chain their metaclasses to ViewModelMetaClass.
 	/// </summary>
 	[Borland.Delphi.TUnitNameAttribute("ViewModel")]
-	public class TViewModel
+	public partial class TViewModel
 	{
 		[System.CLSCompliant(false)]
 		[System.Runtime.InteropServices.ComVisible(false)]

@@ -1,4 +1,4 @@
-// Stand-in for the Win32 calls of Borland.Vcl.Units.Windows that 001 makes (GetCursorPos: 027's copy) (user32/gdi32 are not
+// Stand-in for the Win32 calls of Borland.Vcl.Units.Windows that 001 makes (user32/gdi32 are not
 // here). Compiled into the main library as a piece of the parts' partial Windows class: nothing is
 // drawn; rectangles, text measures and the cursor position are worked out as the code needs them.
 using System;
@@ -8,6 +8,12 @@ namespace Borland.Vcl.Units
 {
 	internal sealed partial class Windows
 	{
+		internal static LongBool GetCursorPos(out TPoint lpPoint)
+		{
+			lpPoint = Controls.Mouse.CursorPos;
+			return true;
+		}
+
 		internal static LongBool InflateRect(ref TRect lprc, int dx, int dy)
 		{
 			lprc.Left -= dx; lprc.Top -= dy; lprc.Right += dx; lprc.Bottom += dy;

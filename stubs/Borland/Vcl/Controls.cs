@@ -171,7 +171,7 @@ namespace Borland.Vcl
 		public virtual void Invalidate() { }
 		public virtual void Repaint() { }
 		public void Refresh() => Repaint();
-		public void Update() { }
+		public virtual void Update() { }
 		protected internal virtual IntPtr GetPalette() => IntPtr.Zero;
 
 		// Parent

@@ -18,7 +18,7 @@ namespace DblClickCheckBox.Units
             // Registers the checkbox under the "Diamonds Components" palette page so the designer
             // can place it.
             RegisterComponents("Diamonds Components",
-                new __na21253d601aa31a4612b438b[] { TDblClickCheckBox.MetaClass.Instance });
+                new __na21253d601aa31a4612b438b[] { TDblClickCheckBox.MetaTDblClickCheckBox.Instance });
         }
 
         public static void Initialize()

@@ -18,7 +18,7 @@ namespace OpenGLButton.Units
         {
             // Both the button and the surface are registered together on the same palette page.
             RegisterComponents("Diamonds Components",
-                new __na21253d601aa31a4612b438b[] { TOpenGLButton.MetaClass.Instance, TOpenGLSurface.MetaClass.Instance });
+                new __na21253d601aa31a4612b438b[] { TOpenGLButton.MetaTOpenGLButton.Instance, TOpenGLSurface.MetaTOpenGLSurface.Instance });
         }
 
         public static void Initialize()

@@ -45,9 +45,11 @@ namespace Borland.Vcl.Units
     /// Passing a zero region removes the clipping from the DC. The return value is a region kind,
     /// not a boolean.
     /// </summary>
+#if false // also in 031's piece of this partial class, which builds
     [DllImport("gdi32.dll", EntryPoint="SelectClipRgn", CharSet=CharSet.Ansi, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static int SelectClipRgn([Borland.Vcl.THandle] nint DC, [Borland.Vcl.THandle] nint Region);
+#endif
 
     /// <summary>
     /// A window's pixel format can be set only once. The index usually comes from ChoosePixelFormat
@@ -87,9 +89,11 @@ namespace Borland.Vcl.Units
 
     //====================================================================================================================
     #region [External declaration] -> user32.dll
+#if false // user32 is not here: the stand-in piece stubs/Borland/Units/Windows.cs declares it and builds
     [DllImport("user32.dll", EntryPoint="GetCursorPos", CharSet=CharSet.Ansi, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static Borland.Delphi.LongBool GetCursorPos(out Borland.Vcl.TPoint lpPoint);
+#endif
 
     /// <summary>
     /// A DC taken here stays owned by the caller until it is released.
@@ -102,10 +106,12 @@ namespace Borland.Vcl.Units
     /// <summary>
     /// CharSet.Auto picks the wide entry point, so resource names are passed as Unicode.
     /// </summary>
+#if false // user32 is not here: the stand-in piece stubs/Borland/Units/Windows.032.cs declares it and builds
     [DllImport("user32.dll", EntryPoint="LoadBitmap", CharSet=CharSet.Auto, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity]
     [return: Borland.Vcl.THandle()]
     internal extern static nint LoadBitmap([Borland.Vcl.THandle] nint hInstance, string lpBitmapName);
+#endif
 
     /// <summary>
     /// Only one window can be locked at a time. Passing zero unlocks it.
@@ -126,9 +132,11 @@ namespace Borland.Vcl.Units
     [SuppressUnmanagedCodeSecurity]
     internal extern static Borland.Delphi.LongBool PostMessage([Borland.Vcl.THandle] nint hWnd, uint Msg, [Borland.Vcl.THandle] nint wParam, [Borland.Vcl.THandle] nint lParam);
 
+#if false // also in 031's piece of this partial class, which builds
     [DllImport("user32.dll", EntryPoint="ReleaseCapture", CharSet=CharSet.Ansi, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static Borland.Delphi.LongBool ReleaseCapture();
+#endif
 
     [DllImport("user32.dll", EntryPoint="SendMessage", CharSet=CharSet.Auto, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity]

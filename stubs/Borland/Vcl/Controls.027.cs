@@ -1,0 +1,250 @@
+// Stand-in for the Borland VCL controls that 027's dialogs and frames name (ExtCtrls, StdCtrls,
+// ComCtrls, Grids, ToolWin, Menus): plain and non-visual, they keep their values and raise their
+// events when code calls them (see Controls.cs).
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using Borland.Delphi;
+
+namespace Borland.Delphi.Arrays
+{
+	/// <summary>A Delphi dynamic array of T as a class.</summary>
+	public partial class Array1W<T> { }
+}
+
+namespace Borland.Vcl
+{
+	public partial class TPanel
+	{
+		public partial class __n861fcff202ffccfb11eab08b : TComponentClass
+		{
+			public static __n861fcff202ffccfb11eab08b __nb235c1e93c71e7796b98d39c = new __n861fcff202ffccfb11eab08b();
+			public __n861fcff202ffccfb11eab08b() { FInstanceTypeHandle = typeof(TPanel).TypeHandle; }
+		}
+	}
+
+	public partial class TImage : TGraphicControl
+	{
+		public TImage(Component AOwner) : base(AOwner) { SetBounds(0, 0, 105, 105); }
+		public TPicture Picture { get; } = new TPicture();
+		public bool Stretch { get; set; }
+		public bool Transparent { get; set; }
+		public bool Center { get; set; }
+	}
+
+	public partial class TPicture
+	{
+		public TBitmap Bitmap { get; set; } = new TBitmap();
+	}
+
+	public enum TAlignment { taLeftJustify, taRightJustify, taCenter }
+	public enum TBevelShape { bsBox, bsFrame, bsTopLine, bsBottomLine, bsLeftLine, bsRightLine, bsSpacer }
+	public enum TBevelStyle { bsLowered, bsRaised }
+
+	public partial class TBevel : TGraphicControl
+	{
+		public TBevel(Component AOwner) : base(AOwner) { SetBounds(0, 0, 50, 50); }
+		public TBevelShape Shape { get; set; }
+		public TBevelStyle Style { get; set; }
+	}
+
+	public enum TCheckBoxState { cbUnchecked, cbChecked, cbGrayed }
+
+	/// <summary>Check box: setting Checked raises OnClick, as in the VCL; a click toggles it.</summary>
+	public partial class TCheckBox : TWinControl
+	{
+		public partial class __n0f88f974a697c0c66d749be4 : TWinControl.__n5ba6374a88a2a02f3be7817a
+		{
+			public static new __n0f88f974a697c0c66d749be4 __nb235c1e93c71e7796b98d39c = new __n0f88f974a697c0c66d749be4();
+			public __n0f88f974a697c0c66d749be4() { FInstanceTypeHandle = typeof(TCheckBox).TypeHandle; FClassParent = TWinControl.__n5ba6374a88a2a02f3be7817a.__nb235c1e93c71e7796b98d39c; }
+		}
+		TCheckBoxState FState;
+		public TCheckBox(Component AOwner) : base(AOwner) { SetBounds(0, 0, 97, 17); }
+		public bool AllowGrayed { get; set; }
+		public TCheckBoxState State { get => FState; set { if (FState != value) { FState = value; Click(); } } }
+		public bool Checked { get => FState == TCheckBoxState.cbChecked; set => State = value ? TCheckBoxState.cbChecked : TCheckBoxState.cbUnchecked; }
+		public override void Click()
+		{
+			base.Click();
+		}
+		/// <summary>What a user's click does: the next state, then OnClick (through State).</summary>
+		protected internal virtual void Toggle() => Checked = !Checked;
+	}
+
+	/// <summary>Radio button: checking it unchecks the other radio buttons of its parent.</summary>
+	public partial class TRadioButton : TWinControl
+	{
+		bool FChecked;
+		public TRadioButton(Component AOwner) : base(AOwner) { SetBounds(0, 0, 113, 17); }
+		public bool Checked
+		{
+			get => FChecked;
+			set
+			{
+				if (FChecked == value) return;
+				FChecked = value;
+				if (value)
+				{
+					if (Parent != null)
+						foreach (var c in Parent.FControls)
+							if (c is TRadioButton r && r != this) r.FChecked = false;
+					Click();
+				}
+			}
+		}
+	}
+
+	public partial class TStaticText : TWinControl
+	{
+		public TStaticText(Component AOwner) : base(AOwner) { SetBounds(0, 0, 65, 17); }
+		public TAlignment Alignment { get; set; }
+	}
+
+	public partial class TProgressBar : TWinControl
+	{
+		public TProgressBar(Component AOwner) : base(AOwner) { SetBounds(0, 0, 150, 17); }
+		public int Min { get; set; }
+		public int Max { get; set; } = 100;
+		public int Position { get; set; }
+		public int Step { get; set; } = 10;
+		public void StepIt() => Position = System.Math.Min(Max, Position + Step);
+	}
+
+	public partial class TToolBar : TWinControl
+	{
+		public TToolBar(Component AOwner) : base(AOwner) { SetBounds(0, 0, 150, 29); }
+		public TCustomImageList Images { get; set; }
+	}
+
+	public enum TToolButtonStyle { tbsButton, tbsCheck, tbsDropDown, tbsSeparator, tbsDivider }
+
+	public partial class TToolButton : TGraphicControl
+	{
+		public TToolButton(Component AOwner) : base(AOwner) { SetBounds(0, 0, 23, 22); }
+		public int ImageIndex { get; set; } = -1;
+		public bool Down { get; set; }
+		public bool Grouped { get; set; }
+		public TToolButtonStyle Style { get; set; }
+	}
+
+	public partial class TTabSheet : TWinControl
+	{
+		public TTabSheet(Component AOwner) : base(AOwner) { }
+		public TPageControl PageControl { get => Parent as TPageControl; set => Parent = value; }
+		public bool TabVisible { get; set; } = true;
+		public int PageIndex => PageControl == null ? -1 : PageControl.Pages.IndexOf(this);
+	}
+
+	/// <summary>Page control: its pages are the tab sheets parented to it.</summary>
+	public partial class TPageControl : TWinControl
+	{
+		TTabSheet FActivePage;
+		public TPageControl(Component AOwner) : base(AOwner) { SetBounds(0, 0, 289, 193); }
+		public List<TTabSheet> Pages { get { var l = new List<TTabSheet>(); foreach (var c in FControls) if (c is TTabSheet t) l.Add(t); return l; } }
+		public int PageCount => Pages.Count;
+		public TTabSheet ActivePage { get => FActivePage; set { FActivePage = value; OnChange?.Invoke(this); } }
+		public int ActivePageIndex { get => FActivePage == null ? -1 : Pages.IndexOf(FActivePage); set => ActivePage = value >= 0 && value < PageCount ? Pages[value] : null; }
+		public TNotifyEvent OnChange { get; set; }
+	}
+
+	/// <summary>The popup menus' message window of the Menus unit.</summary>
+	public partial class TPopupList : TList
+	{
+		public partial class __n22f2949ce131e9932b1e4102 : TClass
+		{
+			public static __n22f2949ce131e9932b1e4102 __nb235c1e93c71e7796b98d39c = new __n22f2949ce131e9932b1e4102();
+			public __n22f2949ce131e9932b1e4102() : base(typeof(TPopupList)) { }
+		}
+		public IntPtr Window { get; } = IntPtr.Zero;
+		protected virtual void WndProc(ref TMessage Message) { }
+	}
+
+	public partial struct tagPIXELFORMATDESCRIPTOR
+	{
+		public ushort nSize, nVersion;
+		public uint dwFlags;
+		public byte iPixelType, cColorBits, cRedBits, cRedShift, cGreenBits, cGreenShift, cBlueBits, cBlueShift, cAlphaBits, cAlphaShift;
+		public byte cAccumBits, cAccumRedBits, cAccumGreenBits, cAccumBlueBits, cAccumAlphaBits, cDepthBits, cStencilBits, cAuxBuffers, iLayerType, bReserved;
+		public uint dwLayerMask, dwVisibleMask, dwDamageMask;
+	}
+}
+
+namespace Borland.Vcl
+{
+	[Flags] public enum TGridDrawState { gdSelected = 1, gdFocused = 2, gdFixed = 4 }
+	[Flags] public enum TGridOptions { goFixedVertLine = 1, goFixedHorzLine = 2, goVertLine = 4, goHorzLine = 8, goRangeSelect = 16, goDrawFocusSelected = 32, goRowSizing = 64, goColSizing = 128, goRowMoving = 256, goColMoving = 512, goEditing = 1024, goTabs = 2048, goRowSelect = 4096, goAlwaysShowEditor = 8192, goThumbTracking = 16384 }
+	public delegate void TDrawCellEvent(object Sender, int ACol, int ARow, TRect Rect, TGridDrawState State);
+	public delegate void TSelectCellEvent(object Sender, int ACol, int ARow, ref bool CanSelect);
+	public delegate void TSetEditEvent(object Sender, int ACol, int ARow, string Value);
+	public delegate void TGetEditEvent(object Sender, int ACol, int ARow, ref string Value);
+
+	/// <summary>
+	/// String grid: keeps its cells, sizes and current cell. SelectCell, SetEditText and DrawCell are
+	/// what a user's click, typing and the painting do; they raise the events as the VCL does.
+	/// </summary>
+	public partial class TStringGrid : TCustomControl
+	{
+		readonly Dictionary<(int, int), string> FCells = new Dictionary<(int, int), string>();
+		readonly Dictionary<int, int> FRowHeights = new Dictionary<int, int>(), FColWidths = new Dictionary<int, int>();
+		int FRowCount = 5, FColCount = 5;
+		public TStringGrid(Component AOwner) : base(AOwner) { SetBounds(0, 0, 320, 120); }
+		public int ColCount { get => FColCount; set => FColCount = value; }
+		public int RowCount { get => FRowCount; set { FRowCount = value; if (Row >= value) Row = value - 1; } }
+		public int FixedCols { get; set; } = 1;
+		public int FixedRows { get; set; } = 1;
+		public int Col { get; set; } = 1;
+		public int Row { get; set; } = 1;
+		public int DefaultRowHeight { get; set; } = 24;
+		public int DefaultColWidth { get; set; } = 64;
+		public bool EditorMode { get; set; }
+		public TGridOptions Options { get; set; } = TGridOptions.goFixedVertLine | TGridOptions.goFixedHorzLine | TGridOptions.goVertLine | TGridOptions.goHorzLine | TGridOptions.goRangeSelect;
+		public string get_Cells(int ACol, int ARow) => FCells.TryGetValue((ACol, ARow), out var s) ? s : "";
+		public void set_Cells(int ACol, int ARow, string Value) => FCells[(ACol, ARow)] = Value ?? "";
+		public int get_RowHeights(int ARow) => FRowHeights.TryGetValue(ARow, out var h) ? h : DefaultRowHeight;
+		public void set_RowHeights(int ARow, int Value) => FRowHeights[ARow] = Value;
+		public int get_ColWidths(int ACol) => FColWidths.TryGetValue(ACol, out var w) ? w : DefaultColWidth;
+		public void set_ColWidths(int ACol, int Value) => FColWidths[ACol] = Value;
+		public TDrawCellEvent OnDrawCell { get; set; }
+		public TSelectCellEvent OnSelectCell { get; set; }
+		public TSetEditEvent OnSetEditText { get; set; }
+		public TGetEditEvent OnGetEditText { get; set; }
+		/// <summary>Moves to a cell when OnSelectCell allows it; returns whether it moved.</summary>
+		public virtual bool SelectCell(int ACol, int ARow)
+		{
+			bool can = true;
+			OnSelectCell?.Invoke(this, ACol, ARow, ref can);
+			if (can) { Col = ACol; Row = ARow; }
+			return can;
+		}
+		/// <summary>The in-place editor's text for a cell.</summary>
+		public virtual string GetEditText(int ACol, int ARow)
+		{
+			string s = get_Cells(ACol, ARow);
+			OnGetEditText?.Invoke(this, ACol, ARow, ref s);
+			return s;
+		}
+		/// <summary>Text typed into a cell: stored, then OnSetEditText.</summary>
+		public virtual void SetEditText(int ACol, int ARow, string Value)
+		{
+			set_Cells(ACol, ARow, Value);
+			OnSetEditText?.Invoke(this, ACol, ARow, Value);
+		}
+		public TRect CellRect(int ACol, int ARow)
+		{
+			int x = 0, y = 0;
+			for (int c = 0; c < ACol; c++) x += get_ColWidths(c);
+			for (int r = 0; r < ARow; r++) y += get_RowHeights(r);
+			return TRect.Create(x, y, x + get_ColWidths(ACol), y + get_RowHeights(ARow));
+		}
+		/// <summary>Painting: each cell through OnDrawCell (on a canvas that draws nothing).</summary>
+		protected internal override void Paint()
+		{
+			for (int r = 0; r < RowCount; r++)
+				for (int c = 0; c < ColCount; c++)
+				{
+					var state = (c < FixedCols || r < FixedRows) ? TGridDrawState.gdFixed : (c == Col && r == Row ? TGridDrawState.gdSelected : 0);
+					OnDrawCell?.Invoke(this, c, r, CellRect(c, r), state);
+				}
+		}
+	}
+}
