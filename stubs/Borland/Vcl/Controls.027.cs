@@ -25,8 +25,6 @@ namespace Borland.Vcl
 
 	public partial class TImage : TGraphicControl
 	{
-		public TImage(Component AOwner) : base(AOwner) { SetBounds(0, 0, 105, 105); }
-		public TPicture Picture { get; } = new TPicture();
 		public bool Stretch { get; set; }
 		public bool Transparent { get; set; }
 		public bool Center { get; set; }
@@ -50,25 +48,16 @@ namespace Borland.Vcl
 
 	public enum TCheckBoxState { cbUnchecked, cbChecked, cbGrayed }
 
-	/// <summary>Check box: setting Checked raises OnClick, as in the VCL; a click toggles it.</summary>
-	public partial class TCheckBox : TWinControl
+	/// <summary>Check box (see Vcl.021.cs): its state follows Checked.</summary>
+	public partial class TCheckBox
 	{
 		public partial class __n0f88f974a697c0c66d749be4 : TWinControl.__n5ba6374a88a2a02f3be7817a
 		{
 			public static new __n0f88f974a697c0c66d749be4 __nb235c1e93c71e7796b98d39c = new __n0f88f974a697c0c66d749be4();
 			public __n0f88f974a697c0c66d749be4() { FInstanceTypeHandle = typeof(TCheckBox).TypeHandle; FClassParent = TWinControl.__n5ba6374a88a2a02f3be7817a.__nb235c1e93c71e7796b98d39c; }
 		}
-		TCheckBoxState FState;
-		public TCheckBox(Component AOwner) : base(AOwner) { SetBounds(0, 0, 97, 17); }
 		public bool AllowGrayed { get; set; }
-		public TCheckBoxState State { get => FState; set { if (FState != value) { FState = value; Click(); } } }
-		public bool Checked { get => FState == TCheckBoxState.cbChecked; set => State = value ? TCheckBoxState.cbChecked : TCheckBoxState.cbUnchecked; }
-		public override void Click()
-		{
-			base.Click();
-		}
-		/// <summary>What a user's click does: the next state, then OnClick (through State).</summary>
-		protected internal virtual void Toggle() => Checked = !Checked;
+		public TCheckBoxState State { get => Checked ? TCheckBoxState.cbChecked : TCheckBoxState.cbUnchecked; set => Checked = value == TCheckBoxState.cbChecked; }
 	}
 
 	/// <summary>Radio button: checking it unchecks the other radio buttons of its parent.</summary>

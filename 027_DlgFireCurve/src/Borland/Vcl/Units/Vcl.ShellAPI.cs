@@ -11,7 +11,7 @@ using Borland.Vcl;
 namespace Borland.Vcl.Units
 {
   //======================================================================================================================
-  internal sealed class ShellAPI
+  internal sealed partial class ShellAPI
   {
     static ShellAPI()
     {
