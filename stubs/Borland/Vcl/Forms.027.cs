@@ -13,4 +13,10 @@ namespace Borland.Vcl
 	{
 		public TForm(Component AOwner, int Dummy, TCustomForm.__n0be0df517a220723ab663310 CreateMode) : base(AOwner, Dummy, CreateMode) { }
 	}
+
+	public partial class TScreen
+	{
+		/// <summary>The form shown last (the one a user would be working in).</summary>
+		public TCustomForm ActiveForm { get; set; }
+	}
 }

@@ -80,7 +80,7 @@ namespace Borland.Vcl
 		public new void Show()
 		{
 			Visible = true;
-			if (!FShowing) { FShowing = true; DoShow(); Activate(); }
+			if (!FShowing) { FShowing = true; DoShow(); Units.Forms.Screen.ActiveForm = this; Activate(); }
 		}
 
 		/// <summary>Shows the form, delivers queued messages, closes it and returns ModalResult.</summary>

@@ -1,0 +1,26 @@
+object AgrRSForm: TAgrRSForm
+  OnActivate = FormActivate
+  object Image1: TImage
+  end
+  object bCancel: TButton
+    ModalResult = 2
+  end
+  object Taalbox1: TTaalbox
+  end
+  object Panel1: TPanel
+  end
+  object Panel2: TPanel
+  end
+  object Panel3: TPanel
+  end
+  object Panel4: TPanel
+  end
+  object Panel5: TPanel
+  end
+  object Label1: TLabel
+  end
+  object Label2: TLabel
+  end
+  object Label3: TLabel
+  end
+end

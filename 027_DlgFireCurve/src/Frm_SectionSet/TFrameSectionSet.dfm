@@ -1,0 +1,10 @@
+object FrameSectionSet: TFrameSectionSet
+  object lblSection: TLabel
+  end
+  object cbSections: TComboBox
+    OnChange = cbSectionsChange
+  end
+  object btnNew: TButton
+    OnClick = btnNewClick
+  end
+end
