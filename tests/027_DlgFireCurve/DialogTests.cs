@@ -13,6 +13,8 @@ using static Diamonds.Units.MainInterface;
 
 namespace Tests.DlgFireCurve
 {
+	/// <summary>The dialogs share Screen.ActiveForm: their tests run one at a time.</summary>
+	[Collection("027 dialogs")]
 	public class DialogTests
 	{
 		[Fact]

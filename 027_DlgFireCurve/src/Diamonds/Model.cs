@@ -180,21 +180,20 @@ namespace Diamonds
 		public bool Compare(TConnectionLimitations Other) => Active == Other.Active && MinValue == Other.MinValue && MaxValue == Other.MaxValue;
 	}
 
-	/// <summary>A connection described by its stiffness (of a kind) and its limitations.</summary>
+	/// <summary>A connection described by its stiffness and its limitations.</summary>
 	public partial class TParametricConnection
 	{
-		public int StiffnessType;
 		public double Stiffness;
 		public TConnectionLimitations Limitations = new TConnectionLimitations();
 		public TParametricConnection Clone(bool WithLimitations)
 		{
-			var c = new TParametricConnection { StiffnessType = StiffnessType, Stiffness = Stiffness };
+			var c = new TParametricConnection { Stiffness = Stiffness };
 			if (WithLimitations) c.Limitations.Assign(Limitations);
 			return c;
 		}
 		public void Assign(TParametricConnection Source)
 		{
-			StiffnessType = Source.StiffnessType; Stiffness = Source.Stiffness; Limitations.Assign(Source.Limitations);
+			Stiffness = Source.Stiffness; Limitations.Assign(Source.Limitations);
 		}
 	}
 }

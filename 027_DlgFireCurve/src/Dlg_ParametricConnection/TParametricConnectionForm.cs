@@ -8,8 +8,8 @@ using Frm_ParametricConnection;
 namespace Dlg_ParametricConnection
 {
 	/// <summary>
-	/// Edits a parametric connection through its frame: ComboBox1 the stiffness kind, Edit1 the
-	/// stiffness, CheckBox1 whether the limitations apply, Edit2 their maximum. ReadOnly disables the
+	/// Edits a parametric connection through its frame: Edit1 the stiffness, CheckBox1 whether the
+	/// limitations apply, Edit2 their maximum. ReadOnly disables the
 	/// frame. OK takes numbers only (a bad edit turns red) and tells whether the stiffness changed.
 	/// </summary>
 	[TUnitName("Dlg_ParametricConnection")]
@@ -27,7 +27,6 @@ namespace Dlg_ParametricConnection
 		public void DlgSetup()
 		{
 			var f = ParametricConnectionFrame;
-			f.ComboBox1.ItemIndex = ParCon.StiffnessType;
 			f.Edit1.Text = SysUtils.FloatToStr(ParCon.Stiffness);
 			f.CheckBox1.Checked = ParCon.Limitations.Active;
 			f.Edit2.Text = SysUtils.FloatToStr(ParCon.Limitations.MaxValue);
@@ -43,8 +42,7 @@ namespace Dlg_ParametricConnection
 			f.Edit1.Color = okStiffness ? TColor.clWindow : TColor.clRed;
 			f.Edit2.Color = okMax ? TColor.clWindow : TColor.clRed;
 			if (!okStiffness || !okMax) return;
-			stiffnessChanged = stiffness != ParCon.Stiffness || f.ComboBox1.ItemIndex != ParCon.StiffnessType;
-			ParCon.StiffnessType = f.ComboBox1.ItemIndex;
+			stiffnessChanged = stiffness != ParCon.Stiffness;
 			ParCon.Stiffness = stiffness;
 			ParCon.Limitations.Active = f.CheckBox1.Checked;
 			ParCon.Limitations.MaxValue = max;
