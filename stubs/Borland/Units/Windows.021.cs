@@ -1,5 +1,5 @@
 // Stand-in for the Win32 calls of Borland.Vcl.Units.Windows that 021 makes: colour parts, files, the
-// Windows directory, the OS version and sleeping, done with .NET (see Windows.cs).
+// Windows directory, the OS version and sleeping, done with .NET (see Windows.cs; RGB is 027's).
 using System;
 using Borland.Delphi;
 
@@ -14,7 +14,6 @@ namespace Borland.Vcl.Units
 
 	internal sealed partial class Windows
 	{
-		internal static uint RGB(byte r, byte g, byte b) => (uint)(r | (g << 8) | (b << 16));
 		internal static byte GetRValue(uint rgb) => (byte)rgb;
 		internal static byte GetGValue(uint rgb) => (byte)(rgb >> 8);
 		internal static byte GetBValue(uint rgb) => (byte)(rgb >> 16);

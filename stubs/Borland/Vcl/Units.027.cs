@@ -68,17 +68,12 @@ namespace Borland.Vcl.Units
 {
 	public sealed partial class SysUtils
 	{
-		static readonly System.Globalization.CultureInfo Inv = System.Globalization.CultureInfo.InvariantCulture;
-		/// <summary>Shortest text that reads back as Value (decimal point).</summary>
-		public static string FloatToStr(double Value) => Value.ToString("R", Inv);
-		/// <summary>The number in S (decimal point); EConvertError (FormatException) otherwise.</summary>
-		public static double StrToFloat(string S)
+		/// <summary>StrToFloat without the exception (see Units.021.cs).</summary>
+		public static bool TryStrToFloat(string S, out double Value)
 		{
-			if (TryStrToFloat(S, out var v)) return v;
-			throw new FormatException("'" + S + "' is not a valid floating point value");
+			try { Value = StrToFloat(S); return true; }
+			catch (FormatException) { Value = 0; return false; }
 		}
-		public static bool TryStrToFloat(string S, out double Value) =>
-			double.TryParse((S ?? "").Trim(), System.Globalization.NumberStyles.Float, Inv, out Value);
 		public static int CompareStr(string S1, string S2) => string.CompareOrdinal(S1, S2);
 		public static string UpperCase(string S) => (S ?? "").ToUpperInvariant();
 		public static string GUIDToString(Guid G) => G.ToString("B").ToUpperInvariant();
