@@ -79,7 +79,7 @@ namespace Frm_SeismicASCE
 		{
 			if (eRhov.Focused())
 			{
-				Focused = EComponent.Rhou;
+				Focused = EComponent.Rhov;
 				ModifyParameters();
 			}
 		}
