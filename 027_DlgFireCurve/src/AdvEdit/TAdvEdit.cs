@@ -36,7 +36,7 @@ namespace AdvEdit {
     bool FWithMax;
     int FCategory;
     TNotifyEvent FOnValueChanged;
-    public static TUnitsParameters UnitsParameters;
+    public static GalreTia.TBasicUnits UnitsParameters;
   double get_value() { double _result = this.FValue;
     return _result; }
   /// <summary>

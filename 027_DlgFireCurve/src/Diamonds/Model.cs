@@ -226,3 +226,18 @@ namespace Diamonds
 	public partial class TSRSpectrum_SI413 { }
 	public partial class TSRSpectrum_UserDefined { }
 }
+
+namespace Diamonds
+{
+	/// <summary>The values of a result over the structure that a scale is drawn for (their range).</summary>
+	public partial class TScaleLimitIncl
+	{
+		public double[] Values = new double[0];
+		public void DetermineMinMax(out double Min, out double Max)
+		{
+			Min = Values.Length == 0 ? 0 : double.MaxValue;
+			Max = Values.Length == 0 ? 0 : double.MinValue;
+			foreach (var v in Values) { Min = Math.Min(Min, v); Max = Math.Max(Max, v); }
+		}
+	}
+}
