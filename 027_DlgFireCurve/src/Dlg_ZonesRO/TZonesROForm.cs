@@ -1,6 +1,7 @@
 namespace Dlg_ZonesRO
 {
 	using System;
+	using System.ComponentModel;
 	using Borland.Vcl.Units;
 	using Borland.Vcl;
 	using Borland.Delphi;
@@ -8,7 +9,7 @@ namespace Dlg_ZonesRO
 	using DiamondsUnit;
 	using Frm_SeismicCS;
 	using Language;
-	using Diamonds.Units.MainInterface;
+	using static Diamonds.Units.MainInterface;
 
 /// <summary>
 /// Unita' TZonesROForm - In questa unità è presente la finestra con la mappa delle zone sismiche della Romania
