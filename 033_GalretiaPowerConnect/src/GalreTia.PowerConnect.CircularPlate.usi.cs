@@ -104,7 +104,7 @@ namespace GalreTia.PowerConnect
 		/// </summary>
 		public TDLL_CircularPlate(): base()
 		{
-			Set_ElementType(Galretia.PowerConnect.Units.ElementType.CircularPlate);
+			Set_ElementType((int)TDLL_Element.eElementType.etCircularPlate);
 			fDiameter = 3.00000000000000E+0002;
 			fInnerDiameter = 0.00000000000000E+0000;
 			fThickness = 1.00000000000000E+0001;

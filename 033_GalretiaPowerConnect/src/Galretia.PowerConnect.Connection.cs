@@ -522,7 +522,7 @@ namespace Galretia.PowerConnect
 		{
 			TDLL_Bar Result;
 			if (index > -1 && index < BarList.Count)
-				Result = (TDLL_Bar)BarList.get_Items(index);
+				Result = (TDLL_Bar)BarList[index];
 			else Result = null;
 			return Result;
 		}

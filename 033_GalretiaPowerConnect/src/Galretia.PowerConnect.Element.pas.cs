@@ -16,6 +16,15 @@ namespace Galretia.PowerConnect
 	[TUnitName("Galretia.PowerConnect.Element")]
 	public class TDLL_Element : IDisposable
 	{
+		/// <summary>Element type numbers, as the joint file stores them.</summary>
+		public enum eElementType
+		{
+			etUndefined, etHaunch, etEndPlate, etStiffener, etWebPlate, etAngleCleat, etEndPlateStiffener,
+			etBasePlate, etCutBasePlate, etBasePlateStiffener, etCramp, etColumnBase, etFlexibleEndPlate,
+			etFinPlate, etFlangeBoltedPlate, etWebBoltedPlate, etFlangeStiffener, etConnectingTee,
+			etConnectingPlate, etCircularPlate
+		}
+
 		internal int ElementType;
 		internal int Position;
 		internal Guid FMaterialID;

@@ -987,7 +987,7 @@ namespace Galretia.PowerConnect
                                             // butts onto. The web thickness tw is used, or B for a
                                             // CForm_TS section, when bar 0 is type 5 or is seen
                                             // about its weak axis; otherwise the height H is used.
-                                            double num2 = GetConnection(index2).Get_Bar(0).Get_BarType() == 5 || GetConnection(index2).Get_Bar(0).Get_WeakAxis() ? (t2.SectionType != ESectionType.CForm_TS ? t2.get_Measurements("tw") : t2.get_Measurements("B")) : t2.get_Measurements("H");
+                                            double num2 = GetConnection(index2).Get_Bar(0).Get_BarType() == 5 || GetConnection(index2).Get_Bar(0).Get_WeakAxis() ? (t2.SectionType != ESectionType.CForm_TS ? t2["tw"] : t2["B"]) : t2["H"];
                                             XB = num1 * num2 / 2.0;
                                             // The start point is moved along Y by the tangent so
                                             // that it stays on the face of bar 0 when the bar is
@@ -1010,13 +1010,13 @@ namespace Galretia.PowerConnect
                                         // haunch length long; otherwise it is drawn 2 * H long.
                                         if (GetConnection(index2).Get_ConnectionWithVariableSection())
                                         {
-                                            XE1 = XB1 + num1 * (t3.get_Measurements("H") + GetConnection(index2).Get_LengthVariableSection()) * Borland.Delphi.Units.System.Cos(angle1);
-                                            YE1 = YB2 + (t3.get_Measurements("H") + GetConnection(index2).Get_LengthVariableSection()) * Borland.Delphi.Units.System.Sin(angle1);
+                                            XE1 = XB1 + num1 * (t3["H"] + GetConnection(index2).Get_LengthVariableSection()) * Borland.Delphi.Units.System.Cos(angle1);
+                                            YE1 = YB2 + (t3["H"] + GetConnection(index2).Get_LengthVariableSection()) * Borland.Delphi.Units.System.Sin(angle1);
                                         }
                                         else
                                         {
-                                            XE1 = XB1 + 2.0 * num1 * t3.get_Measurements("H") * Borland.Delphi.Units.System.Cos(angle1);
-                                            YE1 = YB2 + 2.0 * t3.get_Measurements("H") * Borland.Delphi.Units.System.Sin(angle1);
+                                            XE1 = XB1 + 2.0 * num1 * t3["H"] * Borland.Delphi.Units.System.Cos(angle1);
+                                            YE1 = YB2 + 2.0 * t3["H"] * Borland.Delphi.Units.System.Sin(angle1);
                                         }
                                         GetConnection(index2).Get_Bar(index4).ContructDrawing(this, XB1, YB2, XE1, YE1);
                                         // Haunch triangles are added only when the variable
@@ -1030,7 +1030,7 @@ namespace Galretia.PowerConnect
                                             if (GetConnection(index2).Get_AddedHeightVariableSection() - GetConnection(index2).Get_AddedLowerHeightVariableSection() > 0.001)
                                             {
                                                 double X1a = XB1;
-                                                double Y1a = YB2 + 0.5 * t3.get_Measurements("H") / Borland.Delphi.Units.System.Cos(angle1);
+                                                double Y1a = YB2 + 0.5 * t3["H"] / Borland.Delphi.Units.System.Cos(angle1);
                                                 double X2 = X1a + num1 * GetConnection(index2).Get_LengthVariableSection() * Borland.Delphi.Units.System.Cos(angle1);
                                                 double Y2 = Y1a + GetConnection(index2).Get_LengthVariableSection() * Borland.Delphi.Units.System.Sin(angle1);
                                                 double X3 = X1a;
@@ -1048,7 +1048,7 @@ namespace Galretia.PowerConnect
                                             if (GetConnection(index2).Get_AddedLowerHeightVariableSection() > 0.001)
                                             {
                                                 double X1b = XB1;
-                                                double Y1b = YB2 - 0.5 * t3.get_Measurements("H") / Borland.Delphi.Units.System.Cos(angle1);
+                                                double Y1b = YB2 - 0.5 * t3["H"] / Borland.Delphi.Units.System.Cos(angle1);
                                                 double X2 = X1b + num1 * GetConnection(index2).Get_LengthVariableSection() * Borland.Delphi.Units.System.Cos(angle1);
                                                 double Y2 = Y1b + GetConnection(index2).Get_LengthVariableSection() * Borland.Delphi.Units.System.Sin(angle1);
                                                 double X3 = X1b;
@@ -1076,16 +1076,16 @@ namespace Galretia.PowerConnect
                                         {
                                             double angle2 = GetConnection(index2).Get_Bar(1).Get_Angle1() - 1.5707963267948966;
                                             GalreTia.TParametricSection t4 = GetParametricSection(GetConnection(index2).Get_Bar(0).SectionID);
-                                            double num7 = !GetConnection(index2).Get_Bar(index4).Get_WeakAxis() ? t4.get_Measurements("H") / 2.0 * Borland.Vcl.Units.Math.Tan(angle2) : t4.get_Measurements("tw") / 2.0 * Borland.Vcl.Units.Math.Tan(angle2);
+                                            double num7 = !GetConnection(index2).Get_Bar(index4).Get_WeakAxis() ? t4["H"] / 2.0 * Borland.Vcl.Units.Math.Tan(angle2) : t4["tw"] / 2.0 * Borland.Vcl.Units.Math.Tan(angle2);
                                             double num8 = num7 + GetConnection(index2).Get_Bar(1).Get_Gap() * Borland.Vcl.Units.Math.Tan(angle2) - GetConnection(index2).Get_Bar(1).Get_Eccentricity();
                                             GalreTia.TParametricSection t5 = GetParametricSection(GetConnection(index2).Get_Bar(1).SectionID);
                                             // Top edge of bar 1 where it meets the column: its
                                             // offset axis point plus half its height over the
                                             // cosine of its angle.
-                                            num5 = Borland.Vcl.Units.Math.Max(num5, num8 + t5.get_Measurements("H") / 2.0 / Borland.Delphi.Units.System.Cos(angle2));
+                                            num5 = Borland.Vcl.Units.Math.Max(num5, num8 + t5["H"] / 2.0 / Borland.Delphi.Units.System.Cos(angle2));
                                             // With a variable section, the added haunch height
                                             // also lowers the bottom reach.
-                                            num6 = !GetConnection(index2).Get_ConnectionWithVariableSection() ? Borland.Vcl.Units.Math.Min(num6, num8 - t5.get_Measurements("H") / 2.0 / Borland.Delphi.Units.System.Cos(angle2)) : Borland.Vcl.Units.Math.Min(num6, num8 - t5.get_Measurements("H") / 2.0 / Borland.Delphi.Units.System.Cos(angle2) - GetConnection(index2).Get_AddedHeightVariableSection());
+                                            num6 = !GetConnection(index2).Get_ConnectionWithVariableSection() ? Borland.Vcl.Units.Math.Min(num6, num8 - t5["H"] / 2.0 / Borland.Delphi.Units.System.Cos(angle2)) : Borland.Vcl.Units.Math.Min(num6, num8 - t5["H"] / 2.0 / Borland.Delphi.Units.System.Cos(angle2) - GetConnection(index2).Get_AddedHeightVariableSection());
                                             // When there is a second connection, its bar 1 extends
                                             // the column span in the same way.
                                             if (GetNumberOfConnection() > 1)
@@ -1094,22 +1094,22 @@ namespace Galretia.PowerConnect
                                                 GalreTia.TParametricSection t6 = GetParametricSection(GetConnection(index2).Get_Bar(0).SectionID);
                                                 double num9;
                                                 if (!GetConnection(index2).Get_Bar(index4).Get_WeakAxis())
-                                                    num9 = t6.get_Measurements("H") / 2.0 * Borland.Vcl.Units.Math.Tan(angle3);
+                                                    num9 = t6["H"] / 2.0 * Borland.Vcl.Units.Math.Tan(angle3);
                                                 else
-                                                    num9 = t6.get_Measurements("tw") / 2.0 * Borland.Vcl.Units.Math.Tan(angle3);
+                                                    num9 = t6["tw"] / 2.0 * Borland.Vcl.Units.Math.Tan(angle3);
                                                 double num10 = num9 + GetConnection(1).Get_Bar(1).Get_Gap() * Borland.Vcl.Units.Math.Tan(angle3) - GetConnection(1).Get_Bar(1).Get_Eccentricity();
                                                 GalreTia.TParametricSection t7 = GetParametricSection(GetConnection(1).Get_Bar(1).SectionID);
-                                                num5 = Borland.Vcl.Units.Math.Max(num5, num10 + t7.get_Measurements("H") / 2.0 / Borland.Delphi.Units.System.Cos(angle3));
-                                                num6 = !GetConnection(1).Get_ConnectionWithVariableSection() ? Borland.Vcl.Units.Math.Min(num6, num10 - t7.get_Measurements("H") / 2.0 / Borland.Delphi.Units.System.Cos(angle3)) : Borland.Vcl.Units.Math.Min(num6, num10 - t7.get_Measurements("H") / 2.0 / Borland.Delphi.Units.System.Cos(angle3) - GetConnection(1).Get_AddedHeightVariableSection());
+                                                num5 = Borland.Vcl.Units.Math.Max(num5, num10 + t7["H"] / 2.0 / Borland.Delphi.Units.System.Cos(angle3));
+                                                num6 = !GetConnection(1).Get_ConnectionWithVariableSection() ? Borland.Vcl.Units.Math.Min(num6, num10 - t7["H"] / 2.0 / Borland.Delphi.Units.System.Cos(angle3)) : Borland.Vcl.Units.Math.Min(num6, num10 - t7["H"] / 2.0 / Borland.Delphi.Units.System.Cos(angle3) - GetConnection(1).Get_AddedHeightVariableSection());
                                             }
                                         }
                                         GalreTia.TParametricSection t8 = GetParametricSection(GetConnection(index2).Get_Bar(index4).SectionID);
                                         // An upper bar length above 0.001 extends the column above
                                         // the top reach, by no more than one section height.
-                                        double num11 = GetConnection(index2).Get_Bar(index4).Get_UpperBarLength() > 0.001 ? num5 + Borland.Vcl.Units.Math.Min(GetConnection(index2).Get_Bar(index4).Get_UpperBarLength(), t8.get_Measurements("H")) : num5;
+                                        double num11 = GetConnection(index2).Get_Bar(index4).Get_UpperBarLength() > 0.001 ? num5 + Borland.Vcl.Units.Math.Min(GetConnection(index2).Get_Bar(index4).Get_UpperBarLength(), t8["H"]) : num5;
                                         // The column runs one section height below the lowest
                                         // reach.
-                                        double YE1 = num6 - 1.0 * t8.get_Measurements("H");
+                                        double YE1 = num6 - 1.0 * t8["H"];
                                         double XB1 = 0.0;
                                         double XE1 = 0.0;
                                         GetConnection(index2).Get_Bar(index4).ContructDrawing(this, XB1, num11, XE1, YE1);

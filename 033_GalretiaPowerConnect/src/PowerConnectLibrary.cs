@@ -735,7 +735,7 @@ namespace GalreTia.PowerConnect
 	// General Types
 	[StructLayout(LayoutKind.Auto)]
 	[TUnitNameAttribute("GalreTia.PowerConnect.TypeToDraw")]
-	public struct TLineToDraw
+	public partial struct TLineToDraw
 	{
 		public double XB;
 		public double YB;

@@ -3,10 +3,9 @@ using GalreTia.PowerConnect.Units;
 namespace GalreTia.PowerConnect
 {
     /// <summary>
-    /// With auto layout the runtime chooses the field order, so this struct cannot be marshalled.
+    /// The spacings of a line to draw (its other half is in PowerConnectLibrary.cs).
     /// </summary>
-    [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Auto)]
-    internal struct SpacingData
+    public partial struct TLineToDraw
     {
         
         /// <summary>

@@ -1329,7 +1329,7 @@ namespace Galretia.PowerConnect
             TDLL_Element element;
             if (number > 0 && number <= GetNumberOfConnectedElements())
             {
-                element = (TDLL_Element)ConnectedElementList.get_Items(number - 1);
+                element = (TDLL_Element)ConnectedElementList[number - 1];
             }
             else
             {
@@ -1369,7 +1369,7 @@ namespace Galretia.PowerConnect
             bool found = false;
             for (int index = 0; !found && index < ConnectedElementList.Count; index++)
             {
-                TDLL_Element element = (TDLL_Element)ConnectedElementList.get_Items(index);
+                TDLL_Element element = (TDLL_Element)ConnectedElementList[index];
                 if (element.Get_ElementType() == ElementType)
                 {
                     switch (ElementType)
@@ -1842,26 +1842,26 @@ namespace Galretia.PowerConnect
                                 Y1Ref = Y1Ref + (Y2Ref - Y1Ref) / 10.0;
                             }
                             x1 = X1Ref;
-                            y1 = Y1Ref + section.get_Measurements("H") / 2.0 / System.Math.Cos(angle);
+                            y1 = Y1Ref + section["H"] / 2.0 / System.Math.Cos(angle);
                             x2 = X2Ref;
-                            y2 = Y2Ref + section.get_Measurements("H") / 2.0 / System.Math.Cos(angle);
+                            y2 = Y2Ref + section["H"] / 2.0 / System.Math.Cos(angle);
                             x7 = X1Ref;
-                            y7 = Y1Ref - section.get_Measurements("H") / 2.0 / System.Math.Cos(angle);
+                            y7 = Y1Ref - section["H"] / 2.0 / System.Math.Cos(angle);
                             x8 = X2Ref;
-                            y8 = Y2Ref - section.get_Measurements("H") / 2.0 / System.Math.Cos(angle);
+                            y8 = Y2Ref - section["H"] / 2.0 / System.Math.Cos(angle);
                             // Open sections are drawn as three bands. The outer bands are tf/2
                             // deep, from H/2 to (H - tf)/2: with H = 300 and tf = 20, that is 150
                             // to 140. A stRSHS section is drawn as one solid band.
                             if (((TSection)section).SectionType != ESectionType.stRSHS)
                             {
                                 x3 = X1Ref;
-                                y3 = Y1Ref + (section.get_Measurements("H") - section.get_Measurements("tf")) / 2.0 / System.Math.Cos(angle);
+                                y3 = Y1Ref + (section["H"] - section["tf"]) / 2.0 / System.Math.Cos(angle);
                                 x4 = X2Ref;
-                                y4 = Y2Ref + (section.get_Measurements("H") - section.get_Measurements("tf")) / 2.0 / System.Math.Cos(angle);
+                                y4 = Y2Ref + (section["H"] - section["tf"]) / 2.0 / System.Math.Cos(angle);
                                 x5 = X1Ref;
-                                y5 = Y1Ref - (section.get_Measurements("H") - section.get_Measurements("tf")) / 2.0 / System.Math.Cos(angle);
+                                y5 = Y1Ref - (section["H"] - section["tf"]) / 2.0 / System.Math.Cos(angle);
                                 x6 = X2Ref;
-                                y6 = Y2Ref - (section.get_Measurements("H") - section.get_Measurements("tf")) / 2.0 / System.Math.Cos(angle);
+                                y6 = Y2Ref - (section["H"] - section["tf"]) / 2.0 / System.Math.Cos(angle);
                                 AddQuadrangleToDraw(x1, y1, x2, y2, x4, y4, x3, y3);
                                 AddQuadrangleToDraw(x3, y3, x4, y4, x6, y6, x5, y5);
                                 AddQuadrangleToDraw(x5, y5, x6, y6, x8, y8, x7, y7);
@@ -1884,11 +1884,11 @@ namespace Galretia.PowerConnect
                             {
                                 if (Get_WeakAxis())
                                 {
-                                    width = section.get_Measurements("B");
+                                    width = section["B"];
                                 }
                                 else
                                 {
-                                    width = section.get_Measurements("H");
+                                    width = section["H"];
                                 }
                                 x1 = X1Ref - width / 2.0;
                                 x2 = X2Ref - width / 2.0;
@@ -1898,18 +1898,18 @@ namespace Galretia.PowerConnect
                             }
                             else if (Get_WeakAxis())
                             {
-                                width = section.get_Measurements("B");
+                                width = section["B"];
                                 x1 = X1Ref - width / 2.0;
                                 y1 = Y1Ref;
                                 x2 = X2Ref - width / 2.0;
                                 y2 = Y2Ref;
-                                x3 = X1Ref - section.get_Measurements("tw") / 2.0;
+                                x3 = X1Ref - section["tw"] / 2.0;
                                 y3 = Y1Ref;
-                                x4 = X2Ref - section.get_Measurements("tw") / 2.0;
+                                x4 = X2Ref - section["tw"] / 2.0;
                                 y4 = Y2Ref;
-                                x5 = X1Ref + section.get_Measurements("tw") / 2.0;
+                                x5 = X1Ref + section["tw"] / 2.0;
                                 y5 = Y1Ref;
-                                x6 = X2Ref + section.get_Measurements("tw") / 2.0;
+                                x6 = X2Ref + section["tw"] / 2.0;
                                 y6 = Y2Ref;
                                 x7 = X1Ref + width / 2.0;
                                 y7 = Y1Ref;
@@ -1921,18 +1921,18 @@ namespace Galretia.PowerConnect
                             }
                             else
                             {
-                                width = section.get_Measurements("H");
+                                width = section["H"];
                                 x1 = X1Ref - width / 2.0;
                                 y1 = Y1Ref;
                                 x2 = X2Ref - width / 2.0;
                                 y2 = Y2Ref;
-                                x3 = X1Ref - width / 2.0 + section.get_Measurements("tf");
+                                x3 = X1Ref - width / 2.0 + section["tf"];
                                 y3 = Y1Ref;
-                                x4 = X2Ref - width / 2.0 + section.get_Measurements("tf");
+                                x4 = X2Ref - width / 2.0 + section["tf"];
                                 y4 = Y2Ref;
-                                x5 = X1Ref + width / 2.0 - section.get_Measurements("tf");
+                                x5 = X1Ref + width / 2.0 - section["tf"];
                                 y5 = Y1Ref;
-                                x6 = X2Ref + width / 2.0 - section.get_Measurements("tf");
+                                x6 = X2Ref + width / 2.0 - section["tf"];
                                 y6 = Y2Ref;
                                 x7 = X1Ref + width / 2.0;
                                 y7 = Y1Ref;
@@ -2017,62 +2017,62 @@ namespace Galretia.PowerConnect
                                     }
                                 }
                                 PositionXToWriteNumberOnDrawing = 0.0;
-                                PositionYToWriteNumberOnDrawing = -section.get_Measurements("H") / 2.0;
+                                PositionYToWriteNumberOnDrawing = -section["H"] / 2.0;
                             }
                             else
                             {
                                 // I-shape built from the top: the top flange, four quarter-circle
                                 // root fillets of radius r, the web, then the bottom flange. The
                                 // clear web height is H - 2(tf + r).
-                                x1 = X1Ref - section.get_Measurements("B") / 2.0;
-                                y1 = Y1Ref + section.get_Measurements("H") / 2.0;
-                                x2 = x1 + section.get_Measurements("B");
+                                x1 = X1Ref - section["B"] / 2.0;
+                                y1 = Y1Ref + section["H"] / 2.0;
+                                x2 = x1 + section["B"];
                                 y2 = y1;
                                 x3 = x2;
-                                y3 = y2 - section.get_Measurements("tf");
+                                y3 = y2 - section["tf"];
                                 x4 = x1;
-                                y4 = y1 - section.get_Measurements("tf");
+                                y4 = y1 - section["tf"];
                                 AddQuadrangleToDraw(x1, y1, x2, y2, x3, y3, x4, y4, false);
                                 AddLineToDraw(x1, y1, x2, y2);
                                 AddLineToDraw(x2, y2, x3, y3);
                                 AddLineToDraw(x1, y1, x4, y4);
                                 // The fillets start (B - tw - 2r)/2 in from each flange edge. For
                                 // B = 200, tw = 10 and r = 15, that is 80.
-                                x1 = x4 + (section.get_Measurements("B") - section.get_Measurements("tw") - 2.0 * section.get_Measurements("r")) / 2.0;
+                                x1 = x4 + (section["B"] - section["tw"] - 2.0 * section["r"]) / 2.0;
                                 y1 = y4;
-                                x2 = x3 - (section.get_Measurements("B") - section.get_Measurements("tw") - 2.0 * section.get_Measurements("r")) / 2.0;
+                                x2 = x3 - (section["B"] - section["tw"] - 2.0 * section["r"]) / 2.0;
                                 y2 = y3;
                                 AddLineToDraw(x2, y2, x3, y3);
                                 AddLineToDraw(x1, y1, x4, y4);
 
                                 centerX = x1;
-                                centerY = y1 - section.get_Measurements("r");
-                                fanX = x1 + section.get_Measurements("r");
+                                centerY = y1 - section["r"];
+                                fanX = x1 + section["r"];
                                 fanY = y1;
                                 webX1 = fanX;
                                 webY1 = fanY;
                                 for (int i = 1; i <= 5; i++)
                                 {
-                                    x1 = centerX + System.Math.Sin(step * (i - 1)) * section.get_Measurements("r");
-                                    y1 = centerY + System.Math.Cos(step * (i - 1)) * section.get_Measurements("r");
-                                    x4 = centerX + System.Math.Sin(step * i) * section.get_Measurements("r");
-                                    y4 = centerY + System.Math.Cos(step * i) * section.get_Measurements("r");
+                                    x1 = centerX + System.Math.Sin(step * (i - 1)) * section["r"];
+                                    y1 = centerY + System.Math.Cos(step * (i - 1)) * section["r"];
+                                    x4 = centerX + System.Math.Sin(step * i) * section["r"];
+                                    y4 = centerY + System.Math.Cos(step * i) * section["r"];
                                     AddTriangleToDraw(x1, y1, x4, y4, fanX, fanY);
                                     AddLineToDraw(x1, y1, x4, y4);
                                 }
 
                                 centerX = x2;
-                                centerY = y2 - section.get_Measurements("r");
-                                fanX = x2 - section.get_Measurements("r");
+                                centerY = y2 - section["r"];
+                                fanX = x2 - section["r"];
                                 fanY = y2;
                                 webX2 = fanX;
                                 webY2 = fanY;
                                 for (int i = 1; i <= 5; i++)
                                 {
-                                    x2 = centerX - System.Math.Sin(step * (i - 1)) * section.get_Measurements("r");
-                                    y2 = centerY + System.Math.Cos(step * (i - 1)) * section.get_Measurements("r");
-                                    x3 = centerX - System.Math.Sin(step * i) * section.get_Measurements("r");
-                                    y3 = centerY + System.Math.Cos(step * i) * section.get_Measurements("r");
+                                    x2 = centerX - System.Math.Sin(step * (i - 1)) * section["r"];
+                                    y2 = centerY + System.Math.Cos(step * (i - 1)) * section["r"];
+                                    x3 = centerX - System.Math.Sin(step * i) * section["r"];
+                                    y3 = centerY + System.Math.Cos(step * i) * section["r"];
                                     AddTriangleToDraw(x2, y2, x3, y3, fanX, fanY);
                                     AddLineToDraw(x2, y2, x3, y3);
                                 }
@@ -2080,40 +2080,40 @@ namespace Galretia.PowerConnect
                                 // At this point x4,y4 and x3,y3 hold the end points of the top
                                 // fillets, which are the web's upper corners.
                                 x1 = x4;
-                                y1 = y4 - (section.get_Measurements("H") - 2.0 * (section.get_Measurements("tf") + section.get_Measurements("r")));
+                                y1 = y4 - (section["H"] - 2.0 * (section["tf"] + section["r"]));
                                 x2 = x3;
-                                y2 = y3 - (section.get_Measurements("H") - 2.0 * (section.get_Measurements("tf") + section.get_Measurements("r")));
+                                y2 = y3 - (section["H"] - 2.0 * (section["tf"] + section["r"]));
                                 AddLineToDraw(x1, y1, x4, y4);
                                 AddLineToDraw(x2, y2, x3, y3);
 
-                                centerX = x1 - section.get_Measurements("r");
+                                centerX = x1 - section["r"];
                                 centerY = y1;
                                 fanX = x1;
-                                fanY = y1 - section.get_Measurements("r");
+                                fanY = y1 - section["r"];
                                 webX4 = fanX;
                                 webY4 = fanY;
                                 for (int i = 1; i <= 5; i++)
                                 {
-                                    x1 = centerX + System.Math.Cos(step * (i - 1)) * section.get_Measurements("r");
-                                    y1 = centerY - System.Math.Sin(step * (i - 1)) * section.get_Measurements("r");
-                                    x4 = centerX + System.Math.Cos(step * i) * section.get_Measurements("r");
-                                    y4 = centerY - System.Math.Sin(step * i) * section.get_Measurements("r");
+                                    x1 = centerX + System.Math.Cos(step * (i - 1)) * section["r"];
+                                    y1 = centerY - System.Math.Sin(step * (i - 1)) * section["r"];
+                                    x4 = centerX + System.Math.Cos(step * i) * section["r"];
+                                    y4 = centerY - System.Math.Sin(step * i) * section["r"];
                                     AddTriangleToDraw(x1, y1, x4, y4, fanX, fanY);
                                     AddLineToDraw(x1, y1, x4, y4);
                                 }
 
-                                centerX = x2 + section.get_Measurements("r");
+                                centerX = x2 + section["r"];
                                 centerY = y2;
                                 fanX = x2;
-                                fanY = y2 - section.get_Measurements("r");
+                                fanY = y2 - section["r"];
                                 webX3 = fanX;
                                 webY3 = fanY;
                                 for (int i = 1; i <= 5; i++)
                                 {
-                                    x2 = centerX - System.Math.Cos(step * (i - 1)) * section.get_Measurements("r");
-                                    y2 = centerY - System.Math.Sin(step * (i - 1)) * section.get_Measurements("r");
-                                    x3 = centerX - System.Math.Cos(step * i) * section.get_Measurements("r");
-                                    y3 = centerY - System.Math.Sin(step * i) * section.get_Measurements("r");
+                                    x2 = centerX - System.Math.Cos(step * (i - 1)) * section["r"];
+                                    y2 = centerY - System.Math.Sin(step * (i - 1)) * section["r"];
+                                    x3 = centerX - System.Math.Cos(step * i) * section["r"];
+                                    y3 = centerY - System.Math.Sin(step * i) * section["r"];
                                     AddTriangleToDraw(x2, y2, x3, y3, fanX, fanY);
                                     AddLineToDraw(x2, y2, x3, y3);
                                 }
@@ -2121,14 +2121,14 @@ namespace Galretia.PowerConnect
                                 // The web fill joins the four fillet fan points, without edges,
                                 // because the fillet and side lines already outline it.
                                 AddQuadrangleToDraw(webX1, webY1, webX2, webY2, webX3, webY3, webX4, webY4, false);
-                                x1 = x4 - (section.get_Measurements("B") - section.get_Measurements("tw") - 2.0 * section.get_Measurements("r")) / 2.0;
+                                x1 = x4 - (section["B"] - section["tw"] - 2.0 * section["r"]) / 2.0;
                                 y1 = y4;
-                                x2 = x3 + (section.get_Measurements("B") - section.get_Measurements("tw") - 2.0 * section.get_Measurements("r")) / 2.0;
+                                x2 = x3 + (section["B"] - section["tw"] - 2.0 * section["r"]) / 2.0;
                                 y2 = y3;
                                 x6 = x1;
-                                y6 = y1 - section.get_Measurements("tf");
+                                y6 = y1 - section["tf"];
                                 x5 = x2;
-                                y5 = y2 - section.get_Measurements("tf");
+                                y5 = y2 - section["tf"];
                                 AddQuadrangleToDraw(x1, y1, x2, y2, x5, y5, x6, y6, false);
                                 AddLineToDraw(x4, y4, x1, y1);
                                 AddLineToDraw(x1, y1, x6, y6);
@@ -2136,7 +2136,7 @@ namespace Galretia.PowerConnect
                                 AddLineToDraw(x5, y5, x2, y2);
                                 AddLineToDraw(x2, y2, x3, y3);
                                 PositionXToWriteNumberOnDrawing = 0.0;
-                                PositionYToWriteNumberOnDrawing = -section.get_Measurements("H") / 2.0;
+                                PositionYToWriteNumberOnDrawing = -section["H"] / 2.0;
                             }
                             break;
                         }
@@ -2150,7 +2150,7 @@ namespace Galretia.PowerConnect
                                 case ESectionType.stRSHS:
                                 case ESectionType.stCHS:
                                     {
-                                        height = section.get_Measurements("H");
+                                        height = section["H"];
                                         break;
                                     }
                                 default:
@@ -2202,7 +2202,7 @@ namespace Galretia.PowerConnect
                                 case ESectionType.stRSHS:
                                 case ESectionType.stCHS:
                                     {
-                                        height = section.get_Measurements("H");
+                                        height = section["H"];
                                         break;
                                     }
                                 default:

@@ -37,7 +37,7 @@ namespace Galretia.PowerConnect
 		public TDLL_BasePlate()
 			: base()
 		{
-			this.Set_ElementType((TElementType.BasePlate));
+			this.Set_ElementType(((int)TDLL_Element.eElementType.etBasePlate));
 			// The bolt group is created once here and kept for the life of the plate; Assign and
 			// the read methods fill this same object rather than replacing it.
 			BoltGroup = new TDLL_BoltGroup();
@@ -70,13 +70,13 @@ namespace Galretia.PowerConnect
 			base.Assign(Element);
 			// Element types other than base plate and plate panel copy only the base data and
 			// leave plate fields and bolt group unchanged.
-			TElementType Switch_Expr = Element.Get_ElementType();
+			int Switch_Expr = Element.Get_ElementType();
 			switch (Switch_Expr)
 			{
 				// A plate panel source is also cast to TDLL_BasePlate, so every element carrying
-				// the PlatePanel type must derive from this class or the cast throws.
-				case TElementType.BasePlate:
-				case TElementType.PlatePanel:
+				// the etCutBasePlate (plate panel) type must derive from this class or the cast throws.
+				case (int)TDLL_Element.eElementType.etBasePlate:
+				case (int)TDLL_Element.eElementType.etCutBasePlate:
 				{
 					TDLL_BasePlate BasePlate = (TDLL_BasePlate)Element;
 					Thickness = BasePlate.Thickness;

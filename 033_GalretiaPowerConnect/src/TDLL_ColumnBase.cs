@@ -35,7 +35,7 @@ namespace Galretia.PowerConnect
         public TDLL_ColumnBase()
             : base()
         {
-            Set_ElementType((int)Galretia.PowerConnect.TElementType.ELE_ColumnBase);
+            Set_ElementType((int)TDLL_Element.eElementType.etColumnBase);
         }
         /// <summary>
         /// The Disposed_ flag makes a second Dispose call do nothing, so the base cleanup runs only
@@ -60,7 +60,7 @@ namespace Galretia.PowerConnect
         public override void Assign(Galretia.PowerConnect.TDLL_Element Element)
         {
             base.Assign(Element);
-            if ((int)Element.Get_ElementType() == (int)Galretia.PowerConnect.TElementType.ELE_ColumnBase)
+            if ((int)Element.Get_ElementType() == (int)TDLL_Element.eElementType.etColumnBase)
             {
                 TDLL_ColumnBase ColumnBase = (TDLL_ColumnBase)Element;
                 Length = ColumnBase.Length;

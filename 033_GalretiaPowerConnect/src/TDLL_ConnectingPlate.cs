@@ -33,7 +33,7 @@ namespace Galretia.PowerConnect
             FBoltGroup = new TDLL_BoltGroup();
             FFlangeWeldGroup = new TDLL_Welds();
             FColumnWeldGroup = new TDLL_Welds();
-            Set_ElementType((int)Galretia.PowerConnect.Units.ELementType.CONNECTING_PLATE);
+            Set_ElementType((int)TDLL_Element.eElementType.etConnectingPlate);
         }
 
         /// <summary>
@@ -62,7 +62,7 @@ namespace Galretia.PowerConnect
             object temp;
 
             base.Assign(Element);
-            if (Element.Get_ElementType() == (int)Galretia.PowerConnect.Units.ELementType.CONNECTING_PLATE)
+            if (Element.Get_ElementType() == (int)TDLL_Element.eElementType.etConnectingPlate)
             {
                 temp = (TDLL_ConnectingPlate)(object)Element;
 

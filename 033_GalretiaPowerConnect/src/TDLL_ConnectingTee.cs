@@ -28,7 +28,7 @@ namespace Galretia.PowerConnect
         {
             FFlangeBoltGroup = new TDLL_BoltGroup();
             FWebBoltGroup = new TDLL_BoltGroup();
-            Set_ElementType((int)Galretia.PowerConnect.Units.ELementType.CONNECTING_TEE);
+            Set_ElementType((int)TDLL_Element.eElementType.etConnectingTee);
         }
 
         /// <summary>
@@ -58,7 +58,7 @@ namespace Galretia.PowerConnect
             object temp;
 
             base.Assign(Element);
-            if (Element.Get_ElementType() == (int)Galretia.PowerConnect.Units.ELementType.CONNECTING_TEE)
+            if (Element.Get_ElementType() == (int)TDLL_Element.eElementType.etConnectingTee)
             {
                 temp = (TDLL_ConnectingTee)(object)Element;
                 FLength = ((TDLL_ConnectingTee)temp).FLength;

@@ -43,7 +43,7 @@ namespace Galretia.PowerConnect
 		{
 			// The element type is set here so that Assign and IsTheSame on other elements
 			// recognise this object as a flange stiffener.
-			this.Set_ElementType((TElementType.FlangeStiffener));
+			this.Set_ElementType(((int)TDLL_Element.eElementType.etFlangeStiffener));
 		}
 
 		/// <summary>
@@ -73,7 +73,7 @@ namespace Galretia.PowerConnect
 			// Only a source of the same element type supplies the plate fields; any other element
 			// copies just the base data and leaves width, thickness, distances and bolt rows as
 			// they were.
-			if (Element.Get_ElementType() == TElementType.FlangeStiffener)
+			if (Element.Get_ElementType() == (int)TDLL_Element.eElementType.etFlangeStiffener)
 			{
 				TDLL_FlangeStiffener FlangeStiffenerElement;
 				FlangeStiffenerElement = (TDLL_FlangeStiffener)Element;

@@ -30,7 +30,7 @@ namespace Galretia.PowerConnect
             // The bolt group is created before anything else runs, so Assign, IsTheSame and the
             // save and load methods can always use it without a null check.
             BoltGroup = new TDLL_BoltGroup();
-            Set_ElementType((int)Galretia.PowerConnect.TElementType.ELE_FlexibleEndPlate);
+            Set_ElementType((int)TDLL_Element.eElementType.etFlexibleEndPlate);
 
         }
         public override void Dispose()
@@ -51,7 +51,7 @@ namespace Galretia.PowerConnect
         public override void Assign(Galretia.PowerConnect.TDLL_Element Element)
         {
             base.Assign(Element);
-            if ((int)Element.Get_ElementType() == (int)Galretia.PowerConnect.TElementType.ELE_FlexibleEndPlate)
+            if ((int)Element.Get_ElementType() == (int)TDLL_Element.eElementType.etFlexibleEndPlate)
             {
                 TDLL_FlexibleEndPlate FlexibleEndPlate = (TDLL_FlexibleEndPlate)Element;
                 UpperDistance = FlexibleEndPlate.UpperDistance;

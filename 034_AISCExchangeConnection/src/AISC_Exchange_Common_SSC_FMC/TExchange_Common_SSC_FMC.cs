@@ -56,7 +56,7 @@ namespace AISC_Exchange_Common_SSC_FMC
         for (int LoopEnd = n1, iLeg = 1; iLeg <= LoopEnd; iLeg++) {
           Distance = WebAngle.Get_BoltGroup().GetBoltRow(iLeg).GetHorizontalDistance(1);
           // X is measured back from the free edge of leg "B" of the angle section.
-          X = WebAngleSection.get_Measurements("B") - Distance;
+          X = WebAngleSection["B"] - Distance;
           var mDistance = WebAngle.Get_BoltGroup().GetBoltRow(iLeg).Get_Distance() ;
           // Y counts down from the top of the angle. Row 1 is offset from the angle length, and
           // each later row steps down by its own spacing. For example, with length 200 and
@@ -94,7 +94,7 @@ namespace AISC_Exchange_Common_SSC_FMC
             if (iCol == 2) {
               // The first beam-leg bolt is measured from the edge of leg "H". Later bolts step
               // inward by their horizontal distance.
-              X = WebAngleSection.get_Measurements("H") - Distance;
+              X = WebAngleSection["H"] - Distance;
             }
             else {
               X -= Distance;
@@ -130,14 +130,14 @@ namespace AISC_Exchange_Common_SSC_FMC
       FConnection.WebConnectingStub.Depth = PCDecl.Basic.UnitConversion.MMToInch(WebAngle.Get_Length());
       // Fy and Fu are looked up for the angle thickness "t", because the material strength depends
       // on plate thickness.
-      FConnection.WebConnectingStub.MaterialProperties.Fy= PCDecl.Basic.UnitConversion.NPermm2ToKsi(Material.Getfy(GalreTia.UBSM.General.Standards.AISC, WebAngleSection.get_Measurements("t")));
-      FConnection.WebConnectingStub.MaterialProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(Material.Getfu(GalreTia.UBSM.General.Standards.AISC, WebAngleSection.get_Measurements("t")));
+      FConnection.WebConnectingStub.MaterialProperties.Fy= PCDecl.Basic.UnitConversion.NPermm2ToKsi(Material.Getfy(GalreTia.UBSM.General.Standards.AISC, WebAngleSection["t"]));
+      FConnection.WebConnectingStub.MaterialProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(Material.Getfu(GalreTia.UBSM.General.Standards.AISC, WebAngleSection["t"]));
       FConnection.WebConnectingStub.MaterialProperties.E = PCDecl.Basic.UnitConversion.NPermm2ToKsi(Material.get_YoungModulus(GalreTia.UBSM.General.Standards.AISC));
-      FConnection.WebConnectingStub.FrontalGroup.SetGeometry(PCDecl.Basic.UnitConversion.MMToInch(WebAngleSection.get_Measurements("B")), PCDecl.Basic.UnitConversion.MMToInch(WebAngleSection.get_Measurements("t")));
+      FConnection.WebConnectingStub.FrontalGroup.SetGeometry(PCDecl.Basic.UnitConversion.MMToInch(WebAngleSection["B"]), PCDecl.Basic.UnitConversion.MMToInch(WebAngleSection["t"]));
       // The frontal force acts at the beam web centreline, which is half the web thickness from
       // the angle face, and at mid-height of the angle.
-      FConnection.WebConnectingStub.FrontalGroup.SetForcePosition(PCDecl.Basic.UnitConversion.MMToInch((double)(-0.5 * BeamSection.get_Measurements("tw"))), PCDecl.Basic.UnitConversion.MMToInch((double)(0.5 * WebAngle.Get_Length())));
-      FConnection.WebConnectingStub.LateralGroup.SetGeometry(PCDecl.Basic.UnitConversion.MMToInch(WebAngleSection.get_Measurements("H")), PCDecl.Basic.UnitConversion.MMToInch(WebAngleSection.get_Measurements("t")));
+      FConnection.WebConnectingStub.FrontalGroup.SetForcePosition(PCDecl.Basic.UnitConversion.MMToInch((double)(-0.5 * BeamSection["tw"])), PCDecl.Basic.UnitConversion.MMToInch((double)(0.5 * WebAngle.Get_Length())));
+      FConnection.WebConnectingStub.LateralGroup.SetGeometry(PCDecl.Basic.UnitConversion.MMToInch(WebAngleSection["H"]), PCDecl.Basic.UnitConversion.MMToInch(WebAngleSection["t"]));
       FConnection.WebConnectingStub.LateralGroup.SetForcePosition(0, PCDecl.Basic.UnitConversion.MMToInch((double)(0.5 * WebAngle.Get_Length())) );
       // The column's upper-left corner is placed according to its orientation. A supporting beam
       // is offset by its upper bar length. Minor-axis columns use half of section "H", and
@@ -150,19 +150,19 @@ namespace AISC_Exchange_Common_SSC_FMC
           // Max(upper length, H/2) − H/2 is never below zero. For example, with H = 300, an upper
           // length of 100 gives 0 and an upper length of 400 gives 250. The angle's top position,
           // beam flange thickness and root radius are then added on top of that.
-          FConnection.Column.SetUpperLeftCorner(PCDecl.Basic.UnitConversion.MMToInch((double)((-BeamSection.get_Measurements("tw") / 2) - ColumnSection.get_Measurements("H") / 2)), PCDecl.Basic.UnitConversion.MMToInch((double)(System.Math.Max(((Galretia.PowerConnect.TDLL_Bar)Column).Get_UpperBarLength(), BeamSection.get_Measurements("H") / 2) - BeamSection.get_Measurements("H") / 2 + (WebAngle.Get_Length() + WebAngle.Get_UpperDistance() + BeamSection.get_Measurements("tf") + BeamSection.get_Measurements("r")))));
+          FConnection.Column.SetUpperLeftCorner(PCDecl.Basic.UnitConversion.MMToInch((double)((-BeamSection["tw"] / 2) - ColumnSection["H"] / 2)), PCDecl.Basic.UnitConversion.MMToInch((double)(System.Math.Max(((Galretia.PowerConnect.TDLL_Bar)Column).Get_UpperBarLength(), BeamSection["H"] / 2) - BeamSection["H"] / 2 + (WebAngle.Get_Length() + WebAngle.Get_UpperDistance() + BeamSection["tf"] + BeamSection["r"]))));
           break;
         default:
-          FConnection.Column.SetUpperLeftCorner(PCDecl.Basic.UnitConversion.MMToInch((double)((-BeamSection.get_Measurements("tw") / 2) - ColumnSection.get_Measurements("B") / 2)), PCDecl.Basic.UnitConversion.MMToInch((double)(System.Math.Max(((Galretia.PowerConnect.TDLL_Bar)Column).Get_UpperBarLength(), BeamSection.get_Measurements("H") / 2) - BeamSection.get_Measurements("H") / 2 + (WebAngle.Get_Length() + WebAngle.Get_UpperDistance() + BeamSection.get_Measurements("tf") + BeamSection.get_Measurements("r")))));
+          FConnection.Column.SetUpperLeftCorner(PCDecl.Basic.UnitConversion.MMToInch((double)((-BeamSection["tw"] / 2) - ColumnSection["B"] / 2)), PCDecl.Basic.UnitConversion.MMToInch((double)(System.Math.Max(((Galretia.PowerConnect.TDLL_Bar)Column).Get_UpperBarLength(), BeamSection["H"] / 2) - BeamSection["H"] / 2 + (WebAngle.Get_Length() + WebAngle.Get_UpperDistance() + BeamSection["tf"] + BeamSection["r"]))));
           // UpperLength is set only for a major-axis column. The other orientations leave it as it
           // was.
-          FConnection.Column.UpperLength = PCDecl.Basic.UnitConversion.MMToInch((double)(System.Math.Max(Column.Get_UpperBarLength(), BeamSection.get_Measurements("H") / 2) - BeamSection.get_Measurements("H") / 2 + WebAngle.Get_UpperDistance() + BeamSection.get_Measurements("tf") + BeamSection.get_Measurements("r")));
+          FConnection.Column.UpperLength = PCDecl.Basic.UnitConversion.MMToInch((double)(System.Math.Max(Column.Get_UpperBarLength(), BeamSection["H"] / 2) - BeamSection["H"] / 2 + WebAngle.Get_UpperDistance() + BeamSection["tf"] + BeamSection["r"]));
           break;
       }
       // The beam's lower edge lies below the angle bottom. The offset is H minus the sum of upper
       // distance, angle length, flange thickness and root radius, so the corner's y-value is
       // negative.
-      FConnection.CopedBeam.SetLowerLeftCorner(PCDecl.Basic.UnitConversion.MMToInch((double)(((Galretia.PowerConnect.TDLL_Bar)Beam).Get_Gap())), -PCDecl.Basic.UnitConversion.MMToInch((double)((BeamSection.get_Measurements("H") - (WebAngle.Get_UpperDistance() + WebAngle.Get_Length() + BeamSection.get_Measurements("tf") + BeamSection.get_Measurements("r"))))));
+      FConnection.CopedBeam.SetLowerLeftCorner(PCDecl.Basic.UnitConversion.MMToInch((double)(((Galretia.PowerConnect.TDLL_Bar)Beam).Get_Gap())), -PCDecl.Basic.UnitConversion.MMToInch((double)((BeamSection["H"] - (WebAngle.Get_UpperDistance() + WebAngle.Get_Length() + BeamSection["tf"] + BeamSection["r"])))));
     }
     /// <summary>
     /// Fills a single tee stub. The web is bolted to the beam and the flange is bolted to the
@@ -202,7 +202,7 @@ namespace AISC_Exchange_Common_SSC_FMC
       for (int LoopEnd2 = 1, iRow = 1; iRow <= LoopEnd2; iRow++) {
         // X is the distance from the flange edge, found from the row offset relative to the flange
         // centre.
-        X = WebTeeSection.get_Measurements("B") / 2 - WebTee.FlangeBoltGroup.GetBoltRow(iRow).Origin.z;
+        X = WebTeeSection["B"] / 2 - WebTee.FlangeBoltGroup.GetBoltRow(iRow).Origin.z;
         Width = WebTee.FlangeBoltGroup.GetBoltRow(iRow).GetBolt(1).Get_BoltDiameter();
         Height = WebTee.FlangeBoltGroup.GetBoltRow(iRow).GetBolt(1).Get_HoleDiameter();
         Fut = PCDecl.Basic.UnitConversion.NPermm2ToKsi(WebTee.FlangeBoltGroup.GetBoltRow(iRow).GetBolt(1).Get_Fnv());
@@ -212,7 +212,7 @@ namespace AISC_Exchange_Common_SSC_FMC
           BoltGroup.AddBolt(PCDecl.Basic.UnitConversion.MMToInch((double)X), PCDecl.Basic.UnitConversion.MMToInch((double)Y), Fut, Fnv, (double)(0.34), PCDecl.Basic.UnitConversion.MMToInch((double)Width), PCDecl.Basic.UnitConversion.MMToInch((double)Height), 0, 0, 0);
           // Each flange bolt is mirrored to B − X, so every coordinate adds a symmetric pair of
           // bolts across the tee flange.
-          BoltGroup.AddBolt(PCDecl.Basic.UnitConversion.MMToInch((double)(WebTeeSection.get_Measurements("B") - X)), PCDecl.Basic.UnitConversion.MMToInch((double)Y), Fut, Fnv, (double)(0.34), PCDecl.Basic.UnitConversion.MMToInch((double)Width), PCDecl.Basic.UnitConversion.MMToInch((double)Height), 0, 0, 0);
+          BoltGroup.AddBolt(PCDecl.Basic.UnitConversion.MMToInch((double)(WebTeeSection["B"] - X)), PCDecl.Basic.UnitConversion.MMToInch((double)Y), Fut, Fnv, (double)(0.34), PCDecl.Basic.UnitConversion.MMToInch((double)Width), PCDecl.Basic.UnitConversion.MMToInch((double)Height), 0, 0, 0);
         }
       }
       Material = GetMaterial(WebTee.MaterialID);
@@ -221,55 +221,55 @@ namespace AISC_Exchange_Common_SSC_FMC
       FConnection.WebConnectingStub.Depth = PCDecl.Basic.UnitConversion.MMToInch(WebTee.Length);
       // The tee strengths are looked up for the web thickness "tw", and the same values are used
       // for the flange group.
-      FConnection.WebConnectingStub.MaterialProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(Material.Getfy(GalreTia.UBSM.General.Standards.AISC, WebTeeSection.get_Measurements("tw")));
-      FConnection.WebConnectingStub.MaterialProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(Material.Getfu(GalreTia.UBSM.General.Standards.AISC, WebTeeSection.get_Measurements("tw")));
+      FConnection.WebConnectingStub.MaterialProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(Material.Getfy(GalreTia.UBSM.General.Standards.AISC, WebTeeSection["tw"]));
+      FConnection.WebConnectingStub.MaterialProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(Material.Getfu(GalreTia.UBSM.General.Standards.AISC, WebTeeSection["tw"]));
       FConnection.WebConnectingStub.MaterialProperties.E = PCDecl.Basic.UnitConversion.NPermm2ToKsi(Material.get_YoungModulus(GalreTia.UBSM.General.Standards.AISC));
-      FConnection.WebConnectingStub.FrontalGroup.SetGeometry(PCDecl.Basic.UnitConversion.MMToInch(WebTeeSection.get_Measurements("B")), PCDecl.Basic.UnitConversion.MMToInch(WebTeeSection.get_Measurements("tf")));
+      FConnection.WebConnectingStub.FrontalGroup.SetGeometry(PCDecl.Basic.UnitConversion.MMToInch(WebTeeSection["B"]), PCDecl.Basic.UnitConversion.MMToInch(WebTeeSection["tf"]));
       // The frontal force sits at half of (B + tw) and at mid-length of the tee.
-      FConnection.WebConnectingStub.FrontalGroup.SetForcePosition(PCDecl.Basic.UnitConversion.MMToInch((double)(0.5 * (WebTeeSection.get_Measurements("B") + WebTeeSection.get_Measurements("tw")))), PCDecl.Basic.UnitConversion.MMToInch((double)(0.5 * WebTee.Length)));
-      FConnection.WebConnectingStub.LateralGroup.SetGeometry(PCDecl.Basic.UnitConversion.MMToInch((double)(WebTee.Depth)), PCDecl.Basic.UnitConversion.MMToInch(WebTeeSection.get_Measurements("tw")));
+      FConnection.WebConnectingStub.FrontalGroup.SetForcePosition(PCDecl.Basic.UnitConversion.MMToInch((double)(0.5 * (WebTeeSection["B"] + WebTeeSection["tw"]))), PCDecl.Basic.UnitConversion.MMToInch((double)(0.5 * WebTee.Length)));
+      FConnection.WebConnectingStub.LateralGroup.SetGeometry(PCDecl.Basic.UnitConversion.MMToInch((double)(WebTee.Depth)), PCDecl.Basic.UnitConversion.MMToInch(WebTeeSection["tw"]));
       FConnection.WebConnectingStub.LateralGroup.SetForcePosition(0, PCDecl.Basic.UnitConversion.MMToInch((double)(0.5 * WebTee.Length)));
       switch (FConnection.Column.Orientation) {
         case Enumerators.EColumnOrientation.soBeam:
           FConnection.Column.SetUpperLeftCorner(PCDecl.Basic.UnitConversion.MMToInch((double)(-Column.Get_UpperBarLength())), PCDecl.Basic.UnitConversion.MMToInch((double)(WebTee.Length + WebTee.DistanceToUpperFlange)));
           break;
         case Enumerators.EColumnOrientation.soMinor:
-          FConnection.Column.SetUpperLeftCorner(PCDecl.Basic.UnitConversion.MMToInch((double)((-BeamSection.get_Measurements("tw") / 2) - ColumnSection.get_Measurements("H") / 2)), PCDecl.Basic.UnitConversion.MMToInch((double)(System.Math.Max(Column.Get_UpperBarLength(), BeamSection.get_Measurements("H") / 2) - BeamSection.get_Measurements("H") / 2 + (WebTee.Length + WebTee.DistanceToUpperFlange))));
+          FConnection.Column.SetUpperLeftCorner(PCDecl.Basic.UnitConversion.MMToInch((double)((-BeamSection["tw"] / 2) - ColumnSection["H"] / 2)), PCDecl.Basic.UnitConversion.MMToInch((double)(System.Math.Max(Column.Get_UpperBarLength(), BeamSection["H"] / 2) - BeamSection["H"] / 2 + (WebTee.Length + WebTee.DistanceToUpperFlange))));
           break;
         default:
-          FConnection.Column.SetUpperLeftCorner(PCDecl.Basic.UnitConversion.MMToInch((double)((-BeamSection.get_Measurements("tw") / 2) - ColumnSection.get_Measurements("B") / 2)), PCDecl.Basic.UnitConversion.MMToInch((double)(System.Math.Max(Column.Get_UpperBarLength(), BeamSection.get_Measurements("H") / 2) - BeamSection.get_Measurements("H") / 2 + (WebTee.Length + WebTee.DistanceToUpperFlange))));
+          FConnection.Column.SetUpperLeftCorner(PCDecl.Basic.UnitConversion.MMToInch((double)((-BeamSection["tw"] / 2) - ColumnSection["B"] / 2)), PCDecl.Basic.UnitConversion.MMToInch((double)(System.Math.Max(Column.Get_UpperBarLength(), BeamSection["H"] / 2) - BeamSection["H"] / 2 + (WebTee.Length + WebTee.DistanceToUpperFlange))));
           // This has the same clamp as for the angle, but without flange thickness and root
           // radius, because DistanceToUpperFlange is used directly.
-          FConnection.Column.UpperLength = PCDecl.Basic.UnitConversion.MMToInch((double)(System.Math.Max(Column.Get_UpperBarLength(), BeamSection.get_Measurements("H") / 2) - BeamSection.get_Measurements("H") / 2 + WebTee.DistanceToUpperFlange));
+          FConnection.Column.UpperLength = PCDecl.Basic.UnitConversion.MMToInch((double)(System.Math.Max(Column.Get_UpperBarLength(), BeamSection["H"] / 2) - BeamSection["H"] / 2 + WebTee.DistanceToUpperFlange));
           break;
       }
       // The coped beam's lower-left corner sits at the beam gap horizontally. Vertically it sits H
       // below the tee bottom, measured from the top.
-      FConnection.CopedBeam.SetLowerLeftCorner(PCDecl.Basic.UnitConversion.MMToInch((double)(Beam.Get_Gap())), PCDecl.Basic.UnitConversion.MMToInch((double)((-BeamSection.get_Measurements("H") + (WebTee.DistanceToUpperFlange + WebTee.Length)))));
+      FConnection.CopedBeam.SetLowerLeftCorner(PCDecl.Basic.UnitConversion.MMToInch((double)(Beam.Get_Gap())), PCDecl.Basic.UnitConversion.MMToInch((double)((-BeamSection["H"] + (WebTee.DistanceToUpperFlange + WebTee.Length)))));
     }
     protected internal void ExtractCopedBeam(Galretia.PowerConnect.TDLL_Bar Beam) {
       Galretia.TMaterial Material = GetMaterial(Beam.MaterialID);
       var BeamSection = GetParametricSection(Beam.SectionID);
       // Web and flange strengths are looked up separately by their own thicknesses, since they may
       // differ for the same material.
-      FConnection.CopedBeam.Section.WebProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(Material.Getfy(GalreTia.UBSM.General.Standards.AISC, BeamSection.get_Measurements("tw")));
-      FConnection.CopedBeam.Section.WebProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(Material.Getfu(GalreTia.UBSM.General.Standards.AISC, BeamSection.get_Measurements("tw")));
-      FConnection.CopedBeam.Section.FlangeProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(Material.Getfy(GalreTia.UBSM.General.Standards.AISC, BeamSection.get_Measurements("tf")));
-      FConnection.CopedBeam.Section.FlangeProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(Material.Getfu(GalreTia.UBSM.General.Standards.AISC, BeamSection.get_Measurements("tf")));
+      FConnection.CopedBeam.Section.WebProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(Material.Getfy(GalreTia.UBSM.General.Standards.AISC, BeamSection["tw"]));
+      FConnection.CopedBeam.Section.WebProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(Material.Getfu(GalreTia.UBSM.General.Standards.AISC, BeamSection["tw"]));
+      FConnection.CopedBeam.Section.FlangeProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(Material.Getfy(GalreTia.UBSM.General.Standards.AISC, BeamSection["tf"]));
+      FConnection.CopedBeam.Section.FlangeProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(Material.Getfu(GalreTia.UBSM.General.Standards.AISC, BeamSection["tf"]));
       // Cope lengths and heights are converted even when a cope is disabled. The With… flags
       // decide whether they apply.
       FConnection.CopedBeam.Section.SetCopedFlanges(Beam.Get_WithUpperCope(), PCDecl.Basic.UnitConversion.MMToInch(Beam.Get_LengthUpperCope()), PCDecl.Basic.UnitConversion.MMToInch(Beam.Get_HeightUpperCope()), Beam.Get_WithLowerCope(), PCDecl.Basic.UnitConversion.MMToInch(Beam.Get_LengthLowerCope()), PCDecl.Basic.UnitConversion.MMToInch(Beam.Get_HeightLowerCope()));
-      FConnection.CopedBeam.Section.SetGeometry(PCDecl.Basic.UnitConversion.MMToInch(BeamSection.get_Measurements("B")), PCDecl.Basic.UnitConversion.MMToInch(BeamSection.get_Measurements("H")), PCDecl.Basic.UnitConversion.MMToInch(BeamSection.get_Measurements("tw")), PCDecl.Basic.UnitConversion.MMToInch(BeamSection.get_Measurements("tf")), PCDecl.Basic.UnitConversion.MMToInch(BeamSection.get_Measurements("r")));
+      FConnection.CopedBeam.Section.SetGeometry(PCDecl.Basic.UnitConversion.MMToInch(BeamSection["B"]), PCDecl.Basic.UnitConversion.MMToInch(BeamSection["H"]), PCDecl.Basic.UnitConversion.MMToInch(BeamSection["tw"]), PCDecl.Basic.UnitConversion.MMToInch(BeamSection["tf"]), PCDecl.Basic.UnitConversion.MMToInch(BeamSection["r"]));
     }
     protected internal void ExtractColumn(Galretia.PowerConnect.TDLL_Bar Column) {
       var ColumnSection = GetParametricSection(Column.SectionID);
-      FConnection.Column.Section.SetGeometry(PCDecl.Basic.UnitConversion.MMToInch(ColumnSection.get_Measurements("B")), PCDecl.Basic.UnitConversion.MMToInch(ColumnSection.get_Measurements("H")), PCDecl.Basic.UnitConversion.MMToInch(ColumnSection.get_Measurements("tw")), PCDecl.Basic.UnitConversion.MMToInch(ColumnSection.get_Measurements("tf")), PCDecl.Basic.UnitConversion.MMToInch(ColumnSection.get_Measurements("r")));
+      FConnection.Column.Section.SetGeometry(PCDecl.Basic.UnitConversion.MMToInch(ColumnSection["B"]), PCDecl.Basic.UnitConversion.MMToInch(ColumnSection["H"]), PCDecl.Basic.UnitConversion.MMToInch(ColumnSection["tw"]), PCDecl.Basic.UnitConversion.MMToInch(ColumnSection["tf"]), PCDecl.Basic.UnitConversion.MMToInch(ColumnSection["r"]));
       Galretia.TMaterial Material = GetMaterial(Column.MaterialID);
-      FConnection.Column.Section.WebProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(Material.Getfy(GalreTia.UBSM.General.Standards.AISC, ColumnSection.get_Measurements("tw")));
-      FConnection.Column.Section.WebProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(Material.Getfu(GalreTia.UBSM.General.Standards.AISC, ColumnSection.get_Measurements("tw")));
+      FConnection.Column.Section.WebProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(Material.Getfy(GalreTia.UBSM.General.Standards.AISC, ColumnSection["tw"]));
+      FConnection.Column.Section.WebProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(Material.Getfu(GalreTia.UBSM.General.Standards.AISC, ColumnSection["tw"]));
       FConnection.Column.Section.WebProperties.E = PCDecl.Basic.UnitConversion.NPermm2ToKsi(Material.get_YoungModulus(GalreTia.UBSM.General.Standards.AISC));
-      FConnection.Column.Section.FlangeProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(Material.Getfy(GalreTia.UBSM.General.Standards.AISC, ColumnSection.get_Measurements("tf")));
-      FConnection.Column.Section.FlangeProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(Material.Getfu(GalreTia.UBSM.General.Standards.AISC, ColumnSection.get_Measurements("tf")));
+      FConnection.Column.Section.FlangeProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(Material.Getfy(GalreTia.UBSM.General.Standards.AISC, ColumnSection["tf"]));
+      FConnection.Column.Section.FlangeProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(Material.Getfu(GalreTia.UBSM.General.Standards.AISC, ColumnSection["tf"]));
       // The bar-type check comes first, so a supporting beam is treated as soBeam even when its
       // weak-axis flag is set.
       if (Column.Get_BarType() == Galretia.PowerConnect.eBarType.btBeam) {

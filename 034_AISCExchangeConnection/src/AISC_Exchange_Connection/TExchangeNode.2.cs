@@ -18,7 +18,7 @@ using PowerConnectLibrary;
 namespace AISC_Exchange_Connection
 {
 	[Borland.Delphi.TUnitNameAttribute("AISC_Exchange_Connection")]
-	public class TExchangeNode
+	public partial class TExchangeNode
 	{
 		[ComVisible(false)]
 		[CLSCompliant(false)]

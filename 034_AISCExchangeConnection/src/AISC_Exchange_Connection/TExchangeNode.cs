@@ -13,7 +13,7 @@ using AISC_Exchange_SSC_WebEndPlate.Units;
 
 namespace AISC_Exchange_Connection {
 
-public class TExchangeNode
+public partial class TExchangeNode
 {
     /// <summary>
     /// Scans every bar's connected elements and stops at the first recognized kind, so bar order
@@ -97,10 +97,10 @@ public class TExchangeNode
                         switch (ExcNode.GetConnection(i).Get_ConnectionType())
                         {
                             case 100:
-                                result = Math.Max(result, FRM_Conn.Calculate(ExcNode.GetConnection(i), Method));
+                                result = System.Math.Max(result, FRM_Conn.Calculate(ExcNode.GetConnection(i), Method));
                                 break;
                             case 200:
-                                result = Math.Max(result, FMW_Conn.Calculate(ExcNode.GetConnection(i), Method));
+                                result = System.Math.Max(result, FMW_Conn.Calculate(ExcNode.GetConnection(i), Method));
                                 break;
                         }
                     }
@@ -109,10 +109,10 @@ public class TExchangeNode
                         switch (ExcNode.GetConnection(i).Get_ConnectionType())
                         {
                             case 300:
-                                result = Math.Max(result, FMC_Conn.Calculate(ExcNode.GetConnection(i), Method));
+                                result = System.Math.Max(result, FMC_Conn.Calculate(ExcNode.GetConnection(i), Method));
                                 break;
                             case 500:
-                                result = Math.Max(result, BSP_Conn.Calculate(ExcNode.GetConnection(i), Method));
+                                result = System.Math.Max(result, BSP_Conn.Calculate(ExcNode.GetConnection(i), Method));
                                 break;
                         }
                     }
@@ -124,13 +124,13 @@ public class TExchangeNode
                         switch (GetConnectionType(ExcNode.GetConnection(i)))
                         {
                             case Enumerators.EConnectionType.FlexibleEndPlate:
-                                result = Math.Max(result, SCS3_Conn.Calculate(ExcNode.GetConnection(i), Method));
+                                result = System.Math.Max(result, SCS3_Conn.Calculate(ExcNode.GetConnection(i), Method));
                                 break;
                             case Enumerators.EConnectionType.FinPlate:
-                                result = Math.Max(result, SCS2_Conn.Calculate(ExcNode.GetConnection(i), Method));
+                                result = System.Math.Max(result, SCS2_Conn.Calculate(ExcNode.GetConnection(i), Method));
                                 break;
                             default:
-                                result = Math.Max(result, SCS_Conn.Calculate(ExcNode.GetConnection(i), Method));
+                                result = System.Math.Max(result, SCS_Conn.Calculate(ExcNode.GetConnection(i), Method));
                                 break;
                         }
                     }

@@ -98,8 +98,8 @@ namespace AISC_Exchange_FMC
 			TMaterial material = GetMaterial(((TDLL_Element)ConnectingAngle).MaterialID);
 			GalreTia.TParametricSection section = GetParametricSection(ConnectingAngle.SectionID);
 			FlangeConnectingStub.StubType = EStubType.FM_ConnectingAngle;
-			((TStubFace)FlangeConnectingStub.FrontalFace).SetUpGeometry(ToInch(ConnectingAngle.Get_Length()), ToInch(section.get_Measurements("B")), ToInch(section.get_Measurements("t")));
-			((TStubFace)FlangeConnectingStub.AdjacentFace).SetUpGeometry(ToInch(ConnectingAngle.Get_Length()), ToInch(section.get_Measurements("H")), ToInch(section.get_Measurements("t")));
+			((TStubFace)FlangeConnectingStub.FrontalFace).SetUpGeometry(ToInch(ConnectingAngle.Get_Length()), ToInch(section["B"]), ToInch(section["t"]));
+			((TStubFace)FlangeConnectingStub.AdjacentFace).SetUpGeometry(ToInch(ConnectingAngle.Get_Length()), ToInch(section["H"]), ToInch(section["t"]));
 			((TSteelElement)FlangeConnectingStub).MaterialProperties.Fy = ToKsi(material.Getfy(Standards.ANSI2005, ((TSteelElement)FlangeConnectingStub.FrontalFace).get_Dimension(EDimensions.eThickness)));
 			((TSteelElement)FlangeConnectingStub).MaterialProperties.Fu = ToKsi(material.Getfu(Standards.ANSI2005, ((TSteelElement)FlangeConnectingStub.FrontalFace).get_Dimension(EDimensions.eThickness)));
 			// Exactly two rows are read, one per leg; each row is reduced to two bolts whose
@@ -124,7 +124,7 @@ namespace AISC_Exchange_FMC
 				double firstPosition = Finite(0.5 * ConnectingAngle.Get_Length() - 0.5 * gauge);
 				// The bolt line is measured from the heel, i.e. leg width minus edge distance,
 				// using the leg that the current row lies in.
-				double legOffset = Finite(section.get_Measurements(legKey) - edgeDistance);
+				double legOffset = Finite(section[legKey] - edgeDistance);
 				face.BoltGroup.AddBolt(ToInch(firstPosition), ToInch(legOffset), shearStrength, tensileStrength, 0.34, ToInch(boltDiameter), ToInch(holeDiameter), headHeight, nutHeight, 0.0);
 				double secondPosition = Finite(0.5 * ConnectingAngle.Get_Length() + 0.5 * gauge);
 				face.BoltGroup.AddBolt(ToInch(secondPosition), ToInch(legOffset), shearStrength, tensileStrength, 0.34, ToInch(boltDiameter), ToInch(holeDiameter), headHeight, nutHeight, 0.0);
@@ -136,8 +136,8 @@ namespace AISC_Exchange_FMC
 			TMaterial material = GetMaterial(((TDLL_Element)ConnectingTee).MaterialID);
 			GalreTia.TParametricSection section = GetParametricSection(ConnectingTee.SectionID);
 			FlangeConnectingStub.StubType = EStubType.FM_ConnectingTee;
-			((TStubFace)FlangeConnectingStub.FrontalFace).SetUpGeometry(ToInch(ConnectingTee.Length), ToInch(Finite(0.5 * (section.get_Measurements("B") + section.get_Measurements("tw")))), ToInch(section.get_Measurements("tf")));
-			((TStubFace)FlangeConnectingStub.AdjacentFace).SetUpGeometry(ToInch(ConnectingTee.Length), ToInch(ConnectingTee.Depth), ToInch(section.get_Measurements("tw")));
+			((TStubFace)FlangeConnectingStub.FrontalFace).SetUpGeometry(ToInch(ConnectingTee.Length), ToInch(Finite(0.5 * (section["B"] + section["tw"]))), ToInch(section["tf"]));
+			((TStubFace)FlangeConnectingStub.AdjacentFace).SetUpGeometry(ToInch(ConnectingTee.Length), ToInch(ConnectingTee.Depth), ToInch(section["tw"]));
 			((TSteelElement)FlangeConnectingStub).MaterialProperties.Fy = ToKsi(material.Getfy(Standards.ANSI2005, ((TSteelElement)FlangeConnectingStub.FrontalFace).get_Dimension(EDimensions.eThickness)));
 			((TSteelElement)FlangeConnectingStub).MaterialProperties.Fu = ToKsi(material.Getfu(Standards.ANSI2005, ((TSteelElement)FlangeConnectingStub.FrontalFace).get_Dimension(EDimensions.eThickness)));
 
@@ -164,7 +164,7 @@ namespace AISC_Exchange_FMC
 			doublexyz flangeOrigin = ConnectingTee.FlangeBoltGroup.GetBoltRow(1).Origin;
 			// The flange bolt line offset is measured from the tee web centre, so half the web
 			// thickness is added to the row origin's z.
-			double flangeOffset = Finite(flangeOrigin.z + 0.5 * section.get_Measurements("tw"));
+			double flangeOffset = Finite(flangeOrigin.z + 0.5 * section["tw"]);
 			double flangeBoltDiameter = ConnectingTee.FlangeBoltGroup.GetBoltRow(1).GetBolt(1).Get_BoltDiameter();
 			double flangeHoleDiameter = ConnectingTee.FlangeBoltGroup.GetBoltRow(1).GetBolt(1).Get_HoleDiameter();
 			double flangeHeadHeight = ToInch(ConnectingTee.FlangeBoltGroup.GetBoltRow(1).GetBolt(1).Get_HeadHeight());

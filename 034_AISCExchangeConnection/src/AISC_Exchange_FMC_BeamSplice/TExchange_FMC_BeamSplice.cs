@@ -178,18 +178,18 @@ public class TExchange_FMC_BeamSplice
     TParametricSection parametric_section;
     parametric_section = GetParametricSection(data_beam.SectionID);
     BeamSpliceConnection.Beam.Section.SetGeometry( 
-      UnitConversion.MMToInch((double)parametric_section.get_Measurements("B")),
-      UnitConversion.MMToInch((double)parametric_section.get_Measurements("H")),
-      UnitConversion.MMToInch((double)parametric_section.get_Measurements("tw")),
-      UnitConversion.MMToInch((double)parametric_section.get_Measurements("tf")),
-      UnitConversion.MMToInch((double)parametric_section.get_Measurements("r")));
+      UnitConversion.MMToInch((double)parametric_section["B"]),
+      UnitConversion.MMToInch((double)parametric_section["H"]),
+      UnitConversion.MMToInch((double)parametric_section["tw"]),
+      UnitConversion.MMToInch((double)parametric_section["tf"]),
+      UnitConversion.MMToInch((double)parametric_section["r"]));
     material = GetMaterial(data_beam.MaterialID);
     // The web and flanges get separate strengths because the lookup depends on the thickness
     // passed, tw or tf.
-    BeamSpliceConnection.Beam.Section.WebProperties.Fy = UnitConversion.NPermm2ToKsi(material.Getfy(GalreTia.UBSM.General.Standards.AISC335_10_HSS, parametric_section.get_Measurements("tw")));
-    BeamSpliceConnection.Beam.Section.WebProperties.Fu = UnitConversion.NPermm2ToKsi(material.Getfu(GalreTia.UBSM.General.Standards.AISC335_10_HSS, parametric_section.get_Measurements("tw")));
-    BeamSpliceConnection.Beam.Section.FlangeProperties.Fy = UnitConversion.NPermm2ToKsi(material.Getfy(GalreTia.UBSM.General.Standards.AISC335_10_HSS, parametric_section.get_Measurements("tf")));
-    BeamSpliceConnection.Beam.Section.FlangeProperties.Fu = UnitConversion.NPermm2ToKsi(material.Getfu(GalreTia.UBSM.General.Standards.AISC335_10_HSS, parametric_section.get_Measurements("tf")));
+    BeamSpliceConnection.Beam.Section.WebProperties.Fy = UnitConversion.NPermm2ToKsi(material.Getfy(GalreTia.UBSM.General.Standards.AISC335_10_HSS, parametric_section["tw"]));
+    BeamSpliceConnection.Beam.Section.WebProperties.Fu = UnitConversion.NPermm2ToKsi(material.Getfu(GalreTia.UBSM.General.Standards.AISC335_10_HSS, parametric_section["tw"]));
+    BeamSpliceConnection.Beam.Section.FlangeProperties.Fy = UnitConversion.NPermm2ToKsi(material.Getfy(GalreTia.UBSM.General.Standards.AISC335_10_HSS, parametric_section["tf"]));
+    BeamSpliceConnection.Beam.Section.FlangeProperties.Fu = UnitConversion.NPermm2ToKsi(material.Getfu(GalreTia.UBSM.General.Standards.AISC335_10_HSS, parametric_section["tf"]));
     // And the fillets
     BeamSpliceConnection.UpperFlangeWelds.ElectrodeStrength = data_beam.GetWelds().GetElectrodeStrength(1);
     BeamSpliceConnection.UpperFlangeWelds.EffectiveThroat = UnitConversion.MMToInch(data_beam.GetWelds().GetThroat(1));
@@ -234,7 +234,7 @@ public class TExchange_FMC_BeamSplice
 
         // Axial and shear forces are rotated by the bar angle less a quarter turn into the splice
         // axes. When Angle2 is π/2 the angle is 0, giving Nh = N and Ne = V.
-        angle = data_bar.Get_Angle2() - Math.PI / 2;
+        angle = data_bar.Get_Angle2() - System.Math.PI / 2;
         Nh = N * MathTools.CalcCos(angle) - V * MathTools.CalcSin(angle);
         Ne = V * MathTools.CalcCos(angle) + N * MathTools.CalcSin(angle);
         M = UnitConversion.KNmToKipIn(data_bar.GetM(i, false));
@@ -249,7 +249,7 @@ public class TExchange_FMC_BeamSplice
         }
 
         // The reported value is the worst usage ratio over all combinations.
-        result = Math.Max(result, BeamSpliceConnection.MostCriticalCheck.UsageRatio());
+        result = System.Math.Max(result, BeamSpliceConnection.MostCriticalCheck.UsageRatio());
       }
     }
     return result;

@@ -38,7 +38,7 @@ namespace AISC_Exchange_FRM_EndPlate {
             // For a haunch at position 1 the beam angle is mirrored, so the same triangle formulas
             // serve both the upper and the lower haunch.
             if ( Haunch.Get_Position() == 1 )
-                RealAngle = Math.PI - Beam.Get_Angle2();
+                RealAngle = System.Math.PI - Beam.Get_Angle2();
             else
                 RealAngle = Beam.Get_Angle2();
             HaunchHeight = Haunch.Get_height();
@@ -46,48 +46,48 @@ namespace AISC_Exchange_FRM_EndPlate {
             // Law of cosines on the haunch triangle, with height and length as two sides and
             // RealAngle between them. This gives the sloped side, and the law of sines on the next
             // line gives the angle opposite the height.
-            diagonal = Math.Sqrt(HaunchHeight * HaunchHeight + HaunchLength * HaunchLength - 2 * HaunchHeight * HaunchLength * Galretia.Units.MathTools.CalcCos(RealAngle));
+            diagonal = System.Math.Sqrt(HaunchHeight * HaunchHeight + HaunchLength * HaunchLength - 2 * HaunchHeight * HaunchLength * Galretia.Units.MathTools.CalcCos(RealAngle));
             HaunchAngle = Galretia.Units.MathTools.asin(Galretia.Units.MathTools.CalcSin(RealAngle) * HaunchHeight / diagonal);
             // Third angle of the triangle. The next line turns it into the flange's inclination
             // from the vertical, measured against pi/2.
-            Calpha = Math.PI - RealAngle - HaunchAngle;
-            Calpha = Math.PI / 2f - Calpha;
+            Calpha = System.Math.PI - RealAngle - HaunchAngle;
+            Calpha = System.Math.PI / 2f - Calpha;
             // Geometry with only the cut at the end of the length applied. Cibeta is the flange
             // angle used when only that cut counts.
-            HaunchHeight = Haunch.Get_height() + Haunch.Get_CutDistanceAtTheEndOfLength() * Galretia.Units.MathTools.CalcTan(RealAngle - Math.PI / 2f) - Haunch.Get_ThicknessPlateOnCutAtTheEndOfHeight();
-            HaunchLength = Haunch.Get_length() - Haunch.Get_CutDistanceAtTheEndOfLength() / Galretia.Units.MathTools.CalcCos(RealAngle - Math.PI / 2f);
-            diagonal = Math.Sqrt(HaunchHeight * HaunchHeight + HaunchLength * HaunchLength - 2 * HaunchHeight * HaunchLength * Galretia.Units.MathTools.CalcCos(RealAngle));
+            HaunchHeight = Haunch.Get_height() + Haunch.Get_CutDistanceAtTheEndOfLength() * Galretia.Units.MathTools.CalcTan(RealAngle - System.Math.PI / 2f) - Haunch.Get_ThicknessPlateOnCutAtTheEndOfHeight();
+            HaunchLength = Haunch.Get_length() - Haunch.Get_CutDistanceAtTheEndOfLength() / Galretia.Units.MathTools.CalcCos(RealAngle - System.Math.PI / 2f);
+            diagonal = System.Math.Sqrt(HaunchHeight * HaunchHeight + HaunchLength * HaunchLength - 2 * HaunchHeight * HaunchLength * Galretia.Units.MathTools.CalcCos(RealAngle));
             HaunchAngle = Galretia.Units.MathTools.asin(Galretia.Units.MathTools.CalcSin(RealAngle) * HaunchHeight / diagonal);
-            Cibeta = Math.PI - RealAngle - HaunchAngle;
-            Cibeta = Math.PI / 2f - Cibeta;
+            Cibeta = System.Math.PI - RealAngle - HaunchAngle;
+            Cibeta = System.Math.PI / 2f - Cibeta;
             // Geometry with only the cut at the end of the height applied. Ciibeta belongs to this
             // case.
             HaunchHeight = Haunch.Get_height() - Haunch.Get_CutDistanceAtTheEndOfHeight();
-            HaunchLength = Haunch.Get_length() - Haunch.Get_ThicknessPlateOnCutAtTheEndOfLength() / Galretia.Units.MathTools.CalcCos(RealAngle - Math.PI / 2f);
-            diagonal = Math.Sqrt(HaunchHeight * HaunchHeight + HaunchLength * HaunchLength - 2 * HaunchHeight * HaunchLength * Galretia.Units.MathTools.CalcCos(RealAngle));
+            HaunchLength = Haunch.Get_length() - Haunch.Get_ThicknessPlateOnCutAtTheEndOfLength() / Galretia.Units.MathTools.CalcCos(RealAngle - System.Math.PI / 2f);
+            diagonal = System.Math.Sqrt(HaunchHeight * HaunchHeight + HaunchLength * HaunchLength - 2 * HaunchHeight * HaunchLength * Galretia.Units.MathTools.CalcCos(RealAngle));
             HaunchAngle = Galretia.Units.MathTools.asin(Galretia.Units.MathTools.CalcSin(RealAngle) * HaunchHeight / diagonal);
-            Ciibeta = Math.PI - RealAngle - HaunchAngle;
-            Ciibeta = Math.PI / 2f - Ciibeta;
+            Ciibeta = System.Math.PI - RealAngle - HaunchAngle;
+            Ciibeta = System.Math.PI / 2f - Ciibeta;
             // Geometry with both cuts applied. Cgbeta belongs to this case.
-            HaunchHeight = Haunch.Get_height() + Haunch.Get_CutDistanceAtTheEndOfLength() * Galretia.Units.MathTools.CalcTan(RealAngle - Math.PI / 2f) - Haunch.Get_ThicknessPlateOnCutAtTheEndOfHeight() - Haunch.Get_CutDistanceAtTheEndOfHeight();
-            HaunchLength = Haunch.Get_length() - (Haunch.Get_CutDistanceAtTheEndOfLength() + Haunch.Get_ThicknessPlateOnCutAtTheEndOfLength()) / Galretia.Units.MathTools.CalcCos(RealAngle - Math.PI / 2f);
-            diagonal = Math.Sqrt(HaunchHeight * HaunchHeight + HaunchLength * HaunchLength - 2 * HaunchHeight * HaunchLength * Galretia.Units.MathTools.CalcCos(RealAngle));
+            HaunchHeight = Haunch.Get_height() + Haunch.Get_CutDistanceAtTheEndOfLength() * Galretia.Units.MathTools.CalcTan(RealAngle - System.Math.PI / 2f) - Haunch.Get_ThicknessPlateOnCutAtTheEndOfHeight() - Haunch.Get_CutDistanceAtTheEndOfHeight();
+            HaunchLength = Haunch.Get_length() - (Haunch.Get_CutDistanceAtTheEndOfLength() + Haunch.Get_ThicknessPlateOnCutAtTheEndOfLength()) / Galretia.Units.MathTools.CalcCos(RealAngle - System.Math.PI / 2f);
+            diagonal = System.Math.Sqrt(HaunchHeight * HaunchHeight + HaunchLength * HaunchLength - 2 * HaunchHeight * HaunchLength * Galretia.Units.MathTools.CalcCos(RealAngle));
             HaunchAngle = Galretia.Units.MathTools.asin(Galretia.Units.MathTools.CalcSin(RealAngle) * HaunchHeight / diagonal);
-            Cgbeta = Math.PI - RealAngle - HaunchAngle;
-            Cgbeta = Math.PI / 2f - Cgbeta;
+            Cgbeta = System.Math.PI - RealAngle - HaunchAngle;
+            Cgbeta = System.Math.PI / 2f - Cgbeta;
             CutAtLength = false;
             CutAtHeight = false;
             // A cut only counts when it is longer than the flange thickness projected onto that
             // edge. Both cuts must qualify, and Cgbeta must be positive, before the combined
             // geometry is used.
-            if ( Haunch.Get_CutDistanceAtTheEndOfHeight() > Math.Abs(HaunchSection.get_Measurements("tf") / Galretia.Units.MathTools.CalcCos(Cgbeta)) && Haunch.Get_CutDistanceAtTheEndOfHeight() > 0 && Haunch.Get_CutDistanceAtTheEndOfLength() > Math.Abs(HaunchSection.get_Measurements("tf") / Galretia.Units.MathTools.CalcSin(Cgbeta)) && Haunch.Get_CutDistanceAtTheEndOfLength() > 0 && Cgbeta > 0 ) {
+            if ( Haunch.Get_CutDistanceAtTheEndOfHeight() > System.Math.Abs(HaunchSection["tf"] / Galretia.Units.MathTools.CalcCos(Cgbeta)) && Haunch.Get_CutDistanceAtTheEndOfHeight() > 0 && Haunch.Get_CutDistanceAtTheEndOfLength() > System.Math.Abs(HaunchSection["tf"] / Galretia.Units.MathTools.CalcSin(Cgbeta)) && Haunch.Get_CutDistanceAtTheEndOfLength() > 0 && Cgbeta > 0 ) {
                 CutAtLength = true;
                 CutAtHeight = true;
             }
-            else if ( (Haunch.Get_CutDistanceAtTheEndOfHeight() > Math.Abs(HaunchSection.get_Measurements("tf") / Galretia.Units.MathTools.CalcCos(Ciibeta))) && Haunch.Get_CutDistanceAtTheEndOfHeight() > 0) {
+            else if ( (Haunch.Get_CutDistanceAtTheEndOfHeight() > System.Math.Abs(HaunchSection["tf"] / Galretia.Units.MathTools.CalcCos(Ciibeta))) && Haunch.Get_CutDistanceAtTheEndOfHeight() > 0) {
                 CutAtHeight = true;
             }
-            else if ( (Haunch.Get_CutDistanceAtTheEndOfLength() > Math.Abs(HaunchSection.get_Measurements("tf") / Galretia.Units.MathTools.CalcSin(Cibeta))) && Haunch.Get_CutDistanceAtTheEndOfLength() > 0 && Cibeta > 0) {
+            else if ( (Haunch.Get_CutDistanceAtTheEndOfLength() > System.Math.Abs(HaunchSection["tf"] / Galretia.Units.MathTools.CalcSin(Cibeta))) && Haunch.Get_CutDistanceAtTheEndOfLength() > 0 && Cibeta > 0) {
                 CutAtLength = true;
             }
             // Picks the angle that matches the cuts found. With no qualifying cut, the uncut angle
@@ -109,7 +109,7 @@ namespace AISC_Exchange_FRM_EndPlate {
             }
             // Vertical thickness of the inclined flange. RealBeta near ±pi/2 makes this very
             // large.
-            Ckbeta = HaunchSection.get_Measurements("tf") / Galretia.Units.MathTools.CalcCos(RealBeta);
+            Ckbeta = HaunchSection["tf"] / Galretia.Units.MathTools.CalcCos(RealBeta);
             return Ckbeta;
         }
 
@@ -228,17 +228,17 @@ namespace AISC_Exchange_FRM_EndPlate {
                 mat = GetMaterial(UpperHaunch.MaterialID);
                 HaunchSection = GetParametricSection(UpperHaunch.SectionID);
                 EndPlate_FRM.UHaunch.Active = true;
-                EndPlate_FRM.UHaunch.set_Dimension(Enumerators.EDimensions.edWidth, PCDecl.Basic.UnitConversion.MMToInch(HaunchSection.get_Measurements("B")));
+                EndPlate_FRM.UHaunch.set_Dimension(Enumerators.EDimensions.edWidth, PCDecl.Basic.UnitConversion.MMToInch(HaunchSection["B"]));
                 EndPlate_FRM.UHaunch.set_Dimension(Enumerators.EDimensions.edHeight, PCDecl.Basic.UnitConversion.MMToInch(UpperHaunch.Get_height()));
                 EndPlate_FRM.UHaunch.set_Dimension(Enumerators.EDimensions.edLength, PCDecl.Basic.UnitConversion.MMToInch(UpperHaunch.Get_length()));
-                EndPlate_FRM.UHaunch.set_Dimension(Enumerators.EDimensions.edWebThickness, PCDecl.Basic.UnitConversion.MMToInch(HaunchSection.get_Measurements("tw")));
-                EndPlate_FRM.UHaunch.set_Dimension(Enumerators.EDimensions.edFlangeThickness, PCDecl.Basic.UnitConversion.MMToInch(HaunchSection.get_Measurements("tf")));
-                EndPlate_FRM.UHaunch.set_Dimension(Enumerators.EDimensions.edKDistance, PCDecl.Basic.UnitConversion.MMToInch(HaunchSection.get_Measurements("r")));
+                EndPlate_FRM.UHaunch.set_Dimension(Enumerators.EDimensions.edWebThickness, PCDecl.Basic.UnitConversion.MMToInch(HaunchSection["tw"]));
+                EndPlate_FRM.UHaunch.set_Dimension(Enumerators.EDimensions.edFlangeThickness, PCDecl.Basic.UnitConversion.MMToInch(HaunchSection["tf"]));
+                EndPlate_FRM.UHaunch.set_Dimension(Enumerators.EDimensions.edKDistance, PCDecl.Basic.UnitConversion.MMToInch(HaunchSection["r"]));
                 // HaunchFlangeThickness works in millimetres, so the conversion is applied to its
                 // result.
                 EndPlate_FRM.UHaunch.FlangeThicknAtColumn = PCDecl.Basic.UnitConversion.MMToInch(HaunchFlangeThickness(UpperHaunch, Beam));
-                EndPlate_FRM.UHaunch.MaterialProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.Getfy(GalreTia.UBSM.General.Standards.ANSI_2011, HaunchSection.get_Measurements("tf")));
-                EndPlate_FRM.UHaunch.MaterialProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.Getfu(GalreTia.UBSM.General.Standards.ANSI_2011, HaunchSection.get_Measurements("tf")));
+                EndPlate_FRM.UHaunch.MaterialProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.Getfy(GalreTia.UBSM.General.Standards.ANSI_2011, HaunchSection["tf"]));
+                EndPlate_FRM.UHaunch.MaterialProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.Getfu(GalreTia.UBSM.General.Standards.ANSI_2011, HaunchSection["tf"]));
                 // The upper haunch flange sits directly below the top plate overhang. Its centre
                 // is half its vertical thickness lower.
                 EndPlateFlange.Pos = EndPlate_FRM.get_Dimension(Enumerators.EDimensions.edHeight) - UpperDistance - EndPlate_FRM.UHaunch.FlangeThicknAtColumn / 2f;
@@ -249,15 +249,15 @@ namespace AISC_Exchange_FRM_EndPlate {
                 mat = GetMaterial(LowerHaunch.MaterialID);
                 HaunchSection = GetParametricSection(LowerHaunch.SectionID);
                 EndPlate_FRM.LHaunch.Active = true;
-                EndPlate_FRM.LHaunch.set_Dimension(Enumerators.EDimensions.edWidth, PCDecl.Basic.UnitConversion.MMToInch(HaunchSection.get_Measurements("B")));
+                EndPlate_FRM.LHaunch.set_Dimension(Enumerators.EDimensions.edWidth, PCDecl.Basic.UnitConversion.MMToInch(HaunchSection["B"]));
                 EndPlate_FRM.LHaunch.set_Dimension(Enumerators.EDimensions.edHeight, PCDecl.Basic.UnitConversion.MMToInch(LowerHaunch.Get_height()));
                 EndPlate_FRM.LHaunch.set_Dimension(Enumerators.EDimensions.edLength, PCDecl.Basic.UnitConversion.MMToInch(LowerHaunch.Get_length()));
-                EndPlate_FRM.LHaunch.set_Dimension(Enumerators.EDimensions.edWebThickness, PCDecl.Basic.UnitConversion.MMToInch(HaunchSection.get_Measurements("tw")));
-                EndPlate_FRM.LHaunch.set_Dimension(Enumerators.EDimensions.edFlangeThickness, PCDecl.Basic.UnitConversion.MMToInch(HaunchSection.get_Measurements("tf")));
-                EndPlate_FRM.LHaunch.set_Dimension(Enumerators.EDimensions.edKDistance, PCDecl.Basic.UnitConversion.MMToInch(HaunchSection.get_Measurements("r")));
+                EndPlate_FRM.LHaunch.set_Dimension(Enumerators.EDimensions.edWebThickness, PCDecl.Basic.UnitConversion.MMToInch(HaunchSection["tw"]));
+                EndPlate_FRM.LHaunch.set_Dimension(Enumerators.EDimensions.edFlangeThickness, PCDecl.Basic.UnitConversion.MMToInch(HaunchSection["tf"]));
+                EndPlate_FRM.LHaunch.set_Dimension(Enumerators.EDimensions.edKDistance, PCDecl.Basic.UnitConversion.MMToInch(HaunchSection["r"]));
                 EndPlate_FRM.LHaunch.FlangeThicknAtColumn = PCDecl.Basic.UnitConversion.MMToInch(HaunchFlangeThickness(LowerHaunch, Beam));
-                EndPlate_FRM.LHaunch.MaterialProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.Getfy(GalreTia.UBSM.General.Standards.ANSI_2011, HaunchSection.get_Measurements("tf")));
-                EndPlate_FRM.LHaunch.MaterialProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.Getfu(GalreTia.UBSM.General.Standards.ANSI_2011, HaunchSection.get_Measurements("tf")));
+                EndPlate_FRM.LHaunch.MaterialProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.Getfy(GalreTia.UBSM.General.Standards.ANSI_2011, HaunchSection["tf"]));
+                EndPlate_FRM.LHaunch.MaterialProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.Getfu(GalreTia.UBSM.General.Standards.ANSI_2011, HaunchSection["tf"]));
                 // The lower haunch flange sits just above the bottom overhang.
                 EndPlateFlange.Pos = LowerDistance + EndPlate_FRM.LHaunch.FlangeThicknAtColumn / 2f;
                 EndPlateFlange.Size = EndPlate_FRM.LHaunch.FlangeThicknAtColumn;
@@ -267,19 +267,19 @@ namespace AISC_Exchange_FRM_EndPlate {
             EndPlate_FRM.LGusset.Active = Lower;
             GalreTia.TParametricSection BeamSection;
             BeamSection = GetParametricSection(Beam.SectionID);
-            EndPlate_FRM.Beam.Section.SetGeometry(PCDecl.Basic.UnitConversion.MMToInch(BeamSection.get_Measurements("B")), PCDecl.Basic.UnitConversion.MMToInch(BeamSection.get_Measurements("H")), PCDecl.Basic.UnitConversion.MMToInch(BeamSection.get_Measurements("tw")), PCDecl.Basic.UnitConversion.MMToInch(BeamSection.get_Measurements("tf")), PCDecl.Basic.UnitConversion.MMToInch(BeamSection.get_Measurements("r")));
+            EndPlate_FRM.Beam.Section.SetGeometry(PCDecl.Basic.UnitConversion.MMToInch(BeamSection["B"]), PCDecl.Basic.UnitConversion.MMToInch(BeamSection["H"]), PCDecl.Basic.UnitConversion.MMToInch(BeamSection["tw"]), PCDecl.Basic.UnitConversion.MMToInch(BeamSection["tf"]), PCDecl.Basic.UnitConversion.MMToInch(BeamSection["r"]));
             double normalInclination;
             double BeamFlangeThickness;
             // Equals 1 for a horizontal beam, where Get_Angle2 is pi/2, and drops toward 0 as the
             // beam tilts. Dividing tf by it gives the flange's vertical thickness on the plate:
             // with a 30° slope, cos is 0.866 and a 12 mm flange covers 13.86 mm.
-            normalInclination = Galretia.Units.MathTools.CalcCos(Beam.Get_Angle2() - Math.PI / 2);
+            normalInclination = Galretia.Units.MathTools.CalcCos(Beam.Get_Angle2() - System.Math.PI / 2);
             // Guards the division below when the beam is almost perpendicular to the plate. In
             // that case the raw tf is used.
             if ( Galretia.Units.GeneralTools.CompareReal(normalInclination, 0, 0.001) )
-                BeamFlangeThickness = PCDecl.Basic.UnitConversion.MMToInch(BeamSection.get_Measurements("tf"));
+                BeamFlangeThickness = PCDecl.Basic.UnitConversion.MMToInch(BeamSection["tf"]);
             else
-                BeamFlangeThickness = PCDecl.Basic.UnitConversion.MMToInch(BeamSection.get_Measurements("tf") / normalInclination);
+                BeamFlangeThickness = PCDecl.Basic.UnitConversion.MMToInch(BeamSection["tf"] / normalInclination);
             // The beam flanges lie inside the haunches. The upper one is below the top overhang
             // plus the upper haunch height, and the lower one is above the bottom overhang plus
             // the lower haunch height.
@@ -290,30 +290,30 @@ namespace AISC_Exchange_FRM_EndPlate {
             EndPlateFlange.Size = BeamFlangeThickness;
             EndPlate_FRM.set_Flange(1, EndPlateFlange);
             mat = GetMaterial(Beam.MaterialID);
-            EndPlate_FRM.Beam.Section.WebProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.Getfy(GalreTia.UBSM.General.Standards.ANSI_2011, BeamSection.get_Measurements("tw")));
-            EndPlate_FRM.Beam.Section.WebProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.Getfu(GalreTia.UBSM.General.Standards.ANSI_2011, BeamSection.get_Measurements("tw")));
+            EndPlate_FRM.Beam.Section.WebProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.Getfy(GalreTia.UBSM.General.Standards.ANSI_2011, BeamSection["tw"]));
+            EndPlate_FRM.Beam.Section.WebProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.Getfu(GalreTia.UBSM.General.Standards.ANSI_2011, BeamSection["tw"]));
             EndPlate_FRM.Beam.Section.WebProperties.E = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.get_YoungModulus(GalreTia.UBSM.General.Standards.ANSI_2011));
             EndPlate_FRM.Beam.Section.WebProperties.v = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.get_PoissonRatio(GalreTia.UBSM.General.Standards.ANSI_2011));
-            EndPlate_FRM.Beam.Section.FlangeProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.Getfy(GalreTia.UBSM.General.Standards.ANSI_2011, BeamSection.get_Measurements("tf")));
-            EndPlate_FRM.Beam.Section.FlangeProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.Getfu(GalreTia.UBSM.General.Standards.ANSI_2011, BeamSection.get_Measurements("tf")));
+            EndPlate_FRM.Beam.Section.FlangeProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.Getfy(GalreTia.UBSM.General.Standards.ANSI_2011, BeamSection["tf"]));
+            EndPlate_FRM.Beam.Section.FlangeProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.Getfu(GalreTia.UBSM.General.Standards.ANSI_2011, BeamSection["tf"]));
             EndPlate_FRM.Beam.Section.FlangeProperties.E = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.get_YoungModulus(GalreTia.UBSM.General.Standards.ANSI_2011));
             EndPlate_FRM.Beam.Section.FlangeProperties.v = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.get_PoissonRatio(GalreTia.UBSM.General.Standards.ANSI_2011));
             // Stored as the tilt from horizontal, the same offset used for the force rotation in
             // Calculate.
-            EndPlate_FRM.Beam.AngleOfInclination = Beam.Get_Angle2() - Math.PI / 2;
+            EndPlate_FRM.Beam.AngleOfInclination = Beam.Get_Angle2() - System.Math.PI / 2;
             // The beam's lower left corner sits at the bottom overhang, matching the plate-bottom
             // origin used for the flanges.
             EndPlate_FRM.Beam.SetLowerLeftCorner(0, LowerDistance);
             GalreTia.TParametricSection ColumnSection;
             ColumnSection = GetParametricSection(Column.SectionID);
-            EndPlate_FRM.Column.Section.SetGeometry(PCDecl.Basic.UnitConversion.MMToInch(ColumnSection.get_Measurements("B")), PCDecl.Basic.UnitConversion.MMToInch(ColumnSection.get_Measurements("H")), PCDecl.Basic.UnitConversion.MMToInch(ColumnSection.get_Measurements("tw")), PCDecl.Basic.UnitConversion.MMToInch(ColumnSection.get_Measurements("tf")), PCDecl.Basic.UnitConversion.MMToInch(ColumnSection.get_Measurements("r")));
+            EndPlate_FRM.Column.Section.SetGeometry(PCDecl.Basic.UnitConversion.MMToInch(ColumnSection["B"]), PCDecl.Basic.UnitConversion.MMToInch(ColumnSection["H"]), PCDecl.Basic.UnitConversion.MMToInch(ColumnSection["tw"]), PCDecl.Basic.UnitConversion.MMToInch(ColumnSection["tf"]), PCDecl.Basic.UnitConversion.MMToInch(ColumnSection["r"]));
             mat = GetMaterial(Column.MaterialID);
-            EndPlate_FRM.Column.Section.WebProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.Getfy(GalreTia.UBSM.General.Standards.ANSI_2011, ColumnSection.get_Measurements("tw")));
-            EndPlate_FRM.Column.Section.WebProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.Getfu(GalreTia.UBSM.General.Standards.ANSI_2011, ColumnSection.get_Measurements("tw")));
+            EndPlate_FRM.Column.Section.WebProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.Getfy(GalreTia.UBSM.General.Standards.ANSI_2011, ColumnSection["tw"]));
+            EndPlate_FRM.Column.Section.WebProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.Getfu(GalreTia.UBSM.General.Standards.ANSI_2011, ColumnSection["tw"]));
             EndPlate_FRM.Column.Section.WebProperties.E = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.get_YoungModulus(GalreTia.UBSM.General.Standards.ANSI_2011));
             EndPlate_FRM.Column.Section.WebProperties.v = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.get_PoissonRatio(GalreTia.UBSM.General.Standards.ANSI_2011));
-            EndPlate_FRM.Column.Section.FlangeProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.Getfy(GalreTia.UBSM.General.Standards.ANSI_2011, ColumnSection.get_Measurements("tf")));
-            EndPlate_FRM.Column.Section.FlangeProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.Getfu(GalreTia.UBSM.General.Standards.ANSI_2011, ColumnSection.get_Measurements("tf")));
+            EndPlate_FRM.Column.Section.FlangeProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.Getfy(GalreTia.UBSM.General.Standards.ANSI_2011, ColumnSection["tf"]));
+            EndPlate_FRM.Column.Section.FlangeProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.Getfu(GalreTia.UBSM.General.Standards.ANSI_2011, ColumnSection["tf"]));
             EndPlate_FRM.Column.Section.FlangeProperties.E = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.get_YoungModulus(GalreTia.UBSM.General.Standards.ANSI_2011));
             EndPlate_FRM.Column.Section.FlangeProperties.v = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.get_PoissonRatio(GalreTia.UBSM.General.Standards.ANSI_2011));
             if ( WebDoubler != null ) {
@@ -333,19 +333,19 @@ namespace AISC_Exchange_FRM_EndPlate {
             // centre line, with the beam depth H taken vertically as H / normalInclination.
             double ColumnUpperLength;
             if ( UpperHaunch != null )
-                ColumnUpperLength = Math.Max(Column.Get_UpperBarLength(), EndPlate.Get_UpperDistance() + UpperHaunch.Get_height() + (BeamSection.get_Measurements("H") / normalInclination) / 2);
+                ColumnUpperLength = System.Math.Max(Column.Get_UpperBarLength(), EndPlate.Get_UpperDistance() + UpperHaunch.Get_height() + (BeamSection["H"] / normalInclination) / 2);
             else
-                ColumnUpperLength = Math.Max(Column.Get_UpperBarLength(), EndPlate.Get_UpperDistance() + (BeamSection.get_Measurements("H") / normalInclination) / 2);
+                ColumnUpperLength = System.Math.Max(Column.Get_UpperBarLength(), EndPlate.Get_UpperDistance() + (BeamSection["H"] / normalInclination) / 2);
             // Adds the part below the beam centre line: half the vertical depth, the lower haunch
             // if any, and the bottom overhang.
             if ( LowerHaunch != null )
-                EndPlate_FRM.ColumnUpperLength = PCDecl.Basic.UnitConversion.MMToInch(ColumnUpperLength + (BeamSection.get_Measurements("H") / normalInclination) / 2 + LowerHaunch.Get_height() + EndPlate.Get_LowerDistance());
+                EndPlate_FRM.ColumnUpperLength = PCDecl.Basic.UnitConversion.MMToInch(ColumnUpperLength + (BeamSection["H"] / normalInclination) / 2 + LowerHaunch.Get_height() + EndPlate.Get_LowerDistance());
             else
-                EndPlate_FRM.ColumnUpperLength = PCDecl.Basic.UnitConversion.MMToInch(ColumnUpperLength + (BeamSection.get_Measurements("H") / normalInclination) / 2 + EndPlate.Get_LowerDistance());
+                EndPlate_FRM.ColumnUpperLength = PCDecl.Basic.UnitConversion.MMToInch(ColumnUpperLength + (BeamSection["H"] / normalInclination) / 2 + EndPlate.Get_LowerDistance());
             double ColumnHeight;
             // Height of the beam centre line above the plate bottom, in inches. Stiffener
             // distances from the centre are measured from here.
-            ColumnHeight = LowerDistance + PCDecl.Basic.UnitConversion.MMToInch(BeamSection.get_Measurements("H") / 2) + (EndPlate_FRM.LHaunch.get_Dimension(Enumerators.EDimensions.edHeight));
+            ColumnHeight = LowerDistance + PCDecl.Basic.UnitConversion.MMToInch(BeamSection["H"] / 2) + (EndPlate_FRM.LHaunch.get_Dimension(Enumerators.EDimensions.edHeight));
             for (i = 0; i <= LowerStiffeners.Length - 1; i++) {
                 mat = GetMaterial(LowerStiffeners[i].MaterialID);
                 Stiffener = new AISC_Stiffener.TStiffener();
@@ -474,7 +474,7 @@ namespace AISC_Exchange_FRM_EndPlate {
                     // Rotates the beam's axial and shear forces into the plate's normal and
                     // in-plane directions. With a horizontal beam, Angle is 0 and N and V pass
                     // through unchanged.
-                    Angle = TheBeam.Get_Angle2() - Math.PI / 2f;
+                    Angle = TheBeam.Get_Angle2() - System.Math.PI / 2f;
                     NResult = N * Galretia.Units.MathTools.CalcCos(Angle) - V * Galretia.Units.MathTools.CalcSin(Angle);
                     VResult = V * Galretia.Units.MathTools.CalcCos(Angle) + N * Galretia.Units.MathTools.CalcSin(Angle);
                     EndPlate_FRM.SetForce(NResult, VResult);
@@ -488,7 +488,7 @@ namespace AISC_Exchange_FRM_EndPlate {
                         EndPlate_FRM.Calculate("ASD");
                     // Starting from -1 means any real ratio, including 0, replaces the no-result
                     // marker.
-                    result = Math.Max(result, EndPlate_FRM.CriticalCheck.UsageRatio());
+                    result = System.Math.Max(result, EndPlate_FRM.CriticalCheck.UsageRatio());
                 }
             }
             return result;

@@ -54,11 +54,11 @@ public class TExchange_FRM_WeldedBeam : TExchangeConnection
 
     var BeamSection = GetParametricSection(BeamItem.SectionID);
     WeldedBeamConnection.Beam.Section.SetGeometry(
-      PCDecl.Basic.UnitConversion.MMToInch(BeamSection.get_Measurements("B")),
-      PCDecl.Basic.UnitConversion.MMToInch(BeamSection.get_Measurements("H")),
-      PCDecl.Basic.UnitConversion.MMToInch(BeamSection.get_Measurements("tw")),
-      PCDecl.Basic.UnitConversion.MMToInch(BeamSection.get_Measurements("tf")),
-      PCDecl.Basic.UnitConversion.MMToInch(BeamSection.get_Measurements("r"))
+      PCDecl.Basic.UnitConversion.MMToInch(BeamSection["B"]),
+      PCDecl.Basic.UnitConversion.MMToInch(BeamSection["H"]),
+      PCDecl.Basic.UnitConversion.MMToInch(BeamSection["tw"]),
+      PCDecl.Basic.UnitConversion.MMToInch(BeamSection["tf"]),
+      PCDecl.Basic.UnitConversion.MMToInch(BeamSection["r"])
     );
 
 
@@ -67,35 +67,35 @@ public class TExchange_FRM_WeldedBeam : TExchangeConnection
     // Yield and tensile strength depend on plate thickness, so the web grades are read at tw and
     // the flange grades at tf; web and flange can end up with different values.
     WeldedBeamConnection.Beam.Section.WebProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(BeamMaterial.Getfy(Standards.AISC360_16,
-      BeamSection.get_Measurements("tw")));
+      BeamSection["tw"]));
     WeldedBeamConnection.Beam.Section.WebProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(BeamMaterial.Getfu(Standards.AISC360_16,
-      BeamSection.get_Measurements("tw")));
+      BeamSection["tw"]));
     WeldedBeamConnection.Beam.Section.FlangeProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(BeamMaterial.Getfy(Standards.AISC360_16,
-      BeamSection.get_Measurements("tf")));
+      BeamSection["tf"]));
     WeldedBeamConnection.Beam.Section.FlangeProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(BeamMaterial.Getfu(Standards.AISC360_16,
-      BeamSection.get_Measurements("tf")));
+      BeamSection["tf"]));
 
     var ColumnSection = GetParametricSection(ColumnItem.SectionID);
     WeldedBeamConnection.Column.Section.SetGeometry(
-      PCDecl.Basic.UnitConversion.MMToInch(ColumnSection.get_Measurements("B")),
-      PCDecl.Basic.UnitConversion.MMToInch(ColumnSection.get_Measurements("H")),
-      PCDecl.Basic.UnitConversion.MMToInch(ColumnSection.get_Measurements("tw")),
-      PCDecl.Basic.UnitConversion.MMToInch(ColumnSection.get_Measurements("tf")),
-      PCDecl.Basic.UnitConversion.MMToInch(ColumnSection.get_Measurements("r"))
+      PCDecl.Basic.UnitConversion.MMToInch(ColumnSection["B"]),
+      PCDecl.Basic.UnitConversion.MMToInch(ColumnSection["H"]),
+      PCDecl.Basic.UnitConversion.MMToInch(ColumnSection["tw"]),
+      PCDecl.Basic.UnitConversion.MMToInch(ColumnSection["tf"]),
+      PCDecl.Basic.UnitConversion.MMToInch(ColumnSection["r"])
     );
 
     var ColumnMaterial = GetMaterial(ColumnItem.MaterialID);
     
     WeldedBeamConnection.Column.Section.WebProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(ColumnMaterial.Getfy(Standards.AISC360_16,
-      ColumnSection.get_Measurements("tw")));
+      ColumnSection["tw"]));
     WeldedBeamConnection.Column.Section.WebProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(ColumnMaterial.Getfu(Standards.AISC360_16,
-      ColumnSection.get_Measurements("tw")));
+      ColumnSection["tw"]));
     // The elastic modulus is set only for the column web.
     WeldedBeamConnection.Column.Section.WebProperties.E = PCDecl.Basic.UnitConversion.NPermm2ToKsi(ColumnMaterial.get_YoungModulus(Standards.AISC360_16));
     WeldedBeamConnection.Column.Section.FlangeProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(ColumnMaterial.Getfy(Standards.AISC360_16,
-      ColumnSection.get_Measurements("tf")));
+      ColumnSection["tf"]));
     WeldedBeamConnection.Column.Section.FlangeProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(ColumnMaterial.Getfu(Standards.AISC360_16,
-      ColumnSection.get_Measurements("tf")));
+      ColumnSection["tf"]));
 
     if (ColumnItem.Get_WeakAxis())
     {
@@ -118,8 +118,8 @@ public class TExchange_FRM_WeldedBeam : TExchangeConnection
       PCDecl.Basic.UnitConversion.MMToInch(BeamItem.GetWelds().GetDistanceEnd(3)));
     // Limited by the shorter of two paths to a column end: the distance above the beam centre less
     // half the beam contact depth, or the column length plus that half depth.
-    WeldedBeamConnection.UpperFlangeWelds.DistanceToColumnEnd = Math.Min(
-      PCDecl.Basic.UnitConversion.MMToInch(Math.Max(ColumnItem.Get_UpperBarLength(), PwCLibraryExchange.Extensions.Units.Bar.DistanceFromConnectionCenterToTop(this, ExcConnection, null))
+    WeldedBeamConnection.UpperFlangeWelds.DistanceToColumnEnd = System.Math.Min(
+      PCDecl.Basic.UnitConversion.MMToInch(System.Math.Max(ColumnItem.Get_UpperBarLength(), PwCLibraryExchange.Extensions.Units.Bar.DistanceFromConnectionCenterToTop(this, ExcConnection, null))
         - PwCLibraryExchange.Extensions.Units.Bar.GetBarContactDimension(this, BeamItem, "H") / 2),
       PCDecl.Basic.UnitConversion.MMToInch(ColumnItem.Get_BarLength() + PwCLibraryExchange.Extensions.Units.Bar.GetBarContactDimension(this, BeamItem, "H") / 2));
 
@@ -134,8 +134,8 @@ public class TExchange_FRM_WeldedBeam : TExchangeConnection
       PCDecl.Basic.UnitConversion.MMToInch(BeamItem.GetWelds().GetDistanceEnd(7)));
     // The lower flange sits one half beam depth below the centre, so the signs of the half-depth
     // terms are the reverse of those for the upper flange.
-    WeldedBeamConnection.LowerFlangeWelds.DistanceToColumnEnd = Math.Min(
-      PCDecl.Basic.UnitConversion.MMToInch(Math.Max(ColumnItem.Get_UpperBarLength(), PwCLibraryExchange.Extensions.Units.Bar.DistanceFromConnectionCenterToTop(this, ExcConnection, null))
+    WeldedBeamConnection.LowerFlangeWelds.DistanceToColumnEnd = System.Math.Min(
+      PCDecl.Basic.UnitConversion.MMToInch(System.Math.Max(ColumnItem.Get_UpperBarLength(), PwCLibraryExchange.Extensions.Units.Bar.DistanceFromConnectionCenterToTop(this, ExcConnection, null))
         + PwCLibraryExchange.Extensions.Units.Bar.GetBarContactDimension(this, BeamItem, "H") / 2),
       PCDecl.Basic.UnitConversion.MMToInch(ColumnItem.Get_BarLength() - PwCLibraryExchange.Extensions.Units.Bar.GetBarContactDimension(this, BeamItem, "H") / 2));
 
@@ -189,7 +189,7 @@ public class TExchange_FRM_WeldedBeam : TExchangeConnection
           // Subtracting a quarter turn from the beam angle turns the axial and shear forces into
           // global X and Y. For example, at a beam angle of 90 degrees the rotation is zero, so Fx
           // equals the axial force and Fy equals the shear.
-          double AngleInRad = BeamItem.Get_Angle2() - Math.PI / 2;
+          double AngleInRad = BeamItem.Get_Angle2() - System.Math.PI / 2;
           double Fx = An * MathTools.CalcCos(AngleInRad) - Av * MathTools.CalcSin(AngleInRad);
           double Fy = Av * MathTools.CalcCos(AngleInRad) + An * MathTools.CalcSin(AngleInRad);
 
@@ -216,7 +216,7 @@ public class TExchange_FRM_WeldedBeam : TExchangeConnection
           }
 
           // Keeps the worst usage ratio found over all combinations.
-          MaxRattio = Math.Max(MaxRattio, WeldedBeamConnection.MostCriticalCheck.UsageRatio());
+          MaxRattio = System.Math.Max(MaxRattio, WeldedBeamConnection.MostCriticalCheck.UsageRatio());
         }
       }
     }

@@ -102,18 +102,18 @@ namespace AISC_Exchange_SSC_SinglePlate
 
                 // Strengths are read for the web thickness, since the material's fy and fu depend
                 // on thickness; the AISC LRFD table is used for both LRFD and ASD runs.
-                SinglePlate.CopedBeam.Section.WebProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(TUnitType.Units, material.Getfy(GalreTia.UBSM.General.Standards.aiscLRFD, beamSection.get_Measurements("tw")));
-                SinglePlate.CopedBeam.Section.WebProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(TUnitType.Units, material.Getfu(GalreTia.UBSM.General.Standards.aiscLRFD, beamSection.get_Measurements("tw")));
+                SinglePlate.CopedBeam.Section.WebProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(TUnitType.Units, material.Getfy(GalreTia.UBSM.General.Standards.aiscLRFD, beamSection["tw"]));
+                SinglePlate.CopedBeam.Section.WebProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(TUnitType.Units, material.Getfu(GalreTia.UBSM.General.Standards.aiscLRFD, beamSection["tw"]));
                 SinglePlate.CopedBeam.Section.WebProperties.E = PCDecl.Basic.UnitConversion.NPermm2ToKsi(TUnitType.Units, material.get_YoungModulus(GalreTia.UBSM.General.Standards.aiscLRFD));
                 SinglePlate.CopedBeam.Section.SetCopedFlanges(Beam.Get_WithUpperCope(), PCDecl.Basic.UnitConversion.MMToInch(TUnitType.Units, Beam.Get_LengthUpperCope()), PCDecl.Basic.UnitConversion.MMToInch(TUnitType.Units, Beam.Get_HeightUpperCope()),
                   Beam.Get_WithLowerCope(), PCDecl.Basic.UnitConversion.MMToInch(TUnitType.Units, Beam.Get_LengthLowerCope()), PCDecl.Basic.UnitConversion.MMToInch(TUnitType.Units, Beam.Get_HeightLowerCope()));
-                SinglePlate.CopedBeam.Section.SetGeometry(PCDecl.Basic.UnitConversion.MMToInch(TUnitType.Units, beamSection.get_Measurements("B")), PCDecl.Basic.UnitConversion.MMToInch(TUnitType.Units, beamSection.get_Measurements("H")),
-                  PCDecl.Basic.UnitConversion.MMToInch(TUnitType.Units, beamSection.get_Measurements("tw")), PCDecl.Basic.UnitConversion.MMToInch(TUnitType.Units, beamSection.get_Measurements("tf")),
-                  PCDecl.Basic.UnitConversion.MMToInch(TUnitType.Units, beamSection.get_Measurements("r")));
+                SinglePlate.CopedBeam.Section.SetGeometry(PCDecl.Basic.UnitConversion.MMToInch(TUnitType.Units, beamSection["B"]), PCDecl.Basic.UnitConversion.MMToInch(TUnitType.Units, beamSection["H"]),
+                  PCDecl.Basic.UnitConversion.MMToInch(TUnitType.Units, beamSection["tw"]), PCDecl.Basic.UnitConversion.MMToInch(TUnitType.Units, beamSection["tf"]),
+                  PCDecl.Basic.UnitConversion.MMToInch(TUnitType.Units, beamSection["r"]));
                 // Lower-left corner x is the beam gap; y is negative, placing the plate's lower
                 // edge below the origin by the lower distance plus flange thickness and root
                 // radius.
-                SinglePlate.CopedBeam.SetLowerLeftCorner(PCDecl.Basic.UnitConversion.MMToInch(TUnitType.Units, Beam.Get_Gap()), -PCDecl.Basic.UnitConversion.MMToInch(TUnitType.Units, FinPlate.Get_LowerDistance() + beamSection.get_Measurements("tf") + beamSection.get_Measurements("r")));
+                SinglePlate.CopedBeam.SetLowerLeftCorner(PCDecl.Basic.UnitConversion.MMToInch(TUnitType.Units, Beam.Get_Gap()), -PCDecl.Basic.UnitConversion.MMToInch(TUnitType.Units, FinPlate.Get_LowerDistance() + beamSection["tf"] + beamSection["r"]));
                 SinglePlate.set_Dimension(Enumerators.EDimensions.Height, PCDecl.Basic.UnitConversion.MMToInch(TUnitType.Units, FinPlate.Get_Height()));
                 SinglePlate.set_Dimension(Enumerators.EDimensions.Width, PCDecl.Basic.UnitConversion.MMToInch(TUnitType.Units, FinPlate.Get_Width()));
                 SinglePlate.set_Dimension(Enumerators.EDimensions.Thickness, PCDecl.Basic.UnitConversion.MMToInch(TUnitType.Units, FinPlate.Get_Thickness()));
@@ -141,17 +141,17 @@ namespace AISC_Exchange_SSC_SinglePlate
                 // The load acts at x = 0 and at half the plate height in inches.
                 SinglePlate.SetForcePosition(0.0, 0.5 * SinglePlate.get_Dimension(Enumerators.EDimensions.Height));
 
-                SinglePlate.Column.Section.SetGeometry(PCDecl.Basic.UnitConversion.MMToInch(TUnitType.Units, columnSection.get_Measurements("B")), PCDecl.Basic.UnitConversion.MMToInch(TUnitType.Units, columnSection.get_Measurements("H")),
-                  PCDecl.Basic.UnitConversion.MMToInch(TUnitType.Units, columnSection.get_Measurements("tw")), PCDecl.Basic.UnitConversion.MMToInch(TUnitType.Units, columnSection.get_Measurements("tf")),
-                  PCDecl.Basic.UnitConversion.MMToInch(TUnitType.Units, columnSection.get_Measurements("r")));
+                SinglePlate.Column.Section.SetGeometry(PCDecl.Basic.UnitConversion.MMToInch(TUnitType.Units, columnSection["B"]), PCDecl.Basic.UnitConversion.MMToInch(TUnitType.Units, columnSection["H"]),
+                  PCDecl.Basic.UnitConversion.MMToInch(TUnitType.Units, columnSection["tw"]), PCDecl.Basic.UnitConversion.MMToInch(TUnitType.Units, columnSection["tf"]),
+                  PCDecl.Basic.UnitConversion.MMToInch(TUnitType.Units, columnSection["r"]));
                 material = GetMaterial(Column.MaterialID);
-                SinglePlate.Column.Section.WebProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(TUnitType.Units, material.Getfy(GalreTia.UBSM.General.Standards.aiscLRFD, columnSection.get_Measurements("tw")));
-                SinglePlate.Column.Section.WebProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(TUnitType.Units, material.Getfu(GalreTia.UBSM.General.Standards.aiscLRFD, columnSection.get_Measurements("tw")));
+                SinglePlate.Column.Section.WebProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(TUnitType.Units, material.Getfy(GalreTia.UBSM.General.Standards.aiscLRFD, columnSection["tw"]));
+                SinglePlate.Column.Section.WebProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(TUnitType.Units, material.Getfu(GalreTia.UBSM.General.Standards.aiscLRFD, columnSection["tw"]));
                 SinglePlate.Column.Section.WebProperties.E = PCDecl.Basic.UnitConversion.NPermm2ToKsi(TUnitType.Units, material.get_YoungModulus(GalreTia.UBSM.General.Standards.aiscLRFD));
                 // Column flange properties use the flange thickness tf, while the web properties
                 // use tw.
-                SinglePlate.Column.Section.FlangeProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(TUnitType.Units, material.Getfy(GalreTia.UBSM.General.Standards.aiscLRFD, columnSection.get_Measurements("tf")));
-                SinglePlate.Column.Section.FlangeProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(TUnitType.Units, material.Getfu(GalreTia.UBSM.General.Standards.aiscLRFD, columnSection.get_Measurements("tf")));
+                SinglePlate.Column.Section.FlangeProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(TUnitType.Units, material.Getfy(GalreTia.UBSM.General.Standards.aiscLRFD, columnSection["tf"]));
+                SinglePlate.Column.Section.FlangeProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(TUnitType.Units, material.Getfu(GalreTia.UBSM.General.Standards.aiscLRFD, columnSection["tf"]));
                 SinglePlate.Column.Section.FlangeProperties.E = PCDecl.Basic.UnitConversion.NPermm2ToKsi(TUnitType.Units, material.get_YoungModulus(GalreTia.UBSM.General.Standards.aiscLRFD));
 
                 // Type 5 bars are treated as a slab edge whatever their axis setting; other
@@ -164,10 +164,10 @@ namespace AISC_Exchange_SSC_SinglePlate
                     SinglePlate.Column.Orientation = Enumerators.EColumnOrientation.coWeakAxis;
 
                 // Column length above the connection: the upper bar length less half the beam
-                // depth, plus the plate's upper distance, flange and root radius. Math.Max keeps
+                // depth, plus the plate's upper distance, flange and root radius. System.Math.Max keeps
                 // the first term from going below zero when the upper bar is shorter than half the
                 // beam depth.
-                SinglePlate.Column.UpperLength = PCDecl.Basic.UnitConversion.MMToInch(TUnitType.Units, Math.Max(Column.Get_UpperBarLength(), beamSection.get_Measurements("H") / 2.0) - beamSection.get_Measurements("H") / 2.0 + FinPlate.Get_UpperDistance() + beamSection.get_Measurements("tf") + beamSection.get_Measurements("r"));
+                SinglePlate.Column.UpperLength = PCDecl.Basic.UnitConversion.MMToInch(TUnitType.Units, System.Math.Max(Column.Get_UpperBarLength(), beamSection["H"] / 2.0) - beamSection["H"] / 2.0 + FinPlate.Get_UpperDistance() + beamSection["tf"] + beamSection["r"]);
 
 
                 // Runs last, after every dimension, material and position has been set.
@@ -230,11 +230,11 @@ namespace AISC_Exchange_SSC_SinglePlate
 
                     // Each check group's governing ratio is folded into the running maximum, so
                     // one failing group decides the result.
-                    Result = Math.Max(Result, SinglePlate.CopedBeam.CriticalCheck.UsageRatio());
-                    Result = Math.Max(Result, SinglePlate.CriticalCheck.UsageRatio());
-                    Result = Math.Max(Result, SinglePlate.BoltGroup.CriticalCheck.UsageRatio());
-                    Result = Math.Max(Result, SinglePlate.WeldGroup.CriticalCheck.UsageRatio());
-                    Result = Math.Max(Result, SinglePlate.Column.CriticalCheck.UsageRatio());
+                    Result = System.Math.Max(Result, SinglePlate.CopedBeam.CriticalCheck.UsageRatio());
+                    Result = System.Math.Max(Result, SinglePlate.CriticalCheck.UsageRatio());
+                    Result = System.Math.Max(Result, SinglePlate.BoltGroup.CriticalCheck.UsageRatio());
+                    Result = System.Math.Max(Result, SinglePlate.WeldGroup.CriticalCheck.UsageRatio());
+                    Result = System.Math.Max(Result, SinglePlate.Column.CriticalCheck.UsageRatio());
                 }
             }
 

@@ -65,8 +65,8 @@ namespace AISC_Exchange_SSC_WebEndPlate
 				plate.set_Dimension(Enumerators.EDimensions.etp, PCDecl.Basic.UnitConversion.MMToInch(PCDecl.Basic.UnitConversion.Units, EndPlate.Get_Thickness()));
 				// Yield and ultimate strengths depend on thickness, so the plate thickness is
 				// passed to the material lookup.
-				plate.MaterialProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(PCDecl.Basic.UnitConversion.Units, Convert.ToDouble(material.Getfy(GalreTia.UBSM.General.Standards.AISC_13thEdition, EndPlate.Get_Thickness())));
-				plate.MaterialProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(PCDecl.Basic.UnitConversion.Units, Convert.ToDouble(material.Getfu(GalreTia.UBSM.General.Standards.AISC_13thEdition, EndPlate.Get_Thickness())));
+				plate.MaterialProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(PCDecl.Basic.UnitConversion.Units, System.Convert.ToDouble(material.Getfy(GalreTia.UBSM.General.Standards.AISC_13thEdition, EndPlate.Get_Thickness())));
+				plate.MaterialProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(PCDecl.Basic.UnitConversion.Units, System.Convert.ToDouble(material.Getfu(GalreTia.UBSM.General.Standards.AISC_13thEdition, EndPlate.Get_Thickness())));
 				int rows = EndPlate.Get_BoltGroup().GetNumberOfBoltRows();
 				double y = 0;
 				for (i = 1; i <= rows; i++) {
@@ -115,12 +115,12 @@ namespace AISC_Exchange_SSC_WebEndPlate
 				material = GetMaterial(BarBeam.MaterialID);
 				// Web and flange strengths are looked up separately, because each depends on its
 				// own thickness tw or tf.
-				WebEndPlate.Beam.Section.WebProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(PCDecl.Basic.UnitConversion.Units, Convert.ToDouble(material.Getfy(GalreTia.UBSM.General.Standards.AISC_13thEdition, beamSection.get_Measurements("tw"))));
-				WebEndPlate.Beam.Section.WebProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(PCDecl.Basic.UnitConversion.Units, Convert.ToDouble(material.Getfu(GalreTia.UBSM.General.Standards.AISC_13thEdition, beamSection.get_Measurements("tw"))));
-				WebEndPlate.Beam.Section.FlangeProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(PCDecl.Basic.UnitConversion.Units, Convert.ToDouble(material.Getfy(GalreTia.UBSM.General.Standards.AISC_13thEdition, beamSection.get_Measurements("tf"))));
-				WebEndPlate.Beam.Section.FlangeProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(PCDecl.Basic.UnitConversion.Units, Convert.ToDouble(material.Getfu(GalreTia.UBSM.General.Standards.AISC_13thEdition, beamSection.get_Measurements("tf"))));
+				WebEndPlate.Beam.Section.WebProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(PCDecl.Basic.UnitConversion.Units, System.Convert.ToDouble(material.Getfy(GalreTia.UBSM.General.Standards.AISC_13thEdition, beamSection["tw"])));
+				WebEndPlate.Beam.Section.WebProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(PCDecl.Basic.UnitConversion.Units, System.Convert.ToDouble(material.Getfu(GalreTia.UBSM.General.Standards.AISC_13thEdition, beamSection["tw"])));
+				WebEndPlate.Beam.Section.FlangeProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(PCDecl.Basic.UnitConversion.Units, System.Convert.ToDouble(material.Getfy(GalreTia.UBSM.General.Standards.AISC_13thEdition, beamSection["tf"])));
+				WebEndPlate.Beam.Section.FlangeProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(PCDecl.Basic.UnitConversion.Units, System.Convert.ToDouble(material.Getfu(GalreTia.UBSM.General.Standards.AISC_13thEdition, beamSection["tf"])));
 				WebEndPlate.Beam.Section.SetCopedFlanges(BarBeam.Get_WithUpperCope(), PCDecl.Basic.UnitConversion.MMToInch(PCDecl.Basic.UnitConversion.Units, BarBeam.Get_LengthUpperCope()), PCDecl.Basic.UnitConversion.MMToInch(PCDecl.Basic.UnitConversion.Units, BarBeam.Get_HeightUpperCope()), BarBeam.Get_WithLowerCope(), PCDecl.Basic.UnitConversion.MMToInch(PCDecl.Basic.UnitConversion.Units, BarBeam.Get_LengthLowerCope()), PCDecl.Basic.UnitConversion.MMToInch(PCDecl.Basic.UnitConversion.Units, BarBeam.Get_HeightLowerCope()));
-				WebEndPlate.Beam.Section.SetGeometry(PCDecl.Basic.UnitConversion.MMToInch(PCDecl.Basic.UnitConversion.Units, beamSection.get_Measurements("B")), PCDecl.Basic.UnitConversion.MMToInch(PCDecl.Basic.UnitConversion.Units, beamSection.get_Measurements("H")), PCDecl.Basic.UnitConversion.MMToInch(PCDecl.Basic.UnitConversion.Units, beamSection.get_Measurements("tw")), PCDecl.Basic.UnitConversion.MMToInch(PCDecl.Basic.UnitConversion.Units, beamSection.get_Measurements("tf")), PCDecl.Basic.UnitConversion.MMToInch(PCDecl.Basic.UnitConversion.Units, beamSection.get_Measurements("r")));
+				WebEndPlate.Beam.Section.SetGeometry(PCDecl.Basic.UnitConversion.MMToInch(PCDecl.Basic.UnitConversion.Units, beamSection["B"]), PCDecl.Basic.UnitConversion.MMToInch(PCDecl.Basic.UnitConversion.Units, beamSection["H"]), PCDecl.Basic.UnitConversion.MMToInch(PCDecl.Basic.UnitConversion.Units, beamSection["tw"]), PCDecl.Basic.UnitConversion.MMToInch(PCDecl.Basic.UnitConversion.Units, beamSection["tf"]), PCDecl.Basic.UnitConversion.MMToInch(PCDecl.Basic.UnitConversion.Units, beamSection["r"]));
 				// The beam's lower left corner is set at the gap along x, with y at minus the
 				// plate's lower distance.
 				WebEndPlate.Beam.SetLowerLeftCorner(PCDecl.Basic.UnitConversion.MMToInch(PCDecl.Basic.UnitConversion.Units, BarBeam.Get_Gap()), PCDecl.Basic.UnitConversion.MMToInch(PCDecl.Basic.UnitConversion.Units, -EndPlate.Get_LowerDistance()));
@@ -128,12 +128,12 @@ namespace AISC_Exchange_SSC_WebEndPlate
 					WebEndPlate.Beam.CalculationOptions = Enumerators.TCalculationOptions.eConsiderAxialShearInteraction;
 				}
 				// set column
-				WebEndPlate.Column.Section.SetGeometry(PCDecl.Basic.UnitConversion.MMToInch(PCDecl.Basic.UnitConversion.Units, columnSection.get_Measurements("B")), PCDecl.Basic.UnitConversion.MMToInch(PCDecl.Basic.UnitConversion.Units, columnSection.get_Measurements("H")), PCDecl.Basic.UnitConversion.MMToInch(PCDecl.Basic.UnitConversion.Units, columnSection.get_Measurements("tw")), PCDecl.Basic.UnitConversion.MMToInch(PCDecl.Basic.UnitConversion.Units, columnSection.get_Measurements("tf")), PCDecl.Basic.UnitConversion.MMToInch(PCDecl.Basic.UnitConversion.Units, columnSection.get_Measurements("r")));
+				WebEndPlate.Column.Section.SetGeometry(PCDecl.Basic.UnitConversion.MMToInch(PCDecl.Basic.UnitConversion.Units, columnSection["B"]), PCDecl.Basic.UnitConversion.MMToInch(PCDecl.Basic.UnitConversion.Units, columnSection["H"]), PCDecl.Basic.UnitConversion.MMToInch(PCDecl.Basic.UnitConversion.Units, columnSection["tw"]), PCDecl.Basic.UnitConversion.MMToInch(PCDecl.Basic.UnitConversion.Units, columnSection["tf"]), PCDecl.Basic.UnitConversion.MMToInch(PCDecl.Basic.UnitConversion.Units, columnSection["r"]));
 				material = GetMaterial(BarColumn.MaterialID);
-				WebEndPlate.Column.Section.WebProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(PCDecl.Basic.UnitConversion.Units, Convert.ToDouble(material.Getfy(GalreTia.UBSM.General.Standards.AISC_13thEdition, columnSection.get_Measurements("tw"))));
-				WebEndPlate.Column.Section.WebProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(PCDecl.Basic.UnitConversion.Units, Convert.ToDouble(material.Getfu(GalreTia.UBSM.General.Standards.AISC_13thEdition, columnSection.get_Measurements("tw"))));
-				WebEndPlate.Column.Section.FlangeProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(PCDecl.Basic.UnitConversion.Units, Convert.ToDouble(material.Getfy(GalreTia.UBSM.General.Standards.AISC_13thEdition, columnSection.get_Measurements("tf"))));
-				WebEndPlate.Column.Section.FlangeProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(PCDecl.Basic.UnitConversion.Units, Convert.ToDouble(material.Getfu(GalreTia.UBSM.General.Standards.AISC_13thEdition, columnSection.get_Measurements("tf"))));
+				WebEndPlate.Column.Section.WebProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(PCDecl.Basic.UnitConversion.Units, System.Convert.ToDouble(material.Getfy(GalreTia.UBSM.General.Standards.AISC_13thEdition, columnSection["tw"])));
+				WebEndPlate.Column.Section.WebProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(PCDecl.Basic.UnitConversion.Units, System.Convert.ToDouble(material.Getfu(GalreTia.UBSM.General.Standards.AISC_13thEdition, columnSection["tw"])));
+				WebEndPlate.Column.Section.FlangeProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(PCDecl.Basic.UnitConversion.Units, System.Convert.ToDouble(material.Getfy(GalreTia.UBSM.General.Standards.AISC_13thEdition, columnSection["tf"])));
+				WebEndPlate.Column.Section.FlangeProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(PCDecl.Basic.UnitConversion.Units, System.Convert.ToDouble(material.Getfu(GalreTia.UBSM.General.Standards.AISC_13thEdition, columnSection["tf"])));
 				// The column corner is set in millimetres and converted only when passed to the
 				// model, so the sums stay in one unit.
 				if (BarColumn.Get_BarType() == 5) // top column
@@ -161,12 +161,12 @@ namespace AISC_Exchange_SSC_WebEndPlate
 				else {
 					if (BarColumn.Get_WeakAxis()) {
 						WebEndPlate.Column.Orientation = Enumerators.EColumnOrientation.eColumnStandard;
-						var x1 = EndPlate.Get_Width() / 2d - columnSection.get_Measurements("H") / 2d;
+						var x1 = EndPlate.Get_Width() / 2d - columnSection["H"] / 2d;
 
 						if (double.IsInfinity(x1)) {
 							throw new System.OverflowException();
 						} else {
-							var x21 = beamSection.get_Measurements("H") / 2d;
+							var x21 = beamSection["H"] / 2d;
 							if (double.IsInfinity(x21))
 							{ 
 								throw new System.OverflowException();
@@ -176,7 +176,7 @@ namespace AISC_Exchange_SSC_WebEndPlate
 								// The column's upper length is clamped to at least half the beam
 								// height, so a short upper length never places the corner below
 								// the beam's mid-depth.
-								var x2 = Math.Max(BarColumn.Get_UpperBarLength(), x21) - beamSection.get_Measurements("H") / 2d + EndPlate.Get_Height() + EndPlate.Get_UpperDistance();
+								var x2 = System.Math.Max(BarColumn.Get_UpperBarLength(), x21) - beamSection["H"] / 2d + EndPlate.Get_Height() + EndPlate.Get_UpperDistance();
 								if (double.IsInfinity(x2))
 								{
 									throw new System.OverflowException();
@@ -193,29 +193,29 @@ namespace AISC_Exchange_SSC_WebEndPlate
 						// Strong-axis columns are rotated and offset by the flange width B, while
 						// weak-axis columns use the depth H.
 						WebEndPlate.Column.Orientation = Enumerators.EColumnOrientation.eColumnRotated;
-						var x1 = beamSection.get_Measurements("H") / 2d;
+						var x1 = beamSection["H"] / 2d;
 						if (double.IsInfinity(x1))
 						{
 							throw new System.OverflowException();
 						}
 						else
 						{
-							WebEndPlate.Column.UpperLength = PCDecl.Basic.UnitConversion.MMToInch(PCDecl.Basic.UnitConversion.Units, Math.Max(BarColumn.Get_UpperBarLength(), x1) - beamSection.get_Measurements("H") / 2d + EndPlate.Get_UpperDistance());
-							var x2 = EndPlate.Get_Width() / 2d - columnSection.get_Measurements("B") / 2d;
+							WebEndPlate.Column.UpperLength = PCDecl.Basic.UnitConversion.MMToInch(PCDecl.Basic.UnitConversion.Units, System.Math.Max(BarColumn.Get_UpperBarLength(), x1) - beamSection["H"] / 2d + EndPlate.Get_UpperDistance());
+							var x2 = EndPlate.Get_Width() / 2d - columnSection["B"] / 2d;
 							if (double.IsInfinity(x2))
 							{
 								throw new System.OverflowException();
 							}
 							else
 							{ 
-								var x3 = beamSection.get_Measurements("H") / 2d;
+								var x3 = beamSection["H"] / 2d;
 								if (double.IsInfinity(x3))
 								{
 									throw new System.OverflowException();
 								}
 								else
 								{
-									var x4 = Math.Max(BarColumn.Get_UpperBarLength(), x3) - beamSection.get_Measurements("H") / 2d + EndPlate.Get_Height() + EndPlate.Get_UpperDistance();
+									var x4 = System.Math.Max(BarColumn.Get_UpperBarLength(), x3) - beamSection["H"] / 2d + EndPlate.Get_Height() + EndPlate.Get_UpperDistance();
 									if (double.IsInfinity(x4))
 									{
 										throw new System.OverflowException();
@@ -288,7 +288,7 @@ namespace AISC_Exchange_SSC_WebEndPlate
 					WebEndPlate.Calculate((short) (SubCodeIndex));
 					// Each combination overwrites the force on the shared model, so only the
 					// running maximum is kept.
-					result = Math.Max(result, WebEndPlate.MostCriticalCheck.UsageRatio());
+					result = System.Math.Max(result, WebEndPlate.MostCriticalCheck.UsageRatio());
 				}
 			}
 			return result;

@@ -15,17 +15,17 @@ namespace PwCLibraryExchange.Extensions.Units
 		/// </summary>
 		public static double GetBarContactDimension(TExchangeConnection xCon, TDLL_Bar Bar, string measurementName)
 		{
-			double dimension = xCon.GetParametricSection(Bar.SectionID).get_Measurements(measurementName);
+			double dimension = xCon.GetParametricSection(Bar.SectionID)[measurementName];
 			// Only inclined TUB sections have their depth-related measurements ("H", "tf", "r")
 			// scaled; a bar at pi/2 within 0.0001 keeps the raw value.
-			if (!GeneralTools.CompareReal(Math.PI / 2.0, Bar.Get_Angle2(), 0.0001) && ((TSection)xCon.GetParametricSection(Bar.SectionID)).SectionType == ESectionType.TUB && StrUtils.MatchStr(measurementName, new string[3]
+			if (!GeneralTools.CompareReal(System.Math.PI / 2.0, Bar.Get_Angle2(), 0.0001) && ((TSection)xCon.GetParametricSection(Bar.SectionID)).SectionType == ESectionType.TUB && StrUtils.MatchStr(measurementName, new string[3]
 			{
 				"H",
 				"tf",
 				"r"
 			}))
 			{
-				double angle = Bar.Get_Angle2() - Math.PI / 2.0;
+				double angle = Bar.Get_Angle2() - System.Math.PI / 2.0;
 				// A cosine near zero means the bar is almost parallel to the face, where the
 				// projected size would grow without bound.
 				if (GeneralTools.CompareReal(DelphiSystem.Cos(angle), 0.0, 0.001))
@@ -59,11 +59,11 @@ namespace PwCLibraryExchange.Extensions.Units
 					// the column depth.
 					if (column.Get_WeakAxis())
 					{
-						columnDepth = xCon.GetParametricSection(column.SectionID).get_Measurements("tw");
+						columnDepth = xCon.GetParametricSection(column.SectionID)["tw"];
 					}
 					else
 					{
-						columnDepth = xCon.GetParametricSection(column.SectionID).get_Measurements("H");
+						columnDepth = xCon.GetParametricSection(column.SectionID)["H"];
 					}
 					double plateThickness = 0.0;
 					double connectorHeight = 0.0;
@@ -82,7 +82,7 @@ namespace PwCLibraryExchange.Extensions.Units
 						if (index > -1)
 						{
 							TDLL_AngleCleat angleCleat = (TDLL_AngleCleat)beam.GetConnectedElement(index);
-							connectorHeight = xCon.GetParametricSection(angleCleat.SectionID).get_Measurements("B");
+							connectorHeight = xCon.GetParametricSection(angleCleat.SectionID)["B"];
 						}
 						else
 						{
@@ -90,7 +90,7 @@ namespace PwCLibraryExchange.Extensions.Units
 							if (index > -1)
 							{
 								TDLL_ConnectingTee connectingTee = (TDLL_ConnectingTee)beam.GetConnectedElement(index);
-								connectorHeight = 0.5 * xCon.GetParametricSection(connectingTee.SectionID).get_Measurements("B") + 0.5 * xCon.GetParametricSection(connectingTee.SectionID).get_Measurements("tw");
+								connectorHeight = 0.5 * xCon.GetParametricSection(connectingTee.SectionID)["B"] + 0.5 * xCon.GetParametricSection(connectingTee.SectionID)["tw"];
 							}
 							else
 							{
@@ -110,7 +110,7 @@ namespace PwCLibraryExchange.Extensions.Units
 					{
 						TDLL_Haunch haunch = (TDLL_Haunch)beam.GetConnectedElement(index);
 						// The haunch flange thickness is measured along its inclined flange.
-						flangeThickness = xCon.GetParametricSection(haunch.SectionID).get_Measurements("tf") / DelphiSystem.Cos(Haunch.GetFlangeAngle(xCon, haunch, beam, true));
+						flangeThickness = xCon.GetParametricSection(haunch.SectionID)["tf"] / DelphiSystem.Cos(Haunch.GetFlangeAngle(xCon, haunch, beam, true));
 					}
 					else
 					{
@@ -122,13 +122,13 @@ namespace PwCLibraryExchange.Extensions.Units
 						TDLL_Stiffener stiffener = (TDLL_Stiffener)column.GetConnectedElement(index);
 						// A stiffener thicker than the flange sticks out by half the difference on
 						// each side; this never goes below zero.
-						stiffenerExcess = Math.Max((stiffener.Get_Thickness() - flangeThickness) / 2.0, 0.0);
+						stiffenerExcess = System.Math.Max((stiffener.Get_Thickness() - flangeThickness) / 2.0, 0.0);
 					}
 					double secondDistance = 0.0;
 					// Half the beam depth, plus the rise of the inclined beam across half the
 					// column and the end plate, plus the larger of connector or stiffener
 					// overhang, less the eccentricity.
-					distance = GetBarContactDimension(xCon, beam, "H") / 2.0 + (columnDepth / 2.0 + plateThickness) * Math.Tan(beam.Get_Angle1() - Math.PI / 2.0) + Math.Max(stiffenerExcess, connectorHeight) - beam.Get_Eccentricity();
+					distance = GetBarContactDimension(xCon, beam, "H") / 2.0 + (columnDepth / 2.0 + plateThickness) * System.Math.Tan(beam.Get_Angle1() - System.Math.PI / 2.0) + System.Math.Max(stiffenerExcess, connectorHeight) - beam.Get_Eccentricity();
 					index = beam.GetNumberOfAConnectedElement(1, 1);
 					if (index > -1)
 					{
@@ -143,7 +143,7 @@ namespace PwCLibraryExchange.Extensions.Units
 						if (index > -1)
 						{
 							TDLL_Haunch haunch = (TDLL_Haunch)secondBeam.GetConnectedElement(index);
-							flangeThickness = xCon.GetParametricSection(haunch.SectionID).get_Measurements("tf") / DelphiSystem.Cos(Haunch.GetFlangeAngle(xCon, haunch, secondBeam, true));
+							flangeThickness = xCon.GetParametricSection(haunch.SectionID)["tf"] / DelphiSystem.Cos(Haunch.GetFlangeAngle(xCon, haunch, secondBeam, true));
 						}
 						else
 						{
@@ -175,10 +175,10 @@ namespace PwCLibraryExchange.Extensions.Units
 							if (index > -1)
 							{
 								TDLL_AngleCleat angleCleat = (TDLL_AngleCleat)secondBeam.GetConnectedElement(index);
-								connectorHeight = xCon.GetParametricSection(angleCleat.SectionID).get_Measurements("B");
+								connectorHeight = xCon.GetParametricSection(angleCleat.SectionID)["B"];
 							}
 						}
-						secondDistance = GetBarContactDimension(xCon, secondBeam, "H") / 2.0 + (columnDepth / 2.0 + plateThickness) * Math.Tan(secondBeam.Get_Angle1() - Math.PI / 2.0) + Math.Max(stiffenerExcess, connectorHeight) - secondBeam.Get_Eccentricity();
+						secondDistance = GetBarContactDimension(xCon, secondBeam, "H") / 2.0 + (columnDepth / 2.0 + plateThickness) * System.Math.Tan(secondBeam.Get_Angle1() - System.Math.PI / 2.0) + System.Math.Max(stiffenerExcess, connectorHeight) - secondBeam.Get_Eccentricity();
 						index = secondBeam.GetNumberOfAConnectedElement(1, 1);
 						if (index > -1)
 						{
@@ -188,7 +188,7 @@ namespace PwCLibraryExchange.Extensions.Units
 					}
 					// When Connection2 is null, secondDistance stays 0, so only the first beam
 					// counts unless its distance is negative.
-					distance = Math.Max(secondDistance, distance);
+					distance = System.Math.Max(secondDistance, distance);
 					index = column.GetNumberOfAConnectedElement(4, -1);
 					if (index > -1)
 					{
@@ -217,32 +217,32 @@ namespace PwCLibraryExchange.Extensions.Units
 				{
 					double distance = 0.0;
 					double secondDistance = 0.0;
-					double horizontalDistance = xCon.GetParametricSection(column.SectionID).get_Measurements("H") / 2.0;
+					double horizontalDistance = xCon.GetParametricSection(column.SectionID)["H"] / 2.0;
 					int index = beam.GetNumberOfAConnectedElement(2, -1);
 					if (index > -1)
 					{
 						TDLL_EndPlate endPlate = (TDLL_EndPlate)beam.GetConnectedElement(index);
 						horizontalDistance += endPlate.Get_Thickness();
 					}
-					distance -= horizontalDistance * Math.Tan(beam.Get_Angle1() - Math.PI / 2.0);
+					distance -= horizontalDistance * System.Math.Tan(beam.Get_Angle1() - System.Math.PI / 2.0);
 					distance += beam.Get_Eccentricity();
 					distance += BottomAuxiliar(xCon, beam);
 					if (Connection2 != null)
 					{
 						beam = Connection2.Get_Bar(1);
-						horizontalDistance = xCon.GetParametricSection(column.SectionID).get_Measurements("H") / 2.0;
+						horizontalDistance = xCon.GetParametricSection(column.SectionID)["H"] / 2.0;
 						index = beam.GetNumberOfAConnectedElement(2, -1);
 						if (index > -1)
 						{
 							TDLL_EndPlate endPlate = (TDLL_EndPlate)beam.GetConnectedElement(index);
 							horizontalDistance += endPlate.Get_Thickness();
 						}
-						secondDistance += horizontalDistance * Math.Tan(beam.Get_Angle1() - Math.PI / 2.0);
+						secondDistance += horizontalDistance * System.Math.Tan(beam.Get_Angle1() - System.Math.PI / 2.0);
 						secondDistance += beam.Get_Eccentricity();
 						secondDistance += BottomAuxiliar(xCon, beam);
 					}
 					// Clamped so that an upward-sloping beam never gives a negative depth.
-					return Math.Max(0.0, Math.Max(distance, secondDistance));
+					return System.Math.Max(0.0, System.Math.Max(distance, secondDistance));
 				}
 				return 0;
 			}
@@ -256,7 +256,7 @@ namespace PwCLibraryExchange.Extensions.Units
 		/// </summary>
 		internal static double BottomAuxiliar(TExchangeConnection xCon, TDLL_Bar Poutre)
 		{
-			double result = xCon.GetParametricSection(Poutre.SectionID).get_Measurements("H") / 2.0 / DelphiSystem.Cos(Poutre.Get_Angle1() - Math.PI / 2.0);
+			double result = xCon.GetParametricSection(Poutre.SectionID)["H"] / 2.0 / DelphiSystem.Cos(Poutre.Get_Angle1() - System.Math.PI / 2.0);
 			int index = Poutre.GetNumberOfAConnectedElement(1, 2);
 			if (index > -1)
 			{
@@ -267,13 +267,13 @@ namespace PwCLibraryExchange.Extensions.Units
 			if (index > -1)
 			{
 				TDLL_AngleCleat angleCleat = (TDLL_AngleCleat)Poutre.GetConnectedElement(index);
-				result += xCon.GetParametricSection(angleCleat.SectionID).get_Measurements("B");
+				result += xCon.GetParametricSection(angleCleat.SectionID)["B"];
 			}
 			index = Poutre.GetNumberOfAConnectedElement(16, 2);
 			if (index > -1)
 			{
 				TDLL_ConnectingTee connectingTee = (TDLL_ConnectingTee)Poutre.GetConnectedElement(index);
-				result += 0.5 * (xCon.GetParametricSection(connectingTee.SectionID).get_Measurements("B") + xCon.GetParametricSection(connectingTee.SectionID).get_Measurements("tw"));
+				result += 0.5 * (xCon.GetParametricSection(connectingTee.SectionID)["B"] + xCon.GetParametricSection(connectingTee.SectionID)["tw"]);
 			}
 			index = Poutre.GetNumberOfAConnectedElement(17, 2);
 			if (index > -1)
@@ -291,7 +291,7 @@ namespace PwCLibraryExchange.Extensions.Units
 					TDLL_EndPlateStiffener endPlateStiffener = (TDLL_EndPlateStiffener)Poutre.GetConnectedElement(index);
 					// With an end plate, the stiffener and the plate's lower extension overlap, so
 					// only the larger of the two counts.
-					result += Math.Max(endPlateStiffener.Get_Height(), endPlate.Get_LowerDistance());
+					result += System.Math.Max(endPlateStiffener.Get_Height(), endPlate.Get_LowerDistance());
 				}
 				else
 				{
