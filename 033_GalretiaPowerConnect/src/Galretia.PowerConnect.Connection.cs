@@ -7,7 +7,6 @@ using Borland.Delphi;
 
 using GalreTia;
 using GalreTia.UBSM;
-using GalreTia.UBSM.SectionTools;
 using GalreTia.Math;
 using GalreTia.PowerConnect;
 using Galretia.Units;

@@ -127,6 +127,9 @@ namespace Galretia.PowerConnect
 				FMaterialID = value;
 			}
 		}
+		/// <summary>Delphi's ClassName, called on an element, its class reference or its type.</summary>
+		public static string ClassName(object Self) => Self is Type T ? T.Name : Self is __na21253d601aa31a4612b438b C ? C.InstanceType.Name : Self.GetType().Name;
+
 		public void Set_ElementType(int NewValue)
 		{
 			ElementType = NewValue;

@@ -687,7 +687,7 @@ namespace Galretia.PowerConnect
         [return: TAliasType(typeof(_TClass))]
         public _TClass ClassType()
         {
-            return TObjectHelper.ClassType(this);
+            return (_TClass)TObjectHelper.ClassType(this);
         }
 
         [TMethod(4u)]
@@ -706,7 +706,7 @@ namespace Galretia.PowerConnect
         [return: TAliasType(typeof(_TClass))]
         public static _TClass ClassParent(Meta Self)
         {
-            return TObjectHelper.ClassParent((_TClass) Self);
+            return TObjectHelper.ClassParent((_TClass) Self) as _TClass;
         }
 
         [TMethod(4u)]

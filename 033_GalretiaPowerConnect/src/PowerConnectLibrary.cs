@@ -5,7 +5,6 @@ namespace Galretia.PowerConnect
 	using System.Runtime.InteropServices;
 	using GalreTia;
 	using GalreTia.UBSM;
-	using GalreTia.UBSM.SectionTools;
 	using Borland.Vcl;
 	using Borland.Delphi;
 	using Math = System.Math;
@@ -284,7 +283,6 @@ namespace Galretia.PowerConnect
 	using GalreTia;
 	using GalreTia.PowerConnect;
 	using GalreTia.UBSM;
-	using GalreTia.UBSM.SectionTools;
 	using Borland.Vcl;
 	using Borland.Delphi;
 	using Math = System.Math;
@@ -725,7 +723,6 @@ namespace GalreTia.PowerConnect
 	using System.Runtime.InteropServices;
 	using GalreTia;
 	using GalreTia.UBSM;
-	using GalreTia.UBSM.SectionTools;
 	using Borland.Vcl;
 	using Borland.Delphi;
 	using Math = System.Math;

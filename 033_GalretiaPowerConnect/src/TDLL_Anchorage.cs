@@ -433,7 +433,7 @@ namespace Galretia.PowerConnect
 		
 		[return: TAliasTypeAttribute(typeof(Borland.Delphi.TClass))]public Borland.Delphi.TClass ClassType()
 		{
-			return TObjectHelper.ClassType(this);
+			return (Borland.Delphi.TClass)TObjectHelper.ClassType(this);
 		}
 		
 		[TMethodAttribute(4u)]public static string ClassName(TDLL_Anchorage.MetaClass Self)
@@ -448,7 +448,7 @@ namespace Galretia.PowerConnect
 		
 		[return: TAliasTypeAttribute(typeof(Borland.Delphi.TClass))][TMethodAttribute(4u)]public static Borland.Delphi.TClass ClassParent(TDLL_Anchorage.MetaClass Self)
 		{
-			return TObjectHelper.ClassParent(Self);
+			return TObjectHelper.ClassParent(Self).InstanceType;
 		}
 		
 		[TMethodAttribute(4u)]public static System.Type ClassInfo(TDLL_Anchorage.MetaClass Self)

@@ -6,9 +6,7 @@ using Borland.Vcl.StdCtrls;
 using Galretia.Units;
 using GalreTia;
 using GalreTia.PowerConnect;
-using GalreTia.ServiceLibrary;
 using GalreTia.UBSM;
-using GalreTia.UBSM.SectionTools;
 using GalreTia.Math;
 
 namespace Galretia.PowerConnect 

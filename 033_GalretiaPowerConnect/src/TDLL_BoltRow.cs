@@ -13,13 +13,13 @@ using Borland.Delphi;
     /// Holds either bolts or anchorages in one list, never both; WithAnchorage says which kind.
     /// HorDistance holds one horizontal distance per item, in the same order as the list.
     /// </summary>
-    public class TDLL_BoltRow : IDisposable
+    public partial class TDLL_BoltRow : IDisposable
     {
-        internal GalreTia.TAdvList BoltList;
+        internal Galretia.TAdvList BoltList;
         internal double Distance;
         internal double[] HorDistance;
-        internal GalreTia.doublexyz FOrigin;
-        internal GalreTia.doublexyz FRowDirection;
+        internal Galretia.doublexyz FOrigin;
+        internal Galretia.doublexyz FRowDirection;
         internal bool WithAnchorage;
         protected internal bool Disposed_;
 
@@ -588,14 +588,14 @@ using Borland.Delphi;
 
         public TClass ClassType()
         {
-            return TObjectHelper.ClassType(this);
+            return (TClass)TObjectHelper.ClassType(this);
         }
 
         public static string ClassName(IClassReference Self) { return TObjectHelper.ClassName((TClass)Self); }
 
         public static bool ClassNameIs(IClassReference Self, [In] string Name) { return TObjectHelper.ClassNameIs((TClass)Self, Name); }
 
-        public static TClass ClassParent(IClassReference Self) { return TObjectHelper.ClassParent((TClass)Self); }
+        public static TClass ClassParent(IClassReference Self) { return TObjectHelper.ClassParent((TClass)Self).InstanceType; }
 
         public static Type ClassInfo(IClassReference Self) { return TObjectHelper.ClassInfo((TClass)Self); }
 

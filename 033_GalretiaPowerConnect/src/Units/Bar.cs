@@ -4,10 +4,8 @@ using Borland.Delphi;
 using Borland.Vcl;
 using Borland.Vcl.Dialogs;
 using Borland.Vcl.Graphics;
-using Galretia.PowerConnect.Dialogs;
 using GalreTia.Units;
 using GalreTia.PowerConnect;
-using GalreTia.PowerConnect.Dialogs;
 using GalreTia.PowerConnect.Units;
 
 namespace Galretia.PowerConnect.Units

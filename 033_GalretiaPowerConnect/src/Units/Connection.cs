@@ -5,8 +5,6 @@ using Borland.Delphi.SysUtils;
 using Borland.Vcl;
 using Borland.Vcl.Dialogs;
 using Borland.Vcl.Menus;
-using Galretia.PowerConnect.Dialogs;
-using GalreTia.PowerConnect.Dialogs;
 using GalreTia.PowerConnect.Units;
 using GalreTia.Units;
 

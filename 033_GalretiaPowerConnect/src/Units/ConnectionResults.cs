@@ -5,10 +5,8 @@ using Borland.Delphi.SysUtils;
 using Borland.Vcl;
 using Borland.Vcl.Dialogs;
 using Borland.Vcl.Types;
-using Galretia.PowerConnect.Dialogs;
 using Galretia.Units;
 using GalreTia.PowerConnect;
-using GalreTia.PowerConnect.Dialogs;
 using GalreTia.PowerConnect.Units;
 using GalreTia.Units;
 

@@ -3,7 +3,6 @@ using Borland.Delphi;
 using Borland.Delphi.SysUtils;
 using Borland.Vcl;
 using Borland.Vcl.StdCtrls;
-using Galretia.PowerConnect.Dialogs;
 using GalreTia.Units;
 
 namespace Galretia.PowerConnect.Units

@@ -9,10 +9,8 @@ using Borland.Vcl.Dialogs;
 using Borland.Vcl.Forms;
 using Borland.Vcl.Menus;
 using Borland.Vcl.StdCtrls;
-using Galretia.PowerConnect.Dialogs;
 using Galretia.Units;
 using GalreTia.PowerConnect;
-using GalreTia.PowerConnect.Dialogs;
 using GalreTia.PowerConnect.Units;
 using GalreTia.Units;
 

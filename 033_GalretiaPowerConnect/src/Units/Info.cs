@@ -4,7 +4,6 @@ using Borland.Delphi;
 using Borland.Vcl;
 using Borland.Vcl.Graphics;
 using Borland.Vcl.StdCtrls;
-using Galretia.PowerConnect.Dialogs;
 using GalreTia.Units;
 using GalreTia.PowerConnect;
 

@@ -8,10 +8,8 @@ using Borland.Vcl.Graphics;
 using Borland.Vcl.Types;
 using Borland.Vcl.Math;
 using Borland.Vcl.Dialogs;
-using Galretia.PowerConnect.Dialogs;
 using GalreTia.Units;
 using GalreTia.PowerConnect;
-using GalreTia.PowerConnect.Dialogs;
 using GalreTia.PowerConnect.Units;
 
 namespace Galretia.PowerConnect.Units

@@ -272,7 +272,8 @@ namespace AISC_Exchange_Common_SSC_FMC
       FConnection.Column.Section.FlangeProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(Material.Getfu(GalreTia.UBSM.General.Standards.AISC, ColumnSection["tf"]));
       // The bar-type check comes first, so a supporting beam is treated as soBeam even when its
       // weak-axis flag is set.
-      if (Column.Get_BarType() == Galretia.PowerConnect.eBarType.btBeam) {
+      // Bar types are TTypeBar's numbers plus one (4 a column base, 5 a carrier beam, 7 a secondary tube).
+      if (Column.Get_BarType() == (int)Galretia.TTypeBar.CarrierBeamType + 1) {
         FConnection.Column.Orientation = Enumerators.EColumnOrientation.soBeam;
       }
       else if (Column.Get_WeakAxis()) {

@@ -3,17 +3,8 @@ using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using GalreTia.GalreTiaDeclarations;
-using GalreTia.GalreTiaDeclarations.DM;
-using GalreTia.GalreTiaDeclarations.DM.Connections;
-using GalreTia.GalreTiaDeclarations.DM.Materials;
-using GalreTia.GalreTiaDeclarations.DM.Modeler;
-using GalreTia.GalreTiaDeclarations.DM.Modeler.CrossSections;
-using GalreTia.GalreTiaDeclarations.DM.Modeler.Numbering;
 using Borland.Delphi;
 using Borland.Delphi.System;
-using PowerConnectDeclarations;
-using PowerConnectLibrary;
 
 namespace AISC_Exchange_Connection
 {
@@ -24,6 +15,8 @@ namespace AISC_Exchange_Connection
 		[CLSCompliant(false)]
 		public class l : Borland.Delphi.__na21253d601aa31a4612b438b
 		{
+			public static l ak;
+
 			public l()
 			{
 				// Records TExchangeNode as the type this helper stands for, so the host can pick

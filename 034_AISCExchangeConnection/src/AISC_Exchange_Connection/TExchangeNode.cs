@@ -2,12 +2,7 @@ using Borland.Vcl;
 using Borland.Vcl.Units;
 using Galretia.PowerConnect;
 using Galretia.Units;
-using AISC_Exchange_Connection.Units;
 using AISC_Exchange_SSC.Units;
-using AISC_Exchange_FMC.Units;
-using AISC_Exchange_FMC_BeamSplice.Units;
-using AISC_Exchange_FRM_WeldedBeam.Units;
-using AISC_Exchange_FRM_EndPlate.Units;
 using AISC_Exchange_SSC_SinglePlate.Units;
 using AISC_Exchange_SSC_WebEndPlate.Units;
 

@@ -1,8 +1,6 @@
 using System;
-using GalreTia.PowerConnect.Extension;
 using PwCLibraryExchange.Extensions;
 using PwCLibraryExchange.Extensions.Units;
-using GalreTia.UBSM.Extensions;
 using GalreTia.UBSM.General;
 using System.Collections;
 using AISC_CommonClasses;

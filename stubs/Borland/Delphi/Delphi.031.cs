@@ -14,6 +14,6 @@ namespace Borland.Delphi.Units
 	public sealed partial class System
 	{
 		/// <summary>The exception being handled (set and cleared around a handler by the generated code).</summary>
-		public static Exception __n27183e02080b4dd4d85181a9;
+		public static object __n27183e02080b4dd4d85181a9;
 	}
 }

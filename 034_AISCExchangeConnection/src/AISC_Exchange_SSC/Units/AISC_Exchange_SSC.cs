@@ -7,11 +7,9 @@ using Galretia.PowerConnect;
 using Enumerators;
 using Galretia.Units;
 using AISC_SSC.Units;
-using AISC_Exchange_Connection.Units;
 using GalreTia.Units;
 using AISC_Exchange_Common_SSC_FMC.Units;
 using AISC_CommonClasses.Units;
-using PCDecl.Basic.Units;
 
 namespace AISC_Exchange_SSC.Units
 {

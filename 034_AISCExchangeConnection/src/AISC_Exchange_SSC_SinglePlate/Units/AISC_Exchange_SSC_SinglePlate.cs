@@ -5,16 +5,8 @@ using Borland.Vcl.Messages;
 using GalreTia.Units;
 using Galretia.PowerConnect;
 using Galretia.Units;
-using AISC_Exchange_Connection.Units;
 
 using AISC_SSC_SinglePlate.Units;
-using Galretia.Types;
-using PCDecl.Basic.Units;
-using Galretia.Structures;
-using GalreTia.Units.UStandardSection.UtilityRoutines;
-using USeItemData;
-using GalreTia.Controls.GradingList;
-using Dlg_ErrorBox;
 using Borland.Delphi.Units;
 using Borland.Vcl.Units;
 using AISC_BoltGroup.Units;

@@ -10,9 +10,7 @@ using Enumerators;
 using Galretia.Units;
 using AISC_SSC_WebEndPlate.Units;
 using GalreTia.Units;
-using AISC_Exchange_Connection.Units;
 using AISC_CommonClasses.Units;
-using PCDecl.Basic.Units;
 
 namespace AISC_Exchange_SSC_WebEndPlate.Units
 {

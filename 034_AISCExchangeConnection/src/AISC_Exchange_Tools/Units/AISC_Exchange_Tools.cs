@@ -6,10 +6,7 @@ using Borland.Vcl.Forms;
 using Borland.Vcl.Graphics;
 using Borland.Vcl.Messages;
 using ToolboxInterface;
-using Dlg_ErrorBox;
 using Galretia.Units;
-using USeItemData;
-using GalreTia.Units.UStandardSection.UtilityRoutines;
 using Borland.Vcl.Units;
 using Galretia.PowerConnect.Units;
 

@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 /// <summary>
 /// Unit holder whose static constructor runs the units it depends on before its own empty setup.
 /// </summary>
-internal sealed class Windows
+internal sealed partial class Windows
 {
     internal static void Initialize()
     {
