@@ -1,4 +1,4 @@
-// Stand-in for Borland.Delphi (see Delphi.cs): the System unit's routines that 033's generated code calls.
+// Stand-in for Borland.Delphi (see Delphi.cs): the System unit's exception under its plain name and TObject.ClassInstance, as 033's generated code calls them.
 using System;
 
 namespace Borland.Delphi.Units
@@ -12,12 +12,7 @@ namespace Borland.Delphi.Units
 			set => __n27183e02080b4dd4d85181a9 = value;
 		}
 
-		public static double Sqrt(double X) => global::System.Math.Sqrt(X);
-		public static double Cos(double X) => global::System.Math.Cos(X);
-		public static double Sin(double X) => global::System.Math.Sin(X);
-
 		/// <summary>The class reference (metaclass) of an object.</summary>
-		public static __na21253d601aa31a4612b438b GetMetaFromObject(object Obj) => __na21253d601aa31a4612b438b.Of(Obj?.GetType());
-		public static __na21253d601aa31a4612b438b TObject_ClassInstance(object Obj) => GetMetaFromObject(Obj);
+		public static __na21253d601aa31a4612b438b TObject_ClassInstance(object Obj) => __na21253d601aa31a4612b438b.Of(Obj?.GetType());
 	}
 }

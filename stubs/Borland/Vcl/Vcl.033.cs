@@ -1,6 +1,6 @@
 // Stand-in for the Borland.Vcl pieces that 033 (the steel-joint data model) names: the memo of its information
-// dialog, a form's CreateNew, polygons on a canvas (nothing is drawn), and the Math, StrUtils, SysUtils
-// Variants and Contnrs unit routines, which do their real work.
+// dialog, a form's CreateNew, polygons on a canvas (nothing is drawn), and the Math, StrUtils, SysUtils and
+// Variants unit routines, which do their real work.
 using System;
 using System.ComponentModel;
 using System.Globalization;
@@ -9,7 +9,6 @@ namespace Borland.Vcl
 {
 	public partial class TMemo : TCustomEdit
 	{
-		public TMemo(Component AOwner) : base(AOwner) { }
 		/// <summary>The memo's text, one string a line.</summary>
 		public TStrings Lines { get; } = new TStringList();
 	}
@@ -47,11 +46,6 @@ namespace Borland.Vcl.Units
 
 	public sealed partial class SysUtils
 	{
-		/// <summary>The separators FloatToStr writes (process-wide, as in Delphi).</summary>
-		public static string DecimalSeparator = CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
-		public static string ThousandSeparator = CultureInfo.CurrentCulture.NumberFormat.NumberGroupSeparator;
-
-		public static string FloatToStr(double Value) => Value.ToString("G15", CultureInfo.InvariantCulture).Replace(".", DecimalSeparator);
 		public static string GUIDToString(Guid G) => G.ToString("B").ToUpperInvariant();
 	}
 
