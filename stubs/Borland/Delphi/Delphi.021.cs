@@ -11,7 +11,7 @@ namespace Borland.Delphi
 	public enum MethodKind { mkNormal, mkClassProcedure, mkClassFunction, vkClassFunction, ClassMethod }
 
 	/// <summary>Further spellings of the method kind that TMethod attributes name.</summary>
-	public enum TMethodKind { mkNormal, mkClassProcedure, mkClassFunction }
+	public enum TMethodKind { mkNormal, mkClassProcedure, mkClassFunction, Static }
 	public enum TMemberAttributes { mkNormal, mkClassProcedure, mkClassFunction }
 	public enum TMethodAttributeKind { Normal, ClassMethod }
 	[Flags] public enum TMethodImplementationFlags { None = 0, OverloadOnly = 1 }
