@@ -89,7 +89,7 @@ namespace Galretia.PowerConnect
             ConnectionList = new ArrayList();
             FMatList = new ArrayList();
             FSectionList = new ArrayList();
-            PriorityStandard = GalreTia.UBSM.General.Standards.Unknown_Standard;
+            PriorityStandard = GalreTia.UBSM.General.Standards.NotSpecified;
             // New nodes start with calculation method 1, unknown standard, version 2019.0 and
             // model point -1.
             FCalculationMethod = 1;
@@ -987,7 +987,7 @@ namespace Galretia.PowerConnect
                                             // butts onto. The web thickness tw is used, or B for a
                                             // CForm_TS section, when bar 0 is type 5 or is seen
                                             // about its weak axis; otherwise the height H is used.
-                                            double num2 = GetConnection(index2).Get_Bar(0).Get_BarType() == 5 || GetConnection(index2).Get_Bar(0).Get_WeakAxis() ? (t2.SectionType != ESectionType.CForm_TS ? t2["tw"] : t2["B"]) : t2["H"];
+                                            double num2 = GetConnection(index2).Get_Bar(0).Get_BarType() == 5 || GetConnection(index2).Get_Bar(0).Get_WeakAxis() ? (t2.SectionType != Galretia.ESectionType.C ? t2["tw"] : t2["B"]) : t2["H"];
                                             XB = num1 * num2 / 2.0;
                                             // The start point is moved along Y by the tangent so
                                             // that it stays on the face of bar 0 when the bar is

@@ -1852,7 +1852,7 @@ namespace Galretia.PowerConnect
                             // Open sections are drawn as three bands. The outer bands are tf/2
                             // deep, from H/2 to (H - tf)/2: with H = 300 and tf = 20, that is 150
                             // to 140. A stRSHS section is drawn as one solid band.
-                            if (((TSection)section).SectionType != ESectionType.stRSHS)
+                            if (((TSection)section).SectionType != Galretia.ESectionType.RectangularHollow)
                             {
                                 x3 = X1Ref;
                                 y3 = Y1Ref + (section["H"] - section["tf"]) / 2.0 / System.Math.Cos(angle);
@@ -1880,7 +1880,7 @@ namespace Galretia.PowerConnect
                         {
                             // Vertical members are drawn centred on X. A CHS uses B or H as its
                             // width depending on WeakAxis and is drawn solid.
-                            if (((TSection)section).SectionType == ESectionType.stCHS)
+                            if (((TSection)section).SectionType == Galretia.ESectionType.CircularHollow)
                             {
                                 if (Get_WeakAxis())
                                 {
@@ -1980,7 +1980,7 @@ namespace Galretia.PowerConnect
                     // point.
                     case 5:
                         {
-                            if (((TSection)section).SectionType == ESectionType.stCHS)
+                            if (((TSection)section).SectionType == Galretia.ESectionType.CircularHollow)
                             {
                                 List<TTriangle2D> mesh = ((TSection)section).get_Mesh(GalreTia.UBSM.Tools.Sections.SectionQuality.sqNormal);
                                 int triangleCount = mesh.Count;
@@ -2147,8 +2147,8 @@ namespace Galretia.PowerConnect
                             switch (((TSection)section).SectionType)
                             {
                                 case (ESectionType)4:
-                                case ESectionType.stRSHS:
-                                case ESectionType.stCHS:
+                                case Galretia.ESectionType.RectangularHollow:
+                                case Galretia.ESectionType.CircularHollow:
                                     {
                                         height = section["H"];
                                         break;
@@ -2199,8 +2199,8 @@ namespace Galretia.PowerConnect
                             switch (((TSection)section).SectionType)
                             {
                                 case (ESectionType)4:
-                                case ESectionType.stRSHS:
-                                case ESectionType.stCHS:
+                                case Galretia.ESectionType.RectangularHollow:
+                                case Galretia.ESectionType.CircularHollow:
                                     {
                                         height = section["H"];
                                         break;

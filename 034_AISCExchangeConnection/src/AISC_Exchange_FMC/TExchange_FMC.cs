@@ -100,8 +100,8 @@ namespace AISC_Exchange_FMC
 			FlangeConnectingStub.StubType = EStubType.FM_ConnectingAngle;
 			((TStubFace)FlangeConnectingStub.FrontalFace).SetUpGeometry(ToInch(ConnectingAngle.Get_Length()), ToInch(section["B"]), ToInch(section["t"]));
 			((TStubFace)FlangeConnectingStub.AdjacentFace).SetUpGeometry(ToInch(ConnectingAngle.Get_Length()), ToInch(section["H"]), ToInch(section["t"]));
-			((TSteelElement)FlangeConnectingStub).MaterialProperties.Fy = ToKsi(material.Getfy(Standards.ANSI2005, ((TSteelElement)FlangeConnectingStub.FrontalFace).get_Dimension(EDimensions.eThickness)));
-			((TSteelElement)FlangeConnectingStub).MaterialProperties.Fu = ToKsi(material.Getfu(Standards.ANSI2005, ((TSteelElement)FlangeConnectingStub.FrontalFace).get_Dimension(EDimensions.eThickness)));
+			((TSteelElement)FlangeConnectingStub).MaterialProperties.Fy = ToKsi(material.Getfy(Standards.AISC, ((TSteelElement)FlangeConnectingStub.FrontalFace).get_Dimension(EDimensions.eThickness)));
+			((TSteelElement)FlangeConnectingStub).MaterialProperties.Fu = ToKsi(material.Getfu(Standards.AISC, ((TSteelElement)FlangeConnectingStub.FrontalFace).get_Dimension(EDimensions.eThickness)));
 			// Exactly two rows are read, one per leg; each row is reduced to two bolts whose
 			// properties come from bolt 1.
 			for (int row = 1; row <= 2; row++)
@@ -138,8 +138,8 @@ namespace AISC_Exchange_FMC
 			FlangeConnectingStub.StubType = EStubType.FM_ConnectingTee;
 			((TStubFace)FlangeConnectingStub.FrontalFace).SetUpGeometry(ToInch(ConnectingTee.Length), ToInch(Finite(0.5 * (section["B"] + section["tw"]))), ToInch(section["tf"]));
 			((TStubFace)FlangeConnectingStub.AdjacentFace).SetUpGeometry(ToInch(ConnectingTee.Length), ToInch(ConnectingTee.Depth), ToInch(section["tw"]));
-			((TSteelElement)FlangeConnectingStub).MaterialProperties.Fy = ToKsi(material.Getfy(Standards.ANSI2005, ((TSteelElement)FlangeConnectingStub.FrontalFace).get_Dimension(EDimensions.eThickness)));
-			((TSteelElement)FlangeConnectingStub).MaterialProperties.Fu = ToKsi(material.Getfu(Standards.ANSI2005, ((TSteelElement)FlangeConnectingStub.FrontalFace).get_Dimension(EDimensions.eThickness)));
+			((TSteelElement)FlangeConnectingStub).MaterialProperties.Fy = ToKsi(material.Getfy(Standards.AISC, ((TSteelElement)FlangeConnectingStub.FrontalFace).get_Dimension(EDimensions.eThickness)));
+			((TSteelElement)FlangeConnectingStub).MaterialProperties.Fu = ToKsi(material.Getfu(Standards.AISC, ((TSteelElement)FlangeConnectingStub.FrontalFace).get_Dimension(EDimensions.eThickness)));
 
 			int webRowCount = ConnectingTee.WebBoltGroup.GetNumberOfBoltRows();
 			for (int row = 1; row <= webRowCount; row++)
@@ -243,8 +243,8 @@ namespace AISC_Exchange_FMC
 
 			plate.ConnectionMethod = (EConnectionMethod)(byte)ConnectingPlate.ConnectionMethod;
 			TMaterial material = GetMaterial(((TDLL_Element)ConnectingPlate).MaterialID);
-			((TSteelElement)plate).MaterialProperties.Fy = ToKsi(material.Getfy(Standards.ANSI2005, ((TSteelElement)plate).get_Dimension(EDimensions.eThickness)));
-			((TSteelElement)plate).MaterialProperties.Fu = ToKsi(material.Getfu(Standards.ANSI2005, ((TSteelElement)plate).get_Dimension(EDimensions.eThickness)));
+			((TSteelElement)plate).MaterialProperties.Fy = ToKsi(material.Getfy(Standards.AISC, ((TSteelElement)plate).get_Dimension(EDimensions.eThickness)));
+			((TSteelElement)plate).MaterialProperties.Fu = ToKsi(material.Getfu(Standards.AISC, ((TSteelElement)plate).get_Dimension(EDimensions.eThickness)));
 
 			switch (plate.Column.Orientation)
 			{

@@ -72,8 +72,8 @@ public class TExchange_FMC_BeamSplice
     // Only half the plate length is stored, one side of the splice.
     BeamSpliceConnection.WebPlate.set_Dimension((EDimensions)4, UnitConversion.MMToInch(0.5 * web_bolted_plate.Get_Length()));
     BeamSpliceConnection.WebPlate.set_Dimension((EDimensions)5, UnitConversion.MMToInch(web_bolted_plate.Get_Thickness()));
-    BeamSpliceConnection.WebPlate.MaterialProperties.Fy = UnitConversion.NPermm2ToKsi(material.Getfy(GalreTia.UBSM.General.Standards.AISC335_10_HSS, web_bolted_plate.Get_Thickness()));
-    BeamSpliceConnection.WebPlate.MaterialProperties.Fu = UnitConversion.NPermm2ToKsi(material.Getfu(GalreTia.UBSM.General.Standards.AISC335_10_HSS, web_bolted_plate.Get_Thickness()));
+    BeamSpliceConnection.WebPlate.MaterialProperties.Fy = UnitConversion.NPermm2ToKsi(material.Getfy(GalreTia.UBSM.General.Standards.AISC, web_bolted_plate.Get_Thickness()));
+    BeamSpliceConnection.WebPlate.MaterialProperties.Fu = UnitConversion.NPermm2ToKsi(material.Getfu(GalreTia.UBSM.General.Standards.AISC, web_bolted_plate.Get_Thickness()));
     BeamSpliceConnection.WebPlate.SetUpBoundary();
     BeamSpliceConnection.BeamGap = UnitConversion.MMToInch(data_beam.Get_Gap());
 
@@ -118,15 +118,15 @@ public class TExchange_FMC_BeamSplice
       BeamSpliceConnection.UpperPlate.set_Dimension((EDimensions)1, UnitConversion.MMToInch(upper_flange_bolted_plate.Get_Width()));
       BeamSpliceConnection.UpperPlate.set_Dimension((EDimensions)4, UnitConversion.MMToInch(0.5 * upper_flange_bolted_plate.Get_Length()));
       BeamSpliceConnection.UpperPlate.set_Dimension((EDimensions)5, UnitConversion.MMToInch(upper_flange_bolted_plate.Get_Thickness()));      
-      BeamSpliceConnection.UpperPlate.MaterialProperties.Fy = UnitConversion.NPermm2ToKsi(material.Getfy(GalreTia.UBSM.General.Standards.AISC335_10_HSS, upper_flange_bolted_plate.Get_Thickness()));
-      BeamSpliceConnection.UpperPlate.MaterialProperties.Fu = UnitConversion.NPermm2ToKsi(material.Getfu(GalreTia.UBSM.General.Standards.AISC335_10_HSS, upper_flange_bolted_plate.Get_Thickness()));
+      BeamSpliceConnection.UpperPlate.MaterialProperties.Fy = UnitConversion.NPermm2ToKsi(material.Getfy(GalreTia.UBSM.General.Standards.AISC, upper_flange_bolted_plate.Get_Thickness()));
+      BeamSpliceConnection.UpperPlate.MaterialProperties.Fu = UnitConversion.NPermm2ToKsi(material.Getfu(GalreTia.UBSM.General.Standards.AISC, upper_flange_bolted_plate.Get_Thickness()));
       BeamSpliceConnection.UpperPlate.SetUpBoundary();
       material = GetMaterial(lower_flange_bolted_plate.MaterialID);
       BeamSpliceConnection.LowerPlate.set_Dimension((EDimensions)1, UnitConversion.MMToInch(lower_flange_bolted_plate.Get_Width()));
       BeamSpliceConnection.LowerPlate.set_Dimension((EDimensions)4, UnitConversion.MMToInch(0.5 * lower_flange_bolted_plate.Get_Length()));
       BeamSpliceConnection.LowerPlate.set_Dimension((EDimensions)5, UnitConversion.MMToInch(lower_flange_bolted_plate.Get_Thickness()));
-      BeamSpliceConnection.LowerPlate.MaterialProperties.Fy = UnitConversion.NPermm2ToKsi(material.Getfy(GalreTia.UBSM.General.Standards.AISC335_10_HSS, lower_flange_bolted_plate.Get_Thickness()));
-      BeamSpliceConnection.LowerPlate.MaterialProperties.Fu = UnitConversion.NPermm2ToKsi(material.Getfu(GalreTia.UBSM.General.Standards.AISC335_10_HSS, lower_flange_bolted_plate.Get_Thickness()));
+      BeamSpliceConnection.LowerPlate.MaterialProperties.Fy = UnitConversion.NPermm2ToKsi(material.Getfy(GalreTia.UBSM.General.Standards.AISC, lower_flange_bolted_plate.Get_Thickness()));
+      BeamSpliceConnection.LowerPlate.MaterialProperties.Fu = UnitConversion.NPermm2ToKsi(material.Getfu(GalreTia.UBSM.General.Standards.AISC, lower_flange_bolted_plate.Get_Thickness()));
       BeamSpliceConnection.LowerPlate.SetUpBoundary();
       PlBolts = BeamSpliceConnection.UpperPlate.BoltGroup;
       accumulate_distance = 0;
@@ -186,10 +186,10 @@ public class TExchange_FMC_BeamSplice
     material = GetMaterial(data_beam.MaterialID);
     // The web and flanges get separate strengths because the lookup depends on the thickness
     // passed, tw or tf.
-    BeamSpliceConnection.Beam.Section.WebProperties.Fy = UnitConversion.NPermm2ToKsi(material.Getfy(GalreTia.UBSM.General.Standards.AISC335_10_HSS, parametric_section["tw"]));
-    BeamSpliceConnection.Beam.Section.WebProperties.Fu = UnitConversion.NPermm2ToKsi(material.Getfu(GalreTia.UBSM.General.Standards.AISC335_10_HSS, parametric_section["tw"]));
-    BeamSpliceConnection.Beam.Section.FlangeProperties.Fy = UnitConversion.NPermm2ToKsi(material.Getfy(GalreTia.UBSM.General.Standards.AISC335_10_HSS, parametric_section["tf"]));
-    BeamSpliceConnection.Beam.Section.FlangeProperties.Fu = UnitConversion.NPermm2ToKsi(material.Getfu(GalreTia.UBSM.General.Standards.AISC335_10_HSS, parametric_section["tf"]));
+    BeamSpliceConnection.Beam.Section.WebProperties.Fy = UnitConversion.NPermm2ToKsi(material.Getfy(GalreTia.UBSM.General.Standards.AISC, parametric_section["tw"]));
+    BeamSpliceConnection.Beam.Section.WebProperties.Fu = UnitConversion.NPermm2ToKsi(material.Getfu(GalreTia.UBSM.General.Standards.AISC, parametric_section["tw"]));
+    BeamSpliceConnection.Beam.Section.FlangeProperties.Fy = UnitConversion.NPermm2ToKsi(material.Getfy(GalreTia.UBSM.General.Standards.AISC, parametric_section["tf"]));
+    BeamSpliceConnection.Beam.Section.FlangeProperties.Fu = UnitConversion.NPermm2ToKsi(material.Getfu(GalreTia.UBSM.General.Standards.AISC, parametric_section["tf"]));
     // And the fillets
     BeamSpliceConnection.UpperFlangeWelds.ElectrodeStrength = data_beam.GetWelds().GetElectrodeStrength(1);
     BeamSpliceConnection.UpperFlangeWelds.EffectiveThroat = UnitConversion.MMToInch(data_beam.GetWelds().GetThroat(1));

@@ -193,10 +193,10 @@ namespace AISC_Exchange_FRM_EndPlate {
             mat = GetMaterial(EndPlate.MaterialID);
             // Strength comes from the material for the plate thickness, so thicker plates may get
             // different Fy and Fu values.
-            EndPlate_FRM.MaterialProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.Getfy(GalreTia.UBSM.General.Standards.ANSI_2011, EndPlate.Get_Thickness()));
-            EndPlate_FRM.MaterialProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.Getfu(GalreTia.UBSM.General.Standards.ANSI_2011, EndPlate.Get_Thickness()));
-            EndPlate_FRM.MaterialProperties.E = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.get_YoungModulus(GalreTia.UBSM.General.Standards.ANSI_2011));
-            EndPlate_FRM.MaterialProperties.v = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.get_PoissonRatio(GalreTia.UBSM.General.Standards.ANSI_2011));
+            EndPlate_FRM.MaterialProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.Getfy(GalreTia.UBSM.General.Standards.AISC, EndPlate.Get_Thickness()));
+            EndPlate_FRM.MaterialProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.Getfu(GalreTia.UBSM.General.Standards.AISC, EndPlate.Get_Thickness()));
+            EndPlate_FRM.MaterialProperties.E = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.get_YoungModulus(GalreTia.UBSM.General.Standards.AISC));
+            EndPlate_FRM.MaterialProperties.v = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.get_PoissonRatio(GalreTia.UBSM.General.Standards.AISC));
             double UpperDistance = PCDecl.Basic.UnitConversion.MMToInch(EndPlate.Get_UpperDistance());
             double LowerDistance = PCDecl.Basic.UnitConversion.MMToInch(EndPlate.Get_LowerDistance());
             int NRows = EndPlate.GetBoltGroup().GetNumberOfBoltRows();
@@ -237,8 +237,8 @@ namespace AISC_Exchange_FRM_EndPlate {
                 // HaunchFlangeThickness works in millimetres, so the conversion is applied to its
                 // result.
                 EndPlate_FRM.UHaunch.FlangeThicknAtColumn = PCDecl.Basic.UnitConversion.MMToInch(HaunchFlangeThickness(UpperHaunch, Beam));
-                EndPlate_FRM.UHaunch.MaterialProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.Getfy(GalreTia.UBSM.General.Standards.ANSI_2011, HaunchSection["tf"]));
-                EndPlate_FRM.UHaunch.MaterialProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.Getfu(GalreTia.UBSM.General.Standards.ANSI_2011, HaunchSection["tf"]));
+                EndPlate_FRM.UHaunch.MaterialProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.Getfy(GalreTia.UBSM.General.Standards.AISC, HaunchSection["tf"]));
+                EndPlate_FRM.UHaunch.MaterialProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.Getfu(GalreTia.UBSM.General.Standards.AISC, HaunchSection["tf"]));
                 // The upper haunch flange sits directly below the top plate overhang. Its centre
                 // is half its vertical thickness lower.
                 EndPlateFlange.Pos = EndPlate_FRM.get_Dimension(Enumerators.EDimensions.edHeight) - UpperDistance - EndPlate_FRM.UHaunch.FlangeThicknAtColumn / 2f;
@@ -256,8 +256,8 @@ namespace AISC_Exchange_FRM_EndPlate {
                 EndPlate_FRM.LHaunch.set_Dimension(Enumerators.EDimensions.edFlangeThickness, PCDecl.Basic.UnitConversion.MMToInch(HaunchSection["tf"]));
                 EndPlate_FRM.LHaunch.set_Dimension(Enumerators.EDimensions.edKDistance, PCDecl.Basic.UnitConversion.MMToInch(HaunchSection["r"]));
                 EndPlate_FRM.LHaunch.FlangeThicknAtColumn = PCDecl.Basic.UnitConversion.MMToInch(HaunchFlangeThickness(LowerHaunch, Beam));
-                EndPlate_FRM.LHaunch.MaterialProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.Getfy(GalreTia.UBSM.General.Standards.ANSI_2011, HaunchSection["tf"]));
-                EndPlate_FRM.LHaunch.MaterialProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.Getfu(GalreTia.UBSM.General.Standards.ANSI_2011, HaunchSection["tf"]));
+                EndPlate_FRM.LHaunch.MaterialProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.Getfy(GalreTia.UBSM.General.Standards.AISC, HaunchSection["tf"]));
+                EndPlate_FRM.LHaunch.MaterialProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.Getfu(GalreTia.UBSM.General.Standards.AISC, HaunchSection["tf"]));
                 // The lower haunch flange sits just above the bottom overhang.
                 EndPlateFlange.Pos = LowerDistance + EndPlate_FRM.LHaunch.FlangeThicknAtColumn / 2f;
                 EndPlateFlange.Size = EndPlate_FRM.LHaunch.FlangeThicknAtColumn;
@@ -290,14 +290,14 @@ namespace AISC_Exchange_FRM_EndPlate {
             EndPlateFlange.Size = BeamFlangeThickness;
             EndPlate_FRM.set_Flange(1, EndPlateFlange);
             mat = GetMaterial(Beam.MaterialID);
-            EndPlate_FRM.Beam.Section.WebProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.Getfy(GalreTia.UBSM.General.Standards.ANSI_2011, BeamSection["tw"]));
-            EndPlate_FRM.Beam.Section.WebProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.Getfu(GalreTia.UBSM.General.Standards.ANSI_2011, BeamSection["tw"]));
-            EndPlate_FRM.Beam.Section.WebProperties.E = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.get_YoungModulus(GalreTia.UBSM.General.Standards.ANSI_2011));
-            EndPlate_FRM.Beam.Section.WebProperties.v = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.get_PoissonRatio(GalreTia.UBSM.General.Standards.ANSI_2011));
-            EndPlate_FRM.Beam.Section.FlangeProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.Getfy(GalreTia.UBSM.General.Standards.ANSI_2011, BeamSection["tf"]));
-            EndPlate_FRM.Beam.Section.FlangeProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.Getfu(GalreTia.UBSM.General.Standards.ANSI_2011, BeamSection["tf"]));
-            EndPlate_FRM.Beam.Section.FlangeProperties.E = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.get_YoungModulus(GalreTia.UBSM.General.Standards.ANSI_2011));
-            EndPlate_FRM.Beam.Section.FlangeProperties.v = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.get_PoissonRatio(GalreTia.UBSM.General.Standards.ANSI_2011));
+            EndPlate_FRM.Beam.Section.WebProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.Getfy(GalreTia.UBSM.General.Standards.AISC, BeamSection["tw"]));
+            EndPlate_FRM.Beam.Section.WebProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.Getfu(GalreTia.UBSM.General.Standards.AISC, BeamSection["tw"]));
+            EndPlate_FRM.Beam.Section.WebProperties.E = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.get_YoungModulus(GalreTia.UBSM.General.Standards.AISC));
+            EndPlate_FRM.Beam.Section.WebProperties.v = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.get_PoissonRatio(GalreTia.UBSM.General.Standards.AISC));
+            EndPlate_FRM.Beam.Section.FlangeProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.Getfy(GalreTia.UBSM.General.Standards.AISC, BeamSection["tf"]));
+            EndPlate_FRM.Beam.Section.FlangeProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.Getfu(GalreTia.UBSM.General.Standards.AISC, BeamSection["tf"]));
+            EndPlate_FRM.Beam.Section.FlangeProperties.E = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.get_YoungModulus(GalreTia.UBSM.General.Standards.AISC));
+            EndPlate_FRM.Beam.Section.FlangeProperties.v = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.get_PoissonRatio(GalreTia.UBSM.General.Standards.AISC));
             // Stored as the tilt from horizontal, the same offset used for the force rotation in
             // Calculate.
             EndPlate_FRM.Beam.AngleOfInclination = Beam.Get_Angle2() - System.Math.PI / 2;
@@ -308,14 +308,14 @@ namespace AISC_Exchange_FRM_EndPlate {
             ColumnSection = GetParametricSection(Column.SectionID);
             EndPlate_FRM.Column.Section.SetGeometry(PCDecl.Basic.UnitConversion.MMToInch(ColumnSection["B"]), PCDecl.Basic.UnitConversion.MMToInch(ColumnSection["H"]), PCDecl.Basic.UnitConversion.MMToInch(ColumnSection["tw"]), PCDecl.Basic.UnitConversion.MMToInch(ColumnSection["tf"]), PCDecl.Basic.UnitConversion.MMToInch(ColumnSection["r"]));
             mat = GetMaterial(Column.MaterialID);
-            EndPlate_FRM.Column.Section.WebProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.Getfy(GalreTia.UBSM.General.Standards.ANSI_2011, ColumnSection["tw"]));
-            EndPlate_FRM.Column.Section.WebProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.Getfu(GalreTia.UBSM.General.Standards.ANSI_2011, ColumnSection["tw"]));
-            EndPlate_FRM.Column.Section.WebProperties.E = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.get_YoungModulus(GalreTia.UBSM.General.Standards.ANSI_2011));
-            EndPlate_FRM.Column.Section.WebProperties.v = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.get_PoissonRatio(GalreTia.UBSM.General.Standards.ANSI_2011));
-            EndPlate_FRM.Column.Section.FlangeProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.Getfy(GalreTia.UBSM.General.Standards.ANSI_2011, ColumnSection["tf"]));
-            EndPlate_FRM.Column.Section.FlangeProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.Getfu(GalreTia.UBSM.General.Standards.ANSI_2011, ColumnSection["tf"]));
-            EndPlate_FRM.Column.Section.FlangeProperties.E = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.get_YoungModulus(GalreTia.UBSM.General.Standards.ANSI_2011));
-            EndPlate_FRM.Column.Section.FlangeProperties.v = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.get_PoissonRatio(GalreTia.UBSM.General.Standards.ANSI_2011));
+            EndPlate_FRM.Column.Section.WebProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.Getfy(GalreTia.UBSM.General.Standards.AISC, ColumnSection["tw"]));
+            EndPlate_FRM.Column.Section.WebProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.Getfu(GalreTia.UBSM.General.Standards.AISC, ColumnSection["tw"]));
+            EndPlate_FRM.Column.Section.WebProperties.E = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.get_YoungModulus(GalreTia.UBSM.General.Standards.AISC));
+            EndPlate_FRM.Column.Section.WebProperties.v = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.get_PoissonRatio(GalreTia.UBSM.General.Standards.AISC));
+            EndPlate_FRM.Column.Section.FlangeProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.Getfy(GalreTia.UBSM.General.Standards.AISC, ColumnSection["tf"]));
+            EndPlate_FRM.Column.Section.FlangeProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.Getfu(GalreTia.UBSM.General.Standards.AISC, ColumnSection["tf"]));
+            EndPlate_FRM.Column.Section.FlangeProperties.E = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.get_YoungModulus(GalreTia.UBSM.General.Standards.AISC));
+            EndPlate_FRM.Column.Section.FlangeProperties.v = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.get_PoissonRatio(GalreTia.UBSM.General.Standards.AISC));
             if ( WebDoubler != null ) {
                 EndPlate_FRM.Column.WebDoublerPlate.Present = true;
                 EndPlate_FRM.Column.WebDoublerPlate.Thickness = WebDoubler.Get_Thickness();
@@ -352,9 +352,9 @@ namespace AISC_Exchange_FRM_EndPlate {
                 // Get_DistFromCenter is signed relative to the beam centre line, so negative
                 // values place the stiffener below it.
                 Stiffener.Position = ColumnHeight + PCDecl.Basic.UnitConversion.MMToInch(LowerStiffeners[i].Get_DistFromCenter());
-                Stiffener.MaterialProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.Getfy(GalreTia.UBSM.General.Standards.ANSI_2011, LowerStiffeners[i].Get_Thickness()));
-                Stiffener.MaterialProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.Getfu(GalreTia.UBSM.General.Standards.ANSI_2011, LowerStiffeners[i].Get_Thickness()));
-                Stiffener.MaterialProperties.E = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.get_YoungModulus(GalreTia.UBSM.General.Standards.ANSI_2011));
+                Stiffener.MaterialProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.Getfy(GalreTia.UBSM.General.Standards.AISC, LowerStiffeners[i].Get_Thickness()));
+                Stiffener.MaterialProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.Getfu(GalreTia.UBSM.General.Standards.AISC, LowerStiffeners[i].Get_Thickness()));
+                Stiffener.MaterialProperties.E = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.get_YoungModulus(GalreTia.UBSM.General.Standards.AISC));
                 Stiffener.set_Dimension(Enumerators.EDimensions.edDepth, PCDecl.Basic.UnitConversion.MMToInch(LowerStiffeners[i].Get_Thickness()));
                 Stiffener.set_Dimension(Enumerators.EDimensions.edLength, PCDecl.Basic.UnitConversion.MMToInch(LowerStiffeners[i].Get_HorizontalLength()));
                 Stiffener.set_Dimension(Enumerators.EDimensions.edHeight, PCDecl.Basic.UnitConversion.MMToInch(LowerStiffeners[i].Get_Width()));
@@ -369,8 +369,8 @@ namespace AISC_Exchange_FRM_EndPlate {
                 mat = GetMaterial(UpperStiffeners[i].MaterialID);
                 Stiffener = new AISC_Stiffener.TStiffener();
                 Stiffener.Position = ColumnHeight + PCDecl.Basic.UnitConversion.MMToInch(UpperStiffeners[i].Get_DistFromCenter());
-                Stiffener.MaterialProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.Getfy(GalreTia.UBSM.General.Standards.ANSI_2011, UpperStiffeners[i].Get_Thickness()));
-                Stiffener.MaterialProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.Getfu(GalreTia.UBSM.General.Standards.ANSI_2011, UpperStiffeners[i].Get_Thickness()));
+                Stiffener.MaterialProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.Getfy(GalreTia.UBSM.General.Standards.AISC, UpperStiffeners[i].Get_Thickness()));
+                Stiffener.MaterialProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.Getfu(GalreTia.UBSM.General.Standards.AISC, UpperStiffeners[i].Get_Thickness()));
                 Stiffener.set_Dimension(Enumerators.EDimensions.edDepth, PCDecl.Basic.UnitConversion.MMToInch(UpperStiffeners[i].Get_Thickness()));
                 Stiffener.set_Dimension(Enumerators.EDimensions.edLength, PCDecl.Basic.UnitConversion.MMToInch(UpperStiffeners[i].Get_HorizontalLength()));
                 Stiffener.set_Dimension(Enumerators.EDimensions.edHeight, PCDecl.Basic.UnitConversion.MMToInch(UpperStiffeners[i].Get_Width()));

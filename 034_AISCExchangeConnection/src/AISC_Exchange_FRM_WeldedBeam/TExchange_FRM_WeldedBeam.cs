@@ -64,13 +64,13 @@ public class TExchange_FRM_WeldedBeam : TExchangeConnection
     var BeamMaterial = GetMaterial(BeamItem.MaterialID);
     // Yield and tensile strength depend on plate thickness, so the web grades are read at tw and
     // the flange grades at tf; web and flange can end up with different values.
-    WeldedBeamConnection.Beam.Section.WebProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(BeamMaterial.Getfy(Standards.AISC360_16,
+    WeldedBeamConnection.Beam.Section.WebProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(BeamMaterial.Getfy(Standards.AISC,
       BeamSection["tw"]));
-    WeldedBeamConnection.Beam.Section.WebProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(BeamMaterial.Getfu(Standards.AISC360_16,
+    WeldedBeamConnection.Beam.Section.WebProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(BeamMaterial.Getfu(Standards.AISC,
       BeamSection["tw"]));
-    WeldedBeamConnection.Beam.Section.FlangeProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(BeamMaterial.Getfy(Standards.AISC360_16,
+    WeldedBeamConnection.Beam.Section.FlangeProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(BeamMaterial.Getfy(Standards.AISC,
       BeamSection["tf"]));
-    WeldedBeamConnection.Beam.Section.FlangeProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(BeamMaterial.Getfu(Standards.AISC360_16,
+    WeldedBeamConnection.Beam.Section.FlangeProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(BeamMaterial.Getfu(Standards.AISC,
       BeamSection["tf"]));
 
     var ColumnSection = GetParametricSection(ColumnItem.SectionID);
@@ -84,15 +84,15 @@ public class TExchange_FRM_WeldedBeam : TExchangeConnection
 
     var ColumnMaterial = GetMaterial(ColumnItem.MaterialID);
     
-    WeldedBeamConnection.Column.Section.WebProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(ColumnMaterial.Getfy(Standards.AISC360_16,
+    WeldedBeamConnection.Column.Section.WebProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(ColumnMaterial.Getfy(Standards.AISC,
       ColumnSection["tw"]));
-    WeldedBeamConnection.Column.Section.WebProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(ColumnMaterial.Getfu(Standards.AISC360_16,
+    WeldedBeamConnection.Column.Section.WebProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(ColumnMaterial.Getfu(Standards.AISC,
       ColumnSection["tw"]));
     // The elastic modulus is set only for the column web.
-    WeldedBeamConnection.Column.Section.WebProperties.E = PCDecl.Basic.UnitConversion.NPermm2ToKsi(ColumnMaterial.get_YoungModulus(Standards.AISC360_16));
-    WeldedBeamConnection.Column.Section.FlangeProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(ColumnMaterial.Getfy(Standards.AISC360_16,
+    WeldedBeamConnection.Column.Section.WebProperties.E = PCDecl.Basic.UnitConversion.NPermm2ToKsi(ColumnMaterial.get_YoungModulus(Standards.AISC));
+    WeldedBeamConnection.Column.Section.FlangeProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(ColumnMaterial.Getfy(Standards.AISC,
       ColumnSection["tf"]));
-    WeldedBeamConnection.Column.Section.FlangeProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(ColumnMaterial.Getfu(Standards.AISC360_16,
+    WeldedBeamConnection.Column.Section.FlangeProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(ColumnMaterial.Getfu(Standards.AISC,
       ColumnSection["tf"]));
 
     if (ColumnItem.Get_WeakAxis())

@@ -102,9 +102,9 @@ namespace AISC_Exchange_SSC_SinglePlate
 
                 // Strengths are read for the web thickness, since the material's fy and fu depend
                 // on thickness; the AISC LRFD table is used for both LRFD and ASD runs.
-                SinglePlate.CopedBeam.Section.WebProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(TUnitType.Units, material.Getfy(GalreTia.UBSM.General.Standards.aiscLRFD, beamSection["tw"]));
-                SinglePlate.CopedBeam.Section.WebProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(TUnitType.Units, material.Getfu(GalreTia.UBSM.General.Standards.aiscLRFD, beamSection["tw"]));
-                SinglePlate.CopedBeam.Section.WebProperties.E = PCDecl.Basic.UnitConversion.NPermm2ToKsi(TUnitType.Units, material.get_YoungModulus(GalreTia.UBSM.General.Standards.aiscLRFD));
+                SinglePlate.CopedBeam.Section.WebProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(TUnitType.Units, material.Getfy(GalreTia.UBSM.General.Standards.AISC, beamSection["tw"]));
+                SinglePlate.CopedBeam.Section.WebProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(TUnitType.Units, material.Getfu(GalreTia.UBSM.General.Standards.AISC, beamSection["tw"]));
+                SinglePlate.CopedBeam.Section.WebProperties.E = PCDecl.Basic.UnitConversion.NPermm2ToKsi(TUnitType.Units, material.get_YoungModulus(GalreTia.UBSM.General.Standards.AISC));
                 SinglePlate.CopedBeam.Section.SetCopedFlanges(Beam.Get_WithUpperCope(), PCDecl.Basic.UnitConversion.MMToInch(TUnitType.Units, Beam.Get_LengthUpperCope()), PCDecl.Basic.UnitConversion.MMToInch(TUnitType.Units, Beam.Get_HeightUpperCope()),
                   Beam.Get_WithLowerCope(), PCDecl.Basic.UnitConversion.MMToInch(TUnitType.Units, Beam.Get_LengthLowerCope()), PCDecl.Basic.UnitConversion.MMToInch(TUnitType.Units, Beam.Get_HeightLowerCope()));
                 SinglePlate.CopedBeam.Section.SetGeometry(PCDecl.Basic.UnitConversion.MMToInch(TUnitType.Units, beamSection["B"]), PCDecl.Basic.UnitConversion.MMToInch(TUnitType.Units, beamSection["H"]),
@@ -119,8 +119,8 @@ namespace AISC_Exchange_SSC_SinglePlate
                 SinglePlate.set_Dimension(Enumerators.EDimensions.Thickness, PCDecl.Basic.UnitConversion.MMToInch(TUnitType.Units, FinPlate.Get_Thickness()));
 
                 material = GetMaterial(FinPlate.MaterialID);
-                SinglePlate.MaterialProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(TUnitType.Units, material.Getfy(GalreTia.UBSM.General.Standards.aiscLRFD, FinPlate.Get_Thickness()));
-                SinglePlate.MaterialProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(TUnitType.Units, material.Getfu(GalreTia.UBSM.General.Standards.aiscLRFD, FinPlate.Get_Thickness()));
+                SinglePlate.MaterialProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(TUnitType.Units, material.Getfy(GalreTia.UBSM.General.Standards.AISC, FinPlate.Get_Thickness()));
+                SinglePlate.MaterialProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(TUnitType.Units, material.Getfu(GalreTia.UBSM.General.Standards.AISC, FinPlate.Get_Thickness()));
 
                 // Throat and electrode strength come from the first weld only; lengths and end
                 // distances come from welds 1 and 2 for the left and right sides.
@@ -145,14 +145,14 @@ namespace AISC_Exchange_SSC_SinglePlate
                   PCDecl.Basic.UnitConversion.MMToInch(TUnitType.Units, columnSection["tw"]), PCDecl.Basic.UnitConversion.MMToInch(TUnitType.Units, columnSection["tf"]),
                   PCDecl.Basic.UnitConversion.MMToInch(TUnitType.Units, columnSection["r"]));
                 material = GetMaterial(Column.MaterialID);
-                SinglePlate.Column.Section.WebProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(TUnitType.Units, material.Getfy(GalreTia.UBSM.General.Standards.aiscLRFD, columnSection["tw"]));
-                SinglePlate.Column.Section.WebProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(TUnitType.Units, material.Getfu(GalreTia.UBSM.General.Standards.aiscLRFD, columnSection["tw"]));
-                SinglePlate.Column.Section.WebProperties.E = PCDecl.Basic.UnitConversion.NPermm2ToKsi(TUnitType.Units, material.get_YoungModulus(GalreTia.UBSM.General.Standards.aiscLRFD));
+                SinglePlate.Column.Section.WebProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(TUnitType.Units, material.Getfy(GalreTia.UBSM.General.Standards.AISC, columnSection["tw"]));
+                SinglePlate.Column.Section.WebProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(TUnitType.Units, material.Getfu(GalreTia.UBSM.General.Standards.AISC, columnSection["tw"]));
+                SinglePlate.Column.Section.WebProperties.E = PCDecl.Basic.UnitConversion.NPermm2ToKsi(TUnitType.Units, material.get_YoungModulus(GalreTia.UBSM.General.Standards.AISC));
                 // Column flange properties use the flange thickness tf, while the web properties
                 // use tw.
-                SinglePlate.Column.Section.FlangeProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(TUnitType.Units, material.Getfy(GalreTia.UBSM.General.Standards.aiscLRFD, columnSection["tf"]));
-                SinglePlate.Column.Section.FlangeProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(TUnitType.Units, material.Getfu(GalreTia.UBSM.General.Standards.aiscLRFD, columnSection["tf"]));
-                SinglePlate.Column.Section.FlangeProperties.E = PCDecl.Basic.UnitConversion.NPermm2ToKsi(TUnitType.Units, material.get_YoungModulus(GalreTia.UBSM.General.Standards.aiscLRFD));
+                SinglePlate.Column.Section.FlangeProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(TUnitType.Units, material.Getfy(GalreTia.UBSM.General.Standards.AISC, columnSection["tf"]));
+                SinglePlate.Column.Section.FlangeProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(TUnitType.Units, material.Getfu(GalreTia.UBSM.General.Standards.AISC, columnSection["tf"]));
+                SinglePlate.Column.Section.FlangeProperties.E = PCDecl.Basic.UnitConversion.NPermm2ToKsi(TUnitType.Units, material.get_YoungModulus(GalreTia.UBSM.General.Standards.AISC));
 
                 // Type 5 bars are treated as a slab edge whatever their axis setting; other
                 // columns follow the weak-axis flag.

@@ -65,8 +65,8 @@ namespace AISC_Exchange_SSC_WebEndPlate
 				plate.set_Dimension(Enumerators.EDimensions.etp, PCDecl.Basic.UnitConversion.MMToInch(PCDecl.Basic.UnitConversion.Units, EndPlate.Get_Thickness()));
 				// Yield and ultimate strengths depend on thickness, so the plate thickness is
 				// passed to the material lookup.
-				plate.MaterialProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(PCDecl.Basic.UnitConversion.Units, System.Convert.ToDouble(material.Getfy(GalreTia.UBSM.General.Standards.AISC_13thEdition, EndPlate.Get_Thickness())));
-				plate.MaterialProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(PCDecl.Basic.UnitConversion.Units, System.Convert.ToDouble(material.Getfu(GalreTia.UBSM.General.Standards.AISC_13thEdition, EndPlate.Get_Thickness())));
+				plate.MaterialProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(PCDecl.Basic.UnitConversion.Units, System.Convert.ToDouble(material.Getfy(GalreTia.UBSM.General.Standards.AISC, EndPlate.Get_Thickness())));
+				plate.MaterialProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(PCDecl.Basic.UnitConversion.Units, System.Convert.ToDouble(material.Getfu(GalreTia.UBSM.General.Standards.AISC, EndPlate.Get_Thickness())));
 				int rows = EndPlate.Get_BoltGroup().GetNumberOfBoltRows();
 				double y = 0;
 				for (i = 1; i <= rows; i++) {
@@ -115,10 +115,10 @@ namespace AISC_Exchange_SSC_WebEndPlate
 				material = GetMaterial(BarBeam.MaterialID);
 				// Web and flange strengths are looked up separately, because each depends on its
 				// own thickness tw or tf.
-				WebEndPlate.Beam.Section.WebProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(PCDecl.Basic.UnitConversion.Units, System.Convert.ToDouble(material.Getfy(GalreTia.UBSM.General.Standards.AISC_13thEdition, beamSection["tw"])));
-				WebEndPlate.Beam.Section.WebProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(PCDecl.Basic.UnitConversion.Units, System.Convert.ToDouble(material.Getfu(GalreTia.UBSM.General.Standards.AISC_13thEdition, beamSection["tw"])));
-				WebEndPlate.Beam.Section.FlangeProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(PCDecl.Basic.UnitConversion.Units, System.Convert.ToDouble(material.Getfy(GalreTia.UBSM.General.Standards.AISC_13thEdition, beamSection["tf"])));
-				WebEndPlate.Beam.Section.FlangeProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(PCDecl.Basic.UnitConversion.Units, System.Convert.ToDouble(material.Getfu(GalreTia.UBSM.General.Standards.AISC_13thEdition, beamSection["tf"])));
+				WebEndPlate.Beam.Section.WebProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(PCDecl.Basic.UnitConversion.Units, System.Convert.ToDouble(material.Getfy(GalreTia.UBSM.General.Standards.AISC, beamSection["tw"])));
+				WebEndPlate.Beam.Section.WebProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(PCDecl.Basic.UnitConversion.Units, System.Convert.ToDouble(material.Getfu(GalreTia.UBSM.General.Standards.AISC, beamSection["tw"])));
+				WebEndPlate.Beam.Section.FlangeProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(PCDecl.Basic.UnitConversion.Units, System.Convert.ToDouble(material.Getfy(GalreTia.UBSM.General.Standards.AISC, beamSection["tf"])));
+				WebEndPlate.Beam.Section.FlangeProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(PCDecl.Basic.UnitConversion.Units, System.Convert.ToDouble(material.Getfu(GalreTia.UBSM.General.Standards.AISC, beamSection["tf"])));
 				WebEndPlate.Beam.Section.SetCopedFlanges(BarBeam.Get_WithUpperCope(), PCDecl.Basic.UnitConversion.MMToInch(PCDecl.Basic.UnitConversion.Units, BarBeam.Get_LengthUpperCope()), PCDecl.Basic.UnitConversion.MMToInch(PCDecl.Basic.UnitConversion.Units, BarBeam.Get_HeightUpperCope()), BarBeam.Get_WithLowerCope(), PCDecl.Basic.UnitConversion.MMToInch(PCDecl.Basic.UnitConversion.Units, BarBeam.Get_LengthLowerCope()), PCDecl.Basic.UnitConversion.MMToInch(PCDecl.Basic.UnitConversion.Units, BarBeam.Get_HeightLowerCope()));
 				WebEndPlate.Beam.Section.SetGeometry(PCDecl.Basic.UnitConversion.MMToInch(PCDecl.Basic.UnitConversion.Units, beamSection["B"]), PCDecl.Basic.UnitConversion.MMToInch(PCDecl.Basic.UnitConversion.Units, beamSection["H"]), PCDecl.Basic.UnitConversion.MMToInch(PCDecl.Basic.UnitConversion.Units, beamSection["tw"]), PCDecl.Basic.UnitConversion.MMToInch(PCDecl.Basic.UnitConversion.Units, beamSection["tf"]), PCDecl.Basic.UnitConversion.MMToInch(PCDecl.Basic.UnitConversion.Units, beamSection["r"]));
 				// The beam's lower left corner is set at the gap along x, with y at minus the
@@ -130,10 +130,10 @@ namespace AISC_Exchange_SSC_WebEndPlate
 				// set column
 				WebEndPlate.Column.Section.SetGeometry(PCDecl.Basic.UnitConversion.MMToInch(PCDecl.Basic.UnitConversion.Units, columnSection["B"]), PCDecl.Basic.UnitConversion.MMToInch(PCDecl.Basic.UnitConversion.Units, columnSection["H"]), PCDecl.Basic.UnitConversion.MMToInch(PCDecl.Basic.UnitConversion.Units, columnSection["tw"]), PCDecl.Basic.UnitConversion.MMToInch(PCDecl.Basic.UnitConversion.Units, columnSection["tf"]), PCDecl.Basic.UnitConversion.MMToInch(PCDecl.Basic.UnitConversion.Units, columnSection["r"]));
 				material = GetMaterial(BarColumn.MaterialID);
-				WebEndPlate.Column.Section.WebProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(PCDecl.Basic.UnitConversion.Units, System.Convert.ToDouble(material.Getfy(GalreTia.UBSM.General.Standards.AISC_13thEdition, columnSection["tw"])));
-				WebEndPlate.Column.Section.WebProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(PCDecl.Basic.UnitConversion.Units, System.Convert.ToDouble(material.Getfu(GalreTia.UBSM.General.Standards.AISC_13thEdition, columnSection["tw"])));
-				WebEndPlate.Column.Section.FlangeProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(PCDecl.Basic.UnitConversion.Units, System.Convert.ToDouble(material.Getfy(GalreTia.UBSM.General.Standards.AISC_13thEdition, columnSection["tf"])));
-				WebEndPlate.Column.Section.FlangeProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(PCDecl.Basic.UnitConversion.Units, System.Convert.ToDouble(material.Getfu(GalreTia.UBSM.General.Standards.AISC_13thEdition, columnSection["tf"])));
+				WebEndPlate.Column.Section.WebProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(PCDecl.Basic.UnitConversion.Units, System.Convert.ToDouble(material.Getfy(GalreTia.UBSM.General.Standards.AISC, columnSection["tw"])));
+				WebEndPlate.Column.Section.WebProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(PCDecl.Basic.UnitConversion.Units, System.Convert.ToDouble(material.Getfu(GalreTia.UBSM.General.Standards.AISC, columnSection["tw"])));
+				WebEndPlate.Column.Section.FlangeProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(PCDecl.Basic.UnitConversion.Units, System.Convert.ToDouble(material.Getfy(GalreTia.UBSM.General.Standards.AISC, columnSection["tf"])));
+				WebEndPlate.Column.Section.FlangeProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(PCDecl.Basic.UnitConversion.Units, System.Convert.ToDouble(material.Getfu(GalreTia.UBSM.General.Standards.AISC, columnSection["tf"])));
 				// The column corner is set in millimetres and converted only when passed to the
 				// model, so the sums stay in one unit.
 				if (BarColumn.Get_BarType() == 5) // top column

@@ -16,9 +16,9 @@ namespace PwCLibraryExchange.Extensions.Units
 		public static double GetBarContactDimension(TExchangeConnection xCon, TDLL_Bar Bar, string measurementName)
 		{
 			double dimension = xCon.GetParametricSection(Bar.SectionID)[measurementName];
-			// Only inclined TUB sections have their depth-related measurements ("H", "tf", "r")
+			// Only inclined tubes (rectangular hollow sections) have their depth-related measurements ("H", "tf", "r")
 			// scaled; a bar at pi/2 within 0.0001 keeps the raw value.
-			if (!GeneralTools.CompareReal(System.Math.PI / 2.0, Bar.Get_Angle2(), 0.0001) && ((TSection)xCon.GetParametricSection(Bar.SectionID)).SectionType == ESectionType.TUB && StrUtils.MatchStr(measurementName, new string[3]
+			if (!GeneralTools.CompareReal(System.Math.PI / 2.0, Bar.Get_Angle2(), 0.0001) && ((TSection)xCon.GetParametricSection(Bar.SectionID)).SectionType == Galretia.ESectionType.RectangularHollow && StrUtils.MatchStr(measurementName, new string[3]
 			{
 				"H",
 				"tf",
