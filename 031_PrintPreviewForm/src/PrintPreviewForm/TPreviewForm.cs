@@ -3,7 +3,6 @@ using Borland.Vcl;
 using Borland.Vcl.Units;
 using System;
 using System.ComponentModel;
-using Math = System.Math;
 using PrintPreview;
 using static Borland.Vcl.Units.SysUtils;
 using static Borland.Vcl.Units.Dialogs;

@@ -4,7 +4,6 @@ using Borland.Delphi.Classes;
 using Borland.Delphi.SysUtils;
 using Borland.Vcl;
 using Borland.Vcl.Dialogs;
-using Borland.Vcl.Types;
 using Galretia.Units;
 using GalreTia.PowerConnect;
 using GalreTia.PowerConnect.Units;

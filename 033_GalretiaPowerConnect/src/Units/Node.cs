@@ -5,8 +5,6 @@ using FenbeBex.Units;
 using Borland.Delphi;
 using Borland.Vcl;
 using Borland.Vcl.Graphics;
-using Borland.Vcl.Types;
-using Borland.Vcl.Math;
 using Borland.Vcl.Dialogs;
 using GalreTia.Units;
 using GalreTia.PowerConnect;
@@ -42,7 +40,6 @@ namespace Galretia.PowerConnect.Units
             RuntimeHelpers.RunClassConstructor(typeof(Connection).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.SysUtils).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Types).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Math).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Dialogs).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(GalreTia.Units.Dlg_ErrorBox).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Galretia.Units.GeneralTools).TypeHandle);

@@ -10,8 +10,6 @@ namespace Borland.Vcl.Controls { }
 namespace Borland.Vcl.Dialogs { }
 namespace Borland.Vcl.Forms { }
 namespace Borland.Vcl.Graphics { }
-namespace Borland.Vcl.Math { }
 namespace Borland.Vcl.Menus { }
 namespace Borland.Vcl.Messages { }
 namespace Borland.Vcl.StdCtrls { }
-namespace Borland.Vcl.Types { }

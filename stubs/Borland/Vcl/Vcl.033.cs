@@ -1,6 +1,6 @@
 // Stand-in for the Borland.Vcl pieces that 033 (the steel-joint data model) names: the memo of its information
-// dialog, a form's CreateNew, polygons on a canvas (nothing is drawn), and the Math, StrUtils, SysUtils and
-// Variants unit routines, which do their real work.
+// dialog, a form's CreateNew, polygons on a canvas (nothing is drawn), and the StrUtils, SysUtils and Variants unit
+// routines, which do their real work.
 using System;
 using System.ComponentModel;
 using System.Globalization;
@@ -27,17 +27,6 @@ namespace Borland.Vcl
 
 namespace Borland.Vcl.Units
 {
-	public sealed partial class Math
-	{
-		public static int Max(int A, int B) => global::System.Math.Max(A, B);
-		public static int Min(int A, int B) => global::System.Math.Min(A, B);
-		public static long Max(long A, long B) => global::System.Math.Max(A, B);
-		public static double Max(double A, double B) => global::System.Math.Max(A, B);
-		public static double Min(double A, double B) => global::System.Math.Min(A, B);
-		public static double Tan(double X) => global::System.Math.Tan(X);
-		public static double ArcSin(double X) => global::System.Math.Asin(X);
-	}
-
 	public sealed partial class StrUtils
 	{
 		/// <summary>True when AText equals one of AValues (case-sensitive).</summary>

@@ -3,7 +3,6 @@ using AISC_Exchange_Connection;
 using GalreTia;
 using Galretia.PowerConnect;
 using DelphiSystem = Borland.Delphi.Units.System;
-using VclMath = Borland.Vcl.Units.Math;
 
 namespace PwCLibraryExchange.Extensions.Units
 {
@@ -36,20 +35,20 @@ namespace PwCLibraryExchange.Extensions.Units
 			double diagonal = DelphiSystem.Sqrt(height * height + length * length - 2.0 * height * length * DelphiSystem.Cos(angle));
 			// Law of sines gives the angle opposite the height; ArcSin only returns values up to
 			// pi/2, so an obtuse opposite angle is not recovered.
-			double oppositeAngle = VclMath.ArcSin(DelphiSystem.Sin(angle) * height / diagonal);
+			double oppositeAngle = global::System.Math.Asin(DelphiSystem.Sin(angle) * height / diagonal);
 			double angleWithoutCut = System.Math.PI - angle - oppositeAngle;
 			// Turn the remaining interior angle into the flange's deviation from a right angle;
 			// for example, an interior angle of pi/3 gives pi/6.
 			angleWithoutCut = System.Math.PI / 2.0 - angleWithoutCut;
 
 			// Cut at the end of the height
-			height = Haunch.Get_height() + Haunch.Get_CutDistanceAtTheEndOfHeight() * VclMath.Tan(angle - System.Math.PI / 2.0) - Haunch.Get_ThicknessPlateOnCutAtTheEndOfHeight();
+			height = Haunch.Get_height() + Haunch.Get_CutDistanceAtTheEndOfHeight() * global::System.Math.Tan(angle - System.Math.PI / 2.0) - Haunch.Get_ThicknessPlateOnCutAtTheEndOfHeight();
 			// The height cut shortens the length by the cut distance divided by cos(angle - pi/2),
 			// and moves the height by the cut distance times the tangent of the same angle, less
 			// the plate on the cut.
 			length = Haunch.Get_length() - Haunch.Get_CutDistanceAtTheEndOfHeight() / DelphiSystem.Cos(angle - System.Math.PI / 2.0);
 			diagonal = DelphiSystem.Sqrt(height * height + length * length - 2.0 * height * length * DelphiSystem.Cos(angle));
-			oppositeAngle = VclMath.ArcSin(DelphiSystem.Sin(angle) * height / diagonal);
+			oppositeAngle = global::System.Math.Asin(DelphiSystem.Sin(angle) * height / diagonal);
 			double angleHeightCut = System.Math.PI - angle - oppositeAngle;
 			angleHeightCut = System.Math.PI / 2.0 - angleHeightCut;
 
@@ -57,15 +56,15 @@ namespace PwCLibraryExchange.Extensions.Units
 			height = Haunch.Get_height() - Haunch.Get_CutDistanceAtTheEndOfLength();
 			length = Haunch.Get_length() - Haunch.Get_ThicknessPlateOnCutAtTheEndOfLength() / DelphiSystem.Cos(angle - System.Math.PI / 2.0);
 			diagonal = DelphiSystem.Sqrt(height * height + length * length - 2.0 * height * length * DelphiSystem.Cos(angle));
-			oppositeAngle = VclMath.ArcSin(DelphiSystem.Sin(angle) * height / diagonal);
+			oppositeAngle = global::System.Math.Asin(DelphiSystem.Sin(angle) * height / diagonal);
 			double angleLengthCut = System.Math.PI - angle - oppositeAngle;
 			angleLengthCut = System.Math.PI / 2.0 - angleLengthCut;
 
 			// Cuts at both ends
-			height = Haunch.Get_height() + Haunch.Get_CutDistanceAtTheEndOfHeight() * VclMath.Tan(angle - System.Math.PI / 2.0) - Haunch.Get_ThicknessPlateOnCutAtTheEndOfHeight() - Haunch.Get_CutDistanceAtTheEndOfLength();
+			height = Haunch.Get_height() + Haunch.Get_CutDistanceAtTheEndOfHeight() * global::System.Math.Tan(angle - System.Math.PI / 2.0) - Haunch.Get_ThicknessPlateOnCutAtTheEndOfHeight() - Haunch.Get_CutDistanceAtTheEndOfLength();
 			length = Haunch.Get_length() - (Haunch.Get_CutDistanceAtTheEndOfHeight() + Haunch.Get_ThicknessPlateOnCutAtTheEndOfLength()) / DelphiSystem.Cos(angle - System.Math.PI / 2.0);
 			diagonal = DelphiSystem.Sqrt(height * height + length * length - 2.0 * height * length * DelphiSystem.Cos(angle));
-			oppositeAngle = VclMath.ArcSin(DelphiSystem.Sin(angle) * height / diagonal);
+			oppositeAngle = global::System.Math.Asin(DelphiSystem.Sin(angle) * height / diagonal);
 			double angleBothCuts = System.Math.PI - angle - oppositeAngle;
 			angleBothCuts = System.Math.PI / 2.0 - angleBothCuts;
 
