@@ -446,7 +446,7 @@ namespace Galretia.PowerConnect
                 if (string.Compare(name, "") == 0)
                 {
                     int num1 = Galretia.Units.GeneralTools.ReadIntegerInXML(Objet, "SubCode", 0, -1);
-                    Set_PriorityStandard(Galretia.Units.NormInformation.GetStandard(Galretia.Units.GeneralTools.ReadIntegerInXML(Objet, "PriorityStandard", 1, -1), num1, GalreTia.UBSM.Physical.MaterialType.Steel_type));
+                    Set_PriorityStandard(Galretia.Units.NormInformation.GetStandard(Galretia.Units.GeneralTools.ReadIntegerInXML(Objet, "PriorityStandard", 1, -1), num1, GalreTia.UBSM.Physical.MaterialType.Steel));
                     // In the older format, SubCode 2 sets calculation method 2. Every other
                     // SubCode, including 0, is copied as the method.
                     if (num1 == 2)
@@ -566,7 +566,7 @@ namespace Galretia.PowerConnect
                 if (string.Compare(name, "") == 0)
                 {
                     int num1 = Galretia.Units.GeneralTools.ReadIntegerInXMLFile(Objet, "SubCode", 0, -1);
-                    Set_PriorityStandard(Galretia.Units.NormInformation.GetStandard(Galretia.Units.GeneralTools.ReadIntegerInXMLFile(Objet, "PriorityStandard", 1, -1), num1, GalreTia.UBSM.Physical.MaterialType.Steel_type));
+                    Set_PriorityStandard(Galretia.Units.NormInformation.GetStandard(Galretia.Units.GeneralTools.ReadIntegerInXMLFile(Objet, "PriorityStandard", 1, -1), num1, GalreTia.UBSM.Physical.MaterialType.Steel));
                     if (num1 == 2)
                         FCalculationMethod = (num1 == 2 || num1 == 7) ? 2 : 1;
                     else

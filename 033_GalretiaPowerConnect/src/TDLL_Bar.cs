@@ -1982,7 +1982,7 @@ namespace Galretia.PowerConnect
                         {
                             if (((TSection)section).SectionType == Galretia.ESectionType.CircularHollow)
                             {
-                                List<TTriangle2D> mesh = ((TSection)section).get_Mesh(GalreTia.UBSM.Tools.Sections.SectionQuality.sqNormal);
+                                List<TTriangle2D> mesh = ((TSection)section).GetMesh(GalreTia.UBSM.Tools.Sections.SectionQuality.sqNormal);
                                 int triangleCount = mesh.Count;
                                 for (int i = 0; i < triangleCount; i++)
                                 {
