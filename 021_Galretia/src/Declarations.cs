@@ -115,3 +115,49 @@ namespace GalreTia.Units
     /// <summary>Start and close delimiters of a tag kind, reversed for reading backwards.</summary>
     public struct TTagDelimiters { public string FStart; public string FClose; }
 }
+
+namespace GalreTia
+{
+    /// <summary>
+    /// The conflicts of one import into the database (materials, parametric, custom or variable
+    /// sections) and the items on both sides of each conflict, as TImportManager reads them.
+    /// </summary>
+    public interface IImportItems
+    {
+        System.Collections.ArrayList GetAllConflicts();
+        GalreTia.Gateway.Client.ConflictType GetConflictType(object conflict);
+        object GetExistingItem(object conflict);
+        object GetConflictingItem(object conflict);
+        void ResolveConflict(object conflict, GalreTia.Gateway.Client.ConflictSolution solution);
+        GalreTia.Gateway.Client.ConflictSolution DefaultSolution();
+        string GetItemName();
+        Guid GetID(object item);
+        int GetVersion(object item);
+        string GetName(object item);
+        DateTime GetDateTime(object item);
+        bool GetIsReadOnly(object item);
+    }
+}
+
+// Classes that hand themselves to TObjectHelper as Delphi TObjects.
+namespace GalreTia
+{
+    public partial class TUBSMThermalTools
+    {
+        /// <summary>The thicknesses read from the intumescent coating tables (-1 where a table gives none).</summary>
+        internal struct bm { public double[] ThicknessArray; }
+    }
+
+    public partial class TCubicSplinePart : Borland.Delphi.TObject { }
+    public partial class TCubicSpline : Borland.Delphi.TObject { }
+}
+
+namespace GalreTia.Calculations
+{
+    public partial class StainlessSteelCalculations : Borland.Delphi.TObject { }
+}
+
+namespace Galretia
+{
+    public partial class TTranslator : Borland.Delphi.TObject { }
+}
