@@ -2,18 +2,13 @@ using Borland.Vcl;
 using Borland.Vcl.Units;
 using Galretia.PowerConnect;
 using Galretia.Units;
-using AISC_Exchange_Connection.Units;
 using AISC_Exchange_SSC.Units;
-using AISC_Exchange_FMC.Units;
-using AISC_Exchange_FMC_BeamSplice.Units;
-using AISC_Exchange_FRM_WeldedBeam.Units;
-using AISC_Exchange_FRM_EndPlate.Units;
 using AISC_Exchange_SSC_SinglePlate.Units;
 using AISC_Exchange_SSC_WebEndPlate.Units;
 
 namespace AISC_Exchange_Connection {
 
-public class TExchangeNode
+public partial class TExchangeNode
 {
     /// <summary>
     /// Scans every bar's connected elements and stops at the first recognized kind, so bar order
@@ -97,10 +92,10 @@ public class TExchangeNode
                         switch (ExcNode.GetConnection(i).Get_ConnectionType())
                         {
                             case 100:
-                                result = Math.Max(result, FRM_Conn.Calculate(ExcNode.GetConnection(i), Method));
+                                result = System.Math.Max(result, FRM_Conn.Calculate(ExcNode.GetConnection(i), Method));
                                 break;
                             case 200:
-                                result = Math.Max(result, FMW_Conn.Calculate(ExcNode.GetConnection(i), Method));
+                                result = System.Math.Max(result, FMW_Conn.Calculate(ExcNode.GetConnection(i), Method));
                                 break;
                         }
                     }
@@ -109,10 +104,10 @@ public class TExchangeNode
                         switch (ExcNode.GetConnection(i).Get_ConnectionType())
                         {
                             case 300:
-                                result = Math.Max(result, FMC_Conn.Calculate(ExcNode.GetConnection(i), Method));
+                                result = System.Math.Max(result, FMC_Conn.Calculate(ExcNode.GetConnection(i), Method));
                                 break;
                             case 500:
-                                result = Math.Max(result, BSP_Conn.Calculate(ExcNode.GetConnection(i), Method));
+                                result = System.Math.Max(result, BSP_Conn.Calculate(ExcNode.GetConnection(i), Method));
                                 break;
                         }
                     }
@@ -124,13 +119,13 @@ public class TExchangeNode
                         switch (GetConnectionType(ExcNode.GetConnection(i)))
                         {
                             case Enumerators.EConnectionType.FlexibleEndPlate:
-                                result = Math.Max(result, SCS3_Conn.Calculate(ExcNode.GetConnection(i), Method));
+                                result = System.Math.Max(result, SCS3_Conn.Calculate(ExcNode.GetConnection(i), Method));
                                 break;
                             case Enumerators.EConnectionType.FinPlate:
-                                result = Math.Max(result, SCS2_Conn.Calculate(ExcNode.GetConnection(i), Method));
+                                result = System.Math.Max(result, SCS2_Conn.Calculate(ExcNode.GetConnection(i), Method));
                                 break;
                             default:
-                                result = Math.Max(result, SCS_Conn.Calculate(ExcNode.GetConnection(i), Method));
+                                result = System.Math.Max(result, SCS_Conn.Calculate(ExcNode.GetConnection(i), Method));
                                 break;
                         }
                     }
