@@ -39,64 +39,15 @@ namespace Borland.Vcl
 		public bool Transparent { get; set; }
 	}
 
-	public partial class TBevel : TGraphicControl
-	{
-		public TBevel(Component AOwner) : base(AOwner) { SetBounds(0, 0, 50, 50); }
-	}
 
-	public partial class TRadioButton : TWinControl
-	{
-		public TRadioButton(Component AOwner) : base(AOwner) { SetBounds(0, 0, 113, 17); }
-		bool FChecked;
-		/// <summary>Checking a radio button unchecks the others of its parent and clicks it.</summary>
-		public bool Checked
-		{
-			get => FChecked;
-			set
-			{
-				if (FChecked == value) return;
-				FChecked = value;
-				if (value)
-				{
-					if (Parent != null) foreach (var c in Parent.ControlsOf<TRadioButton>()) if (c != this) c.Checked = false;
-					Click();
-				}
-			}
-		}
-	}
 
-	public partial class TStaticText : TWinControl
-	{
-		public TStaticText(Component AOwner) : base(AOwner) { }
-	}
 
 	public partial class TToolBar : TWinControl
 	{
-		public TToolBar(Component AOwner) : base(AOwner) { }
-		public TCustomImageList Images { get; set; }
 		public bool ShowCaptions { get; set; }
 	}
 
-	public partial class TToolButton : TGraphicControl
-	{
-		public TToolButton(Component AOwner) : base(AOwner) { }
-		public int ImageIndex { get; set; } = -1;
-		public bool Down { get; set; }
-	}
 
-	public partial class TStringGrid : TWinControl
-	{
-		public TStringGrid(Component AOwner) : base(AOwner) { }
-		readonly Dictionary<(int, int), string> FCells = new Dictionary<(int, int), string>();
-		public int ColCount { get; set; } = 5;
-		public int RowCount { get; set; } = 5;
-		public int FixedCols { get; set; } = 1;
-		public int FixedRows { get; set; } = 1;
-		public int Col { get; set; }
-		public int Row { get; set; }
-		public string get_Cells(int ACol, int ARow) => FCells.TryGetValue((ACol, ARow), out var s) ? s : "";
-		public void set_Cells(int ACol, int ARow, string Value) => FCells[(ACol, ARow)] = Value ?? "";
-	}
 
 	public partial class TTreeView : TWinControl
 	{

@@ -23,17 +23,6 @@ namespace Borland.Vcl
 		}
 	}
 
-	public partial class TImage : TGraphicControl
-	{
-		public bool Stretch { get; set; }
-		public bool Transparent { get; set; }
-		public bool Center { get; set; }
-	}
-
-	public partial class TPicture
-	{
-		public TBitmap Bitmap { get; set; } = new TBitmap();
-	}
 
 	public enum TAlignment { taLeftJustify, taRightJustify, taCenter }
 	public enum TBevelShape { bsBox, bsFrame, bsTopLine, bsBottomLine, bsLeftLine, bsRightLine, bsSpacer }

@@ -6,13 +6,10 @@ namespace Borland.Vcl
 {
 	public partial class TCustomForm
 	{
-		/// <summary>CreateNew: a form without its layout (the create mode changes nothing here).</summary>
-		public TCustomForm(Component AOwner, int Dummy, __n0be0df517a220723ab663310 CreateMode) : this(AOwner, Dummy) { }
 	}
 
 	public partial class TForm
 	{
-		public TForm(Component AOwner, int Dummy, TCustomForm.__n0be0df517a220723ab663310 CreateMode) : base(AOwner, Dummy, CreateMode) { }
 	}
 
 	public partial class TScreen

@@ -15,13 +15,10 @@ namespace Borland.Vcl
 
 	public partial class TForm
 	{
-		/// <summary>CreateNew: a form without its layout.</summary>
-		public TForm(Component AOwner, int Dummy, TCustomForm.__n0be0df517a220723ab663310 CreateMode) : base(AOwner, Dummy) { }
 	}
 
 	public partial class TCanvas
 	{
-		public void Polygon(TPoint[] Points) { }
 	}
 }
 
@@ -35,7 +32,6 @@ namespace Borland.Vcl.Units
 
 	public sealed partial class SysUtils
 	{
-		public static string GUIDToString(Guid G) => G.ToString("B").ToUpperInvariant();
 	}
 
 	public sealed partial class Variants { }
