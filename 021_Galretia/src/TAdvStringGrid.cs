@@ -16,7 +16,7 @@ namespace Galretia
 	/// geometry changes. Every lookup is a linear search on (Col, Row), and the first match wins.
 	/// </summary>
 	[TUnitName("Galretia.AdvStringGrid")]
-	public class TAdvStringGrid : TStringGrid
+	public partial class TAdvStringGrid : TStringGrid
 	{
 		internal TCheckBoxClickEvent fOnCheckBoxClick;
 		internal TComboBoxChangeEvent fOnComboBoxChange;
@@ -1021,12 +1021,12 @@ namespace Galretia
 			}
 		}
 
-		protected override void Paint()
+		protected internal override void Paint()
 		{
 			base.Paint();
 		}
 
-		protected override void KeyDown(ref ushort Key, TShiftState ShiftState)
+		protected internal override void KeyDown(ref ushort Key, TShiftState ShiftState)
 		{
 			ushort PressedKey;
 			string A;
@@ -1081,7 +1081,7 @@ namespace Galretia
 			}
 		}
 
-		protected override void KeyPress(ref char Key)
+		protected internal override void KeyPress(ref char Key)
 		{
 			char PressedKey;
 			string A;
@@ -1112,7 +1112,7 @@ namespace Galretia
 			}
 		}
 
-		protected override void MouseDown(TMouseButton Button, TShiftState Shift, int X, int Y)
+		protected internal override void MouseDown(TMouseButton Button, TShiftState Shift, int X, int Y)
 		{
 			// Records whether an edit was open, and which cell it was in, before the base handler
 			// can close it. MouseUp needs this to fire the accept handler for a click that ended
@@ -1126,7 +1126,7 @@ namespace Galretia
 			base.MouseDown(Button, Shift, X, Y);
 		}
 
-		protected override void MouseUp(TMouseButton Button, TShiftState Shift, int X, int Y)
+		protected internal override void MouseUp(TMouseButton Button, TShiftState Shift, int X, int Y)
 		{
 			string A;
 			base.MouseUp(Button, Shift, X, Y);
@@ -1167,7 +1167,7 @@ namespace Galretia
 			}
 		}
 
-		protected override void MouseMove(TShiftState Shift, int X, int Y)
+		protected internal override void MouseMove(TShiftState Shift, int X, int Y)
 		{
 			base.MouseMove(Shift, X, Y);
 			int OutCol = 0, OutRow = 0;
@@ -1241,7 +1241,7 @@ namespace Galretia
 			return Editor;
 		}
 
-		protected override string GetEditText(int ACol, int ARow)
+		protected internal override string GetEditText(int ACol, int ARow)
 		{
 			TEditKind EditKind;
 			// Stores the text before editing so Escape, accept and ekNone can restore or compare
@@ -1337,7 +1337,7 @@ namespace Galretia
 			this.HintTimer = new TTimer(this);
 			this.HintTimer.Enabled = false;
 			// A hint appears after the mouse has rested for 3000 ms.
-			this.HintTimer.Interval = 3000u;
+			this.HintTimer.Interval = 3000;
 			this.HintTimer.OnTimer = this.ExecuteHintTimer;
 			this.HintIsShowing = false;
 		}

@@ -18,6 +18,16 @@ namespace Borland.Vcl
 		public int AsInteger { get => Value == null ? 0 : global::System.Convert.ToInt32(Value); set => Value = value; }
 	}
 
+	/// <summary>A binary or memo field.</summary>
+	public partial class TBlobField : TField { }
+
+	public partial class EDatabaseError : Exception
+	{
+		public EDatabaseError() { }
+		public EDatabaseError(string Msg) : base(Msg) { }
+		public EDatabaseError(string Msg, Exception Inner) : base(Msg, Inner) { }
+	}
+
 	/// <summary>A dataset: its fields and a cursor over its rows (none without an engine).</summary>
 	public partial class TDataSet : Component
 	{
@@ -30,6 +40,7 @@ namespace Borland.Vcl
 		public void First() { }
 		public void Next() { }
 		public TField FindField(string FieldName) => FFields.FirstOrDefault(f => string.Equals(f.FieldName, FieldName, StringComparison.OrdinalIgnoreCase));
+		public TField FieldByName(string FieldName) => FindField(FieldName) ?? throw new EDatabaseError("Field '" + FieldName + "' not found");
 		public void GetFieldNames(TStrings List) { List.Clear(); foreach (var f in FFields) List.Add(f.FieldName); }
 	}
 }

@@ -1,0 +1,5 @@
+object ConflictResolutionFrame: TConflictResolutionFrame
+  object ScrollBox1: TScrollBox
+    Align = alClient
+  end
+end

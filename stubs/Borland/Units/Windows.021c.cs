@@ -1,0 +1,32 @@
+// Stand-in for the window calls of Borland.Vcl.Units.Windows that 021's grid controls make (user32.dll,
+// Windows only); compiled into the main library as a piece of the partial Windows class. A window handle
+// names a stand-in control (Borland.Vcl.MessageQueue): these calls act on that control.
+using System;
+using Borland.Delphi;
+
+namespace Borland.Vcl.Units
+{
+	internal sealed partial class Windows
+	{
+		internal const int SWP_NOSIZE = 1, SWP_NOMOVE = 2, SWP_NOZORDER = 4, SWP_NOREDRAW = 8, SWP_SHOWWINDOW = 0x40, SWP_HIDEWINDOW = 0x80;
+
+		internal static LongBool IsWindowVisible(IntPtr hWnd) => MessageQueue.Find(hWnd)?.Visible == true;
+
+		internal static LongBool IsRectEmpty(ref TRect lprc) => lprc.Right <= lprc.Left || lprc.Bottom <= lprc.Top;
+
+		/// <summary>Moves, sizes, shows or hides the window as the flags say.</summary>
+		internal static LongBool SetWindowPos(IntPtr hWnd, IntPtr hWndInsertAfter, int X, int Y, int cx, int cy, uint uFlags)
+		{
+			var c = MessageQueue.Find(hWnd);
+			if (c == null) return false;
+			if ((uFlags & SWP_NOMOVE) == 0) { c.Left = X; c.Top = Y; }
+			if ((uFlags & SWP_NOSIZE) == 0) { c.Width = cx; c.Height = cy; }
+			if ((uFlags & SWP_SHOWWINDOW) != 0) c.Visible = true;
+			if ((uFlags & SWP_HIDEWINDOW) != 0) c.Visible = false;
+			return true;
+		}
+
+		/// <summary>Gives the window the keyboard focus; returns the window that had it (none is tracked here).</summary>
+		internal static IntPtr SetFocus(IntPtr hWnd) { MessageQueue.Find(hWnd)?.SetFocus(); return IntPtr.Zero; }
+	}
+}
