@@ -19,7 +19,7 @@ public partial class THelpManager : System.IDisposable {
     if ((1 == Command) || (8 == Command)) {
       // Freeing the previous launcher kills any help viewer it started, so only one viewer stays
       // open.
-      fHelpLauncher.Free();
+      fHelpLauncher?.Free();
       // 260 characters is the classic Windows path limit and the buffer size passed to
       // GetWindowsDirectory.
       S = new System.Text.StringBuilder(260);
@@ -45,7 +45,7 @@ public partial class THelpManager : System.IDisposable {
   public virtual void Dispose(){
     if (!Disposed_) {
       // Kills a help viewer that is still open when the manager goes away.
-      fHelpLauncher.Free();
+      fHelpLauncher?.Free();
       Disposed_ = true;
     }
   }

@@ -930,7 +930,7 @@ namespace GalreTia
 		}
 
 		[return: TAliasType(typeof(TClass))]
-		public TClass ClassType()
+		public __na21253d601aa31a4612b438b ClassType()
 		{
 			return TObjectHelper.ClassType(this);
 		}
@@ -949,7 +949,7 @@ namespace GalreTia
 
 		[TMethod(4)]
 		[return: TAliasType(typeof(TClass))]
-		public static TClass ClassParent(MetaTPrinterTools Self)
+		public static __na21253d601aa31a4612b438b ClassParent(MetaTPrinterTools Self)
 		{
 			return TObjectHelper.ClassParent(Self);
 		}
