@@ -16,6 +16,10 @@ namespace Borland.Vcl
 	public enum TComboBoxStyle { csDropDown, csSimple, csDropDownList, csOwnerDrawFixed, csOwnerDrawVariable }
 	public enum TTextLayout { tlTop, tlCenter, tlBottom }
 	public delegate void TDrawItemEvent(TWinControl Control, int Index, TRect Rect, TOwnerDrawState State);
+	public delegate void TDrawCellEvent(object Sender, int ACol, int ARow, TRect Rect, TGridDrawState State);
+	public delegate void TSelectCellEvent(object Sender, int ACol, int ARow, ref bool CanSelect);
+	public delegate void TSetEditEvent(object Sender, int ACol, int ARow, string Value);
+	public delegate void TGetEditEvent(object Sender, int ACol, int ARow, ref string Value);
 
 	public partial class TCanvas
 	{
@@ -82,7 +86,8 @@ namespace Borland.Vcl
 		bool FEditorMode;
 		public TCustomGrid(Component AOwner) : base(AOwner) { SetBounds(0, 0, 320, 120); TabStop = true; }
 		public int ColCount { get; set; } = 5;
-		public int RowCount { get; set; } = 5;
+		int FRowCount = 5;
+		public int RowCount { get => FRowCount; set { FRowCount = value; if (FRow >= value) FRow = value - 1; } }
 		public int FixedCols { get; set; } = 1;
 		public int FixedRows { get; set; } = 1;
 		public int DefaultColWidth { get; set; } = 64;
@@ -169,7 +174,8 @@ namespace Borland.Vcl
 		protected virtual TInplaceEdit CreateEditor() => new TInplaceEdit(this);
 		protected internal virtual string GetEditText(int ACol, int ARow) => "";
 		internal string EditText(int ACol, int ARow) => GetEditText(ACol, ARow);
-		protected virtual void SetEditText(int ACol, int ARow, string Value) { }
+		/// <summary>Text typed into a cell (public here: the parts' tests type through it).</summary>
+		public virtual void SetEditText(int ACol, int ARow, string Value) { }
 		protected virtual void DrawCell(int ACol, int ARow, TRect ARect, TGridDrawState AState) { }
 		protected virtual void TopLeftChanged() { }
 		protected virtual void ColWidthsChanged() { }
@@ -224,7 +230,19 @@ namespace Borland.Vcl
 		}
 	}
 
-	public partial class TDrawGrid : TCustomGrid { public TDrawGrid(Component AOwner) : base(AOwner) { } }
+	/// <summary>A grid whose cells the events draw, select and edit.</summary>
+	public partial class TDrawGrid : TCustomGrid
+	{
+		public TDrawGrid(Component AOwner) : base(AOwner) { }
+		public TDrawCellEvent OnDrawCell { get; set; }
+		public TSelectCellEvent OnSelectCell { get; set; }
+		public TSetEditEvent OnSetEditText { get; set; }
+		public TGetEditEvent OnGetEditText { get; set; }
+		protected override bool SelectCell(int ACol, int ARow) { bool can = true; OnSelectCell?.Invoke(this, ACol, ARow, ref can); return can; }
+		protected override void DrawCell(int ACol, int ARow, TRect ARect, TGridDrawState AState) => OnDrawCell?.Invoke(this, ACol, ARow, ARect, AState);
+		protected internal override string GetEditText(int ACol, int ARow) { string s = ""; OnGetEditText?.Invoke(this, ACol, ARow, ref s); return s; }
+		public override void SetEditText(int ACol, int ARow, string Value) => OnSetEditText?.Invoke(this, ACol, ARow, Value);
+	}
 
 	/// <summary>A grid of strings: the edit text is the cell's text, and moved columns and rows take their cells along.</summary>
 	public partial class TStringGrid : TDrawGrid
@@ -233,9 +251,9 @@ namespace Borland.Vcl
 		public TStringGrid(Component AOwner) : base(AOwner) { }
 		public string get_Cells(int ACol, int ARow) => FCells.TryGetValue((ACol, ARow), out var s) ? s : "";
 		public void set_Cells(int ACol, int ARow, string Value) => FCells[(ACol, ARow)] = Value ?? "";
-		protected internal override string GetEditText(int ACol, int ARow) => get_Cells(ACol, ARow);
-		protected override void SetEditText(int ACol, int ARow, string Value) => set_Cells(ACol, ARow, Value);
-		protected override void DrawCell(int ACol, int ARow, TRect ARect, TGridDrawState AState) => Canvas.TextRect(ARect, ARect.Left + 2, ARect.Top + 2, get_Cells(ACol, ARow));
+		protected internal override string GetEditText(int ACol, int ARow) { string s = get_Cells(ACol, ARow); OnGetEditText?.Invoke(this, ACol, ARow, ref s); return s; }
+		public override void SetEditText(int ACol, int ARow, string Value) { set_Cells(ACol, ARow, Value); base.SetEditText(ACol, ARow, Value); }
+		protected override void DrawCell(int ACol, int ARow, TRect ARect, TGridDrawState AState) { Canvas.TextRect(ARect, ARect.Left + 2, ARect.Top + 2, get_Cells(ACol, ARow)); base.DrawCell(ACol, ARow, ARect, AState); }
 
 		/// <summary>Moves a column (its cells) from one index to another, then ColumnMoved.</summary>
 		public void MoveColumn(int FromIndex, int ToIndex) { Move(FromIndex, ToIndex, ColCount, true); ColumnMoved(FromIndex, ToIndex); }
