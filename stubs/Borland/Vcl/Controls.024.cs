@@ -9,8 +9,6 @@ using Borland.Delphi;
 namespace Borland.Vcl
 {
 	public enum TOwnerDrawStates { odSelected, odGrayed, odDisabled, odChecked, odFocused, odDefault, odHotLight, odInactive, odNoAccel, odNoFocusRect, odReserved1, odReserved2, odComboBoxEdit }
-	[Flags] public enum TOwnerDrawState { }
-	public delegate void TDrawItemEvent(TWinControl Control, int Index, TRect Rect, TOwnerDrawState State);
 	public delegate int TStringListSortCompare(TStringList List, int Index1, int Index2);
 
 	public partial class TAction : TCustomAction
