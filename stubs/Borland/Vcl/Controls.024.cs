@@ -1,5 +1,5 @@
 // Stand-in for the Borland.Vcl controls the section and material library (024) uses beyond the others:
-// ExtCtrls' TImage and TBevel, StdCtrls' TRadioButton and TStaticText, ComCtrls' TToolBar, TToolButton and
+// ExtCtrls' TImage and TBevel, StdCtrls' TRadioButton and TStaticText, ComCtrls' TToolBar, TToolButton, TTabControl and
 // TTreeView, Grids' TStringGrid, ActnList's TAction, the owner-draw state and list sort types, window creation hooks. Plain: values and events only.
 using System;
 using System.Collections.Generic;
@@ -96,6 +96,13 @@ namespace Borland.Vcl
 		public int Row { get; set; }
 		public string get_Cells(int ACol, int ARow) => FCells.TryGetValue((ACol, ARow), out var s) ? s : "";
 		public void set_Cells(int ACol, int ARow, string Value) => FCells[(ACol, ARow)] = Value ?? "";
+	}
+
+	public partial class TTabControl : TWinControl
+	{
+		public TTabControl(Component AOwner) : base(AOwner) { }
+		public TStrings Tabs { get; } = new TStringList();
+		public int TabIndex { get; set; } = -1;
 	}
 
 	public partial class TTreeView : TWinControl

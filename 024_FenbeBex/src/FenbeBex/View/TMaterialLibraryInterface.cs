@@ -13,7 +13,7 @@ using Galretia.Units;
 namespace FenbeBex.View
 {
 	[TUnitNameAttribute("FenbeBex.View.MaterialLibrary")]
-	public class TMaterialLibraryInterface : TLibraryForm
+	public partial class TMaterialLibraryInterface : TLibraryForm
 	{
 		public void PaintForm(object Sender)
 		{ } //FenbeBex.View.MaterialLibrary.TMaterialLibraryInterface.PaintForm

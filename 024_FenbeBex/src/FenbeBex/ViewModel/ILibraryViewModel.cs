@@ -91,6 +91,9 @@ namespace FenbeBex.ViewModel
         void ExportLibrary(string path);
 
         ArrayList GetLibraryFilterSet();
+
+        /// <summary>Whether an item changed since the flag was last cleared (GetItemHasChanged / SetItemHasChanged).</summary>
+        bool ItemHasChanged { get; set; }
     }
 
 

@@ -24,3 +24,16 @@ namespace FenbeBex.ViewModel
         public bool CanDelete(Ptr value) => !GetReadOnly(value) && !IsUsed(value);
     }
 }
+
+namespace FenbeBex.ViewModel
+{
+    public partial class TMaterialLibraryViewModel
+    {
+        public bool ItemHasChanged { get => GetItemHasChanged(); set => SetItemHasChanged(value); }
+    }
+
+    public partial class TSectionLibraryViewModel
+    {
+        public bool ItemHasChanged { get => GetItemHasChanged(); set => SetItemHasChanged(value); }
+    }
+}
