@@ -6,9 +6,6 @@ namespace Dlg_FunctionEditor.Units
   {
     #region classes
 
-    private sealed partial class TFunctionEditorForm : global::Borland.Vcl.TForm
-    {
-    }
 
     #endregion classes
     
