@@ -9,5 +9,6 @@ namespace Dlg_ImageListsForms
     /// </summary>
     public class TImageListsForm : TForm
     {
+        public TImageListsForm(System.ComponentModel.Component AOwner) : base(AOwner) { }
     }
 }

@@ -8,6 +8,7 @@ namespace FenbeBex.GUI
     /// </summary>
     public class TControlPanel : TPanel
     {
+        public TControlPanel(System.ComponentModel.Component AOwner) : base(AOwner) { }
     }
     /// <summary>
     /// Panel used to show advanced content.
