@@ -16,6 +16,15 @@ namespace Galretia.PowerConnect
 	[TUnitName("Galretia.PowerConnect.Element")]
 	public class TDLL_Element : IDisposable
 	{
+		/// <summary>Element type numbers, as the joint file stores them.</summary>
+		public enum eElementType
+		{
+			etUndefined, etHaunch, etEndPlate, etStiffener, etWebPlate, etAngleCleat, etEndPlateStiffener,
+			etBasePlate, etCutBasePlate, etBasePlateStiffener, etCramp, etColumnBase, etFlexibleEndPlate,
+			etFinPlate, etFlangeBoltedPlate, etWebBoltedPlate, etFlangeStiffener, etConnectingTee,
+			etConnectingPlate, etCircularPlate
+		}
+
 		internal int ElementType;
 		internal int Position;
 		internal Guid FMaterialID;
@@ -118,6 +127,9 @@ namespace Galretia.PowerConnect
 				FMaterialID = value;
 			}
 		}
+		/// <summary>Delphi's ClassName, called on an element, its class reference or its type.</summary>
+		public static string ClassName(object Self) => Self is Type T ? T.Name : Self is __na21253d601aa31a4612b438b C ? C.InstanceType.Name : Self.GetType().Name;
+
 		public void Set_ElementType(int NewValue)
 		{
 			ElementType = NewValue;

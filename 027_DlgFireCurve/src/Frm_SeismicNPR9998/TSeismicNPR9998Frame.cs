@@ -11,7 +11,7 @@ using Borland.Vcl;
 namespace Frm_SeismicNPR9998
 {
     [TUnitName("Frm_SeismicNPR9998")]
-    public class TSeismicNPR9998Frame : TFrame
+    public partial class TSeismicNPR9998Frame : TFrame
     {
         public TLabel lblGroundAcc;
         public TLabel lblTB;
@@ -85,8 +85,8 @@ namespace Frm_SeismicNPR9998
         }
         internal EComponent Focused;
 
-        public TOnDataChanged OnDataChanged;
-        public TOnInputCheck OnInputCheck;
+        public Frm_CustomFunction.TOnDataChanged OnDataChanged;
+        public Frm_CustomFunction.TOnInputCheck OnInputCheck;
  
 
         public void eGroundAccelerationChange(object Sender)
