@@ -1,6 +1,6 @@
-// Stand-in for the Borland.Vcl controls the section and material library (024) uses beyond the others:
-// ExtCtrls' TImage and TBevel, StdCtrls' TRadioButton and TStaticText, ComCtrls' TToolBar, TToolButton, TTabControl and
-// TTreeView, Grids' TStringGrid, ActnList's TAction, the owner-draw state and list sort types, window creation hooks. Plain: values and events only.
+// Stand-in for the Borland.Vcl pieces the section and material library (024) uses beyond the others: an image's
+// proportional flag and picture changes, ComCtrls' TTabControl and TTreeView, ActnList's TAction, the owner-draw
+// state and list sort types, window creation hooks, combo box drawing. Plain: values and events only.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -26,76 +26,13 @@ namespace Borland.Vcl
 
 	public partial class TPicture
 	{
-		public TBitmap Bitmap { get; set; } = new TBitmap();
 		public TNotifyEvent OnChange { get; set; }
 		public void Assign(object Source) { if (Source is TPicture p) Bitmap = p.Bitmap; else if (Source is TBitmap b) Bitmap = b; OnChange?.Invoke(this); }
 	}
 
 	public partial class TImage : TGraphicControl
 	{
-		public bool Stretch { get; set; }
-		public bool Center { get; set; }
 		public bool Proportional { get; set; }
-		public bool Transparent { get; set; }
-	}
-
-	public partial class TBevel : TGraphicControl
-	{
-		public TBevel(Component AOwner) : base(AOwner) { SetBounds(0, 0, 50, 50); }
-	}
-
-	public partial class TRadioButton : TWinControl
-	{
-		public TRadioButton(Component AOwner) : base(AOwner) { SetBounds(0, 0, 113, 17); }
-		bool FChecked;
-		/// <summary>Checking a radio button unchecks the others of its parent and clicks it.</summary>
-		public bool Checked
-		{
-			get => FChecked;
-			set
-			{
-				if (FChecked == value) return;
-				FChecked = value;
-				if (value)
-				{
-					if (Parent != null) foreach (var c in Parent.ControlsOf<TRadioButton>()) if (c != this) c.Checked = false;
-					Click();
-				}
-			}
-		}
-	}
-
-	public partial class TStaticText : TWinControl
-	{
-		public TStaticText(Component AOwner) : base(AOwner) { }
-	}
-
-	public partial class TToolBar : TWinControl
-	{
-		public TToolBar(Component AOwner) : base(AOwner) { }
-		public TCustomImageList Images { get; set; }
-		public bool ShowCaptions { get; set; }
-	}
-
-	public partial class TToolButton : TGraphicControl
-	{
-		public TToolButton(Component AOwner) : base(AOwner) { }
-		public int ImageIndex { get; set; } = -1;
-		public bool Down { get; set; }
-	}
-
-	public partial class TStringGrid : TWinControl
-	{
-		public TStringGrid(Component AOwner) : base(AOwner) { }
-		readonly Dictionary<(int, int), string> FCells = new Dictionary<(int, int), string>();
-		public int ColCount { get; set; } = 5;
-		public int RowCount { get; set; } = 5;
-		public int FixedCols { get; set; } = 1;
-		public int FixedRows { get; set; } = 1;
-		public int Col { get; set; }
-		public int Row { get; set; }
-		public string get_Cells(int ACol, int ARow) => FCells.TryGetValue((ACol, ARow), out var s) ? s : "";
-		public void set_Cells(int ACol, int ARow, string Value) => FCells[(ACol, ARow)] = Value ?? "";
 	}
 
 	public partial class TTabControl : TWinControl
@@ -137,8 +74,6 @@ namespace Borland.Vcl
 		protected virtual void CreateWnd() { }
 		protected virtual void CreateParams(ref TCreateParams Params) { }
 
-		/// <summary>The child controls of type T.</summary>
-		internal IEnumerable<T> ControlsOf<T>() where T : TControl { for (int i = 0; i < ControlCount; i++) if (get_Controls(i) is T c) yield return c; }
 	}
 }
 

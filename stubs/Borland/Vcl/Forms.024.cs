@@ -12,14 +12,12 @@ namespace Borland.Vcl
 		/// <summary>The creation mode under the name the function editor gives it.</summary>
 		public enum CreateMode { }
 
-		/// <summary>CreateNew with a creation mode: a form without its layout.</summary>
-		public TCustomForm(Component AOwner, int Dummy, __n0be0df517a220723ab663310 Mode) : this(AOwner, Dummy) { }
+		/// <summary>CreateNew with the mode under that name: a form without its layout.</summary>
 		public TCustomForm(Component AOwner, int Dummy, CreateMode Mode) : this(AOwner, Dummy) { }
 	}
 
 	public partial class TForm
 	{
-		public TForm(Component AOwner, int Dummy, TCustomForm.__n0be0df517a220723ab663310 Mode) : base(AOwner, Dummy, Mode) { }
 		public TForm(Component AOwner, int Dummy, TCustomForm.CreateMode Mode) : base(AOwner, Dummy, Mode) { }
 	}
 

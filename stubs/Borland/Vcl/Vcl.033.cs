@@ -12,17 +12,6 @@ namespace Borland.Vcl
 		/// <summary>The memo's text, one string a line.</summary>
 		public TStrings Lines { get; } = new TStringList();
 	}
-
-	public partial class TForm
-	{
-		/// <summary>CreateNew: a form without its layout.</summary>
-		public TForm(Component AOwner, int Dummy, TCustomForm.__n0be0df517a220723ab663310 CreateMode) : base(AOwner, Dummy) { }
-	}
-
-	public partial class TCanvas
-	{
-		public void Polygon(TPoint[] Points) { }
-	}
 }
 
 namespace Borland.Vcl.Units
@@ -31,11 +20,6 @@ namespace Borland.Vcl.Units
 	{
 		/// <summary>True when AText equals one of AValues (case-sensitive).</summary>
 		public static bool MatchStr(string AText, string[] AValues) => Array.IndexOf(AValues, AText) >= 0;
-	}
-
-	public sealed partial class SysUtils
-	{
-		public static string GUIDToString(Guid G) => G.ToString("B").ToUpperInvariant();
 	}
 
 	public sealed partial class Variants { }

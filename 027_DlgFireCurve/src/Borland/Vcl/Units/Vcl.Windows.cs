@@ -120,17 +120,21 @@ namespace Borland.Vcl.Units
     [SuppressUnmanagedCodeSecurity]
     internal extern static Borland.Delphi.LongBool LockWindowUpdate([Borland.Vcl.THandle] nint hWndLock);
 
+#if false // also in stubs/Borland/Units/Windows.024.cs, a stand-in over the message queue, which builds
     [DllImport("user32.dll", EntryPoint="MessageBox", CharSet=CharSet.Auto, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static int MessageBox([Borland.Vcl.THandle] nint hWnd, string lpText, string lpCaption, uint uType);
+#endif
 
     /// <summary>
     /// Queues the message and returns at once. SendMessage below waits until the window has handled
     /// the message.
     /// </summary>
+#if false // also in stubs/Borland/Units/Windows.024.cs, a stand-in over the message queue, which builds
     [DllImport("user32.dll", EntryPoint="PostMessage", CharSet=CharSet.Auto, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static Borland.Delphi.LongBool PostMessage([Borland.Vcl.THandle] nint hWnd, uint Msg, [Borland.Vcl.THandle] nint wParam, [Borland.Vcl.THandle] nint lParam);
+#endif
 
 #if false // also in 031's piece of this partial class, which builds
     [DllImport("user32.dll", EntryPoint="ReleaseCapture", CharSet=CharSet.Ansi, SetLastError=true)]
@@ -138,10 +142,12 @@ namespace Borland.Vcl.Units
     internal extern static Borland.Delphi.LongBool ReleaseCapture();
 #endif
 
+#if false // also in stubs/Borland/Units/Windows.024.cs, a stand-in over the message queue, which builds
     [DllImport("user32.dll", EntryPoint="SendMessage", CharSet=CharSet.Auto, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity]
     [return: Borland.Vcl.THandle()]
     internal extern static nint SendMessage([Borland.Vcl.THandle] nint hWnd, uint Msg, [Borland.Vcl.THandle] nint wParam, [Borland.Vcl.THandle] nint lParam);
+#endif
     #endregion
     //====================================================================================================================
 
