@@ -16,10 +16,36 @@ namespace Borland.Vcl.Units
         [DllImport("kernel32.dll", EntryPoint="GetTempPath", CharSet=CharSet.Auto, SetLastError=true)]
         [SuppressUnmanagedCodeSecurityAttribute]
         internal static extern uint GetTempPath(uint nBufferLength,StringBuilder lpBuffer);
+#if false // also in 027's piece of this partial class, which builds
         [DllImport("gdi32.dll", EntryPoint="CreateRectRgn", CharSet=CharSet.Ansi, SetLastError=true)]
         [SuppressUnmanagedCodeSecurityAttribute]
         [return: THandle]
         internal static extern IntPtr CreateRectRgn(int p1,int p2,int p3,int p4);
+#endif
+#if false // also in 031's piece of this partial class, which builds
+        [DllImport("gdi32.dll", EntryPoint="SelectClipRgn", CharSet=CharSet.Ansi, SetLastError=true)]
+        [SuppressUnmanagedCodeSecurityAttribute]
+        internal static extern int SelectClipRgn([THandle]IntPtr DC,[THandle]IntPtr Region);
+#endif
+#if false // a stand-in in stubs/Borland/Units (user32 is not here), which builds
+        [DllImport("user32.dll", EntryPoint="DrawFocusRect", CharSet=CharSet.Ansi, SetLastError=true)]
+        [SuppressUnmanagedCodeSecurityAttribute]
+        internal static extern LongBool DrawFocusRect([THandle]IntPtr hDC,[In]ref TRect lprc);
+#endif
+#if false // a stand-in in stubs/Borland/Units (user32 is not here), which builds
+        /// <summary>
+        /// Passing -1 as nCount makes DrawText treat lpString as null-terminated; the rectangle is
+        /// passed by ref because some uFormat flags write back into it.
+        /// </summary>
+        [DllImport("user32.dll", EntryPoint="DrawText", CharSet=CharSet.Auto, SetLastError=true)]
+        [SuppressUnmanagedCodeSecurityAttribute]
+        internal static extern int DrawText([THandle]IntPtr hDC,string lpString,int nCount,ref TRect lpRect,uint uFormat);
+#endif
+#if false // a stand-in in stubs/Borland/Units (user32 is not here), which builds
+        [DllImport("user32.dll", EntryPoint="GetCursorPos", CharSet=CharSet.Ansi, SetLastError=true)]
+        [SuppressUnmanagedCodeSecurityAttribute]
+        internal static extern LongBool GetCursorPos(out TPoint lpPoint);
+#endif
         [DllImport("user32.dll", EntryPoint="GetForegroundWindow", CharSet=CharSet.Ansi, SetLastError=true)]
         [SuppressUnmanagedCodeSecurityAttribute]
         [return: THandle]
@@ -31,6 +57,11 @@ namespace Borland.Vcl.Units
         [DllImport("user32.dll", EntryPoint="GetKeyState", CharSet=CharSet.Ansi, SetLastError=true)]
         [SuppressUnmanagedCodeSecurityAttribute]
         internal static extern short GetKeyState(int nVirtKey);
+#if false // a stand-in in stubs/Borland/Units (user32 is not here), which builds
+        [DllImport("user32.dll", EntryPoint="GetSysColor", CharSet=CharSet.Ansi, SetLastError=true)]
+        [SuppressUnmanagedCodeSecurityAttribute]
+        internal static extern uint GetSysColor(int nIndex);
+#endif
         /// <summary>
         /// This returns a pointer-sized value, but on 64-bit Windows user32 exports GetWindowLong
         /// only as a 32-bit call, and GetWindowLongPtr is the pointer-sized one.
@@ -39,6 +70,42 @@ namespace Borland.Vcl.Units
         [SuppressUnmanagedCodeSecurityAttribute]
         [return: THandle]
         internal static extern IntPtr GetWindowLong([THandle]IntPtr hWnd,int nIndex);
+#if false // a stand-in in stubs/Borland/Units (user32 is not here), which builds
+        [DllImport("user32.dll", EntryPoint="LoadBitmap", CharSet=CharSet.Auto, SetLastError=true)]
+        [SuppressUnmanagedCodeSecurityAttribute]
+        [return: THandle]
+        internal static extern IntPtr LoadBitmap([THandle]IntPtr hInstance,string lpBitmapName);
+#endif
+#if false // a stand-in in stubs/Borland/Units (user32 is not here), which builds
+        [DllImport("user32.dll", EntryPoint="MessageBox", CharSet=CharSet.Auto, SetLastError=true)]
+        [SuppressUnmanagedCodeSecurityAttribute]
+        internal static extern int MessageBox([THandle]IntPtr hWnd,string lpText,string lpCaption,uint uType);
+#endif
+#if false // a stand-in in stubs/Borland/Units (user32 is not here), which builds
+        /// <summary>
+        /// PostMessage queues the message and returns at once; SendMessage below waits until the
+        /// target window has handled it and returns its result.
+        /// </summary>
+        [DllImport("user32.dll", EntryPoint="PostMessage", CharSet=CharSet.Auto, SetLastError=true)]
+        [SuppressUnmanagedCodeSecurityAttribute]
+        internal static extern LongBool PostMessage([THandle]IntPtr hWnd,uint Msg,[THandle]IntPtr wParam,[THandle]IntPtr lParam);
+#endif
+#if false // a stand-in in stubs/Borland/Units (user32 is not here), which builds
+        [DllImport("user32.dll", EntryPoint="SendMessage", CharSet=CharSet.Auto, SetLastError=true)]
+        [SuppressUnmanagedCodeSecurityAttribute]
+        [return: THandle]
+        internal static extern IntPtr SendMessage([THandle]IntPtr hWnd,uint Msg,[THandle]IntPtr wParam,[THandle]IntPtr lParam);
+#endif
+#if false // a stand-in in stubs/Borland/Units (user32 is not here), which builds
+        /// <summary>
+        /// uFlags controls which of the position, size and z-order arguments are used; the rest are
+        /// ignored.
+        /// </summary>
+        [DllImport("user32.dll", EntryPoint="SetWindowPos", CharSet=CharSet.Ansi, SetLastError=true)]
+        [SuppressUnmanagedCodeSecurityAttribute]
+        internal static extern LongBool SetWindowPos([THandle]IntPtr hWnd,[THandle]IntPtr hWndInsertAfter,int X,int Y,int cx,int cy,uint uFlags);
+#endif
+#if false // also in 027's piece of this partial class, which builds
         static Windows()
         {
             // A class constructor runs at most once per type, so asking the runtime to run this
@@ -51,6 +118,8 @@ namespace Borland.Vcl.Units
             // type() runs after every unit listed above has been initialised.
             type();
         }
+#endif
+#if false // also in 027's piece of this partial class, which builds
         internal static uint RGB(byte r,byte g,byte b)
         {
             // Windows COLORREF layout: red in the low byte, green in bits 8-15, blue in bits
@@ -58,6 +127,7 @@ namespace Borland.Vcl.Units
             // swap the shift amounts to match a written "RRGGBB" order.
             return (uint)((r | (g << 8)) | (b << 16));
         }
+#endif
         internal static void type()
         {
         }
