@@ -23,7 +23,8 @@ namespace MessageCaptureForm
         public PropertyChangedEventHandler PropertyChanged;
         public NotifyCollectionChangedEventHandler CollectionChanged;
 
-        public TMessageCaptureForm(System.ComponentModel.Component AOwner) : base(AOwner) { }
+        /// <summary>The window is made with the form, so notices go to the thread that made it.</summary>
+        public TMessageCaptureForm(System.ComponentModel.Component AOwner) : base(AOwner) { HandleNeeded(); }
 
         public void set_PropertyChanged(PropertyChangedEventHandler value) { PropertyChanged = value; }
         public void set_CollectionChanged(NotifyCollectionChangedEventHandler value) { CollectionChanged = value; }
@@ -70,7 +71,7 @@ namespace MessageCaptureForm
         public bool HandlePropertyChanged = true;
         public PropertyChangedEventHandler PropertyChanged;
 
-        public TMessageCapture(System.ComponentModel.Component AOwner) : base(AOwner) { }
+        public TMessageCapture(System.ComponentModel.Component AOwner) : base(AOwner) { HandleNeeded(); }
 
         public void set_PropertyChanged(PropertyChangedEventHandler value) { PropertyChanged = value; }
 

@@ -70,6 +70,8 @@ namespace Borland.Vcl
 
 	public partial class TWinControl
 	{
+		/// <summary>Makes the window now (on this thread, whose queue then gets its messages).</summary>
+		public void HandleNeeded() { var h = Handle; }
 		/// <summary>The window is made (nothing calls it here: handles are handed out on demand).</summary>
 		protected virtual void CreateWnd() { }
 		protected virtual void CreateParams(ref TCreateParams Params) { }
