@@ -12,6 +12,14 @@ namespace Borland.Vcl
 		/// <summary>The memo's text, one string a line.</summary>
 		public TStrings Lines { get; } = new TStringList();
 	}
+
+	public partial class TForm
+	{
+	}
+
+	public partial class TCanvas
+	{
+	}
 }
 
 namespace Borland.Vcl.Units
@@ -20,6 +28,10 @@ namespace Borland.Vcl.Units
 	{
 		/// <summary>True when AText equals one of AValues (case-sensitive).</summary>
 		public static bool MatchStr(string AText, string[] AValues) => Array.IndexOf(AValues, AText) >= 0;
+	}
+
+	public sealed partial class SysUtils
+	{
 	}
 
 	public sealed partial class Variants { }

@@ -120,7 +120,7 @@ namespace Borland.Vcl.Units
     [SuppressUnmanagedCodeSecurity]
     internal extern static Borland.Delphi.LongBool LockWindowUpdate([Borland.Vcl.THandle] nint hWndLock);
 
-#if false // also in stubs/Borland/Units/Windows.024.cs, a stand-in over the message queue, which builds
+#if false // also in the stand-in's managed piece of this partial class (stubs/Borland/Units/Windows.024.cs): user32 is not here
     [DllImport("user32.dll", EntryPoint="MessageBox", CharSet=CharSet.Auto, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static int MessageBox([Borland.Vcl.THandle] nint hWnd, string lpText, string lpCaption, uint uType);
@@ -130,7 +130,7 @@ namespace Borland.Vcl.Units
     /// Queues the message and returns at once. SendMessage below waits until the window has handled
     /// the message.
     /// </summary>
-#if false // also in stubs/Borland/Units/Windows.024.cs, a stand-in over the message queue, which builds
+#if false // also in the stand-in's managed piece of this partial class (stubs/Borland/Units/Windows.024.cs): user32 is not here
     [DllImport("user32.dll", EntryPoint="PostMessage", CharSet=CharSet.Auto, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static Borland.Delphi.LongBool PostMessage([Borland.Vcl.THandle] nint hWnd, uint Msg, [Borland.Vcl.THandle] nint wParam, [Borland.Vcl.THandle] nint lParam);
@@ -142,7 +142,7 @@ namespace Borland.Vcl.Units
     internal extern static Borland.Delphi.LongBool ReleaseCapture();
 #endif
 
-#if false // also in stubs/Borland/Units/Windows.024.cs, a stand-in over the message queue, which builds
+#if false // also in the stand-in's managed piece of this partial class (stubs/Borland/Units/Windows.024.cs): user32 is not here
     [DllImport("user32.dll", EntryPoint="SendMessage", CharSet=CharSet.Auto, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity]
     [return: Borland.Vcl.THandle()]
