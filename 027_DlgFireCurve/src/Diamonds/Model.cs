@@ -205,26 +205,12 @@ namespace Diamonds
 	public partial class TFireSectionProperties { }
 	public partial class TSoilLayersProfile { }
 	public partial class TGeometrySupport { }
-	public partial class TXYFunction { }
-	public partial class TXYFunctionCollection { }
-	public partial class TTimeVariation { }
 	public partial class TFireResult { }
 	public partial interface IEvolutionForm { }
 	public partial class TBoundaryDescription { }
 	public delegate void TSectionUtilityRunner(ref TDerivedFireSection Section);
-	public partial class TCubicSpline { }
 	public partial class TDrawingParameters { }
 	public partial class TResultConverter { }
-	public partial class TSRSpectrum_ASCE { }
-	public partial class TSRSpectrum_CIRSOC { }
-	public partial class TSRSpectrum_CS { }
-	public partial class TSRSpectrum_EC8 { }
-	public partial class TSRSpectrum_NCH433 { }
-	public partial class TSRSpectrum_NCSE02 { }
-	public partial class TSRSpectrum_NPR9998 { }
-	public partial class TSRSpectrum_NPR9998_2018 { }
-	public partial class TSRSpectrum_SI413 { }
-	public partial class TSRSpectrum_UserDefined { }
 }
 
 namespace Diamonds
