@@ -1,5 +1,7 @@
-// Stand-in for the message numbers of the Messages and Controls units that 027's controls handle.
+// Stand-in for the pieces of the VCL units (Messages, Controls, Graphics, Classes, SysUtils, Dialogs,
+// Menus, Clipbrd) that 027 calls: message numbers, conversions, canvas, strings, clipboard text.
 using System;
+using System.Collections.Generic;
 namespace Borland.Vcl.Units
 {
 	public sealed partial class Messages
@@ -115,4 +117,109 @@ namespace Borland.Vcl.Units
 		/// <summary>The application's popup list (the window popup menus send their messages to).</summary>
 		public static TPopupList PopupList = new TPopupList();
 	}
+}
+
+namespace Borland.Vcl
+{
+	public partial struct TPoint
+	{
+		public static TPoint Create(int X, int Y) => new TPoint(X, Y);
+	}
+
+	public partial struct TRect
+	{
+		public bool Contains(TPoint P) => P.X >= Left && P.X < Right && P.Y >= Top && P.Y < Bottom;
+	}
+
+	public enum TPixelFormat { pfDevice, pf1bit, pf4bit, pf8bit, pf15bit, pf16bit, pf24bit, pf32bit, pfCustom }
+
+	public partial class TBitmap
+	{
+		public TPixelFormat PixelFormat { get; set; } = TPixelFormat.pfDevice;
+		public void SetSize(int AWidth, int AHeight) { Width = AWidth; Height = AHeight; }
+	}
+
+	public partial class TFont
+	{
+		/// <summary>The text's angle in tenths of a degree.</summary>
+		public int Orientation { get; set; }
+	}
+
+	public partial class TCanvas
+	{
+		/// <summary>The area drawing reaches (no clipping region is set here).</summary>
+		public TRect ClipRect { get; set; } = TRect.Create(0, 0, 0, 0);
+		readonly Dictionary<(int, int), TColor> FPixels = new Dictionary<(int, int), TColor>();
+		public TColor get_Pixels(int X, int Y) => FPixels.TryGetValue((X, Y), out var c) ? c : TColor.clWhite;
+		public void set_Pixels(int X, int Y, TColor Value) => FPixels[(X, Y)] = Value;
+	}
+
+	public partial class TStrings
+	{
+		public int UpdateCount { get; private set; }
+		public void BeginUpdate() => UpdateCount++;
+		public void EndUpdate() => UpdateCount--;
+	}
+
+	public partial class TComboBox
+	{
+		public void Clear() { Items.Clear(); ItemIndex = -1; }
+	}
+
+	public partial class TPanel
+	{
+		/// <summary>Frees the components the panel owns.</summary>
+		public void DestroyComponents()
+		{
+			for (int i = TComponentHelper.get_ComponentCount(this) - 1; i >= 0; i--)
+				TComponentHelper.get_Components(this, i).Dispose();
+		}
+	}
+
+	public partial class TControl
+	{
+		/// <summary>Puts the control first among its parent's controls (behind the others).</summary>
+		public void SendToBack() { if (FParent != null) { FParent.FControls.Remove(this); FParent.FControls.Insert(0, this); } }
+	}
+
+	public partial class TPopupMenu
+	{
+		/// <summary>Shows the menu at a screen point: raises OnPopup (nothing is shown here).</summary>
+		public void Popup(int X, int Y) => OnPopup?.Invoke(this);
+	}
+
+	[Flags] public enum TOpenOptions { ofReadOnly = 1, ofOverwritePrompt = 2, ofHideReadOnly = 4, ofNoChangeDir = 8, ofPathMustExist = 0x800, ofFileMustExist = 0x1000 }
+
+	public partial class TOpenDialog
+	{
+		public TOpenOptions Options { get; set; } = TOpenOptions.ofHideReadOnly;
+	}
+
+	/// <summary>The clipboard, holding text for this process (there is no system clipboard here).</summary>
+	public partial class TClipboard
+	{
+		public string AsText { get; set; } = "";
+		public bool HasFormat(ushort Format) => Format == 1 && AsText != "";
+		public void Open() { }
+		public void Close() { }
+		public void Clear() => AsText = "";
+	}
+}
+
+namespace Borland.Vcl.Units
+{
+	public sealed partial class Clipbrd
+	{
+		static readonly TClipboard FClipboard = new TClipboard();
+		public static TClipboard Clipboard() => FClipboard;
+	}
+
+	public sealed partial class Graphics
+	{
+		public const TColor clGrayText = TColor.clGrayText;
+	}
+
+	/// <summary>Unit classes the dialogs' units start.</summary>
+	public sealed partial class Variants { }
+	public sealed partial class ComCtrls { }
 }
