@@ -16,10 +16,18 @@ namespace Diamonds.Units
 
 namespace Diamonds
 {
-	/// <summary>The structure being edited in the main program, as far as the dialogs read it.</summary>
-	public partial class TStructure
+	/// <summary>The structure being edited in the main program, as far as the dialogs read it: its trains and its XY functions by unit category.</summary>
+	public partial class TStructureBase
 	{
 		public TTrainList Trains = new TTrainList();
+		readonly Dictionary<int, TXYFunctionCollection> FXYFunctions = new Dictionary<int, TXYFunctionCollection>();
+
+		TXYFunctionCollection Functions(int Category) =>
+			FXYFunctions.TryGetValue(Category, out var c) ? c : FXYFunctions[Category] = new TXYFunctionCollection { Category = Category };
+		public int GetNumberOfXYFunctions(int Category) => Functions(Category).Count;
+		public TXYFunction GetXYFunction(int Category, int Index) => Functions(Category).GetXYFunction(Index);
+		/// <summary>The functions of their category become these.</summary>
+		public void SetXYFunctions(TXYFunctionCollection Functions) => FXYFunctions[Functions.Category] = Functions;
 	}
 
 	/// <summary>The main form (messages for it go through Perform).</summary>
@@ -31,7 +39,7 @@ namespace Diamonds
 		public readonly Dictionary<int, string> LanguageStrings = new Dictionary<int, string>();
 		public byte Language;
 		public string DirectoryTaalbox = "";
-		public TStructure ActiveStructure = new TStructure();
+		public TStructureBase ActiveStructure = new TStructureBase();
 		/// <summary>The program's library of load trains.</summary>
 		public TTrainList LoadTrainLibrary = new TTrainList();
 		public double RotationX, RotationY;
@@ -44,7 +52,7 @@ namespace Diamonds
 		public string GetLanguageString(int Number) => LanguageStrings.TryGetValue(Number, out var s) ? s : "";
 		public byte GetLanguage() => Language;
 		public string GetDirectoryTaalbox() => DirectoryTaalbox;
-		public TStructure GetActiveStructure() => ActiveStructure;
+		public TStructureBase GetActiveStructure() => ActiveStructure;
 		public double GetRotationX() => RotationX;
 		public double GetRotationY() => RotationY;
 		public TOpenDialog GetOpenDialog() => OpenDialog;

@@ -203,8 +203,6 @@ namespace Diamonds
 	public partial class TFireInfo { }
 	public partial interface IModelBar { }
 	public partial class TFireSectionProperties { }
-	public partial class TSoilLayersProfile { }
-	public partial class TGeometrySupport { }
 	public partial class TFireResult { }
 	public partial interface IEvolutionForm { }
 	public partial class TBoundaryDescription { }
@@ -225,5 +223,40 @@ namespace Diamonds
 			Max = Values.Length == 0 ? 0 : double.MinValue;
 			foreach (var v in Values) { Min = Math.Min(Min, v); Max = Math.Max(Max, v); }
 		}
+	}
+}
+
+namespace Diamonds
+{
+	/// <summary>A named soil profile: its layers from the top down.</summary>
+	public partial class TSoilLayersProfile
+	{
+		public string Name = "";
+		public readonly List<TSoilLayer> Layers = new List<TSoilLayer>();
+		public TSoilLayersProfile(System.ComponentModel.Component AOwner) { }
+		public void Assign(TSoilLayersProfile Source)
+		{
+			Name = Source.Name;
+			Layers.Clear();
+			foreach (var l in Source.Layers) { var c = new TSoilLayer(); c.Assign(l); Layers.Add(c); }
+		}
+	}
+
+	/// <summary>
+	/// The support of a node in one direction: fixed (Value below 0), free (Value 0), a spring
+	/// (Value its stiffness, in unit Category), a force-displacement function (FunctionIndex) or a
+	/// soil profile (SoilIndex); NoTension/NoCompression take one side away.
+	/// </summary>
+	public partial class TGeometrySupport
+	{
+		public int Category;
+		public double Value;
+		public bool WithFunction, WithSoil, NoTension, NoCompression;
+		public int FunctionIndex = -1, SoilIndex = -1;
+		public void SetFixed() { Value = -1; WithFunction = WithSoil = false; }
+		public void SetFree() { Value = 0; WithFunction = WithSoil = false; }
+		public void SetValue(double V) { Value = V; WithFunction = WithSoil = false; }
+		public void SetFunction() { WithFunction = true; WithSoil = false; }
+		public void SetSoil() { WithSoil = true; WithFunction = false; }
 	}
 }
