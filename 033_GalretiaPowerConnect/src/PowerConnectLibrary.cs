@@ -5,7 +5,6 @@ namespace Galretia.PowerConnect
 	using System.Runtime.InteropServices;
 	using GalreTia;
 	using GalreTia.UBSM;
-	using GalreTia.UBSM.SectionTools;
 	using Borland.Vcl;
 	using Borland.Delphi;
 	using Math = System.Math;
@@ -284,7 +283,6 @@ namespace Galretia.PowerConnect
 	using GalreTia;
 	using GalreTia.PowerConnect;
 	using GalreTia.UBSM;
-	using GalreTia.UBSM.SectionTools;
 	using Borland.Vcl;
 	using Borland.Delphi;
 	using Math = System.Math;
@@ -725,7 +723,6 @@ namespace GalreTia.PowerConnect
 	using System.Runtime.InteropServices;
 	using GalreTia;
 	using GalreTia.UBSM;
-	using GalreTia.UBSM.SectionTools;
 	using Borland.Vcl;
 	using Borland.Delphi;
 	using Math = System.Math;
@@ -735,7 +732,7 @@ namespace GalreTia.PowerConnect
 	// General Types
 	[StructLayout(LayoutKind.Auto)]
 	[TUnitNameAttribute("GalreTia.PowerConnect.TypeToDraw")]
-	public struct TLineToDraw
+	public partial struct TLineToDraw
 	{
 		public double XB;
 		public double YB;

@@ -19,7 +19,7 @@ using GalreTia.UBSM.Physical.Connections;
 
 namespace GatewayServer
 {
-    public class GatewayService : MarshalByRefObject, IGalreTiaService
+    public partial class GatewayService : MarshalByRefObject, IGalreTiaService
     {
         public const string PortName = "GalreTiaServicePipe";
         public const string Url = "ipc://" + PortName + "/RemoteObject.rem";

@@ -12,14 +12,12 @@ using GalreTia.Gateway.Contracts.Remoting;
 using GalreTia.Math;
 using GalreTia.UBSM;
 using GalreTia.UBSM.General;
-using GalreTia.UBSM.SectionTools;
-using GalreTiaDeclarations;
 using Galretia;
 using ViewModelCommon;
 namespace FenbeBex {
   namespace ViewModel {
     [Borland.Delphi.TUnitName("FenbeBex.ViewModel.SectionSelection")]
-    public abstract class TSectionSelectionViewModel: TBasicLibrarySelectionViewModel {
+    public abstract partial class TSectionSelectionViewModel: TBasicLibrarySelectionViewModel {
       protected internal ViewModelCommon.TViewModelCommon common;
       protected internal abstract void SetsListChanged(object Sender, System.ComponentModel.ListChangedEventArgs e);
       protected internal abstract void SetsItemChanged(object Sender, System.ComponentModel.PropertyChangedEventArgs e);

@@ -1,6 +1,6 @@
 #pragma warning disable 109, 1591
 
-using GalreTia.Units.Dlg_ErrorBox;
+ using static GalreTia.Units.Dlg_ErrorBox;
 
 namespace FenbeBex
 {
@@ -21,16 +21,14 @@ namespace FenbeBex
     using Galretia;
     using GalreTia.Math;
     using GalreTia.UBSM;
-    using GalreTia.UBSM.SectionTools;
-    using GalreTia.UBSM.SectionTools.Algorithms;
     using GalreTia.UBSM.Physical;
-    using GalreTia.UBSM.Loads;
     using GalreTia.Gateway.Client;
     using GalreTia.Gateway.Client.Delphi;
     using Material = GalreTia.Gateway.Client.Data.MaterialItem;
     using LibrarySettings = GalreTia.Gateway.Client.Delphi.LibrarySettings;
     using ItemSet = GalreTia.Gateway.Contracts.Remoting.ItemSet;
     using FenbeBex.ViewModel;
+    using Model = GalreTia.Gateway.Client.Delphi.Model;
 
 
     [TUnitName("FenbeBex.LibraryOperations")]
@@ -49,7 +47,7 @@ namespace FenbeBex
         internal bool fMatLibReady;
         internal Model FGatewayModel = null;    // TGatewayModel;
         internal TMaterial[] FDefaultMaterials = null;   // TList;
-        internal TLibOpSettings FlibOpSettings = null;   // TLibOpSettings;
+        internal TLibOpSettings FlibOpSettings = default;   // TLibOpSettings;
         internal List<TMaterial> FMaterialsCache = null;
         internal ArrayList FSectionCache = null;
         internal ArrayList FSectionSetCache = null;

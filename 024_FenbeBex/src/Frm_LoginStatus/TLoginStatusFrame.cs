@@ -9,11 +9,12 @@ using Dlg_Login;
 using System;
 using System.Diagnostics;
 using System.ComponentModel;
+using Model = GalreTia.Gateway.Client.Delphi.Model;
 
 namespace Frm_LoginStatus
 {
     [TUnitNameAttribute("Frm_LoginStatus")]
-    public class TLoginStatusFrame : TFrame
+    public partial class TLoginStatusFrame : TFrame
     {
         public TLabel Label2;
         public TLabel lblName;

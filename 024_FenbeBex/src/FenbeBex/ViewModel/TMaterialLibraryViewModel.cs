@@ -12,12 +12,8 @@ using GalreTia.UBSM.Physical;
 using GalreTia.UBSM.General;
 using GalreTia.MVVM.UBSM.General;
 using GalreTia.MVVM.UBSM.Physical;
-using GalreTia.UBSM.Cores;
 using GalreTia.Gateway.Client;
-using FenbeBex.Application;
 
-using Galretia.CRM;
-using FenbeBex.Application.MaterialInfoForm;
 
 using FenbeBex.ViewModel.Units;
 
@@ -28,7 +24,7 @@ namespace FenbeBex.ViewModel
   /// reports and export on top of the shared material selection view model.
   /// </summary>
   [Borland.Delphi.TUnitName("FenbeBex.ViewModel.MaterialLibrary")]
-  public class TMaterialLibraryViewModel : TMaterialSelectionViewModel, /*implements*/
+  public partial class TMaterialLibraryViewModel : TMaterialSelectionViewModel, /*implements*/
                                                                      ILibraryViewModel,
                                                                      IBasicItemList,
                                                                      ILibrarySelectionViewModel

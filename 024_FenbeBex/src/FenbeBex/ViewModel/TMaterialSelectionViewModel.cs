@@ -13,12 +13,12 @@ using GalreTia.UBSM.General;
 using GalreTia.UBSM.Physical;
 using Galretia;
 using Galretia.Units;
-using Galretia.VCL.Selection;
+using Model = GalreTia.Gateway.Client.Delphi.Model;
 
 
 namespace FenbeBex.ViewModel
 {
-    public class TMaterialSelectionViewModel : TBasicLibrarySelectionViewModel 
+    public partial class TMaterialSelectionViewModel : TBasicLibrarySelectionViewModel 
     {
         #region Declarations
 		
