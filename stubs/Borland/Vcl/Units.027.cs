@@ -195,11 +195,9 @@ namespace Borland.Vcl
 		public TOpenOptions Options { get; set; } = TOpenOptions.ofHideReadOnly;
 	}
 
-	/// <summary>The clipboard, holding text for this process (there is no system clipboard here).</summary>
+	/// <summary>Opening and clearing the clipboard (its text: Forms.024.cs).</summary>
 	public partial class TClipboard
 	{
-		public string AsText { get; set; } = "";
-		public bool HasFormat(ushort Format) => Format == 1 && AsText != "";
 		public void Open() { }
 		public void Close() { }
 		public void Clear() => AsText = "";
@@ -208,12 +206,6 @@ namespace Borland.Vcl
 
 namespace Borland.Vcl.Units
 {
-	public sealed partial class Clipbrd
-	{
-		static readonly TClipboard FClipboard = new TClipboard();
-		public static TClipboard Clipboard() => FClipboard;
-	}
-
 	public sealed partial class Graphics
 	{
 		public const TColor clGrayText = TColor.clGrayText;
