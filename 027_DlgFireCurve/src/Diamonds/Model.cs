@@ -203,7 +203,6 @@ namespace Diamonds
 	public partial class TFireInfo { }
 	public partial interface IModelBar { }
 	public partial class TFireSectionProperties { }
-	public partial class TFireResult { }
 	public partial interface IEvolutionForm { }
 	public partial class TBoundaryDescription { }
 	public delegate void TSectionUtilityRunner(ref TDerivedFireSection Section);

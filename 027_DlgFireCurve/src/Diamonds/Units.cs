@@ -14,8 +14,17 @@ namespace Diamonds.Units
 	public sealed partial class DrawingParameters { }
 	public sealed partial class XYFunctionCollection { }
 	public sealed partial class TimeVariation { }
-	public sealed partial class INIOp { }
-	public sealed partial class ColorTool { }
+	public sealed partial class INIOp
+	{
+		/// <summary>The folder the program keeps its preferences and the files users exchange in.</summary>
+		public static string PreferencePath = System.IO.Path.GetTempPath();
+		public static string GetPreferencePath() => PreferencePath;
+	}
+	public sealed partial class ColorTool
+	{
+		/// <summary>The program's own colour (its drawings' pen and fill).</summary>
+		public static Borland.Vcl.TColor GetGalreTiaColor() => (Borland.Vcl.TColor)0x8B4513;
+	}
 	public sealed partial class FireCurves { }
 	public sealed partial class Fire { }
 	public sealed partial class MainInterface { }

@@ -113,16 +113,16 @@ namespace Frm_CustomFunction2
 								case 0:
 									// The measured name width places the unit text just after the
 									// name, with 1 extra pixel of spacing.
-									int w = ((int) (System.Math.Round((double) sgNeg.Canvas.TextWidth(CustomFunctionVM.TCustomFunctionVM.GiveStringX(CustomFunctionVM.TCustomFunctionVM.m.ff, FVM.CategoryX)))));
-									sgNeg.Canvas.TextOut((Rect.Left + 5), (Rect.Top + 5), CustomFunctionVM.TCustomFunctionVM.GiveStringX(CustomFunctionVM.TCustomFunctionVM.m.ff, FVM.CategoryX));
+									int w = ((int) (System.Math.Round((double) sgNeg.Canvas.TextWidth(CustomFunctionVM.TCustomFunctionVM.GiveStringX(CustomFunctionVM.TCustomFunctionVM.CustomFunctionVMMetaClass.Instance, FVM.CategoryX)))));
+									sgNeg.Canvas.TextOut((Rect.Left + 5), (Rect.Top + 5), CustomFunctionVM.TCustomFunctionVM.GiveStringX(CustomFunctionVM.TCustomFunctionVM.CustomFunctionVMMetaClass.Instance, FVM.CategoryX));
 									// The font is changed only after the name is drawn, so the
 									// name keeps the grid's font and only the unit is in Arial.
 									sgNeg.Canvas.Font.Name = "Arial";
 									sgNeg.Canvas.TextOut(((Rect.Left + 6) + w), (Rect.Top + 5), " ["+((TBasicUnits) Diamonds.Units.MainInterface.MainFormInterface.GetUnitsParameters()).GetUnits(FVM.CategoryX, false)+"]");
 									break;
 								case 1:
-									int h = ((int) (System.Math.Round((double) sgNeg.Canvas.TextWidth(CustomFunctionVM.TCustomFunctionVM.GiveStringY(CustomFunctionVM.TCustomFunctionVM.m.ff, FVM.CategoryY)))));
-									sgNeg.Canvas.TextOut((Rect.Left + 5), (Rect.Top + 5), CustomFunctionVM.TCustomFunctionVM.GiveStringY(CustomFunctionVM.TCustomFunctionVM.m.ff, FVM.CategoryY));
+									int h = ((int) (System.Math.Round((double) sgNeg.Canvas.TextWidth(CustomFunctionVM.TCustomFunctionVM.GiveStringY(CustomFunctionVM.TCustomFunctionVM.CustomFunctionVMMetaClass.Instance, FVM.CategoryY)))));
+									sgNeg.Canvas.TextOut((Rect.Left + 5), (Rect.Top + 5), CustomFunctionVM.TCustomFunctionVM.GiveStringY(CustomFunctionVM.TCustomFunctionVM.CustomFunctionVMMetaClass.Instance, FVM.CategoryY));
 									sgNeg.Canvas.Font.Name = "Arial";
 									sgNeg.Canvas.TextOut(((Rect.Left + 6) + h), (Rect.Top + 5), " ["+((TBasicUnits) Diamonds.Units.MainInterface.MainFormInterface.GetUnitsParameters()).GetUnits(FVM.CategoryY, false)+"]");
 									break;
@@ -249,14 +249,14 @@ namespace Frm_CustomFunction2
 						if ((ARow == 0)) {
 							switch ((int) ACol) {
 								case 0:
-									int w = ((int) (System.Math.Round((double) sgPos.Canvas.TextWidth(CustomFunctionVM.TCustomFunctionVM.GiveStringX(CustomFunctionVM.TCustomFunctionVM.m.ff, FVM.CategoryX)))));
-									sgPos.Canvas.TextOut((Rect.Left + 5), (Rect.Top + 5), CustomFunctionVM.TCustomFunctionVM.GiveStringX(CustomFunctionVM.TCustomFunctionVM.m.ff, FVM.CategoryX));
+									int w = ((int) (System.Math.Round((double) sgPos.Canvas.TextWidth(CustomFunctionVM.TCustomFunctionVM.GiveStringX(CustomFunctionVM.TCustomFunctionVM.CustomFunctionVMMetaClass.Instance, FVM.CategoryX)))));
+									sgPos.Canvas.TextOut((Rect.Left + 5), (Rect.Top + 5), CustomFunctionVM.TCustomFunctionVM.GiveStringX(CustomFunctionVM.TCustomFunctionVM.CustomFunctionVMMetaClass.Instance, FVM.CategoryX));
 									sgPos.Canvas.Font.Name = "Arial";
 									sgPos.Canvas.TextOut(((Rect.Left + 6) + w), (Rect.Top + 5), " ["+((TBasicUnits) Diamonds.Units.MainInterface.MainFormInterface.GetUnitsParameters()).GetUnits(FVM.CategoryX, false)+"]");
 									break;
 								case 1:
-									int h = ((int) (System.Math.Round((double) sgPos.Canvas.TextWidth(CustomFunctionVM.TCustomFunctionVM.GiveStringY(CustomFunctionVM.TCustomFunctionVM.m.ff, FVM.CategoryY)))));
-									sgPos.Canvas.TextOut((Rect.Left + 5), (Rect.Top + 5), CustomFunctionVM.TCustomFunctionVM.GiveStringY(CustomFunctionVM.TCustomFunctionVM.m.ff, FVM.CategoryY));
+									int h = ((int) (System.Math.Round((double) sgPos.Canvas.TextWidth(CustomFunctionVM.TCustomFunctionVM.GiveStringY(CustomFunctionVM.TCustomFunctionVM.CustomFunctionVMMetaClass.Instance, FVM.CategoryY)))));
+									sgPos.Canvas.TextOut((Rect.Left + 5), (Rect.Top + 5), CustomFunctionVM.TCustomFunctionVM.GiveStringY(CustomFunctionVM.TCustomFunctionVM.CustomFunctionVMMetaClass.Instance, FVM.CategoryY));
 									sgPos.Canvas.Font.Name = "Arial";
 									sgPos.Canvas.TextOut(((Rect.Left + 6) + h), (Rect.Top + 5), " ["+((TBasicUnits) Diamonds.Units.MainInterface.MainFormInterface.GetUnitsParameters()).GetUnits(FVM.CategoryY, false)+"]");
 									break;
