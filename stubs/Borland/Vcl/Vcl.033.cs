@@ -1,9 +1,6 @@
-// Stand-in for the Borland.Vcl pieces that 033 (the steel-joint data model) names: the memo of its information
-// dialog, a form's CreateNew, polygons on a canvas (nothing is drawn), and the StrUtils, SysUtils and Variants unit
-// routines, which do their real work.
+// Stand-in for the Borland.Vcl pieces that 033 (the steel-joint data model) names: the lines of its information
+// dialog's memo, StrUtils.MatchStr and the Variants unit.
 using System;
-using System.ComponentModel;
-using System.Globalization;
 
 namespace Borland.Vcl
 {
@@ -11,17 +8,6 @@ namespace Borland.Vcl
 	{
 		/// <summary>The memo's text, one string a line.</summary>
 		public TStrings Lines { get; } = new TStringList();
-	}
-
-	public partial class TForm
-	{
-		/// <summary>CreateNew: a form without its layout.</summary>
-		public TForm(Component AOwner, int Dummy, TCustomForm.__n0be0df517a220723ab663310 CreateMode) : base(AOwner, Dummy) { }
-	}
-
-	public partial class TCanvas
-	{
-		public void Polygon(TPoint[] Points) { }
 	}
 }
 
@@ -31,11 +17,6 @@ namespace Borland.Vcl.Units
 	{
 		/// <summary>True when AText equals one of AValues (case-sensitive).</summary>
 		public static bool MatchStr(string AText, string[] AValues) => Array.IndexOf(AValues, AText) >= 0;
-	}
-
-	public sealed partial class SysUtils
-	{
-		public static string GUIDToString(Guid G) => G.ToString("B").ToUpperInvariant();
 	}
 
 	public sealed partial class Variants { }
