@@ -1,9 +1,6 @@
-// Stand-in for the Borland.Vcl pieces that 033 (the steel-joint data model) names: the memo of its information
-// dialog, a form's CreateNew, polygons on a canvas (nothing is drawn), and the StrUtils, SysUtils and Variants unit
-// routines, which do their real work.
+// Stand-in for the Borland.Vcl pieces that 033 (the steel-joint data model) names: the lines of its information
+// dialog's memo, StrUtils.MatchStr and the Variants unit.
 using System;
-using System.ComponentModel;
-using System.Globalization;
 
 namespace Borland.Vcl
 {
@@ -11,14 +8,6 @@ namespace Borland.Vcl
 	{
 		/// <summary>The memo's text, one string a line.</summary>
 		public TStrings Lines { get; } = new TStringList();
-	}
-
-	public partial class TForm
-	{
-	}
-
-	public partial class TCanvas
-	{
 	}
 }
 
@@ -28,10 +17,6 @@ namespace Borland.Vcl.Units
 	{
 		/// <summary>True when AText equals one of AValues (case-sensitive).</summary>
 		public static bool MatchStr(string AText, string[] AValues) => Array.IndexOf(AValues, AText) >= 0;
-	}
-
-	public sealed partial class SysUtils
-	{
 	}
 
 	public sealed partial class Variants { }
