@@ -1,9 +1,6 @@
-using Databases;
-using Databases.GUI;
 using Borland.Vcl;
 using Borland.Delphi.System;
 using Galretia;
-using GalreTia.UBSM.FenbeBex;
 
 namespace Dlg_ImageListsForms
 {
@@ -12,5 +9,6 @@ namespace Dlg_ImageListsForms
     /// </summary>
     public class TImageListsForm : TForm
     {
+        public TImageListsForm(System.ComponentModel.Component AOwner) : base(AOwner) { }
     }
 }

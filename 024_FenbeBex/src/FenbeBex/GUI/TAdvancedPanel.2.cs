@@ -1,6 +1,5 @@
 using Borland.Vcl;
 
-using IStandard = AdvancedParameters.IStandard;
 
 namespace FenbeBex.GUI
 {
@@ -9,11 +8,12 @@ namespace FenbeBex.GUI
     /// </summary>
     public class TControlPanel : TPanel
     {
+        public TControlPanel(System.ComponentModel.Component AOwner) : base(AOwner) { }
     }
     /// <summary>
     /// Panel used to show advanced content.
     /// </summary>
-    public class TAdvancedPanel : TPanel
+    public partial class TAdvancedPanel : TPanel
    {
    }
 }

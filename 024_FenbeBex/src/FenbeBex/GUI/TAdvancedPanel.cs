@@ -8,7 +8,6 @@ using GalreTia;
 using GalreTia.Gateway.Client;
 using GalreTia.Math;
 using GalreTia.UBSM;
-using GalreTia.UBSM.SectionTools;
 using Borland.Vcl;
 using Borland.Vcl.Units;
 using Borland.Delphi;
@@ -23,7 +22,7 @@ namespace FenbeBex.GUI
 	/// footer that expands or collapses IExpandable items in the body.
 	/// </summary>
 	[TUnitName("FenbeBex.GUI.AdvancedPanel")]
-	public class TAdvancedPanel : TPanel
+	public partial class TAdvancedPanel : TPanel
 	{
 		public TPanel FHeader;
 		public TPanel FHeaderButtonPanel;

@@ -7,13 +7,13 @@ using GalreTia;
 using GalreTia.Units;
 using GalreTia.UBSM.General;
 using GalreTia.UBSM.Physical;
-using GalreTia.Gateway.Client.MaterialDataContainer;
+ using static GalreTia.Gateway.Client.MaterialDataContainer;
 using Galretia;
 using Galretia.Units;
 namespace FenbeBex.View
 {
 	[TUnitNameAttribute("FenbeBex.View.MaterialLibrary")]
-	public class TMaterialLibraryInterface : TLibraryForm
+	public partial class TMaterialLibraryInterface : TLibraryForm
 	{
 		public void PaintForm(object Sender)
 		{ } //FenbeBex.View.MaterialLibrary.TMaterialLibraryInterface.PaintForm

@@ -1,14 +1,10 @@
-using Standards = AdvancedParameters.Standards;
 
-using IStandard = AdvancedParameters.IStandard;
 
 using Borland.Vcl;
 using Borland.Delphi.System;
 using Galretia;
 
-using GalreTia.UBSM.FenbeBex;
 using GalreTia.UBSM.General;
-using GalreTia.UBSM.GUI;
 
 namespace FenbeBex.View
 {
@@ -17,5 +13,16 @@ namespace FenbeBex.View
     /// </summary>
     public class TSelectedStandard
     {
+        Standards FUserValue;
+
+        public TSelectedStandard(Standards initialValue) { InitialValue = initialValue; }
+
+        /// <summary>The standard the dialog starts with.</summary>
+        public Standards InitialValue { get; }
+
+        /// <summary>The standard the user chose; UserValueSet tells whether there is one.</summary>
+        public Standards UserValue { get => FUserValue; set { FUserValue = value; UserValueSet = true; } }
+
+        public bool UserValueSet { get; private set; }
     }
 }

@@ -2,7 +2,7 @@ using System.Security;
 using System.Runtime.InteropServices;
 using System;
 namespace Borland.Vcl.Units {
-internal sealed class ShellAPI {
+internal sealed partial class ShellAPI {
   /// <summary>
   /// Returns an instance handle whose value, not a thrown error, carries success or failure.
   /// </summary>
