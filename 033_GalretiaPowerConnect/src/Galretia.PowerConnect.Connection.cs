@@ -7,7 +7,6 @@ using Borland.Delphi;
 
 using GalreTia;
 using GalreTia.UBSM;
-using GalreTia.UBSM.SectionTools;
 using GalreTia.Math;
 using GalreTia.PowerConnect;
 using Galretia.Units;
@@ -522,7 +521,7 @@ namespace Galretia.PowerConnect
 		{
 			TDLL_Bar Result;
 			if (index > -1 && index < BarList.Count)
-				Result = (TDLL_Bar)BarList.get_Items(index);
+				Result = (TDLL_Bar)BarList[index];
 			else Result = null;
 			return Result;
 		}

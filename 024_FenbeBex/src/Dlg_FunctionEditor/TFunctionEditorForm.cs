@@ -12,13 +12,13 @@ using static Borland.Vcl.Units.Graphics;
 using static Borland.Vcl.Units.SysUtils;
 using static Borland.Vcl.Units.Windows;
 using static GalreTia.TGlobalVariables;
-using static GalreTia.UBSM.Math;
+using GalreTia.UBSM.Math;
 using static Galretia.Units.GeneralTools;
 
 namespace Dlg_FunctionEditor
 {
     [TUnitName("Dlg_FunctionEditor")]
-    public class TFunctionEditorForm : TForm
+    public partial class TFunctionEditorForm : TForm
     {
         #region Published properties and fields
         public TButton btnOk;

@@ -1,12 +1,13 @@
 namespace Dlg_agrBA
 {
 	using System;
+	using System.ComponentModel;
 	using Galretia.Units;
 	using Borland.Vcl.Units;
 	using Borland.Vcl;
 	using Borland.Delphi;
 	using Language;
-	using Diamonds.Units.MainInterface;
+	using static Diamonds.Units.MainInterface;
 
 /// <summary>
 /// Unita' TAgrBAForm - In questa unità è presente la finestra con la mappa del Mediterranean Zones

@@ -4,9 +4,9 @@ using System.Runtime.InteropServices;
 using Borland.Vcl;
 using Borland.Delphi;
 
-using Diamonds.Units.MainInterface;
+using static Diamonds.Units.MainInterface;
 using GalreTia.UBSM.General;
-using GalreTia.UBSM.Tools.Sections;
+using static GalreTia.UBSM.Tools.Sections;
 using GalreTia;
 using Galretia;
 

@@ -11,11 +11,9 @@ namespace Borland.Vcl
 {
 	[Flags] public enum TGridDrawState { gdSelected = 1, gdFocused = 2, gdFixed = 4 }
 	[Flags] public enum TGridOptions { goFixedVertLine = 1, goFixedHorzLine = 2, goVertLine = 4, goHorzLine = 8, goRangeSelect = 16, goDrawFocusSelected = 32, goRowSizing = 64, goColSizing = 128, goRowMoving = 256, goColMoving = 512, goEditing = 1024, goTabs = 2048, goRowSelect = 4096, goAlwaysShowEditor = 8192, goThumbTracking = 16384 }
-	[Flags] public enum TOwnerDrawState { odSelected = 1, odGrayed = 2, odDisabled = 4, odChecked = 8, odFocused = 16, odDefault = 32, odComboBoxEdit = 4096 }
 	[Flags] public enum TTextFormat { tfBottom = 1, tfCalcRect = 2, tfCenter = 4, tfEndEllipsis = 8, tfLeft = 16, tfSingleLine = 32, tfVerticalCenter = 64, tfWordBreak = 128 }
 	public enum TComboBoxStyle { csDropDown, csSimple, csDropDownList, csOwnerDrawFixed, csOwnerDrawVariable }
 	public enum TTextLayout { tlTop, tlCenter, tlBottom }
-	public delegate void TDrawItemEvent(TWinControl Control, int Index, TRect Rect, TOwnerDrawState State);
 	public delegate void TDrawCellEvent(object Sender, int ACol, int ARow, TRect Rect, TGridDrawState State);
 	public delegate void TSelectCellEvent(object Sender, int ACol, int ARow, ref bool CanSelect);
 	public delegate void TSetEditEvent(object Sender, int ACol, int ARow, string Value);
@@ -37,16 +35,7 @@ namespace Borland.Vcl
 
 	public partial class TPicture
 	{
-		TBitmap FBitmap;
 		public void Assign(TGraphic Source) => Graphic = Source;
-		public TBitmap Bitmap => FBitmap ?? (FBitmap = new TBitmap());
-	}
-
-	public partial class TImage
-	{
-		public bool Stretch { get; set; }
-		public bool Center { get; set; }
-		public bool Transparent { get; set; }
 	}
 
 	/// <summary>Combo box base: its style and owner drawing (OnDrawItem runs when an item is drawn).</summary>

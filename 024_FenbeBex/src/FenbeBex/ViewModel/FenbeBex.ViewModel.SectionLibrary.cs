@@ -11,21 +11,19 @@ using GalreTia;
 using Galretia;
 using GalreTia.Gateway.Client;
 using GalreTia.Gateway.Client.Delphi;
-using GalreTia.Gateway.Client.Remoting;
 using GalreTia.Gateway.Contracts.Remoting;
 using GalreTia.MVVM.UBSM;
 using GalreTia.UBSM;
 using GalreTia.UBSM.Analysis;
 using GalreTia.UBSM.General;
 using GalreTia.UBSM.Physical;
-using GalreTia.UBSM.SectionTools;
 using Borland.Vcl;
-using Taalbox;
+using Model = GalreTia.Gateway.Client.Delphi.Model;
 
 namespace FenbeBex.ViewModel
 {
     [TUnitName("FenbeBex.ViewModel.SectionLibrary")]
-    public class TSectionLibraryViewModel : TSectionSelectionViewModel, ILibraryViewModel, IEditableList, IBasicItemList, ILibrarySelectionViewModel
+    public partial class TSectionLibraryViewModel : TSectionSelectionViewModel, ILibraryViewModel, IEditableList, IBasicItemList, ILibrarySelectionViewModel
     {
         public TSectionLibraryViewModel(Model model, string settingsPath, System.Collections.ArrayList programFilters, System.Collections.ArrayList userFilters, Guid selected) : base(model, settingsPath, programFilters, userFilters, selected, true)
         {
@@ -39,7 +37,7 @@ namespace FenbeBex.ViewModel
         internal TFilterNode FLibraryGroupFilter;
         internal bool FGroupFilterUpdatePending;
         internal bool FAllowGroupFilterUpdate;
-        internal GalreTia.Gateway.Client.Action<Guid> FOnEdit;
+        internal System.Action<Guid> FOnEdit;
         public const string USERDEFINEDYES = "0a1824e1-0d79-49f8-b75a-7a696d4bd47c";
         public const string USERDEFINEDNO = "4145bac6-6263-4cc2-a8bc-80252e6a3f8b";
 
@@ -1464,7 +1462,7 @@ namespace FenbeBex.ViewModel
         }
 
         [Browsable(false)]
-        public GalreTia.Gateway.Client.Action<Guid> OnEdit 
+        public System.Action<Guid> OnEdit 
         {
             get { return FOnEdit; }
             set { FOnEdit = value; }

@@ -6,11 +6,12 @@ using Borland.Vcl.Units;
 using GalreTia.Gateway.Client;
 using GalreTia.Gateway.Client.Delphi;
 using FenbeBex.ViewModel.Units;
+using Model = GalreTia.Gateway.Client.Delphi.Model;
 
 
 namespace FenbeBex.ViewModel {
     [TUnitName("FenbeBex.ViewModel.ImportDatabaseItems")]
-    public class TImportMaterialManager : IImportDatabaseItems {
+    public partial class TImportMaterialManager : IImportDatabaseItems {
         public TImportMaterialManager(Model model) {
             this.model = model;
         }

@@ -7,7 +7,7 @@ using GalreTia;
 using Galretia;
 using GalreTia.Gateway.Client;
 using GalreTia.UBSM.Tools;
-using GalreTia.UBSM.Tools.Sections;
+ using static GalreTia.UBSM.Tools.Sections;
 using GalreTia.UBSM.Physical;
 using Borland.Vcl;
 using System.Runtime.InteropServices;
@@ -19,7 +19,7 @@ using GalreTia.Math.Geometry;
 
 namespace FenbeBex.ViewModel
 {
-    public class TLocalSectionSelectionViewModel : ILibrarySelectionViewModel, ICloneable, IBasicItemList, IDisposable
+    public partial class TLocalSectionSelectionViewModel : ILibrarySelectionViewModel, ICloneable, IBasicItemList, IDisposable
     {
         internal ArrayList sections;
         internal IDatabaseItem FCurrentItem;
