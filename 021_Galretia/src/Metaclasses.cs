@@ -168,14 +168,6 @@ namespace GalreTia.UBSM
 	}
 }
 
-namespace GalreTia.Units
-{
-	public partial class DatabaseConnection
-	{
-		public partial class bs : Borland.Delphi.TMetaclass { public bs() { FInstanceTypeHandle = typeof(DatabaseConnection).TypeHandle; } public static readonly bs Instance = new bs(); }
-	}
-}
-
 namespace Galretia
 {
 	public partial class DoubleSorter

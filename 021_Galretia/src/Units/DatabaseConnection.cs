@@ -4,6 +4,8 @@ using Borland.Delphi;
 using Borland.Vcl;
 using Borland.Vcl.Units;
 using JRO;
+using bs = GalreTia.UpdateFileList;
+using bt = GalreTia.UpdateFileSorter;
 
 namespace GalreTia.Units;
 

@@ -33,6 +33,7 @@ namespace Borland.Vcl
 	{
 		protected readonly List<TField> FFields = new List<TField>();
 		public TDataSet(Component AOwner) { TComponentHelper.Create(this, AOwner); }
+		public void Free() => Dispose();
 		public bool Active { get; protected set; }
 		public bool Eof => true;
 		public virtual void Open() => Active = true;
@@ -64,6 +65,7 @@ namespace Borland
 	{
 		int FTransactionLevel;
 		public TADOConnection(Component AOwner) { TComponentHelper.Create(this, AOwner); }
+		public void Free() => Dispose();
 		public bool LoginPrompt { get; set; } = true;
 		public string ConnectionString { get; set; } = "";
 		public bool Connected { get; private set; }

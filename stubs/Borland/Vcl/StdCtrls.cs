@@ -130,7 +130,7 @@ namespace Borland.Vcl
 		protected internal virtual void ClickCheck() => OnClickCheck?.Invoke(this);
 	}
 
-	public partial class TComboBox : TCustomListControl
+	public partial class TComboBox : TCustomComboBox
 	{
 		public TComboBox(Component AOwner) : base(AOwner) { }
 		public TNotifyEvent OnChange { get; set; }
