@@ -1,6 +1,6 @@
-// Stand-in for the Borland.Vcl controls the section and material library (024) uses beyond the others:
-// ExtCtrls' TImage and TBevel, StdCtrls' TRadioButton and TStaticText, ComCtrls' TToolBar, TToolButton and
-// TTreeView, Grids' TStringGrid, ActnList's TAction, the owner-draw state and list sort types, window creation hooks. Plain: values and events only.
+// Stand-in for the Borland.Vcl pieces the section and material library (024) uses beyond the others: the image's
+// and picture's values, ComCtrls' TTabControl and TTreeView and a tool bar's captions, ActnList's TAction, the
+// owner-draw state and list sort types, window creation hooks, combo box drawing. Plain: values and events only.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -9,8 +9,6 @@ using Borland.Delphi;
 namespace Borland.Vcl
 {
 	public enum TOwnerDrawStates { odSelected, odGrayed, odDisabled, odChecked, odFocused, odDefault, odHotLight, odInactive, odNoAccel, odNoFocusRect, odReserved1, odReserved2, odComboBoxEdit }
-	[Flags] public enum TOwnerDrawState { }
-	public delegate void TDrawItemEvent(TWinControl Control, int Index, TRect Rect, TOwnerDrawState State);
 	public delegate int TStringListSortCompare(TStringList List, int Index1, int Index2);
 
 	public partial class TAction : TCustomAction
@@ -39,15 +37,17 @@ namespace Borland.Vcl
 		public bool Transparent { get; set; }
 	}
 
-
-
-
 	public partial class TToolBar : TWinControl
 	{
 		public bool ShowCaptions { get; set; }
 	}
 
-
+	public partial class TTabControl : TWinControl
+	{
+		public TTabControl(Component AOwner) : base(AOwner) { }
+		public TStrings Tabs { get; } = new TStringList();
+		public int TabIndex { get; set; } = -1;
+	}
 
 	public partial class TTreeView : TWinControl
 	{
@@ -77,12 +77,12 @@ namespace Borland.Vcl
 
 	public partial class TWinControl
 	{
+		/// <summary>Makes the window now (on this thread, whose queue then gets its messages).</summary>
+		public void HandleNeeded() { var h = Handle; }
 		/// <summary>The window is made (nothing calls it here: handles are handed out on demand).</summary>
 		protected virtual void CreateWnd() { }
 		protected virtual void CreateParams(ref TCreateParams Params) { }
 
-		/// <summary>The child controls of type T.</summary>
-		internal IEnumerable<T> ControlsOf<T>() where T : TControl { for (int i = 0; i < ControlCount; i++) if (get_Controls(i) is T c) yield return c; }
 	}
 }
 
