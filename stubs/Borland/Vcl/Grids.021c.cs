@@ -41,7 +41,7 @@ namespace Borland.Vcl
 	}
 
 	/// <summary>Combo box base: its style and owner drawing (OnDrawItem runs when an item is drawn).</summary>
-	public partial class TCustomComboBox : TCustomListControl
+	public partial class TCustomComboBox : TCustomCombo
 	{
 		public TCustomComboBox(Component AOwner) : base(AOwner) { }
 		public TComboBoxStyle Style { get; set; }

@@ -118,3 +118,9 @@ namespace Borland.Vcl.Units
 		public static void FindClose(ref TSearchRec F) { F.Found = null; }
 	}
 }
+
+namespace Borland.Vcl
+{
+	/// <summary>An ini file could not be read or written (IniFiles unit).</summary>
+	public partial class EIniFileException : Exception { public EIniFileException(string Msg) : base(Msg) { } }
+}
