@@ -8,5 +8,10 @@ namespace GalreTia.Units {
 		/*public*/
 		/// <summary>Reference to the error box form</summary>
 		public static TErrorbox ErrorBox;
+
+		/// <summary>The shared error box exists once the unit is used, as the program's auto-created form.</summary>
+		static Dlg_ErrorBox() {
+			ErrorBox = new TErrorbox((System.ComponentModel.Component)null);
+		}
 	}
 }
