@@ -614,7 +614,7 @@ namespace GalreTia
             {
                 for (ii = 0; ii <= 1; ii++)
                 {
-                    values[ii] = GeneralTools.ReadDoubleInXMLFile(ParentObject, Material.GetStrengthTypeSymbol((TSteelParameterType)ii), 0, -1);
+                    values[ii] = GeneralTools.ReadDoubleInXMLFile(ParentObject, Galretia.Units.Material.GetStrengthTypeSymbol((TSteelParameterType)ii), 0, -1);
                 }
             }
         }
@@ -630,7 +630,7 @@ namespace GalreTia
             {
                 for (ii = 0; ii <= 1; ii++)
                 {
-                    values[ii] = GeneralTools.ReadDoubleInXML(ParentObject, Material.GetStrengthTypeSymbol((TSteelParameterType)ii), 0, -1);
+                    values[ii] = GeneralTools.ReadDoubleInXML(ParentObject, Galretia.Units.Material.GetStrengthTypeSymbol((TSteelParameterType)ii), 0, -1);
                 }
             }
         }
@@ -726,7 +726,7 @@ namespace GalreTia
             {
                 for (ii = 0; ii <= 1; ii++)
                 {
-                    values[ii] = GeneralTools.ReadDoubleInXMLFile(ParentObject, Material.GetStrengthTypeSymbol((TSteelParameterType)ii), 0, -1);
+                    values[ii] = GeneralTools.ReadDoubleInXMLFile(ParentObject, Galretia.Units.Material.GetStrengthTypeSymbol((TSteelParameterType)ii), 0, -1);
                 }
             }
         }
@@ -739,7 +739,7 @@ namespace GalreTia
             {
                 for (ii = 0; ii <= 1; ii++)
                 {
-                    values[ii] = GeneralTools.ReadDoubleInXML(ParentObject, Material.GetStrengthTypeSymbol((TSteelParameterType)ii), 0, -1);
+                    values[ii] = GeneralTools.ReadDoubleInXML(ParentObject, Galretia.Units.Material.GetStrengthTypeSymbol((TSteelParameterType)ii), 0, -1);
                 }
             }
         }
