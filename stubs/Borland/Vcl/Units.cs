@@ -137,8 +137,8 @@ namespace Borland.Vcl.Units
 
 	public sealed partial class Dialogs
 	{
-		/// <summary>The last text ShowMessage was given (nothing is shown).</summary>
-		public static string LastMessage;
+		/// <summary>The last text ShowMessage was given (nothing is shown), per thread: tests run side by side.</summary>
+		[ThreadStatic] public static string LastMessage;
 		public static void ShowMessage(string Msg) { LastMessage = Msg; Console.Error.WriteLine(Msg); }
 	}
 
