@@ -10,6 +10,7 @@ using MaterialType = GalreTia.UBSM.Physical.MaterialType;
 
 namespace Tests.Galretia
 {
+    [Collection("021 GeneralTools")]
     public class LibraryTests
     {
         static TParametricSection Rectangle()

@@ -7,6 +7,8 @@ using Xunit.Abstractions;
 
 namespace Tests.Galretia
 {
+    // GeneralTools.ConvertNamesToUpper is process-wide (TUBSMIO switches it while reading): 021's tests run one at a time.
+    [Collection("021 GeneralTools")]
     public class SectionTests
     {
         readonly ITestOutputHelper o;

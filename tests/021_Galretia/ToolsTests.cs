@@ -12,6 +12,7 @@ using MaterialType = GalreTia.UBSM.Physical.MaterialType;
 
 namespace Tests.Galretia
 {
+    [Collection("021 GeneralTools")]
     public class ToolsTests
     {
         [Fact]
@@ -141,6 +142,25 @@ namespace Tests.Galretia
             Assert.Equal("16 - 40", table[0][2]);
             Assert.Equal("355", table[1][1]);
             Assert.Equal("470", table[2][2]);
+        }
+
+        [Fact]
+        public void ThermalToolsReadTheConductivityOfTheMaterial()
+        {
+            var m = Steel();
+            var tools = new GalreTia.UBSM.TUBSMMaterialTools(m.MaterialItem);
+            var self = TUBSMThermalTools.hm.Instance;
+            Assert.False(TUBSMThermalTools.ConductivityValidForThickness(self, m, tools, Standards.Eurocode, EThermalTablesProfileType.ttptI, 0.01));
+            m.set_ConductivityType(Standards.Eurocode, EConductivityType.tcValue);
+            Assert.True(TUBSMThermalTools.ConductivityValidForThickness(self, m, tools, Standards.Eurocode, EThermalTablesProfileType.ttptI, 0.01));
+
+            m.set_ConductivityType(Standards.Eurocode, EConductivityType.tcCustomTables);
+            var table = new ArrayList();
+            foreach (var t in new[] { 0.005, 0.02, 0.04 }) table.Add(new GalreTia.UBSM.Math.Vector2 { X = table.Count, Y = t });
+            tools.AddFunction(GalreTia.UBSM.TCommonUBSM.CreatePropertyFunction(GalreTia.UBSM.TCommonUBSM.fq.sb, "CustomConductivity_I_Thickness", table), Standards.Eurocode);
+            double min = 0, max = 0;
+            Assert.True(TUBSMThermalTools.ConductivityForThicknessLimits(self, m, tools, Standards.Eurocode, EThermalTablesProfileType.ttptI, ref min, ref max));
+            Assert.Equal((0.005, 0.04), (min, max));
         }
     }
 }

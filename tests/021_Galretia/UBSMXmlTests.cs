@@ -12,6 +12,7 @@ using GT = global::Galretia.Units.GeneralTools;
 
 namespace Tests.Galretia
 {
+    [Collection("021 GeneralTools")]
     public class UBSMXmlTests
     {
         static string TempFile() => Path.Combine(Path.GetTempPath(), "ubsm" + Guid.NewGuid().ToString("N") + ".xml");
