@@ -59,11 +59,6 @@ namespace Borland.Vcl
 		/// <summary>Image Index as a bitmap of the list's size (no pixels are kept here).</summary>
 		public void GetBitmap(int Index, TBitmap Image) { Image.Width = Width; Image.Height = Height; }
 	}
-
-	public partial class TCanvas
-	{
-		public void Polygon(TPoint[] Points) { }
-	}
 }
 
 namespace Borland.Vcl.Units
@@ -149,6 +144,7 @@ namespace Borland.Vcl
 	{
 		/// <summary>The area drawing reaches (no clipping region is set here).</summary>
 		public TRect ClipRect { get; set; } = TRect.Create(0, 0, 0, 0);
+		public void Polygon(TPoint[] Points) { }
 		readonly Dictionary<(int, int), TColor> FPixels = new Dictionary<(int, int), TColor>();
 		public TColor get_Pixels(int X, int Y) => FPixels.TryGetValue((X, Y), out var c) ? c : TColor.clWhite;
 		public void set_Pixels(int X, int Y, TColor Value) => FPixels[(X, Y)] = Value;
