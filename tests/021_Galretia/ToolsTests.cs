@@ -162,5 +162,18 @@ namespace Tests.Galretia
             Assert.True(TUBSMThermalTools.ConductivityForThicknessLimits(self, m, tools, Standards.Eurocode, EThermalTablesProfileType.ttptI, ref min, ref max));
             Assert.Equal((0.005, 0.04), (min, max));
         }
+
+        [Fact]
+        public void MaterialStandardListOffersTheStandardsInUse()
+        {
+            UseTaalFile();
+            var parent = new Borland.Vcl.TComboBox(null);
+            var annex = new Borland.Vcl.TComboBox(null);
+            var used = new Borland.Vcl.TCheckBox(null);
+            var list = new TMaterialStandardList(parent, annex, used, null, null, s => true,
+                new[] { Standards.Eurocode, Standards.NEN_6720 }, false, Steel(), Standards.NEN_6720);
+            Assert.Equal(2, parent.Items.Count);
+            Assert.Equal(Standards.NEN_6720, list.Standard);
+        }
     }
 }
