@@ -7,6 +7,8 @@ using Xunit.Abstractions;
 
 namespace Tests.Galretia
 {
+    // GeneralTools.ConvertNamesToUpper is process-wide (TUBSMIO switches it while reading): 021's tests run one at a time.
+    [Collection("021 GeneralTools")]
     public class SectionTests
     {
         readonly ITestOutputHelper o;
@@ -59,8 +61,9 @@ namespace Tests.Galretia
         {
             var s = Section(ESectionType.SolidRectangular, ("B", 100), ("H", 200));
             var canvas = new Borland.Vcl.TCanvas();
-            s.PaintSection(canvas, 200, 100, Borland.Vcl.TColor.clWhite, 1, Standards.None, Guid.Empty);
-            Assert.NotEqual(default(Borland.Vcl.TPoint), canvas.PenPos);
+            s.PaintSection(canvas, 200, 100, Borland.Vcl.TColor.clYellow, 1, Standards.None, Guid.Empty);
+            // The drawing ran past the section to the axes, whose labels sit on the background colour.
+            Assert.Equal(Borland.Vcl.TColor.clYellow, canvas.Brush.Color);
         }
     }
 }
