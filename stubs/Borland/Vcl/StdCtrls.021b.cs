@@ -1,5 +1,5 @@
-// Stand-in for the Borland VCL (StdCtrls, Graphics) of Delphi for .NET: the combo base class, the
-// canvas polygon and the font style enumeration that 021 (Galretia) names. Plain, draws nothing.
+// Stand-in for the Borland VCL (StdCtrls, Graphics) of Delphi for .NET: the combo base class and the
+// font style enumeration that 021 (Galretia) names. Plain, draws nothing.
 namespace Borland.Vcl
 {
 	/// <summary>The VCL base of combo boxes.</summary>
@@ -13,15 +13,6 @@ namespace Borland.Vcl
 			Items.Clear();
 			ItemIndex = -1;
 			Text = "";
-		}
-	}
-
-	public partial class TCanvas
-	{
-		/// <summary>Draws nothing; the pen ends at the last point, as after the polygon's outline.</summary>
-		public void Polygon(TPoint[] Points)
-		{
-			if (Points != null && Points.Length > 0) PenPos = Points[Points.Length - 1];
 		}
 	}
 

@@ -59,6 +59,11 @@ namespace Borland.Vcl
 		/// <summary>Image Index as a bitmap of the list's size (no pixels are kept here).</summary>
 		public void GetBitmap(int Index, TBitmap Image) { Image.Width = Width; Image.Height = Height; }
 	}
+
+	public partial class TCanvas
+	{
+		public void Polygon(TPoint[] Points) { }
+	}
 }
 
 namespace Borland.Vcl.Units
