@@ -13,6 +13,9 @@ namespace GalreTia {
     using GalreTia.Gateway.Client.Data;
     using GalreTia.Gateway.Client.Delphi;
     using Model = GalreTia.Gateway.Client.Delphi.Model;
+    using ParametricSectionItem = GalreTia.Gateway.Client.Data.ParametricSectionItem;
+    using CustomSectionItem = GalreTia.Gateway.Client.Data.CustomSectionItem;
+    using VariableSectionItem = GalreTia.Gateway.Client.Data.VariableSectionItem;
     using Galretia.Units;
     using System.Text;
     using System.Security.Principal;
