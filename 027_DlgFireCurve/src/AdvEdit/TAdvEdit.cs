@@ -10,7 +10,7 @@ using Diamonds;
 namespace AdvEdit {
   //Unit AdvEdit$AdvEdit
 [TUnitNameAttribute("AdvEdit")]
- public  class TAdvEdit : TEdit {
+ public  partial class TAdvEdit : TEdit {
   /// <summary>
   /// The handlers are wired first, so the ExactValue assignment below can reach EditExit.
   /// FDoEditExit is cleared around it so that EditExit is not called before the control is fully

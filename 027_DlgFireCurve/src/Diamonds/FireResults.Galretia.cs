@@ -22,7 +22,7 @@ namespace Diamonds
 		public EResultType ResultType;
 		public double TimeStep = 1;
 		/// <summary>The last time whose results are trusted (0: all of them).</summary>
-		public double LastCorrectTime;
+		public int LastCorrectTime;
 		public readonly List<singleMinMax> States = new List<singleMinMax>();
 		public TFireResultsFEM ResultsFEM = new TFireResultsFEM();
 

@@ -24,7 +24,7 @@ namespace Diamonds
 		readonly List<TXYFunction> FItems = new List<TXYFunction>();
 		public int Category;
 		public int Count => FItems.Count;
-		public TXYFunction this[int Index] => FItems[Index];
+		public TXYFunction this[int Index] { get => FItems[Index]; set => FItems[Index] = value; }
 		public TXYFunction GetXYFunction(int Index) => FItems[Index];
 		public void Add(TXYFunction Function) => FItems.Add(Function);
 		public void Clear() => FItems.Clear();

@@ -8,7 +8,8 @@ using Borland.Vcl;
 
 namespace Diamonds
 {
-	public enum TResultType { }
+	/// <summary>The kinds of result the program draws (the first ones here; the program has more).</summary>
+	public enum TResultType { TempAboveParentGroupSuppliedOrIToverridenVal }
 	public enum EResultType { rtNone, rtFEM }
 	public enum STemperatureLoadsAllowed { tlaPositive, tlaNegative, tlaGradientY, tlaGradientZ }
 
@@ -206,8 +207,6 @@ namespace Diamonds
 	public partial interface IEvolutionForm { }
 	public partial class TBoundaryDescription { }
 	public delegate void TSectionUtilityRunner(ref TDerivedFireSection Section);
-	public partial class TDrawingParameters { }
-	public partial class TResultConverter { }
 }
 
 namespace Diamonds
@@ -257,5 +256,51 @@ namespace Diamonds
 		public void SetValue(double V) { Value = V; WithFunction = WithSoil = false; }
 		public void SetFunction() { WithFunction = true; WithSoil = false; }
 		public void SetSoil() { WithSoil = true; WithFunction = false; }
+	}
+}
+
+namespace Diamonds
+{
+	/// <summary>The limits a scale shows: the largest and smallest positive and negative values.</summary>
+	public partial struct TScaleLimits
+	{
+		public double MinPos, MaxPos, MinNeg, MaxNeg;
+	}
+
+	/// <summary>The program's drawing settings that the result scale reads.</summary>
+	public partial class TDrawingParameters
+	{
+		public bool RESULT_ManualScale, RESULT_TemperatureDetailedResultsOldStyleColors;
+		/// <summary>The scale type when none is chosen for a result (2: start at zero).</summary>
+		public int SCALE_DefaultScaleType;
+		public readonly Dictionary<int, int> ManualScaleTypes = new Dictionary<int, int>();
+		public readonly HashSet<TResultType> AbsoluteScales = new HashSet<TResultType>();
+		public int GetManualScaleType(int ResultTypeIndex) => ManualScaleTypes.TryGetValue(ResultTypeIndex, out var t) ? t : 0;
+		public bool WithAbsoluteScale(TResultType ResultType) => AbsoluteScales.Contains(ResultType);
+	}
+
+	/// <summary>Result kinds as indices (the result images are named rt + index) and their unit categories.</summary>
+	public partial class TResultConverter
+	{
+		public class __n633cd7b3d8497cfcf8415999 : Borland.Delphi.TClass
+		{
+			public static readonly __n633cd7b3d8497cfcf8415999 __nb235c1e93c71e7796b98d39c = new __n633cd7b3d8497cfcf8415999();
+			public __n633cd7b3d8497cfcf8415999() : base(typeof(TResultConverter)) { }
+		}
+		/// <summary>The unit category of each result kind (temperatures: 0 here).</summary>
+		public static readonly Dictionary<TResultType, int> UnitsCategories = new Dictionary<TResultType, int>();
+		public static int ConvertToResultTypeIndex(TResultType ResultType) => (int)ResultType;
+		public static int ConvertToResultTypeIndex(__n633cd7b3d8497cfcf8415999 Self, TResultType ResultType) => ConvertToResultTypeIndex(ResultType);
+		public static int ConvertToUnitsCategory(TResultType ResultType) => UnitsCategories.TryGetValue(ResultType, out var c) ? c : 0;
+	}
+
+	public static partial class TDrawResultsToolsBase
+	{
+		/// <summary>The scale limits of the data: its extremes, split at zero.</summary>
+		public static TScaleLimits DetermineMinMaxImposed(TScaleLimitIncl Data, TResultType ResultType, TDrawingParameters Parameters)
+		{
+			Data.DetermineMinMax(out double min, out double max);
+			return new TScaleLimits { MinPos = Math.Max(0, min), MaxPos = Math.Max(0, max), MinNeg = Math.Min(0, max), MaxNeg = Math.Min(0, min) };
+		}
 	}
 }

@@ -92,7 +92,8 @@ namespace Diamonds
 	public partial class TSRSpectrum_NPR9998_2018
 	{
 		public double Importance = 1, agS, agSvert, p, TB, TC, TD, TBv, TCv, TDv;
-		public bool Spectrum_W;
+		/// <summary>The spectrum of the vertical direction, as a variation.</summary>
+		public TTimeVariation Spectrum_W = new TTimeVariation();
 		public doublexyz BehaviorFactors;
 	}
 

@@ -7,7 +7,17 @@ namespace Diamonds.Units
 	public sealed partial class PrinterTools { }
 	public sealed partial class CustomArrays { }
 	public sealed partial class TypeDefinition { }
-	public sealed partial class GraphicTools { }
+	public sealed partial class GraphicTools
+	{
+		/// <summary>The barycentric coordinates (alpha, beta, gamma) of point (X, Y) in triangle A B C.</summary>
+		public static void GetBarycentric(double X, double Y, double XA, double YA, double XB, double YB, double XC, double YC, ref double alpha, ref double beta, ref double gamma)
+		{
+			double d = (YB - YC) * (XA - XC) + (XC - XB) * (YA - YC);
+			alpha = ((YB - YC) * (X - XC) + (XC - XB) * (Y - YC)) / d;
+			beta = ((YC - YA) * (X - XC) + (XA - XC) * (Y - YC)) / d;
+			gamma = 1 - alpha - beta;
+		}
+	}
 	public sealed partial class FireResults { }
 	public sealed partial class BSpline { }
 	public sealed partial class ScaleInfo { }

@@ -458,7 +458,7 @@ namespace Frm_CustomFunction2
 			FVM = new CustomFunctionVM.TCustomFunctionVM();
 			// Every view model change reaches the controls through VMPropertyChanged, which guards
 			// it with FMade.
-			FVM.PropertyChanged = VMPropertyChanged;
+			FVM.PropertyChanged += VMPropertyChanged;
 			FVM.Taalbox = Taalbox1;
 		}
 		

@@ -117,7 +117,7 @@ namespace ResultTypePanelBase
         /// </summary>
         internal void SetResultType(Diamonds.TResultType value)
         {
-            Glyph = GetImage(global::Borland.Delphi.Units.@System.__nef0726f7190bd53527b35cfc(this) as j, value);
+            Glyph = GetImage(global::Borland.Delphi.Units.@System.__nef0726f7190bd53527b35cfc(this) as TResultTypeButton.ResultTypeButtonMetaClass, value);
             if (Glyph.Handle != System.IntPtr.Zero)
                 Caption = "";
             else

@@ -22,6 +22,7 @@ namespace Borland.Vcl.Units
 	public sealed partial class Controls
 	{
 		public const int mrNone = 0, mrOk = 1, mrCancel = 2, mrYes = 6, mrNo = 7;
+		public const TCursor crDefault = TCursor.crDefault, crHandPoint = TCursor.crHandPoint;
 	}
 }
 
@@ -128,7 +129,8 @@ namespace Borland.Vcl
 
 	public partial struct TRect
 	{
-		public bool Contains(TPoint P) => P.X >= Left && P.X < Right && P.Y >= Top && P.Y < Bottom;
+		public bool Contains(TPoint P) => Contains(P.X, P.Y);
+		public bool Contains(int X, int Y) => X >= Left && X < Right && Y >= Top && Y < Bottom;
 	}
 
 	public enum TPixelFormat { pfDevice, pf1bit, pf4bit, pf8bit, pf15bit, pf16bit, pf24bit, pf32bit, pfCustom }
@@ -201,6 +203,7 @@ namespace Borland.Vcl
 		public void Open() { }
 		public void Close() { }
 		public void Clear() => AsText = "";
+		public void SetTextBuf(string Buffer) => AsText = Buffer;
 	}
 }
 

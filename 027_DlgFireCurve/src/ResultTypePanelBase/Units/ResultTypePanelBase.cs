@@ -9,9 +9,9 @@ namespace ResultTypePanelBase.Units
         {
             // The three control classes are registered one at a time, all on the same design-time
             // palette page.
-            Classes.RegisterComponents("Diamonds Components", new TComponentClass[] { TMarkedSpeedButton.MetaClass.Instance });
-            Classes.RegisterComponents("Diamonds Components", new TComponentClass[] { TResultTypeButton.MetaClass.Instance });
-            Classes.RegisterComponents("Diamonds Components", new TComponentClass[] { TResultTypePanelBase.MetaClass.Instance });
+            Classes.RegisterComponents("Diamonds Components", new TComponentClass[] { TMarkedSpeedButton.MarkedSpeedButtonMetaClass.Instance });
+            Classes.RegisterComponents("Diamonds Components", new TComponentClass[] { TResultTypeButton.ResultTypeButtonMetaClass.Instance });
+            Classes.RegisterComponents("Diamonds Components", new TComponentClass[] { TResultTypePanelBase.ResultTypePanelBaseMetaClass.Instance });
         }
     }
 }

@@ -23,7 +23,7 @@ namespace Scale.Units
             // Registers the scale bar on the "Diamonds Components" palette page for design-time
             // use.
             RegisterComponents("Diamonds Components",
-                new __na21253d601aa31a4612b438b[] { TScale.MetaClass.Instance });
+                new __na21253d601aa31a4612b438b[] { TScale.MetaTScale.Instance });
         }
 
         public static void Initialize()
