@@ -9,9 +9,12 @@ object ZonesROForm: TZonesROForm
     OnClick = bCancelClick
   end
   object Panel3: TPanel
+    OnClick = bZone1Click
   end
   object Panel4: TPanel
+    OnClick = bZone2Click
   end
   object Panel5: TPanel
+    OnClick = bZone3Click
   end
 end

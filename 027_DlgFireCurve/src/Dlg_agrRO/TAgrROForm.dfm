@@ -6,18 +6,25 @@ object AgrROForm: TAgrROForm
     ModalResult = 2
   end
   object Panel1: TPanel
+    OnClick = PanelClick
   end
   object Panel2: TPanel
+    OnClick = PanelClick
   end
   object Panel3: TPanel
+    OnClick = PanelClick
   end
   object Panel4: TPanel
+    OnClick = PanelClick
   end
   object Panel5: TPanel
+    OnClick = PanelClick
   end
   object Panel6: TPanel
+    OnClick = PanelClick
   end
   object Panel7: TPanel
+    OnClick = PanelClick
   end
   object Label1: TLabel
   end

@@ -8,14 +8,19 @@ object AgrRSForm: TAgrRSForm
   object Taalbox1: TTaalbox
   end
   object Panel1: TPanel
+    OnClick = PanelClick
   end
   object Panel2: TPanel
+    OnClick = PanelClick
   end
   object Panel3: TPanel
+    OnClick = PanelClick
   end
   object Panel4: TPanel
+    OnClick = PanelClick
   end
   object Panel5: TPanel
+    OnClick = PanelClick
   end
   object Label1: TLabel
   end
