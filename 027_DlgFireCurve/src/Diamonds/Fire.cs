@@ -46,6 +46,12 @@ namespace Diamonds
 		public double[] Times = new double[0];
 		public double[] Temperatures = new double[0];
 
+		/// <summary>The point selected for editing (-1: none).</summary>
+		public int CurrentNode = -1;
+		public int NumberOfNodes => Times.Length;
+		public double get_NodeTime(int Index) => Times[Index];
+		public double get_NodeTemperature(int Index) => Temperatures[Index];
+
 		public TCustomFireCurve() { CurveType = EFireCurveType.fctCustomFunction; }
 
 		public override double getTemperature(double Time)
@@ -72,6 +78,8 @@ namespace Diamonds
 	public partial class TFireStore
 	{
 		readonly List<TFireCurve> FCurves = new List<TFireCurve>();
+		/// <summary>The results of the fire calculations made with these curves.</summary>
+		public TFireResults FireResults = new TFireResults();
 		int FNextID = 1;
 
 		public int NumberOfCurves => FCurves.Count;
@@ -100,6 +108,13 @@ namespace Diamonds
 			foreach (var c in FCurves) s.FCurves.Add(c.Clone());
 			return s;
 		}
+	}
+
+	/// <summary>The results of a project's fire calculations: the paint (coating) results per bar and material.</summary>
+	public partial class TFireResults
+	{
+		public readonly HashSet<(int, Guid)> PaintResults = new HashSet<(int, Guid)>();
+		public void DeletePaintResult(int ElementNumber, Guid MaterialID) => PaintResults.Remove((ElementNumber, MaterialID));
 	}
 
 	/// <summary>A derived (fire) section made from a parent section.</summary>

@@ -201,11 +201,7 @@ namespace Diamonds
 
 namespace Diamonds
 {
-	public partial class TFireInfo { }
-	public partial interface IModelBar { }
-	public partial class TFireSectionProperties { }
 	public partial interface IEvolutionForm { }
-	public partial class TBoundaryDescription { }
 	public delegate void TSectionUtilityRunner(ref TDerivedFireSection Section);
 }
 
