@@ -218,3 +218,19 @@ namespace Borland.Vcl.Units
 	public sealed partial class Variants { }
 	public sealed partial class ComCtrls { }
 }
+
+namespace Borland.Vcl
+{
+	public partial class TControl
+	{
+		/// <summary>The help topic of the control (its help button asks the application for it).</summary>
+		public int HelpContext { get; set; }
+	}
+
+	public partial class TApplication
+	{
+		/// <summary>The help topic asked for last (no help viewer is here).</summary>
+		public int LastHelpContext { get; private set; }
+		public bool HelpContext(int Context) { LastHelpContext = Context; return true; }
+	}
+}

@@ -67,7 +67,7 @@ namespace Borland.Vcl
 
 	/// <summary>Buttons of a message dialog.</summary>
 	public enum TMsgDlgBtn { mbYes, mbNo, mbOK, mbCancel, mbAbort, mbRetry, mbIgnore, mbAll, mbNoToAll, mbYesToAll, mbHelp }
-	[Flags] public enum TMsgDlgButtons { }
+	[Flags] public enum TMsgDlgButtons { mbYes = 1, mbNo = 2, mbOK = 4, mbCancel = 8, mbAbort = 16, mbRetry = 32, mbIgnore = 64, mbAll = 128, mbNoToAll = 256, mbYesToAll = 512, mbHelp = 1024 }
 }
 
 namespace Borland.Vcl
