@@ -201,7 +201,19 @@ namespace Diamonds
 
 namespace Diamonds
 {
-	public partial interface IEvolutionForm { }
+	/// <summary>What a running calculation reports its progress to, and asks whether the user stopped it.</summary>
+	public partial interface IEvolutionForm
+	{
+		bool IsStoppedCalculation();
+		void StopCalculation();
+		void SetProgressPositionForGlobalCalculation(int NewPosition);
+		void SetProgressPositionForLocalCalculation(int NewPosition);
+		void SetProgressPositionForTopCalculation(int NewPosition);
+		void SetCommentForGlobalCalculation(string Text);
+		void SetCommentForLocalCalculation(string Text);
+		void SetSecondaryComment(string Text);
+		void SetCommentForTopCalculation(string Text);
+	}
 	public delegate void TSectionUtilityRunner(ref TDerivedFireSection Section);
 }
 
