@@ -22,6 +22,7 @@ namespace Borland.Vcl.Units
 	public sealed partial class Controls
 	{
 		public const int mrNone = 0, mrOk = 1, mrCancel = 2, mrYes = 6, mrNo = 7;
+		public const TCursor crDefault = TCursor.crDefault, crHandPoint = TCursor.crHandPoint;
 	}
 }
 
@@ -123,7 +124,8 @@ namespace Borland.Vcl
 
 	public partial struct TRect
 	{
-		public bool Contains(TPoint P) => P.X >= Left && P.X < Right && P.Y >= Top && P.Y < Bottom;
+		public bool Contains(TPoint P) => Contains(P.X, P.Y);
+		public bool Contains(int X, int Y) => X >= Left && X < Right && Y >= Top && Y < Bottom;
 	}
 
 	public enum TPixelFormat { pfDevice, pf1bit, pf4bit, pf8bit, pf15bit, pf16bit, pf24bit, pf32bit, pfCustom }
@@ -197,6 +199,7 @@ namespace Borland.Vcl
 		public void Open() { }
 		public void Close() { }
 		public void Clear() => AsText = "";
+		public void SetTextBuf(string Buffer) => AsText = Buffer;
 	}
 }
 
@@ -210,4 +213,20 @@ namespace Borland.Vcl.Units
 	/// <summary>Unit classes the dialogs' units start.</summary>
 	public sealed partial class Variants { }
 	public sealed partial class ComCtrls { }
+}
+
+namespace Borland.Vcl
+{
+	public partial class TControl
+	{
+		/// <summary>The help topic of the control (its help button asks the application for it).</summary>
+		public int HelpContext { get; set; }
+	}
+
+	public partial class TApplication
+	{
+		/// <summary>The help topic asked for last (no help viewer is here).</summary>
+		public int LastHelpContext { get; private set; }
+		public bool HelpContext(int Context) { LastHelpContext = Context; return true; }
+	}
 }
