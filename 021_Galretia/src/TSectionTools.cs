@@ -35,6 +35,9 @@ namespace Galretia
             public static gx th => Instance;
         }
 
+        /// <summary>The metaclass under the name 024's subclasses derive from.</summary>
+        public partial class __nf0b19b00c4569babe6bd64e8 : gx { }
+
         public partial class MetaTSectionTools : gx
         {
             public static new readonly MetaTSectionTools Instance = new MetaTSectionTools();
