@@ -712,21 +712,7 @@ namespace GalreTia.Gateway.Client
                 if (common == lhistory.Count)
                 {
                     listitem.Overview.Location |= newitm.Location;
-                    int q = 0;
-                    bool flagv = false;
-                    while (!flagv && q < listitem.BackgroundData.Count)
-                    {
-                        var tmpd = listitem.BackgroundData[q++];
-                        if (tmpd.Version == newitm.Version)
-                            flagv = true;
-                        else if (tmpd.Version > newitm.Version)
-                        {
-                            listitem.BackgroundData.Insert(q - 1, new DataVersion(newitm.Version, newitmdata));
-                            flagv = true;
-                        }
-                    }
-                    if (!flagv && listitem.GetBackgroundData(newitm.Version) == null)
-                        listitem.BackgroundData.Add(new DataVersion(newitm.Version, newitmdata));
+                    AddBackgroundVersion(listitem, newitm.Version, newitmdata);
                 }
                 else
                 {
@@ -740,21 +726,7 @@ namespace GalreTia.Gateway.Client
                 if (common == nhistory.Count)
                 {
                     listitem.Overview.Location |= newitm.Location;
-                    int q = 0;
-                    bool flagv = false;
-                    while (!flagv && q < listitem.BackgroundData.Count)
-                    {
-                        var tmpd = listitem.BackgroundData[q++];
-                        if (tmpd.Version == newitm.Version)
-                            flagv = true;
-                        else if (tmpd.Version > newitm.Version)
-                        {
-                            listitem.BackgroundData.Insert(q - 1, new DataVersion(newitm.Version, newitmdata));
-                            flagv = true;
-                        }
-                    }
-                    if (!flagv && listitem.GetBackgroundData(newitm.Version) == null)
-                        listitem.BackgroundData.Add(new DataVersion(newitm.Version, newitmdata));
+                    AddBackgroundVersion(listitem, newitm.Version, newitmdata);
                 }
                 else
                 {
@@ -763,6 +735,27 @@ namespace GalreTia.Gateway.Client
                     AddConflict(ConflictType.DifferentHistory, newitm, newitmdata, clist);
                 }
             }
+        }
+        /// <summary>
+        /// Puts the data of a version among the item's background data, in version order, unless that version is there.
+        /// </summary>
+        static void AddBackgroundVersion(Item listitem, int version, TData data)
+        {
+            int q = 0;
+            bool flagv = false;
+            while (!flagv && q < listitem.BackgroundData.Count)
+            {
+                var tmpd = listitem.BackgroundData[q++];
+                if (tmpd.Version == version)
+                    flagv = true;
+                else if (tmpd.Version > version)
+                {
+                    listitem.BackgroundData.Insert(q - 1, new DataVersion(version, data));
+                    flagv = true;
+                }
+            }
+            if (!flagv && listitem.GetBackgroundData(version) == null)
+                listitem.BackgroundData.Add(new DataVersion(version, data));
         }
         void TryMergeItemListItemWithHistory(Item listitem, TOverview newitm, TData newitmdata)
         {
@@ -783,21 +776,7 @@ namespace GalreTia.Gateway.Client
                     listitem.Model.CurrentState.Location = listitem.Overview.Location;
                     listitem.Model.SavedState.Location |= newitm.Location;
                 }
-                int q = 0;
-                bool flagv = false;
-                while (!flagv && q < listitem.BackgroundData.Count)
-                {
-                    var tmpd = listitem.BackgroundData[q++];
-                    if (tmpd.Version == newitm.Version)
-                        flagv = true;
-                    else if (tmpd.Version > newitm.Version)
-                    {
-                        listitem.BackgroundData.Insert(q - 1, new DataVersion(newitm.Version, newitmdata));
-                        flagv = true;
-                    }
-                }
-                if (!flagv && listitem.GetBackgroundData(newitm.Version) == null)
-                    listitem.BackgroundData.Add(new DataVersion(newitm.Version, newitmdata));
+                AddBackgroundVersion(listitem, newitm.Version, newitmdata);
             }
             else
             {
