@@ -136,8 +136,8 @@ namespace Galretia.PowerConnect
             var thousandSeparator = SysUtils.ThousandSeparator;
             try
             {
-                SysUtils.DecimalSeparator = '.';
-                SysUtils.ThousandSeparator = '\0';
+                SysUtils.DecimalSeparator = ".";
+                SysUtils.ThousandSeparator = "\0";
                 var tnativeXml = new GalreTia.TNativeXml();
                 try
                 {
@@ -164,8 +164,8 @@ namespace Galretia.PowerConnect
             {
                 // The same fixed separators are used when writing, so files written under any
                 // locale can be read back.
-                SysUtils.DecimalSeparator = '.';
-                SysUtils.ThousandSeparator = '\0';
+                SysUtils.DecimalSeparator = ".";
+                SysUtils.ThousandSeparator = "\0";
                 // The root element is named NODE_POWERCONNECT and the file is written in UTF-8.
                 var tnativeXml = new GalreTia.TNativeXml("NODE_POWERCONNECT", GalreTia.TRootEncoding.eUTF8);
                 try

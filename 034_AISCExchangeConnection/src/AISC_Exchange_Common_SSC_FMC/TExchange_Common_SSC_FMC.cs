@@ -132,7 +132,7 @@ namespace AISC_Exchange_Common_SSC_FMC
       // on plate thickness.
       FConnection.WebConnectingStub.MaterialProperties.Fy= PCDecl.Basic.UnitConversion.NPermm2ToKsi(Material.Getfy(GalreTia.UBSM.General.Standards.AISC, WebAngleSection["t"]));
       FConnection.WebConnectingStub.MaterialProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(Material.Getfu(GalreTia.UBSM.General.Standards.AISC, WebAngleSection["t"]));
-      FConnection.WebConnectingStub.MaterialProperties.E = PCDecl.Basic.UnitConversion.NPermm2ToKsi(Material.get_YoungModulus(GalreTia.UBSM.General.Standards.AISC));
+      FConnection.WebConnectingStub.MaterialProperties.E = PCDecl.Basic.UnitConversion.NPermm2ToKsi(Material[GalreTia.UBSM.General.Standards.AISC]);
       FConnection.WebConnectingStub.FrontalGroup.SetGeometry(PCDecl.Basic.UnitConversion.MMToInch(WebAngleSection["B"]), PCDecl.Basic.UnitConversion.MMToInch(WebAngleSection["t"]));
       // The frontal force acts at the beam web centreline, which is half the web thickness from
       // the angle face, and at mid-height of the angle.
@@ -223,7 +223,7 @@ namespace AISC_Exchange_Common_SSC_FMC
       // for the flange group.
       FConnection.WebConnectingStub.MaterialProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(Material.Getfy(GalreTia.UBSM.General.Standards.AISC, WebTeeSection["tw"]));
       FConnection.WebConnectingStub.MaterialProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(Material.Getfu(GalreTia.UBSM.General.Standards.AISC, WebTeeSection["tw"]));
-      FConnection.WebConnectingStub.MaterialProperties.E = PCDecl.Basic.UnitConversion.NPermm2ToKsi(Material.get_YoungModulus(GalreTia.UBSM.General.Standards.AISC));
+      FConnection.WebConnectingStub.MaterialProperties.E = PCDecl.Basic.UnitConversion.NPermm2ToKsi(Material[GalreTia.UBSM.General.Standards.AISC]);
       FConnection.WebConnectingStub.FrontalGroup.SetGeometry(PCDecl.Basic.UnitConversion.MMToInch(WebTeeSection["B"]), PCDecl.Basic.UnitConversion.MMToInch(WebTeeSection["tf"]));
       // The frontal force sits at half of (B + tw) and at mid-length of the tee.
       FConnection.WebConnectingStub.FrontalGroup.SetForcePosition(PCDecl.Basic.UnitConversion.MMToInch((double)(0.5 * (WebTeeSection["B"] + WebTeeSection["tw"]))), PCDecl.Basic.UnitConversion.MMToInch((double)(0.5 * WebTee.Length)));
@@ -267,7 +267,7 @@ namespace AISC_Exchange_Common_SSC_FMC
       Galretia.TMaterial Material = GetMaterial(Column.MaterialID);
       FConnection.Column.Section.WebProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(Material.Getfy(GalreTia.UBSM.General.Standards.AISC, ColumnSection["tw"]));
       FConnection.Column.Section.WebProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(Material.Getfu(GalreTia.UBSM.General.Standards.AISC, ColumnSection["tw"]));
-      FConnection.Column.Section.WebProperties.E = PCDecl.Basic.UnitConversion.NPermm2ToKsi(Material.get_YoungModulus(GalreTia.UBSM.General.Standards.AISC));
+      FConnection.Column.Section.WebProperties.E = PCDecl.Basic.UnitConversion.NPermm2ToKsi(Material[GalreTia.UBSM.General.Standards.AISC]);
       FConnection.Column.Section.FlangeProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(Material.Getfy(GalreTia.UBSM.General.Standards.AISC, ColumnSection["tf"]));
       FConnection.Column.Section.FlangeProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(Material.Getfu(GalreTia.UBSM.General.Standards.AISC, ColumnSection["tf"]));
       // The bar-type check comes first, so a supporting beam is treated as soBeam even when its

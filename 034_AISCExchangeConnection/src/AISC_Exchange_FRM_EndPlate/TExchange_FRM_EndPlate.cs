@@ -195,7 +195,7 @@ namespace AISC_Exchange_FRM_EndPlate {
             // different Fy and Fu values.
             EndPlate_FRM.MaterialProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.Getfy(GalreTia.UBSM.General.Standards.AISC, EndPlate.Get_Thickness()));
             EndPlate_FRM.MaterialProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.Getfu(GalreTia.UBSM.General.Standards.AISC, EndPlate.Get_Thickness()));
-            EndPlate_FRM.MaterialProperties.E = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.get_YoungModulus(GalreTia.UBSM.General.Standards.AISC));
+            EndPlate_FRM.MaterialProperties.E = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat[GalreTia.UBSM.General.Standards.AISC]);
             EndPlate_FRM.MaterialProperties.v = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.get_PoissonRatio(GalreTia.UBSM.General.Standards.AISC));
             double UpperDistance = PCDecl.Basic.UnitConversion.MMToInch(EndPlate.Get_UpperDistance());
             double LowerDistance = PCDecl.Basic.UnitConversion.MMToInch(EndPlate.Get_LowerDistance());
@@ -292,11 +292,11 @@ namespace AISC_Exchange_FRM_EndPlate {
             mat = GetMaterial(Beam.MaterialID);
             EndPlate_FRM.Beam.Section.WebProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.Getfy(GalreTia.UBSM.General.Standards.AISC, BeamSection["tw"]));
             EndPlate_FRM.Beam.Section.WebProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.Getfu(GalreTia.UBSM.General.Standards.AISC, BeamSection["tw"]));
-            EndPlate_FRM.Beam.Section.WebProperties.E = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.get_YoungModulus(GalreTia.UBSM.General.Standards.AISC));
+            EndPlate_FRM.Beam.Section.WebProperties.E = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat[GalreTia.UBSM.General.Standards.AISC]);
             EndPlate_FRM.Beam.Section.WebProperties.v = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.get_PoissonRatio(GalreTia.UBSM.General.Standards.AISC));
             EndPlate_FRM.Beam.Section.FlangeProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.Getfy(GalreTia.UBSM.General.Standards.AISC, BeamSection["tf"]));
             EndPlate_FRM.Beam.Section.FlangeProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.Getfu(GalreTia.UBSM.General.Standards.AISC, BeamSection["tf"]));
-            EndPlate_FRM.Beam.Section.FlangeProperties.E = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.get_YoungModulus(GalreTia.UBSM.General.Standards.AISC));
+            EndPlate_FRM.Beam.Section.FlangeProperties.E = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat[GalreTia.UBSM.General.Standards.AISC]);
             EndPlate_FRM.Beam.Section.FlangeProperties.v = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.get_PoissonRatio(GalreTia.UBSM.General.Standards.AISC));
             // Stored as the tilt from horizontal, the same offset used for the force rotation in
             // Calculate.
@@ -310,11 +310,11 @@ namespace AISC_Exchange_FRM_EndPlate {
             mat = GetMaterial(Column.MaterialID);
             EndPlate_FRM.Column.Section.WebProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.Getfy(GalreTia.UBSM.General.Standards.AISC, ColumnSection["tw"]));
             EndPlate_FRM.Column.Section.WebProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.Getfu(GalreTia.UBSM.General.Standards.AISC, ColumnSection["tw"]));
-            EndPlate_FRM.Column.Section.WebProperties.E = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.get_YoungModulus(GalreTia.UBSM.General.Standards.AISC));
+            EndPlate_FRM.Column.Section.WebProperties.E = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat[GalreTia.UBSM.General.Standards.AISC]);
             EndPlate_FRM.Column.Section.WebProperties.v = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.get_PoissonRatio(GalreTia.UBSM.General.Standards.AISC));
             EndPlate_FRM.Column.Section.FlangeProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.Getfy(GalreTia.UBSM.General.Standards.AISC, ColumnSection["tf"]));
             EndPlate_FRM.Column.Section.FlangeProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.Getfu(GalreTia.UBSM.General.Standards.AISC, ColumnSection["tf"]));
-            EndPlate_FRM.Column.Section.FlangeProperties.E = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.get_YoungModulus(GalreTia.UBSM.General.Standards.AISC));
+            EndPlate_FRM.Column.Section.FlangeProperties.E = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat[GalreTia.UBSM.General.Standards.AISC]);
             EndPlate_FRM.Column.Section.FlangeProperties.v = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.get_PoissonRatio(GalreTia.UBSM.General.Standards.AISC));
             if ( WebDoubler != null ) {
                 EndPlate_FRM.Column.WebDoublerPlate.Present = true;
@@ -354,7 +354,7 @@ namespace AISC_Exchange_FRM_EndPlate {
                 Stiffener.Position = ColumnHeight + PCDecl.Basic.UnitConversion.MMToInch(LowerStiffeners[i].Get_DistFromCenter());
                 Stiffener.MaterialProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.Getfy(GalreTia.UBSM.General.Standards.AISC, LowerStiffeners[i].Get_Thickness()));
                 Stiffener.MaterialProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.Getfu(GalreTia.UBSM.General.Standards.AISC, LowerStiffeners[i].Get_Thickness()));
-                Stiffener.MaterialProperties.E = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.get_YoungModulus(GalreTia.UBSM.General.Standards.AISC));
+                Stiffener.MaterialProperties.E = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat[GalreTia.UBSM.General.Standards.AISC]);
                 Stiffener.set_Dimension(Enumerators.EDimensions.edDepth, PCDecl.Basic.UnitConversion.MMToInch(LowerStiffeners[i].Get_Thickness()));
                 Stiffener.set_Dimension(Enumerators.EDimensions.edLength, PCDecl.Basic.UnitConversion.MMToInch(LowerStiffeners[i].Get_HorizontalLength()));
                 Stiffener.set_Dimension(Enumerators.EDimensions.edHeight, PCDecl.Basic.UnitConversion.MMToInch(LowerStiffeners[i].Get_Width()));

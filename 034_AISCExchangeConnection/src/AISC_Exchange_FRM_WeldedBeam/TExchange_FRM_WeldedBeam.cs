@@ -89,7 +89,7 @@ public class TExchange_FRM_WeldedBeam : TExchangeConnection
     WeldedBeamConnection.Column.Section.WebProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(ColumnMaterial.Getfu(Standards.AISC,
       ColumnSection["tw"]));
     // The elastic modulus is set only for the column web.
-    WeldedBeamConnection.Column.Section.WebProperties.E = PCDecl.Basic.UnitConversion.NPermm2ToKsi(ColumnMaterial.get_YoungModulus(Standards.AISC));
+    WeldedBeamConnection.Column.Section.WebProperties.E = PCDecl.Basic.UnitConversion.NPermm2ToKsi(ColumnMaterial[Standards.AISC]);
     WeldedBeamConnection.Column.Section.FlangeProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(ColumnMaterial.Getfy(Standards.AISC,
       ColumnSection["tf"]));
     WeldedBeamConnection.Column.Section.FlangeProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(ColumnMaterial.Getfu(Standards.AISC,

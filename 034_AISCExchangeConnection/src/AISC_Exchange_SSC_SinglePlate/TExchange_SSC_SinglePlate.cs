@@ -104,7 +104,7 @@ namespace AISC_Exchange_SSC_SinglePlate
                 // on thickness; the AISC LRFD table is used for both LRFD and ASD runs.
                 SinglePlate.CopedBeam.Section.WebProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(TUnitType.Units, material.Getfy(GalreTia.UBSM.General.Standards.AISC, beamSection["tw"]));
                 SinglePlate.CopedBeam.Section.WebProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(TUnitType.Units, material.Getfu(GalreTia.UBSM.General.Standards.AISC, beamSection["tw"]));
-                SinglePlate.CopedBeam.Section.WebProperties.E = PCDecl.Basic.UnitConversion.NPermm2ToKsi(TUnitType.Units, material.get_YoungModulus(GalreTia.UBSM.General.Standards.AISC));
+                SinglePlate.CopedBeam.Section.WebProperties.E = PCDecl.Basic.UnitConversion.NPermm2ToKsi(TUnitType.Units, material[GalreTia.UBSM.General.Standards.AISC]);
                 SinglePlate.CopedBeam.Section.SetCopedFlanges(Beam.Get_WithUpperCope(), PCDecl.Basic.UnitConversion.MMToInch(TUnitType.Units, Beam.Get_LengthUpperCope()), PCDecl.Basic.UnitConversion.MMToInch(TUnitType.Units, Beam.Get_HeightUpperCope()),
                   Beam.Get_WithLowerCope(), PCDecl.Basic.UnitConversion.MMToInch(TUnitType.Units, Beam.Get_LengthLowerCope()), PCDecl.Basic.UnitConversion.MMToInch(TUnitType.Units, Beam.Get_HeightLowerCope()));
                 SinglePlate.CopedBeam.Section.SetGeometry(PCDecl.Basic.UnitConversion.MMToInch(TUnitType.Units, beamSection["B"]), PCDecl.Basic.UnitConversion.MMToInch(TUnitType.Units, beamSection["H"]),
@@ -147,12 +147,12 @@ namespace AISC_Exchange_SSC_SinglePlate
                 material = GetMaterial(Column.MaterialID);
                 SinglePlate.Column.Section.WebProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(TUnitType.Units, material.Getfy(GalreTia.UBSM.General.Standards.AISC, columnSection["tw"]));
                 SinglePlate.Column.Section.WebProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(TUnitType.Units, material.Getfu(GalreTia.UBSM.General.Standards.AISC, columnSection["tw"]));
-                SinglePlate.Column.Section.WebProperties.E = PCDecl.Basic.UnitConversion.NPermm2ToKsi(TUnitType.Units, material.get_YoungModulus(GalreTia.UBSM.General.Standards.AISC));
+                SinglePlate.Column.Section.WebProperties.E = PCDecl.Basic.UnitConversion.NPermm2ToKsi(TUnitType.Units, material[GalreTia.UBSM.General.Standards.AISC]);
                 // Column flange properties use the flange thickness tf, while the web properties
                 // use tw.
                 SinglePlate.Column.Section.FlangeProperties.Fy = PCDecl.Basic.UnitConversion.NPermm2ToKsi(TUnitType.Units, material.Getfy(GalreTia.UBSM.General.Standards.AISC, columnSection["tf"]));
                 SinglePlate.Column.Section.FlangeProperties.Fu = PCDecl.Basic.UnitConversion.NPermm2ToKsi(TUnitType.Units, material.Getfu(GalreTia.UBSM.General.Standards.AISC, columnSection["tf"]));
-                SinglePlate.Column.Section.FlangeProperties.E = PCDecl.Basic.UnitConversion.NPermm2ToKsi(TUnitType.Units, material.get_YoungModulus(GalreTia.UBSM.General.Standards.AISC));
+                SinglePlate.Column.Section.FlangeProperties.E = PCDecl.Basic.UnitConversion.NPermm2ToKsi(TUnitType.Units, material[GalreTia.UBSM.General.Standards.AISC]);
 
                 // Type 5 bars are treated as a slab edge whatever their axis setting; other
                 // columns follow the weak-axis flag.

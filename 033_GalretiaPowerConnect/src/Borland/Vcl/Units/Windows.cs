@@ -12,6 +12,7 @@ internal sealed partial class Windows
         return;
     }
 
+#if false // also in 027's piece of this partial class, which builds
     /// <summary>
     /// The runtime runs a type's static constructor at most once, so naming Windows here does not
     /// run it again.
@@ -24,5 +25,6 @@ internal sealed partial class Windows
         Initialize();
         return;
     }
+#endif
 }
 }
