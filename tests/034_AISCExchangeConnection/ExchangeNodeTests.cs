@@ -1,0 +1,68 @@
+using System.Collections;
+using AISC_Exchange_Connection;
+using Galretia;
+using Galretia.PowerConnect;
+using GalreTia;
+using GalreTia.UBSM.General;
+using GalreTia.UBSM.Math;
+using Xunit;
+
+namespace Tests.AISCExchange
+{
+	/// <summary>TExchangeNode.CalculateNode through the AISC library stand-in (which checks nothing: ratio 0).</summary>
+	public class ExchangeNodeTests
+	{
+		/// <summary>A node of the standard with a welded beam-to-column connection (type 200) of I sections in S355.</summary>
+		static TDLL_Node Node(Standards standard, params int[] types)
+		{
+			var node = new TDLL_Node();
+			node.Set_PriorityStandard(standard);
+			var steel = new TMaterial { MaterialType = GalreTia.UBSM.Physical.MaterialType.Steel };
+			steel[Standards.AISC] = 200000;
+			foreach (var (type, mpa) in new[] { (TSteelParameterType.sptFy, 355e6), (TSteelParameterType.sptFu, 490e6) })
+				steel.SetSteelStrengthFunction(new ArrayList { new Vector2 { X = 0, Y = mpa }, new Vector2 { X = 0.04, Y = mpa } }, type, Standards.AISC);
+			var section = new TParametricSection(true) { SectionType = ESectionType.SymmetricI };
+			foreach (var (name, mm) in new[] { ("H", 300.0), ("B", 150.0), ("tw", 7.1), ("tf", 10.7), ("r", 15.0) })
+				section.SetMeasurement(name, mm);
+			node.UseMaterialInNode(steel);
+			node.UseSectionInNode(section);
+			foreach (int type in types)
+			{
+				var connection = new TDLL_Connection();
+				connection.Set_ConnectionType(type);
+				foreach (int barType in new[] { 3, 1 })
+				{
+					var bar = new TDLL_Bar();
+					bar.Set_BarType(barType);
+					bar.Set_Angle2(System.Math.PI / 2);
+					bar.MaterialID = steel.ID;
+					bar.SectionID = section.ID;
+					bar.AddNewLoad(1, 10, 20, 30, 0, 0);
+					bar.AddNewLoad(2, 5, 40, 15, 0, 0);
+					connection.AddBar(bar);
+				}
+				node.AddConnection(connection);
+			}
+			return node;
+		}
+
+		[Fact]
+		public void OtherStandardsAreNotCalculated()
+		{
+			var node = Node(Standards.Eurocode, 200);
+			node.GetConnection(0).Get_Results().UsageRate = 0.7;
+			Assert.Equal(-1, TExchangeNode.CalculateNode(node));
+			Assert.Equal(0.7, node.GetConnection(0).Get_Results().UsageRate);
+		}
+
+		[Fact]
+		public void EachConnectionGetsTheWorstRatioSoFar()
+		{
+			// 400 is no type the library calculates: it keeps -1 until the welded connection gives 0.
+			var node = Node(Standards.AISC, 400, 200);
+			Assert.Equal(0, TExchangeNode.CalculateNode(node));
+			Assert.Equal(-1, node.GetConnection(0).Get_Results().UsageRate);
+			Assert.Equal(0, node.GetConnection(1).Get_Results().UsageRate);
+		}
+	}
+}
