@@ -288,7 +288,7 @@ namespace GalreTia
 
         public abstract void ClearAliases();
 
-        public abstract bool Equals(object obj);
+        public abstract override bool Equals(object obj);
 
         public abstract bool EqualContent(object obj);
 

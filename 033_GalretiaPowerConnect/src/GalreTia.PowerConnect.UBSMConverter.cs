@@ -38,27 +38,29 @@ namespace GalreTia.PowerConnect
 			int x;
 			Guid tmpsectionid = section.GetID();
 			String tmpSectionIDStr;
+			// Found by the dictionary or by an equal section, even one under the same ID.
+			bool found = false;
 			tmpSectionIDStr = section.GetID().ToString();
 			x = 0;
-			// Loops stop once the ID changes, so the first match wins.
-			while (((tmpsectionid == section.GetID()) && (x < sectionDictionary.Count)) == true )
+			// Loops stop at the first match.
+			while ((!found && (x < sectionDictionary.Count)) == true )
 			{
-				if (String.CompareOrdinal(sectionDictionary.get_Strings(x), tmpSectionIDStr) == 0)
+				if (found = String.CompareOrdinal(sectionDictionary.get_Strings(x), tmpSectionIDStr) == 0)
 					tmpsectionid = new Guid((String) sectionDictionary.get_Objects(x));
 				x = x + 1;
 			}
 			// Only unmapped IDs are compared against the list, so each file ID is resolved once
 			// and later hits skip the Equals scan.
-			if ((tmpsectionid == section.GetID()) == true )
+			if (!found)
 			{
 				x = 0;
-				while (((tmpsectionid == section.GetID()) && (x < sectionList.Count)) == true )
+				while ((!found && (x < sectionList.Count)) == true )
 				{
-					if ((section.Equals(sectionList[x])) == true )
+					if (found = section.Equals(sectionList[x]))
 						tmpsectionid = ((IDatabaseItem) sectionList[x]).GetID();
 					x = x + 1;
 				}
-				if ((tmpsectionid == section.GetID()) == true )
+				if (!found)
 				{
 					sectionList.Add(section);
 					// A section that is kept maps to itself, so later lookups of that ID return it

@@ -1,14 +1,21 @@
 using System;
 using System.IO;
+using Borland.Vcl;
+using Galretia;
 using Galretia.PowerConnect;
+using GalreTia;
+using GalreTia.PowerConnect;
 using GalreTia.UBSM.General;
 using Xunit;
+using GT = Galretia.Units.GeneralTools;
 
 namespace Tests.PowerConnect
 {
-	/// <summary>DRAFT (not yet compiled: 033 waits on 021). TDLL_Node file round trip, Assign/IsTheSame, usage rate.</summary>
+	/// <summary>TDLL_Node: files and XML nodes, Assign/IsTheSame, usage rate, drawing.</summary>
+	[Collection("021 GeneralTools")]
 	public class NodeTests
 	{
+		/// <summary>A column (bar type 3) and a beam with an end plate, both of one I section, in an end-plate connection (100).</summary>
 		static TDLL_Node SampleNode()
 		{
 			var node = new TDLL_Node();
@@ -17,23 +24,38 @@ namespace Tests.PowerConnect
 			node.AddNewLoadCombinationName("ULS 1");
 			node.AddNewLoadCombinationName("SLS 1");
 			node.AddComment("checked by hand");
+			var section = new TParametricSection(true) { SectionType = ESectionType.SymmetricI };
+			foreach (var (name, mm) in new[] { ("H", 300.0), ("B", 150.0), ("tw", 7.1), ("tf", 10.7), ("r", 15.0) })
+				section.SetMeasurement(name, mm);
+			node.UseSectionInNode(section);
 			var connection = new TDLL_Connection();
 			connection.Set_ConnectionType(100);
-			var column = new TDLL_Bar();
-			column.Set_BarType(3);
-			var beam = new TDLL_Bar();
-			beam.Set_BarType(1);
-			beam.Set_Angle2(Math.PI / 2);
-			beam.AddNewLoad(1, 10, 20, 30, 0, 0);
+			foreach (int barType in new[] { 3, 1 })
+			{
+				var bar = new TDLL_Bar();
+				bar.Set_BarType(barType);
+				bar.Set_Angle2(Math.PI / 2);
+				bar.SectionID = section.ID;
+				bar.AddNewLoad(1, 10, 20, 30, 0, 0);
+				connection.AddBar(bar);
+			}
 			var plate = new TDLL_EndPlate();
 			plate.Set_Width(200);
 			plate.Set_Height(400);
 			plate.Set_Thickness(20);
-			beam.AddConnectedElement(plate);
-			connection.AddBar(column);
-			connection.AddBar(beam);
+			connection.Get_Bar(1).AddConnectedElement(plate);
 			node.AddConnection(connection);
 			return node;
+		}
+
+		static void AssertSame(TDLL_Node copy, TDLL_Node node)
+		{
+			copy.Set_NodeGUID(node.Get_NodeGUID());
+			Assert.True(copy.IsTheSame(node, false, false, false));
+			Assert.Equal("SLS 1", copy.GetLoadCombinationName(2));
+			Assert.Equal("checked by hand", copy.GetLineInComments(0));
+			Assert.Equal(400, ((TDLL_EndPlate)copy.GetConnection(0).Get_Bar(1).GetConnectedElement(1)).Get_Height());
+			Assert.Equal(150, ((TParametricSection)Assert.Single(copy.SectionList)).GetMeasurement("B"), 6);
 		}
 
 		[Fact]
@@ -47,16 +69,30 @@ namespace Tests.PowerConnect
 				Assert.Contains("<NODE_POWERCONNECT", File.ReadAllText(path));
 				var copy = new TDLL_Node();
 				copy.LoadFromFile(path);
-				copy.Set_NodeGUID("");
-				Assert.True(copy.IsTheSame(node, false, false, false));
-				Assert.Equal("SLS 1", copy.GetLoadCombinationName(2));
-				Assert.Equal("checked by hand", copy.GetLineInComments(0));
-				Assert.Equal(400, ((TDLL_EndPlate)copy.GetConnection(0).Get_Bar(1).GetConnectedElement(1)).Get_Height());
+				AssertSame(copy, node);
+				// Only .ebc and .bpc files are read.
+				File.Move(path, path + ".xml");
+				var other = new TDLL_Node();
+				other.LoadFromFile(path + ".xml");
+				Assert.Equal(0, other.GetNumberOfConnection());
 			}
 			finally
 			{
 				File.Delete(path);
+				File.Delete(path + ".xml");
 			}
+		}
+
+		[Fact]
+		public void XMLNodeWriterAndReaderGiveBackAnEqualNode()
+		{
+			var node = SampleNode();
+			var doc = new TXMLDocument((System.ComponentModel.Component)null);
+			var root = doc.AddChild("NODE_POWERCONNECT", "");
+			node.WriteToXMLDocument(root);
+			var copy = new TDLL_Node();
+			copy.ReadFromXMLDocument(root);
+			AssertSame(copy, node);
 		}
 
 		[Fact]
@@ -65,7 +101,6 @@ namespace Tests.PowerConnect
 			var node = SampleNode();
 			var copy = new TDLL_Node();
 			copy.Assign(node);
-			copy.Set_NodeGUID("");
 			Assert.True(copy.IsTheSame(node, false, false, false));
 			copy.GetConnection(0).Get_Bar(1).AddNewLoad(1, 10, 21, 30, 0, 0);
 			Assert.False(copy.IsTheSame(node, false, false, false));
@@ -79,6 +114,93 @@ namespace Tests.PowerConnect
 			node.GetConnection(0).Get_Results().UsageRate = 0.4;
 			node.GetConnection(1).Get_Results().UsageRate = 0.9;
 			Assert.Equal(0.9, node.GetUsageRate());
+		}
+
+		[Fact]
+		public void DrawAssemblyFitsTheBarsOnTheCanvas()
+		{
+			var node = SampleNode();
+			node.ConstructDrawing();
+			var column = node.GetConnection(0).Get_Bar(0);
+			Assert.True(column.GetLengthListLineToDraw() > 0);
+			var canvas = new TCanvas();
+			canvas.Pen.Color = TColor.clYellow;
+			node.DrawAssembly(canvas, 400, 600, 1, true);
+			// The pen is back as the caller left it, and the last line ends inside the canvas.
+			Assert.Equal(TColor.clYellow, canvas.Pen.Color);
+			Assert.InRange(canvas.PenPos.X, 0, 600);
+			Assert.InRange(canvas.PenPos.Y, 0, 400);
+			Assert.NotEqual(0, canvas.PenPos.X + canvas.PenPos.Y);
+		}
+	}
+
+	/// <summary>Connection results drawings, the old-XML converter, the info dialog and the region test.</summary>
+	[Collection("021 GeneralTools")]
+	public class PowerConnectToolsTests
+	{
+		[Fact]
+		public void ResultsDrawTheColumnBaseTableAndTheHollowSectionLoads()
+		{
+			var results = new TDLL_ConnectionResults();
+			foreach (var (n, m) in new[] { (-100.0, 0.0), (0.0, 50.0), (100.0, 0.0), (0.0, -50.0) })
+				results.Set_MNTableForColumnBase(results.Get_LengthMNTableForColumnBase(), n, m);
+			var canvas = new TCanvas();
+			var zone = new TRect(0, 0, 300, 200);
+			Borland.Vcl.Units.Dialogs.LastMessage = null;
+			results.DrawGraphColumnBaseResistance(zone, canvas, 1, new[] { new doublexy { x = 10, y = 5 } });
+			Assert.InRange(canvas.PenPos.X, 0, 300);
+			results.DrawLoadConfigurationForHollowSectionConnection(zone, canvas, 605, 1);
+			Assert.InRange(canvas.PenPos.Y, 0, 200);
+			Assert.Null(Borland.Vcl.Units.Dialogs.LastMessage);
+		}
+
+		[Fact]
+		public void ConverterMergesEqualOldSections()
+		{
+			var doc = new TXMLDocument((System.ComponentModel.Component)null);
+			var sections = new System.Collections.ArrayList();
+			var converter = new TUBSMConverter(new System.Collections.ArrayList(), sections);
+			Guid Read(string name, double height)
+			{
+				var element = doc.AddChild("Bar", "");
+				var old = GT.SetXMLChildObject(element, "Section");
+				GT.WriteStringInXMLFile(old, "Name", name);
+				GT.WriteStringInXMLFile(old, "Group", "IPE");
+				GT.WriteIntegerInXMLFile(old, "SectionType", 4);
+				var measurements = GT.SetXMLChildObject(old, "Measurements");
+				// B, H, tw, tf, r and H at the end: one height, so no tapered section.
+				foreach (double mm in new[] { 150.0, height, 7.1, 10.7, 15.0, height })
+					GT.WriteDoubleInXMLFile(measurements, "M", mm, 0);
+				return converter.SectionFromOldXML(element);
+			}
+			var first = Read("IPE 300", 300);
+			Assert.Equal(new Guid(ESectionGUIDS.IPE300), first);
+			Assert.Equal(first, Read("IPE 300", 300));
+			Assert.Single(sections);
+			// A section of its own is added beside it.
+			Assert.NotEqual(first, Read("Welded 320", 320));
+			Assert.Equal(2, sections.Count);
+		}
+
+		[Fact]
+		public void ShowFormInfoShowsEachLineInItsDialog()
+		{
+			string[] shown = null;
+			using (var user = new Tests.DlgFireCurve.User<TDlg_Info>(d => shown = d.Memo1.Lines.Text.Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries)))
+			{
+				GalreTia.PowerConnect.Units.Info.ShowFormInfo("first", "second");
+				Assert.Equal("OK", user.Seen.Button1.Caption);
+			}
+			Assert.Equal(new[] { "first", "second" }, shown);
+		}
+
+		[Fact]
+		public void IsPointInTheRegionTellsInsideFromOutside()
+		{
+			var square = new[] { new doublexy { x = 0, y = 0 }, new doublexy { x = 10, y = 0 }, new doublexy { x = 10, y = 10 }, new doublexy { x = 0, y = 10 } };
+			Assert.True(GalreTia.PowerConnect.Units.TypeToDraw.IsPointInTheRegion(square, 4, 5, 5));
+			Assert.False(GalreTia.PowerConnect.Units.TypeToDraw.IsPointInTheRegion(square, 4, 15, 5));
+			Assert.False(GalreTia.PowerConnect.Units.TypeToDraw.IsPointInTheRegion(square, 4, 5, -1));
 		}
 	}
 }
