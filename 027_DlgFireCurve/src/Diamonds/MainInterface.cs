@@ -38,6 +38,8 @@ namespace Diamonds
 		/// <summary>The program's numbered texts in the chosen language.</summary>
 		public readonly Dictionary<int, string> LanguageStrings = new Dictionary<int, string>();
 		public byte Language;
+		/// <summary>The units the user chose for each category.</summary>
+		public GalreTia.TBasicUnits UnitsParameters = new GalreTia.TBasicUnits();
 		public string DirectoryTaalbox = "";
 		public TStructureBase ActiveStructure = new TStructureBase();
 		/// <summary>The program's library of load trains.</summary>
@@ -50,6 +52,7 @@ namespace Diamonds
 		public bool TimerRunning;
 
 		public string GetLanguageString(int Number) => LanguageStrings.TryGetValue(Number, out var s) ? s : "";
+		public GalreTia.TBasicUnits GetUnitsParameters() => UnitsParameters;
 		public byte GetLanguage() => Language;
 		public string GetDirectoryTaalbox() => DirectoryTaalbox;
 		public TStructureBase GetActiveStructure() => ActiveStructure;

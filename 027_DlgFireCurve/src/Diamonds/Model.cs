@@ -39,6 +39,14 @@ namespace Diamonds
 		public bool HasLoad() { for (int i = 2; i < 8; i++) if (Values[i] != 0) return true; return false; }
 	}
 
+	/// <summary>The unit categories (TBasicUnits' category numbers) of a train's values.</summary>
+	public static class displType
+	{
+		public const int dLength = (int)Galretia.EUnitType.uDimension;
+		public const int dLoad = (int)Galretia.EUnitType.uConcentredLoad;
+		public const int dMoment = (int)Galretia.EUnitType.uMoment;
+	}
+
 	/// <summary>
 	/// A load train: a named set of loads over a length L. Its text file holds the name, the length, 1
 	/// or 0 for the global coordinate system, then one line per load with its eight values, separated

@@ -39,10 +39,6 @@ namespace GalreTia.UBSM.Expressions { }
 namespace GalreTia.UBSM.Forms { }
 namespace GalreTia.UBSM.GraphControls { }
 namespace GalreTia.UBSM.SectionTools.Gw { }
-// Until 021 is in the main library (its files declare these namespaces):
-namespace Galretia.Units { }
+// Namespaces that 027's `using` lines name and no file declares:
 namespace Galretia.Math.Functions { }
-namespace GalreTia.Units { }
-namespace Dlg_FireCurve { }
-namespace Dlg_TrainDefinition.Units { }
 namespace Dlg_ParametricConnection.Types { }

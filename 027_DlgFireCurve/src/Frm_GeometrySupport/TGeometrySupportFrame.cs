@@ -1,6 +1,7 @@
 using System;
 using Borland.Vcl;
 using Diamonds;
+using TXYFunction = Diamonds.TXYFunction;
 using Galretia;
 using GalreTia;
 using System.ComponentModel;
@@ -288,7 +289,7 @@ namespace Frm_GeometrySupport
 					{
 						do
 						{
-							profileOld = (TSoilLayersProfile)items.get_Items(i);
+							profileOld = (TSoilLayersProfile)items[i];
 							profileNew = new TSoilLayersProfile(null);
 							profileNew.Assign(profileOld);
 							dlgItems.Add(profileNew);
@@ -766,7 +767,7 @@ namespace Frm_GeometrySupport
 					{
 						do
 						{
-							profile = (TSoilLayersProfile)items.get_Items(i);
+							profile = (TSoilLayersProfile)items[i];
 							cmbSoil.Items.Add(profile.Name);
 							i++;
 						} while (i != stop + 1);

@@ -81,7 +81,7 @@ internal void DrawTemperature(double total, double gradientY, double gradientZ, 
 			// image-client to screen to label-parent before placing it.
 			pos = StaticText1.Parent.ScreenToClient(this.imgDrawingArea.ClientToScreen(pos));
 			StaticText1.Visible = true;
-			SetStaticTextPosition(GetSign(_val) + ((TBasicUnits)MainFormInterface.GetUnitsParameters()).GetUserUnit((Int32)EUnitType.utStress, Math.Abs(_val), false) + " " + ((TBasicUnits)MainFormInterface.GetUnitsParameters()).GetUnits((Int32)EUnitType.utStress, false), pos, ETextPosition.tpLeftTop, ref StaticText1);
+			SetStaticTextPosition(GetSign(_val) + ((TBasicUnits)MainFormInterface.GetUnitsParameters()).GetUserUnit((Int32)EUnitType.uStress, Math.Abs(_val), false) + " " + ((TBasicUnits)MainFormInterface.GetUnitsParameters()).GetUnits((Int32)EUnitType.uStress, false), pos, ETextPosition.tpLeftTop, ref StaticText1);
 
 			// onderkant
 			DrawPixel(this, ref _f, _f.xMin + G.x, _f.yMax, TColor.clRed);
@@ -90,7 +90,7 @@ internal void DrawTemperature(double total, double gradientY, double gradientZ, 
 			pos = TPoint.Create((int)(ToCanvasX(ref _f, this, _f.xMin + G.x)) - 3, (int)(ToCanvasY(ref _f, this, _f.yMin)) + 3);
 			pos = StaticText2.Parent.ScreenToClient(this.imgDrawingArea.ClientToScreen(pos));
 			StaticText2.Visible = true;
-			SetStaticTextPosition(GetSign(_val) + ((TBasicUnits)MainFormInterface.GetUnitsParameters()).GetUserUnit((Int32)EUnitType.utStress, Math.Abs(_val), false) + " " + ((TBasicUnits)MainFormInterface.GetUnitsParameters()).GetUnits((Int32)EUnitType.utStress, false), pos, ETextPosition.tpLeftBottom, ref StaticText2);
+			SetStaticTextPosition(GetSign(_val) + ((TBasicUnits)MainFormInterface.GetUnitsParameters()).GetUserUnit((Int32)EUnitType.uStress, Math.Abs(_val), false) + " " + ((TBasicUnits)MainFormInterface.GetUnitsParameters()).GetUnits((Int32)EUnitType.uStress, false), pos, ETextPosition.tpLeftBottom, ref StaticText2);
 		}
 	
 		if ((allowed & Diamonds.STemperatureLoadsAllowed.tlaGradientY) != 0) {
@@ -104,7 +104,7 @@ internal void DrawTemperature(double total, double gradientY, double gradientZ, 
 			TPoint pos = TPoint.Create((int)(ToCanvasX(ref _f, this, _f.xMin)) - 3, (int)(ToCanvasY(ref _f, this, _f.yMin + G.y)) - 3);
 			pos = StaticText3.Parent.ScreenToClient(this.imgDrawingArea.ClientToScreen(pos));
 			StaticText3.Visible = true;
-			SetStaticTextPosition(GetSign(_val) + ((TBasicUnits)MainFormInterface.GetUnitsParameters()).GetUserUnit((Int32)EUnitType.utStress, Math.Abs(_val), false) + " " + ((TBasicUnits)MainFormInterface.GetUnitsParameters()).GetUnits((Int32)EUnitType.utStress, false), pos, ETextPosition.tpLeftTop, ref StaticText3);
+			SetStaticTextPosition(GetSign(_val) + ((TBasicUnits)MainFormInterface.GetUnitsParameters()).GetUserUnit((Int32)EUnitType.uStress, Math.Abs(_val), false) + " " + ((TBasicUnits)MainFormInterface.GetUnitsParameters()).GetUnits((Int32)EUnitType.uStress, false), pos, ETextPosition.tpLeftTop, ref StaticText3);
 
 			// rechterkant
 			DrawPixel(this, ref _f, _f.xMax, _f.yMin + G.y, TColor.clRed);
@@ -113,7 +113,7 @@ internal void DrawTemperature(double total, double gradientY, double gradientZ, 
 			pos = TPoint.Create((int)(ToCanvasX(ref _f, this, _f.xMax)) + 3, (int)(ToCanvasY(ref _f, this, _f.yMin + G.y)) - 3);
 			pos = StaticText4.Parent.ScreenToClient(this.imgDrawingArea.ClientToScreen(pos));
 			StaticText4.Visible = true;
-			SetStaticTextPosition(GetSign(_val) + ((TBasicUnits)MainFormInterface.GetUnitsParameters()).GetUserUnit((Int32)EUnitType.utStress, Math.Abs(_val), false) + " " + ((TBasicUnits)MainFormInterface.GetUnitsParameters()).GetUnits((Int32)EUnitType.utStress, false), pos, ETextPosition.tpRightTop, ref StaticText4);
+			SetStaticTextPosition(GetSign(_val) + ((TBasicUnits)MainFormInterface.GetUnitsParameters()).GetUserUnit((Int32)EUnitType.uStress, Math.Abs(_val), false) + " " + ((TBasicUnits)MainFormInterface.GetUnitsParameters()).GetUnits((Int32)EUnitType.uStress, false), pos, ETextPosition.tpRightTop, ref StaticText4);
 		}
 		// Restores the solid brush that the dashed frame switched to clear.
 		_f.canvas.Brush.Style = TBrushStyle.bsSolid;
@@ -125,7 +125,7 @@ internal void SetTotal(double value)
 	FTotal = value;
 	Draw();
 	// Draw runs before the label update, so the diagram reflects the new total first.
-	Label5.Caption = GetSign(value) + ((TBasicUnits)MainFormInterface.GetUnitsParameters()).GetUserUnit((Int32)EUnitType.utStress, Math.Abs(value), false) + ((TBasicUnits)MainFormInterface.GetUnitsParameters()).GetUnits((Int32)EUnitType.utStress, false);
+	Label5.Caption = GetSign(value) + ((TBasicUnits)MainFormInterface.GetUnitsParameters()).GetUserUnit((Int32)EUnitType.uStress, Math.Abs(value), false) + ((TBasicUnits)MainFormInterface.GetUnitsParameters()).GetUnits((Int32)EUnitType.uStress, false);
 }
 
 internal void SetGradient(double value)
@@ -138,14 +138,14 @@ internal void SetGradientZ(double value)
 {
 	FGradientZ = value;
 	Draw();
-	lblZgrad.Caption = GetSign(value) + ((TBasicUnits)MainFormInterface.GetUnitsParameters()).GetUserUnit((Int32)EUnitType.utStress, Math.Abs(value), false) + ((TBasicUnits)MainFormInterface.GetUnitsParameters()).GetUnits((Int32)EUnitType.utStress, false);
+	lblZgrad.Caption = GetSign(value) + ((TBasicUnits)MainFormInterface.GetUnitsParameters()).GetUserUnit((Int32)EUnitType.uStress, Math.Abs(value), false) + ((TBasicUnits)MainFormInterface.GetUnitsParameters()).GetUnits((Int32)EUnitType.uStress, false);
 }
 
 internal void SetGradientY(double value)
 {
 	FGradientY = value;
 	Draw();
-	lblYgrad.Caption = GetSign(value) + ((TBasicUnits)MainFormInterface.GetUnitsParameters()).GetUserUnit((Int32)EUnitType.utStress, Math.Abs(value), false) + ((TBasicUnits)MainFormInterface.GetUnitsParameters()).GetUnits((Int32)EUnitType.utStress, false);
+	lblYgrad.Caption = GetSign(value) + ((TBasicUnits)MainFormInterface.GetUnitsParameters()).GetUserUnit((Int32)EUnitType.uStress, Math.Abs(value), false) + ((TBasicUnits)MainFormInterface.GetUnitsParameters()).GetUnits((Int32)EUnitType.uStress, false);
 }
 
 internal void SetShowValues(bool value)
@@ -205,7 +205,7 @@ internal void SetShowCopyBtn(bool value)
 		// from a blank canvas.
 		imgDrawingArea.Picture.Bitmap = bmp;
 		// The title formats a reference value of 20 in the user's stress units.
-		stxTitle.Caption = Borland.Vcl.Units.SysUtils.Format(MainFormInterface.GetLanguageString(1489), new object[]{((TBasicUnits)MainFormInterface.GetUnitsParameters()).GetUserUnit((Int32)EUnitType.utStress, 20, false), ((TBasicUnits)MainFormInterface.GetUnitsParameters()).GetUnits((Int32)EUnitType.utStress, false)});
+		stxTitle.Caption = Borland.Vcl.Units.SysUtils.Format(MainFormInterface.GetLanguageString(1489), new object[]{((TBasicUnits)MainFormInterface.GetUnitsParameters()).GetUserUnit((Int32)EUnitType.uStress, 20, false), ((TBasicUnits)MainFormInterface.GetUnitsParameters()).GetUnits((Int32)EUnitType.uStress, false)});
 		stxTitle.Left = (int)System.Math.Round((this.Width - stxTitle.Width) * 0.5);
 		stxTitle.Top = (int)System.Math.Round(stxTitle.Height * 0.5);
 		if (this.FShowCopyBtn) {
@@ -224,7 +224,7 @@ internal void SetShowCopyBtn(bool value)
 			this.plateSection = null;
 			this.barSection = section;
 			// The extents must be read before GetScale and Draw, which both depend on them.
-			Galretia.TSectionTools.GetOutlineMax(section, ref XMin, ref XMax, ref YMin, ref YMax, SectionQuality.sqNormal, EUnitType.utLength);
+			Galretia.TSectionTools.GetOutlineMax(Galretia.TSectionTools.gx.th, section, ref XMin, ref XMax, ref YMin, ref YMax, SectionQuality.sqNormal, EUnitType.uDimension);
 			scale = GetScale(XMin, XMax, YMin, YMax);
 			G.x = section.GetYs(Standards.EuroCode, section.DefaultMaterial);
 			G.y = section.GetZs(Standards.EuroCode, section.DefaultMaterial);
