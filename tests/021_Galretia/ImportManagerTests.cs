@@ -1,9 +1,11 @@
 using System.Collections;
+using System.Collections.Generic;
 using GalreTia;
 using GalreTia.Gateway.Client;
 using GalreTia.Gateway.Client.Delphi;
 using Galretia;
 using Tests.Gateway;
+using Tests.DlgFireCurve;
 using Tests.GatewayDelphi;
 using Xunit;
 using DelphiModel = GalreTia.Gateway.Client.Delphi.Model;
@@ -43,6 +45,45 @@ namespace Tests.Galretia
             Assert.Single(conflicts);
             Assert.Equal(existing.ID, items.GetID(items.GetExistingItem(conflicts[0])));
             Assert.Equal("S355 changed", items.GetName(items.GetConflictingItem(conflicts[0])));
+            m.Stop();
+        }
+
+        [Fact]
+        public void ASectionLikeALibrarySectionIsReplacedByItWhenTheUserSaysSo()
+        {
+            TranslationFile.Ensure();
+            TParametricSection Rectangle(string name)
+            {
+                var s = new TParametricSection(true) { SectionType = ESectionType.SolidRectangular, DefaultName = name, ID = System.Guid.NewGuid() };
+                s.SetMeasurement("B", 123.4);
+                s.SetMeasurement("H", 234.5);
+                return s;
+            }
+            var existing = Rectangle("R library");
+            var bob = ModelTests.StartLoggedIn(_server, "bob");
+            bob.DatabaseService.SaveParametricSection(existing.Definition, new GalreTia.UBSM.Analysis.SectionProperties());
+            bob.Stop();
+
+            var m = new DelphiModel(new Host(), HostType.Diamonds, "import sections");
+            m.Start();
+            m.RequestLogin("alice", "");
+            Assert.True(GatewayServerFixture.Wait(() => m.IsAuthenticated));
+            m.LoadParametricSectionDatabase();
+            Assert.True(GatewayServerFixture.Wait(() => m.ParametricSectionsLoaded));
+
+            // Another ID, the same shape: a possible duplicate, which the user settles by keeping the library's.
+            var imported = Rectangle("R imported");
+            using (var user = new User<Dlg_ConflictResolution.TConflictResolutionForm>(f =>
+            {
+                ((Borland.Vcl.TRadioGroup)f.ConflictResolutionFrame1.ScrollBox1.get_Controls(1)).ItemIndex = 1;
+                f.ButtonOK.Click();
+            }))
+            {
+                var changed = TImportManager.ImportSections(null, new ArrayList { imported }, m, ItemLocation.Global);
+                Assert.NotNull(user.Seen);
+                Assert.Equal(new KeyValuePair<System.Guid, System.Guid>(imported.ID, existing.ID), Assert.Single(changed));
+            }
+            Assert.Empty(new TImportParametricSectionItems(m).GetAllConflicts());
             m.Stop();
         }
     }
