@@ -13,10 +13,11 @@ namespace GalreTia
     public enum EThermalTablesProfileType : byte { Standard, ttptI, ttptRHS, ttptCHS, ColumnPlate, FlangePlate }
 
     /// <summary>How a material's thermal conductivity is given.</summary>
-    public enum EConductivityType : byte { tcNone, tcValue, tcTemperatureFunction, tcCustomTables, tcCustomSteel2008, tcCustomCastIron, tcCustomEC4Part12, tcCustomEC4Part12High }
+    public enum EConductivityType : byte { tcNone, tcValue, tcTemperatureFunction, tcCustomTables, tcCustomSteel2008, tcCustomCastIron, tcCustomEC4Part12, tcCustomEC4Part12High,
+        ctEN1992_2004_1_2_3_1_Upper, ctEN1992_2004_1_2_3_1_Lower, ctEN1992_2004_1_2_3_1_Average, ctEN1993_1_2_2005, ctEN1993_1_2_2005_2, ctCustomFunction, ctNone = tcNone }
 
     /// <summary>How a material's specific heat capacity is given.</summary>
-    public enum ECapacityType : byte { hcNone }
+    public enum ECapacityType : byte { hcNone, ctEN1992_2004_1_2_3_2_T, ctEN1992_2004_1_2_3_2_ConstantSpecific, ctEN1992_2004_1_2_3_2_ConstantVolume, ctEN1993_1_2_2005, ctEN1993_1_2_2005_2, ctCustomFunction, ctNone = hcNone }
 
     /// <summary>Timber design code of the old material files (stored as a number).</summary>
     public enum ETimberNorm : byte { tnNone, tnEC5 }

@@ -224,7 +224,9 @@ namespace Galretia
             if (value == null) return;
             var points = new ArrayList();
             foreach (var p in value.Data ?? new doublexy[0]) points.Add(new Vector2 { X = p.x, Y = p.y });
-            FTools.AddFunction(TCommonUBSM.CreatePropertyFunction(TCommonUBSM.fq.sb, key, points), s);
+            var f = TCommonUBSM.CreatePropertyFunction(TCommonUBSM.fq.sb, key, points);
+            f.InterpolationMethod = value.Interpolation;
+            FTools.AddFunction(f, s);
             FTools.SetValue(value.Name ?? "", nameKey, s);
         }
 

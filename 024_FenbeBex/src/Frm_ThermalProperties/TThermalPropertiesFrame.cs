@@ -48,7 +48,7 @@ namespace Frm_ThermalProperties
 		{
 			switch (MaterialType)
 			{
-				case MaterialType.mtConcrete:
+				case MaterialType.Concrete:
 
 					global::System.Array.Resize(ref AvailableCapacity, 5);
 
@@ -67,8 +67,8 @@ namespace Frm_ThermalProperties
 					AvailableConductivity[4] = EConductivityType.ctCustomFunction;
 					break;
 
-				case MaterialType.mtSteel:
-				case MaterialType.mtReinForcement:
+				case MaterialType.Steel:
+				case MaterialType.ReinforcingSteel:
 
 					global::System.Array.Resize(ref AvailableCapacity, 4);
 
@@ -153,7 +153,7 @@ namespace Frm_ThermalProperties
 
 			if (FMaterial != null)
 			{
-				edtEmissivity.Font.Color = TColor.cBlack;
+				edtEmissivity.Font.Color = TColor.clBlack;
 				// An existing emissivity falls back to its current value and is accepted only
 				// strictly between 0 and 1. A new one falls back to 1.0 and must lie strictly
 				// between 0.001 and 1. In both cases an entry of exactly 1 is rejected and the
@@ -181,7 +181,7 @@ namespace Frm_ThermalProperties
 			{
 				fdata = null;
 			}
-			frm = new TFunctionEditorForm(fdata, new TAxisThermal(EThermalProperties.tpCapacity), new Interpolation[]{Interpolation.iPolyline, Interpolation.iCubicSpline});
+			frm = new TFunctionEditorForm(fdata, new TAxisThermal(EThermalProperties.tpCapacity), new Interpolation[]{Interpolation.Linear, Interpolation.Spline});
 			frm.Taalbox = Taalbox;
 			frm.Units = this.Units;
 			if (frm.ShowModal() == Controls.mrOk)
@@ -205,7 +205,7 @@ namespace Frm_ThermalProperties
 			{
 				fdata = null;
 			}
-			frm = new TFunctionEditorForm(fdata, new TAxisThermal(EThermalProperties.tpConductivity), new Interpolation[]{Interpolation.iPolyline, Interpolation.iCubicSpline});
+			frm = new TFunctionEditorForm(fdata, new TAxisThermal(EThermalProperties.tpConductivity), new Interpolation[]{Interpolation.Linear, Interpolation.Spline});
 			frm.Taalbox = Taalbox;
 			frm.Units = this.Units;
 			if (frm.ShowModal() == Controls.mrOk)
@@ -351,10 +351,10 @@ namespace Frm_ThermalProperties
 			plotW = w - 18 - 18;
 			Y = h - 14 - 14;
 			TRect Rect = TRect.Create(0, 0, w, h);
-			Canvas.Brush.Color = TColor.cBtnFace;
+			Canvas.Brush.Color = TColor.clBtnFace;
 			Canvas.FillRect(Rect);
 			Rect = TRect.Create(18, 14, 18 + plotW, 14 + Y);
-			Canvas.Brush.Color = TColor.cWhite;
+			Canvas.Brush.Color = TColor.clWhite;
 			Canvas.FillRect(Rect);
 			if ((Data?.Length ?? 0) > 0)
 			{
@@ -374,7 +374,7 @@ namespace Frm_ThermalProperties
 
 			x = mx - minx;
 			Canvas.Pen.Color = (TColor)(int)Windows.RGB(240, 240, 240);
-			Canvas.Brush.Color = TColor.cBtnFace;
+			Canvas.Brush.Color = TColor.clBtnFace;
 			Canvas.Font.Height = 8;
 
 			for (j = 0; j <= 8; j++)
@@ -401,7 +401,7 @@ namespace Frm_ThermalProperties
 				Canvas.TextOut((int)(k - (long)global::System.Math.Round(0.5 * Canvas.TextWidth(S))), 14 + Y + 1, S);
 			}
 			Canvas.Font.Height = 10;
-			Canvas.Brush.Color = TColor.cWhite;
+			Canvas.Brush.Color = TColor.clWhite;
 			switch (prop)
 			{
 				case EThermalProperties.tpConductivity:
@@ -415,7 +415,7 @@ namespace Frm_ThermalProperties
 			}
 			S = SysUtils.Format("T [%s]", new object[]{this.Units.BDGetUnits(10, false)});
 			Canvas.TextOut(18 + plotW - 2 - Canvas.TextWidth(S), 14 + Y - Canvas.TextHeight(S) - 2, S);
-			Canvas.Pen.Color = TColor.cGray;
+			Canvas.Pen.Color = TColor.clGray;
 			Canvas.MoveTo(18, 14);
 			Canvas.LineTo(18 + plotW, 14);
 			Canvas.LineTo(18 + plotW, 14 + Y);
@@ -424,7 +424,7 @@ namespace Frm_ThermalProperties
 
 			if (!IsGrey)
 			{
-				Canvas.Pen.Color = TColor.cRed;
+				Canvas.Pen.Color = TColor.clRed;
 			}
 			// The span must be positive because it is the divisor below. Empty data and
 			// single-point data leave only the grid and labels.
@@ -438,7 +438,7 @@ namespace Frm_ThermalProperties
 				switch (interpolation)
 				{
 
-					case Interpolation.iPolyline:
+					case Interpolation.Linear:
 
 						for (i = 1; i < (Data?.Length ?? 0); i++)
 						{
@@ -446,7 +446,7 @@ namespace Frm_ThermalProperties
 						}
 
 						break;
-					case Interpolation.iCubicSpline:
+					case Interpolation.Spline:
 						TCubicSpline cs = new TCubicSpline(Data);
 						// The spline is sampled at 201 evenly spaced x positions across the full
 						// data span, from the smallest x to the largest.
@@ -520,23 +520,23 @@ namespace Frm_ThermalProperties
 				{
 					Result = Galretia.Units.GeneralTools.StringToFloat(e.Text);
 					if ((Result > min) && (Result < max))
-						e.Color = TColor.cWhite;
+						e.Color = TColor.clWhite;
 					else
 					{
 						Result = v;
-						e.Color = TColor.cRed;
+						e.Color = TColor.clRed;
 					}
 				}
 				else
 				{
 					Result = v;
-					e.Color = TColor.cRed;
+					e.Color = TColor.clRed;
 				}
 			}
 			catch
 			{
 				Result = v;
-				e.Color = TColor.cRed;
+				e.Color = TColor.clRed;
 			}
 
 			return Result;
@@ -631,7 +631,7 @@ namespace Frm_ThermalProperties
 			doublexy[] PropData2 = null;
 			double k = default;
 
-			Interpolation interpolation = Interpolation.iPolyline;
+			Interpolation interpolation = Interpolation.Linear;
 			bool IsGrey = false;
 			// Without a material, both data arrays stay null and each image shows an empty grid.
 			if (FMaterial != null)
@@ -785,7 +785,7 @@ namespace Frm_ThermalProperties
 			}
 			DrawFunction(imgCapacity.Canvas, PropData, imgCapacity.Width, imgCapacity.Height, interpolation, EThermalProperties.tpCapacity, IsGrey);
 
-			interpolation = Interpolation.iPolyline;
+			interpolation = Interpolation.Linear;
 			IsGrey = false;
 			if (FMaterial != null)
 			{

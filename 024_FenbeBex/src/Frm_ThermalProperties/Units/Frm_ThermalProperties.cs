@@ -6,14 +6,6 @@ namespace Frm_ThermalProperties.Units
 {
   public sealed class Frm_ThermalProperties
   {
-    #region classes
-    
-    private sealed class TThermalPropertiesFrame : global::Borland.Vcl.TForm
-    {
-    }
-
-    #endregion classes
-
     #region constants
     /// <summary>
     /// This marker is two dashes, unlike the single "-" that Common.SetPropertyEdit writes for
