@@ -1,4 +1,5 @@
 using GalreTia;
+using GalreTia.UBSM;
 using GalreTia.UBSM.General;
 
 namespace Galretia
@@ -17,6 +18,48 @@ namespace Galretia
         public void SetTimber_EtaWStiffness(Standards s, int serviceClass, double value) => SetValue(s, EMaterialProperties.GetEtaWStiffness(EMaterialProperties.hd.Instance, serviceClass), value);
         public void SetTimber_GammaMOverEtaM(Standards s, double value) => SetValue(s, EMaterialProperties.GAMMAMOVERETAM, value);
         public void SetTimber_EtaT(Standards s, double value) => SetValue(s, EMaterialProperties.ETAT, value);
+
+        // the material library editor
+        public double get_YoungModulus(Standards s) => this[s];
+        public void set_YoungModulus(Standards s, double value) => this[s] = value;
+
+        /// <summary>Adds a property group for the standard, copied from the group it falls back to (parent or default) when copyFallback is set.</summary>
+        public void Add(Standards s, bool copyFallback)
+        {
+            if (Exists(s)) return;
+            int from = FTools.IndexOf(s, copyFallback, copyFallback);
+            if (from >= 0) Copy(FTools.GetStandard(from), s); else FTools.AddGroup(s);
+        }
+
+        public void Remove(Standards s)
+        {
+            int i = FTools.IndexOf(s, false, false);
+            if (i >= 0) data.Properties.PropertyGroups.RemoveAt(i);
+        }
+
+        public bool ContainsProperties() => data.Properties.PropertyGroups.Count > 0;
+
+        /// <summary>Takes over the property groups of another material (copies of them).</summary>
+        public void AssignProperties(TMaterial source)
+        {
+            var properties = (GalreTia.UBSM.Analysis.MaterialProperties)source.data.Properties.Clone();
+            properties.MaterialID = ID;
+            data.Properties = properties;
+            FTools = new TUBSMMaterialTools(data);
+        }
+
+        /// <summary>Without a library default, the material starts with an empty group of the default standard.</summary>
+        public void InitialisationWithDefaultValuesWithoutLibrary(GalreTia.UBSM.Physical.MaterialType type)
+        {
+            if (FTools.IndexOf(Standards.Default, false, false) < 0) FTools.AddGroup(Standards.Default);
+        }
+
+        /// <summary>Sub type of a stainless steel, stored with the default standard.</summary>
+        public EStainlessSubType MatSubType
+        {
+            get => FTools.Exists(EMaterialProperties.MATSUBTYPE, Standards.Default, true, true) ? (EStainlessSubType)FTools.GetIntegerValue(EMaterialProperties.MATSUBTYPE, Standards.Default) : EStainlessSubType.ferritic;
+            set => SetValue(Standards.Default, EMaterialProperties.MATSUBTYPE, (double)(byte)value);
+        }
 
         // thermal
         public double get_Emissivity(Standards s) => FTools.GetValue(EMaterialProperties.EMISSIVITY, s);

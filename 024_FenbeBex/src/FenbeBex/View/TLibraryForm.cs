@@ -150,11 +150,11 @@ namespace FenbeBex.View
         public TLabel lblThermalDilatation;
         public TLabel lblUnitThermalDilatation;
         public TSpeedButton sbCalculateTransverse;
-        public TComboBox cbStandardParent;
-        public TComboBox cbStandardAnnex;
-        public TCheckBox cbStandardUsed;
-        public TSpeedButton sbCopyStandard;
-        public TSpeedButton sbPasteStandard;
+        public TComboBox ComboBox1;
+        public TComboBox ComboBox2;
+        public TCheckBox CheckBox1;
+        public TSpeedButton sbCopy;
+        public TSpeedButton sbPaste;
         public TPanel Panel4;
         public Frm_ThermalProperties.TThermalPropertiesFrame frmThermalProperties;
 
@@ -167,5 +167,8 @@ namespace FenbeBex.View
         public string initialDir;
 
         public TMaterialLibraryInterface(TItemDrawer.__n4b3d3d3e291fa7c4580b9466[] filterDrawers) : base(filterDrawers) { }
+
+        /// <summary>Shows the active material's name.</summary>
+        internal void UpdateNameComponents() => lblName.Caption = TempActiveMaterial.GetDefaultName();
     }
 }

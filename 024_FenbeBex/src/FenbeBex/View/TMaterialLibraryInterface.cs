@@ -290,7 +290,7 @@ namespace FenbeBex.View
 			
 			if (ErrorList.ThereAreErrors)
 			{
-				Dlg_ErrorBox.ErrorBox.Show(ErrorList, TBDTaalBox.GetString(TBDTaalBox.TLangageTexts.MaterialLibrary, 165), "", "\n\r", TBDTaalBox.GetString(TBDTaalBox.TLangageTexts.MaterialLibrary, 166), (TMsgDlgButtons)(1 << (int)(TMsgDlgButton.mbOK)));
+				Dlg_ErrorBox.ErrorBox.Show(ErrorList, TBDTaalBox.GetString(TBDTaalBox.TLangageTexts.MaterialLibrary, 165), "", "\n\r", TBDTaalBox.GetString(TBDTaalBox.TLangageTexts.MaterialLibrary, 166), (TMsgDlgButtons)(1 << (int)(TMsgDlgBtn.mbOK)));
 				// Setting mrNone keeps the dialog open so the user can supply the missing
 				// information. Only an error-free list reaches the base OK handling, which closes
 				// the dialog.
@@ -343,16 +343,16 @@ namespace FenbeBex.View
 				else
 					switch (TempActiveMaterial.MaterialType)
 					{
-						case MaterialType.msSteel:
+						case MaterialType.Steel:
 							steelStandard.UserValue = standardList.Standard;
 							break;
-						case MaterialType.msConcrete:
+						case MaterialType.Concrete:
 							concreteStandard.UserValue = standardList.Standard;
 							break;
-						case MaterialType.msTimber:
+						case MaterialType.Timber:
 							timberStandard.UserValue = standardList.Standard;
 							break;
-						case MaterialType.msStainlessSteel:
+						case MaterialType.StainlessSteel:
 							stainlessSteelStandard.UserValue = standardList.Standard;
 							break;
 					} //switch				
@@ -483,19 +483,19 @@ namespace FenbeBex.View
 			{
 				switch (TempActiveMaterial.MaterialType)
 				{
-					case MaterialType.msSteel:
+					case MaterialType.Steel:
 						CurrentStandard = steelStandard;
 						normsUsed = steelNormsUsed;
 						break;
-					case MaterialType.msConcrete:
+					case MaterialType.Concrete:
 						CurrentStandard = concreteStandard;
 						normsUsed = concreteNormsUsed;
 						break;
-					case MaterialType.msTimber:
+					case MaterialType.Timber:
 						CurrentStandard = timberStandard;
 						normsUsed = timberNormsUsed;
 						break;
-					case MaterialType.msStainlessSteel:
+					case MaterialType.StainlessSteel:
 						CurrentStandard = stainlessSteelStandard;
 						normsUsed = stainlessSteelNormsUsed;
 						break;
@@ -536,11 +536,11 @@ namespace FenbeBex.View
 			else
 				standardList = new TMaterialStandardList(ComboBox1, ComboBox2, CheckBox1);
 			
-			standardList.ParentChanged = OnParentChange;
-			standardList.AnnexChanged = OnAnnexChange;
-			standardList.StandardAdded = OnStandardAdded;
-			standardList.StandardRemoved = OnStandardRemoved;
-			standardList.PasteClicked = OnStandardCopyPaste;
+			standardList.ParentChanged += OnParentChange;
+			standardList.AnnexChanged += OnAnnexChange;
+			standardList.StandardAdded += OnStandardAdded;
+			standardList.StandardRemoved += OnStandardRemoved;
+			standardList.PasteClicked += OnStandardCopyPaste;
 			
 			if (TempActiveMaterial != null)
 			{
@@ -641,7 +641,7 @@ namespace FenbeBex.View
 				
 				eMaterialType.Text = cbMaterialType.Text;
 
-				if (TempActiveMaterial.MaterialType == MaterialType.msStainlessSteel)
+				if (TempActiveMaterial.MaterialType == MaterialType.StainlessSteel)
 				{
 					cbMatSubType.Visible = true;
 					cbMatSubType.ItemIndex = SubTypeToIndex(TempActiveMaterial.MatSubType);
@@ -724,7 +724,7 @@ namespace FenbeBex.View
 			{
 				switch (GetViewModel().model.GetMaterialOverview(viewModel.GetSelected()).MaterialType)
 				{
-					case MaterialType.msSteel:
+					case MaterialType.Steel:
 						// An existing frame of the right type is reused, so edits in progress are
 						// not lost when the panel is reloaded.
 						if (advancedParameters.CurrentFrame() is Frm_SteelParameters.TFrameSteelParameters)
@@ -732,7 +732,7 @@ namespace FenbeBex.View
 						else
 							frame = new Frm_SteelParameters.TFrameSteelParameters(this);
 						break;
-					case MaterialType.msTimber:
+					case MaterialType.Timber:
 						// Timber uses a separate frame for SIA, so switching the standard can
 						// replace the frame.
 						if (standardList.Standard == Standards.SIA)
@@ -751,13 +751,13 @@ namespace FenbeBex.View
 						} //else
 
 						break;
-					case MaterialType.msConcrete:
+					case MaterialType.Concrete:
 						if (advancedParameters.CurrentFrame() is Frm_ConcreteParameters.TFrameConcreteParameters)
 							frame = (Frm_ConcreteParameters.TFrameConcreteParameters)(advancedParameters.CurrentFrame());
 						else
 							frame = new Frm_ConcreteParameters.TFrameConcreteParameters(this);
 						break;
-					case MaterialType.msStainlessSteel:
+					case MaterialType.StainlessSteel:
 						if (advancedParameters.CurrentFrame() is Frm_StainlessSteelParameters.TFrameStainlessSteelParameters)
 							frame = (Frm_StainlessSteelParameters.TFrameStainlessSteelParameters)(advancedParameters.CurrentFrame());
 						else

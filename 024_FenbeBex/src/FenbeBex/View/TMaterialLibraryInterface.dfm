@@ -22,23 +22,23 @@ inherited MaterialLibraryInterface: TMaterialLibraryInterface
       Top = 28
       OnChange = cbMatSubTypeChange
     end
-    object cbStandardParent: TComboBox
+    object ComboBox1: TComboBox
       Left = 8
       Top = 56
     end
-    object cbStandardAnnex: TComboBox
+    object ComboBox2: TComboBox
       Left = 160
       Top = 56
     end
-    object cbStandardUsed: TCheckBox
+    object CheckBox1: TCheckBox
       Left = 312
       Top = 56
     end
-    object sbCopyStandard: TSpeedButton
+    object sbCopy: TSpeedButton
       Left = 8
       Top = 84
     end
-    object sbPasteStandard: TSpeedButton
+    object sbPaste: TSpeedButton
       Left = 32
       Top = 84
     end
