@@ -20,6 +20,14 @@ namespace Galretia
         public void SetTimber_EtaT(Standards s, double value) => SetValue(s, EMaterialProperties.ETAT, value);
 
         // the material library editor
+        GalreTia.Gateway.Client.MaterialItem FNotifyMaterialItem;
+        /// <summary>The library's notifying item of the material: the material works on its data.</summary>
+        public GalreTia.Gateway.Client.MaterialItem NotifyMaterialItem
+        {
+            get => FNotifyMaterialItem;
+            set { FNotifyMaterialItem = value; if (value != null) MaterialItem = value.Data; }
+        }
+
         public double get_YoungModulus(Standards s) => this[s];
         public void set_YoungModulus(Standards s, double value) => this[s] = value;
 

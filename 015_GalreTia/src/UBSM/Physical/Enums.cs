@@ -68,7 +68,11 @@ namespace GalreTia.UBSM.Physical
 
         // Names the section tools use for a material without a standard, appended last
         NotDefined,
-        Generic
+        Generic,
+
+        // Masonry types that 024's material lists name, appended last
+        Masonry,
+        ConcreteMasonry
     }
 
     public enum ParametricSectionType

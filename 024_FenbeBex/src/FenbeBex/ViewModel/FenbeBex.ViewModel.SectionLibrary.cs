@@ -176,7 +176,7 @@ namespace FenbeBex.ViewModel
                             TBDTaalBox.GetString(219) + "!");
                         strings.Add(TBDTaalBox.GetString(216) + " " + group.GetData().Name.Default);
                         strings.Add(TBDTaalBox.GetString(217) + " " + lsgroup.Name.Default);
-                        var conflictItem = TImportManager.CreateConflictItem(strings, convert,
+                        var conflictItem = TImportManager.CreateConflictItem(TImportManager.il.Instance, strings, convert,
                             ConflictSolution.UseLocalItem, group.GetData().IsReadOnly);
                         items.Add(group);
                         li.Add(lsgroup);
@@ -197,7 +197,7 @@ namespace FenbeBex.ViewModel
                             TBDTaalBox.GetString(218) + "!");
                         strings.Add(TBDTaalBox.GetString(216) + " " + group.GetData().Name.Default);
                         strings.Add(TBDTaalBox.GetString(217) + " " + lsgroup.Name.Default);
-                        var conflictItem = TImportManager.CreateConflictItem(strings, convert,
+                        var conflictItem = TImportManager.CreateConflictItem(TImportManager.il.Instance, strings, convert,
                             ConflictSolution.UseProposedItem, group.GetData().IsReadOnly);
                         items.Add(group);
                         li.Add(lsgroup);
@@ -209,7 +209,7 @@ namespace FenbeBex.ViewModel
                         // SetsListChanged handler builds its filter nodes.
                         groupNotifier = new TItemSetNotifier(groups[_for] as ItemSet);
                         // Hooked up so later edits to this group mark the sets as changed.
-                        groupNotifier.PropertyChanged = this.SetsItemChanged;
+                        groupNotifier.PropertyChanged += this.SetsItemChanged;
                         sets.Add(groupNotifier);
                     }
                 }
@@ -234,7 +234,7 @@ namespace FenbeBex.ViewModel
                         if (solution == ConflictSolution.UseProposedItem)
                         {
                             groupNotifier = new TItemSetNotifier(lsgroup);
-                            groupNotifier.PropertyChanged = this.SetsItemChanged;
+                            groupNotifier.PropertyChanged += this.SetsItemChanged;
                             sets.Add(groupNotifier);
                         }
                         else if (solution == ConflictSolution.UseLocalItem)
@@ -257,7 +257,7 @@ namespace FenbeBex.ViewModel
                             // group is added; otherwise two sets would share one ID.
                             lsgroup.ID = Guid.NewGuid();
                             groupNotifier = new TItemSetNotifier(lsgroup);
-                            groupNotifier.PropertyChanged = this.SetsItemChanged;
+                            groupNotifier.PropertyChanged += this.SetsItemChanged;
                             sets.Add(groupNotifier);
                         }
                         else if (solution == ConflictSolution.UseLocalItem)
@@ -359,9 +359,9 @@ namespace FenbeBex.ViewModel
                 overviewitem = selection[_for1].Overview;
                 // Only sections with database status NotFound get their materials moved; already
                 // stored sections keep their material locations.
-                if (selection[_for1].Overview.DatabaseStatus == DatabaseStatus.NotFound)
+                if (selection[_for1].Overview.DatabaseStatus == DatabaseStatus.NEW)
                 {
-                    list = TLibrarySectionTools.GetAllMaterialIDs(GetCustomSection(overviewitem.ID));
+                    list = TLibrarySectionTools.GetAllMaterialIDs(TLibrarySectionTools.MetaTLibrarySectionTools.Instance, GetCustomSection(overviewitem.ID));
                     int _for2 = 0;
                     int _to2 = list.Count - 1;
                     for (_for = _for2; _for <= _to2; _for += 1)
@@ -742,7 +742,7 @@ namespace FenbeBex.ViewModel
             if (!found)
             {
                 var notifier = new TItemSetNotifier(group);
-                notifier.PropertyChanged = this.SetsItemChanged;
+                notifier.PropertyChanged += this.SetsItemChanged;
                 sets.Add(notifier);
             }
         }
@@ -801,7 +801,7 @@ namespace FenbeBex.ViewModel
             if (@default == null)
             {
                 def.Definition.SectionType = ParametricSectionType.UserDefined;
-                TStringList Measurements = TParametricSection.GetMeasurements(TParametricSection.ConvertSectionType(def.Definition.SectionType));
+                TStringList Measurements = TParametricSection.GetMeasurements(TParametricSection.ConvertSectionType(TParametricSection.MetaClass.Instance, def.Definition.SectionType));
                 for (int _for = 0, _to = Measurements.Count - 1; _for <= _to; _for++)
                 {
                     measure = new Measurement();
@@ -814,7 +814,7 @@ namespace FenbeBex.ViewModel
             {
                 // Definition and properties are cloned so the copy shares no data with the source.
                 def.Definition = (ParametricSection)@default.Definition.Data.Clone();
-                def.Properties = (SectionProperties)@default.Properties.Data.Clone();
+                def.Properties = (SectionProperties)@default.Data.Properties.Clone();
             }
             // The copy gets a new ID, version 0 and is writable; the properties point to the new
             // ID, so the copy does not overwrite its source.
@@ -1310,7 +1310,7 @@ namespace FenbeBex.ViewModel
         public IImportDatabaseItems GetImportViewModel()
         {
             IImportDatabaseItems lImporting = new FenbeBex.ViewModel.TImportSectionManager(model);
-            (lImporting as TImportSectionManager).OnGroupsImported = this.ImportGroups;
+            (lImporting as TImportSectionManager).OnGroupsImported += this.ImportGroups;
             return lImporting;
         }
 
@@ -1430,7 +1430,7 @@ namespace FenbeBex.ViewModel
                     // Toevoegen aan exported secties
                     exportedID.Add(extID1);
             }
-            ViewModelCommon.TViewModelCommon.ExportLibrary(path, model, ViewModelCommon.SUBSMElements.eParametricsection |
+            ViewModelCommon.TViewModelCommon.ExportLibrary(null, path, model, ViewModelCommon.SUBSMElements.eParametricsection |
                 ViewModelCommon.SUBSMElements.eCustomsection | ViewModelCommon.SUBSMElements.eVariablesection | ViewModelCommon.SUBSMElements.eSectionSet, exportedID);
         }
 

@@ -86,7 +86,7 @@ namespace FenbeBex.ViewModel
       typestring = Galretia.TBDTaalBox.MaterialType;
       object[] materialtypes = new object[0];
 
-      groupfilter = new TMaterialTypeGroupFilter(typestring, materialtypes, true) as TFilterNode;
+      groupfilter = new TMaterialTypeGroupFilter(typestring, new ArrayList(materialtypes), true) as TFilterNode;
       (groupfilter as TPropertyFilterGroup).SetAllActivated(false);
       result.Add(groupfilter);
       translationitems.Add(TFilterNameTranslationSetter.GetTranslator(TFilterNameTranslationSetter.MetaClass.Instance, groupfilter, "MaterialType"));
@@ -242,15 +242,15 @@ namespace FenbeBex.ViewModel
         {
           switch (model.MaterialDatabase.Items[I].Overview.MaterialType)
           {
-            case GalreTia.UBSM.Physical.MaterialType.mtSteel:
-            case GalreTia.UBSM.Physical.MaterialType.mtConcrStandard:
-            case GalreTia.UBSM.Physical.MaterialType.mtMasonry:
-            case GalreTia.UBSM.Physical.MaterialType.mtTimberLaminated:
+            case GalreTia.UBSM.Physical.MaterialType.Steel:
+            case GalreTia.UBSM.Physical.MaterialType.Concrete:
+            case GalreTia.UBSM.Physical.MaterialType.Masonry:
+            case GalreTia.UBSM.Physical.MaterialType.Timber:
               K = -1;
               // K only records whether some Eurocode group exists, and the loop stops at the first
               // one. GetMissingKeys searches the groups again by itself.
-              for (J = 0; J < model.MaterialDatabase.Items[I].Model.CurrentState.Item.Properties.PropertyGroups.Count && K == -1; J++)
-                if (model.MaterialDatabase.Items[I].Model.CurrentState.Item.Properties.PropertyGroups[J].Standard == Standards.Eurocode)
+              for (J = 0; J < model.MaterialDatabase.Items[I].Model.CurrentState.Item.Data.Properties.PropertyGroups.Count && K == -1; J++)
+                if (model.MaterialDatabase.Items[I].Model.CurrentState.Item.Data.Properties.PropertyGroups[J].Standard == Standards.Eurocode)
                   K = J;
               if (K != -1)
               {
@@ -265,14 +265,14 @@ namespace FenbeBex.ViewModel
                   for (J = 0; J < MissingKeys.Count; J++)
                   {
                     // Laminated timber changes how the standard name is worded.
-                    var cond = (model.MaterialDatabase.Items[I].Overview.MaterialType == MaterialType.mtTimberLaminated);
+                    var cond = (model.MaterialDatabase.Items[I].Overview.MaterialType == MaterialType.Timber);
                     // Example line: "Name: <standard> - 'key1', <standard> - 'key2'". The
                     // separator is left out before the first key.
                     String = String +
                       Borland.Vcl.Units.StrUtils.IfThen(J == 0, "", ", ") +
                       Galretia.Units.NormInformation.GetName(
                       (GalreTia.UBSM.General.Standards)(object)MissingKeys.get_Objects(J),
-                      Galretia.EStandardName.snMemberOnStructure,
+                      Galretia.EStandardName.snComplete,
                       cond) +
                       " - '" +
                       MissingKeys.get_Strings(J) + "'";
@@ -327,13 +327,13 @@ namespace FenbeBex.ViewModel
           {
             found = false;
             for (i = 0; i < m.Properties.PropertyGroups[I].Values.Count && (!found); i++)
-              found = String.Equals(m.Properties.PropertyGroups[I].Values[i].Key, MaterialKeys.NECESSARYKEYS[J]);
+              found = String.Equals(m.Properties.PropertyGroups[I].Values[i].Key, MaterialLibraryKeys.NECESSARYKEYS[J]);
             for (i = 0; i < m.Properties.PropertyGroups[I].Flags.Count && (!found); i++)
-              found = String.Equals(m.Properties.PropertyGroups[I].Flags[i].Key, MaterialKeys.NECESSARYKEYS[J]);
+              found = String.Equals(m.Properties.PropertyGroups[I].Flags[i].Key, MaterialLibraryKeys.NECESSARYKEYS[J]);
             for (i = 0; i < m.Properties.PropertyGroups[I].Texts.Count && (!found); i++)
-              found = String.Equals(m.Properties.PropertyGroups[I].Texts[i].Key, MaterialKeys.NECESSARYKEYS[J]);
+              found = String.Equals(m.Properties.PropertyGroups[I].Texts[i].Key, MaterialLibraryKeys.NECESSARYKEYS[J]);
             if (!found)
-              result.AddObject(MaterialKeys.NECESSARYKEYS[J], (Ptr)m.Properties.PropertyGroups[I].Standard);
+              result.AddObject(MaterialLibraryKeys.NECESSARYKEYS[J], (Ptr)m.Properties.PropertyGroups[I].Standard);
           }
         I += 1;
       }
@@ -350,7 +350,7 @@ namespace FenbeBex.ViewModel
       GalreTia.UBSM.Physical.MaterialType mtype;
       GalreTia.Gateway.Client.MaterialItem mat;
       Guid id;
-      mtype = MaterialTypeChooser.Units.MaterialTypeChooser.GiveMaterialTypeChoose(GalreTia.TGlobalVariables.Language(GalreTia.TGlobalVariables.MetaClass.Instance));
+      mtype = MaterialTypeChooser.Units.MaterialTypeChooser.GiveMaterialTypeChoose(GalreTia.TGlobalVariables.Language(GalreTia.TGlobalVariables.Meta.Instance));
       id = (Guid)GetDefault(mtype);
       if (id == Guid.Empty)
         id = GetFirst(mtype);
@@ -520,7 +520,7 @@ namespace FenbeBex.ViewModel
         // existing value is overwritten.
         if (index == -1)
         {
-          var keystringvalue = new KeyStringValue();
+          var keystringvalue = new GalreTia.UBSM.General.KeyStringValue();
           keystringvalue.Key = culture.Name;
           keystringvalue.Value = value;
           mat.Definition.Name.Aliases.Add(keystringvalue);
@@ -715,7 +715,7 @@ namespace FenbeBex.ViewModel
       {
         ids.Add((Guid)filteredItemList.Items.get_Objects(i));
       }
-      ViewModelCommon.TViewModelCommon.ExportLibrary(ViewModelCommon.TViewModelCommon.MetaClass.Instance, path, model, ViewModelCommon.SUBSMElements.eMaterial, ids);
+      ViewModelCommon.TViewModelCommon.ExportLibrary(null, path, model, ViewModelCommon.SUBSMElements.eMaterial, ids);
     }
 
     public bool GetItemHasChanged()

@@ -157,7 +157,7 @@ namespace FenbeBex.ViewModel
             TFilterNode materialtypefilter;
             var Result = new ArrayList();
             string typetext = Galretia.TBDTaalBox.MaterialType;
-            materialtypefilter = new TMaterialTypeGroupFilter( typetext, new Object[]{  }, false );
+            materialtypefilter = new TMaterialTypeGroupFilter( typetext, new ArrayList(), false );
             (materialtypefilter as TPropertyFilterGroup).SetAllActivated( false );
             Result.Add( materialtypefilter );
             // Registers the filter for name translation so its caption follows the language; the
@@ -307,7 +307,7 @@ namespace FenbeBex.ViewModel
                 {
                     item = model.MaterialDatabase.Items[Index].Overview;
                     // Items marked Deleted stay in the database but are hidden from the list.
-                    if (( item.DatabaseStatus != DatabaseStatus.Deleted ))
+                    if (( item.DatabaseStatus != DatabaseStatus.Removed ))
                     {
                         // Adds the overview item, not the database item, so callers get
                         // MaterialOverviewItem objects.
@@ -457,16 +457,16 @@ namespace FenbeBex.ViewModel
                 // Types not listed get no prefix; only these five get a translated prefix.
                 switch (materialoverviewitem.MaterialType)
                 {
-                    case MaterialType.Concrete_linear:
+                    case MaterialType.Concrete:
                         prefix = TBDTaalBox.GetString( TBDTaalBox.snl.Settings, 4 );
                         break;
-                    case MaterialType.Reinforcement_linear:
+                    case MaterialType.ReinforcingSteel:
                         prefix = TBDTaalBox.GetString( TBDTaalBox.snl.Settings, 5 );
                         break;
                     case MaterialType.Masonry:
                         prefix = TBDTaalBox.GetString( TBDTaalBox.snl.Settings, 6 );
                         break;
-                    case MaterialType.Wood:
+                    case MaterialType.Timber:
                         prefix = TBDTaalBox.GetString( TBDTaalBox.snl.Settings, 7 );
                         break;
                     case MaterialType.ConcreteMasonry:
@@ -504,16 +504,16 @@ namespace FenbeBex.ViewModel
 		    {
 		        switch (materialoverviewitem.MaterialType)
 		        {
-		            case MaterialType.Concrete_linear:
+		            case MaterialType.Concrete:
 		                prefix = TBDTaalBox.GetString( TBDTaalBox.snl.Settings, 4 );
 		                break;
-		            case MaterialType.Reinforcement_linear:
+		            case MaterialType.ReinforcingSteel:
 		                prefix = TBDTaalBox.GetString( TBDTaalBox.snl.Settings, 5 );
 		                break;
 		            case MaterialType.Masonry:
 		                prefix = TBDTaalBox.GetString( TBDTaalBox.snl.Settings, 6 );
 		                break;
-		            case MaterialType.Wood:
+		            case MaterialType.Timber:
 		                prefix = TBDTaalBox.GetString( TBDTaalBox.snl.Settings, 7 );
 		                break;
 		            case MaterialType.ConcreteMasonry:
