@@ -11,7 +11,7 @@ namespace GalreTia
     /// child per material, through TMaterialIO.
     /// </summary>
     [Borland.Delphi.TUnitName("GalreTia.MaterialIO")]
-    public class TXMLMaterialOp
+    public partial class TXMLMaterialOp
     {
         internal const string MATERIALSNODE = "Materials";
 

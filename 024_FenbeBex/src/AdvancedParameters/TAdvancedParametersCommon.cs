@@ -116,7 +116,7 @@ namespace AdvancedParameters
             FStandard = standard;
             // Each load creates a new material wrapper around the given data item.
             FMaterial = new TMaterial();
-            FMaterial.NotifyMaterialItem = data;
+            FMaterial.MaterialItem = data.Data;
 
             if (Showing())
             {

@@ -244,7 +244,7 @@ namespace Dlg_FunctionEditor
                     {
                         // Typed values are in the user's unit and are converted to program units
                         // before they are stored or compared.
-                        double value = Units.BDGetProgramUnit(FAxisProperties.get_Units(TAxisType.X), StringToFloat(Value));
+                        double value = Units.BDGetProgramUnit(FAxisProperties.get_Units(TAxisType.atXAxis), StringToFloat(Value));
 
                         // Row 1 is the first node. It follows the same rule as a dragged first
                         // node: positive and below the second node's x. Values that would break
@@ -262,7 +262,7 @@ namespace Dlg_FunctionEditor
                     {
                         // A negative y is raised to zero before conversion. The chart's y axis
                         // starts at zero, so negative values would fall outside the plot box.
-                        FFunctionData.Data[ARow - 1].y = Units.BDGetProgramUnit(FAxisProperties.get_Units(TAxisType.Y), Math.Max(0.0, StringToFloat(Value)));
+                        FFunctionData.Data[ARow - 1].y = Units.BDGetProgramUnit(FAxisProperties.get_Units(TAxisType.atYAxis), Math.Max(0.0, StringToFloat(Value)));
                     }
 
                 FindFunctionLimits();
@@ -371,7 +371,7 @@ namespace Dlg_FunctionEditor
 
         public void FormActivate(object Sender)
         {
-            Taalbox1.Execute((byte)TGlobalVariables.Language(Languages.UserInterface), false,
+            Taalbox1.Execute((byte)TGlobalVariables.Language(TGlobalVariables.Meta.Instance), false,
                 ExtractFilePath(Application.ExeName));
         }
 
@@ -422,7 +422,7 @@ namespace Dlg_FunctionEditor
                     var screenY = (int)(Round(grid / 10.0 * h) + my);
                     imgGraphic.Canvas.MoveTo(mx, screenY);
                     imgGraphic.Canvas.LineTo(w + mx, screenY);
-                    var strY = Units.BDGetUserUnit(FAxisProperties.get_Units(TAxisType.Y),
+                    var strY = Units.BDGetUserUnit(FAxisProperties.get_Units(TAxisType.atYAxis),
                         FFuncLimits.ValMax * (1.0 - grid / 10.0), false);
                     if (grid != 10)
                     {
@@ -433,7 +433,7 @@ namespace Dlg_FunctionEditor
                     var screenX = (int)(Round(grid / 10.0 * w) + mx);
                     imgGraphic.Canvas.MoveTo(screenX, my);
                     imgGraphic.Canvas.LineTo(screenX, h + my);
-                    var strX = Units.BDGetUserUnit(FAxisProperties.get_Units(TAxisType.X),
+                    var strX = Units.BDGetUserUnit(FAxisProperties.get_Units(TAxisType.atXAxis),
                         FTempLimits.ValMin + (FTempLimits.ValMax - FTempLimits.ValMin) * grid / 10.0,
                         false);
                     imgGraphic.Canvas.TextOut((int)(screenX - Round(imgGraphic.Canvas.TextWidth(strX) * 0.5)),
@@ -545,8 +545,8 @@ namespace Dlg_FunctionEditor
                 }
 
                 imgGraphic.Canvas.Brush.Color = clWhite;
-                var str = Format("%s [%s]", new object[] { FAxisProperties.get_Name(TAxisType.Y),
-                    Units.BDGetUnits(FAxisProperties.get_Units(TAxisType.Y), false) });
+                var str = Format("%s [%s]", new object[] { FAxisProperties.GetName(TAxisType.atYAxis),
+                    Units.BDGetUnits(FAxisProperties.get_Units(TAxisType.atYAxis), false) });
                 // Orientation is in tenths of a degree, so 900 turns the y-axis title 90° to read
                 // upward. It is reset afterwards so that later text stays horizontal.
                 imgGraphic.Canvas.Font.Orientation = 900;
@@ -558,8 +558,8 @@ namespace Dlg_FunctionEditor
                                                                                                  h)))
                     , str);
                 imgGraphic.Canvas.Font.Orientation = 0;
-                str = Format("%s [%s]", new object[] { FAxisProperties.get_Name(TAxisType.X),
-                    Units.BDGetUnits(FAxisProperties.get_Units(TAxisType.X), false) });
+                str = Format("%s [%s]", new object[] { FAxisProperties.GetName(TAxisType.atXAxis),
+                    Units.BDGetUnits(FAxisProperties.get_Units(TAxisType.atXAxis), false) });
                 imgGraphic.Canvas.TextOut((int)(mx + Round(0.5 * (w - imgGraphic.Canvas.TextWidth(str)))),
                     (int)(my + h +
                           Round(0.6 * my - 0.5 * imgGraphic.Canvas.TextHeight(str))), str);
@@ -581,11 +581,11 @@ namespace Dlg_FunctionEditor
             {
                 dgvDataPoints.RowCount = FFunctionData.NumberOfNodes + 1;
                 dgvDataPoints.set_Cells(1, 0, Format("%s [%s]", new object[] {
-                    FAxisProperties.get_Name(TAxisType.X),
-                    Units.BDGetUnits(FAxisProperties.get_Units(TAxisType.X), false) }));
+                    FAxisProperties.GetName(TAxisType.atXAxis),
+                    Units.BDGetUnits(FAxisProperties.get_Units(TAxisType.atXAxis), false) }));
                 dgvDataPoints.set_Cells(2, 0, Format("%s [%s]", new object[] {
-                    FAxisProperties.get_Name(TAxisType.Y),
-                    Units.BDGetUnits(FAxisProperties.get_Units(TAxisType.Y), false) }));
+                    FAxisProperties.GetName(TAxisType.atYAxis),
+                    Units.BDGetUnits(FAxisProperties.get_Units(TAxisType.atYAxis), false) }));
                 // The thousand separator is cleared before values are formatted into the grid.
                 // Cells are parsed back when edited, and a separator would probably stop them from
                 // parsing as numbers.
@@ -593,9 +593,9 @@ namespace Dlg_FunctionEditor
                 for (int i = 1; i <= FFunctionData.NumberOfNodes; i++)
                 {
                     dgvDataPoints.set_Cells(0, i, IntToStr(i - 1));
-                    dgvDataPoints.set_Cells(1, i, Units.BDGetUserUnit(FAxisProperties.get_Units(TAxisType.X),
+                    dgvDataPoints.set_Cells(1, i, Units.BDGetUserUnit(FAxisProperties.get_Units(TAxisType.atXAxis),
                         FFunctionData.Data[i - 1].x, false));
-                    dgvDataPoints.set_Cells(2, i, Units.BDGetUserUnit(FAxisProperties.get_Units(TAxisType.Y),
+                    dgvDataPoints.set_Cells(2, i, Units.BDGetUserUnit(FAxisProperties.get_Units(TAxisType.atYAxis),
                         FFunctionData.Data[i - 1].y, false));
                 }
             }
@@ -720,10 +720,28 @@ namespace Dlg_FunctionEditor
 
         #endregion Private declarations
         [TIdentifier("CreateNew")]
-        public TFunctionEditorForm(Component AOwner, int Dummy = 0, TCustomForm.CreateMode CreateMode = 0)
+        public TFunctionEditorForm(Component AOwner, int Dummy = 0, TCustomForm.__n0be0df517a220723ab663310 CreateMode = 0)
             : base(AOwner
                 , Dummy, CreateMode)
         {
+        }
+
+        /// <summary>
+        /// The editor from its layout over the given function and axes; when interpolation methods
+        /// are given, only their buttons are offered.
+        /// </summary>
+        public TFunctionEditorForm(TFunctionData FunctionData, TAxisXY axisProperties, params Interpolation[] interpolationMethods)
+            : base((Component)null)
+        {
+            FFunctionData = FunctionData;
+            FAxisProperties = axisProperties;
+            if (interpolationMethods != null && interpolationMethods.Length > 0)
+            {
+                tbCubicSpline.Visible = Array.IndexOf(interpolationMethods, Interpolation.Spline) >= 0;
+                tbLinearSpline.Visible = Array.IndexOf(interpolationMethods, Interpolation.Linear) >= 0;
+                tbStepped.Visible = Array.IndexOf(interpolationMethods, Interpolation.Stepped) >= 0;
+            }
+            ShowCurveData();
         }
     }
 }

@@ -11,6 +11,14 @@ namespace FenbeBex
     /// <summary>The outcome of a filter update (DUpdateItems).</summary>
     [TUnitName("FenbeBex.Filter")]
     public struct RUpdateResult { }
+
+    /// <summary>A section with the material to show it in (the section overview loads either).</summary>
+    [TUnitName("FenbeBex.GUI.SectionOverview")]
+    public struct RSectionWithMaterialOverview
+    {
+        public object section;
+        public GalreTia.Gateway.Client.MaterialOverviewItem material;
+    }
 }
 
 namespace ExtDialogBoxForm

@@ -77,34 +77,42 @@ namespace FenbeBex
 			string id;
             switch (value)
             {
-                case GalreTia.UBSM.Physical.MaterialType.LSteel:
+                case GalreTia.UBSM.Physical.MaterialType.Steel:
                     id = "b4612e1b-9243-499f-b215-f29223ffb95a";
                     break;
-                case GalreTia.UBSM.Physical.MaterialType.LConcrete:
+                case GalreTia.UBSM.Physical.MaterialType.Concrete:
                     id = "64b20ca7-1e93-4919-bc2e-05e9cfbb94c5";
                     break;
+#if false // MaterialType declares no such type
                 case GalreTia.UBSM.Physical.MaterialType.LBrick:
                     id = "89d34ad5-45d2-43f4-aa6b-474a994f382b";
                     break;
-                case GalreTia.UBSM.Physical.MaterialType.LAlu:
+#endif
+                case GalreTia.UBSM.Physical.MaterialType.Aluminium:
                     id = "fbbc4991-4671-47c4-87b1-45061390420c";
                     break;
+#if false // MaterialType declares no such type
                 case GalreTia.UBSM.Physical.MaterialType.LMasonry:
                     id = "ee2e894e-c012-49f9-958e-32baaed9d58e";
                     break;
+#endif
+#if false // MaterialType declares no such type
                 case GalreTia.UBSM.Physical.MaterialType.LStone:
                     id = "2ac25d86-8d45-459b-a857-f4d859b60f28";
                     break;
-                case GalreTia.UBSM.Physical.MaterialType.LTimber:
+#endif
+                case GalreTia.UBSM.Physical.MaterialType.Timber:
                     id = "bb79d002-742f-4ebb-bd62-f289e5473b05";
                     break;
-                case GalreTia.UBSM.Physical.MaterialType.LGlass:
+                case GalreTia.UBSM.Physical.MaterialType.Glass:
                     id = "05ebe66a-e426-46e3-a55c-38a33939ce83";
                     break;
+#if false // a repeat of LAlu: both name MaterialType.Aluminium
                 case GalreTia.UBSM.Physical.MaterialType.LAluminium:
                     id = "9ee92abc-55dd-42e8-804f-c03b76301373";
                     break;
-                case GalreTia.UBSM.Physical.MaterialType.LOther:
+#endif
+                case GalreTia.UBSM.Physical.MaterialType.Custom:
                     id = "09bd3c83-a165-475c-8835-cf19f443d764";
                     break;
                 default:
@@ -189,10 +197,10 @@ namespace FenbeBex
 				return true;
 		}
 		[TMethod(4u)]
-		internal static bool TestMaterial(TThermalFilter.Meta Self, TMaterial value) => value.MaterialType == GalreTia.UBSM.Physical.MaterialType.LSteel;
+		internal static bool TestMaterial(TThermalFilter.Meta Self, TMaterial value) => value.MaterialType == GalreTia.UBSM.Physical.MaterialType.Steel;
 
 		[TMethod(4u)]
-		internal static bool TestMaterial(TThermalFilter.Meta Self, MaterialOverviewItem value) => value.MaterialType == GalreTia.UBSM.Physical.MaterialType.LSteel;
+		internal static bool TestMaterial(TThermalFilter.Meta Self, MaterialOverviewItem value) => value.MaterialType == GalreTia.UBSM.Physical.MaterialType.Steel;
 	}
 }
 namespace FenbeBex

@@ -59,7 +59,7 @@ namespace FenbeBex {
             // Conflicts are resolved from the last one backwards, and the count is read again
             // after each call, because resolving one can change how many are still unresolved. The
             // loop ends only when the database reports none left.
-            model.ParametricSectionDatabase.ResolveConflict((GalreTia.Gateway.Client.ItemConflict)model.ParametricSectionDatabase.UnresolvedConflicts[(k1) - 1], ConflictSolution.csTransferChangesToDatabase);
+            model.ParametricSectionDatabase.ResolveConflict(model.ParametricSectionDatabase.UnresolvedConflicts[(k1) - 1], ConflictSolution.UpdateExisting);
             k1 = model.ParametricSectionDatabase.UnresolvedConflicts.Count;
           } while (!(k1 == 0));
         }
@@ -68,7 +68,7 @@ namespace FenbeBex {
           do {
             // Every custom-library conflict is settled by sending the local changes to the
             // database, the same rule as for the parametric library.
-            model.CustomSectionDatabase.ResolveConflict((GalreTia.Gateway.Client.ItemConflict)model.CustomSectionDatabase.UnresolvedConflicts[(k1) - 1], ConflictSolution.csTransferChangesToDatabase);
+            model.CustomSectionDatabase.ResolveConflict(model.CustomSectionDatabase.UnresolvedConflicts[(k1) - 1], ConflictSolution.UpdateExisting);
             k1 = model.CustomSectionDatabase.UnresolvedConflicts.Count;
           } while (!(k1 == 0));
         }
@@ -340,7 +340,7 @@ namespace FenbeBex {
               k1++;
               do {
                 ParametricSectionItem = model.ParametricSectionDatabase.Items[k8].Overview;
-                if (ParametricSectionItem.DatabaseStatus != DatabaseStatus.dsDeleted) Result.Add(ParametricSectionItem);
+                if (ParametricSectionItem.DatabaseStatus != DatabaseStatus.Removed) Result.Add(ParametricSectionItem);
                 k8 ++;
               } while (!(k8==k1));
             }
@@ -355,7 +355,7 @@ namespace FenbeBex {
               k1++;
               do {
                 CustomSectionItem = model.CustomSectionDatabase.Items[k9].Overview;
-                if (CustomSectionItem.DatabaseStatus != DatabaseStatus.dsDeleted) Result.Add(CustomSectionItem);
+                if (CustomSectionItem.DatabaseStatus != DatabaseStatus.Removed) Result.Add(CustomSectionItem);
                 k9 ++;
               } while (!(k9==k1));
             }
@@ -401,8 +401,8 @@ namespace FenbeBex {
         object item;
         item = GetOverviewItem(value);
         if (item == null) Result = null;
-        else if (item is ParametricSectionOverviewItem) Result = model.GetParametricSectionItem(((ParametricSectionOverviewItem)item as ParametricSectionOverviewItem).ID);
-        else if (item is CustomSectionOverviewItem) Result = model.GetCustomSectionItem(((CustomSectionOverviewItem)item as CustomSectionOverviewItem).ID);
+        else if (item is ParametricSectionOverviewItem) Result = model.GetParametricSectionItem(((ParametricSectionOverviewItem)item as ParametricSectionOverviewItem).ID, -1);
+        else if (item is CustomSectionOverviewItem) Result = model.GetCustomSectionItem(((CustomSectionOverviewItem)item as CustomSectionOverviewItem).ID, -1);
         return Result;
       }
 

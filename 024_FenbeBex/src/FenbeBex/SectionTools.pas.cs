@@ -50,7 +50,7 @@ namespace FenbeBex
 				
 				switch (((Galretia.TSection)FSection).SectionType)
 				{
-					case Galretia.ESectionType.st_WeldedTappered:
+					case Galretia.ESectionType.UnequalI:
 					{
 						if (rows >= 6 && columns >= 2)
 						{
@@ -80,7 +80,7 @@ namespace FenbeBex
 						break;
 					}
 					
-					case Galretia.ESectionType.st_WeldedUnsymmetric:
+					case Galretia.ESectionType.SolidZ:
 					{
 						if (rows >= 4 && columns >= 2)
 						{

@@ -126,7 +126,7 @@ namespace FenbeBex
 				// Enabled state is read by the visible index Index, while the node comes from
 				// DataIndex, the mapped index.
 				if(DataIndex>=0)
-					enabled = ItemEnabled[Index];
+					enabled = get_ItemEnabled(Index);
 				int BiDiFlags = DrawTextBiDiModeFlags(0x800+0x20+0x8);
 				if(!enabled)
 					canvas.Font.Color = (TColor)0xC0C0C0;
@@ -286,7 +286,7 @@ namespace FenbeBex
 			public void Load(TFilterNode value)
 			{
 				FData = value;
-				OnCloseClick = new TNotifyEvent(OnClearClick);
+				OnCloseClick += new TNotifyEvent(OnClearClick);
 				FCloseButton.Hint = TBDTaalBox.GetString(TBDTaalBox.TTaalGroup.tgFilter, 199);
 				FCloseButton.ShowHint = true;
 				FMessageForm = new MessageCaptureForm.TMessageCapture(this);

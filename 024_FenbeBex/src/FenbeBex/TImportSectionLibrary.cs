@@ -40,7 +40,7 @@ namespace FenbeBex
                     result = tubsmio.ReadSections();
                     materials = tubsmio.ReadMaterials();
                     groups = tubsmio.ReadGroups();
-                    result = TUBSMIO.LoadCustomSections(result);
+                    result = TUBSMIO.LoadCustomSections(TUBSMIO.hr.Instance, result);
                 }
                 else
                 {
@@ -62,7 +62,7 @@ namespace FenbeBex
                                 xMLNode = GeneralTools.@GetXMLChildObject(xMLChildObjectWithIndex, "structure", ref flag);
                                 if (flag)
                                 {
-                                    TSectionLibraryOperations.ReadSections(xMLNode, ref result, ref list, ref list2);
+                                    TSectionLibraryOperations.ReadSections(TSectionLibraryOperations.ic.Instance, xMLNode, ref result, ref list, ref list2);
                                     materials.AddRange(list);
                                     groups.AddRange(list2);
                                 }

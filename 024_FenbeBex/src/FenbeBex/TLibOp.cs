@@ -132,7 +132,7 @@ namespace FenbeBex
                             // each time, so removal never shifts an index still to be visited. On
                             // an empty list the loop does not run.
                             for (i = FGatewayModel.MaterialDatabase.UnresolvedConflicts.Count; i > 0; i = FGatewayModel.MaterialDatabase.UnresolvedConflicts.Count)
-                                FGatewayModel.MaterialDatabase.ResolveConflict(FGatewayModel.MaterialDatabase.UnresolvedConflicts[i - 1], ConflictSolution.useExisting);
+                                FGatewayModel.MaterialDatabase.ResolveConflict(FGatewayModel.MaterialDatabase.UnresolvedConflicts[i - 1], ConflictSolution.UseExisting);
                             // The handler is attached only after the start-up conflicts are
                             // cleared, so those resolutions raise no conflict messages. A second
                             // MaterialsLoaded event attaches it once more.
@@ -154,7 +154,7 @@ namespace FenbeBex
                         {
                             int i;
                             for (i = FGatewayModel.ParametricSectionDatabase.UnresolvedConflicts.Count; i > 0; i = FGatewayModel.ParametricSectionDatabase.UnresolvedConflicts.Count)
-                                FGatewayModel.ParametricSectionDatabase.ResolveConflict(FGatewayModel.ParametricSectionDatabase.UnresolvedConflicts[i - 1], GalreTia.Gateway.Client.ConflictSolution.useExisting);
+                                FGatewayModel.ParametricSectionDatabase.ResolveConflict(FGatewayModel.ParametricSectionDatabase.UnresolvedConflicts[i - 1], GalreTia.Gateway.Client.ConflictSolution.UseExisting);
                             FGatewayModel.ParametricSectionDatabase.UnresolvedConflicts.CollectionChanged += GatewayConflictCollectionChanged;
                         }
                         break;
@@ -166,7 +166,7 @@ namespace FenbeBex
                         {
                             int i;
                             for (i = FGatewayModel.CustomSectionDatabase.UnresolvedConflicts.Count; i > 0; i = FGatewayModel.CustomSectionDatabase.UnresolvedConflicts.Count)
-                                FGatewayModel.CustomSectionDatabase.ResolveConflict(FGatewayModel.CustomSectionDatabase.UnresolvedConflicts[i - 1], GalreTia.Gateway.Client.ConflictSolution.useExisting);
+                                FGatewayModel.CustomSectionDatabase.ResolveConflict(FGatewayModel.CustomSectionDatabase.UnresolvedConflicts[i - 1], GalreTia.Gateway.Client.ConflictSolution.UseExisting);
                             FGatewayModel.CustomSectionDatabase.UnresolvedConflicts.CollectionChanged += GatewayConflictCollectionChanged;
                         }
                         break;
@@ -181,7 +181,7 @@ namespace FenbeBex
                             // attached here, so later variable section conflicts are not forwarded
                             // to OnGatewayConflictCollectionChanged.
                             for (i = FGatewayModel.VariableSectionDatabase.UnresolvedConflicts.Count; i > 0; i = FGatewayModel.VariableSectionDatabase.UnresolvedConflicts.Count)
-                                FGatewayModel.VariableSectionDatabase.ResolveConflict(FGatewayModel.VariableSectionDatabase.UnresolvedConflicts[i - 1], GalreTia.Gateway.Client.ConflictSolution.useExisting);
+                                FGatewayModel.VariableSectionDatabase.ResolveConflict(FGatewayModel.VariableSectionDatabase.UnresolvedConflicts[i - 1], GalreTia.Gateway.Client.ConflictSolution.UseExisting);
                         }
                         break;
                     }
@@ -194,9 +194,9 @@ namespace FenbeBex
             // resolve their own conflicts, so automatic resolution would interfere.
             if (CatchConflicts)
             {
-                TImportManager.ResolveMaterialConflicts(FGatewayModel);
-                TImportManager.ResolveParametricSectionConflicts(FGatewayModel);
-                TImportManager.ResolveCustomSectionConflicts(FGatewayModel);
+                TImportManager.ResolveMaterialConflicts(TImportManager.il.Instance, FGatewayModel);
+                TImportManager.ResolveParametricSectionConflicts(TImportManager.il.Instance, FGatewayModel);
+                TImportManager.ResolveCustomSectionConflicts(TImportManager.il.Instance, FGatewayModel);
             }
         }
 
@@ -372,7 +372,7 @@ namespace FenbeBex
                         {
                             TCustomSection CS = (TCustomSection)result;
                             CS.SetSection(CSI);
-                            TLibrarySectionTools.AddParts(CS);
+                            TLibrarySectionTools.AddParts(TLibrarySectionTools.MetaTLibrarySectionTools.Instance, CS);
                             CS.AddPropertyChangedEventHandler(SectionPropertyChanged);
                         }
                         catch (System.Exception E)
@@ -416,7 +416,7 @@ namespace FenbeBex
                     // UpdateCache adds it later.
                     TSection BeginSection = get_ConstantSection(VSI.Definition.BeginSectionID);
                     TSection EndSection = get_ConstantSection(VSI.Definition.EndSectionID);
-                    TVariableSection Temp = new TVariableSection(VSI.Definition, BeginSection, EndSection);
+                    TVariableSection Temp = new TVariableSection(new GalreTia.MVVM.UBSM.Physical.VariableSection { Data = VSI.Definition }, BeginSection, EndSection);
                     result = Temp;
                 }
             }
@@ -578,7 +578,7 @@ namespace FenbeBex
                 do
                 {
                     if (IDs.Contains(items.GetID(items.GetConflictingItem(Conflicts[k]))))
-                        items.ResolveConflict(Conflicts[k], ConflictSolution.useExisting);
+                        items.ResolveConflict(Conflicts[k], ConflictSolution.UseExisting);
                     k++;
                 } while (k != cA);
             }
@@ -660,7 +660,7 @@ namespace FenbeBex
                 Object[] FilterValues = new Object[] {};
                 // Hidden and activated, with every type active and new types active as well, so
                 // this filter passes every material type unless changed.
-                Temp = new TMaterialTypeGroupFilter(FilterName, FilterValues, false);
+                Temp = new TMaterialTypeGroupFilter(FilterName, new ArrayList(FilterValues), false);
                 (Temp as TPropertyFilterGroup).ActivateNewItems = true;
                 (Temp as TPropertyFilterGroup).SetAllActivated(true);
 
@@ -703,8 +703,8 @@ namespace FenbeBex
                 // The default section types are extended with custom and variable sections, so the
                 // browser shows those as well.
                 ArrayList Temp3 = TSectionTypeGroupFilter.Default();
-                Temp3.Add(ESectionType.stCustom);
-                Temp3.Add(ESectionType.stVariable);
+                Temp3.Add(ESectionType.Custom);
+                Temp3.Add(ESectionType.NotSupported);
                 Temp = new TSectionTypeGroupFilter("Section type filter", Temp3, false);
                 (Temp as TPropertyFilterGroup).ActivateNewItems = true;
                 (Temp as TPropertyFilterGroup).SetAllActivated(true);
@@ -781,7 +781,7 @@ namespace FenbeBex
                     {
                         string FilterName = "Material type filter";
                         Object[] FilterValues = new Object[] {};
-                        result = new TMaterialTypeGroupFilter(FilterName, FilterValues, false);
+                        result = new TMaterialTypeGroupFilter(FilterName, new ArrayList(FilterValues), false);
                         (result as TPropertyFilterGroup).ActivateNewItems = true;
                         FFilters.Add(TLibOp.MATERIALTYPEFILTER, result);
                         (result as TPropertyFilterGroup).SetAllActivated(false);
@@ -1198,6 +1198,15 @@ namespace FenbeBex
         // </summary>
         // <param name="language">value from TGcd.LN_*</param>
         // <returns><see cref="List{T}"/> of <see cref="TMaterial"/>s</returns>
+        /// <summary>The gateway's materials that pass the filter (all when null), by name unless language is -1.</summary>
+        List<MaterialOverviewItem> GetSortedMaterialOverviewList(int language, TMatFilter Filter)
+        {
+            List<MaterialOverviewItem> L = FGatewayModel.GetMaterialOverviewItems().FindAll(m => Filter == null || Filter.TryMatOvItem(m));
+            if (language != -1)
+                L.Sort((a, b) => string.Compare(a.Name.Default, b.Name.Default, StringComparison.CurrentCultureIgnoreCase));
+            return L;
+        }
+
         public List<TMaterial> GetSortedMaterialList(int language, [DefaultParameterValue(null)] TMatFilter Filter)
         {
             int i, k;
@@ -1483,7 +1492,7 @@ namespace FenbeBex
                             iC = iC + 1;
                             do
                             {
-                                UseSectionInProject(((IDatabaseItem)((TCustomSection)item).get_Parts(j)).GetID(), value, withChildren);
+                                UseSectionInProject(((IDatabaseItem)((TCustomSection)item)[j]).GetID(), value, withChildren);
                                 j = j + 1;
                             } while (j != iC);
                         }
@@ -1574,7 +1583,7 @@ namespace FenbeBex
             CatchConflicts = false;
             try
             {
-                return TImportManager.ImportSections(sections, FGatewayModel, location);
+                return TImportManager.ImportSections(TImportManager.il.Instance, sections, FGatewayModel, location);
             }
             finally
             {
@@ -1587,7 +1596,7 @@ namespace FenbeBex
             CatchConflicts = false;
             try
             {
-                return TImportManager.ImportMaterials(materials, FGatewayModel, location);
+                return TImportManager.ImportMaterials(TImportManager.il.Instance, materials, FGatewayModel, location);
             }
             finally
             {
@@ -1717,7 +1726,7 @@ namespace FenbeBex
             CatchConflicts = false;
             try
             {
-                TSectionLibraryOperations.Update(value, FGatewayModel, withChildSections, location);
+                TSectionLibraryOperations.Update(TSectionLibraryOperations.ic.Instance, value, FGatewayModel, withChildSections, location);
                 int iA = 0;
                 // Only conflicts proposing this section's own ID are resolved as useExisting. The
                 // index moves forward while resolving, so if a resolve removes an entry, the entry
@@ -1730,7 +1739,7 @@ namespace FenbeBex
                     do
                     {
                         if (FGatewayModel.VariableSectionDatabase.UnresolvedConflicts[i].ProposedItem.ID == value.ID)
-                            FGatewayModel.VariableSectionDatabase.ResolveConflict(FGatewayModel.VariableSectionDatabase.UnresolvedConflicts[i], ConflictSolution.useExisting);
+                            FGatewayModel.VariableSectionDatabase.ResolveConflict(FGatewayModel.VariableSectionDatabase.UnresolvedConflicts[i], ConflictSolution.UseExisting);
                         i = i + 1;
                     } while (i != iC);
                 }
@@ -1763,7 +1772,7 @@ namespace FenbeBex
                             iC2 = iC2 + 1;
                             do
                             {
-                                FGatewayModel.ParametricSectionDatabase.ResolveConflict((ParametricSectionDataContainer.ContainerConflict)LI[i], GalreTia.Gateway.Client.ConflictSolution.useExisting);
+                                FGatewayModel.ParametricSectionDatabase.ResolveConflict((ParametricSectionDataContainer.ContainerConflict)LI[i], GalreTia.Gateway.Client.ConflictSolution.UseExisting);
                                 i = i + 1;
                             } while (i != iC2);
                         }
@@ -1793,7 +1802,7 @@ namespace FenbeBex
                             iC4 = iC4 + 1;
                             do
                             {
-                                FGatewayModel.CustomSectionDatabase.ResolveConflict((CustomSectionDataContainer.ContainerConflict)LI[i], ConflictSolution.useExisting);
+                                FGatewayModel.CustomSectionDatabase.ResolveConflict((CustomSectionDataContainer.ContainerConflict)LI[i], ConflictSolution.UseExisting);
                                 i = i + 1;
                             } while (i != iC4);
                         }
@@ -1816,7 +1825,7 @@ namespace FenbeBex
             CatchConflicts = false;
             try
             {
-                TSectionLibraryOperations.Update(value, FGatewayModel, location);
+                TSectionLibraryOperations.Update(TSectionLibraryOperations.ic.Instance, value, FGatewayModel, location);
                 int iA = 0;
                 int iC = FGatewayModel.ParametricSectionDatabase.UnresolvedConflicts.Count - 1;
                 i = iA;
@@ -1826,7 +1835,7 @@ namespace FenbeBex
                     do
                     {
                         if (FGatewayModel.ParametricSectionDatabase.UnresolvedConflicts[i].ProposedItem.ID == value.ID)
-                            FGatewayModel.ParametricSectionDatabase.ResolveConflict(FGatewayModel.ParametricSectionDatabase.UnresolvedConflicts[i], ConflictSolution.useExisting);
+                            FGatewayModel.ParametricSectionDatabase.ResolveConflict(FGatewayModel.ParametricSectionDatabase.UnresolvedConflicts[i], ConflictSolution.UseExisting);
                         i = i + 1;
                     } while (i != iC);
                 }
@@ -1848,7 +1857,7 @@ namespace FenbeBex
             CatchConflicts = false;
             try
             {
-                TSectionLibraryOperations.Update(value, FGatewayModel, withChildSections, location);
+                TSectionLibraryOperations.Update(TSectionLibraryOperations.ic.Instance, value, FGatewayModel, withChildSections, location);
                 int iA = 0;
                 int iC = FGatewayModel.CustomSectionDatabase.UnresolvedConflicts.Count - 1;
                 i = iA;
@@ -1858,7 +1867,7 @@ namespace FenbeBex
                     do
                     {
                         if (FGatewayModel.CustomSectionDatabase.UnresolvedConflicts[i].ProposedItem.ID == value.ID)
-                            FGatewayModel.CustomSectionDatabase.ResolveConflict(FGatewayModel.CustomSectionDatabase.UnresolvedConflicts[i], ConflictSolution.useExisting);
+                            FGatewayModel.CustomSectionDatabase.ResolveConflict(FGatewayModel.CustomSectionDatabase.UnresolvedConflicts[i], ConflictSolution.UseExisting);
                         i = i + 1;
                     } while (i != iC);
                 }
@@ -1874,7 +1883,7 @@ namespace FenbeBex
                         {
                             // Both sides of each check are the same, so each part is tested once
                             // for each kind.
-                            if (((TCustomSection)value).get_Parts(j) is TParametricSection || ((TCustomSection)value).get_Parts(j) is TParametricSection)
+                            if (((TCustomSection)value)[j] is TParametricSection || ((TCustomSection)value)[j] is TParametricSection)
                             {
                                 LI = new ArrayList();
                                 int iA2 = 0;
@@ -1885,7 +1894,7 @@ namespace FenbeBex
                                     iC2 = iC2 + 1;
                                     do
                                     {
-                                        if (FGatewayModel.ParametricSectionDatabase.UnresolvedConflicts[i].ProposedItem.ID == ((TCustomSection)value).get_Parts(j).GetID() || FGatewayModel.ParametricSectionDatabase.UnresolvedConflicts[i].ProposedItem.ID == ((TCustomSection)value).get_Parts(j).GetID())
+                                        if (FGatewayModel.ParametricSectionDatabase.UnresolvedConflicts[i].ProposedItem.ID == ((TCustomSection)value)[j].GetID() || FGatewayModel.ParametricSectionDatabase.UnresolvedConflicts[i].ProposedItem.ID == ((TCustomSection)value)[j].GetID())
                                             LI.Add(FGatewayModel.ParametricSectionDatabase.UnresolvedConflicts[i]);
                                         i = i + 1;
                                     } while (i != iC2);
@@ -1898,13 +1907,13 @@ namespace FenbeBex
                                     iC3 = iC3 + 1;
                                     do
                                     {
-                                        FGatewayModel.ParametricSectionDatabase.ResolveConflict((ParametricSectionDataContainer.ContainerConflict)LI[i], GalreTia.Gateway.Client.ConflictSolution.useExisting);
+                                        FGatewayModel.ParametricSectionDatabase.ResolveConflict((ParametricSectionDataContainer.ContainerConflict)LI[i], GalreTia.Gateway.Client.ConflictSolution.UseExisting);
                                         i = i + 1;
                                     } while (i != iC3);
                                 }
                             }
                             else
-                                    if (((TCustomSection)value).get_Parts(j) is TCustomSection || ((TCustomSection)value).get_Parts(j) is TCustomSection)
+                                    if (((TCustomSection)value)[j] is TCustomSection || ((TCustomSection)value)[j] is TCustomSection)
                             {
                                 LI = new ArrayList();
                                 int iA4 = 0;
@@ -1915,7 +1924,7 @@ namespace FenbeBex
                                     iC4 = iC4 + 1;
                                     do
                                     {
-                                        if (FGatewayModel.CustomSectionDatabase.UnresolvedConflicts[i].ProposedItem.ID == ((TCustomSection)value).get_Parts(j).GetID() || FGatewayModel.CustomSectionDatabase.UnresolvedConflicts[i].ProposedItem.ID == ((TCustomSection)value).get_Parts(j).GetID())
+                                        if (FGatewayModel.CustomSectionDatabase.UnresolvedConflicts[i].ProposedItem.ID == ((TCustomSection)value)[j].GetID() || FGatewayModel.CustomSectionDatabase.UnresolvedConflicts[i].ProposedItem.ID == ((TCustomSection)value)[j].GetID())
                                             LI.Add(FGatewayModel.CustomSectionDatabase.UnresolvedConflicts[i]);
                                         i = i + 1;
                                     } while (i != iC4);
@@ -1928,7 +1937,7 @@ namespace FenbeBex
                                     iC5 = iC5 + 1;
                                     do
                                     {
-                                        FGatewayModel.CustomSectionDatabase.ResolveConflict((CustomSectionDataContainer.ContainerConflict)LI[i], ConflictSolution.useExisting);
+                                        FGatewayModel.CustomSectionDatabase.ResolveConflict((CustomSectionDataContainer.ContainerConflict)LI[i], ConflictSolution.UseExisting);
                                         i = i + 1;
                                     } while (i != iC5);
                                 }
@@ -2124,7 +2133,7 @@ namespace FenbeBex
                     i = i + 1;
                 } while (i != iC);
             }
-            L = Galretia.TSection.GetPossibleMaterials(Materials, true);
+            L = Galretia.TSection.GetPossibleMaterials(Galretia.TSection.go.Instance, Materials, true);
             if (additionalmaterials != null)
             {
                 int iA1 = 0;
@@ -2170,7 +2179,7 @@ namespace FenbeBex
             ArrayList L;
             ArrayList Materials = new ArrayList();
             Materials.Add(hSection);
-            L = Galretia.TSection.GetPossibleMaterials(Materials, true);
+            L = Galretia.TSection.GetPossibleMaterials(Galretia.TSection.go.Instance, Materials, true);
             if (additionalmaterials != null)
             {
                 int iA = 0;

@@ -206,7 +206,7 @@ namespace FenbeBex
 				}
 				for (int j = 0; j < customsection.Count; j++) {
 					ArrayList allPartMaterials;
-					allPartMaterials = GetAllMaterialIDs(Self, customsection.get_Parts(j));
+					allPartMaterials = GetAllMaterialIDs(Self, customsection[j]);
 					for (int k = 0; k < allPartMaterials.Count; k++) {
 						if (!allMaterials.Contains(allPartMaterials[k])) allMaterials.Add(allPartMaterials[k]);
 					}
@@ -250,7 +250,7 @@ namespace FenbeBex
 				i = 0;
 				while (i < customSection.Count & result) {
 					IDatabaseItem temp;
-					temp = customSection.get_Parts(i);
+					temp = customSection[i];
 					if (temp != null) result = HasOneMaterial(Self, temp, ref materialID);
 					i = i + 1;
 				}
@@ -273,8 +273,8 @@ namespace FenbeBex
 						GalreTia.TCustomSection cs;
 						cs = (GalreTia.TCustomSection)part;
 						AddParts(Self, cs);
-						c.set_Parts(c.Count, cs);
-					} else if (part is Galretia.TSection) c.set_Parts(c.Count, (Galretia.TSection)part);
+						c[c.Count] = cs;
+					} else if (part is Galretia.TSection) c[c.Count] = (Galretia.TSection)part;
 				}
 			}
 		}

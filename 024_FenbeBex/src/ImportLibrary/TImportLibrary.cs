@@ -21,17 +21,17 @@ namespace ImportLibrary {
         }
         public void ImportFile(string path) {
             // Both entry points end in Import, so an empty or missing file imports nothing.
-            ArrayList advMaterials = GetFromFile(ClassType() as bv, path);
+            ArrayList advMaterials = GetFromFile(bv.kb, path);
             Import(advMaterials);
         }
         public void ImportLibrary(string path) {
-            ArrayList advMaterials = GetFromLibrary(ClassType() as bv, path);
+            ArrayList advMaterials = GetFromLibrary(bv.kb, path);
             Import(advMaterials);
         }
         public void Import(ArrayList advMaterials) {
             // An empty list skips the import manager call entirely.
             if (((((advMaterials.Count > 0))))) {
-                GalreTia.TImportManager.ImportMaterials(GalreTia.TImportManager.__n788059eff23e8d3926b80c84.__nb235c1e93c71e7796b98d39c, advMaterials, model, ItemLocation.ilSelf);
+                GalreTia.TImportManager.ImportMaterials(GalreTia.TImportManager.__n788059eff23e8d3926b80c84.__nb235c1e93c71e7796b98d39c, advMaterials, model, ItemLocation.Program);
             }
         }
         /// <summary>

@@ -11,6 +11,7 @@ namespace Borland.Vcl.Units
 	{
 		internal const int VK_RETURN = 0x0D, VK_ESCAPE = 0x1B;
 		internal const int MB_OK = 0, IDOK = 1;
+		internal const int CF_TEXT = 1;
 		internal const int WM_SETCURSOR = 0x0020;
 		internal const uint DT_VCENTER = 0x04, DT_SINGLELINE = 0x20, DT_NOPREFIX = 0x800;
 		internal const uint SWP_NOSIZE = 0x01, SWP_NOMOVE = 0x02, SWP_NOZORDER = 0x04, SWP_NOREDRAW = 0x08, SWP_NOACTIVATE = 0x10, SWP_SHOWWINDOW = 0x40, SWP_HIDEWINDOW = 0x80;

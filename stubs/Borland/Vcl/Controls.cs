@@ -180,8 +180,10 @@ namespace Borland.Vcl
 		{
 			if (FParent == AParent) return;
 			FParent?.FControls.Remove(this);
+			FParent?.ControlListChange(this, false);
 			FParent = AParent;
 			AParent?.FControls.Add(this);
+			AParent?.ControlListChange(this, true);
 		}
 		public virtual bool HasParent() => FParent != null;
 		public void BringToFront() { if (FParent != null) { FParent.FControls.Remove(this); FParent.FControls.Add(this); } }

@@ -46,7 +46,7 @@ namespace Borland.Vcl
 		public TCustomComboBox(Component AOwner) : base(AOwner) { }
 		public TComboBoxStyle Style { get; set; }
 		public TDrawItemEvent OnDrawItem { get; set; }
-		public TCanvas Canvas { get; } = new TCanvas();
+		public TCanvas Canvas { get; } = new TControlCanvas();
 	}
 
 	/// <summary>A hint window: sized for its text and shown at a screen rectangle.</summary>

@@ -8,12 +8,6 @@ namespace Dlg_ConnectionStatus.Units
   {
     #region classes
     
-    /// <summary>
-    /// The form type is private, so only Dlg_ConnectionStatus can create it.
-    /// </summary>
-    private sealed class TConnectionStatusForm : global::Borland.Vcl.TForm
-    {
-    }
     #endregion classes
   }
 }

@@ -9,12 +9,6 @@ namespace Dlg_Login.Units
   {
     #region classes
     
-    /// <summary>
-    /// The form type is private, so only Dlg_Login can create it.
-    /// </summary>
-    private sealed class TLoginForm : global::Borland.Vcl.TForm
-    {
-    }
     #endregion classes
   }
 }

@@ -44,7 +44,7 @@ namespace ExtDialogBoxForm.Units {
                     RDialogOption NEWOPT = options[NEWOPT_loopVar];
                     if (System.String.CompareOrdinal(NEWOPT.key, "Help context") == 0)
                     {
-                        dialogBoxExt.HelpContext = (THelpContext)(System.Int32)NEWOPT.value;
+                        dialogBoxExt.HelpContext = (System.Int32)NEWOPT.value;
                         dialogBoxExt.sbHelp.Visible = true;
                     }
                     else if (System.String.CompareOrdinal(NEWOPT.key, "Show keep showing") == 0)

@@ -115,7 +115,7 @@ namespace FenbeBex.GUI
             // fills at the right edge.
             ComboBox.Width = Width - Height;
             ComboBox.Height = Height;
-            ComboBox.Anchors = new TAnchors(TAnchor.akLeft, TAnchor.akTop, TAnchor.akRight, TAnchor.akBottom);
+            ComboBox.Anchors = TAnchors.akLeft | TAnchors.akTop | TAnchors.akRight | TAnchors.akBottom;
             ComboBox.AutoComplete = false;
             ComboBox.OnChange = ComboBoxChange;
             ComboBox.OnKeyDown = ComboBoxKeyDown;
@@ -137,7 +137,7 @@ namespace FenbeBex.GUI
             TBitmap nbmp = new TBitmap();
             nbmp.Handle = Windows.LoadBitmap(WinUtils.HInstance(), "Filter");
             FilterButton.Glyph = nbmp;
-            FilterButton.Anchors = new TAnchors(TAnchor.akTop, TAnchor.akRight, TAnchor.akBottom);
+            FilterButton.Anchors = TAnchors.akTop | TAnchors.akRight | TAnchors.akBottom;
             FilterButton.Flat = true;
             FilterButton.OnClick = ShowFilterPopup;
         }

@@ -462,7 +462,7 @@ namespace FenbeBex.GUI
                 if (item is TFilterNode)
                 {
                     b = new ArrayList();
-                    b.Add(ToMenu(this, (TFilterNode)(item)));
+                    b.Add(ToMenu((TFilterNode)(item)));
                 }
                 else if (item is ArrayList)
                 {
@@ -482,7 +482,7 @@ namespace FenbeBex.GUI
                             // Every element must be a TFilterNode. One element of any other
                             // non-null type throws InvalidCastException, and entries built before
                             // it are not loaded.
-                            b.Add(ToMenu(this, (TFilterNode)((item as ArrayList)[e])));
+                            b.Add(ToMenu((TFilterNode)((item as ArrayList)[e])));
                             e = e + 1;
                         }
                         while (e != c);
@@ -545,7 +545,7 @@ namespace FenbeBex.ViewModel
             }
             public virtual object __n44d8890f883820620ec58307()
             {
-                return new TLocalSectionSelectionViewModel();
+                return new TLocalSectionSelectionViewModel(new ArrayList());
             }
         }
 

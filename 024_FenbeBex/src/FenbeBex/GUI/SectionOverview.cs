@@ -170,7 +170,7 @@ namespace FenbeBex.GUI
 		{
 			try
 			{
-				Taalbox1.Execute((byte)TGlobalVariables.Language(), false, Borland.Vcl.Units.SysUtils.ExtractFilePath(Borland.Vcl.Units.Forms.Application.ExeName));
+				Taalbox1.Execute((byte)TGlobalVariables.Language(TGlobalVariables.Meta.Instance), false, Borland.Vcl.Units.SysUtils.ExtractFilePath(Borland.Vcl.Units.Forms.Application.ExeName));
 			}
 			catch (System.Exception)
 			{
@@ -209,7 +209,7 @@ namespace FenbeBex.GUI
 			catch (System.Exception)
 			{
 				Image1.Picture.Bitmap = null;
-				Panel2.Caption = TBDTaalBox.GetString(207);
+				Panel2.Caption = TBDTaalBox.GetString(TBDTaalBox.Meta.Instance, 207);
 			}
 			
 			if (FSection is TParametricSection)
@@ -260,13 +260,13 @@ namespace FenbeBex.GUI
 			}
 			else
 			{
-				Label4.Caption = Borland.Vcl.Units.SysUtils.Format("%s: %s", new object[] { TBDTaalBox.GetString(194), FMaterial.Name.Default });
+				Label4.Caption = Borland.Vcl.Units.SysUtils.Format("%s: %s", new object[] { TBDTaalBox.GetString(TBDTaalBox.Meta.Instance, 194), FMaterial.Name.Default });
 				
 				if (FSection!= null)
 				{
 					// Weight needs both a material and a section; without a material, no weight is
 					// shown.
-					weight = TLibrarySectionTools.GetWeight(FSection.ID, GalreTia.UBSM.General.Standards.ST_CUSTOM_SECTIONS, FMaterial.ID);
+					weight = TLibrarySectionTools.GetWeight(TLibrarySectionTools.MetaTLibrarySectionTools.Instance, FSection.ID, GalreTia.UBSM.General.Standards.ST_CUSTOM_SECTIONS, FMaterial.ID);
 					
 					Label6.Caption = "Weight: " + unitParameters.BDGetUserUnit(12, weight, false) + " kg/m";
 				}
@@ -284,7 +284,7 @@ namespace FenbeBex.GUI
 			}
 			else
 			{
-				Label5.Caption = Borland.Vcl.Units.SysUtils.Format("[%s]", new object[] { TSection.GetSectionTypeName(FSection.SectionType) });
+				Label5.Caption = Borland.Vcl.Units.SysUtils.Format("[%s]", new object[] { TSection.GetSectionTypeName(TSection.go.Instance, FSection.SectionType) });
 			}
 			
 			SetGridColWidths();
@@ -315,7 +315,7 @@ namespace FenbeBex.GUI
 				{
 					newSectionType.InitProperties();
 					
-					newSectionType.CalculationOption = ESectionCalculationOption.sco_EnableSectionData;
+					newSectionType.CalculationOption = ESectionCalculationOption.All;
 					
 					newSectionType.CalculateSectionProperty(true);
 				}

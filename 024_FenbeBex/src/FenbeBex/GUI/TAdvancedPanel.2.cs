@@ -9,6 +9,11 @@ namespace FenbeBex.GUI
     public class TControlPanel : TPanel
     {
         public TControlPanel(System.ComponentModel.Component AOwner) : base(AOwner) { }
+
+        /// <summary>Raised when a control is put into or taken out of the panel.</summary>
+        public event TNotifyEvent OnControlListChanged;
+
+        protected internal override void ControlListChange(TControl Control, bool Inserting) => OnControlListChanged?.Invoke(this);
     }
     /// <summary>
     /// Panel used to show advanced content.

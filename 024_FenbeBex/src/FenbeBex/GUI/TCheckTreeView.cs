@@ -10,5 +10,13 @@ namespace FenbeBex.GUI
     /// </summary>
     public class TCheckTreeView : TTreeView
     {
+        public TCheckTreeView(System.ComponentModel.Component AOwner) : base(AOwner) { }
+
+        /// <summary>The class reference the unit registers.</summary>
+        public sealed class MetaClass : Borland.Delphi.TClass
+        {
+            public static readonly MetaClass Instance = new MetaClass();
+            MetaClass() : base(typeof(TCheckTreeView)) { }
+        }
     }
 }

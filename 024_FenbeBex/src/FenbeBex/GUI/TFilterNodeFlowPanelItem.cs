@@ -16,6 +16,11 @@ namespace FenbeBex.GUI
             RuntimeHelpers.RunClassConstructor(typeof(FenbeBex.GUI.Units.FilterDrawers).TypeHandle);
         }
 
+        /// <summary>The filter node whose children the panel shows.</summary>
+        internal TFilterNode FData;
+
+        public TFilterNodeFlowPanelItem(Component AOwner, params TItemDrawer[] drawers) : base(AOwner, drawers) { }
+
         /// <summary>
         /// The base handler runs first, so ItemClicked listeners see the state from before the
         /// toggle. The clicked control's position is taken as the index of the child to toggle, and

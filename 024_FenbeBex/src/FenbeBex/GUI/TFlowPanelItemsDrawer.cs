@@ -16,6 +16,11 @@ namespace FenbeBex.GUI
             RuntimeHelpers.RunClassConstructor(typeof(FenbeBex.GUI.Units.FlowPanelItem).TypeHandle);
         }
 
+        internal TFlowPanel FFlowPanel;
+        internal ArrayList drawers;
+        internal int FConstraintValue;
+        internal TNotifyEvent FItemClicked;
+
         /// <summary>
         /// Drawers are tried in the order they were passed in, and the first one whose CanDraw
         /// accepts the item builds the control. Returns null when no drawer accepts it.
@@ -72,7 +77,7 @@ namespace FenbeBex.GUI
             int resultado = -1;
             while (i < FFlowPanel.ControlCount)
             {
-                if ((resultado == -1) && object.Equals(FFlowPanel.Controls[i], Sender))
+                if ((resultado == -1) && object.Equals(FFlowPanel.get_Controls(i), Sender))
                 {
                     resultado = i;
                 }
@@ -92,9 +97,9 @@ namespace FenbeBex.GUI
             int result = 0;
             for (i = 0; i < FFlowPanel.ControlCount; i++)
             {
-                if (FFlowPanel.Controls[i].Visible)
+                if (FFlowPanel.get_Controls(i).Visible)
                 {
-                    result = Math.Max(FFlowPanel.Controls[i].Top + FFlowPanel.Controls[i].Height, result);
+                    result = Math.Max(FFlowPanel.get_Controls(i).Top + FFlowPanel.get_Controls(i).Height, result);
                 }
             }
             return result;

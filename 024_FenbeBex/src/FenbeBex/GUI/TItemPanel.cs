@@ -22,6 +22,7 @@ namespace FenbeBex.GUI
 	{
 		internal TChangeableCollection FItems;
 		internal Hashtable FData;
+		internal TItemDrawer.TItemDrawerRef[] drawers;
 		
 		internal void CollectionChanged(System.Object sender, GalreTia.Gateway.Client.NotifyCollectionChangedEventArgs e)
 		{

@@ -6,6 +6,15 @@ using Galretia;
 
 namespace FenbeBex.GUI
 {
+    /// <summary>Orders section types as listed; the types not listed follow in their own order.</summary>
+    public class TSectionTypeSorter : System.Collections.IComparer
+    {
+        readonly ESectionType[] FOrder;
+        public TSectionTypeSorter(ESectionType[] order) { FOrder = order; }
+        int Rank(object t) { int i = Array.IndexOf(FOrder, (ESectionType)t); return i < 0 ? FOrder.Length + (int)(ESectionType)t : i; }
+        public int Compare(object a, object b) => Rank(a).CompareTo(Rank(b));
+    }
+
     [TUnitNameAttribute("FenbeBex.GUI.SectionShapeComboBox")]
     public partial class TSectionShapeComboBox : TComboBox
     {
@@ -14,7 +23,7 @@ namespace FenbeBex.GUI
         /// Display order of the shape entries when no explicit filter is given; types not listed
         /// here are placed by TSectionTypeSorter.
         /// </summary>
-        internal static readonly ESectionType[] SORTING = new ESectionType[]{ ESectionType.esI, ESectionType.esIPE, ESectionType.esCornerPlate, ESectionType.esEPE, ESectionType.esCoolBricks, ESectionType.esHollowSquare, ESectionType.esKOKER, ESectionType.esUPE, ESectionType.esUnp, ESectionType.esTUBE, ESectionType.esU, ESectionType.esTaper, ESectionType.esL, ESectionType.esLaku, ESectionType.esOmega, ESectionType.esSchanier, ESectionType.esTrackV, ESectionType.esTrackF, ESectionType.esZSection, ESectionType.esZStaal, ESectionType.esHM, ESectionType.esDecking, ESectionType.esDiamondDisk, ESectionType.esFrag, ESectionType.esDBL_L };
+        internal static readonly ESectionType[] SORTING = new ESectionType[]{ ESectionType.SymmetricI, ESectionType.RectangularHollow, ESectionType.RoundedRectangularHollow, ESectionType.Channel, ESectionType.CircularHollow, ESectionType.U, ESectionType.L, ESectionType.Rail, ESectionType.SolidZ, ESectionType.LippedZ };
 
         /// <summary>
         /// Parallel to Items: entry N is the section type drawn for combo item N, so both must
@@ -95,7 +104,7 @@ namespace FenbeBex.GUI
                 // default list.
                 Array.Resize(ref FListWithPossibleSectionTypes, list.Count+1);
 
-		        this.FListWithPossibleSectionTypes[0] = ESectionType.esCUSTOM;
+		        this.FListWithPossibleSectionTypes[0] = ESectionType.Custom;
                 for (int I = 0; I <= list.Count - 1; I++)
 			        FListWithPossibleSectionTypes[I+1] = (ESectionType)(list[I]);
 	        }
@@ -132,7 +141,7 @@ namespace FenbeBex.GUI
 	        if ((ItemIndex > -1) && (ItemIndex <= FListLength - 1))
 		        return FListWithPossibleSectionTypes[ItemIndex];
 	        else
-		        return ESectionType.esCUSTOM;
+		        return ESectionType.Custom;
         }
         public void DeletePossibleSection(ESectionType SectionType)
         {

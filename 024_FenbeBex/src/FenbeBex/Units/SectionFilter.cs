@@ -8,7 +8,7 @@ namespace FenbeBex.Units
 		/// </summary>
 		internal static bool IsCustom(ESectionType value)
 		{
-		    return value == ESectionType.EST_CUSTOM;
+		    return value == ESectionType.Custom;
 		}
 	}
 }

@@ -212,16 +212,16 @@ namespace MaterialTypeChooser.Units
                 }
                 else if (MaterialTypeChooser.RadioButton3.Checked)
                 {
-                    return MaterialType.Wood;
+                    return MaterialType.Timber;
                 }
                 else if (MaterialTypeChooser.RadioButton5.Checked)
                 {
-                    return MaterialType.Plate;
+                    return MaterialType.Custom;
                 }
                 else
                 {
                     // Returned when none of the tested buttons is checked.
-                    return MaterialType.None;
+                    return MaterialType.NotDefined;
                 }
             }
             finally { MaterialTypeChooser.Free(); }
