@@ -151,6 +151,8 @@ namespace GalreTia.UBSM.Tools
                             userDefinedSectionGeomData.GetOutlinesAndOpenings(quality, forMaterial, out outlines, out openings);
                             break;
 
+                        // The legacy mesher's names of the shapes drawn here (same measurements), so it can place its triangles
+                        case ParametricSectionType.I:
                         case ParametricSectionType.Rectangle:
 
                             // get H and B
@@ -317,6 +319,7 @@ namespace GalreTia.UBSM.Tools
                             openings.Add(opening);
                             break;
 
+                        case ParametricSectionType.LD:
                         case ParametricSectionType.Box:
 
                             // get variables from json
@@ -358,6 +361,7 @@ namespace GalreTia.UBSM.Tools
                             openings.Add(opening);
                             break;
 
+                        case ParametricSectionType.UPE:
                         case ParametricSectionType.RectangularHollow:
 
                             // get variables from json
@@ -416,6 +420,7 @@ namespace GalreTia.UBSM.Tools
                             openings.Add(opening);
                             break;
 
+                        case ParametricSectionType.HEA:
                         case ParametricSectionType.CircularSolid:
 
                             // get variables from json
@@ -437,6 +442,7 @@ namespace GalreTia.UBSM.Tools
                             Polygon2DTools.AddCirclePoints(nPoints, H, ref outline);
                             break;
 
+                        case ParametricSectionType.HEB:
                         case ParametricSectionType.CircularHollow:
 
                             // get variables from json
@@ -973,6 +979,7 @@ namespace GalreTia.UBSM.Tools
                             outline.SetFilletedVertex(index: 2, radius: r2, nPointsForFillet);
                             break;
 
+                        case ParametricSectionType.DIN1025B:
                         case ParametricSectionType.IProfileQuad:
 
                             // get variables from json
@@ -1024,6 +1031,7 @@ namespace GalreTia.UBSM.Tools
                             outline.SetFilletedVertex(index: 3, radius: r, nPointsForFillet);
                             break;
 
+                        case ParametricSectionType.UPN:
                         case ParametricSectionType.IProfileAsymmetrical:
 
                             // get variables from json
@@ -1087,6 +1095,7 @@ namespace GalreTia.UBSM.Tools
                             outline.SetFilletedVertex(index: 2, radius: rt, nPointsForFillet);
                             break;
 
+                        case ParametricSectionType.DIN1025C:
                         case ParametricSectionType.IProfileSymmetricalTopBulge:
 
                             // get variables from json
@@ -1154,6 +1163,7 @@ namespace GalreTia.UBSM.Tools
                             outline.AddVertex(new Vector2() { X = abl + tw + abr, Y = 0.0d });
                             break;
 
+                        case ParametricSectionType.SHSRolled:
                         case ParametricSectionType.LProfile:
 
                             // get variables from json

@@ -62,6 +62,71 @@ namespace Tests.GalreTiaUBSMTools
         }
 
         [Fact]
+        public void LegacyMesherTrianglesAddUpToTheSectionAreaAroundTheGravityCentre()
+        {
+            // The legacy mesher's "I" is a B x H rectangle; its "DIN1025B" an I shape with four root fillets r.
+            var rectangle = Section(ParametricSectionType.I, ("B", 100), ("H", 200));
+            var ishape = Section(ParametricSectionType.DIN1025B, ("B", 100), ("H", 200), ("tf", 15), ("tw", 10), ("r", 12));
+            foreach (var (section, area) in new[] { (rectangle, 20000.0), (ishape, 2 * 100 * 15 + 170 * 10 + (4 - System.Math.PI) * 144) })
+            {
+                var triangles = LegacyMesher.TryGetMesh(section);
+                Assert.InRange(triangles.Sum(Area), area - 0.5, area + 0.5);
+                Sections.TryGetOutlinesAndOpeningsAtGravityCenter(section, out var result, out var outlines, out _, Sections.SectionQuality.High);
+                Assert.Equal(Sections.Result.SUCCESS, result);
+                Assert.InRange(triangles.Sum(Area), Path2DTools.GetArea(outlines) - 0.5, Path2DTools.GetArea(outlines) + 0.5);
+                // Placed with the gravity centre at the origin.
+                Assert.Equal(0, triangles.Sum(t => Area(t) * (t.Point1.Y + t.Point2.Y + t.Point3.Y)), 6);
+                Assert.True(Sections.TryGetMeshTriangles(section, out var same, Sections.SectionQuality.Low) && same.Count == triangles.Count);
+            }
+        }
+
+        [Fact]
+        public void HollowSectionOutlineAndOpening()
+        {
+            var box = Section(ParametricSectionType.Box, ("H", 200), ("B", 100), ("tw", 10), ("tf", 15));
+            Sections.TryGetOutlinesAndOpeningsAtGeometricCenter(box, out var result, out var outlines, out var openings);
+            Assert.Equal(Sections.Result.SUCCESS, result);
+            Assert.Equal(20000, Path2DTools.GetArea(outlines), 6);
+            Assert.Equal(80 * 170, Path2DTools.GetArea(openings), 6);
+            Sections.TryGetOutlinesBoundingBox(box, Sections.SectionQuality.Low, out result, out var bounds);
+            Assert.Equal((-50.0, -100.0, 50.0, 100.0), (bounds.MinValues.X, bounds.MinValues.Y, bounds.MaxValues.X, bounds.MaxValues.Y));
+        }
+
+        [Fact]
+        public void CustomSectionGravityCentreIsWeightedByDensityAndOverrides()
+        {
+            Material Mat(double density, out GalreTia.UBSM.Analysis.MaterialProperties props)
+            {
+                var m = new Material { ID = Guid.NewGuid(), MaterialType = MaterialType.Steel };
+                props = new GalreTia.UBSM.Analysis.MaterialProperties { MaterialID = m.ID };
+                var g = new GalreTia.UBSM.Analysis.MaterialPropertyGroup { Standard = Standards.NeutralGeneral };
+                g.Values.Add(new GalreTia.UBSM.Analysis.PropertyValue { Key = "Density", Value = density });
+                props.PropertyGroups.Add(g);
+                return m;
+            }
+            var heavy = Mat(3, out var heavyProps);
+            var light = Mat(1, out var lightProps);
+            var left = Section(ParametricSectionType.Rectangle, ("B", 100), ("H", 100));
+            var right = Section(ParametricSectionType.Rectangle, ("B", 100), ("H", 100));
+            (left.ID, left.MaterialID, right.ID, right.MaterialID) = (Guid.NewGuid(), heavy.ID, Guid.NewGuid(), light.ID);
+            var custom = new CustomSection { ID = Guid.NewGuid() };
+            custom.Sections.Add(new CustomSectionPart { SectionID = left.ID, ReferencePoint = new UVector2 { X = -50 } });
+            custom.Sections.Add(new CustomSectionPart { SectionID = right.ID, ReferencePoint = new UVector2 { X = 50 } });
+            var parametric = new List<ParametricSection> { left, right };
+            var info = new ModelMaterialsInfo(new List<Material> { heavy, light }, new List<GalreTia.UBSM.Analysis.MaterialProperties> { heavyProps, lightProps });
+
+            Sections.TryGetGravityCenter(custom, parametric, new List<CustomSection>(), null, null, null, out var result, out UVector2 gc);
+            Assert.Equal(Sections.Result.SUCCESS, result);
+            double plain = gc.X;
+            Sections.TryGetGravityCenter(custom, parametric, new List<CustomSection>(), info, null, null, out result, out gc);
+            // (3 * -50 + 1 * 50) / 4 = -25 from the plain centroid
+            Assert.Equal(plain - 25, gc.X, 6);
+            var overrides = new List<GuidMapItem> { new GuidMapItem { BaseID = heavy.ID, ReplacedWith = light.ID } };
+            Sections.TryGetGravityCenter(custom, parametric, new List<CustomSection>(), info, overrides, null, out result, out gc);
+            Assert.Equal(plain, gc.X, 6);
+        }
+
+        [Fact]
         public void UserDefinedSectionFromThePathLanguage()
         {
             // A B x H rectangle with a 20 x 20 opening, written in the path language.
