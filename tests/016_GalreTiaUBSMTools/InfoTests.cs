@@ -62,5 +62,34 @@ namespace Tests.GalreTiaUBSMTools
             Assert.Single(groups.GetBarsInGroup(10, BarGroupType.Torsion));
             Assert.False(groups.TryGetRelativeDimensions(10, BarGroupType.Torsion, out _, out _, out _));
         }
+
+        [Fact]
+        public void StructureInfoFindsAStoredMaterialWithTheSameCriticalContent()
+        {
+            MaterialProperties Props(Guid id, double density)
+            {
+                var p = new MaterialProperties { MaterialID = id };
+                var g = new MaterialPropertyGroup { Standard = Standards.NeutralGeneral };
+                g.Values.Add(Value("Density", density));
+                p.PropertyGroups.Add(g);
+                return p;
+            }
+            var stored = new Material { ID = Guid.NewGuid(), MaterialType = MaterialType.Steel };
+            stored.Name.Default = "S235";
+            var model = new GalreTia.UBSM.Analysis.Model { ID = Guid.NewGuid() };
+            model.MaterialProperties.Add(Props(stored.ID, 7850));
+            var structure = new Structure();
+            structure.PhysicalModel.Materials.Add(stored);
+            structure.AnalysisModels.Add(model);
+            var info = new StructureInfo(structure);
+
+            // Name and ID are no critical content; the type and the property values are.
+            var same = new Material { ID = Guid.NewGuid(), MaterialType = MaterialType.Steel };
+            Assert.True(info.HasEqualMaterial(same, Props(same.ID, 7850), model.ID, out Guid id));
+            Assert.Equal(stored.ID, id);
+            Assert.False(info.HasEqualMaterial(same, Props(same.ID, 7800), model.ID, out _));
+            Assert.False(info.HasEqualMaterial(new Material { MaterialType = MaterialType.Concrete }, Props(same.ID, 7850), model.ID, out _));
+            Assert.False(info.HasEqualMaterial(same, Props(same.ID, 7850), Guid.NewGuid(), out _));
+        }
     }
 }
