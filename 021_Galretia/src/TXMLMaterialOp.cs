@@ -8,7 +8,7 @@ namespace GalreTia
 {
     /// <summary>
     /// Reads the materials that a library or project file holds in its Materials node, one
-    /// child per material, through TMaterialIO.
+    /// child per material, through TMaterialIO (old layout) or TUBSMXMLGenerator (WriteMaterials' layout).
     /// </summary>
     [Borland.Delphi.TUnitName("GalreTia.MaterialIO")]
     public partial class TXMLMaterialOp
@@ -31,9 +31,7 @@ namespace GalreTia
             var list = GeneralTools.GetXMLChildObject(parent, MATERIALSNODE, ref found);
             for (int i = 0; found && i < list.GetChildNodes().GetCount(); i++)
             {
-                var material = new TMaterial();
-                TMaterialIO.ReadFromXMLDocument(TMaterialIO.hf.Instance, GeneralTools.GetXMLChildObjectWithIndex(list, i, ref found), ref material);
-                materials.Add(material);
+                materials.Add(ReadMaterial(GeneralTools.GetXMLChildObjectWithIndex(list, i, ref found)));
             }
         }
 
@@ -44,9 +42,7 @@ namespace GalreTia
             var list = GeneralTools.GetXMLChild(parent, MATERIALSNODE, ref found);
             for (int i = 0; found && i < list.NodeCount; i++)
             {
-                var material = new TMaterial();
-                TMaterialIO.ReadFromXMLDoc(TMaterialIO.hf.Instance, GeneralTools.GetXMLChildWithIndex(list, i, ref found), ref material);
-                materials.Add(material);
+                materials.Add(ReadMaterial(GeneralTools.GetXMLChildWithIndex(list, i, ref found)));
             }
         }
     }

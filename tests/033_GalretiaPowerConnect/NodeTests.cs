@@ -15,7 +15,7 @@ namespace Tests.PowerConnect
 	[Collection("021 GeneralTools")]
 	public class NodeTests
 	{
-		/// <summary>A column (bar type 3) and a beam with an end plate, both of one I section, in an end-plate connection (100).</summary>
+		/// <summary>A column (bar type 3) and a beam with an end plate, of one I section and one steel, in an end-plate connection (100).</summary>
 		static TDLL_Node SampleNode()
 		{
 			var node = new TDLL_Node();
@@ -28,6 +28,9 @@ namespace Tests.PowerConnect
 			foreach (var (name, mm) in new[] { ("H", 300.0), ("B", 150.0), ("tw", 7.1), ("tf", 10.7), ("r", 15.0) })
 				section.SetMeasurement(name, mm);
 			node.UseSectionInNode(section);
+			var steel = new TMaterial { DefaultName = "S355", MaterialType = GalreTia.UBSM.Physical.MaterialType.Steel };
+			steel[Standards.AISC] = 200000;
+			node.UseMaterialInNode(steel);
 			var connection = new TDLL_Connection();
 			connection.Set_ConnectionType(100);
 			foreach (int barType in new[] { 3, 1 })
@@ -36,6 +39,7 @@ namespace Tests.PowerConnect
 				bar.Set_BarType(barType);
 				bar.Set_Angle2(Math.PI / 2);
 				bar.SectionID = section.ID;
+				bar.MaterialID = steel.ID;
 				bar.AddNewLoad(1, 10, 20, 30, 0, 0);
 				connection.AddBar(bar);
 			}
@@ -43,6 +47,7 @@ namespace Tests.PowerConnect
 			plate.Set_Width(200);
 			plate.Set_Height(400);
 			plate.Set_Thickness(20);
+			plate.MaterialID = steel.ID;
 			connection.Get_Bar(1).AddConnectedElement(plate);
 			node.AddConnection(connection);
 			return node;
@@ -56,6 +61,9 @@ namespace Tests.PowerConnect
 			Assert.Equal("checked by hand", copy.GetLineInComments(0));
 			Assert.Equal(400, ((TDLL_EndPlate)copy.GetConnection(0).Get_Bar(1).GetConnectedElement(1)).Get_Height());
 			Assert.Equal(150, ((TParametricSection)Assert.Single(copy.SectionList)).GetMeasurement("B"), 6);
+			var steel = (TMaterial)Assert.Single(copy.MaterialList);
+			Assert.Equal(((TMaterial)node.MaterialList[0]).ID, steel.ID);
+			Assert.Equal(200000, steel[Standards.AISC]);
 		}
 
 		[Fact]
@@ -114,6 +122,20 @@ namespace Tests.PowerConnect
 			node.GetConnection(0).Get_Results().UsageRate = 0.4;
 			node.GetConnection(1).Get_Results().UsageRate = 0.9;
 			Assert.Equal(0.9, node.GetUsageRate());
+		}
+
+		[Fact]
+		public void MaterialsInUseAreKeptOnceAndChangedEverywhere()
+		{
+			var node = SampleNode();
+			var steel = (TMaterial)node.MaterialList[0];
+			node.UseMaterialInNode(steel);
+			var other = new TMaterial { MaterialType = GalreTia.UBSM.Physical.MaterialType.Steel };
+			node.ChangeMaterial(steel.ID, other);
+			Assert.Equal(other.ID, ((TMaterial)Assert.Single(node.MaterialList)).ID);
+			var beam = node.GetConnection(0).Get_Bar(1);
+			Assert.Equal(other.ID, beam.MaterialID);
+			Assert.Equal(other.ID, beam.GetConnectedElement(1).MaterialID);
 		}
 
 		[Fact]

@@ -64,5 +64,19 @@ namespace Tests.AISCExchange
 			Assert.Equal(-1, node.GetConnection(0).Get_Results().UsageRate);
 			Assert.Equal(0, node.GetConnection(1).Get_Results().UsageRate);
 		}
+	
+		[Fact]
+		public void AFailingConnectionIsReportedAndEndsTheCalculation()
+		{
+			Tests.Galretia.TranslationFile.Ensure();
+			var node = Node(Standards.AISC, 200, 200);
+			// A beam section the node does not hold cannot be converted.
+			node.GetConnection(0).Get_Bar(1).SectionID = System.Guid.NewGuid();
+			node.GetConnection(1).Get_Results().UsageRate = 0.5;
+			GalreTia.Units.Dlg_ErrorBox.ErrorBox.Label1.Caption = "";
+			Assert.Equal(-1, TExchangeNode.CalculateNode(node));
+			Assert.Equal(0.5, node.GetConnection(1).Get_Results().UsageRate);
+			Assert.NotEqual("", GalreTia.Units.Dlg_ErrorBox.ErrorBox.Label1.Caption);
+		}
 	}
 }
