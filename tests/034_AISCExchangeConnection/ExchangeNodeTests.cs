@@ -10,6 +10,7 @@ using Xunit;
 namespace Tests.AISCExchange
 {
 	/// <summary>TExchangeNode.CalculateNode through the AISC library stand-in (which checks nothing: ratio 0).</summary>
+	[Collection("021 GeneralTools")]
 	public class ExchangeNodeTests
 	{
 		/// <summary>A node of the standard with a welded beam-to-column connection (type 200) of I sections in S355.</summary>
@@ -77,6 +78,22 @@ namespace Tests.AISCExchange
 			Assert.Equal(-1, TExchangeNode.CalculateNode(node));
 			Assert.Equal(0.5, node.GetConnection(1).Get_Results().UsageRate);
 			Assert.NotEqual("", GalreTia.Units.Dlg_ErrorBox.ErrorBox.Label1.Caption);
+		}
+	
+		[Fact]
+		public void ASimpleShearConnectionWithAFinPlateGoesToTheSinglePlateCheck()
+		{
+			Tests.Galretia.TranslationFile.Ensure();
+			// Without a fin plate (or other element) the general shear check finds no web tee to convert.
+			var node = Node(Standards.AISC, 700);
+			Assert.Equal(-1, TExchangeNode.CalculateNode(node));
+			var plate = new TDLL_FinPlate();
+			plate.MaterialID = ((TMaterial)node.MaterialList[0]).ID;
+			plate.Set_Height(200);
+			plate.Set_Width(100);
+			plate.Set_Thickness(10);
+			node.GetConnection(0).Get_Bar(1).AddConnectedElement(plate);
+			Assert.Equal(0, TExchangeNode.CalculateNode(node));
 		}
 	}
 }
