@@ -16,13 +16,17 @@ namespace Galretia.PowerConnect
 	[TUnitName("Galretia.PowerConnect.Element")]
 	public class TDLL_Element : IDisposable
 	{
-		/// <summary>Element type numbers, as the joint file stores them.</summary>
+		/// <summary>
+		/// Element type numbers, as the joint file stores them: the numbers the element classes set
+		/// (base plate stiffener 8, cramp 9, fin plate 12 ... web bolted plate 14) and 034 looks for
+		/// (connecting tee 16, plate 17); the cut base plate, read as a base plate, comes last.
+		/// </summary>
 		public enum eElementType
 		{
 			etUndefined, etHaunch, etEndPlate, etStiffener, etWebPlate, etAngleCleat, etEndPlateStiffener,
-			etBasePlate, etCutBasePlate, etBasePlateStiffener, etCramp, etColumnBase, etFlexibleEndPlate,
+			etBasePlate, etBasePlateStiffener, etCramp, etColumnBase, etFlexibleEndPlate,
 			etFinPlate, etFlangeBoltedPlate, etWebBoltedPlate, etFlangeStiffener, etConnectingTee,
-			etConnectingPlate, etCircularPlate
+			etConnectingPlate, etCircularPlate, etCutBasePlate
 		}
 
 		internal int ElementType;

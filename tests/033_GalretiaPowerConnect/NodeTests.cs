@@ -49,6 +49,16 @@ namespace Tests.PowerConnect
 			plate.Set_Thickness(20);
 			plate.MaterialID = steel.ID;
 			connection.Get_Bar(1).AddConnectedElement(plate);
+			// A fin plate with a row of bolts (origin in 3D) and a row of anchorages (placed in 2D).
+			var bolts = new TDLL_BoltRow { Origin = new doublexyz { x = 1, y = 2, z = 3 } };
+			bolts.AddBolt(new TDLL_Bolt(), 40);
+			var anchorages = new TDLL_BoltRow();
+			anchorages.Set_WithAnchorage(true);
+			anchorages.AddAnchorage(new TDLL_Anchorage { Coordinate = new doublexy { x = 5, y = 6 } }, 40);
+			var fin = new TDLL_FinPlate();
+			fin.Get_BoltGroup().AddBoltRow(bolts);
+			fin.Get_BoltGroup().AddBoltRow(anchorages);
+			connection.Get_Bar(1).AddConnectedElement(fin);
 			node.AddConnection(connection);
 			return node;
 		}
@@ -60,6 +70,9 @@ namespace Tests.PowerConnect
 			Assert.Equal("SLS 1", copy.GetLoadCombinationName(2));
 			Assert.Equal("checked by hand", copy.GetLineInComments(0));
 			Assert.Equal(400, ((TDLL_EndPlate)copy.GetConnection(0).Get_Bar(1).GetConnectedElement(1)).Get_Height());
+			var group = ((TDLL_FinPlate)copy.GetConnection(0).Get_Bar(1).GetConnectedElement(2)).Get_BoltGroup();
+			Assert.Equal((3, 1), (group.GetBoltRow(1).Origin.z, group.GetBoltRow(1).GetNumberOfBolts()));
+			Assert.Equal(6, group.GetBoltRow(2).GetAnchorage(1).Coordinate.y);
 			Assert.Equal(150, ((TParametricSection)Assert.Single(copy.SectionList)).GetMeasurement("B"), 6);
 			var steel = (TMaterial)Assert.Single(copy.MaterialList);
 			Assert.Equal(((TMaterial)node.MaterialList[0]).ID, steel.ID);
