@@ -28,6 +28,8 @@ namespace Galretia
             set { FNotifyMaterialItem = value; if (value != null) MaterialItem = value.Data; }
         }
 
+        /// <summary>The value under the key (the standard's, else its parent's or the default's).</summary>
+        public double GetValue(Standards s, string key, bool useDefault, bool useParent) => FTools.GetValue(key, s);
         public double get_YoungModulus(Standards s) => this[s];
         public void set_YoungModulus(Standards s, double value) => this[s] = value;
 

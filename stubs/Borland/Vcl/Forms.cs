@@ -87,10 +87,12 @@ namespace Borland.Vcl
 		public virtual int ShowModal()
 		{
 			ModalResult = 0;
+			FormState |= TFormState.fsModal;
 			Show();
 			Application.ProcessMessages();
 			if (ModalResult == 0) ModalResult = 2;
 			CloseModal();
+			FormState &= ~TFormState.fsModal;
 			return ModalResult;
 		}
 

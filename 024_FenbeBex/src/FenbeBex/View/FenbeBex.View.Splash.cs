@@ -242,7 +242,7 @@ namespace FenbeBex.View
 
 		public void FormCreate(object Sender)
 		{
-			this.BorderStyle = TFormBorderStyle.bsNone;
+			this.BorderStyle = TBorderStyle.bsNone;
 			// Remembers the designed top of the first licence option; UpdateImagePanelGUI restacks
 			// the options from here each repaint.
 			this.radioTop = this.RBDemo1.Top;

@@ -44,7 +44,7 @@ namespace FenbeBex.View
             FFilterDrawers = filterDrawers == null ? new TItemDrawer.TFilterDrawer[0]
                 : Array.ConvertAll(filterDrawers, d => d as TItemDrawer.TFilterDrawer ?? new TItemDrawer.TFilterDrawer(d));
             FVisualisationDrawer = visualisationDrawer;
-            UnitParameters = TGlobalVariables.Units;
+            UnitParameters = GalreTia.TGlobalVariables.Units;
             Taalbox = new Language.TTaalbox(this);
         }
 

@@ -29,14 +29,14 @@ namespace FenbeBex.View.Units
           // way.
           if ( l != null )
           {
-            l.Caption = u.BDGetUnits(global::Galretia.EMaterialProperties.GetUnitType(p),false);
+            l.Caption = u.BDGetUnits(global::Galretia.EMaterialProperties.GetUnitType(global::Galretia.EMaterialProperties.hd.Instance, p),false);
           }
             
           // m and e are always dereferenced. A missing value shows as "-" and is not converted to
           // user units.
           if ( m.Exists(p,s,true,true) )
           {
-            e.Text = u.BDGetUserUnit(global::Galretia.EMaterialProperties.GetUnitType(p),global::System.Convert.ToDouble(m.GetValue(s,p,true,true)),false);
+            e.Text = u.BDGetUserUnit(global::Galretia.EMaterialProperties.GetUnitType(global::Galretia.EMaterialProperties.hd.Instance, p),global::System.Convert.ToDouble(m.GetValue(s,p,true,true)),false);
           } else {
             e.Text = "-";
           }        
