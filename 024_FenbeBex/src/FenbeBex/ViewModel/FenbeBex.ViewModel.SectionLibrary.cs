@@ -801,7 +801,7 @@ namespace FenbeBex.ViewModel
             if (@default == null)
             {
                 def.Definition.SectionType = ParametricSectionType.UserDefined;
-                TStringList Measurements = TParametricSection.GetMeasurements(TParametricSection.ConvertSectionType(TParametricSection.MetaClass.Instance, def.Definition.SectionType));
+                TStringList Measurements = TParametricSection.GetMeasurements(TParametricSection.MetaClass.Instance, TParametricSection.ConvertSectionType(TParametricSection.MetaClass.Instance, def.Definition.SectionType));
                 for (int _for = 0, _to = Measurements.Count - 1; _for <= _to; _for++)
                 {
                     measure = new Measurement();

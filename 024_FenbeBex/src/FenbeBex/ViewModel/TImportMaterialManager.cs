@@ -126,7 +126,7 @@ namespace FenbeBex.ViewModel {
                     b__2++;
                     do {
                         Galretia.RConflict conflict = (Galretia.RConflict)(items[i]);
-                        model.MaterialDatabase.ResolveConflict(conflict.conflict, conflict.solution);
+                        model.MaterialDatabase.ResolveConflict((GalreTia.Gateway.Client.MaterialDataContainer.ContainerConflict)conflict.conflict, conflict.solution);
                         i++;
                     } while (!(i == b__2));
                 }

@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 using Borland.Delphi;
+using TClass = Borland.Delphi.__na21253d601aa31a4612b438b;
 
 namespace FenbeBex.ViewModel
 {

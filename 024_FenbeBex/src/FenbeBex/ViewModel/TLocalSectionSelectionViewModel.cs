@@ -102,7 +102,7 @@ namespace FenbeBex.ViewModel
 
             object result;
 
-            if (e.key == "UserDefined")
+            if (e.PropertyName == "UserDefined")
                 result = (object)false;
             else
                 result = null;
@@ -155,7 +155,7 @@ namespace FenbeBex.ViewModel
             for (int i = 0; i <= this.sections.Count - 1; i++)
             {
                 if (this.sections[i] is TSection)
-                    (this.sections[i] as TSection).PropertyNotFound = new TPropertyNotFoundEventHandler(PropertyNotFound);
+                    (this.sections[i] as TSection).PropertyNotFound += new TPropertyNotFoundEventHandler(PropertyNotFound);
             }
 
 
@@ -168,7 +168,7 @@ namespace FenbeBex.ViewModel
         {
             if (!Disposed_)
             {
-                this.filteredItemList.Free();
+                this.filteredItemList.Dispose();
                 for (int i = 0; i <= this.sections.Count - 1; i++)
                     if (this.sections[i] is TSection)
                         (this.sections[i] as TSection).Dispose();
@@ -202,7 +202,7 @@ namespace FenbeBex.ViewModel
             section = (Galretia.TSection)(object)((System.ICloneable)value.BeginSection).Clone();
             section.ID = Guid.NewGuid();
             section.ClearAliases();
-            section.DefaultName = ((TDatabaseItem)value).get_Name(TGlobalVariables.Culture);
+            section.DefaultName = ((TDatabaseItem)value)[TGlobalVariables.Culture];
             section.IsReadOnly = false;
             section.Visible = true;
 
@@ -243,7 +243,7 @@ namespace FenbeBex.ViewModel
             localVar.Name.Default = item.GetName(TGlobalVariables.Culture);
             localVar.ReadOnly = false;
 
-            TVariableSection variableSection = new TVariableSection(localVar, section, section1);
+            TVariableSection variableSection = new TVariableSection(new GalreTia.MVVM.UBSM.Physical.VariableSection { Data = localVar }, section, section1);
             variableSection.IsReadOnly = false;
 
             return variableSection;
@@ -307,12 +307,12 @@ namespace FenbeBex.ViewModel
             int i;
 
             IDatabaseItem result;
-            if (value == ESectionType.stNone)
+            if (value == ESectionType.None)
                 result = null;
             else
             {
                 if (item == null)
-                    if (value == ESectionType.stCustom)
+                    if (value == ESectionType.Custom)
                         result = new TCustomSection(true);
                     else
                         result = new TParametricSection(true);
@@ -329,7 +329,7 @@ namespace FenbeBex.ViewModel
                 // Turning a parametric section into a custom one keeps its geometry. Compound and
                 // conical shapes are copied as outline polygons. Other shapes are embedded whole
                 // as the single part, under a new ID that the part refers to.
-                if ((result is TParametricSection) && (value == ESectionType.stCustom))
+                if ((result is TParametricSection) && (value == ESectionType.Custom))
                 {
                     customSection = new TCustomSection(true);
 
@@ -339,9 +339,7 @@ namespace FenbeBex.ViewModel
                         switch (parametricSection.SectionType)
                         {
                             // the parametric sections with multiple Polygons are converted into GalreTia.Math.Geometry.Polygon
-                            case ESectionType.stCustom:
-                            case ESectionType.stCompound:
-                            case ESectionType.stConical:
+                            case ESectionType.Custom:
                                 {
                                     customSection.SetSection(parametricSection.Properties);
 
@@ -371,7 +369,7 @@ namespace FenbeBex.ViewModel
 
                                     customSection.ProductionMethod = parametricSection.ProductionMethod;
                                     customSection.Definition.Sections.Add(part);
-                                    customSection.set_Parts(0, parametricSection);
+                                    customSection[0] = parametricSection;
                                     customSection.DefaultMaterial = parametricSection.DefaultMaterial;
                                     break;
                                 }
@@ -386,7 +384,7 @@ namespace FenbeBex.ViewModel
                     
                     result = customSection;
                 }
-                else if ((result is TCustomSection) && (value != ESectionType.stCustom))
+                else if ((result is TCustomSection) && (value != ESectionType.Custom))
                     result = new TParametricSection(true);
 
                 // A new ID keeps the result from replacing the source section when both are saved.
@@ -410,9 +408,7 @@ namespace FenbeBex.ViewModel
                     // shapes.
                     switch ((section as TParametricSection).SectionType)
                     {
-                        case ESectionType.stNone:
-                        case ESectionType.stCompound:
-                        case ESectionType.stConical:
+                        case ESectionType.None:
                             break;
                         default:
                             {
@@ -542,7 +538,7 @@ namespace FenbeBex.ViewModel
                     if (isChanged)
                     {
                         newID = Guid.NewGuid();
-                        item.SetIsReadOnly(false);
+                        item.IsReadOnly = false;
                     }
                     else
                         newID = item.GetID();
@@ -570,7 +566,7 @@ namespace FenbeBex.ViewModel
                         }
                         tempSection.ID = newID;
 
-                        lib.Update(tempSection, true, false, ItemLocation.ilUserMachine);
+                        lib.Update(tempSection, true, false, ItemLocation.Database);
                     }
                     else
                     {
@@ -615,7 +611,7 @@ namespace FenbeBex.ViewModel
                 if (result == Guid.Empty)
                 {
                     if (FCurrentItem.GetID() == Guid.Empty)
-                        FCurrentItem.SetID(Guid.NewGuid());
+                        FCurrentItem.ID = Guid.NewGuid();
                     sections.Add(FCurrentItem);
                     result = FCurrentItem.GetID();
                 }
@@ -943,7 +939,7 @@ namespace FenbeBex.ViewModel
 
         public void Sort(Borland.Vcl.TStringListSortCompare method)
         {
-            this.filteredItemList.Items = TStringSort.Sort(TStringSort.TSortOrder.soAscending, this.filteredItemList.Items, method);
+            this.filteredItemList.Items = TStringSort.Sort(this.filteredItemList.Items, method);
         }
 
         /// <summary>

@@ -520,7 +520,7 @@ namespace FenbeBex.ViewModel
         // existing value is overwritten.
         if (index == -1)
         {
-          var keystringvalue = new GalreTia.UBSM.General.KeyStringValue();
+          var keystringvalue = new GalreTia.MVVM.UBSM.General.KeyStringValue { Data = new GalreTia.UBSM.General.KeyStringValue() };
           keystringvalue.Key = culture.Name;
           keystringvalue.Value = value;
           mat.Definition.Name.Aliases.Add(keystringvalue);

@@ -1,6 +1,7 @@
 namespace FenbeBex.ViewModel
 {
     using Borland.Delphi;
+    using TClass = Borland.Delphi.__na21253d601aa31a4612b438b;
     using Borland.Vcl;
     using FenbeBex.ViewModel.Units;
     using System;
