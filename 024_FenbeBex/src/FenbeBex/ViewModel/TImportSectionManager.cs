@@ -28,7 +28,7 @@ namespace FenbeBex.ViewModel
 
         internal void Import(GalreTia.TParametricSection value, ItemLocation location)
         {
-            ParametricSectionItem item = new ParametricSectionItem();
+            GalreTia.Gateway.Client.Data.ParametricSectionItem item = new GalreTia.Gateway.Client.Data.ParametricSectionItem();
             item.Definition = value.Definition;
             item.Properties = ((TSection)value).Properties;
             model.ParametricSectionDatabase.AddItem(item, true, location);
@@ -36,21 +36,21 @@ namespace FenbeBex.ViewModel
 
         internal void Import(GalreTia.TCustomSection value, ItemLocation location)
         {
-            CustomSectionItem item = new CustomSectionItem();
+            GalreTia.Gateway.Client.Data.CustomSectionItem item = new GalreTia.Gateway.Client.Data.CustomSectionItem();
             item.Definition = value.Definition;
             item.Properties = ((TSection)value).Properties;
             model.CustomSectionDatabase.AddItem(item, true, location);
             for (int index = 0; index <= (value.Count - 1); index++)
             {
-                if (value.get_Parts(index) is TParametricSection)
+                if (value[index] is TParametricSection)
                 {
-                    Import((TParametricSection)(object)value.get_Parts(index), location);
+                    Import((TParametricSection)(object)value[index], location);
                 }
                 else
                 {
-                    if (value.get_Parts(index) is TCustomSection)
+                    if (value[index] is TCustomSection)
                     {
-                        Import((TCustomSection)(object)value.get_Parts(index), location);
+                        Import((TCustomSection)(object)value[index], location);
                     }
                 }
             }
@@ -120,7 +120,7 @@ namespace FenbeBex.ViewModel
                     KeyValuePair<Guid, Guid> pair = (KeyValuePair<Guid, Guid>)e.Current;
                     for (i = 0; i <= (toImport.Count - 1); i++)
                     {
-                        TSectionTools.ChangeMaterial(toImport[i], pair.Key, pair.Value);
+                        TSectionTools.ChangeMaterial(TSectionTools.gx.Instance, toImport[i], pair.Key, pair.Value);
                     }
                 }
             }
@@ -400,7 +400,7 @@ namespace FenbeBex.ViewModel
                 {
                     for (j = 0; j <= (toImport.Count - 1); j++)
                     {
-                        TSectionTools.ChangeMaterial(toImport[j], ((TDatabaseItem)(materials[i] as TMaterial)).ID, ((TDatabaseItem)(materials[duplicateIndex] as TMaterial)).ID);
+                        TSectionTools.ChangeMaterial(TSectionTools.gx.Instance, toImport[j], ((TDatabaseItem)(materials[i] as TMaterial)).ID, ((TDatabaseItem)(materials[duplicateIndex] as TMaterial)).ID);
                     }
                     materials.RemoveAt(i);
                 }
@@ -410,11 +410,11 @@ namespace FenbeBex.ViewModel
             {
                 // Material import may hand back changed IDs; these are passed on to the queued
                 // sections before the sections themselves are imported.
-                OnMaterialIDChange(TImportManager.ImportMaterials(materials, model, location));
+                OnMaterialIDChange(TImportManager.ImportMaterials(TImportManager.il.Instance, materials, model, location));
             }
             // Group member lists are updated with any section IDs changed during import, before
             // the groups go to the handler.
-            OnIDChange(TImportManager.ImportSections(toImport, model, location));
+            OnIDChange(TImportManager.ImportSections(TImportManager.il.Instance, toImport, model, location));
 
             if (FOnGroupsImported != null)
             {
@@ -436,7 +436,7 @@ namespace FenbeBex.ViewModel
                         errors.PushError("Unknown section");
                     }
                 }
-                TErrorbox.ShowNewErrorForm(errors, "Import failed for the following items:", "", "\r\n", "", TMsgDlgButtons.mbOK);
+                TErrorbox.ShowNewErrorForm(TErrorbox.gf.Instance, errors, "Import failed for the following items:", "", "\r\n", "", TMsgDlgButtons.mbOK);
             }
         }
 
@@ -450,14 +450,14 @@ namespace FenbeBex.ViewModel
             {
                 for (i = 0; i <= (model.ParametricSectionDatabase.UnresolvedConflicts.Count - 1); i++)
                 {
-                    result.Add(TImportManager.GetConflictItem(model.ParametricSectionDatabase.UnresolvedConflicts[i]));
+                    result.Add(TImportManager.GetConflictItem(TImportManager.il.Instance, model.ParametricSectionDatabase.UnresolvedConflicts[i]));
                 }
             }
             if (model.CustomSectionDatabase.UnresolvedConflicts != null)
             {
                 for (i = 0; i <= (model.CustomSectionDatabase.UnresolvedConflicts.Count - 1); i++)
                 {
-                    result.Add(TImportManager.GetConflictItem(model.CustomSectionDatabase.UnresolvedConflicts[i]));
+                    result.Add(TImportManager.GetConflictItem(TImportManager.il.Instance, model.CustomSectionDatabase.UnresolvedConflicts[i]));
                 }
             }
             return result;
