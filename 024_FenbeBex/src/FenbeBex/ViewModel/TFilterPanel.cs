@@ -17,24 +17,23 @@ namespace FenbeBex.ViewModel
         /// </summary>
         /// <param name="filters">The list of <see cref="GalreTia.UBSM.General.TFilter"/> instances to show in the panel.</param>
         public TFilterPanel(ArrayList filters, System.ComponentModel.Component owner)
-            : this() { FFilters = filters; FOwner = owner; }
-
-        internal ArrayList FFilters = new ArrayList();
-        internal System.ComponentModel.Component FOwner;
-
-        /// <summary>One menu item per filter, with a sub item per child filter.</summary>
-        public ArrayList GetMenus()
+            : this()
         {
-            var result = new ArrayList();
-            foreach (TFilterNode filter in FFilters) result.Add(GetMenu(filter));
-            return result;
+            foreach (TFilterNode filter in filters) FMenus.Add(ToMenu(filter, owner));
         }
 
-        internal TMenuItem GetMenu(TFilterNode filter)
+        readonly ArrayList FMenus = new ArrayList();
+
+        /// <summary>One menu item per filter, its children below it; clicking a leaf switches it on or off.</summary>
+        public ArrayList GetMenus() => FMenus;
+
+        static TMenuItem ToMenu(TFilterNode node, System.ComponentModel.Component owner)
         {
-            var result = new TMenuItem(FOwner) { Caption = filter.Name };
-            foreach (TFilterNode child in filter.Children) result.Add(GetMenu(child));
-            return result;
+            var item = new TMenuItem(owner) { Caption = node.Name, Checked = node.Activated };
+            foreach (TFilterNode child in node.Children) item.Add(ToMenu(child, owner));
+            if (node.Children.Count == 0)
+                item.OnClick = sender => { node.Activated = !node.Activated; item.Checked = node.Activated; };
+            return item;
         }
 
         /// <summary>
