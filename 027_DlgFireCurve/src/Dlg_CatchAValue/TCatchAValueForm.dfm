@@ -4,8 +4,10 @@ object CatchAValueForm: TCatchAValueForm
   object Panel1: TPanel
   end
   object Button1: TButton
+    ModalResult = 1
   end
   object Button2: TButton
+    ModalResult = 2
   end
   object Edit1: TEdit
     OnChange = Edit1Change

@@ -1,7 +1,9 @@
 object TrainDefinitionDialog: TTrainDefinitionDialog
   object Button2: TButton
+    ModalResult = 2
   end
   object Button1: TButton
+    ModalResult = 1
   end
   object Panel1: TPanel
   end

@@ -12,6 +12,11 @@ object FrameCustomFunction: TFrameCustomFunction
   object Label5: TLabel
   end
   object cmbNeg: TComboBox
+    Items.Strings = (
+      'Fixed'
+      'Free'
+      'Value'
+      'User defined')
     OnChange = cmbNegChange
   end
   object editValueNeg: TEdit
@@ -38,6 +43,11 @@ object FrameCustomFunction: TFrameCustomFunction
   object Label3: TLabel
   end
   object cmbPos: TComboBox
+    Items.Strings = (
+      'Fixed'
+      'Free'
+      'Value'
+      'User defined')
     OnChange = cmbPosChange
   end
   object editValuePos: TEdit
