@@ -5,13 +5,15 @@ using Borland.Vcl.Units;
 namespace Tests.DlgFireCurve
 {
 	/// <summary>
-	/// Acts as the user of the next modal dialog: a message posted now is delivered while ShowModal
-	/// runs, and then Act gets the form shown (Screen.ActiveForm) to type into and click.
+	/// Acts as the user of the next modal dialog of type TDialog: once that form is shown (the active
+	/// form), a message is posted that ShowModal delivers, and then Act gets the form to type into and
+	/// click.
 	/// </summary>
 	public sealed class User<TDialog> : IDisposable where TDialog : TCustomForm
 	{
 		readonly TApplicationEvents Events = new TApplicationEvents(null);
 		readonly TPanel Target = new TPanel(null);
+		readonly TNotifyEvent Before = Forms.Screen.OnActiveFormChange;
 		public TDialog Seen;
 
 		public User(Action<TDialog> Act)
@@ -20,12 +22,17 @@ namespace Tests.DlgFireCurve
 			{
 				if (Msg.hwnd != Target.Handle) return;
 				Handled = true;
-				Seen = (TDialog)Forms.Screen.ActiveForm;
 				Act(Seen);
 			};
-			MessageQueue.Post(Target.Handle, 0x0400, IntPtr.Zero, IntPtr.Zero);
+			Forms.Screen.OnActiveFormChange = s =>
+			{
+				Before?.Invoke(s);
+				if (Seen != null || !(Forms.Screen.ActiveForm is TDialog d)) return;
+				Seen = d;
+				MessageQueue.Post(Target.Handle, 0x0400, IntPtr.Zero, IntPtr.Zero);
+			};
 		}
 
-		public void Dispose() { Events.Dispose(); Target.Free(); }
+		public void Dispose() { Forms.Screen.OnActiveFormChange = Before; Events.Dispose(); Target.Free(); }
 	}
 }

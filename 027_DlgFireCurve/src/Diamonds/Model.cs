@@ -25,18 +25,19 @@ namespace Diamonds
 	}
 
 	/// <summary>
-	/// One load of a load train: its positions d1 and d2 along the train and its six load components,
-	/// indexed 0..7 in that order (d1, d2, Fx, Fy, Fz, Mx, My, Mz).
+	/// One load of a load train: its position along the train (d2; d1 is the train's length less it)
+	/// and its six load components, indexed 0..6 in that order (d2, Fx, Fy, Fz, Mx, My, Mz), as the
+	/// train-definition grid reads and writes them.
 	/// </summary>
 	public partial class TTrainElement
 	{
-		public readonly double[] Values = new double[8];
+		public readonly double[] Values = new double[7];
 		public double Distance { get => Values[0]; set => Values[0] = value; }
 		public double IndexedValue(int Index) => Values[Index];
 		public void SetIndexedValue(int Index, double Value) => Values[Index] = Value;
 		public void Assign(TTrainElement Source) => Array.Copy(Source.Values, Values, Values.Length);
 		/// <summary>True when the element carries a load (a force or moment other than zero).</summary>
-		public bool HasLoad() { for (int i = 2; i < 8; i++) if (Values[i] != 0) return true; return false; }
+		public bool HasLoad() { for (int i = 1; i < 7; i++) if (Values[i] != 0) return true; return false; }
 	}
 
 	/// <summary>The unit categories (TBasicUnits' category numbers) of a train's values.</summary>
@@ -49,7 +50,7 @@ namespace Diamonds
 
 	/// <summary>
 	/// A load train: a named set of loads over a length L. Its text file holds the name, the length, 1
-	/// or 0 for the global coordinate system, then one line per load with its eight values, separated
+	/// or 0 for the global coordinate system, then one line per load with its seven values, separated
 	/// by tabs, numbers with a decimal point.
 	/// </summary>
 	public partial class TTrain
@@ -64,7 +65,7 @@ namespace Diamonds
 		public bool InGlobalCoordinateSystem { get => FGlobal; set { FGlobal = value; Changed(); } }
 		void Changed() => OnChange?.Invoke(this);
 
-		/// <summary>Resizes the loads to Count; new loads stand at Length (d1 and d2).</summary>
+		/// <summary>Resizes the loads to Count; new loads stand at Length.</summary>
 		public void ChangeLength(int Count, double Length)
 		{
 			int old = Elements.Length;
@@ -73,15 +74,14 @@ namespace Diamonds
 			{
 				Elements[i] = new TTrainElement();
 				Elements[i].Values[0] = Length;
-				Elements[i].Values[1] = Length;
 			}
 			Changed();
 		}
 
-		/// <summary>Moves every load's positions by Delta.</summary>
+		/// <summary>Moves every load's position by Delta.</summary>
 		public void OffsetElements(double Delta)
 		{
-			foreach (var e in Elements) { e.Values[0] += Delta; e.Values[1] += Delta; }
+			foreach (var e in Elements) e.Values[0] += Delta;
 			Changed();
 		}
 
@@ -121,9 +121,9 @@ namespace Diamonds
 			{
 				if (lines[i].Trim() == "") continue;
 				var parts = lines[i].Split('\t');
-				if (parts.Length != 8) throw new FormatException("Line " + (i + 1) + " of '" + FileName + "' does not hold 8 values");
+				if (parts.Length != 7) throw new FormatException("Line " + (i + 1) + " of '" + FileName + "' does not hold 7 values");
 				var e = new TTrainElement();
-				for (int k = 0; k < 8; k++) e.Values[k] = Num(parts[k]);
+				for (int k = 0; k < 7; k++) e.Values[k] = Num(parts[k]);
 				elements.Add(e);
 			}
 			Elements = elements.ToArray();

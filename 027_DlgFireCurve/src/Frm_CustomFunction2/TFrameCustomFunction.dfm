@@ -71,6 +71,7 @@ object FrameCustomFunction: TFrameCustomFunction
     OnPaint = PaintBox1Paint
   end
   object Taalbox1: TTaalbox
+    TranslationFile = 'TaalStrCustomFunction.Txt'
   end
   object Button1: TButton
   end

@@ -265,6 +265,7 @@ namespace Borland.Vcl
 				return new Ident(Word());
 			}
 
+			/// <summary>A string: quoted parts and #n characters, joined when they follow at once or by '+' (the items of a list stand apart).</summary>
 			string Str()
 			{
 				var b = new StringBuilder();
@@ -286,8 +287,9 @@ namespace Borland.Vcl
 						while (P < S.Length && char.IsDigit(S[P])) P++;
 						b.Append((char)int.Parse(S.Substring(s, P - s), CultureInfo.InvariantCulture));
 					}
-					else if (c == '+') P++;
-					else return b.ToString();
+					if (P < S.Length && (S[P] == '\'' || S[P] == '#')) continue;
+					if (Peek() == '+') { P++; continue; }
+					return b.ToString();
 				}
 			}
 		}
