@@ -5,6 +5,13 @@ object SeismicASCEFrame: TSeismicASCEFrame
   object lblTD: TLabel
   end
   object cbSiteClass: TComboBox
+    Items.Strings = (
+      'A'
+      'B'
+      'C'
+      'D'
+      'E'
+      'F')
     OnChange = cbSiteClassChange
   end
   object lblGroundType: TLabel

@@ -1,16 +1,30 @@
 object SeismicCIRSOCFrame: TSeismicCIRSOCFrame
   OnMouseWheel = FrameMouseWheel
   object cbCCathegory: TComboBox
+    Items.Strings = (
+      'A0'
+      'A'
+      'B')
     OnChange = cbCCathegoryChange
   end
   object lblCCathegory: TLabel
   end
   object cbSeismicZone: TComboBox
+    Items.Strings = (
+      '0'
+      '1'
+      '2'
+      '3'
+      '4')
     OnChange = cbSeismicZoneChange
   end
   object lblSeismicZone: TLabel
   end
   object cbGroundType: TComboBox
+    Items.Strings = (
+      'I'
+      'II'
+      'III')
     OnChange = cbGroundTypeChange
   end
   object lblGroundType: TLabel

@@ -21,6 +21,14 @@ object SeismicCSFrame: TSeismicCSFrame
   object lblImportanceFactor: TLabel
   end
   object cbSiteClass: TComboBox
+    Items.Strings = (
+      'A'
+      'B'
+      'C'
+      'D'
+      'E'
+      'F'
+      'Custom')
     OnChange = cbSiteClassChange
   end
   object Taalbox: TTaalbox
@@ -30,6 +38,11 @@ object SeismicCSFrame: TSeismicCSFrame
   object Label6: TLabel
   end
   object cbUseGroup: TComboBox
+    Items.Strings = (
+      'I'
+      'II'
+      'III'
+      'IV')
     OnChange = cbUseGroupChange
   end
   object lblGroup: TLabel

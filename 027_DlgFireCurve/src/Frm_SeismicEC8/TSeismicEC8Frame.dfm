@@ -1,9 +1,19 @@
 object SeismicEC8Frame: TSeismicEC8Frame
   OnMouseWheel = FrameMouseWheel
   object cbGroundType: TComboBox
+    Items.Strings = (
+      'A'
+      'B'
+      'C'
+      'D'
+      'E')
     OnChange = cbGroundTypeChange
   end
   object cbSpectrumType: TComboBox
+    Items.Strings = (
+      '1'
+      '2'
+      '2-inelastic')
     OnChange = cbSpectrumTypeChange
   end
   object lblGroundType: TLabel
@@ -27,6 +37,11 @@ object SeismicEC8Frame: TSeismicEC8Frame
   object lblLowerBound: TLabel
   end
   object cbImportanceClass: TComboBox
+    Items.Strings = (
+      'I'
+      'II'
+      'III'
+      'IV')
     OnChange = cbImportanceClassChange
   end
   object lblImportanceClass: TLabel
@@ -179,10 +194,19 @@ object SeismicEC8Frame: TSeismicEC8Frame
   object Label3: TLabel
   end
   object ComboBox1: TComboBox
+    Items.Strings = (
+      '1'
+      '2'
+      '3'
+      '4')
   end
   object lblZoneRO: TLabel
   end
   object cbZoneRO: TComboBox
+    Items.Strings = (
+      '1'
+      '2'
+      '3')
     OnChange = cbZoneROChange
   end
   object sbMapZones: TSpeedButton

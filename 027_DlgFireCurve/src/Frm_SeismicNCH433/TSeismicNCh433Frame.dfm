@@ -19,12 +19,26 @@ object SeismicNCh433Frame: TSeismicNCh433Frame
   object lblImportanceCoeficient: TLabel
   end
   object cbCCathegory: TComboBox
+    Items.Strings = (
+      'A'
+      'B'
+      'C'
+      'D')
     OnChange = cbCCathegoryChange
   end
   object cbSeismicZone: TComboBox
+    Items.Strings = (
+      '1'
+      '2'
+      '3')
     OnChange = cbSeismicZoneChange
   end
   object cbGroundType: TComboBox
+    Items.Strings = (
+      'I'
+      'II'
+      'III'
+      'IV')
     OnChange = cbGroundTypeChange
   end
   object Taalbox: TTaalbox

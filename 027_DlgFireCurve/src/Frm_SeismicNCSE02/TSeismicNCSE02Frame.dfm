@@ -17,6 +17,9 @@ object SeismicNCSE02Frame: TSeismicNCSE02Frame
   object lblImportance: TLabel
   end
   object cbImportance: TComboBox
+    Items.Strings = (
+      'Normal'
+      'Special')
     OnChange = cbImportanceChange
   end
   object Taalbox: TTaalbox
@@ -36,6 +39,12 @@ object SeismicNCSE02Frame: TSeismicNCSE02Frame
   object Label5: TLabel
   end
   object cbTerrainType: TComboBox
+    Items.Strings = (
+      'I'
+      'II'
+      'III'
+      'IV'
+      'Custom')
     OnChange = cbTerrainTypeChange
   end
   object Label1: TLabel

@@ -11,11 +11,20 @@ object SeismicSI413Frame: TSeismicSI413Frame
   object lblSoilType: TLabel
   end
   object cbSoilType: TComboBox
+    Items.Strings = (
+      'A'
+      'B'
+      'C'
+      'D'
+      'E')
     OnChange = cbSoilTypeChange
   end
   object lblStructureType: TLabel
   end
   object cbStructureType: TComboBox
+    Items.Strings = (
+      'Regular'
+      'Irregular')
     OnChange = cbStructureTypeChange
   end
   object eK: TEdit

@@ -303,8 +303,18 @@ namespace Borland.Vcl
 		public virtual bool Showing => Visible && Parent != null && Parent.Showing;
 		public int TabOrder { get; set; }
 		public bool TabStop { get; set; }
-		public bool Focused() => false;
-		public virtual void SetFocus() { }
+		[ThreadStatic] static TWinControl FFocused;
+		/// <summary>True for the control that has the focus: the one SetFocus gave it last (on this thread).</summary>
+		public bool Focused() => FFocused == this;
+		/// <summary>Takes the focus: the control that had it gets OnExit, this one OnEnter.</summary>
+		public virtual void SetFocus()
+		{
+			if (FFocused == this) return;
+			var old = FFocused;
+			FFocused = this;
+			old?.OnExit?.Invoke(old);
+			OnEnter?.Invoke(this);
+		}
 		public bool ContainsControl(TControl Control) { for (var p = Control; p != null; p = p.Parent) if (p == this) return true; return false; }
 		public TNotifyEvent OnEnter { get; set; }
 		public TNotifyEvent OnExit { get; set; }
