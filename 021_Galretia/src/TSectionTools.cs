@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using GalreTia;
 using GalreTia.Math.Geometry;
 using GalreTia.Math.LinAlg;
@@ -68,6 +69,8 @@ namespace Galretia
         {
             { ParametricSectionType.SolidRectangular, ParametricSectionType.Rectangle },
             { ParametricSectionType.SymmetricI, ParametricSectionType.IProfileQuad },
+            { ParametricSectionType.T, ParametricSectionType.TProfileTapered },
+            { ParametricSectionType.UnequalI, ParametricSectionType.IProfileSymmetricalTopBulge },
         };
 
         static ParametricSection Geometry(ParametricSection definition)
@@ -138,19 +141,24 @@ namespace Galretia
         /// <summary>
         /// The triangles of the section in the unit asked for: 016's mesh of a parametric section
         /// where it has one, else the constrained Delaunay triangulation of the outlines without
-        /// the openings.
+        /// the openings. The mesh lies on the outlines placed at the geometric centre, where
+        /// TSection.GetBoundary finds them, as the moments are taken from the boundary's corner.
         /// </summary>
         [Borland.Delphi.TMethod(4u)]
         public static List<TTriangle2D> GetMesh(gx Self, TSection section, SectionQuality quality, bool OnlyStructural, EUnitType unit)
         {
             double f = TGalretiaParameters.SIConversionFactor(TBasicUnits.et.re, unit);
             var result = new List<TTriangle2D>();
+            bool placed = TryGetOutlines(section, true, quality, out var outlines, out var openings);
             if (section is TParametricSection p && TryGetMeshTriangles(Geometry(p.FDefinition), out var triangles, quality))
             {
-                foreach (var t in triangles) result.Add(Triangle(t.Point1, t.Point2, t.Point3, f));
+                // 016 meshes about its own origin: the mesh is moved so that its lowest corner is the outlines'.
+                var shift = placed ? Low(outlines.SelectMany(o => Enumerable.Range(0, o.PointsCount).Select(o.GetPoint))) -
+                    Low(triangles.SelectMany(t => new[] { t.Point1, t.Point2, t.Point3 })) : new Vector2();
+                foreach (var t in triangles) result.Add(Triangle(t.Point1 + shift, t.Point2 + shift, t.Point3 + shift, f));
                 return result;
             }
-            if (!TryGetOutlines(section, false, quality, out var outlines, out var openings)) return result;
+            if (!placed) return result;
             var mesher = new Mesher();
             foreach (var polygon in outlines) AddLoop(mesher.PlanarGraph, polygon);
             foreach (var polygon in openings) AddLoop(mesher.PlanarGraph, polygon);
@@ -158,6 +166,8 @@ namespace Galretia
             foreach (var t in mesher.Triangulation) result.Add(Triangle(t.VertexA, t.VertexB, t.VertexC, f));
             return result;
         }
+
+        static Vector2 Low(IEnumerable<Vector2> points) => new Vector2(points.Min(v => v.X), points.Min(v => v.Y));
 
         static void AddLoop(PlanarGraph graph, Polygon2D polygon)
         {
