@@ -48,28 +48,35 @@ namespace Tests.Galretia
             m.Stop();
         }
 
-        [Fact]
-        public void ASectionLikeALibrarySectionIsReplacedByItWhenTheUserSaysSo()
+        static TParametricSection Rectangle(string name, double b = 123.4)
         {
-            TranslationFile.Ensure();
-            TParametricSection Rectangle(string name)
-            {
-                var s = new TParametricSection(true) { SectionType = ESectionType.SolidRectangular, DefaultName = name, ID = System.Guid.NewGuid() };
-                s.SetMeasurement("B", 123.4);
-                s.SetMeasurement("H", 234.5);
-                return s;
-            }
-            var existing = Rectangle("R library");
+            var s = new TParametricSection(true) { SectionType = ESectionType.SolidRectangular, DefaultName = name, ID = System.Guid.NewGuid() };
+            s.SetMeasurement("B", b);
+            s.SetMeasurement("H", 234.5);
+            return s;
+        }
+
+        DelphiModel StartWithLibrary(string name, TParametricSection existing)
+        {
             var bob = ModelTests.StartLoggedIn(_server, "bob");
             bob.DatabaseService.SaveParametricSection(existing.Definition, new GalreTia.UBSM.Analysis.SectionProperties());
             bob.Stop();
-
-            var m = new DelphiModel(new Host(), HostType.Diamonds, "import sections");
+            var m = new DelphiModel(new Host(), HostType.Diamonds, name);
             m.Start();
             m.RequestLogin("alice", "");
             Assert.True(GatewayServerFixture.Wait(() => m.IsAuthenticated));
             m.LoadParametricSectionDatabase();
-            Assert.True(GatewayServerFixture.Wait(() => m.ParametricSectionsLoaded));
+            m.LoadCustomSectionDatabase();
+            Assert.True(GatewayServerFixture.Wait(() => m.ParametricSectionsLoaded && m.CustomSectionsLoaded));
+            return m;
+        }
+
+        [Fact]
+        public void ASectionLikeALibrarySectionIsReplacedByItWhenTheUserSaysSo()
+        {
+            TranslationFile.Ensure();
+            var existing = Rectangle("R library");
+            var m = StartWithLibrary("import sections", existing);
 
             // Another ID, the same shape: a possible duplicate, which the user settles by keeping the library's.
             var imported = Rectangle("R imported");
@@ -84,6 +91,28 @@ namespace Tests.Galretia
                 Assert.Equal(new KeyValuePair<System.Guid, System.Guid>(imported.ID, existing.ID), Assert.Single(changed));
             }
             Assert.Empty(new TImportParametricSectionItems(m).GetAllConflicts());
+            m.Stop();
+        }
+
+        [Fact]
+        public void APartOfAnImportedCompositeSectionReplacesTheLibrarysWithoutAsking()
+        {
+            TranslationFile.Ensure();
+            var existing = Rectangle("part library", 111.1);
+            var m = StartWithLibrary("import parts", existing);
+            var part = Rectangle("part imported", 111.1);
+            part.ID = existing.ID;
+            var composite = new TCustomSection(true) { DefaultName = "composite", ID = System.Guid.NewGuid() };
+            composite.AddPolygon(new[] { new doublexy(0, 0), new doublexy(0.1111, 0), new doublexy(0.1111, 0.2345) });
+            composite[0] = part;
+            using (var user = new User<Dlg_ConflictResolution.TConflictResolutionForm>(f => f.ButtonOK.Click()))
+            {
+                Assert.Empty(TImportManager.ImportSections(null, new ArrayList { part, composite }, m, ItemLocation.Global));
+                Assert.Null(user.Seen);
+            }
+            Assert.Equal("part imported", m.GetParametricSectionDataItem(existing.ID, -1).Definition.Name.Default);
+            Assert.Empty(new TImportParametricSectionItems(m).GetAllConflicts());
+            Assert.NotNull(m.GetCustomSection(composite.ID));
             m.Stop();
         }
     }
