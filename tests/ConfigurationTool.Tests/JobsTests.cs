@@ -97,6 +97,35 @@ namespace Tests.ConfigurationTool
         }
 
         [Fact]
+        public async Task StopCommandStopsAConsoleServer()
+        {
+            string address = Clients.Address;
+            string folder = Path.Combine(_gw.Folder, "second");
+            Clients.Address = GatewayFixture.FreeAddress();
+            var host = new WcfHost(new GatewayService(folder), Clients.Address);
+            bool stopped = false;
+            host.Stopped += (s, e) => stopped = true;
+            host.Open();
+            try
+            {
+                var vm = new GatewayVM();
+                await vm.RefreshCommand.ExecuteAsync(null);
+                Assert.Equal(State.Running, vm.Status);
+                Assert.False(vm.StartCommand.CanExecute(null));
+
+                await vm.StopCommand.ExecuteAsync(null);
+                Assert.Equal(State.Stopped, vm.Status);
+                Assert.True(System.Threading.SpinWait.SpinUntil(() => stopped, 10000));
+                Assert.False(M.Clients.IsRunning);
+            }
+            finally
+            {
+                Clients.Address = address;
+                host.Close();
+            }
+        }
+
+        [Fact]
         public async Task AddedUserIsNumberedJoinsTheFirstTeamAndUndoes()
         {
             await SignInAsync(AdminStore.FactoryAdministrator);

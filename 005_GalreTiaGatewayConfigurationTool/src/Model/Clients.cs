@@ -54,7 +54,10 @@ namespace GalreTia.Gateway.ConfigurationTool.Model
         public T Notification<T>(Func<NotificationServiceClient, T> call) => Use(new NotificationServiceClient(new BasicHttpBinding(), new EndpointAddress(Address + "Notification")), call);
 
         /// <summary>
-        /// Asks the server whether it runs and keeps the answer in <see cref="IsRunning"/>.
+        /// Asks the server whether it runs and keeps the answer in <see cref="IsRunning"/>. A ping
+        /// without an answer means it does not run, however the call fails: refused, timed out
+        /// (a <see cref="TimeoutException"/>, not a communication one), or cut off by a server that
+        /// closes meanwhile (Mono's client then fails reading the empty reply).
         /// </summary>
         public bool CheckRunning()
         {
@@ -62,7 +65,7 @@ namespace GalreTia.Gateway.ConfigurationTool.Model
             {
                 IsRunning = Gateway(c => c.Ping());
             }
-            catch (CommunicationException)
+            catch (Exception)
             {
                 IsRunning = false;
             }
