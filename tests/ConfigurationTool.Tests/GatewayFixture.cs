@@ -27,8 +27,17 @@ namespace Tests.ConfigurationTool
         public WcfHost Host { get; }
         public string Folder { get; }
 
+        /// <summary>
+        /// The gateway folder the tool starts the server program from: the replacement server's
+        /// build beside this one, installed in the registry as the tool reads it.
+        /// </summary>
+        public static readonly string ServerFolder = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(GatewayFixture).Assembly.Location),
+            "..", "..", "..", "..", "..", "stubs", "GatewayServer", "bin", new DirectoryInfo(Path.GetDirectoryName(typeof(GatewayFixture).Assembly.Location)).Parent.Name, "net48")) + Path.DirectorySeparatorChar;
+
         public GatewayFixture()
         {
+            using (var key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"Software\GalreTia\Gateway"))
+                key.SetValue("AppDir", ServerFolder);
             Provider.Dispatcher = new Direct();
             Folder = Path.Combine(Path.GetTempPath(), "gateway-admin-" + Guid.NewGuid().ToString("N"));
             Clients.Address = FreeAddress();
@@ -52,6 +61,7 @@ namespace Tests.ConfigurationTool
         {
             Host.Close();
             Directory.Delete(Folder, true);
+            Microsoft.Win32.Registry.LocalMachine.DeleteSubKeyTree(@"Software\GalreTia", false);
         }
     }
 

@@ -126,6 +126,29 @@ namespace Tests.ConfigurationTool
         }
 
         [Fact]
+        public async Task StartCommandStartsTheServerProgramOfTheGatewayFolder()
+        {
+            string address = Clients.Address;
+            Clients.Address = WcfHost.DefaultAddress;
+            var vm = new GatewayVM();
+            try
+            {
+                await vm.RefreshCommand.ExecuteAsync(null);
+                Assert.Equal(State.Stopped, vm.Status);
+                await vm.StartCommand.ExecuteAsync(null);
+                Assert.Equal(State.Running, vm.Status);
+                Assert.True(M.Clients.IsRunning);
+                Assert.False(vm.StartCommand.CanExecute(null));
+                Assert.True(Directory.Exists(Path.Combine(GatewayFixture.ServerFolder, "Data")));
+            }
+            finally
+            {
+                await vm.StopCommand.ExecuteAsync(null);
+                Clients.Address = address;
+            }
+        }
+
+        [Fact]
         public async Task AddedUserIsNumberedJoinsTheFirstTeamAndUndoes()
         {
             await SignInAsync(AdminStore.FactoryAdministrator);
