@@ -61,7 +61,7 @@ namespace Tests.ConfigurationTool
         {
             Host.Close();
             Directory.Delete(Folder, true);
-            Microsoft.Win32.Registry.LocalMachine.DeleteSubKeyTree(@"Software\GalreTia", false);
+            Microsoft.Win32.Registry.LocalMachine.DeleteSubKeyTree(@"Software\GalreTia\Gateway", false);
         }
     }
 
