@@ -1,4 +1,5 @@
 using System.Collections;
+using System.Linq;
 using AISC_Exchange_Connection;
 using Galretia;
 using Galretia.PowerConnect;
@@ -20,6 +21,7 @@ namespace Tests.AISCExchange
 			node.Set_PriorityStandard(standard);
 			var steel = new TMaterial { MaterialType = GalreTia.UBSM.Physical.MaterialType.Steel };
 			steel[Standards.AISC] = 200000;
+			steel.set_PoissonRatio(Standards.AISC, 0.3);
 			foreach (var (type, mpa) in new[] { (TSteelParameterType.sptFy, 355e6), (TSteelParameterType.sptFu, 490e6) })
 				steel.SetSteelStrengthFunction(new ArrayList { new Vector2 { X = 0, Y = mpa }, new Vector2 { X = 0.04, Y = mpa } }, type, Standards.AISC);
 			var section = new TParametricSection(true) { SectionType = ESectionType.SymmetricI };
@@ -59,13 +61,18 @@ namespace Tests.AISCExchange
 		[Fact]
 		public void EachConnectionGetsTheWorstRatioSoFar()
 		{
-			// 400 is no type the library calculates: it keeps -1 until the welded connection gives 0.
-			var node = Node(Standards.AISC, 400, 200);
+			// 400 is no type the library calculates: it keeps -1 until the welded connection (200) gives 0;
+			// the end-plate connection (100) is calculated too.
+			var node = Node(Standards.AISC, 400, 200, 100);
+			var plate = new TDLL_EndPlate { MaterialID = ((TMaterial)node.MaterialList[0]).ID };
+			plate.Set_Height(400);
+			plate.Set_Width(200);
+			plate.Set_Thickness(20);
+			node.GetConnection(2).Get_Bar(1).AddConnectedElement(plate);
 			Assert.Equal(0, TExchangeNode.CalculateNode(node));
-			Assert.Equal(-1, node.GetConnection(0).Get_Results().UsageRate);
-			Assert.Equal(0, node.GetConnection(1).Get_Results().UsageRate);
+			Assert.Equal(new[] { -1.0, 0, 0 }, new[] { 0, 1, 2 }.Select(i => node.GetConnection(i).Get_Results().UsageRate));
 		}
-	
+
 		[Fact]
 		public void AFailingConnectionIsReportedAndEndsTheCalculation()
 		{
