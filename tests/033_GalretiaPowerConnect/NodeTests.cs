@@ -15,7 +15,7 @@ namespace Tests.PowerConnect
 	[Collection("021 GeneralTools")]
 	public class NodeTests
 	{
-		/// <summary>A column (bar type 3) and a beam with an end plate, of one I section and one steel, in an end-plate connection (100).</summary>
+		/// <summary>A column (bar type 3) and a beam with an end plate and a fin plate, of one I section and one steel, in an end-plate connection (100).</summary>
 		static TDLL_Node SampleNode()
 		{
 			var node = new TDLL_Node();
