@@ -61,6 +61,7 @@ namespace Galretia
         {
             internal readonly __n4b3d3d3e291fa7c4580b9466 FInner;
 
+            public TFilterDrawer() { }
             public TFilterDrawer(Type drawer) : base(drawer) { }
 
             public TFilterDrawer(__n4b3d3d3e291fa7c4580b9466 inner) : base(inner.InstanceType) { FInner = inner; }

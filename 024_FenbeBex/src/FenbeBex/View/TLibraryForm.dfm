@@ -3,6 +3,10 @@ object LibraryForm: TLibraryForm
   Height = 560
   Caption = 'Library'
   Position = poScreenCenter
+  object Taalbox: TTaalbox
+  end
+  object frmThermalProperties: TThermalPropertiesFrame
+  end
   object pnlFilters: TPanel
     Align = alLeft
     Width = 180
