@@ -329,7 +329,9 @@ namespace FenbeBex
     {
         public TSectionTypeFilter(ESectionType value) : base(value.ToString(), new object[] { value }) { }
 
-        protected internal override object GetProperty(object value) => value is TSection section ? (object)section.SectionType : null;
+        protected internal override object GetProperty(object value) => value is TSection section ? (object)section.SectionType
+            : value is GalreTia.Gateway.Client.ParametricSectionOverviewItem p ? GalreTia.TParametricSection.ConvertSectionType(GalreTia.TParametricSection.MetaClass.Instance, p.Data.Definition.SectionType)
+            : value is GalreTia.Gateway.Client.CustomSectionOverviewItem ? (object)ESectionType.Custom : null;
     }
 
     /// <summary>The section type filters; by default one per shape the library holds.</summary>
