@@ -12,6 +12,11 @@ object FrameCustomFunction: TFrameCustomFunction
   object Label5: TLabel
   end
   object cmbNeg: TComboBox
+    Items.Strings = (
+      'Fixed'
+      'Free'
+      'Value'
+      'User defined')
     OnChange = cmbNegChange
   end
   object editValueNeg: TEdit
@@ -38,6 +43,11 @@ object FrameCustomFunction: TFrameCustomFunction
   object Label3: TLabel
   end
   object cmbPos: TComboBox
+    Items.Strings = (
+      'Fixed'
+      'Free'
+      'Value'
+      'User defined')
     OnChange = cmbPosChange
   end
   object editValuePos: TEdit
@@ -61,6 +71,7 @@ object FrameCustomFunction: TFrameCustomFunction
     OnPaint = PaintBox1Paint
   end
   object Taalbox1: TTaalbox
+    TranslationFile = 'TaalStrCustomFunction.Txt'
   end
   object Button1: TButton
   end
