@@ -1,4 +1,5 @@
 using System.Collections;
+using System.Linq;
 using Borland.Vcl;
 using FenbeBex;
 using FenbeBex.ViewModel;
@@ -12,6 +13,34 @@ namespace Tests.FenbeBex
 {
     public class DialogTests
     {
+        /// <summary>
+        /// The list-box selection dialog opens from its layout with the item sets checked as given;
+        /// a box the user checks is handed back as selected on OK, and nothing is on Cancel.
+        /// </summary>
+        [Fact]
+        public void TheListBoxSelectionHandsBackTheCheckedSetsOnOk()
+        {
+            System.Guid a = System.Guid.NewGuid(), b = System.Guid.NewGuid();
+            IEditableItemList items = new ItemSetItemList.TEditableItemSetItemList(new ArrayList());
+            items.Add("Beams", a);
+            items.Add("Columns", b);
+            var selected = new ArrayList { a };
+            void Check(Dlg_ListBoxSelection.TListBoxSelection f, string name)
+            {
+                var list = ((global::FenbeBex.GUI.TListBoxItemsSelectionFrame)f.Panel2.get_Controls(0)).CheckListBox1;
+                Assert.True(list.get_Checked(list.Items.IndexOf("Beams")));
+                list.ItemIndex = list.Items.IndexOf(name);
+                list.set_Checked(list.ItemIndex, true);
+                list.OnClickCheck(list);
+            }
+            using (new User<Dlg_ListBoxSelection.TListBoxSelection>(f => { Check(f, "Columns"); f.Button2.Click(); }))
+                Assert.False(Dlg_ListBoxSelection.Units.Dlg_ListBoxSelection.ShowListBoxSelection("Sets", ref items, ref selected));
+            Assert.Equal(new[] { a }, selected.Cast<System.Guid>());
+            using (new User<Dlg_ListBoxSelection.TListBoxSelection>(f => { Check(f, "Columns"); f.Button1.Click(); }))
+                Assert.True(Dlg_ListBoxSelection.Units.Dlg_ListBoxSelection.ShowListBoxSelection("Sets", ref items, ref selected));
+            Assert.Equal(new[] { a, b }, selected.Cast<System.Guid>().OrderBy(g => g != a));
+        }
+
         /// <summary>The filter menu of the library combo box: a leaf's item switches its filter and shows it checked.</summary>
         [Fact]
         public void AFilterMenuLeafSwitchesItsFilter()

@@ -11,10 +11,16 @@ object ListBoxSelection: TListBoxSelection
   object Button1: TButton
     Left = 8
     Top = 64
+    Caption = 'OK'
+    Default = True
+    ModalResult = 1
   end
   object Button2: TButton
     Left = 8
     Top = 92
+    Caption = 'Cancel'
+    Cancel = True
+    ModalResult = 2
   end
   object frm: TListBoxItemsSelectionFrame
     Left = 8
