@@ -41,6 +41,27 @@ namespace Tests.FenbeBex
             Assert.Equal(new[] { a, b }, selected.Cast<System.Guid>().OrderBy(g => g != a));
         }
 
+        /// <summary>
+        /// The extended dialog box shows the buttons asked for and, with the "keep showing" option, its
+        /// check box, whose tick comes back as "do not show again".
+        /// </summary>
+        [Fact]
+        public void TheExtendedDialogBoxReportsItsKeepShowingBox()
+        {
+            Tests.Galretia.TranslationFile.Ensure();
+            var res = new System.Collections.Generic.Dictionary<string, object>();
+            using (new User<ExtDialogBoxForm.TDialogBoxExt>(f =>
+            {
+                Assert.False(f.btnCancel.Visible);
+                Assert.True(f.checkShow.Visible);
+                f.checkShow.Checked = true;
+                f.btnOK.Click();
+            }))
+                Assert.Equal(1, ExtDialogBoxForm.Units.ExtDialogBoxForm.ShowExtDialogBox("Title", "Message", TMsgDlgButtons.mbOK, null,
+                    new[] { new ExtDialogBoxForm.RDialogOption { key = "Show keep showing", value = true } }, ref res));
+            Assert.Equal(false, res["Show keep showing"]);
+        }
+
         /// <summary>The filter menu of the library combo box: a leaf's item switches its filter and shows it checked.</summary>
         [Fact]
         public void AFilterMenuLeafSwitchesItsFilter()
