@@ -10,6 +10,7 @@ object ThermalPropertiesFrame: TThermalPropertiesFrame
   object edtEmissivity: TEdit
     Left = 8
     Top = 64
+    OnChange = ModifyEmissivity
   end
   object lblCapacity: TLabel
     Left = 8
@@ -18,10 +19,12 @@ object ThermalPropertiesFrame: TThermalPropertiesFrame
   object cbCapacityType: TComboBox
     Left = 8
     Top = 120
+    OnChange = ChangeCapacityType
   end
   object cbConductivityType: TComboBox
     Left = 8
     Top = 148
+    OnChange = ChangeConductivityType
   end
   object lblConductivity: TLabel
     Left = 8
@@ -38,10 +41,12 @@ object ThermalPropertiesFrame: TThermalPropertiesFrame
   object sbEditCapacity: TSpeedButton
     Left = 8
     Top = 260
+    OnClick = EditCustomCapacity
   end
   object sbEditConductivity: TSpeedButton
     Left = 8
     Top = 288
+    OnClick = EditCustomConductivity
   end
   object Label1: TLabel
     Left = 8

@@ -1,0 +1,56 @@
+using System;
+using System.IO;
+using FenbeBex.ViewModel;
+using GalreTia.Gateway.Client;
+using GalreTia.UBSM.Analysis;
+using GalreTia.UBSM.Physical;
+using Tests.Gateway;
+using Tests.GatewayDelphi;
+using Xunit;
+using DelphiModel = GalreTia.Gateway.Client.Delphi.Model;
+
+namespace Tests.FenbeBex
+{
+    [Collection("Gateway")]
+    public class LibraryViewModelTests
+    {
+        private readonly GatewayServerFixture _server;
+
+        public LibraryViewModelTests(GatewayServerFixture server) { _server = server; }
+
+        static bool Delivered(Func<bool> condition) =>
+            GatewayServerFixture.Wait(() => { Borland.Vcl.Units.Forms.Application.ProcessMessages(); return condition(); });
+
+        /// <summary>
+        /// The material library over the Gateway: the server's materials load into the view list
+        /// (when the capture form delivers the notices), and Add puts a new material of the chosen
+        /// type into the database, selected.
+        /// </summary>
+        [Fact]
+        public void MaterialLibraryLoadsTheServersMaterialsAndAddsOne()
+        {
+            Tests.Galretia.TranslationFile.Ensure();
+            var other = Tests.Gateway.ModelTests.StartLoggedIn(_server, "bob");
+            var s235 = Tests.Gateway.LibraryTests.NewMaterial("VM S235", MaterialType.Steel);
+            other.DatabaseService.SaveMaterial(s235, new MaterialProperties { MaterialID = s235.ID });
+            other.Stop();
+
+            var model = new DelphiModel(new Host(), HostType.Diamonds, "library vm");
+            model.Start();
+            model.RequestLogin("alice", "");
+            Assert.True(GatewayServerFixture.Wait(() => model.IsAuthenticated));
+            var settings = Path.Combine(Path.GetTempPath(), "fenbebex-" + Guid.NewGuid());
+            var vm = new TMaterialLibraryViewModel(model, id => false, settings, null, null, Guid.Empty);
+            Assert.True(Delivered(() => vm.ItemsLoaded() && vm.GetViewListItemIndex(s235.ID) >= 0));
+            Assert.Equal("VM S235", vm.GetName(s235.ID));
+
+            int count = model.MaterialDatabase.Items.Count;
+            vm.AddMaterial(MaterialType.Timber);
+            Assert.Equal(count + 1, model.MaterialDatabase.Items.Count);
+            var added = model.GetMaterialOverview(vm.selected);
+            Assert.Equal(MaterialType.Timber, added.MaterialType);
+            Assert.False(added.ReadOnly);
+            model.Stop();
+        }
+    }
+}
