@@ -6,6 +6,7 @@ using Xunit;
 namespace Tests.DlgFireCurve
 {
 	/// <summary>Each seismic frame writes what is typed into its spectrum and marks bad input red.</summary>
+	[Collection("027 dialogs")]
 	public class SeismicFrameTests
 	{
 		/// <summary>Types Text into Edit as a user does: the edit has the focus.</summary>
@@ -62,6 +63,23 @@ namespace Tests.DlgFireCurve
 			Assert.Equal((2.5, EEC8GroundType.C), (s.GroundAccelerationRef, s.GroundType));
 			Type(f.eGroundAcceleration, "abc");
 			Assert.Equal(TColor.clRed, f.eGroundAcceleration.Color);
+		}
+
+		[Fact]
+		public void Ec8MapsGiveAZoneAndAGroundAcceleration()
+		{
+			var s = new TSRSpectrum_EC8 { NADEN = 4 };
+			var f = new Frm_SeismicEC8.TSeismicEC8Frame(null, s);
+			using (new User<Dlg_ZonesRO.TZonesROForm>(m => m.Panel4.Click()))
+				f.sbMapZones.Click();
+			Assert.Equal((1, 2), (f.cbZoneRO.ItemIndex, s.FR_Zone));
+			// The value panels of the map show their accelerations (in g); the user clicks one.
+			using (new User<Dlg_agrRO.TAgrROForm>(m => { m.Panel3.Caption = "0.2"; m.Panel3.Click(); }))
+				f.sbMapagr.Click();
+			Assert.Equal(1.96, s.GroundAccelerationRef, 9);
+			using (new User<Dlg_agrRO.TAgrROForm>(m => m.bCancel.Click()))
+				f.sbMapagr.Click();
+			Assert.Equal(1.96, s.GroundAccelerationRef, 9);
 		}
 
 		[Fact]

@@ -61,7 +61,19 @@ namespace Borland.Vcl
 		}
 		public TSpeedButton(Component AOwner) : base(AOwner) { SetBounds(0, 0, 23, 22); ControlStyle = TControlStyle.csCaptureMouse | TControlStyle.csDoubleClicks; }
 		protected internal TButtonState FState;
-		public bool Down { get; set; }
+		bool FDown;
+		/// <summary>Pressed down; a button of a group (GroupIndex) that goes down releases the others of its group in its parent.</summary>
+		public bool Down
+		{
+			get => FDown;
+			set
+			{
+				FDown = value;
+				if (!value || GroupIndex == 0 || Parent == null) return;
+				for (int i = 0; i < Parent.ControlCount; i++)
+					if (Parent.get_Controls(i) is TSpeedButton b && b != this && b.GroupIndex == GroupIndex) b.FDown = false;
+			}
+		}
 		public bool Flat { get; set; }
 		public bool AllowAllUp { get; set; }
 		public int GroupIndex { get; set; }
