@@ -37,7 +37,31 @@ namespace Tests.DlgFireCurve
 			var connection = new TParametricConnection { Stiffness = 5000 };
 			Out.WriteLine("parametric connection: " + Dlg_ParametricConnection.Units.Dlg_ParametricConnection.ShowParametricConnectionForm(ref connection, false, out _, out _));
 
+			var lm71 = new TTrain { Name = "LM71", L = 25 };
+			Out.WriteLine("train definition: " + (Dlg_TrainDefinition.Units.Dlg_TrainDefinition.ShowTrainDefinitionDialog(lm71) != null));
+
+			double factor = 1.5;
+			Out.WriteLine("catch a value: " + Dlg_CatchAValue.Units.Dlg_CatchAValue.ShowFormToCatchAValue(ref factor, false, 0, 10, "Factor", "Load factor?"));
+
+			var springs = new TXYFunctionCollection { Category = 25 };
+			var spring = new TXYFunction { Name = "k" };
+			spring.SetXValues(new[] { -1.0, 0, 1 });
+			spring.SetYValues(new double[3]);
+			springs.Add(spring);
+			int index = 0;
+			Out.WriteLine("custom functions: " + Dlg_CustomFunction.Units.Dlg_CustomFunction.ShowCustomFunctionForm(ref springs, ref index));
+			Out.WriteLine("single custom function: " + Dlg_SingleCustomFunction.Units.Dlg_SingleCustomFunction.ShowSingleCustomFunctionForm(ref spring, 25));
+
+			var formula = new TInteractionFormula { Formula = "N/Nrd + M/Mrd" };
+			Out.WriteLine("interaction formula: " + Dlg_InteractionFormula.Units.Dlg_InteractionFormula.ShowInteractionFormulaForm(ref formula));
+
+			var profiles = new global::Galretia.TAdvList();
+			profiles.Add(new TSoilLayersProfile(null) { Name = "Clay" });
+			int profile = 0;
+			Out.WriteLine("soil layers profiles: " + Dlg_SoilLayersProfile.Units.Dlg_SoilLayersProfile.ShowSoilLayersProfilForm(ref profiles, ref profile));
+
 			Assert.Equal((2.0, null, 5000.0), (layer.LayerThickness, curve, connection.Stiffness));
+			Assert.Equal((1.5, 1, "N/Nrd + M/Mrd"), (factor, springs.Count, formula.Formula));
 		}
 	}
 }
