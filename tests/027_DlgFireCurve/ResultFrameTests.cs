@@ -33,6 +33,21 @@ namespace Tests.DlgFireCurve
 		}
 
 		[Fact]
+		public void TemperatureLoadFrameShowsItsValuesWithTheirSignsAndAsksToCopy()
+		{
+			var frame = new Frm_TemperatureLoad.TTemperatureLoadFrame(null);
+			var units = MainFormInterface.GetUnitsParameters();
+			frame.Total = -10;
+			frame.GradientZ = 20;
+			Assert.Equal(("-" + units.GetUserUnit(28, 10, false) + units.GetUnits(28, false), "+" + units.GetUserUnit(28, 20, false) + units.GetUnits(28, false)),
+				(frame.Label5.Caption, frame.lblZgrad.Caption));
+			object copied = null;
+			frame.CopyTemperatureLoadClick += s => copied = s;
+			frame.SpeedButton2.Click();
+			Assert.Same(frame.SpeedButton2, copied);
+		}
+
+		[Fact]
 		public void ScaleSplitsTheRangeIntoSixths()
 		{
 			var scale = new TScale(null);

@@ -11,7 +11,8 @@ namespace Diamonds
 	/// <summary>The kinds of result the program draws (the first ones here; the program has more).</summary>
 	public enum TResultType { TempAboveParentGroupSuppliedOrIToverridenVal }
 	public enum EResultType { rtNone, rtFEM }
-	public enum STemperatureLoadsAllowed { tlaPositive, tlaNegative, tlaGradientY, tlaGradientZ }
+	/// <summary>The temperature loads a bar allows (a set: the frame tests each one as a flag).</summary>
+	[Flags] public enum STemperatureLoadsAllowed { tlaPositive = 1, tlaNegative = 2, tlaGradientY = 4, tlaGradientZ = 8 }
 
 	/// <summary>One soil layer of a soil profile.</summary>
 	public partial class TSoilLayer

@@ -1,5 +1,10 @@
 object GeometrySupportFrame: TGeometrySupportFrame
   object cmbMain: TComboBox
+    Items.Strings = (
+      'Fixed'
+      'Free'
+      'Spring'
+      'Function')
     OnChange = cmbMainChange
   end
   object cmbFunctions: TComboBox
