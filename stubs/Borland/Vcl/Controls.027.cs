@@ -146,3 +146,12 @@ namespace Borland.Vcl
 		public uint dwLayerMask, dwVisibleMask, dwDamageMask;
 	}
 }
+
+namespace Borland.Vcl
+{
+	/// <summary>The combo's canvas (its font measures the items; nothing is drawn here).</summary>
+	public partial class TCustomCombo
+	{
+		public TCanvas Canvas { get; } = new TControlCanvas();
+	}
+}
