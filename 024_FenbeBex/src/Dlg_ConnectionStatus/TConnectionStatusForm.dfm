@@ -1,6 +1,8 @@
 object ConnectionStatusForm: TConnectionStatusForm
   OnActivate = FormActivate
   OnDeactivate = FormDeactivate
+  object Taalbox1: TTaalbox
+  end
   object Panel1: TPanel
     Left = 8
     Top = 8

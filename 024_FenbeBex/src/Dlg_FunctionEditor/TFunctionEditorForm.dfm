@@ -1,6 +1,8 @@
 object FunctionEditorForm: TFunctionEditorForm
   OnActivate = FormActivate
   OnPaint = FormPaint
+  object Taalbox1: TTaalbox
+  end
   object btnOk: TButton
     Left = 8
     Top = 8

@@ -2,6 +2,8 @@ object LoginForm: TLoginForm
   OnActivate = FormActivate
   OnCloseQuery = FormCloseQuery
   OnCreate = FormCreate
+  object Taalbox1: TTaalbox
+  end
   object edPw: TEdit
     Left = 8
     Top = 8

@@ -1,5 +1,7 @@
 object SectionOverviewFrame: TSectionOverviewFrame
   OnResize = FrameResize
+  object Taalbox1: TTaalbox
+  end
   object Label1: TLabel
     Left = 8
     Top = 8
