@@ -18,10 +18,11 @@ namespace Tests.FenbeBex
 
         /// <summary>
         /// A click on the signed-out login strip opens the login dialog; the user it sends is signed in
-        /// to the Gateway, which closes the dialog with OK and shows the user on the strip.
+        /// to the Gateway, which closes the dialog with OK and shows the user on the strip. Signed in,
+        /// a click opens the connection status, whose sign-out signs the user out.
         /// </summary>
         [Fact]
-        public void TheLoginStripSignsInTheUserTheDialogSends()
+        public void TheLoginStripSignsTheUserInAndTheConnectionStatusOut()
         {
             Tests.Galretia.TranslationFile.Ensure();
             var model = new DelphiModel(new Host(), HostType.TypeDll, "login");
@@ -44,6 +45,12 @@ namespace Tests.FenbeBex
                 }
                 Assert.True(strip.Label2.Visible);
                 Assert.Equal(model.CurrentUser.DisplayName, strip.lblName.Caption);
+
+                strip.FrameClick(strip);
+                var status = (Dlg_ConnectionStatus.TConnectionStatusForm)Borland.Vcl.Units.Forms.Screen.ActiveForm;
+                Assert.Equal(model.CurrentUser.DisplayName, status.lblDisplayName.Caption);
+                status.pnlSignOutClick(status.pnlSignOut);
+                Assert.True(GatewayServerFixture.Wait(() => !model.IsAuthenticated));
             }
             finally { TLib.Stop(TLib.MetaTLib.Instance); }
         }
