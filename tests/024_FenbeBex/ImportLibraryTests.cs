@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.IO;
+using FenbeBex;
 using Galretia;
 using GalreTia.Gateway.Client;
 using Tests.Gateway;
@@ -23,22 +24,22 @@ namespace Tests.FenbeBex
             Tests.Galretia.TranslationFile.Ensure();
             var material = new TMaterial();
             material.MaterialItem.Definition.ID = Guid.NewGuid();
-            material.MaterialItem.Definition.Name.Default = "S460 imported";
-            material.MaterialType = GalreTia.UBSM.Physical.MaterialType.Steel;
+            material.MaterialItem.Definition.Name.Default = "Float glass imported";
+            material.MaterialType = GalreTia.UBSM.Physical.MaterialType.Glass;
             var file = Path.GetTempFileName() + ".xml";
             new GalreTia.UBSM.TUBSMIO(file).Write(new ArrayList { material }, new ArrayList(), new ArrayList());
 
-            var m = new DelphiModel(new Host(), HostType.Diamonds, "import library");
-            m.Start();
-            m.RequestLogin("alice", "");
-            Assert.True(GatewayServerFixture.Wait(() => m.IsAuthenticated));
-            m.LoadMaterialDatabase();
-            Assert.True(GatewayServerFixture.Wait(() => m.MaterialsLoaded));
-
-            new ImportLibrary.TImportLibrary(m).ImportFile(file);
-            Assert.True(GatewayServerFixture.Wait(() => m.GetMaterialOverview(material.MaterialItem.Definition.ID) != null));
-            Assert.Equal("S460 imported", m.GetMaterialOverview(material.MaterialItem.Definition.ID).Name.Default);
-            m.Stop();
+            var m = new DelphiModel(new Host(), HostType.TypeDll, "import library");
+            TLib.Start(TLib.MetaTLib.Instance, m, new TLibOpSettings { libSettings = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml"), defaultLibSettings = "" });
+            try
+            {
+                m.RequestLogin("alice", "");
+                Assert.True(GatewayServerFixture.Wait(() => { Borland.Vcl.Units.Forms.Application.ProcessMessages(); return m.MaterialsLoaded; }));
+                new ImportLibrary.TImportLibrary(m).ImportFile(file);
+                Assert.True(GatewayServerFixture.Wait(() => m.GetMaterialOverview(material.MaterialItem.Definition.ID) != null));
+                Assert.Equal("Float glass imported", m.GetMaterialOverview(material.MaterialItem.Definition.ID).Name.Default);
+            }
+            finally { TLib.Stop(TLib.MetaTLib.Instance); }
         }
     }
 }
