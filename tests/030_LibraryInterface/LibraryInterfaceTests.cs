@@ -75,6 +75,7 @@ namespace Tests.LibraryInterface
                 {
                     f.ListBox1.ItemIndex = f.ListBox1.Items.IndexOf("R 100x200");
                     f.ListBox1Click(f.ListBox1);
+                    Assert.IsType<global::FenbeBex.GUI.TSectionOverviewFrame>(f.pnlOverview.get_Controls(0));
                     f.btnOK.Click();
                 }))
                     picked = global::FenbeBex.View.Units.LibrarySelection.SelectItemFromDatabase(vm, new IListBoxItemDrawer[] { new TDatabaseItemDrawer() },

@@ -75,7 +75,7 @@ namespace FenbeBex.View
                 return;
             (FOverview as TControl)?.Free();
             FOverview = null;
-            object item = viewModel.GetItem(viewModel.GetSelected());
+            object item = viewModel.GetCompleteItem(viewModel.GetSelected());
             if (item != null && FVisualisationDrawer.CanDraw(item))
                 FOverview = FVisualisationDrawer.GetVisualisation(item, pnlOverview, new TItemDrawer[0]);
         }
