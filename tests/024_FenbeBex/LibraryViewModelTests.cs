@@ -23,8 +23,8 @@ namespace Tests.FenbeBex
 
         /// <summary>
         /// The material library over the Gateway: the server's materials load into the view list
-        /// (when the capture form delivers the notices), and Add puts a new material of the chosen
-        /// type into the database, selected.
+        /// (when the capture form delivers the notices); Add puts a new material of the chosen type
+        /// into the database, selected; Copy adds a writable copy under its own ID and the same name.
         /// </summary>
         [Fact]
         public void MaterialLibraryLoadsTheServersMaterialsAndAddsOne()
@@ -50,6 +50,37 @@ namespace Tests.FenbeBex
             var added = model.GetMaterialOverview(vm.selected);
             Assert.Equal(MaterialType.Timber, added.MaterialType);
             Assert.False(added.ReadOnly);
+
+            vm.Copy(s235.ID);
+            Assert.Equal(count + 2, model.MaterialDatabase.Items.Count);
+            Assert.NotEqual(s235.ID, vm.selected);
+            Assert.Equal("VM S235", model.GetMaterialOverview(vm.selected).Name.Default);
+            model.Stop();
+        }
+
+        /// <summary>
+        /// The section library over the Gateway: Add puts a new user-defined parametric section into
+        /// the database, selected and writable, and Copy of it adds a second one with its own ID.
+        /// </summary>
+        [Fact]
+        public void SectionLibraryAddsAndCopiesParametricSections()
+        {
+            Tests.Galretia.TranslationFile.Ensure();
+            var model = new DelphiModel(new Host(), HostType.Diamonds, "section library vm");
+            model.Start();
+            model.RequestLogin("alice", "");
+            Assert.True(GatewayServerFixture.Wait(() => model.IsAuthenticated));
+            var vm = new TSectionLibraryViewModel(model, Path.Combine(Path.GetTempPath(), "fenbebex-" + Guid.NewGuid()), null, null, Guid.Empty);
+            Assert.True(Delivered(() => vm.ItemsLoaded()));
+
+            int count = model.ParametricSectionDatabase.Items.Count;
+            vm.Add();
+            var added = vm.selected;
+            Assert.Equal(count + 1, model.ParametricSectionDatabase.Items.Count);
+            Assert.False(model.GetParametricSectionOverview(added).ReadOnly);
+            vm.Copy(added);
+            Assert.Equal(count + 2, model.ParametricSectionDatabase.Items.Count);
+            Assert.NotEqual(added, vm.selected);
             model.Stop();
         }
     }

@@ -836,7 +836,7 @@ namespace FenbeBex.ViewModel
                 if (model.ParametricSectionDatabase.UnresolvedConflicts[i].ProposedItem.ID == def.ID)
                 {
                     OK = true;
-                    model.ParametricSectionDatabase.ResolveConflict(model.ParametricSectionDatabase.UnresolvedConflicts[i], ConflictSolution.UseProposedItem);
+                    model.ParametricSectionDatabase.ResolveConflict(model.ParametricSectionDatabase.UnresolvedConflicts[i], ConflictSolution.AddAsNew);
                 }
                 i++;
             }

@@ -39,7 +39,7 @@ namespace FenbeBex.ViewModel
             model.MaterialDatabase.AddItem(def, true, GalreTia.Gateway.Client.ItemLocation.Database);
             foreach (var conflict in new System.Collections.Generic.List<GalreTia.Gateway.Client.MaterialDataContainer.ContainerConflict>(model.MaterialDatabase.UnresolvedConflicts))
                 if (conflict.ProposedItem.ID == def.ID)
-                    model.MaterialDatabase.ResolveConflict(conflict, GalreTia.Gateway.Client.ConflictSolution.UseProposedItem);
+                    model.MaterialDatabase.ResolveConflict(conflict, GalreTia.Gateway.Client.ConflictSolution.AddAsNew);
         }
 
         /// <summary>A material can be deleted when it is not read-only and the project does not use it.</summary>
