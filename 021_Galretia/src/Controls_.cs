@@ -273,6 +273,12 @@ namespace Galretia {
 		/// it, so that this member keeps marking the end of the shapes that are handled.
 		/// </summary>
 		NotSupported = 40,
+		// The kinds that 027's fire-coating frames name and no member above stands for, appended
+		// with numbers of their own so that the stored values above stay.
+		stGShape = 41, stSquareTube, stAngles2, stWShape, stZShape, stUSlotted, stISlottedSteelJoist, stUEASlotted, stOther,
+		Plate, Plate_Slim, Plate_Slim_C, GERBER_COLUMN_PLATE, GERBER_COLUMN_PLATE_SLIM, HalfFlangePlate, IFlangePlate, FlangePlate_C,
+		HEA_PLATE, HEA_PLATE_SLIM, HEA_PLATE_ROTATED, HEB_PLATE, HEB_PLATE_SLIM, HEM_PLATE, HEM_PLATE_SLIM,
+		HoneyCombTee_HEA_PLATE, HoneyCombTee_HEM_PLATE,
 	}
 	
 	[Borland.Delphi.TUnitNameAttribute("Galretia.Section")]

@@ -8,8 +8,10 @@ namespace Diamonds
 	/// <summary>How a section's fire protection is applied (boxed or contour, sides exposed).</summary>
 	public enum EBoundaryType
 	{
-		None, btNone, btPaint, SectionUtilityBased, TwoHorizontalOneVertical, TwoHorizontalTwoVerticalLowerTop,
-		bt1HAllCircuitEff, bt1HUpTopEff, bt2H1VAllCircuitEff, bt2H1VUpTopEff, bt2H2VUpTopEff
+		// The coatings lie from btPaint up to btNone (the coating frame checks their materials), the
+		// plate's from bt1HAllCircuitEff to bt2H2VUpTopEff (a zero thickness uncoats them).
+		None, btPaint, SectionUtilityBased, TwoHorizontalOneVertical, bt1HAllCircuitEff, bt1HUpTopEff,
+		bt2H1VAllCircuitEff, bt2H1VUpTopEff, TwoHorizontalTwoVerticalLowerTop, bt2H2VUpTopEff, btNone
 	}
 
 	/// <summary>The protection of a bar's section: coating material, thickness and kind, and the derived section chosen.</summary>
@@ -77,4 +79,29 @@ namespace Diamonds
 
 	/// <summary>Runs the section utility for a kind of section.</summary>
 	public delegate void TSectionUtilityCaller(ESectionType SectionType);
+}
+
+namespace Diamonds.Units
+{
+	public sealed partial class Fire
+	{
+		/// <summary>
+		/// The coatings a kind of section offers, one per button of its coating frame: none for no
+		/// section; the section utility's own boundary for a custom section; the plate's boxed and
+		/// contour boundaries; the plate-combined sections' top boundary; else a contour paint and
+		/// the boxes on three and on four sides.
+		/// </summary>
+		public static TBoundaryDescription[] GetMapCoatingSection(ESectionType SectionType)
+		{
+			EBoundaryType[] types;
+			if (SectionType == ESectionType.None || SectionType == ESectionType.NotSupported) types = new EBoundaryType[0];
+			else if (SectionType == ESectionType.Custom) types = new[] { EBoundaryType.SectionUtilityBased };
+			else if (SectionType == ESectionType.Plate)
+				types = new[] { EBoundaryType.bt1HAllCircuitEff, EBoundaryType.bt1HUpTopEff, EBoundaryType.bt2H1VAllCircuitEff, EBoundaryType.bt2H1VUpTopEff,
+					EBoundaryType.TwoHorizontalOneVertical, EBoundaryType.TwoHorizontalTwoVerticalLowerTop, EBoundaryType.bt2H2VUpTopEff };
+			else if (SectionType > ESectionType.Plate) types = new[] { EBoundaryType.bt1HUpTopEff };
+			else types = new[] { EBoundaryType.btPaint, EBoundaryType.TwoHorizontalOneVertical, EBoundaryType.TwoHorizontalTwoVerticalLowerTop };
+			return System.Array.ConvertAll(types, t => new TBoundaryDescription { BoundaryType = t, WithProtection = true });
+		}
+	}
 }

@@ -49,36 +49,36 @@ public partial class TFrameFireCoating : Borland.Vcl.TFrame {
         // Section types with no coating map get no frame at all, so nothing is shown for them.
         if ((Descriptions != null ? Descriptions.Length : 0) > 0) {
             switch (FireSectionProperties.SectionType) {
-                case Galretia.ESectionType.stHSSCircular:  IconList = IconsSection1; break;
-                case Galretia.ESectionType.stIShape:  IconList = IconsSection2; break;
-                case Galretia.ESectionType.stChannel:  IconList = IconsSection4; break;
+                case Galretia.ESectionType.CircularHollow:  IconList = IconsSection1; break;
+                case Galretia.ESectionType.SymmetricI:  IconList = IconsSection2; break;
+                case Galretia.ESectionType.Channel:  IconList = IconsSection4; break;
                 case Galretia.ESectionType.stGShape:  IconList = IconsSection5; break;
-                case Galretia.ESectionType.stLShape:  IconList = IconsSection6; break;
-                case Galretia.ESectionType.stRectangularTube:  IconList = IconsSection7; break;
+                case Galretia.ESectionType.L:  IconList = IconsSection6; break;
+                case Galretia.ESectionType.RectangularHollow:  IconList = IconsSection7; break;
                 case Galretia.ESectionType.stSquareTube:  IconList = IconsSection8; break;
-                case Galretia.ESectionType.stTee:  IconList = IconsSection9; break;
+                case Galretia.ESectionType.T:  IconList = IconsSection9; break;
                 case Galretia.ESectionType.stAngles2:  IconList = IconsSection10; break;
-                case Galretia.ESectionType.stUserDefinedSteel:  IconList = IconsSection11; break;
+                case Galretia.ESectionType.Custom:  IconList = IconsSection11; break;
                 case Galretia.ESectionType.stWShape:  IconList = IconsSection12; break;
                 case Galretia.ESectionType.stZShape:  IconList = IconsSection13; break;
                 case Galretia.ESectionType.stUSlotted:  IconList = IconsSection24; break;
                 case Galretia.ESectionType.stISlottedSteelJoist:  IconList = IconsSection25; break;
                 case Galretia.ESectionType.stUEASlotted:  IconList = IconsSection26; break;
-                case Galretia.ESectionType.stSigma:  IconList = IconsSectionSigma; break;
-                case Galretia.ESectionType.stAsymmetricI:  IconList = IconsSectionAsymmetricI; break;
-                case Galretia.ESectionType.stLippedC:  IconList = IconsSectionLippedC; break;
-                case Galretia.ESectionType.stLippedDoubleC:  IconList = IconsSectionDoubleLippedC; break;
-                case Galretia.ESectionType.stLippedU:  IconList = IconsSectionU; break;
-                case Galretia.ESectionType.stLippedSigma:  IconList = IconsSectionLippedSigma; break;
-                case Galretia.ESectionType.stDeltaPrestressing:  IconList = IconsSectionDelta; break;
-                case Galretia.ESectionType.stLippedZ:  IconList = IconsSectionLippedZ; break;
-                case Galretia.ESectionType.stOctagonalHollow:  IconList = IconsSectionOctagonalHollow; break;
-                case Galretia.ESectionType.stCircle:
+                case Galretia.ESectionType.Sigma:  IconList = IconsSectionSigma; break;
+                case Galretia.ESectionType.AsymmetricI:  IconList = IconsSectionAsymmetricI; break;
+                case Galretia.ESectionType.LippedC:  IconList = IconsSectionLippedC; break;
+                case Galretia.ESectionType.DoubleLippedC:  IconList = IconsSectionDoubleLippedC; break;
+                case Galretia.ESectionType.U:  IconList = IconsSectionU; break;
+                case Galretia.ESectionType.LippedSigma:  IconList = IconsSectionLippedSigma; break;
+                case Galretia.ESectionType.Delta:  IconList = IconsSectionDelta; break;
+                case Galretia.ESectionType.LippedZ:  IconList = IconsSectionLippedZ; break;
+                case Galretia.ESectionType.OctagonalHollow:  IconList = IconsSectionOctagonalHollow; break;
+                case Galretia.ESectionType.SolidCircular:
                  case Galretia.ESectionType.stOther:
                      IconList = IconsOtherSections; break;
                 // stNone leaves IconList at its default, and the frame is then built without an
                 // icon list.
-                case Galretia.ESectionType.stNone: break;
+                case Galretia.ESectionType.None: break;
             }
             SectionFrame = new Frm_SectionCoating.TFrameSectionCoating(this, IconList, Descriptions);
             ((Borland.Vcl.TControl)SectionFrame).Name = "scf" + Borland.Vcl.Units.TypInfo.GetEnumName(typeof(Galretia.ESectionType), (int) FireSectionProperties.SectionType);
@@ -107,7 +107,7 @@ public partial class TFrameFireCoating : Borland.Vcl.TFrame {
         int max_index = default(int);
         bool result = default(bool);
         for (index = 0, max_index = ((System.Collections.ArrayList) FSectionFrames).Count-1; index <= max_index; index++) {
-            if ((FSectionFrames.get_Items(index) as Frm_SectionCoating.TFrameSectionCoating).OriginalSectionProperties.SectionType == SectionType) {
+            if ((FSectionFrames[index] as Frm_SectionCoating.TFrameSectionCoating).OriginalSectionProperties.SectionType == SectionType) {
                 result = true;
                 break;
             }
@@ -140,7 +140,7 @@ public partial class TFrameFireCoating : Borland.Vcl.TFrame {
                 }
                 else if (!SelectedFireInfos[index].SectionProperties.CoatingMaterialID.Equals(System.Guid.Empty)) {
                     Galretia.TMaterial AMaterial = default(Galretia.TMaterial);
-                    AMaterial = FenbeBex.TLib.Ops.get_Material(SelectedFireInfos[index].SectionProperties.CoatingMaterialID);
+                    AMaterial = FenbeBex.TLib.Ops[SelectedFireInfos[index].SectionProperties.CoatingMaterialID];
                     // A single non-insulation material among the selected members switches the
                     // insulation filter off for the whole panel.
                     if (AMaterial.MaterialType != GalreTia.UBSM.Physical.MaterialType.mtInsulation) {
@@ -160,7 +160,7 @@ public partial class TFrameFireCoating : Borland.Vcl.TFrame {
             // handling of other section types.
             for (index = 0, max_index = ((System.Collections.ArrayList) FSectionFrames).Count-1; index <= max_index; index++) {
                 for (index2 = 0, max_index2 = (SelectedFireInfos != null ? SelectedFireInfos.Length : 0)-1; index2 <= max_index2; index2++) {
-                    (FSectionFrames.get_Items(index) as Frm_SectionCoating.TFrameSectionCoating).CompareAndLock(SelectedFireInfos[index2].SectionProperties);
+                    (FSectionFrames[index] as Frm_SectionCoating.TFrameSectionCoating).CompareAndLock(SelectedFireInfos[index2].SectionProperties);
                 }
             }
         }
@@ -180,8 +180,8 @@ public partial class TFrameFireCoating : Borland.Vcl.TFrame {
                     for (index = 0, max_index = ((System.Collections.ArrayList) FSectionFrames).Count-1; index <= max_index; index++) {
                         // Frames are freed explicitly and their slots cleared before the base
                         // frame is destroyed.
-                        Borland.Delphi.TObjectHelper.Free(FSectionFrames.get_Items(index));
-                        FSectionFrames.set_Items(index, null);
+                        Borland.Delphi.TObjectHelper.Free(FSectionFrames[index]);
+                        FSectionFrames[index] = null;
                     }
                 } finally {
                     // The global thermal-materials filter is switched off even if freeing a frame
@@ -210,7 +210,7 @@ public partial class TFrameFireCoating : Borland.Vcl.TFrame {
         if (count > 0 && FSelectedFireInfosPaintRemove != null) {
             // Copying into the resized array preserves old values, but the loop below clears them
             // all anyway, so the result depends only on the current frames.
-            System.Array.Copy(FSelectedFireInfosPaintRemove, resized, Math.Min(FSelectedFireInfosPaintRemove.Length, count));
+            System.Array.Copy(FSelectedFireInfosPaintRemove, resized, System.Math.Min(FSelectedFireInfosPaintRemove.Length, count));
         }
         FSelectedFireInfosPaintRemove = resized;
         for (index2 = 0, max_index2 = FSelectedFireInfosPaintRemove.Length-1; index2 <= max_index2; index2++) {
@@ -221,7 +221,7 @@ public partial class TFrameFireCoating : Borland.Vcl.TFrame {
                 // Reset for each member so a flag set by one call cannot carry over to the next
                 // member.
                 IsPaintRemovalExchanged = false;
-                (FSectionFrames.get_Items(index) as Frm_SectionCoating.TFrameSectionCoating).CopyUnlockedInfo(FSelectedFireInfos[index2].SectionProperties, ref IsPaintRemovalExchanged);
+                (FSectionFrames[index] as Frm_SectionCoating.TFrameSectionCoating).CopyUnlockedInfo(FSelectedFireInfos[index2].SectionProperties, ref IsPaintRemovalExchanged);
                 // Flags are only ever set, never cleared, here, so a member is marked if any frame
                 // reports a paint-removal change for it.
                 if (IsPaintRemovalExchanged) {

@@ -72,7 +72,10 @@ namespace GalreTia.UBSM.Physical
 
         // Masonry types that 024's material lists name, appended last
         Masonry,
-        ConcreteMasonry
+        ConcreteMasonry,
+
+        // A fire protection (coating) material, as 027's fire-coating frame asks, appended last
+        mtInsulation
     }
 
     public enum ParametricSectionType
