@@ -29,6 +29,11 @@ namespace Tests.DlgFireCurve
 			TCustomFireCurve curve = null;
 			Out.WriteLine("fire curve editor: " + Dlg_FireCurveEditor.Units.Dlg_FireCurveEditor.ShowFireCurveEditorDialog(ref curve, 0, ""));
 
+			var store = new TFireStore();
+			store.AddFireCurve(new TFireCurve { CurveType = EFireCurveType.fctISO834 });
+			IModelBar[] bars = { new Bar { ElementNumber = 1, FireInfo = { FireCurveID = store.get_FireCurve(0).ID, ExposureTime = 30 } } };
+			Out.WriteLine("fire curve: " + Dlg_FireCurve.Units.Dlg_FireCurve.ShowFireCurveDialog(ref store, ref bars, new TSectionSetsDatabase(), 0, "", 0));
+
 			var sections = new[] { new TSectionInfo { ParentSectionID = Guid.NewGuid(), Length = 6 } };
 			Out.WriteLine("section sets: " + Dlg_SectionSets.Units.Dlg_SectionSets.ShowSectionSetsForm(new TSectionSetsDatabase(), sections, Guid.Empty, null, 0, ""));
 
@@ -62,6 +67,7 @@ namespace Tests.DlgFireCurve
 
 			Assert.Equal((2.0, null, 5000.0), (layer.LayerThickness, curve, connection.Stiffness));
 			Assert.Equal((1.5, 1, "N/Nrd + M/Mrd"), (factor, springs.Count, formula.Formula));
+			Assert.Equal(30.0, bars[0].FireInfo.ExposureTime);
 		}
 	}
 }

@@ -86,22 +86,25 @@ namespace Diamonds.Units
 	public sealed partial class Fire
 	{
 		/// <summary>
-		/// The coatings a kind of section offers, one per button of its coating frame: none for no
-		/// section; the section utility's own boundary for a custom section; the plate's boxed and
-		/// contour boundaries; the plate-combined sections' top boundary; else a contour paint and
-		/// the boxes on three and on four sides.
+		/// The coatings a kind of section offers, one per button of its coating frame: the section
+		/// utility's own boundary for a custom section, else a contour paint and the boxes on three
+		/// and on four sides. Only the kinds the fire-coating frame has pictures for have coatings;
+		/// the others (no section, the plate types) get no frame.
 		/// </summary>
 		public static TBoundaryDescription[] GetMapCoatingSection(ESectionType SectionType)
 		{
 			EBoundaryType[] types;
-			if (SectionType == ESectionType.None || SectionType == ESectionType.NotSupported) types = new EBoundaryType[0];
-			else if (SectionType == ESectionType.Custom) types = new[] { EBoundaryType.SectionUtilityBased };
-			else if (SectionType == ESectionType.Plate)
-				types = new[] { EBoundaryType.bt1HAllCircuitEff, EBoundaryType.bt1HUpTopEff, EBoundaryType.bt2H1VAllCircuitEff, EBoundaryType.bt2H1VUpTopEff,
-					EBoundaryType.TwoHorizontalOneVertical, EBoundaryType.TwoHorizontalTwoVerticalLowerTop, EBoundaryType.bt2H2VUpTopEff };
-			else if (SectionType > ESectionType.Plate) types = new[] { EBoundaryType.bt1HUpTopEff };
-			else types = new[] { EBoundaryType.btPaint, EBoundaryType.TwoHorizontalOneVertical, EBoundaryType.TwoHorizontalTwoVerticalLowerTop };
-			return System.Array.ConvertAll(types, t => new TBoundaryDescription { BoundaryType = t, WithProtection = true });
+			if (SectionType == ESectionType.Custom) types = new[] { EBoundaryType.SectionUtilityBased };
+			else if (Array.IndexOf(Coated, SectionType) >= 0) types = new[] { EBoundaryType.btPaint, EBoundaryType.TwoHorizontalOneVertical, EBoundaryType.TwoHorizontalTwoVerticalLowerTop };
+			else types = new EBoundaryType[0];
+			return Array.ConvertAll(types, t => new TBoundaryDescription { BoundaryType = t, WithProtection = true });
 		}
+
+		static readonly ESectionType[] Coated = {
+			ESectionType.CircularHollow, ESectionType.SymmetricI, ESectionType.Channel, ESectionType.stGShape, ESectionType.L, ESectionType.RectangularHollow,
+			ESectionType.stSquareTube, ESectionType.T, ESectionType.stAngles2, ESectionType.stWShape, ESectionType.stZShape, ESectionType.stUSlotted,
+			ESectionType.stISlottedSteelJoist, ESectionType.stUEASlotted, ESectionType.Sigma, ESectionType.AsymmetricI, ESectionType.LippedC,
+			ESectionType.DoubleLippedC, ESectionType.U, ESectionType.LippedSigma, ESectionType.Delta, ESectionType.LippedZ, ESectionType.OctagonalHollow,
+			ESectionType.SolidCircular, ESectionType.stOther };
 	}
 }

@@ -104,7 +104,9 @@ namespace Diamonds
 
 		public TFireStore Clone()
 		{
-			var s = new TFireStore { FNextID = FNextID };
+			// The curves are copied; the results stay the project's one set (the fire dialog drops
+			// the results of the bars it changes there).
+			var s = new TFireStore { FNextID = FNextID, FireResults = FireResults };
 			foreach (var c in FCurves) s.FCurves.Add(c.Clone());
 			return s;
 		}

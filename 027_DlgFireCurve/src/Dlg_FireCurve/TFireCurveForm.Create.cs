@@ -37,6 +37,9 @@ namespace Dlg_FireCurve
 				FFrameFireCoating.Parent = this;
 			}
 			ReloadCombo();
+			// As the coating frames do: a value the selected bars do not share is locked.
+			FireCurveLocked = Array.Exists(FSelectedFireInfos, i => i.FireCurveID != FOriginalFireInfo.FireCurveID);
+			ExposureTimeLocked = Array.Exists(FSelectedFireInfos, i => i.ExposureTime != FOriginalFireInfo.ExposureTime);
 			ShowData();
 		}
 	}

@@ -56,4 +56,7 @@ object FrameSectionCoating: TFrameSectionCoating
   end
   object SpeedButton3: TSpeedButton
   end
+  object cbMaterials: TLibraryCombobox
+    OnChange = cbMaterialsChange
+  end
 end
