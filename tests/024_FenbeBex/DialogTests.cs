@@ -11,6 +11,8 @@ using Xunit;
 
 namespace Tests.FenbeBex
 {
+    /// <summary>Modal dialogs answer through the one message queue, so these run apart from other tests (the Gateway collection).</summary>
+    [Collection("Gateway")]
     public class DialogTests
     {
         /// <summary>
