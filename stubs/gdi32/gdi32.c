@@ -29,3 +29,9 @@ int SelectClipRgn(intptr_t dc, intptr_t rgn)
     region r = regions[rgn - 1];
     return (r.right <= r.left || r.bottom <= r.top) ? 1 : 2;
 }
+
+/* Nonzero when the handle names a region of the table (it stays there: handles are not reused). */
+int DeleteObject(intptr_t obj)
+{
+    return obj > 0 && obj <= count;
+}

@@ -6,10 +6,12 @@ object FunctionEditorForm: TFunctionEditorForm
   object btnOk: TButton
     Left = 8
     Top = 8
+    ModalResult = 1
   end
   object btnCancel: TButton
     Left = 8
     Top = 36
+    ModalResult = 2
   end
   object pnlGraphic: TPanel
     Left = 8
