@@ -91,11 +91,9 @@ namespace FenbeBex
                 case GalreTia.UBSM.Physical.MaterialType.Aluminium:
                     id = "fbbc4991-4671-47c4-87b1-45061390420c";
                     break;
-#if false // MaterialType declares no such type
-                case GalreTia.UBSM.Physical.MaterialType.LMasonry:
+                case GalreTia.UBSM.Physical.MaterialType.Masonry:
                     id = "ee2e894e-c012-49f9-958e-32baaed9d58e";
                     break;
-#endif
 #if false // MaterialType declares no such type
                 case GalreTia.UBSM.Physical.MaterialType.LStone:
                     id = "2ac25d86-8d45-459b-a857-f4d859b60f28";
