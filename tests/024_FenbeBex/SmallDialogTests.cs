@@ -1,9 +1,14 @@
+using FenbeBex;
 using GalreTia;
+using GalreTia.Gateway.Client;
 using GalreTia.UBSM.Math;
 using GalreTia.UBSM.Physical;
 using Galretia;
 using Tests.DlgFireCurve;
+using Tests.Gateway;
+using Tests.GatewayDelphi;
 using Xunit;
+using DelphiModel = GalreTia.Gateway.Client.Delphi.Model;
 
 namespace Tests.FenbeBex
 {
@@ -11,6 +16,9 @@ namespace Tests.FenbeBex
     [Collection("Gateway")]
     public class SmallDialogTests
     {
+        readonly GatewayServerFixture _server;
+        public SmallDialogTests(GatewayServerFixture server) { _server = server; }
+
         /// <summary>
         /// The function editor opens over a copy of the curve (its plot clips through gdi32): a node added
         /// after the first and the stepped interpolation come back on OK; on Cancel the curve stays.
@@ -55,6 +63,58 @@ namespace Tests.FenbeBex
                 Assert.Equal(MaterialType.Timber, MaterialTypeChooser.Units.MaterialTypeChooser.GiveMaterialTypeChoose(0));
             using (new User<MaterialTypeChooser.TMaterialTypeChooseForm>(f => { f.RadioButton4.Checked = true; f.Button1.Click(); }))
                 Assert.Equal(MaterialType.NotDefined, MaterialTypeChooser.Units.MaterialTypeChooser.GiveMaterialTypeChoose(0));
+        }
+    
+
+        /// <summary>
+        /// The splash without a licence (as its caller hands it) offers the licence search but no trial (the
+        /// Gateway status waits behind the choice); the search goes to the caller's licence check, which
+        /// finds none, so the choice stays until "go on without" hides it.
+        /// </summary>
+        [Fact]
+        public void TheSplashWithoutLicenceOffersTheSearchAndKeepsItsState()
+        {
+            // The splash shows the program's version: the program here is LibraryInterface.exe (the stand-in's ExeName).
+            string exe = System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Application.exe");
+            if (!System.IO.File.Exists(exe)) System.IO.File.Copy(exe.Replace("Application.exe", "LibraryInterface.exe"), exe);
+            var model = new DelphiModel(new Host(), HostType.TypeDll, "splash");
+            var vm = new global::FenbeBex.ViewModel.TSplashViewModel(model, "en", "", false, false, false, true, false, false, false, true, false, new Borland.Vcl.TStringList());
+            int checks = 0;
+            vm.set_OnCheckLicense(s => checks++);
+            using (new User<global::FenbeBex.View.TSplashForm>(f =>
+            {
+                Assert.True(f.RBDemo1.Visible);
+                Assert.False(f.RBDemo3.Visible);
+                Assert.False(f.Panel1.Visible);
+                Assert.True(f.imgBackgroundNoLicense.Visible);
+                f.RBDemo1.Click();
+                Assert.True(f.RBDemo2.Visible);
+                f.RBDemo2.Click();
+                Assert.False(vm.LicenseChoiceShowing);
+                f.Close();
+            }))
+                global::FenbeBex.View.Units.Splash.ShowSplashForm(vm);
+            Assert.Equal(1, checks);
+            Assert.True(vm.NoLicense);
+        }
+
+        /// <summary>The system status frame over a running Gateway lists its users; the one chosen is signed in by a click on the sign-in panel.</summary>
+        [Fact]
+        public void TheSystemStatusFrameSignsTheUserIn()
+        {
+            var model = new DelphiModel(new Host(), HostType.TypeDll, "status");
+            TLib.Start(TLib.MetaTLib.Instance, model, new TLibOpSettings { libSettings = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.Guid.NewGuid() + ".xml"), defaultLibSettings = "" });
+            try
+            {
+                Assert.True(GatewayServerFixture.Wait(() => model.IsOnline));
+                var frame = new global::FenbeBex.GUI.TSystemStatusFrame(null);
+                frame.Setup(model, false);
+                Assert.True(GatewayServerFixture.Wait(() => { Borland.Vcl.Units.Forms.Application.ProcessMessages(); return frame.ComboBox1.Items.Count > 0; }));
+                frame.ComboBox1.Text = "alice";
+                frame.Panel7.Click();
+                Assert.True(GatewayServerFixture.Wait(() => model.IsAuthenticated));
+            }
+            finally { TLib.Stop(TLib.MetaTLib.Instance); }
         }
     }
 }

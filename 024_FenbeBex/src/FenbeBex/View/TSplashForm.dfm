@@ -226,14 +226,6 @@ object SplashForm: TSplashForm
     Left = 8
     Top = 1436
   end
-  object statusFrame: TSystemStatusFrame
-    Left = 8
-    Top = 1464
-  end
-  object vm: TSplashViewModel
-    Left = 8
-    Top = 1492
-  end
   object Label1: TLabel
     Left = 8
     Top = 1520
