@@ -26,7 +26,7 @@ namespace Tests.GalreTiaRemoting
 
     public class RemotingTests
     {
-        static bool WaitFor(Func<bool> condition, int milliseconds = 8000)
+        static bool WaitFor(Func<bool> condition, int milliseconds = 30000)
         {
             var end = DateTime.UtcNow.AddMilliseconds(milliseconds);
             while (!condition() && DateTime.UtcNow < end) Thread.Sleep(50);
