@@ -114,6 +114,8 @@ namespace Tests.ReinforcementDesign
                 var companion = (Process)child.GetValue(app);
                 companion.Kill();
                 companion.WaitForExit();
+                // The end is noticed on other threads (Exited, the read loop's closed connection): the next call comes after both.
+                for (var t = 0; t < 100 && (child.GetValue(app) != null || app.isConnected()); t++) Thread.Sleep(100);
                 app.bake();
                 Add("baked");
                 Done();
