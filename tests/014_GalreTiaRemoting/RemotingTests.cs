@@ -60,6 +60,8 @@ namespace Tests.GalreTiaRemoting
 
             RemotingServices.Marshal(service, "RemoteObject.rem");
             Assert.True(WaitFor(() => proxy.IsServiceAvailable));
+            // The heartbeat's thread raises the change after it sets the flag the wait above reads.
+            WaitFor(() => { lock (statuses) return statuses.Count >= 3; });
             lock (statuses) Assert.Equal(new[] { true, false, true }, statuses);
         }
     }
