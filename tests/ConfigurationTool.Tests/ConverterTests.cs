@@ -13,6 +13,9 @@ using MediaColors = System.Windows.Media.Colors;
 
 namespace Tests.ConfigurationTool
 {
+    /// <summary>In the Gateway collection: it reads the tool's one model, and its first data contract
+    /// reads a configuration section, which Mono's configuration loads unsafely beside the WCF host.</summary>
+    [Collection("Gateway")]
     public class ConverterTests
     {
         [Fact]
