@@ -62,8 +62,9 @@ namespace GalreTia.Gateway.ConfigurationTool.ViewModel
         public IAsyncCommand StartCommand => _startcmd ?? (_startcmd = new AsyncRelayCommand<bool>(async (p, ct) =>
         {
             Status = State.StartPending;
+            // The console server gets an input of its own that never gives a line: only Stop ends it.
             if (Host == ServiceHost.Console)
-                Process.Start(new ProcessStartInfo(Path.Combine(GatewayPath, ServerProgram), ConfigurationManager.AppSettings["GatewayArguments"] ?? "") { WorkingDirectory = GatewayPath, UseShellExecute = false });
+                Process.Start(new ProcessStartInfo(Path.Combine(GatewayPath, ServerProgram), ConfigurationManager.AppSettings["GatewayArguments"] ?? "") { WorkingDirectory = GatewayPath, UseShellExecute = false, RedirectStandardInput = true });
             else
                 new ServiceController(WindowsServiceName).Start();
             return await WaitForAsync(true);
