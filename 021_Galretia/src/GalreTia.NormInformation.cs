@@ -38,9 +38,9 @@ namespace Galretia
         P2 = NormInformation.GetParent(S2);
         // Both parents or both children: S1 < S2 gives 1, so the larger value sorts earlier.
         if (((S1 == P1) && (S2 == P2)) || ((S1 != P1) && (S2 != P2)))
-          result = ((S1 < S2) ? 1 : -1);
+          result = Borland.Vcl.Units.Math.IfThen((S1 < S2), 1, -1);
         else
-          result = ((S1 == P1) ? -1 : 1);
+          result = Borland.Vcl.Units.Math.IfThen((S1 == P1), -1, 1);
       }
       return result;
     }	

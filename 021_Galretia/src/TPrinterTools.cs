@@ -13,6 +13,7 @@ using System.Runtime.InteropServices;
 using static Borland.Vcl.Units.SysUtils;
 using static Borland.Vcl.Units.Windows;
 using static GalreTia.Units.Print;
+using static Borland.Vcl.Units.Math;
 
 namespace GalreTia
 {

@@ -221,18 +221,18 @@ namespace Galretia {
             double xmax = -1E+99;
             double ymax = -1E+99;
             for (int i = 0; i <= GTList.Count - 1; i++) {
-                xmin = System.Math.Min(xmin, GTList[i].S1.x);
-                ymin = System.Math.Min(ymin, GTList[i].S1.y);
-                xmax = System.Math.Max(xmax, GTList[i].S1.x);
-                ymax = System.Math.Max(ymax, GTList[i].S1.y);
-                xmin = System.Math.Min(xmin, GTList[i].S2.x);
-                ymin = System.Math.Min(ymin, GTList[i].S2.y);
-                xmax = System.Math.Max(xmax, GTList[i].S2.x);
-                ymax = System.Math.Max(ymax, GTList[i].S2.y);
-                xmin = System.Math.Min(xmin, GTList[i].S3.x);
-                ymin = System.Math.Min(ymin, GTList[i].S3.y);
-                xmax = System.Math.Max(xmax, GTList[i].S3.x);
-                ymax = System.Math.Max(ymax, GTList[i].S3.y);
+                xmin = Borland.Vcl.Units.Math.Min(xmin, GTList[i].S1.x);
+                ymin = Borland.Vcl.Units.Math.Min(ymin, GTList[i].S1.y);
+                xmax = Borland.Vcl.Units.Math.Max(xmax, GTList[i].S1.x);
+                ymax = Borland.Vcl.Units.Math.Max(ymax, GTList[i].S1.y);
+                xmin = Borland.Vcl.Units.Math.Min(xmin, GTList[i].S2.x);
+                ymin = Borland.Vcl.Units.Math.Min(ymin, GTList[i].S2.y);
+                xmax = Borland.Vcl.Units.Math.Max(xmax, GTList[i].S2.x);
+                ymax = Borland.Vcl.Units.Math.Max(ymax, GTList[i].S2.y);
+                xmin = Borland.Vcl.Units.Math.Min(xmin, GTList[i].S3.x);
+                ymin = Borland.Vcl.Units.Math.Min(ymin, GTList[i].S3.y);
+                xmax = Borland.Vcl.Units.Math.Max(xmax, GTList[i].S3.x);
+                ymax = Borland.Vcl.Units.Math.Max(ymax, GTList[i].S3.y);
             }
             lambdaU = 0;
             lambdaV = 0;
@@ -397,10 +397,10 @@ namespace Galretia {
             BoundaryMin.y = double.NegativeInfinity;
             for (int i = 0; i <= outlines.Count - 1; i++) {
                 for (int j = 0; j <= ((Path<Vector2>)(outlines[i])).PointsCount - 1; j++) {
-                    BoundaryMax.x = System.Math.Min(BoundaryMax.x, ((Path<Vector2>)(outlines[i])).GetPoint(j).X);
-                    BoundaryMax.y = System.Math.Min(BoundaryMax.y, ((Path<Vector2>)(outlines[i])).GetPoint(j).Y);
-                    BoundaryMin.x = System.Math.Max(BoundaryMin.x, ((Path<Vector2>)(outlines[i])).GetPoint(j).X);
-                    BoundaryMin.y = System.Math.Max(BoundaryMin.y, ((Path<Vector2>)(outlines[i])).GetPoint(j).Y);
+                    BoundaryMax.x = Borland.Vcl.Units.Math.Min(BoundaryMax.x, ((Path<Vector2>)(outlines[i])).GetPoint(j).X);
+                    BoundaryMax.y = Borland.Vcl.Units.Math.Min(BoundaryMax.y, ((Path<Vector2>)(outlines[i])).GetPoint(j).Y);
+                    BoundaryMin.x = Borland.Vcl.Units.Math.Max(BoundaryMin.x, ((Path<Vector2>)(outlines[i])).GetPoint(j).X);
+                    BoundaryMin.y = Borland.Vcl.Units.Math.Max(BoundaryMin.y, ((Path<Vector2>)(outlines[i])).GetPoint(j).Y);
                 }
             }
             geometry.SetBoundary(BoundaryMax, BoundaryMin, outlines, openings);
@@ -424,10 +424,10 @@ namespace Galretia {
             BoundaryMax.y = double.NegativeInfinity;
             for (int i = 0; i <= outlines.Count - 1; i++) {
                 for (int j = 0; j <= ((Path<Vector2>)(outlines[i])).PointsCount - 1; j++) {
-                    BoundaryMin.x = System.Math.Min(BoundaryMin.x, ((Path<Vector2>)(outlines[i])).GetPoint(j).X);
-                    BoundaryMin.y = System.Math.Min(BoundaryMin.y, ((Path<Vector2>)(outlines[i])).GetPoint(j).Y);
-                    BoundaryMax.x = System.Math.Max(BoundaryMax.x, ((Path<Vector2>)(outlines[i])).GetPoint(j).X);
-                    BoundaryMax.y = System.Math.Max(BoundaryMax.y, ((Path<Vector2>)(outlines[i])).GetPoint(j).Y);
+                    BoundaryMin.x = Borland.Vcl.Units.Math.Min(BoundaryMin.x, ((Path<Vector2>)(outlines[i])).GetPoint(j).X);
+                    BoundaryMin.y = Borland.Vcl.Units.Math.Min(BoundaryMin.y, ((Path<Vector2>)(outlines[i])).GetPoint(j).Y);
+                    BoundaryMax.x = Borland.Vcl.Units.Math.Max(BoundaryMax.x, ((Path<Vector2>)(outlines[i])).GetPoint(j).X);
+                    BoundaryMax.y = Borland.Vcl.Units.Math.Max(BoundaryMax.y, ((Path<Vector2>)(outlines[i])).GetPoint(j).Y);
                 }
             }
             geometry.SetBoundary(BoundaryMin, BoundaryMax, outlines, openings);
@@ -2406,7 +2406,7 @@ namespace Galretia {
                 double scaleX = (context.W - Scaled(ref context, 50)) / (context.XMax - context.XMin);
                 double scaleY = (context.H - Scaled(ref context, 50)) / (context.YMax - context.YMin);
                 if (!double.IsNaN(scaleX) && !double.IsInfinity(scaleX) && !double.IsNaN(scaleY) && !double.IsInfinity(scaleY)) {
-                    context.scale = System.Math.Min(scaleX, scaleY);
+                    context.scale = Borland.Vcl.Units.Math.Min(scaleX, scaleY);
                 } else {
                     context.scale = 0.0001;
                 }
@@ -2456,7 +2456,7 @@ namespace Galretia {
                     // k is four times the larger canvas side (H = 300, W = 400 gives 1600), so
                     // both axis lines start well outside the canvas before they are clipped back
                     // to the margin.
-                    Double k = System.Math.Max(context.H << 2, context.W << 2);
+                    Double k = Borland.Vcl.Units.Math.Max(context.H << 2, context.W << 2);
 
                     Borland.Vcl.TPoint firstLine1 = default(Borland.Vcl.TPoint);
                     Borland.Vcl.TPoint secondLine1 = default(Borland.Vcl.TPoint);

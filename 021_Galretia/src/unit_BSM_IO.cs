@@ -180,6 +180,7 @@ namespace Galretia
 				RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Graphics).TypeHandle);
 				RuntimeHelpers.RunClassConstructor(typeof(XMLForm).TypeHandle);
 				RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.XmlDoc).TypeHandle);
+				RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Math).TypeHandle);
 				RuntimeHelpers.RunClassConstructor(typeof(MathTools).TypeHandle);
 				RuntimeHelpers.RunClassConstructor(typeof(Galretia.Units.SectionTools).TypeHandle);
 				RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Dialogs).TypeHandle);

@@ -992,7 +992,7 @@ namespace Galretia.PowerConnect
                                             // The start point is moved along Y by the tangent so
                                             // that it stays on the face of bar 0 when the bar is
                                             // inclined.
-                                            YB1 = num2 / 2.0 * global::System.Math.Tan(angle1);
+                                            YB1 = num2 / 2.0 * Borland.Vcl.Units.Math.Tan(angle1);
                                         }
                                         else
                                         {
@@ -1002,7 +1002,7 @@ namespace Galretia.PowerConnect
                                         double XB1 = XB + num1 * GetConnection(index2).Get_Bar(index4).Get_Gap();
                                         // The gap moves the start further out along the bar
                                         // direction, and the eccentricity moves it down.
-                                        double YB2 = YB1 - GetConnection(index2).Get_Bar(index4).Get_Eccentricity() + GetConnection(index2).Get_Bar(index4).Get_Gap() * global::System.Math.Tan(angle1);
+                                        double YB2 = YB1 - GetConnection(index2).Get_Bar(index4).Get_Eccentricity() + GetConnection(index2).Get_Bar(index4).Get_Gap() * Borland.Vcl.Units.Math.Tan(angle1);
                                         GalreTia.TParametricSection t3 = GetParametricSection(GetConnection(index2).Get_Bar(index4).SectionID);
                                         double XE1;
                                         double YE1;
@@ -1076,16 +1076,16 @@ namespace Galretia.PowerConnect
                                         {
                                             double angle2 = GetConnection(index2).Get_Bar(1).Get_Angle1() - 1.5707963267948966;
                                             GalreTia.TParametricSection t4 = GetParametricSection(GetConnection(index2).Get_Bar(0).SectionID);
-                                            double num7 = !GetConnection(index2).Get_Bar(index4).Get_WeakAxis() ? t4["H"] / 2.0 * global::System.Math.Tan(angle2) : t4["tw"] / 2.0 * global::System.Math.Tan(angle2);
-                                            double num8 = num7 + GetConnection(index2).Get_Bar(1).Get_Gap() * global::System.Math.Tan(angle2) - GetConnection(index2).Get_Bar(1).Get_Eccentricity();
+                                            double num7 = !GetConnection(index2).Get_Bar(index4).Get_WeakAxis() ? t4["H"] / 2.0 * Borland.Vcl.Units.Math.Tan(angle2) : t4["tw"] / 2.0 * Borland.Vcl.Units.Math.Tan(angle2);
+                                            double num8 = num7 + GetConnection(index2).Get_Bar(1).Get_Gap() * Borland.Vcl.Units.Math.Tan(angle2) - GetConnection(index2).Get_Bar(1).Get_Eccentricity();
                                             GalreTia.TParametricSection t5 = GetParametricSection(GetConnection(index2).Get_Bar(1).SectionID);
                                             // Top edge of bar 1 where it meets the column: its
                                             // offset axis point plus half its height over the
                                             // cosine of its angle.
-                                            num5 = global::System.Math.Max(num5, num8 + t5["H"] / 2.0 / Borland.Delphi.Units.System.Cos(angle2));
+                                            num5 = Borland.Vcl.Units.Math.Max(num5, num8 + t5["H"] / 2.0 / Borland.Delphi.Units.System.Cos(angle2));
                                             // With a variable section, the added haunch height
                                             // also lowers the bottom reach.
-                                            num6 = !GetConnection(index2).Get_ConnectionWithVariableSection() ? global::System.Math.Min(num6, num8 - t5["H"] / 2.0 / Borland.Delphi.Units.System.Cos(angle2)) : global::System.Math.Min(num6, num8 - t5["H"] / 2.0 / Borland.Delphi.Units.System.Cos(angle2) - GetConnection(index2).Get_AddedHeightVariableSection());
+                                            num6 = !GetConnection(index2).Get_ConnectionWithVariableSection() ? Borland.Vcl.Units.Math.Min(num6, num8 - t5["H"] / 2.0 / Borland.Delphi.Units.System.Cos(angle2)) : Borland.Vcl.Units.Math.Min(num6, num8 - t5["H"] / 2.0 / Borland.Delphi.Units.System.Cos(angle2) - GetConnection(index2).Get_AddedHeightVariableSection());
                                             // When there is a second connection, its bar 1 extends
                                             // the column span in the same way.
                                             if (GetNumberOfConnection() > 1)
@@ -1094,19 +1094,19 @@ namespace Galretia.PowerConnect
                                                 GalreTia.TParametricSection t6 = GetParametricSection(GetConnection(index2).Get_Bar(0).SectionID);
                                                 double num9;
                                                 if (!GetConnection(index2).Get_Bar(index4).Get_WeakAxis())
-                                                    num9 = t6["H"] / 2.0 * global::System.Math.Tan(angle3);
+                                                    num9 = t6["H"] / 2.0 * Borland.Vcl.Units.Math.Tan(angle3);
                                                 else
-                                                    num9 = t6["tw"] / 2.0 * global::System.Math.Tan(angle3);
-                                                double num10 = num9 + GetConnection(1).Get_Bar(1).Get_Gap() * global::System.Math.Tan(angle3) - GetConnection(1).Get_Bar(1).Get_Eccentricity();
+                                                    num9 = t6["tw"] / 2.0 * Borland.Vcl.Units.Math.Tan(angle3);
+                                                double num10 = num9 + GetConnection(1).Get_Bar(1).Get_Gap() * Borland.Vcl.Units.Math.Tan(angle3) - GetConnection(1).Get_Bar(1).Get_Eccentricity();
                                                 GalreTia.TParametricSection t7 = GetParametricSection(GetConnection(1).Get_Bar(1).SectionID);
-                                                num5 = global::System.Math.Max(num5, num10 + t7["H"] / 2.0 / Borland.Delphi.Units.System.Cos(angle3));
-                                                num6 = !GetConnection(1).Get_ConnectionWithVariableSection() ? global::System.Math.Min(num6, num10 - t7["H"] / 2.0 / Borland.Delphi.Units.System.Cos(angle3)) : global::System.Math.Min(num6, num10 - t7["H"] / 2.0 / Borland.Delphi.Units.System.Cos(angle3) - GetConnection(1).Get_AddedHeightVariableSection());
+                                                num5 = Borland.Vcl.Units.Math.Max(num5, num10 + t7["H"] / 2.0 / Borland.Delphi.Units.System.Cos(angle3));
+                                                num6 = !GetConnection(1).Get_ConnectionWithVariableSection() ? Borland.Vcl.Units.Math.Min(num6, num10 - t7["H"] / 2.0 / Borland.Delphi.Units.System.Cos(angle3)) : Borland.Vcl.Units.Math.Min(num6, num10 - t7["H"] / 2.0 / Borland.Delphi.Units.System.Cos(angle3) - GetConnection(1).Get_AddedHeightVariableSection());
                                             }
                                         }
                                         GalreTia.TParametricSection t8 = GetParametricSection(GetConnection(index2).Get_Bar(index4).SectionID);
                                         // An upper bar length above 0.001 extends the column above
                                         // the top reach, by no more than one section height.
-                                        double num11 = GetConnection(index2).Get_Bar(index4).Get_UpperBarLength() > 0.001 ? num5 + global::System.Math.Min(GetConnection(index2).Get_Bar(index4).Get_UpperBarLength(), t8["H"]) : num5;
+                                        double num11 = GetConnection(index2).Get_Bar(index4).Get_UpperBarLength() > 0.001 ? num5 + Borland.Vcl.Units.Math.Min(GetConnection(index2).Get_Bar(index4).Get_UpperBarLength(), t8["H"]) : num5;
                                         // The column runs one section height below the lowest
                                         // reach.
                                         double YE1 = num6 - 1.0 * t8["H"];
@@ -1161,7 +1161,7 @@ namespace Galretia.PowerConnect
                     {
                         dc.ACanvas.Pen.Color = (TColor)clBlack;
                         // The pen width scales with GlobalScale but is never less than 1 pixel.
-                        dc.ACanvas.Pen.Width = (int)global::System.Math.Max(1L, checked((long)System.Math.Round(1.0 * GlobalScale)));
+                        dc.ACanvas.Pen.Width = (int)Borland.Vcl.Units.Math.Max(1L, checked((long)System.Math.Round(1.0 * GlobalScale)));
                         dc.ACanvas.Brush.Color = (TColor)clSilver;
                         // The bounds start at zero, not at the first point, so the origin of the
                         // joint always lies inside the box that is centred and scaled below.
@@ -1172,30 +1172,30 @@ namespace Galretia.PowerConnect
                         for (int index2 = 0; index2 < (ListLineToDraw != null ? ListLineToDraw.Length : 0); ++index2)
                         {
                             GalreTia.PowerConnect.TLineToDraw listLineToDraw = ListLineToDraw[index2];
-                            a = global::System.Math.Min(a, listLineToDraw.XB);
-                            a = global::System.Math.Min(a, listLineToDraw.XE);
-                            b = global::System.Math.Min(b, listLineToDraw.YB);
-                            b = global::System.Math.Min(b, listLineToDraw.YE);
-                            r = global::System.Math.Max(r, listLineToDraw.XB);
-                            r = global::System.Math.Max(r, listLineToDraw.XE);
-                            u = global::System.Math.Max(u, listLineToDraw.YB);
-                            u = global::System.Math.Max(u, listLineToDraw.YE);
+                            a = Borland.Vcl.Units.Math.Min(a, listLineToDraw.XB);
+                            a = Borland.Vcl.Units.Math.Min(a, listLineToDraw.XE);
+                            b = Borland.Vcl.Units.Math.Min(b, listLineToDraw.YB);
+                            b = Borland.Vcl.Units.Math.Min(b, listLineToDraw.YE);
+                            r = Borland.Vcl.Units.Math.Max(r, listLineToDraw.XB);
+                            r = Borland.Vcl.Units.Math.Max(r, listLineToDraw.XE);
+                            u = Borland.Vcl.Units.Math.Max(u, listLineToDraw.YB);
+                            u = Borland.Vcl.Units.Math.Max(u, listLineToDraw.YE);
                         }
                         for (int index4 = 0; index4 < (ListTriangleToDraw != null ? ListTriangleToDraw.Length : 0); ++index4)
                         {
                             GalreTia.PowerConnect.TTriangleToDraw triangleToDraw = ListTriangleToDraw[index4];
-                            a = global::System.Math.Min(a, triangleToDraw.X1);
-                            b = global::System.Math.Min(b, triangleToDraw.Y1);
-                            a = global::System.Math.Min(a, triangleToDraw.X2);
-                            b = global::System.Math.Min(b, triangleToDraw.Y2);
-                            a = global::System.Math.Min(a, triangleToDraw.X3);
-                            b = global::System.Math.Min(b, triangleToDraw.Y3);
-                            r = global::System.Math.Max(r, triangleToDraw.X1);
-                            u = global::System.Math.Max(u, triangleToDraw.Y1);
-                            r = global::System.Math.Max(r, triangleToDraw.X2);
-                            u = global::System.Math.Max(u, triangleToDraw.Y2);
-                            r = global::System.Math.Max(r, triangleToDraw.X3);
-                            u = global::System.Math.Max(u, triangleToDraw.Y3);
+                            a = Borland.Vcl.Units.Math.Min(a, triangleToDraw.X1);
+                            b = Borland.Vcl.Units.Math.Min(b, triangleToDraw.Y1);
+                            a = Borland.Vcl.Units.Math.Min(a, triangleToDraw.X2);
+                            b = Borland.Vcl.Units.Math.Min(b, triangleToDraw.Y2);
+                            a = Borland.Vcl.Units.Math.Min(a, triangleToDraw.X3);
+                            b = Borland.Vcl.Units.Math.Min(b, triangleToDraw.Y3);
+                            r = Borland.Vcl.Units.Math.Max(r, triangleToDraw.X1);
+                            u = Borland.Vcl.Units.Math.Max(u, triangleToDraw.Y1);
+                            r = Borland.Vcl.Units.Math.Max(r, triangleToDraw.X2);
+                            u = Borland.Vcl.Units.Math.Max(u, triangleToDraw.Y2);
+                            r = Borland.Vcl.Units.Math.Max(r, triangleToDraw.X3);
+                            u = Borland.Vcl.Units.Math.Max(u, triangleToDraw.Y3);
                         }
                         // The lines and triangles held by each bar count towards the bounds as
                         // well as the node's own lists, so the bar outlines and the tapers
@@ -1207,30 +1207,30 @@ namespace Galretia.PowerConnect
                                 for (int index8 = 0; index8 < GetConnection(index6).Get_Bar(index7).GetLengthListLineToDraw(); ++index8)
                                 {
                                     GalreTia.PowerConnect.TLineToDraw lineToDraw = GetConnection(index6).Get_Bar(index7).GetLineToDraw(index8);
-                                    a = global::System.Math.Min(a, lineToDraw.XB);
-                                    a = global::System.Math.Min(a, lineToDraw.XE);
-                                    b = global::System.Math.Min(b, lineToDraw.YB);
-                                    b = global::System.Math.Min(b, lineToDraw.YE);
-                                    r = global::System.Math.Max(r, lineToDraw.XB);
-                                    r = global::System.Math.Max(r, lineToDraw.XE);
-                                    u = global::System.Math.Max(u, lineToDraw.YB);
-                                    u = global::System.Math.Max(u, lineToDraw.YE);
+                                    a = Borland.Vcl.Units.Math.Min(a, lineToDraw.XB);
+                                    a = Borland.Vcl.Units.Math.Min(a, lineToDraw.XE);
+                                    b = Borland.Vcl.Units.Math.Min(b, lineToDraw.YB);
+                                    b = Borland.Vcl.Units.Math.Min(b, lineToDraw.YE);
+                                    r = Borland.Vcl.Units.Math.Max(r, lineToDraw.XB);
+                                    r = Borland.Vcl.Units.Math.Max(r, lineToDraw.XE);
+                                    u = Borland.Vcl.Units.Math.Max(u, lineToDraw.YB);
+                                    u = Borland.Vcl.Units.Math.Max(u, lineToDraw.YE);
                                 }
                                 for (int index8 = 0; index8 < GetConnection(index6).Get_Bar(index7).GetLengthListTriangleToDraw(); ++index8)
                                 {
                                     GalreTia.PowerConnect.TTriangleToDraw triangleToDraw = GetConnection(index6).Get_Bar(index7).GetTriangleToDraw(index8);
-                                    a = global::System.Math.Min(a, triangleToDraw.X1);
-                                    b = global::System.Math.Min(b, triangleToDraw.Y1);
-                                    a = global::System.Math.Min(a, triangleToDraw.X2);
-                                    b = global::System.Math.Min(b, triangleToDraw.Y2);
-                                    a = global::System.Math.Min(a, triangleToDraw.X3);
-                                    b = global::System.Math.Min(b, triangleToDraw.Y3);
-                                    r = global::System.Math.Max(r, triangleToDraw.X1);
-                                    u = global::System.Math.Max(u, triangleToDraw.Y1);
-                                    r = global::System.Math.Max(r, triangleToDraw.X2);
-                                    u = global::System.Math.Max(u, triangleToDraw.Y2);
-                                    r = global::System.Math.Max(r, triangleToDraw.X3);
-                                    u = global::System.Math.Max(u, triangleToDraw.Y3);
+                                    a = Borland.Vcl.Units.Math.Min(a, triangleToDraw.X1);
+                                    b = Borland.Vcl.Units.Math.Min(b, triangleToDraw.Y1);
+                                    a = Borland.Vcl.Units.Math.Min(a, triangleToDraw.X2);
+                                    b = Borland.Vcl.Units.Math.Min(b, triangleToDraw.Y2);
+                                    a = Borland.Vcl.Units.Math.Min(a, triangleToDraw.X3);
+                                    b = Borland.Vcl.Units.Math.Min(b, triangleToDraw.Y3);
+                                    r = Borland.Vcl.Units.Math.Max(r, triangleToDraw.X1);
+                                    u = Borland.Vcl.Units.Math.Max(u, triangleToDraw.Y1);
+                                    r = Borland.Vcl.Units.Math.Max(r, triangleToDraw.X2);
+                                    u = Borland.Vcl.Units.Math.Max(u, triangleToDraw.Y2);
+                                    r = Borland.Vcl.Units.Math.Max(r, triangleToDraw.X3);
+                                    u = Borland.Vcl.Units.Math.Max(u, triangleToDraw.Y3);
                                 }
                             }
                         }
@@ -1248,7 +1248,7 @@ namespace Galretia.PowerConnect
                         double num4 = (dc.Width << 2) / 5.0 / (r - a);
                         // The smaller of the two scales is taken so that the whole sketch fits
                         // both ways at the same aspect ratio.
-                        dc.Scale = global::System.Math.Min(num3, num4);
+                        dc.Scale = Borland.Vcl.Units.Math.Min(num3, num4);
                         // When bar 0 of the first connection is type 3 and there are more bars, it
                         // is drawn first so that the other bars are painted over it.
                         if (GetNumberOfConnection() > 0 && GetConnection(0).Get_NumberOfBars() > 1 && GetConnection(0).Get_Bar(0).Get_BarType() == 3)
@@ -1492,7 +1492,7 @@ namespace Galretia.PowerConnect
         {
             double usageRate = 0.0;
             for (int index2 = 0; index2 < ConnectionList.Count; ++index2)
-                usageRate = global::System.Math.Max(usageRate, GetConnection(index2).Get_Results().UsageRate);
+                usageRate = Borland.Vcl.Units.Math.Max(usageRate, GetConnection(index2).Get_Results().UsageRate);
             return usageRate;
         }
 

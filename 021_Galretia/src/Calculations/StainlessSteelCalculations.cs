@@ -22,11 +22,11 @@ namespace GalreTia.Calculations
 				Result = IsFinite(
 						    E /
 						    (1 + 0.002 * E / SigmaEd *
-						     System.Math.Pow(SigmaEd / fy, (double) (n)))
+						     Borland.Vcl.Units.Math.Power(SigmaEd / fy, (double) (n)))
 					)
 					? E /
 					  (1 + 0.002 * E / SigmaEd *
-					   System.Math.Pow(SigmaEd / fy, (double) (n)))
+					   Borland.Vcl.Units.Math.Power(SigmaEd / fy, (double) (n)))
 					: throw new System.OverflowException();
 			}
 			else

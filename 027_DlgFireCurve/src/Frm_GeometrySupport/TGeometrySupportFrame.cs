@@ -8,6 +8,7 @@ using System.ComponentModel;
 using Language;
 using Borland.Delphi;
 using Borland.Vcl.Units;
+using Math = System.Math;
 using Dlg_CustomFunction.Units;
 using Dlg_SoilLayersProfile.Units;
 using System.Runtime.CompilerServices;

@@ -3,6 +3,7 @@ using System.Runtime.CompilerServices;
 using Borland.Delphi;
 using Borland.Vcl;
 using Borland.Vcl.Units;
+using Math = System.Math;
 using GalreTia.Math.Mesh.Entities;
 using Diamonds;
 using Diamonds.Units;

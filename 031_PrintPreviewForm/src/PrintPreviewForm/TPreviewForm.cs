@@ -1,6 +1,7 @@
 using Borland.Delphi;
 using Borland.Vcl;
 using Borland.Vcl.Units;
+using Math = System.Math;
 using System;
 using System.ComponentModel;
 using PrintPreview;

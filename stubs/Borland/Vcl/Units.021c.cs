@@ -19,8 +19,6 @@ namespace Borland.Vcl.Units
 		public static void FreeAndNil(ref object Obj) { var o = Obj; Obj = null; Borland.Delphi.TObjectHelper.Free(o); }
 		/// <summary>The system's text for an OS error code.</summary>
 		public static string SysErrorMessage(int ErrorCode) => new global::System.ComponentModel.Win32Exception(ErrorCode).Message;
-		/// <summary>Delphi's Math.IfThen for numbers (kept here: a Math unit class would capture `Math.` in the parts).</summary>
-		public static double IfThen(bool AValue, double ATrue, double AFalse = 0) => AValue ? ATrue : AFalse;
 	}
 }
 

@@ -168,7 +168,7 @@ namespace FenbeBex.GUI
 				Target = ((TButton)(actionButtons[0]));
 				((TControl) (Target)).Left = GetMargin(Target, EPosition.pLeft);
 				((TControl) (Target)).Top = GetMargin(Target, EPosition.pTop);
-				((TControl) (Target)).Width = (int)global::System.Math.Floor((double) k / (double) actionButtons.Count);
+				((TControl) (Target)).Width = Borland.Vcl.Units.Math.Floor((double) k / (double) actionButtons.Count);
 			}
 			// Starts at 1 because button 0 is placed against the panel's left margin above; each
 			// later button follows the right edge of the one before, margins included. Does
@@ -179,7 +179,7 @@ namespace FenbeBex.GUI
 				Target = ((TButton)(actionButtons[i]));
 				((TControl) (Target)).Left = GetAlignment(Last, EPosition.pRight) + GetMargin(Target, EPosition.pLeft);
 				((TControl) (Target)).Top = GetMargin(Target, EPosition.pTop);
-				((TControl) (Target)).Width = (int)global::System.Math.Floor((double) k / (double) actionButtons.Count);
+				((TControl) (Target)).Width = Borland.Vcl.Units.Math.Floor((double) k / (double) actionButtons.Count);
 			}
 		}
 		
@@ -294,7 +294,7 @@ namespace FenbeBex.GUI
 			Label1 = new TLabel(this);
 			((TControl) (Label1)).Parent = Panel1;
 			// Floor turns the scaled size back into an integer. Example: size 8 gives 12.
-			Label1.Font.Size = (int)global::System.Math.Floor(Label1.Font.Size * 1.5);
+			Label1.Font.Size = Borland.Vcl.Units.Math.Floor(Label1.Font.Size * 1.5);
 			
 			Label2 = new TLabel(this);
 			((TControl) (Label2)).Parent = Panel1;
@@ -532,7 +532,7 @@ namespace FenbeBex.GUI
 			{
 				if (ctrl.get_Controls(i).Visible && (ctrl.get_Controls(i).Height > 0))
 				{
-					((TControl) (ctrl)).ClientHeight = global::System.Math.Max(((TControl) (ctrl)).ClientHeight, GetAlignment(ctrl.get_Controls(i), EPosition.pBottom));
+					((TControl) (ctrl)).ClientHeight = Borland.Vcl.Units.Math.Max(((TControl) (ctrl)).ClientHeight, GetAlignment(ctrl.get_Controls(i), EPosition.pBottom));
 				}
 			}
 		}

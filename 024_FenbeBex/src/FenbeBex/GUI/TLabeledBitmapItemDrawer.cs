@@ -50,14 +50,14 @@ public partial class TLabeledBitmapItemDrawer : TSpeedButton
 		}
 		if (Glyph != null)
 		{
-			this.ClientHeight = Glyph.Height + OFFSET + (Caption == "" ? 0 : OFFSET + th) + base.Spacing;
+			this.ClientHeight = Glyph.Height + OFFSET + Borland.Vcl.Units.Math.IfThen(Caption == "", 0, OFFSET + th) + base.Spacing;
 			// Width counts a single image only, since a strip of NumGlyphs images shares one
 			// bitmap.
 			this.ClientWidth = Glyph.Width / (int)(this.NumGlyphs) + 4;
 		}
 		// The minimum of 23 by 22 keeps a caption-less or glyph-less button clickable.
-		this.Width = global::System.Math.Max(this.Width, 23);
-		this.Height = global::System.Math.Max(this.Height, 22);
+		this.Width = Borland.Vcl.Units.Math.Max(this.Width, 23);
+		this.Height = Borland.Vcl.Units.Math.Max(this.Height, 22);
 	}
 
 	public TLabeledBitmapItemDrawer(System.ComponentModel.Component AOwner) : base(AOwner)
@@ -103,9 +103,9 @@ public partial class TLabeledBitmapItemDrawer : TSpeedButton
 			this.Glyph.Canvas.Brush.Color = this.Color;
 			this.Glyph.Canvas.FillRect(this.Glyph.Canvas.ClipRect);
 			// The strip is as tall as the taller of the two images, so neither is cropped.
-			this.Glyph.SetSize(valueEnabled.Width + valueDisabled.Width, global::System.Math.Max(valueEnabled.Height, valueDisabled.Height));
+			this.Glyph.SetSize(valueEnabled.Width + valueDisabled.Width, Borland.Vcl.Units.Math.Max(valueEnabled.Height, valueDisabled.Height));
 			this.Glyph.Canvas.CopyRect(valueEnabled.Canvas.ClipRect, valueEnabled.Canvas, valueEnabled.Canvas.ClipRect);
-			this.Glyph.Canvas.CopyRect(Borland.Vcl.TRect.Create(valueEnabled.Width, 0, valueEnabled.Width + valueDisabled.Width, global::System.Math.Max(valueEnabled.Height, valueDisabled.Height)), valueDisabled.Canvas, valueDisabled.Canvas.ClipRect);
+			this.Glyph.Canvas.CopyRect(Borland.Vcl.TRect.Create(valueEnabled.Width, 0, valueEnabled.Width + valueDisabled.Width, Borland.Vcl.Units.Math.Max(valueEnabled.Height, valueDisabled.Height)), valueDisabled.Canvas, valueDisabled.Canvas.ClipRect);
 			this.NumGlyphs = (TNumGlyphs)2;
 			this.Hint = hint;
 		this.ShowHint = (hint != "");

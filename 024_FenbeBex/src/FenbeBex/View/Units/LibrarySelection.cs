@@ -8,6 +8,7 @@ using Galretia.Units;
 using GalreTia.Units;
 using FenbeBex.Units;
 using FenbeBex.ViewModel.Units;
+using Math = Borland.Vcl.Units.Math;
 
 namespace FenbeBex.View.Units
 {
@@ -176,6 +177,7 @@ namespace FenbeBex.View.Units
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(FenbeBex.Units.Filter).TypeHandle);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(FenbeBex.Units.Sorting).TypeHandle);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(FenbeBex.GUI.Units.FilterDrawers).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Math).TypeHandle);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(FenbeBex.ViewModel.Units.BasicItemList).TypeHandle);
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Types).TypeHandle);
             InitializeUnit();

@@ -3,6 +3,7 @@ using AISC_Exchange_Connection;
 using GalreTia;
 using Galretia.PowerConnect;
 using DelphiSystem = Borland.Delphi.Units.System;
+using VclMath = Borland.Vcl.Units.Math;
 
 namespace PwCLibraryExchange.Extensions.Units
 {
@@ -20,7 +21,7 @@ namespace PwCLibraryExchange.Extensions.Units
 			double angle;
 			if (IsUpper)
 			{
-				angle = System.Math.PI - ParentBar.Get_Angle1();
+				angle = Math.PI - ParentBar.Get_Angle1();
 			}
 			else
 			{
@@ -35,38 +36,38 @@ namespace PwCLibraryExchange.Extensions.Units
 			double diagonal = DelphiSystem.Sqrt(height * height + length * length - 2.0 * height * length * DelphiSystem.Cos(angle));
 			// Law of sines gives the angle opposite the height; ArcSin only returns values up to
 			// pi/2, so an obtuse opposite angle is not recovered.
-			double oppositeAngle = global::System.Math.Asin(DelphiSystem.Sin(angle) * height / diagonal);
-			double angleWithoutCut = System.Math.PI - angle - oppositeAngle;
+			double oppositeAngle = VclMath.ArcSin(DelphiSystem.Sin(angle) * height / diagonal);
+			double angleWithoutCut = Math.PI - angle - oppositeAngle;
 			// Turn the remaining interior angle into the flange's deviation from a right angle;
 			// for example, an interior angle of pi/3 gives pi/6.
-			angleWithoutCut = System.Math.PI / 2.0 - angleWithoutCut;
+			angleWithoutCut = Math.PI / 2.0 - angleWithoutCut;
 
 			// Cut at the end of the height
-			height = Haunch.Get_height() + Haunch.Get_CutDistanceAtTheEndOfHeight() * global::System.Math.Tan(angle - System.Math.PI / 2.0) - Haunch.Get_ThicknessPlateOnCutAtTheEndOfHeight();
+			height = Haunch.Get_height() + Haunch.Get_CutDistanceAtTheEndOfHeight() * VclMath.Tan(angle - Math.PI / 2.0) - Haunch.Get_ThicknessPlateOnCutAtTheEndOfHeight();
 			// The height cut shortens the length by the cut distance divided by cos(angle - pi/2),
 			// and moves the height by the cut distance times the tangent of the same angle, less
 			// the plate on the cut.
-			length = Haunch.Get_length() - Haunch.Get_CutDistanceAtTheEndOfHeight() / DelphiSystem.Cos(angle - System.Math.PI / 2.0);
+			length = Haunch.Get_length() - Haunch.Get_CutDistanceAtTheEndOfHeight() / DelphiSystem.Cos(angle - Math.PI / 2.0);
 			diagonal = DelphiSystem.Sqrt(height * height + length * length - 2.0 * height * length * DelphiSystem.Cos(angle));
-			oppositeAngle = global::System.Math.Asin(DelphiSystem.Sin(angle) * height / diagonal);
-			double angleHeightCut = System.Math.PI - angle - oppositeAngle;
-			angleHeightCut = System.Math.PI / 2.0 - angleHeightCut;
+			oppositeAngle = VclMath.ArcSin(DelphiSystem.Sin(angle) * height / diagonal);
+			double angleHeightCut = Math.PI - angle - oppositeAngle;
+			angleHeightCut = Math.PI / 2.0 - angleHeightCut;
 
 			// Cut at the end of the length
 			height = Haunch.Get_height() - Haunch.Get_CutDistanceAtTheEndOfLength();
-			length = Haunch.Get_length() - Haunch.Get_ThicknessPlateOnCutAtTheEndOfLength() / DelphiSystem.Cos(angle - System.Math.PI / 2.0);
+			length = Haunch.Get_length() - Haunch.Get_ThicknessPlateOnCutAtTheEndOfLength() / DelphiSystem.Cos(angle - Math.PI / 2.0);
 			diagonal = DelphiSystem.Sqrt(height * height + length * length - 2.0 * height * length * DelphiSystem.Cos(angle));
-			oppositeAngle = global::System.Math.Asin(DelphiSystem.Sin(angle) * height / diagonal);
-			double angleLengthCut = System.Math.PI - angle - oppositeAngle;
-			angleLengthCut = System.Math.PI / 2.0 - angleLengthCut;
+			oppositeAngle = VclMath.ArcSin(DelphiSystem.Sin(angle) * height / diagonal);
+			double angleLengthCut = Math.PI - angle - oppositeAngle;
+			angleLengthCut = Math.PI / 2.0 - angleLengthCut;
 
 			// Cuts at both ends
-			height = Haunch.Get_height() + Haunch.Get_CutDistanceAtTheEndOfHeight() * global::System.Math.Tan(angle - System.Math.PI / 2.0) - Haunch.Get_ThicknessPlateOnCutAtTheEndOfHeight() - Haunch.Get_CutDistanceAtTheEndOfLength();
-			length = Haunch.Get_length() - (Haunch.Get_CutDistanceAtTheEndOfHeight() + Haunch.Get_ThicknessPlateOnCutAtTheEndOfLength()) / DelphiSystem.Cos(angle - System.Math.PI / 2.0);
+			height = Haunch.Get_height() + Haunch.Get_CutDistanceAtTheEndOfHeight() * VclMath.Tan(angle - Math.PI / 2.0) - Haunch.Get_ThicknessPlateOnCutAtTheEndOfHeight() - Haunch.Get_CutDistanceAtTheEndOfLength();
+			length = Haunch.Get_length() - (Haunch.Get_CutDistanceAtTheEndOfHeight() + Haunch.Get_ThicknessPlateOnCutAtTheEndOfLength()) / DelphiSystem.Cos(angle - Math.PI / 2.0);
 			diagonal = DelphiSystem.Sqrt(height * height + length * length - 2.0 * height * length * DelphiSystem.Cos(angle));
-			oppositeAngle = global::System.Math.Asin(DelphiSystem.Sin(angle) * height / diagonal);
-			double angleBothCuts = System.Math.PI - angle - oppositeAngle;
-			angleBothCuts = System.Math.PI / 2.0 - angleBothCuts;
+			oppositeAngle = VclMath.ArcSin(DelphiSystem.Sin(angle) * height / diagonal);
+			double angleBothCuts = Math.PI - angle - oppositeAngle;
+			angleBothCuts = Math.PI / 2.0 - angleBothCuts;
 
 			bool heightCut = false;
 			bool lengthCut = false;
@@ -74,16 +75,16 @@ namespace PwCLibraryExchange.Extensions.Units
 			// projected through the both-cuts angle, with that angle positive. Otherwise the
 			// length cut is tested first, so a qualifying length cut stops the height cut from
 			// being considered.
-			if (Haunch.Get_CutDistanceAtTheEndOfLength() > System.Math.Abs(parametricSection["tf"] / DelphiSystem.Cos(angleBothCuts)) && Haunch.Get_CutDistanceAtTheEndOfLength() > 0f && Haunch.Get_CutDistanceAtTheEndOfHeight() > System.Math.Abs(parametricSection["tf"] / DelphiSystem.Sin(angleBothCuts)) && Haunch.Get_CutDistanceAtTheEndOfHeight() > 0f && angleBothCuts > 0f)
+			if (Haunch.Get_CutDistanceAtTheEndOfLength() > Math.Abs(parametricSection["tf"] / DelphiSystem.Cos(angleBothCuts)) && Haunch.Get_CutDistanceAtTheEndOfLength() > 0f && Haunch.Get_CutDistanceAtTheEndOfHeight() > Math.Abs(parametricSection["tf"] / DelphiSystem.Sin(angleBothCuts)) && Haunch.Get_CutDistanceAtTheEndOfHeight() > 0f && angleBothCuts > 0f)
 			{
 				heightCut = true;
 				lengthCut = true;
 			}
-			else if (Haunch.Get_CutDistanceAtTheEndOfLength() > System.Math.Abs(parametricSection["tf"] / DelphiSystem.Cos(angleLengthCut)) && Haunch.Get_CutDistanceAtTheEndOfLength() > 0f)
+			else if (Haunch.Get_CutDistanceAtTheEndOfLength() > Math.Abs(parametricSection["tf"] / DelphiSystem.Cos(angleLengthCut)) && Haunch.Get_CutDistanceAtTheEndOfLength() > 0f)
 			{
 				lengthCut = true;
 			}
-			else if (Haunch.Get_CutDistanceAtTheEndOfHeight() > System.Math.Abs(parametricSection["tf"] / DelphiSystem.Sin(angleHeightCut)) && Haunch.Get_CutDistanceAtTheEndOfHeight() > 0f && angleHeightCut > 0f)
+			else if (Haunch.Get_CutDistanceAtTheEndOfHeight() > Math.Abs(parametricSection["tf"] / DelphiSystem.Sin(angleHeightCut)) && Haunch.Get_CutDistanceAtTheEndOfHeight() > 0f && angleHeightCut > 0f)
 			{
 				heightCut = true;
 			}
