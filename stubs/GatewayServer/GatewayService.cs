@@ -1,8 +1,8 @@
 // Stand-in for the Gateway server's service, which can't be had: a small working IGalreTiaService.
-// It keeps users, teams, registered clients, the library items with all their versions, section
-// sets and uploaded model packages in a data folder (gateway.bin and packages/), answers the
-// client's calls from that data, and sends change messages to the other registered clients through
-// their callback sinks.
+// It keeps users (their passwords as SaltedString hashes), teams, registered clients, the library
+// items with all their versions, section sets and uploaded model packages in a data folder
+// (gateway.bin and packages/), answers the client's calls from that data, and sends change
+// messages to the other registered clients through their callback sinks.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -12,6 +12,7 @@ using System.Security.Cryptography;
 using System.Text;
 using GalreTia.Gateway.Contracts.Remoting;
 using GalreTia.Remoting;
+using GalreTia.UBSM;
 using GalreTia.UBSM.Analysis;
 using GalreTia.UBSM.Analysis.Geometry;
 using GalreTia.UBSM.Physical;
@@ -99,9 +100,10 @@ namespace GatewayServer
         #region Users, clients and sessions
 
         /// <summary>
-        /// Adds a user (with an optional password) and makes it a member of the team of all users.
+        /// Adds a user (with an optional password, kept salted with the given or a new salt) and
+        /// makes it a member of the team of all users.
         /// </summary>
-        public void AddUser(string name, string password)
+        public void AddUser(string name, string password, byte[] salt = null)
         {
             lock (_lock)
             {
@@ -110,7 +112,7 @@ namespace GatewayServer
                 var user = new User { ID = Guid.NewGuid(), UserName = name, DisplayName = name, Department = "", Color = new GalreTia.UBSM.Visualisation.Color() };
                 _store.Users.Add(user);
                 if (!string.IsNullOrEmpty(password))
-                    _store.Passwords[name] = password;
+                    _store.Passwords[name] = SaltedString.ConvertByteArrayToString(SaltedString.GetHash(password, salt ?? SaltedString.GetNewSalt()));
                 if (_store.Teams.Count == 0)
                     _store.Teams.Add(new Team { ID = Guid.NewGuid(), Name = "Users", Members = new List<TeamMember>() });
                 _store.Teams[0].Members.Add(new TeamMember { UserID = user.ID, Role = _store.Teams[0].Members.Count == 0 ? MemberRole.Administrator : MemberRole.Contributor });
@@ -209,7 +211,7 @@ namespace GatewayServer
                 CheckRegistered(clientid);
                 var user = _store.Users.FirstOrDefault(u => u.UserName == username);
                 string expected;
-                if (user == null || (_store.Passwords.TryGetValue(username, out expected) && expected != Unprotect(securepassword)))
+                if (user == null || (_store.Passwords.TryGetValue(username, out expected) && !PasswordMatches(expected, Unprotect(securepassword))))
                 {
                     SendFault(clientid, username);
                     return Status(clientid);
@@ -234,6 +236,16 @@ namespace GatewayServer
             {
                 return null;
             }
+        }
+
+        /// <summary>
+        /// Whether a password gives the stored salted hash (its first bytes are the salt).
+        /// </summary>
+        public static bool PasswordMatches(string stored, string password)
+        {
+            byte[] hash, salt;
+            SaltedString.ReadHash(stored, out hash, out salt);
+            return password != null && SaltedString.ConvertByteArrayToString(SaltedString.GetHash(password, salt)) == stored;
         }
 
         private void SendFault(Guid clientid, string username)

@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Security;
@@ -7,6 +8,7 @@ using GalreTia.Gateway.ConfigurationTool.Converters;
 using GalreTia.Gateway.ConfigurationTool.Model;
 using GalreTia.Gateway.ConfigurationTool.Model.AdminRef;
 using GalreTia.Gateway.ConfigurationTool.ViewModel;
+using GalreTia.Gateway.ConfigurationTool.ViewModel.Languages.Admin;
 using GalreTia.Gateway.ConfigurationTool.ViewModel.Languages.Login;
 using GatewayServer;
 using Xunit;
@@ -232,6 +234,106 @@ namespace Tests.ConfigurationTool
             _gw.Host.Store.AddUser("Chief", "secret", UserRole.Administrator, "chief@example.org");
             _gw.Host.Store.AddUser("Reader", "read", UserRole.Subscriber);
             _gw.Host.Store.AddUser("Outcast", null, UserRole.Banned);
+        }
+
+        /// <summary>
+        /// The server program over a fresh folder, so that the Gateway clients reach the same data
+        /// over IPC; its WCF services are at the default address.
+        /// </summary>
+        private static Process StartServerProgram(string folder)
+        {
+            string exe = Path.Combine(GatewayFixture.ServerFolder, "GatewayServer.exe");
+            bool mono = Type.GetType("Mono.Runtime") != null;
+            var server = Process.Start(new ProcessStartInfo
+            {
+                FileName = mono ? "mono" : exe,
+                Arguments = (mono ? "\"" + exe + "\" " : "") + "\"" + folder + "\"",
+                UseShellExecute = false,
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true
+            });
+            server.StandardOutput.ReadLine();
+            return server;
+        }
+
+        [Fact]
+        public async Task SavedUserAndTeamComeBackAndTheUserLogsInToTheGateway()
+        {
+            string address = Clients.Address;
+            Clients.Address = WcfHost.DefaultAddress;
+            var server = StartServerProgram(Path.Combine(_gw.Folder, "saved"));
+            try
+            {
+                await SignInAsync(AdminStore.FactoryAdministrator);
+                var users = new UsersVM();
+                users.AddUserCommand.Execute(null);
+                var user = M.UsersAndTeams.Users.Single(u => u.UserName == "New user 1");
+                users.SelectedUser = user;
+                user.Role = UserRole.Administrator;
+                user.NewPassword = user.ConfirmedPassword = "pass1";
+                var teams = new TeamsVM();
+                teams.AddTeamCommand.Execute(null);
+                teams.SelectedTeam = M.UsersAndTeams.Teams.Last();
+                teams.AddMemberCommand.Execute(teams.PotentialMembers.Single(p => p.UserID == user.ID));
+
+                Assert.True(await M.SaveUsersAndTeams());
+                Assert.False(M.HasChanged(M.UsersAndTeams.Users.Single(u => u.ID == user.ID)));
+                await M.RefreshUsersAndTeams();
+                Assert.Equal(UserRole.Administrator, M.UsersAndTeams.Users.Single(u => u.UserName == "New user 1").Role);
+                Assert.True(M.PasswordNeeded("New user 1"));
+                Assert.Equal(new[] { user.ID }, M.UsersAndTeams.Teams.Single(t => t.Name == Admin.NewTeam).Members.Select(m => m.UserID));
+
+                var client = new GalreTia.Gateway.Client.Model(GalreTia.Gateway.Client.HostType.Diamonds, "new user");
+                client.Start();
+                try
+                {
+                    client.LoginService.UserName = "New user 1";
+                    client.LoginService.SecurePassword = Secure("pass1");
+                    client.LoginService.RequestLogin();
+                    Assert.True(System.Threading.SpinWait.SpinUntil(() => client.IsAuthenticated, 10000));
+                }
+                finally
+                {
+                    client.Stop();
+                }
+                Assert.True((await SignInAsync("New user 1", "pass1")).IsSignedIn);
+            }
+            finally
+            {
+                Clients.Address = address;
+                server.StandardInput.WriteLine();
+                if (!server.WaitForExit(10000))
+                    server.Kill();
+            }
+        }
+
+        [Fact]
+        public async Task UndoRestoresAnEditAndDifferingPasswordsBlockTheSave()
+        {
+            await SignInAsync("Chief", "secret");
+            var vm = new UsersVM { SelectedUser = M.UsersAndTeams.Users.Single(u => u.UserName == "Reader") };
+            vm.SelectedUser.Role = UserRole.Contributor;
+            Assert.True(M.HasChanged(vm.SelectedUser));
+
+            M.UndoRedoUsersAndTeams.ExecuteUndo();
+            Assert.Equal(UserRole.Subscriber, M.UsersAndTeams.Users.Single(u => u.UserName == "Reader").Role);
+            Assert.DoesNotContain(M.UsersAndTeams.Users, u => M.HasChanged(u));
+            Assert.False(M.UndoRedoUsersAndTeams.CanUndo);
+            M.UndoRedoUsersAndTeams.ExecuteRedo();
+            var reader = M.UsersAndTeams.Users.Single(u => u.UserName == "Reader");
+            Assert.Equal(UserRole.Contributor, reader.Role);
+
+            reader.NewPassword = "read";
+            reader.ConfirmedPassword = "raed";
+            Assert.False(await M.SaveUsersAndTeams());
+            Assert.Equal(UserRole.Subscriber, _gw.Host.Store.FindUser(u => u.UserName == "Reader").Role);
+
+            reader.ConfirmedPassword = "read";
+            Assert.True(await M.SaveUsersAndTeams());
+            var stored = _gw.Host.Store.FindUser(u => u.UserName == "Reader");
+            Assert.Equal(UserRole.Contributor, stored.Role);
+            Assert.True(_gw.Host.Store.CheckPassword(stored, "read"));
+            Assert.DoesNotContain(M.UsersAndTeams.Users, u => M.HasChanged(u));
         }
     }
 }

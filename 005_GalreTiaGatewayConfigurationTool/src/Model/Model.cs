@@ -9,6 +9,7 @@ using GalreTia.Gateway.ConfigurationTool.Model.Library;
 using GalreTia.Instrumentation;
 using GalreTia.MVVM;
 using GalreTia.MVVM.Services;
+using GalreTia.UBSM;
 
 namespace GalreTia.Gateway.ConfigurationTool.Model
 {
@@ -140,6 +141,23 @@ namespace GalreTia.Gateway.ConfigurationTool.Model
                     UndoRedoUsersAndTeams.SaveState("Load");
                 });
             });
+        }
+
+        /// <summary>
+        /// Sends the users and teams to the server, with each new password salted with its user's
+        /// salt, and loads them back, which makes them the saved state. Refused (false) while a
+        /// user's new password and its confirmation differ.
+        /// </summary>
+        public async Task<bool> SaveUsersAndTeams()
+        {
+            if (UsersWithInvalidPassword.Any())
+                return false;
+            var data = (UsersAndTeamsInfo)UsersAndTeams.Data.Clone();
+            var passwords = UsersAndTeams.Users.Where(u => !string.IsNullOrEmpty(u.NewPassword))
+                .ToDictionary(u => u.ID, u => SaltedString.ConvertByteArrayToString(SaltedString.GetHash(u.NewPassword, u.Salt)));
+            await Task.Run(() => Clients.Admin(c => { c.SaveUsersAndTeams(Clients.Token, data, passwords); return true; }));
+            await RefreshUsersAndTeams();
+            return true;
         }
 
         public Task RefreshRestorePoints()

@@ -114,9 +114,10 @@ namespace GatewayServer
         {
             lock (_lock)
             {
-                _gateway.AddUser(name, password);
+                byte[] salt = SaltedString.GetNewSalt();
+                _gateway.AddUser(name, password, salt);
                 var user = _gateway.Data(false, (users, teams, passwords) => users.First(u => u.UserName == name));
-                _extras[user.ID] = new Extra { Role = role, Email = email, Salt = SaltedString.GetNewSalt() };
+                _extras[user.ID] = new Extra { Role = role, Email = email, Salt = salt };
                 Save();
                 return ToInfo(user);
             }
@@ -134,17 +135,60 @@ namespace GatewayServer
             return _gateway.Data(false, (users, teams, passwords) =>
             {
                 string expected;
-                return !passwords.TryGetValue(user.UserName, out expected) || expected == password;
+                return !passwords.TryGetValue(user.UserName, out expected) || GatewayService.PasswordMatches(expected, password);
             });
         }
 
         /// <summary>
-        /// Gives the user a new random password and returns it.
+        /// Gives the user a new random password (kept salted with the user's salt) and returns it.
         /// </summary>
         public string NewPassword(UserInfo user)
         {
             string password = Guid.NewGuid().ToString("N").Substring(0, 10);
-            return _gateway.Data(true, (users, teams, passwords) => passwords[user.UserName] = password);
+            _gateway.Data(true, (users, teams, passwords) => passwords[user.UserName] = SaltedString.ConvertByteArrayToString(SaltedString.GetHash(password, user.Salt)));
+            return password;
+        }
+
+        /// <summary>
+        /// Takes the users and teams as the tool sends them: those not sent are removed, the others
+        /// added or changed; the new passwords (salted hashes by user ID) replace the old ones,
+        /// which stay with their users through a change of name.
+        /// </summary>
+        public void Update(UsersAndTeamsInfo data, Dictionary<Guid, string> newPasswords)
+        {
+            lock (_lock)
+            {
+                _gateway.Data(true, (users, teams, passwords) =>
+                {
+                    var old = users.ToDictionary(u => u.ID);
+                    var oldPasswords = users.Where(u => passwords.ContainsKey(u.UserName)).ToDictionary(u => u.ID, u => passwords[u.UserName]);
+                    users.Clear();
+                    passwords.Clear();
+                    foreach (var info in data.Users)
+                    {
+                        Remoting.User user;
+                        if (!old.TryGetValue(info.ID, out user))
+                            user = new Remoting.User { ID = info.ID, DisplayName = info.UserName, LastLogin = info.LastLogin };
+                        user.UserName = info.UserName;
+                        user.Department = info.Department;
+                        user.Color = new GalreTia.UBSM.Visualisation.Color { Alpha = info.Background.Alpha, R = info.Background.Red, G = info.Background.Green, B = info.Background.Blue };
+                        users.Add(user);
+                        string password;
+                        if (newPasswords.TryGetValue(info.ID, out password) || oldPasswords.TryGetValue(info.ID, out password))
+                            passwords[info.UserName] = password;
+                        _extras[info.ID] = new Extra { Role = info.Role, Email = info.Email, Salt = info.Salt };
+                    }
+                    teams.Clear();
+                    teams.AddRange(data.Teams.Select(t => new Remoting.Team
+                    {
+                        ID = t.ID,
+                        Name = t.Name,
+                        Members = t.Members.Select(m => new Remoting.TeamMember { UserID = m.UserID, Role = (Remoting.MemberRole)Enum.Parse(typeof(Remoting.MemberRole), m.Role.ToString()) }).ToList()
+                    }));
+                    return true;
+                });
+                Save();
+            }
         }
 
         public Guid OpenSession(UserInfo user)

@@ -1,5 +1,5 @@
 // Stand-in for the Gateway server's admin, gateway and notification services, which can't be had:
-// signs administrators in, gives the users and teams, keeps the restore points, sends new
+// signs administrators in, gives and takes the users and teams, keeps the restore points, sends new
 // passwords (into mail/<address>.txt of the data folder, there being no mail server) and stops on
 // request, all from the AdminStore's data.
 using System;
@@ -86,6 +86,12 @@ namespace GatewayServer
             _store.SessionUser(token);
             var user = _store.FindUser(u => u.UserName == userName);
             return user != null && _store.HasPassword(user);
+        });
+
+        public void SaveUsersAndTeams(Guid token, UsersAndTeamsInfo usersAndTeams, Dictionary<Guid, string> passwords) => ServiceRequest(() =>
+        {
+            _store.SessionUser(token);
+            _store.Update(usersAndTeams, passwords);
         });
 
         public List<GalreTia.Gateway.ConfigurationTool.Model.AdminRef.DatabaseBackup> GetRestorePoints(Guid token) => ServiceRequest(() =>

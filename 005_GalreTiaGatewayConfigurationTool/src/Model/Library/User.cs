@@ -6,7 +6,8 @@ namespace GalreTia.Gateway.ConfigurationTool.Model.Library
 {
     /// <summary>
     /// A user of the Gateway server as the tool edits it: the server's data with change
-    /// notification, and the new password with its confirmation, which stay in the tool.
+    /// notification, and the new password with its confirmation; the new password goes to the
+    /// server, salted with <see cref="Salt"/>, when the users are saved.
     /// </summary>
     public class User : NotifyObject<UserInfo>
     {

@@ -106,6 +106,9 @@ namespace GalreTia.Gateway.ConfigurationTool.Model.AdminRef
         bool PasswordNeeded(Guid token, string userName);
 
         [OperationContract]
+        void SaveUsersAndTeams(Guid token, UsersAndTeamsInfo usersAndTeams, Dictionary<Guid, string> passwords);
+
+        [OperationContract]
         List<DatabaseBackup> GetRestorePoints(Guid token);
 
         [OperationContract]
@@ -131,6 +134,7 @@ namespace GalreTia.Gateway.ConfigurationTool.Model.AdminRef
 
         public UsersAndTeamsInfo GetUsersAndTeams(Guid token) => Channel.GetUsersAndTeams(token);
         public bool PasswordNeeded(Guid token, string userName) => Channel.PasswordNeeded(token, userName);
+        public void SaveUsersAndTeams(Guid token, UsersAndTeamsInfo usersAndTeams, Dictionary<Guid, string> passwords) => Channel.SaveUsersAndTeams(token, usersAndTeams, passwords);
         public List<DatabaseBackup> GetRestorePoints(Guid token) => Channel.GetRestorePoints(token);
         public DatabaseBackup CreateRestorePoint(Guid token, DatabaseBackup backup) => Channel.CreateRestorePoint(token, backup);
         public void RestoreDatabase(Guid token, DatabaseBackup backup) => Channel.RestoreDatabase(token, backup);
