@@ -54,9 +54,55 @@ namespace Tests.DiamondsLibraryTests
             TableDataObject[] forces = Read(m, "LineInternalForces", new LineInternalForces());
             Assert.Equal(16, forces.Length);
             Assert.Equal(-Cantilever.P, forces[0][0], 3);
-            Assert.Equal(Cantilever.P * Cantilever.L, Math.Abs(forces[0][3]), 3);
-            Assert.Equal(Cantilever.P, Math.Abs(forces[0][4]), 3);
-            Assert.Equal(0, forces[15][3], 3);
+            Assert.Equal(Cantilever.P * Cantilever.L, Math.Abs(forces[0][2]), 3);
+            Assert.Equal(Cantilever.P, Math.Abs(forces[0][5]), 3);
+            Assert.Equal(0, forces[15][2], 3);
+        }
+
+        /// <summary>
+        /// A steel beam 6 m along X in 12 elements (Iu = 8.356e7, Iv = 6.04e6 mm4), pinned at node 1
+        /// and on a roller at node 13 when supported, 20 kN down at mid-span (node 7).
+        /// </summary>
+        private static DiamondsLibrary.Structure Beam(bool supported)
+        {
+            DiamondsLibrary.Structure s = new DiamondsLibrary.Structure();
+            Material steel = new Material("S235", 210000, 81000, 7.85, 1.2e-5);
+            SectionBar sec = new SectionBar { Name = "IPE 270", A = 4595, Iu = 8.356e7, Iv = 6.04e6, It = 1.59e5, Width = 135, Height = 270 };
+            for (int i = 0; i <= 12; i++) s.Mesh.Nodes.Add(new Node(i + 1, 0.5 * i, 0, 0));
+            for (int i = 0; i < 12; i++) s.Mesh.Lines.Add(new Line(i + 1, s.Mesh.Nodes[i], s.Mesh.Nodes[i + 1]) { Material = steel, Section = sec });
+            if (supported)
+            {
+                s.Mesh.Nodes[0].Support = new Support(s.Mesh.Nodes[0], true, true, true, true);
+                s.Mesh.Nodes[12].Support = new Support(s.Mesh.Nodes[12], false, true, true);
+            }
+            LoadCase lc = new LoadCase("Mid load");
+            lc.SubLoadCases.Add(new SubLoadCase("Mid load"));
+            lc.SubLoadCases[0].InsertNodeLoad(6, new NodeLoad(Py: -20));
+            s.LoadCases.Add(lc);
+            return s;
+        }
+
+        [Fact]
+        public void SimplySupportedBeamBendsAboutItsStrongAxisUnderAVerticalLoad()
+        {
+            DiamondsModel m = Model("SimplySupported", Beam(true));
+            Assert.True(m.StaticAnalysis());
+            // PL^3/48EIu = 0.00512891 m (about the weak axis it would be 0.0709555 m); PL/4 about local y.
+            Assert.Equal(-20 * 6 * 6 * 6 / (48 * 210e6 * 8.356e-5), Read(m, "NodalDisplacement", new NodalDisplacement())[6][1], 7);
+            TableDataObject[] forces = Read(m, "LineInternalForces", new LineInternalForces());
+            Assert.Equal(30, Math.Abs(forces[11][2]), 3);
+            Assert.Equal(0, forces[11][3], 3);
+        }
+
+        [Fact]
+        public void StaticAnalysisOfABeamWithoutSupportsReportsTheSingularStiffness()
+        {
+            DiamondsModel m = Model("Unsupported", Beam(false));
+            string error = null;
+            m.ErrorGenerated += (msg, trace) => error = msg;
+            Assert.False(m.StaticAnalysis());
+            Assert.Equal("Static analysis: Matrix must be positive definite.", error);
+            Assert.Empty(m.Database.Tables);
         }
 
         [Fact]
@@ -78,7 +124,7 @@ namespace Tests.DiamondsLibraryTests
         {
             DiamondsModel m = Model("Buckling");
             Assert.True(m.BucklingAnalysis());
-            double euler = Math.PI * Math.PI * Cantilever.EI / (4 * Cantilever.L * Cantilever.L);
+            double euler = Math.PI * Math.PI * Cantilever.EIv / (4 * Cantilever.L * Cantilever.L);
             Assert.Equal(euler / Cantilever.P, m.BucklingFactors[0], 0);
             Assert.Equal(1000, Read(m, "Buckling", new Buckling())[8][0], 0);
         }
@@ -94,8 +140,8 @@ namespace Tests.DiamondsLibraryTests
             DiamondsModel m = Model("Seismic", s);
             m.Settings.DynamicSettings.MaxModes = 2;
             Assert.True(m.SeismicAnalysis());
-            double w1 = 2 * Math.PI * Cantilever.FirstFrequency;
-            // Participation of the first cantilever mode at the tip: 1.566.
+            double w1 = 2 * Math.PI * Cantilever.Frequency(Cantilever.EIu);
+            // Participation of the first vertical mode (about the strong axis) at the tip: 1.566.
             Assert.Equal(1.566 * 0.2 * 9.81 / (w1 * w1), Read(m, @"LoadCases\NodalDisplacement\Quake", new NodalDisplacement())[8][1], 4);
         }
 
@@ -249,14 +295,14 @@ namespace Tests.DiamondsLibraryTests
         [Fact]
         public void SecondOrderAmplifiesTheTipDeflection()
         {
-            // Axial compression N = 1000 kN with the end load P: tip deflection PL^3/3EI times 3(tan u - u)/u^3, u = L sqrt(N/EI).
+            // Axial compression N = 1000 kN with the end load P: tip deflection PL^3/3EIu times 3(tan u - u)/u^3, u = L sqrt(N/EIu).
             DiamondsLibrary.Structure s = Cantilever.Build();
             s.LoadCases[0].SubLoadCases[0].NodalLoads[8].Px = -1000;
             DiamondsModel m = Model("SecondOrder", s);
             m.Settings.CalcType = DiamondsLibrary.CalculationType.SecondOrder;
             m.Settings.SecondOrderPrecision = 1e-8;
             Assert.True(m.StaticAnalysis());
-            double u = Cantilever.L * Math.Sqrt(1000 / Cantilever.EI);
+            double u = Cantilever.L * Math.Sqrt(1000 / Cantilever.EIu);
             Assert.Equal(-Cantilever.TipDeflection * 3 * (Math.Tan(u) - u) / (u * u * u), Read(m, "NodalDisplacement", new NodalDisplacement())[8][1], 3);
         }
 

@@ -29,7 +29,7 @@ namespace Tests.DiamondsLibraryTests
             Cantilever.Build().WriteToFile(path);
             Structure s = Structure.ReadFromFile(path);
             Assert.Equal(9, s.Mesh.Nodes.Count);
-            Assert.Equal(Cantilever.I, s.Mesh.Lines[3].Section.Iv);
+            Assert.Equal(Cantilever.Iv, s.Mesh.Lines[3].Section.Iv);
             File.Delete(path);
             Assert.Null(Structure.ReadFromFile(path));
         }

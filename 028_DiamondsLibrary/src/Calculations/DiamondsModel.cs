@@ -258,7 +258,9 @@ namespace DiamondsCalculations
         private MN.Vector<double> SolveFree(MN.Matrix<double> Ks, List<int> free, MN.Vector<double> F)
         {
             MN.Vector<double> f = MN.Vector<double>.Build.Dense(free.Count, i => F[free[i]]);
-            MN.Vector<double> x = Sub(Ks, free).Solve(f);
+            // Cholesky, as the modal analysis factors the same matrix: a singular stiffness (a
+            // mechanism) throws "Matrix must be positive definite." in place of giving NaN.
+            MN.Vector<double> x = Sub(Ks, free).Cholesky().Solve(f);
             MN.Vector<double> u = MN.Vector<double>.Build.Dense(Dofs);
             for (int i = 0; i < free.Count; i++) u[free[i]] = x[i];
             return u;
@@ -322,17 +324,21 @@ namespace DiamondsCalculations
             });
         }
 
-        /// <summary>Line axes: x along the line, y in the vertical plane (global Y up); global axes for a line of no length.</summary>
+        /// <summary>
+        /// Line axes: x along the line, z in the vertical plane (global Y up) and y horizontal, so
+        /// that vertical loads bend the line about its strong axis (Line stiffens local z with Iu); a
+        /// vertical line takes y along -Z, as a line along +X has it. Global axes for a line of no length.
+        /// </summary>
         private static Declarations2.Math.CoordinateSystem LineAxes(Line l)
         {
             Vector3 x = l.Node2.Location - l.Node1.Location;
             if (x.Norm < 1e-9) return new Declarations2.Math.CoordinateSystem();
             x = x / x.Norm;
             Vector3 up = new Vector3(0, 1, 0);
-            Vector3 z = Vector3.CrossProduct(x, up);
-            if (z.Norm < 1e-9) z = new Vector3(0, 0, 1);
-            z = z / z.Norm;
-            Vector3 y = Vector3.CrossProduct(z, x);
+            Vector3 y = Vector3.CrossProduct(up, x);
+            if (y.Norm < 1e-9) y = new Vector3(0, 0, -1);
+            y = y / y.Norm;
+            Vector3 z = Vector3.CrossProduct(x, y);
             return new Declarations2.Math.CoordinateSystem((Vector3)l.Node1.Location.Clone(), x, y, z);
         }
 
