@@ -18,7 +18,9 @@ namespace Tests.EvnoZoTests
     /// <summary>
     /// The example client of the README: starts the server, finds it by its process id, creates a
     /// model, gives it a cantilever with an end load, runs the analyses and prints what comes back.
+    /// The clients of the server share one IPC channel, registered by the first.
     /// </summary>
+    [Collection("EvnoZo clients")]
     public class ExampleClient
     {
         private readonly ITestOutputHelper _out;
@@ -28,11 +30,12 @@ namespace Tests.EvnoZoTests
             _out = output;
         }
 
-        public static Process StartServer()
+        /// <summary>Starts the server (or another program of the output folder) with redirected input and output.</summary>
+        public static Process StartServer(string program = "EvnoZo.exe", string arguments = "")
         {
-            string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "EvnoZo.exe");
+            string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, program);
             bool mono = Type.GetType("Mono.Runtime") != null;
-            ProcessStartInfo psi = new ProcessStartInfo(mono ? "mono" : exe, mono ? "\"" + exe + "\"" : "")
+            ProcessStartInfo psi = new ProcessStartInfo(mono ? "mono" : exe, (mono ? "\"" + exe + "\" " : "") + arguments)
             {
                 UseShellExecute = false,
                 RedirectStandardInput = true,

@@ -93,11 +93,12 @@ namespace DiamondsCalculations
 
         /// <summary>
         /// Runs one analysis: progress at start and end, exceptions reported as errors, false when
-        /// cancelled.
+        /// cancelled; the report to Excel when it has written result tables and the server asks.
         /// </summary>
         private bool Run(string what, int prref, Func<bool> body)
         {
             Cancelled = false;
+            _tablesWritten = false;
             Progress(prref, what, 0);
             try
             {
@@ -107,6 +108,7 @@ namespace DiamondsCalculations
                     PublishWarning(what + " cancelled");
                     return false;
                 }
+                if (ok && _tablesWritten && Tools.MakeExcelReport) ReportToExcel();
                 Progress(prref, what, 100);
                 return ok;
             }
@@ -533,6 +535,7 @@ namespace DiamondsCalculations
             t.Write(rows, Settings.AsText || Tools.ExportAllResultsToTxt);
             Database.Tables.RemoveAll(x => x.Path == t.Path);
             Database.Tables.Add(t);
+            _tablesWritten = true;
         }
 
         private ResultContainer NodalDisplacements(MN.Vector<double> u)
