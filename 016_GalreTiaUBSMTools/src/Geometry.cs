@@ -82,8 +82,10 @@ namespace GalreTia.UBSM.Tools
 			// temporarily flip around if mirrored
 			if (result == Sections.Result.SUCCESS)
 			{
-				// Unlike the overload above, this one negates the lateral coordinate for the centroid only.
-				if (mirroredAroundZ && cardinalPoint == Analysis.Geometry.BarCardinalPoint.GeometricCentroid)
+				// Unlike the overload above, this one negates the lateral coordinate for CT only.
+				// CT (centre top) is TopInLineGC above; the analysis enum has no points in line with
+				// the centroid, and its top point on the centre line is TopCentre.
+				if (mirroredAroundZ && cardinalPoint == Analysis.Geometry.BarCardinalPoint.TopCentre)
 					refLoc.X = -refLoc.X;
 				refPoint -= refLoc.X * y + refLoc.Y * z;
 			}
