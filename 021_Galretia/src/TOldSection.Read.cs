@@ -39,7 +39,13 @@ namespace GalreTia
         {
             FSectionName = o.sectionName;
             FGroupName = o.groupName;
-            TDataSet row = db.RunSearchQuery(Borland.Vcl.Units.SysUtils.Format("SELECT * FROM Sections WHERE Id = %d", new object[] { o.index }));
+            // The Id is a parameter of the connection's query (the one RunSearchQuery runs).
+            Borland.TADOQuery row = db.ADOQuery;
+            row.ParamCheck = true;
+            row.SQL.Clear();
+            row.SQL.Add("SELECT * FROM Sections WHERE Id = :Id");
+            row.Parameters.ParamByName("Id").Value = o.index;
+            row.Open();
             row.First();
             FSectionType = row.FieldByName("SectionType").AsInteger;
             var values = new System.Collections.Generic.List<double> { 0 };

@@ -1,7 +1,8 @@
 // Stand-in for Borland.Vcl's Db and ADODB units of Delphi for .NET (TDataSet, TField, TADOConnection,
-// TADOQuery, TADOTable), as 021's Access library reader names them. Plain: the ADO provider behind them
-// (the Jet engine) exists only on Windows. A connection opens without reaching a database and lists no
-// tables; a query or table opens as a dataset with no fields and no rows; statements run against nothing.
+// TADOQuery with its parameters, TADOTable), as 021's Access library reader names them. Plain: the ADO
+// provider behind them (the Jet engine) exists only on Windows. A connection opens without reaching a
+// database and lists no tables; a query or table opens as a dataset with no fields and no rows;
+// statements run against nothing.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -87,8 +88,34 @@ namespace Borland
 		public override void Open() { Connection?.Open(); base.Open(); }
 		public TStrings SQL { get; } = new TStringList();
 		public bool ParamCheck { get; set; } = true;
+		/// <summary>The query's parameters: with ParamCheck, the :Name tokens of its SQL text.</summary>
+		public TParameters Parameters => FParameters ?? (FParameters = new TParameters(this));
+		TParameters FParameters;
 		/// <summary>Runs the SQL text; without a provider no row is affected.</summary>
 		public int ExecSQL() { Connection?.Open(); return 0; }
+	}
+
+	/// <summary>The parameters of a query, by name.</summary>
+	public partial class TParameters
+	{
+		readonly TADOQuery FQuery;
+		readonly Dictionary<string, TParameter> FItems = new Dictionary<string, TParameter>(StringComparer.OrdinalIgnoreCase);
+		public TParameters(TADOQuery Query) { FQuery = Query; }
+		public TParameter ParamByName(string Value)
+		{
+			if (!FQuery.ParamCheck || !System.Text.RegularExpressions.Regex.IsMatch(FQuery.SQL.Text, @"(?<![:\w]):" + System.Text.RegularExpressions.Regex.Escape(Value) + @"\b", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
+				throw new EDatabaseError("Parameter '" + Value + "' not found");
+			if (!FItems.TryGetValue(Value, out var Result))
+				FItems[Value] = Result = new TParameter { Name = Value };
+			return Result;
+		}
+	}
+
+	/// <summary>A query parameter: its name and the value the query is run with.</summary>
+	public partial class TParameter
+	{
+		public string Name;
+		public object Value;
 	}
 
 	/// <summary>A table over an ADO connection; opening it opens the connection.</summary>
