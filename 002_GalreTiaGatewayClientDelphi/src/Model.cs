@@ -368,7 +368,7 @@ namespace GalreTia.Gateway.Client.Delphi
         /// <param name="args"></param>
         public void SendActiveModel(string target, string[] args)
         {
-            // Each argument becomes an AdditionalInformation paragraph whose OtherKey is its
+            // Each argument becomes an Other paragraph whose OtherKey is its
             // 1-based position. For example, args { "a", "b" } produce keys "1" and "2". An empty
             // array still sends the model, with an empty list instead of null. A null array throws
             // before anything is sent.
@@ -540,7 +540,7 @@ namespace GalreTia.Gateway.Client.Delphi
                     {
                         switch(c.Title)
                         {
-                            // Only the RelevantOnes chapter is read. IDs and information in any
+                            // Only the ImportAction chapter is read. IDs and information in any
                             // other chapter are ignored.
                             case Message.Chapter.Category.ImportAction:
                                 foreach (Message.Chapter.IParagraph p in c.Paragraphs)
@@ -1926,7 +1926,7 @@ namespace GalreTia.Gateway.Client.Delphi
             {
                 if (GetInLocation(ParametricSectionDatabase.Items[i].Overview, ItemLocation.Project))
                 {
-                    // With onlyVisible set, only project sections whose DatabaseStatus is None are
+                    // With onlyVisible set, only project sections whose DatabaseStatus is Visible are
                     // kept. With it cleared, every project section is kept.
                     if (!onlyVisible || ParametricSectionDatabase.Items[i].Overview.DatabaseStatus == DatabaseStatus.Visible)
                     {

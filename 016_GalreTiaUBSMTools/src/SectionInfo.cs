@@ -122,7 +122,7 @@ namespace GalreTia.UBSM.Tools
             double maxx = _boundingBox.MaxValues.X;
             double minx = _boundingBox.MinValues.X;
             // gc is the bounding-box centre, not the gravity centre. For a box from (0,0) to
-            // (200,400), BottomCenter is (100,0) and MiddleRight is (200,200).
+            // (200,400), BottomCentre is (100,0) and MidDepthRight is (200,200).
             Vector2 gc = _boundingBox.Center;
 
             switch(cardinalPoint)
@@ -240,7 +240,7 @@ namespace GalreTia.UBSM.Tools
 
         /// <summary>
         /// Overload for the analysis-side enum. The corner and middle points match the other
-        /// overload. Only GravityCenter needs the material arguments.
+        /// overload. Only GeometricCentroid needs the material arguments.
         /// </summary>
         public void TryGetCardinalPoint(Analysis.Geometry.BarCardinalPoint cardinalPoint, 
             ModelMaterialsInfo info, List<GuidMapItem> materialOverrides, AnalysisStandards standards,

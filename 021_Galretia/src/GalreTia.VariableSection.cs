@@ -85,7 +85,7 @@ namespace GalreTia
         }
 
         /// <summary>
-        /// Only the Active status counts as visible. Setting the item to hidden stores Inactive, so
+        /// Only the Visible status counts as visible. Setting the item to hidden stores Invisible, so
         /// any other status reads back as hidden.
         /// </summary>
         protected internal override bool GetIsVisible()

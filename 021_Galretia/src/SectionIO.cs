@@ -503,7 +503,7 @@ namespace GalreTia
                 for (int i2 = 0, loopTo = (tempArrayList.Count - 1); i2 <= loopTo; i2++)
                 {
                     TempSection = (TSection)tempArrayList[i2];
-                    // Only parametric children whose section type is below AlwoodIConstant (and
+                    // Only parametric children whose section type is below NotSupported (and
                     // not None), at or above Custom, or None with at least one accurate outline
                     // are rebuilt as custom polygon sections; all other children are passed
                     // through unchanged.

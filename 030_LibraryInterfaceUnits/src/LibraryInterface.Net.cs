@@ -86,8 +86,8 @@ namespace Runner.Units {
           GalreTia.Units.DatabaseItem.SetItemModel(model);
 
           bsum.TLibOpSettings libOpsSettings = new bsum.TLibOpSettings() { libSettings = libSettingsFile, defaultLibSettings = "" };
-          // From here on the library is running. The finally block stops it with the same company
-          // number, even when a dialog throws.
+          // From here on the library is running. The finally block stops it, even when a dialog
+          // throws.
           bsum.TLib.Start(bsum.TLib.MetaTLib.Instance, model, libOpsSettings);
 
           try {
@@ -126,8 +126,8 @@ namespace Runner.Units {
                     sections.Add(section);
                   } else if((section is GalreTia.TParametricSection)) {
                     Galretia.ESectionType sectionType = ((GalreTia.TParametricSection)section).SectionType;
-                    // Only parametric types outside the range from Rectangular up to (not
-                    // including) Custom, and not Undefined, are rebuilt as custom outlines. All
+                    // Only parametric types outside the range from SolidRectangular up to (not
+                    // including) Custom, and not None, are rebuilt as custom outlines. All
                     // other sections are written unchanged.
                     if(sectionType != Galretia.ESectionType.None && (sectionType < Galretia.ESectionType.SolidRectangular || sectionType >= Galretia.ESectionType.Custom)) {
                       GalreTia.TCustomSection unparametrised = new GalreTia.TCustomSection(true);

@@ -985,7 +985,7 @@ namespace Galretia.PowerConnect
                                             GalreTia.TParametricSection t2 = GetParametricSection(GetConnection(index2).Get_Bar(0).SectionID);
                                             // Half-width of the supporting bar 0 that this bar
                                             // butts onto. The web thickness tw is used, or B for a
-                                            // CForm_TS section, when bar 0 is type 5 or is seen
+                                            // C section, when bar 0 is type 5 or is seen
                                             // about its weak axis; otherwise the height H is used.
                                             double num2 = GetConnection(index2).Get_Bar(0).Get_BarType() == 5 || GetConnection(index2).Get_Bar(0).Get_WeakAxis() ? (t2.SectionType != Galretia.ESectionType.C ? t2["tw"] : t2["B"]) : t2["H"];
                                             XB = num1 * num2 / 2.0;

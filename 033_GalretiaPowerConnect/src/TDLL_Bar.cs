@@ -1851,7 +1851,7 @@ namespace Galretia.PowerConnect
                             y8 = Y2Ref - section["H"] / 2.0 / System.Math.Cos(angle);
                             // Open sections are drawn as three bands. The outer bands are tf/2
                             // deep, from H/2 to (H - tf)/2: with H = 300 and tf = 20, that is 150
-                            // to 140. A stRSHS section is drawn as one solid band.
+                            // to 140. A RectangularHollow section is drawn as one solid band.
                             if (((TSection)section).SectionType != Galretia.ESectionType.RectangularHollow)
                             {
                                 x3 = X1Ref;
@@ -2140,8 +2140,8 @@ namespace Galretia.PowerConnect
                             }
                             break;
                         }
-                    // For section types 4, stRSHS and stCHS, the band is H deep. Any other section
-                    // gives height 0, so the quadrangle collapses to a line.
+                    // For section types 4, RectangularHollow and CircularHollow, the band is H deep.
+                    // Any other section gives height 0, so the quadrangle collapses to a line.
                     case 6:
                         {
                             switch (((TSection)section).SectionType)

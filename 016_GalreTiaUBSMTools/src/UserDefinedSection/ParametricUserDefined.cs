@@ -154,7 +154,7 @@ namespace GalreTia.UBSM.Tools.UserDefinedSection
                     name = _SEC_SIZE;
                     quantity = Quantity.Length;
                     break;
-                // The opening angle is stored in radians with an ANGLE quantity.
+                // The opening angle is stored in radians with a PlaneAngle quantity.
                 // MeasurementNameForSectionName converts it to degrees only for the name.
                 case MeasurementType.OPENING_ANGLE:
                     name = _OPENING_ANGLE;
@@ -354,7 +354,7 @@ namespace GalreTia.UBSM.Tools.UserDefinedSection
 
         /// <summary>
         /// This overload covers the circle and octagon templates, which share the names H, tw, s, d
-        /// and t. Anything that is not a UserDefinedSection yields all nulls.
+        /// and t. Anything that is not a UserDefined section yields all nulls.
         /// </summary>
         private static void TryGetKnownUserDefinedMeasurements(ParametricSection section, out double? H,
             out double? tw, out double? s, out double? d, out double? t)

@@ -105,7 +105,7 @@ namespace FenbeBex
                 case GalreTia.UBSM.Physical.MaterialType.Glass:
                     id = "05ebe66a-e426-46e3-a55c-38a33939ce83";
                     break;
-#if false // a repeat of LAlu: both name MaterialType.Aluminium
+#if false // a repeat of the Aluminium case above (written LAlu): both name MaterialType.Aluminium
                 case GalreTia.UBSM.Physical.MaterialType.LAluminium:
                     id = "9ee92abc-55dd-42e8-804f-c03b76301373";
                     break;

@@ -561,7 +561,7 @@ namespace FenbeBex
 
         /// <summary>
         /// Among the conflicts the import raised, only those whose conflicting item's ID is in IDs
-        /// are resolved as useExisting. All other conflicts are left open.
+        /// are resolved as UseExisting. All other conflicts are left open.
         /// </summary>
         internal void SolveHistoryConflicts(IImportItems items, ArrayList IDs)
         {
@@ -1728,7 +1728,7 @@ namespace FenbeBex
             {
                 TSectionLibraryOperations.Update(TSectionLibraryOperations.ic.Instance, value, FGatewayModel, withChildSections, location);
                 int iA = 0;
-                // Only conflicts proposing this section's own ID are resolved as useExisting. The
+                // Only conflicts proposing this section's own ID are resolved as UseExisting. The
                 // index moves forward while resolving, so if a resolve removes an entry, the entry
                 // after it is skipped and the count read at the start can run past the end.
                 int iC = FGatewayModel.VariableSectionDatabase.UnresolvedConflicts.Count - 1;

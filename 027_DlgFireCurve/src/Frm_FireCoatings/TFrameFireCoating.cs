@@ -76,7 +76,7 @@ public partial class TFrameFireCoating : Borland.Vcl.TFrame {
                 case Galretia.ESectionType.SolidCircular:
                  case Galretia.ESectionType.stOther:
                      IconList = IconsOtherSections; break;
-                // stNone leaves IconList at its default, and the frame is then built without an
+                // None leaves IconList at its default, and the frame is then built without an
                 // icon list.
                 case Galretia.ESectionType.None: break;
             }

@@ -39,7 +39,7 @@ namespace AISC_Exchange_Connection
 		
 		/// <summary>
 		/// Skips any entry that is not a parametric section and returns null when nothing matches,
-		/// which the later get_Measurements calls do not guard.
+		/// which the later measurement reads do not guard.
 		/// </summary>
 		public GalreTia.TParametricSection GetParametricSection(System.Guid ID)
 		{

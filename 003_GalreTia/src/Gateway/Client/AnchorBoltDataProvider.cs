@@ -9,7 +9,7 @@ namespace GalreTia.Gateway.Client
 {
     /// <summary>
     /// Provides anchor bolts from the gateway database. Database items are never removed; retiring
-    /// one marks it Obsolete and saves it again, so every read below filters Obsolete out.
+    /// one marks it Removed and saves it again, so every read below filters Removed out.
     /// </summary>
     public class AnchorBoltDataProvider : IDataProvider<AnchorBoltOverviewItem, Data.AnchorBoltItem>
     {
@@ -38,7 +38,7 @@ namespace GalreTia.Gateway.Client
                 AnchorBoltOverviewItem item;
                 foreach (AnchorBolt d in dbresult)
                 {
-                    // Obsolete rows still come back from the database and are kept out of the
+                    // Removed rows still come back from the database and are kept out of the
                     // overview here.
                     if (d.Status != DatabaseStatus.Removed)
                     {
@@ -81,7 +81,7 @@ namespace GalreTia.Gateway.Client
             Data.AnchorBoltItem dataitem = GetDatabaseItemData(ID);
             if (dataitem != null)
             {
-                // An item found but marked Obsolete is reported as absent, the same as a missing
+                // An item found but marked Removed is reported as absent, the same as a missing
                 // one.
                 if (dataitem.Definition.Status != DatabaseStatus.Removed)
                 {
@@ -241,8 +241,8 @@ namespace GalreTia.Gateway.Client
         }
 
         /// <summary>
-        /// Retires rather than removes: the caller's definition is changed to Obsolete in place and
-        /// then saved, so the caller's object stays Obsolete afterwards.
+        /// Retires rather than deletes: the caller's definition is changed to Removed in place and
+        /// then saved, so the caller's object stays Removed afterwards.
         /// </summary>
         public void DeleteItemDataInDatabase(Data.AnchorBoltItem itm)
         {

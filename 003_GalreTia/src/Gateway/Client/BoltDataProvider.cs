@@ -9,7 +9,7 @@ namespace GalreTia.Gateway.Client
 {
     /// <summary>
     /// Provides bolts from the gateway database. Database items are never removed; retiring one
-    /// marks it Obsolete and saves it again, so every read below filters Obsolete out.
+    /// marks it Removed and saves it again, so every read below filters Removed out.
     /// </summary>
     public class BoltDataProvider : IDataProvider<BoltOverviewItem, Data.BoltItem>
     {
@@ -37,7 +37,7 @@ namespace GalreTia.Gateway.Client
                 BoltOverviewItem item;
                 foreach (Bolt d in dbresult)
                 {
-                    // Obsolete rows still come back from the database and are kept out of the
+                    // Removed rows still come back from the database and are kept out of the
                     // overview here.
                     if (d.Status != DatabaseStatus.Removed)
                     {
@@ -80,7 +80,7 @@ namespace GalreTia.Gateway.Client
             Data.BoltItem dataitem = GetDatabaseItemData(ID);
             if (dataitem != null)
             {
-                // An item found but marked Obsolete is reported as absent, the same as a missing
+                // An item found but marked Removed is reported as absent, the same as a missing
                 // one.
                 if (dataitem.Definition.Status != DatabaseStatus.Removed)
                 {
@@ -238,7 +238,7 @@ namespace GalreTia.Gateway.Client
         }
 
         /// <summary>
-        /// Retires rather than removes: the caller's definition is changed to Obsolete in place and
+        /// Retires rather than deletes: the caller's definition is changed to Removed in place and
         /// then saved.
         /// </summary>
         public void DeleteItemDataInDatabase(Data.BoltItem itm)

@@ -38,7 +38,7 @@ namespace GalreTia.Gateway.Client
                 CustomSectionOverviewItem item;
                 foreach (CustomSection d in dbresult)
                 {
-                    // Obsolete rows still come back from the database and are kept out of the
+                    // Removed rows still come back from the database and are kept out of the
                     // overview here.
                     if (d.Status != DatabaseStatus.Removed)
                     {
@@ -81,7 +81,7 @@ namespace GalreTia.Gateway.Client
             Data.CustomSectionItem dataitem = GetDatabaseItemData(ID);
             if (dataitem != null)
             {
-                // An item found but marked Obsolete is reported as absent, the same as a missing
+                // An item found but marked Removed is reported as absent, the same as a missing
                 // one.
                 if (dataitem.Definition.Status != DatabaseStatus.Removed)
                 {
@@ -242,7 +242,7 @@ namespace GalreTia.Gateway.Client
         }
 
         /// <summary>
-        /// Retires rather than removes: the caller's definition is changed to Obsolete in place and
+        /// Retires rather than deletes: the caller's definition is changed to Removed in place and
         /// saved with its properties.
         /// </summary>
         public void DeleteItemDataInDatabase(Data.CustomSectionItem itm)

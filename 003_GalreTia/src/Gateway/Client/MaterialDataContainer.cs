@@ -1994,9 +1994,9 @@ namespace GalreTia.Gateway.Client
                 if (foundguid)
                     ExternalDatabaseUpdates.Remove(id);
 
-                // A deleted server record removes the item only when nothing but the database held
-                // it; items also in program or project keep their place and just lose the Database
-                // flag.
+                // A server record marked Removed removes the item only when nothing but the
+                // database held it; items also in program or project keep their place and just lose
+                // the Database flag.
                 if (mi.Definition.Status == GalreTia.UBSM.General.DatabaseStatus.Removed)
                 {
                     if (Items[index].Overview.Location == ItemLocation.Unused)

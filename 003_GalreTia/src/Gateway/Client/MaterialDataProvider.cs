@@ -17,7 +17,7 @@ namespace GalreTia.Gateway.Client
         public Database Database { get; set; }
 
         /// <summary>
-        /// Lists every material not marked Deleted, each with its version history attached. Returns
+        /// Lists every material not marked Removed, each with its version history attached. Returns
         /// an empty list when there is no database or the database returns null.
         /// </summary>
         public List<MaterialOverviewItem> GetDatabaseItems()
@@ -33,7 +33,7 @@ namespace GalreTia.Gateway.Client
 
                 foreach (GalreTia.UBSM.Physical.Material m in mats)
                 {
-                    // Deleted materials stay stored and are only hidden here, because deletion
+                    // Removed materials stay stored and are only hidden here, because deletion
                     // just sets the status.
                     if (m.Status != DatabaseStatus.Removed)
                     {
@@ -59,7 +59,7 @@ namespace GalreTia.Gateway.Client
         }
 
         /// <summary>
-        /// Returns null both for an unknown id and for a material marked Deleted. It throws while
+        /// Returns null both for an unknown id and for a material marked Removed. It throws while
         /// the database is still updating, through GetDatabaseItemData.
         /// </summary>
         public MaterialOverviewItem GetDatabaseItem(Guid ID)

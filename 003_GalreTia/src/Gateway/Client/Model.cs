@@ -584,7 +584,7 @@ namespace GalreTia.Gateway.Client {
           GalreTia.Gateway.Contracts.Remoting.DatabaseChangeStatus n;
           if (MessageTools.TryGetDatabaseStatus (m, out n)) {
             DatabaseService.DatabaseStatus = n;
-            // Loaded only in the DatabaseReady status; any other status clears the flag.
+            // Loaded only in the Completed status; any other status clears the flag.
             IsDatabaseLoaded = ( n == DatabaseChangeStatus.Completed );
           }
 

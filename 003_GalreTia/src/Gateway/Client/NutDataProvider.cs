@@ -17,7 +17,7 @@ namespace GalreTia.Gateway.Client
         public Database Database { get; set; }
 
         /// <summary>
-        /// Lists every nut not marked Deleted, each with its version history. Returns an empty list
+        /// Lists every nut not marked Removed, each with its version history. Returns an empty list
         /// when there is no database or the database returns null.
         /// </summary>
         public List<NutOverviewItem> GetDatabaseItems()
@@ -33,7 +33,7 @@ namespace GalreTia.Gateway.Client
 
                 foreach (Nut m in nuts)
                 {
-                    // Deleted nuts remain stored and are filtered out here.
+                    // Removed nuts remain stored and are filtered out here.
                     if (m.Status != DatabaseStatus.Removed)
                     {
                         NutOverviewItem n = new NutOverviewItem() { Location = ItemLocation.Database, State = ItemState.Existing, Data = new NutDefinition() { Definition = m } };
@@ -57,7 +57,7 @@ namespace GalreTia.Gateway.Client
         }
 
         /// <summary>
-        /// Returns null for a missing or Deleted nut. It throws while the database is updating.
+        /// Returns null for a missing or Removed nut. It throws while the database is updating.
         /// </summary>
         public NutOverviewItem GetDatabaseItem(Guid ID)
         {

@@ -150,7 +150,7 @@ namespace GalreTia.Gateway.Client
                         T nto = ((T)e.NewItems[i]);
                         if (nto != null)
                         {
-                            // The offset from NewStartingIndex keeps each record at the same
+                            // The offset from StartIndex keeps each record at the same
                             // position as its wrapper.
                             _linkeddata.Insert(e.StartIndex + i, nto.Data);
                             nto.PropertyChanged += _pceh;

@@ -19,7 +19,7 @@ namespace GalreTia.Gateway.Client
         public Database Database { get; set; }
 
         /// <summary>
-        /// Lists every section not marked Deleted, each with its version history. Returns an empty
+        /// Lists every section not marked Removed, each with its version history. Returns an empty
         /// list when there is no database or the database returns null.
         /// </summary>
         public List<ParametricSectionOverviewItem> GetDatabaseItems()
@@ -35,7 +35,7 @@ namespace GalreTia.Gateway.Client
 
                 foreach (ParametricSection m in itms)
                 {
-                    // Deleted sections remain stored and are only hidden here.
+                    // Removed sections remain stored and are only hidden here.
                     if (m.Status != DatabaseStatus.Removed)
                     {
                         ParametricSectionOverviewItem n = new ParametricSectionOverviewItem() { Location = ItemLocation.Database, State = ItemState.Existing, Data = new ParametricSectionDefinition() { Definition = m } };
@@ -59,7 +59,7 @@ namespace GalreTia.Gateway.Client
         }
 
         /// <summary>
-        /// Returns null for a missing or Deleted section. It throws while the database is updating.
+        /// Returns null for a missing or Removed section. It throws while the database is updating.
         /// </summary>
         public ParametricSectionOverviewItem GetDatabaseItem(Guid ID)
         {
@@ -202,7 +202,7 @@ namespace GalreTia.Gateway.Client
         }
 
         /// <summary>
-        /// Soft delete: the caller's definition is marked Deleted and saved together with its
+        /// Soft delete: the caller's definition is marked Removed and saved together with its
         /// properties.
         /// </summary>
         public void DeleteItemDataInDatabase(Data.ParametricSectionItem itm)

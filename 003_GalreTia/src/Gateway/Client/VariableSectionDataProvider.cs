@@ -18,7 +18,7 @@ namespace GalreTia.Gateway.Client
         public Database Database { get; set; }
 
         /// <summary>
-        /// Lists every variable section not marked Deleted, each with its history. Returns an empty
+        /// Lists every variable section not marked Removed, each with its history. Returns an empty
         /// list when there is no database or the database returns null.
         /// </summary>
         public List<VariableSectionOverviewItem> GetDatabaseItems()
@@ -34,7 +34,7 @@ namespace GalreTia.Gateway.Client
 
                 foreach (VariableSection m in itms)
                 {
-                    // Deleted sections remain stored and are filtered out here.
+                    // Removed sections remain stored and are filtered out here.
                     if (m.Status != DatabaseStatus.Removed)
                     {
                         VariableSectionOverviewItem n = new VariableSectionOverviewItem() { Location = ItemLocation.Database, State = ItemState.Existing, Data = new VariableSectionDefinition() { Definition = m } };
@@ -57,7 +57,7 @@ namespace GalreTia.Gateway.Client
         }
 
         /// <summary>
-        /// Returns null for a missing or Deleted section. It throws while the database is updating.
+        /// Returns null for a missing or Removed section. It throws while the database is updating.
         /// </summary>
         public VariableSectionOverviewItem GetDatabaseItem(Guid ID)
         {
@@ -197,7 +197,7 @@ namespace GalreTia.Gateway.Client
         }
 
         /// <summary>
-        /// Soft delete: the caller's object is marked Deleted and saved as a normal write.
+        /// Soft delete: the caller's object is marked Removed and saved as a normal write.
         /// </summary>
         public void DeleteItemDataInDatabase(Data.VariableSectionItem itm)
         {

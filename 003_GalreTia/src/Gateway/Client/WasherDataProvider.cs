@@ -26,7 +26,7 @@ namespace GalreTia.Gateway.Client
 				}
 				foreach (var b in washers)
 				{
-					// Deleted washers stay on the server with Deleted status and are filtered out
+					// Removed washers stay on the server with Removed status and are filtered out
 					// of the list here.
 					if (b.Status != DatabaseStatus.Removed)
 					{

@@ -100,7 +100,7 @@ namespace FenbeBex.GUI
 
                 list.Sort(new TSectionTypeSorter(SORTING));
 
-                // One extra slot is reserved so that esCUSTOM is always the first entry of the
+                // One extra slot is reserved so that Custom is always the first entry of the
                 // default list.
                 Array.Resize(ref FListWithPossibleSectionTypes, list.Count+1);
 
@@ -136,7 +136,7 @@ namespace FenbeBex.GUI
         public ESectionType GetSelectedSectionType()
         {
             int FListLength = FListWithPossibleSectionTypes != null ? FListWithPossibleSectionTypes.Length : 0;
-	        // Out-of-range or empty selection reads as esCUSTOM, so a missing selection looks the
+	        // Out-of-range or empty selection reads as Custom, so a missing selection looks the
 	        // same as choosing the custom entry.
 	        if ((ItemIndex > -1) && (ItemIndex <= FListLength - 1))
 		        return FListWithPossibleSectionTypes[ItemIndex];

@@ -4,7 +4,7 @@ namespace FenbeBex.Units
 	public static class SectionFilter
 	{
 		/// <summary>
-		/// Only EST_CUSTOM counts as custom.
+		/// Only Custom counts as custom.
 		/// </summary>
 		internal static bool IsCustom(ESectionType value)
 		{

@@ -357,7 +357,7 @@ namespace FenbeBex.ViewModel
             for (int _for1 = 0, _to1 = selection.Count - 1; _for1 <= _to1; _for1++)
             {
                 overviewitem = selection[_for1].Overview;
-                // Only sections with database status NotFound get their materials moved; already
+                // Only sections with database status NEW get their materials moved; already
                 // stored sections keep their material locations.
                 if (selection[_for1].Overview.DatabaseStatus == DatabaseStatus.NEW)
                 {

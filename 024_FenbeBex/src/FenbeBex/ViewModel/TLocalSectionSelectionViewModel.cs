@@ -294,7 +294,7 @@ namespace FenbeBex.ViewModel
 
         /// <summary>
         /// Builds a writable copy of item (or a new blank section when item is null) with the shape
-        /// type value and a new ID, keeping the original name. stNone gives null. A tapered section
+        /// type value and a new ID, keeping the original name. None gives null. A tapered section
         /// is first reduced to its begin section.
         /// </summary>
         public IDatabaseItem SetSectionType(ESectionType value, IDatabaseItem item)

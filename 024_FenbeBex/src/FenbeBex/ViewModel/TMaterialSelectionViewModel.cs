@@ -306,7 +306,7 @@ namespace FenbeBex.ViewModel
                 for( Index = 0, LastIndex = ( model.MaterialDatabase.Items.Count - 1 ); Index <= LastIndex; ++Index )
                 {
                     item = model.MaterialDatabase.Items[Index].Overview;
-                    // Items marked Deleted stay in the database but are hidden from the list.
+                    // Items marked Removed stay in the database but are hidden from the list.
                     if (( item.DatabaseStatus != DatabaseStatus.Removed ))
                     {
                         // Adds the overview item, not the database item, so callers get

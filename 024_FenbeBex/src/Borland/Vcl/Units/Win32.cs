@@ -201,7 +201,7 @@ namespace MaterialTypeChooser.Units
                 MaterialTypeChooser.ShowModal();
                 // The checks run in order, so if more than one button were checked the first in
                 // this list wins; RadioButton4 is never tested and, like no selection, leads to
-                // None.
+                // NotDefined.
                 if (MaterialTypeChooser.RadioButton1.Checked)
                 {
                     return MaterialType.Steel;
