@@ -26,16 +26,7 @@ namespace GalreTia.Gateway.Client
         }
         private void TryMergeItemListItemWithHistory(Item<TItem, TData, TViewModel> listitem, TItem newitm, TData newitmdata)
         {
-            VersionInformation vin = new VersionInformation(newitm.Version, newitm.LastSaved,
-                newitmdata.GetStaticHashCode(), newitmdata.GetContentHashCode(), newitmdata.GetCriticalContentHashCode());
-            bool cd = false;
-            int j = 0;
-            while (!cd && j < listitem.Overview.History.Count)
-            {
-                VersionInformation vli = listitem.Overview.History[j++];
-                cd = vli.Equals(vin);
-            }
-            if (cd)
+            if (LibraryMergeRules.RecordsVersion(listitem.Overview, newitm, newitmdata))
             {
                 listitem.Overview.Location |= newitm.Location;
                 if (listitem.HasModel)
@@ -61,53 +52,12 @@ namespace GalreTia.Gateway.Client
             }
             else
             {
-                if (newitm.Version > 0 && newitm.Version <= listitem.Overview.History.Count)
-                {
-                    VersionInformation hinf = listitem.Overview.History[newitm.Version - 1];
-                    if (hinf.ContentHashCode == newitmdata.GetContentHashCode())
-                    {
-                        TData indb = listitem.GetBackgroundData(newitm.Version);
-                        if (indb != null)
-                        {
-                            if (indb.HasEqualContent(newitmdata))
-                                listitem.Overview.Location |= newitm.Location;
-                            else
-                                AddConflict(ConflictType.ContentClash, newitm, newitmdata,
-                                    new List<ContainerConflict<TItem, TData, TViewModel>.Candidate>() { new ContainerConflict<TItem, TData, TViewModel>.Candidate(listitem, false, newitm.Version) });
-                            return;
-                        }
-                    }
-                    else
-                    {
-                        AddConflict(ConflictType.ContentClash, newitm, newitmdata,
-                            new List<ContainerConflict<TItem, TData, TViewModel>.Candidate>() { new ContainerConflict<TItem, TData, TViewModel>.Candidate(listitem, false, newitm.Version) });
-                        return;
-                    }
-                }
-                else
-                {
-                    cd = false;
-                    j = 0;
-                    bool x = false;
-                    while (!cd && j < listitem.Overview.History.Count)
-                    {
-                        VersionInformation pvi = listitem.Overview.History[j++];
-                        cd = pvi.ContentHashCode == newitmdata.GetContentHashCode();
-                        if (cd)
-                        {
-                            TData itmdb = listitem.GetBackgroundData(pvi.Version);
-                            if (itmdb != null)
-                                cd = itmdb.HasEqualContent(newitmdata);
-                            else
-                                x = true;
-                        }
-                    }
-                    if (cd)
-                        listitem.Overview.Location |= newitm.Location;
-                    else if (!x)
-                        AddConflict(ConflictType.ContentClash, newitm, newitmdata,
-                            new List<ContainerConflict<TItem, TData, TViewModel>.Candidate>() { new ContainerConflict<TItem, TData, TViewModel>.Candidate(listitem, false, newitm.Version) });
-                }
+                bool? takes = LibraryMergeRules.TakesContent(listitem.Overview, listitem.GetBackgroundData, newitm.Version, newitmdata);
+                if (takes == true)
+                    listitem.Overview.Location |= newitm.Location;
+                else if (takes == false)
+                    AddConflict(ConflictType.ContentClash, newitm, newitmdata,
+                        new List<ContainerConflict<TItem, TData, TViewModel>.Candidate>() { new ContainerConflict<TItem, TData, TViewModel>.Candidate(listitem, false, newitm.Version) });
             }
         }
     }

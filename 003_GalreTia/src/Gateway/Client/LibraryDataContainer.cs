@@ -759,16 +759,7 @@ namespace GalreTia.Gateway.Client
         }
         void TryMergeItemListItemWithHistory(Item listitem, TOverview newitm, TData newitmdata)
         {
-            VersionInformation vin = new VersionInformation(newitm.Version, newitm.LastSaved,
-                newitmdata.GetStaticHashCode(), newitmdata.GetContentHashCode(), newitmdata.GetCriticalContentHashCode());
-            bool cd = false;
-            int j = 0;
-            while (!cd && j < listitem.Overview.History.Count)
-            {
-                VersionInformation vli = listitem.Overview.History[j++];
-                cd = vli.Equals(vin);
-            }
-            if (cd)
+            if (LibraryMergeRules.RecordsVersion(listitem.Overview, newitm, newitmdata))
             {
                 listitem.Overview.Location |= newitm.Location;
                 if (listitem.HasModel)
@@ -780,53 +771,12 @@ namespace GalreTia.Gateway.Client
             }
             else
             {
-                if (newitm.Version > 0 && newitm.Version <= listitem.Overview.History.Count)
-                {
-                    VersionInformation hinf = listitem.Overview.History[newitm.Version - 1];
-                    if (hinf.ContentHashCode == newitmdata.GetContentHashCode())
-                    {
-                        TData indb = listitem.GetBackgroundData(newitm.Version);
-                        if (indb != null)
-                        {
-                            if (indb.HasEqualContent(newitmdata))
-                                listitem.Overview.Location |= newitm.Location;
-                            else
-                                AddConflict(ConflictType.ContentClash, newitm, newitmdata,
-                                    new List<ContainerConflict.Candidate>() { new ContainerConflict.Candidate(listitem, false, newitm.Version) });
-                            return;
-                        }
-                    }
-                    else
-                    {
-                        AddConflict(ConflictType.ContentClash, newitm, newitmdata,
-                            new List<ContainerConflict.Candidate>() { new ContainerConflict.Candidate(listitem, false, newitm.Version) });
-                        return;
-                    }
-                }
-                else
-                {
-                    cd = false;
-                    j = 0;
-                    bool x = false;
-                    while (!cd && j < listitem.Overview.History.Count)
-                    {
-                        VersionInformation pvi = listitem.Overview.History[j++];
-                        cd = pvi.ContentHashCode == newitmdata.GetContentHashCode();
-                        if (cd)
-                        {
-                            TData itmdb = listitem.GetBackgroundData(pvi.Version);
-                            if (itmdb != null)
-                                cd = itmdb.HasEqualContent(newitmdata);
-                            else
-                                x = true;
-                        }
-                    }
-                    if (cd)
-                        listitem.Overview.Location |= newitm.Location;
-                    else if (!x)
-                        AddConflict(ConflictType.ContentClash, newitm, newitmdata,
-                            new List<ContainerConflict.Candidate>() { new ContainerConflict.Candidate(listitem, false, newitm.Version) });
-                }
+                bool? takes = LibraryMergeRules.TakesContent(listitem.Overview, listitem.GetBackgroundData, newitm.Version, newitmdata);
+                if (takes == true)
+                    listitem.Overview.Location |= newitm.Location;
+                else if (takes == false)
+                    AddConflict(ConflictType.ContentClash, newitm, newitmdata,
+                        new List<ContainerConflict.Candidate>() { new ContainerConflict.Candidate(listitem, false, newitm.Version) });
             }
         }
         void TryMergeItemNewItemWithHistory(Item listitem, TOverview newitm, TData newitmdata)
@@ -1431,6 +1381,59 @@ namespace GalreTia.Gateway.Client
         {
             if (ErrorReceived != null)
                 ErrorReceived(this, e);
+        }
+    }
+
+    /// <summary>
+    /// The merge rules of the library containers (this one and <see cref="DataContainer{TItem, TData, TViewModel}"/>)
+    /// for an item without history and a list item with history.
+    /// </summary>
+    static class LibraryMergeRules
+    {
+        /// <summary>
+        /// True when the list item's history records the item's version with the item's data as it is.
+        /// </summary>
+        internal static bool RecordsVersion<TData>(IItem listitem, IItem item, TData data)
+            where TData : GalreTia.UBSM.IEquatableContent<TData>, GalreTia.UBSM.IHasheable
+        {
+            VersionInformation vin = new VersionInformation(item.Version, item.LastSaved,
+                data.GetStaticHashCode(), data.GetContentHashCode(), data.GetCriticalContentHashCode());
+            foreach (VersionInformation vli in listitem.History)
+                if (vli.Equals(vin))
+                    return true;
+            return false;
+        }
+
+        /// <summary>
+        /// For an item whose version the history does not record as it is: true when the list item
+        /// holds the item's content (at the item's version, or, for a version outside the history, at
+        /// any version), false for a content clash, null when the data of the item's version (inside
+        /// the history) is not at hand to compare.
+        /// </summary>
+        internal static bool? TakesContent<TData>(IItem listitem, Func<int, TData> backgroundData, int version, TData data)
+            where TData : GalreTia.UBSM.IEquatableContent<TData>
+        {
+            if (version > 0 && version <= listitem.History.Count)
+            {
+                VersionInformation hinf = listitem.History[version - 1];
+                if (hinf.ContentHashCode == data.GetContentHashCode())
+                {
+                    TData indb = backgroundData(version);
+                    if (indb != null)
+                        return indb.HasEqualContent(data);
+                    return null;
+                }
+                return false;
+            }
+            // A version whose data is not at hand counts when its content hash matches.
+            foreach (VersionInformation pvi in listitem.History)
+                if (pvi.ContentHashCode == data.GetContentHashCode())
+                {
+                    TData itmdb = backgroundData(pvi.Version);
+                    if (itmdb == null || itmdb.HasEqualContent(data))
+                        return true;
+                }
+            return false;
         }
     }
 }
