@@ -19,25 +19,10 @@ namespace GalreTia
 		public string Name { get => Element.Name; }
 		/// <summary>The node written as XML text.</summary>
 		public string WriteToString() => Element.OuterXml;
-		public string ValueAsString { get => Element.InnerText; set => Element.InnerText = value ?? ""; }
 		public int NodeCount
 		{
 			get { int n = 0; foreach (XmlNode c in Element.ChildNodes) if (c is XmlElement) n++; return n; }
 		}
-		public TXmlNode get_Nodes(int Index)
-		{
-			int n = 0;
-			foreach (XmlNode c in Element.ChildNodes)
-				if (c is XmlElement e && n++ == Index) return new TXmlNode(e);
-			throw new ArgumentOutOfRangeException(nameof(Index));
-		}
-		public TXmlNode NodeByName(string AName) => Wrap(Element[AName]);
-		public TXmlNode NodeNew(string AName) => new TXmlNode((XmlElement)Element.AppendChild(Element.OwnerDocument.CreateElement(AName)));
-		public TXmlNode Parent => Wrap(Element.ParentNode);
-		public bool HasAttribute(string AName) => Element.HasAttribute(AName);
-		public string AttributeByName(string AName) => Element.GetAttribute(AName);
-		public void AttributeAdd(string AName, string AValue) => Element.SetAttribute(AName, AValue ?? "");
-		public void NodeDelete(int Index) => Element.RemoveChild(get_Nodes(Index).Element);
 		public override bool Equals(object o) => o is TXmlNode n && n.Element == Element;
 		public override int GetHashCode() => Element.GetHashCode();
 	}
