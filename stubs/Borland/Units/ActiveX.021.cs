@@ -9,11 +9,11 @@ namespace Borland.Vcl.Units
 
 	/// <summary>Arguments of an IDispatch call (ActiveX unit).</summary>
 	[StructLayout(LayoutKind.Sequential)]
-	internal struct tagDISPPARAMS { public System.IntPtr rgvarg, rgdispidNamedArgs; public int cArgs, cNamedArgs; }
+	internal struct tagDISPPARAMS { }
 
 	/// <summary>Exception information of an IDispatch call (ActiveX unit).</summary>
 	[StructLayout(LayoutKind.Sequential)]
-	internal struct tagEXCEPINFO { public short wCode, wReserved; public string bstrSource, bstrDescription, bstrHelpFile; public int dwHelpContext; public System.IntPtr pvReserved, pfnDeferredFillIn; public int scode; }
+	internal struct tagEXCEPINFO { }
 
 	/// <summary>Context of a COM+ (MTS) object (Mtx unit).</summary>
 	internal interface IObjectContext { }

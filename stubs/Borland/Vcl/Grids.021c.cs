@@ -283,7 +283,7 @@ namespace Borland.Vcl
 	}
 
 	/// <summary>A Win32 bitmap header (Windows unit).</summary>
-	public partial struct tagBITMAP { public int bmType, bmWidth, bmHeight, bmWidthBytes; public ushort bmPlanes, bmBitsPixel; public IntPtr bmBits; }
+	public partial struct tagBITMAP { }
 
 	public partial class TWinControl
 	{

@@ -34,7 +34,7 @@ namespace Borland.Vcl
 
 	public partial struct tagMSG
 	{
-		public IntPtr hwnd; public uint message; public IntPtr wParam, lParam; public uint time; public TPoint pt;
+		public IntPtr hwnd; public uint message; public IntPtr wParam, lParam; public uint time;
 	}
 
 	public static partial class THandleHelper

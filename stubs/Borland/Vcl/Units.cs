@@ -23,8 +23,7 @@ namespace Borland.Vcl
 	/// <summary>DrawThemeTextEx options.</summary>
 	public partial struct DTTOPTS
 	{
-		public uint dwSize, dwFlags, crText, crBorder, crShadow; public int iTextShadowType; public TPoint ptShadowOffset;
-		public int iBorderSize, iFontPropId, iColorPropId, iStateId; public bool fApplyOverlay; public int iGlowSize; public IntPtr pfnDrawTextCallback, lParam;
+		public uint dwSize, dwFlags, crText;
 	}
 
 	/// <summary>Theme services: themes are off here, so the classic look is taken and nothing is drawn.</summary>
