@@ -36,21 +36,13 @@ namespace Borland.Delphi
 	/// <summary>The root class as the code names it.</summary>
 	public partial class TObject { }
 
-	/// <summary>8-bit boolean: any non-zero value is true.</summary>
-	public partial struct ByteBool
-	{
-		public byte Value;
-		public static implicit operator bool(ByteBool v) => v.Value != 0;
-		public static implicit operator ByteBool(bool v) => new ByteBool { Value = (byte)(v ? 1 : 0) };
-	}
+	/// <summary>8-bit boolean.</summary>
+	public partial struct ByteBool { }
 
 	/// <summary>16-bit Win32/COM boolean: any non-zero value is true.</summary>
 	public partial struct WordBool
 	{
 		public short Value;
-		public static explicit operator WordBool(int v) => new WordBool { Value = (short)v };
-		public static implicit operator bool(WordBool v) => v.Value != 0;
-		public static implicit operator WordBool(bool v) => new WordBool { Value = (short)(v ? -1 : 0) };
 		public static bool operator ==(WordBool a, WordBool b) => (a.Value != 0) == (b.Value != 0);
 		public static bool operator !=(WordBool a, WordBool b) => !(a == b);
 		public override bool Equals(object o) => o is WordBool w && w == this;

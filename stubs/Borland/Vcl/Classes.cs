@@ -29,11 +29,7 @@ namespace Borland.Vcl
 		public int Count => FList.Count;
 		public object this[int Index] { get => FList[Index]; set => FList[Index] = value; }
 		public object get_Items(int Index) => FList[Index];
-		public void set_Items(int Index, object Value) => FList[Index] = Value;
 		public int Add(object Item) { FList.Add(Item); return FList.Count - 1; }
-		public void Insert(int Index, object Item) => FList.Insert(Index, Item);
-		public void Delete(int Index) => FList.RemoveAt(Index);
-		public int IndexOf(object Item) => FList.IndexOf(Item);
 		public int Remove(object Item) { int i = FList.IndexOf(Item); if (i >= 0) FList.RemoveAt(i); return i; }
 		public void Clear() => FList.Clear();
 		public void Free() => Dispose();
@@ -54,7 +50,6 @@ namespace Borland.Vcl
 		public void set_Objects(int Index, object Value) => FObjects[Index] = Value;
 		public virtual int Add(string S) => AddObject(S, null);
 		public virtual int AddObject(string S, object O) { FStrings.Add(S); FObjects.Add(O); Changed(); return FStrings.Count - 1; }
-		public void Insert(int Index, string S) { FStrings.Insert(Index, S); FObjects.Insert(Index, null); Changed(); }
 		public void Delete(int Index) { FStrings.RemoveAt(Index); FObjects.RemoveAt(Index); Changed(); }
 		public virtual int IndexOf(string S) => FStrings.FindIndex(x => string.Equals(x, S, StringComparison.OrdinalIgnoreCase));
 		public void Clear() { FStrings.Clear(); FObjects.Clear(); Changed(); }

@@ -1,6 +1,6 @@
 // Stand-in for the Borland.Vcl pieces the section and material library (024) uses beyond the others: the image's
-// and picture's values, ComCtrls' TTabControl and TTreeView and a tool bar's captions, ActnList's TAction, the
-// owner-draw state and list sort types, window creation hooks, combo box drawing. Plain: values and events only.
+// and picture's values, ComCtrls' TTabControl and TTreeView, ActnList's TAction, the owner-draw state and list
+// sort types, window creation hooks, combo box drawing. Plain: values and events only.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -26,26 +26,18 @@ namespace Borland.Vcl
 	{
 		public TBitmap Bitmap { get; set; } = new TBitmap();
 		public TNotifyEvent OnChange { get; set; }
-		public void Assign(object Source) { if (Source is TPicture p) Bitmap = p.Bitmap; else if (Source is TBitmap b) Bitmap = b; OnChange?.Invoke(this); }
 	}
 
 	public partial class TImage : TGraphicControl
 	{
 		public bool Stretch { get; set; }
 		public bool Center { get; set; }
-		public bool Proportional { get; set; }
 		public bool Transparent { get; set; }
-	}
-
-	public partial class TToolBar : TWinControl
-	{
-		public bool ShowCaptions { get; set; }
 	}
 
 	public partial class TTabControl : TWinControl
 	{
 		public TTabControl(Component AOwner) : base(AOwner) { }
-		public TStrings Tabs { get; } = new TStringList();
 		public int TabIndex { get; set; } = -1;
 	}
 
@@ -57,7 +49,7 @@ namespace Borland.Vcl
 	public partial struct TCreateParams
 	{
 		public string Caption;
-		public int Style, ExStyle, X, Y, Width, Height;
+		public int ExStyle, Width, Height;
 	}
 
 	public partial class TDragObject { }

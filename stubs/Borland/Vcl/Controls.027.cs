@@ -25,19 +25,12 @@ namespace Borland.Vcl
 
 
 	public enum TAlignment { taLeftJustify, taRightJustify, taCenter }
-	public enum TBevelShape { bsBox, bsFrame, bsTopLine, bsBottomLine, bsLeftLine, bsRightLine, bsSpacer }
-	public enum TBevelStyle { bsLowered, bsRaised }
-
 	public partial class TBevel : TGraphicControl
 	{
 		public TBevel(Component AOwner) : base(AOwner) { SetBounds(0, 0, 50, 50); }
-		public TBevelShape Shape { get; set; }
-		public TBevelStyle Style { get; set; }
 	}
 
-	public enum TCheckBoxState { cbUnchecked, cbChecked, cbGrayed }
-
-	/// <summary>Check box (see Vcl.021.cs): its state follows Checked.</summary>
+	/// <summary>Check box (see Vcl.021.cs).</summary>
 	public partial class TCheckBox
 	{
 		public partial class __n0f88f974a697c0c66d749be4 : TWinControl.__n5ba6374a88a2a02f3be7817a
@@ -45,8 +38,6 @@ namespace Borland.Vcl
 			public static new __n0f88f974a697c0c66d749be4 __nb235c1e93c71e7796b98d39c = new __n0f88f974a697c0c66d749be4();
 			public __n0f88f974a697c0c66d749be4() { FInstanceTypeHandle = typeof(TCheckBox).TypeHandle; FClassParent = TWinControl.__n5ba6374a88a2a02f3be7817a.__nb235c1e93c71e7796b98d39c; }
 		}
-		public bool AllowGrayed { get; set; }
-		public TCheckBoxState State { get => Checked ? TCheckBoxState.cbChecked : TCheckBoxState.cbUnchecked; set => Checked = value == TCheckBoxState.cbChecked; }
 	}
 
 	/// <summary>Radio button: checking it unchecks the other radio buttons of its parent.</summary>
@@ -81,36 +72,24 @@ namespace Borland.Vcl
 	public partial class TProgressBar : TWinControl
 	{
 		public TProgressBar(Component AOwner) : base(AOwner) { SetBounds(0, 0, 150, 17); }
-		public int Min { get; set; }
-		public int Max { get; set; } = 100;
 		public int Position { get; set; }
-		public int Step { get; set; } = 10;
-		public void StepIt() => Position = System.Math.Min(Max, Position + Step);
 	}
 
 	public partial class TToolBar : TWinControl
 	{
 		public TToolBar(Component AOwner) : base(AOwner) { SetBounds(0, 0, 150, 29); }
-		public TCustomImageList Images { get; set; }
 	}
-
-	public enum TToolButtonStyle { tbsButton, tbsCheck, tbsDropDown, tbsSeparator, tbsDivider }
 
 	public partial class TToolButton : TGraphicControl
 	{
 		public TToolButton(Component AOwner) : base(AOwner) { SetBounds(0, 0, 23, 22); }
-		public int ImageIndex { get; set; } = -1;
 		public bool Down { get; set; }
-		public bool Grouped { get; set; }
-		public TToolButtonStyle Style { get; set; }
 	}
 
 	public partial class TTabSheet : TWinControl
 	{
 		public TTabSheet(Component AOwner) : base(AOwner) { }
-		public TPageControl PageControl { get => Parent as TPageControl; set => Parent = value; }
 		public bool TabVisible { get; set; } = true;
-		public int PageIndex => PageControl == null ? -1 : PageControl.Pages.IndexOf(this);
 	}
 
 	/// <summary>Page control: its pages are the tab sheets parented to it.</summary>
@@ -133,7 +112,6 @@ namespace Borland.Vcl
 			public static __n22f2949ce131e9932b1e4102 __nb235c1e93c71e7796b98d39c = new __n22f2949ce131e9932b1e4102();
 			public __n22f2949ce131e9932b1e4102() : base(typeof(TPopupList)) { }
 		}
-		public IntPtr Window { get; } = IntPtr.Zero;
 		protected virtual void WndProc(ref TMessage Message) { }
 	}
 

@@ -47,7 +47,7 @@ namespace Borland.Vcl
 
 	public partial class TSizeConstraints : MarshalByRefObject
 	{
-		public int MaxHeight, MaxWidth, MinHeight, MinWidth;
+		public int MaxHeight;
 	}
 
 	public interface IControl
@@ -97,9 +97,6 @@ namespace Borland.Vcl
 		// TComponent members
 		public string Name { get => TComponentHelper.GetName(this); set => TComponentHelper.SetName(this, value); }
 		public object Tag { get => TComponentHelper.GetTag(this); set => TComponentHelper.SetTag(this, value); }
-		public Component Owner => TComponentHelper.get_Owner(this);
-		public int ComponentCount => TComponentHelper.get_ComponentCount(this);
-		public Component get_Components(int Index) => TComponentHelper.get_Components(this, Index);
 		public Component FindComponent(string AName) => TComponentHelper.FindComponent(this, AName);
 		public TComponentState ComponentState => TComponentHelper.get_ComponentState(this);
 		protected internal virtual void Loaded() => TComponentHelper.Loaded(this);
@@ -138,7 +135,6 @@ namespace Borland.Vcl
 		public TSizeConstraints Constraints { get; set; } = new TSizeConstraints();
 		public TControlStyle ControlStyle { get; set; } = TControlStyle.csCaptureMouse | TControlStyle.csClickEvents | TControlStyle.csSetCaption | TControlStyle.csDoubleClicks;
 		public TCursor Cursor { get; set; }
-		public TDragMode DragMode { get => GetDragMode(); set => SetDragMode(value); }
 		TDragMode FDragMode;
 		protected internal virtual void SetDragMode(TDragMode Value) => FDragMode = Value;
 		protected internal TDragMode GetDragMode() => FDragMode;
@@ -315,14 +311,11 @@ namespace Borland.Vcl
 			old?.OnExit?.Invoke(old);
 			OnEnter?.Invoke(this);
 		}
-		public bool ContainsControl(TControl Control) { for (var p = Control; p != null; p = p.Parent) if (p == this) return true; return false; }
 		public TNotifyEvent OnEnter { get; set; }
 		public TNotifyEvent OnExit { get; set; }
 		public TKeyEvent OnKeyDown { get; set; }
-		public TKeyEvent OnKeyUp { get; set; }
 		public TKeyPressEvent OnKeyPress { get; set; }
 		protected internal virtual void KeyDown(ref ushort Key, TShiftState Shift) => OnKeyDown?.Invoke(this, ref Key, Shift);
-		protected internal virtual void KeyUp(ref ushort Key, TShiftState Shift) => OnKeyUp?.Invoke(this, ref Key, Shift);
 		protected internal virtual void KeyPress(ref char Key) => OnKeyPress?.Invoke(this, ref Key);
 		[MessageMethod(256)] public virtual void WMKeyDown(ref TWMKey Message) { var k = Message.CharCode; KeyDown(ref k, (TShiftState)0); Message.CharCode = k; }
 		[MessageMethod(258)] public virtual void WMChar(ref TWMKey Message) { var c = (char)Message.CharCode; KeyPress(ref c); Message.CharCode = c; }

@@ -69,7 +69,6 @@ namespace Borland
 		public bool LoginPrompt { get; set; } = true;
 		public string ConnectionString { get; set; } = "";
 		public bool Connected { get; private set; }
-		public bool InTransaction => FTransactionLevel > 0;
 		public void Open() => Connected = true;
 		public void Close() { Connected = false; FTransactionLevel = 0; }
 		/// <summary>The database's table names: none without a provider.</summary>

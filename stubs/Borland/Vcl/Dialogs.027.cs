@@ -12,7 +12,6 @@ namespace Borland.Vcl
 		public string Filter { get; set; } = "";
 		public string DefaultExt { get; set; } = "";
 		public string Title { get; set; } = "";
-		public int FilterIndex { get; set; } = 1;
 		public TNotifyEvent OnShow { get; set; }
 		public TNotifyEvent OnClose { get; set; }
 		public virtual bool Execute()

@@ -1,6 +1,6 @@
 // Stand-in for the Borland.Vcl form pieces the section and material library (024) names: CreateNew with a
-// creation mode (both spellings of the mode), its default constant, the combo box class reference, the
-// WM_USER base of the private messages, and the Clipbrd unit.
+// creation mode, its default constant, the combo box class reference, the WM_USER base of the private
+// messages, and the Clipbrd unit.
 using System;
 using System.ComponentModel;
 using Borland.Delphi;
@@ -9,18 +9,13 @@ namespace Borland.Vcl
 {
 	public partial class TCustomForm
 	{
-		/// <summary>The creation mode under the name the function editor gives it.</summary>
-		public enum CreateMode { }
-
 		/// <summary>CreateNew with a creation mode: a form without its layout.</summary>
 		public TCustomForm(Component AOwner, int Dummy, __n0be0df517a220723ab663310 Mode) : this(AOwner, Dummy) { }
-		public TCustomForm(Component AOwner, int Dummy, CreateMode Mode) : this(AOwner, Dummy) { }
 	}
 
 	public partial class TForm
 	{
 		public TForm(Component AOwner, int Dummy, TCustomForm.__n0be0df517a220723ab663310 Mode) : base(AOwner, Dummy, Mode) { }
-		public TForm(Component AOwner, int Dummy, TCustomForm.CreateMode Mode) : base(AOwner, Dummy, Mode) { }
 	}
 
 	/// <summary>The constants of the forms unit: the default creation mode.</summary>

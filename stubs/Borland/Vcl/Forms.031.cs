@@ -12,7 +12,7 @@ namespace Borland.Vcl
 	public partial struct TModalResult
 	{
 		public int Value;
-		public static readonly TModalResult mrNone = (TModalResult)0, mrOk = (TModalResult)1, mrCancel = (TModalResult)2;
+		public static readonly TModalResult mrNone = (TModalResult)0, mrOk = (TModalResult)1;
 		public static implicit operator int(TModalResult R) => R.Value;
 		public static explicit operator TModalResult(int V) => new TModalResult { Value = V };
 	}
@@ -60,7 +60,6 @@ namespace Borland.Vcl
 	public partial class TStatusPanels : MarshalByRefObject
 	{
 		readonly List<TStatusPanel> FItems = new List<TStatusPanel>();
-		public int Count => FItems.Count;
 		public TStatusPanel Add() { var p = new TStatusPanel(); FItems.Add(p); return p; }
 		public TStatusPanel get_Items(int Index)
 		{
@@ -74,6 +73,5 @@ namespace Borland.Vcl
 	{
 		public TStatusBar(Component AOwner) : base(AOwner) { SetBounds(0, 0, 0, 19); Align = TAlign.alBottom; }
 		public TStatusPanels Panels { get; } = new TStatusPanels();
-		public bool SimplePanel { get; set; }
 	}
 }

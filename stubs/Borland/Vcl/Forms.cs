@@ -9,7 +9,6 @@ using Borland.Delphi;
 namespace Borland.Vcl
 {
 	public enum TCloseAction { caNone, caHide, caFree, caMinimize }
-	public enum TFormStyle { fsNormal, fsMDIChild, fsMDIForm, fsStayOnTop }
 	public enum TPosition { poDesigned, poDefault, poDefaultPosOnly, poDefaultSizeOnly, poScreenCenter, poDesktopCenter, poMainFormCenter, poOwnerFormCenter }
 	public delegate void TCloseEvent(object Sender, ref TCloseAction Action);
 	public delegate void TCloseQueryEvent(object Sender, ref bool CanClose);
@@ -17,15 +16,13 @@ namespace Borland.Vcl
 	public partial class TControlScrollBar : MarshalByRefObject
 	{
 		public bool Tracking, Visible = true;
-		public int Position, Range, Increment = 8;
+		public int Position, Increment = 8;
 	}
 
 	public partial class TScrollingWinControl : TWinControl
 	{
 		public TScrollingWinControl(Component AOwner) : base(AOwner) { ControlStyle |= TControlStyle.csAcceptsControls; }
 		public TControlScrollBar VertScrollBar { get; } = new TControlScrollBar();
-		public TControlScrollBar HorzScrollBar { get; } = new TControlScrollBar();
-		public bool AutoScroll { get; set; }
 	}
 
 	public partial class TScrollBox : TScrollingWinControl
@@ -56,10 +53,8 @@ namespace Borland.Vcl
 		public TCustomForm(Component AOwner, int Dummy) : base(AOwner) { FVisible = false; }
 		public int ModalResult { get; set; }
 		public TBorderStyle BorderStyle { get; set; } = TBorderStyle.bsSizeable;
-		public TFormStyle FormStyle { get; set; }
 		public TPosition Position { get; set; }
 		public TGlassFrame GlassFrame { get; } = new TGlassFrame();
-		public TWinControl ActiveControl { get; set; }
 		public bool KeyPreview { get; set; }
 		public override bool Showing => FShowing;
 		public TNotifyEvent OnCreate { get; set; }
@@ -152,22 +147,10 @@ namespace Borland.Vcl
 	/// <summary>The application: no message loop of its own; Run returns when there is no main form.</summary>
 	public partial class TApplication : Component
 	{
-		readonly List<TCustomForm> FForms = new List<TCustomForm>();
 		public string ExeName => global::System.Reflection.Assembly.GetEntryAssembly()?.Location ?? global::System.IO.Path.Combine(global::System.AppDomain.CurrentDomain.BaseDirectory, "Application.exe");
-		public string Title { get; set; } = "";
 		public TCustomForm MainForm { get; private set; }
-		public bool Terminated { get; private set; }
-		public TNotifyEvent OnIdle { get; set; }
 		public void Initialize() { }
 		public void ProcessMessages() => MessageQueue.Deliver();
-		public void Terminate() => Terminated = true;
-		public void CreateForm(Type InstanceClass, out object Reference)
-		{
-			var f = (TCustomForm)Activator.CreateInstance(InstanceClass, this);
-			if (MainForm == null) MainForm = f;
-			FForms.Add(f);
-			Reference = f;
-		}
 		/// <summary>Shows the main form and delivers the queued messages; returns at once without one.</summary>
 		public void Run()
 		{
@@ -181,7 +164,6 @@ namespace Borland.Vcl
 	{
 		readonly Dictionary<int, IntPtr> FCursors = new Dictionary<int, IntPtr>();
 		public TCursor Cursor { get; set; }
-		public IntPtr get_Cursors(int Index) => FCursors.TryGetValue(Index, out var h) ? h : IntPtr.Zero;
 		public void set_Cursors(int Index, IntPtr Handle) => FCursors[Index] = Handle;
 		public int Width => 1024;
 		public int Height => 768;

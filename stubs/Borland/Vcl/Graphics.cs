@@ -143,10 +143,8 @@ namespace Borland.Vcl
 		public TCustomImageList(int AWidth, int AHeight, __nd949bbf04837c28ed2eea5b7 Flags) { Width = AWidth; Height = AHeight; }
 		public int Count => FCount;
 		public int Add(TBitmap Image, TBitmap Mask) => FCount++;
-		public int AddMasked(TBitmap Image, TColor MaskColor) => FCount++;
 		public void ReplaceMasked(int Index, TBitmap NewImage, TColor MaskColor) { if (Index < 0 || Index >= FCount) throw new ArgumentOutOfRangeException(nameof(Index)); }
 		public void Draw(TCanvas Canvas, int X, int Y, int Index, bool Enabled) { }
-		public void Clear() => FCount = 0;
 		public virtual void Destroy() { }
 		protected override void Dispose(bool disposing) { if (disposing) Destroy(); base.Dispose(disposing); }
 		public void Free() => Dispose();

@@ -1,6 +1,6 @@
 // Stand-in for the VCL's Grids unit (TCustomGrid, TDrawGrid, TStringGrid, TInplaceEdit) and the hint
 // window and combo-box bases that 021's TAdvStringGrid builds on (Delphi for .NET). Plain and non-visual
-// (shared/design.md): the grid keeps its cells, sizes, current cell, scroll position and in-place editor
+// (shared/design.md): the grid keeps its cells, sizes, current cell and in-place editor
 // and calls its virtual methods (SelectCell, GetEditText/SetEditText, DrawCell, ColWidthsChanged, ...)
 // where the VCL does; nothing is drawn.
 using System;
@@ -94,8 +94,6 @@ namespace Borland.Vcl
 
 		public int Col { get => FCol; set => MoveCurrent(value, FRow); }
 		public int Row { get => FRow; set => MoveCurrent(FCol, value); }
-		public int LeftCol { get => FLeftCol; set { if (FLeftCol != value) { FLeftCol = value; TopLeftChanged(); } } }
-		public int TopRow { get => FTopRow; set { if (FTopRow != value) { FTopRow = value; TopLeftChanged(); } } }
 
 		/// <summary>Moves to a cell that SelectCell allows; the open editor's text goes to the cell it was on.</summary>
 		void MoveCurrent(int ACol, int ARow)
@@ -245,22 +243,6 @@ namespace Borland.Vcl
 		protected internal override string GetEditText(int ACol, int ARow) { string s = get_Cells(ACol, ARow); OnGetEditText?.Invoke(this, ACol, ARow, ref s); return s; }
 		public override void SetEditText(int ACol, int ARow, string Value) { set_Cells(ACol, ARow, Value); base.SetEditText(ACol, ARow, Value); }
 		protected override void DrawCell(int ACol, int ARow, TRect ARect, TGridDrawState AState) { Canvas.TextRect(ARect, ARect.Left + 2, ARect.Top + 2, get_Cells(ACol, ARow)); base.DrawCell(ACol, ARow, ARect, AState); }
-
-		/// <summary>Moves a column (its cells) from one index to another, then ColumnMoved.</summary>
-		public void MoveColumn(int FromIndex, int ToIndex) { Move(FromIndex, ToIndex, ColCount, true); ColumnMoved(FromIndex, ToIndex); }
-		public void MoveRow(int FromIndex, int ToIndex) { Move(FromIndex, ToIndex, RowCount, false); RowMoved(FromIndex, ToIndex); }
-
-		void Move(int from, int to, int count, bool columns)
-		{
-			int other = columns ? RowCount : ColCount;
-			for (int o = 0; o < other; o++)
-			{
-				var line = new List<string>();
-				for (int i = 0; i < count; i++) line.Add(columns ? get_Cells(i, o) : get_Cells(o, i));
-				var moved = line[from]; line.RemoveAt(from); line.Insert(to, moved);
-				for (int i = 0; i < count; i++) if (columns) set_Cells(i, o, line[i]); else set_Cells(o, i, line[i]);
-			}
-		}
 	}
 }
 
@@ -277,9 +259,6 @@ namespace Borland.Vcl
 	{
 		public TWMCommand() { }
 		public TWMCommand(TMessage M) : base(M) { }
-		public ushort ItemID => (ushort)WParam.ToInt64();
-		public ushort NotifyCode => (ushort)(WParam.ToInt64() >> 16);
-		public IntPtr Ctl => LParam;
 	}
 
 	/// <summary>A Win32 bitmap header (Windows unit).</summary>

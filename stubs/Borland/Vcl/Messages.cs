@@ -14,8 +14,6 @@ namespace Borland.Vcl
 		public TMessage(TMessage M) : this(M.Msg, M.WParam, M.LParam) { Result = M.Result; }
 	}
 
-	public partial class TWMNoParams : TMessage { public TWMNoParams() { } public TWMNoParams(TMessage M) : base(M) { } }
-
 	public partial class TWMKey : TMessage
 	{
 		public TWMKey() { }
@@ -29,7 +27,6 @@ namespace Borland.Vcl
 		public TWMMouse(TMessage M) : base(M) { }
 		public short XPos => (short)(LParam.ToInt64() & 0xFFFF);
 		public short YPos => (short)((LParam.ToInt64() >> 16) & 0xFFFF);
-		public int Keys => (int)WParam.ToInt64();
 	}
 
 	public partial struct tagMSG
@@ -40,7 +37,6 @@ namespace Borland.Vcl
 	public static partial class THandleHelper
 	{
 		public static IntPtr op_Implicit(byte Value) => (IntPtr)Value;
-		public static IntPtr op_Implicit(int Value) => (IntPtr)Value;
 	}
 
 	/// <summary>

@@ -7,8 +7,6 @@ using Borland.Delphi;
 
 namespace Borland.Vcl
 {
-	public enum TShapeType { stRectangle, stSquare, stRoundRect, stRoundSquare, stEllipse, stCircle }
-
 	public partial class TCustomAction : TBasicAction
 	{
 		public TCustomAction(Component AOwner) : base(AOwner) { }
@@ -29,7 +27,6 @@ namespace Borland.Vcl
 		public TLabel(Component AOwner) : base(AOwner) { }
 		public bool AutoSize { get; set; } = true;
 		public bool WordWrap { get; set; }
-		public TWinControl FocusControl { get; set; }
 	}
 
 	public partial class TButton : TWinControl
@@ -80,7 +77,6 @@ namespace Borland.Vcl
 		public TBitmap Glyph { get; set; } = new TBitmap();
 		public TNumGlyphs NumGlyphs { get; set; } = TNumGlyphs.ng1;
 		public TButtonLayout Layout { get; set; }
-		public int Margin { get; set; } = -1;
 		public int Spacing { get; set; } = 4;
 		/// <summary>A left press holds the button down; releasing it over the button clicks it.</summary>
 		protected internal override void MouseDown(TMouseButton Button, TShiftState Shift, int X, int Y)
@@ -107,8 +103,6 @@ namespace Borland.Vcl
 		public TCustomEdit(Component AOwner) : base(AOwner) { SetBounds(0, 0, 121, 21); }
 		public TNotifyEvent OnChange { get; set; }
 		public bool ReadOnly { get; set; }
-		public int MaxLength { get; set; }
-		public bool AutoSelect { get; set; } = true;
 		public TBorderStyle BorderStyle { get; set; } = TBorderStyle.bsSingle;
 		public void SelectAll() { }
 		protected internal virtual void Change() => OnChange?.Invoke(this);
@@ -138,8 +132,6 @@ namespace Borland.Vcl
 		public TNotifyEvent OnClickCheck { get; set; }
 		public bool get_Checked(int Index) => Index < FChecked.Count && FChecked[Index];
 		public void set_Checked(int Index, bool Value) { if (Index < 0 || Index >= Items.Count) throw new ArgumentOutOfRangeException(nameof(Index)); while (FChecked.Count <= Index) FChecked.Add(false); FChecked[Index] = Value; }
-		/// <summary>The user toggled an item: raises OnClickCheck.</summary>
-		protected internal virtual void ClickCheck() => OnClickCheck?.Invoke(this);
 	}
 
 	public partial class TComboBox : TCustomComboBox
@@ -151,7 +143,6 @@ namespace Borland.Vcl
 	public partial class TRadioGroup : TCustomListControl
 	{
 		public TRadioGroup(Component AOwner) : base(AOwner) { }
-		public int Columns { get; set; } = 1;
 	}
 
 	public partial class TCustomPanel : TCustomControl
@@ -163,8 +154,6 @@ namespace Borland.Vcl
 		}
 		public TCustomPanel(Component AOwner) : base(AOwner) { SetBounds(0, 0, 185, 41); ControlStyle |= TControlStyle.csAcceptsControls; }
 		public TBorderStyle BorderStyle { get; set; }
-		public int BorderWidth { get; set; }
-		public int BevelWidth { get; set; } = 1;
 		public bool ParentBackground { get; set; } = true;
 	}
 
@@ -174,8 +163,6 @@ namespace Borland.Vcl
 	{
 		public TShape(Component AOwner) : base(AOwner) { SetBounds(0, 0, 65, 65); }
 		public TPen Pen { get; } = new TPen();
-		public TBrush Brush { get; } = new TBrush();
-		public TShapeType Shape { get; set; }
 	}
 
 	public partial class TMenuItem : Component

@@ -21,7 +21,7 @@ namespace Borland.Vcl.Units
 {
 	public sealed partial class Controls
 	{
-		public const int mrNone = 0, mrOk = 1, mrCancel = 2, mrYes = 6, mrNo = 7;
+		public const int mrOk = 1;
 		public const TCursor crDefault = TCursor.crDefault, crHandPoint = TCursor.crHandPoint;
 	}
 }

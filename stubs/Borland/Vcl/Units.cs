@@ -80,9 +80,9 @@ namespace Borland.Vcl.Units
 	{
 		public const TColor clBlack = TColor.clBlack, clWhite = TColor.clWhite, clGray = TColor.clGray, clOlive = TColor.clOlive,
 			clFuchsia = TColor.clFuchsia, clNone = TColor.clNone, clDefault = TColor.clDefault, clBtnFace = TColor.clBtnFace,
-			clBtnShadow = TColor.clBtnShadow, clBtnHighlight = TColor.clBtnHighlight, clBtnText = TColor.clBtnText,
-			clWindow = TColor.clWindow, clWindowText = TColor.clWindowText, clHighlight = TColor.clHighlight, clHotLight = TColor.clHotLight,
-			clRed = TColor.clRed, clGreen = TColor.clGreen, clBlue = TColor.clBlue, clYellow = TColor.clYellow, clSilver = TColor.clSilver;
+			clBtnShadow = TColor.clBtnShadow, clBtnHighlight = TColor.clBtnHighlight,
+			clWindow = TColor.clWindow, clWindowText = TColor.clWindowText,
+			clRed = TColor.clRed, clGreen = TColor.clGreen, clBlue = TColor.clBlue;
 
 		static readonly Dictionary<int, int> SysColors = new Dictionary<int, int>
 		{

@@ -57,7 +57,7 @@ namespace Borland.Vcl
 
 	public partial class TFileStream : TStream
 	{
-		public const ushort fmCreate = 0xFFFF, fmOpenRead = 0, fmOpenWrite = 1, fmOpenReadWrite = 2, fmShareDenyWrite = 0x20;
+		public const ushort fmCreate = 0xFFFF, fmOpenRead = 0, fmOpenWrite = 1, fmShareDenyWrite = 0x20;
 		public TFileStream(string FileName, int Mode) : base(Open(FileName, Mode)) { }
 		static Stream Open(string FileName, int Mode) =>
 			Mode == fmCreate ? new FileStream(FileName, FileMode.Create, FileAccess.ReadWrite)
