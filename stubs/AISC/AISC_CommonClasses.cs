@@ -172,7 +172,6 @@ namespace AISC_CommonClasses
 	{
 		readonly List<TPoint2D> FPoints = new List<TPoint2D>();
 
-		public int Count => FPoints.Count;
 		public void AddPoint(double X, double Y) => FPoints.Add(TPoint2D.At(X, Y));
 		public TPoint2D GetPoint(int Index) => FPoints[Index - 1];
 
@@ -216,8 +215,6 @@ namespace AISC_CommonClasses
 			if (WithFirstSegment)
 				AddSegment();
 		}
-
-		public int Count => FSegments.Count;
 
 		public TLineSegment2D AddSegment()
 		{
