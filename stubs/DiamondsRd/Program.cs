@@ -1,8 +1,9 @@
 // Stand-in for the Reinforcement Design companion application (diamonds-rd.exe), a whole desktop
 // application that is not in the repo and that 035's ReinforcementDesignApp starts and drives over
 // local TCP. It shows no window: it prints the ready line with its port, sends the one-byte
-// handshake, answers each call with a "return" packet, and, having no user of its own, plays back
-// each event the host triggers as the user's action (save, help, kill) in the shape the client reads.
+// handshake, answers every call with an empty value (a "return" packet whose value is null), and,
+// having no user of its own, plays back each event the host triggers as the user's action (save,
+// help, kill) in the shape the client reads.
 using System;
 using System.Collections.Generic;
 using System.IO;
