@@ -795,7 +795,7 @@ namespace FenbeBex.GUI
   {
     [ComVisible(false)]
     [CLSCompliant(false)]
-    public partial class MetaTSectionOverviewFrameDrawer : Galretia.TItemDrawer.TFilterDrawer
+    public partial class MetaTSectionOverviewFrameDrawer : Galretia.TItemDrawer.__n4b3d3d3e291fa7c4580b9466
     {
       /// <summary>
       /// Builds a section overview frame for the item and parents it to the given control. Returns

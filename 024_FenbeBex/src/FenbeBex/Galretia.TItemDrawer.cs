@@ -7,11 +7,9 @@ namespace Galretia
 {
     /// <summary>
     /// Draws an item (a filter node, a section, a material) as a control inside a parent. Drawer
-    /// lists hold class references (the metaclass, spelled TItemDrawerRef and
-    /// __n4b3d3d3e291fa7c4580b9466 by the callers; a TFilterDrawer can stand in for another): a
-    /// class reference either overrides GetVisualisation/CanDraw itself, or hands the call to a
-    /// new instance of its drawer class. Class references are drawers too, so a list of them is a
-    /// list of drawers.
+    /// lists hold class references (a TFilterDrawer can stand in for another): a class reference
+    /// either overrides GetVisualisation/CanDraw itself, or hands the call to a new instance of its
+    /// drawer class. Class references are drawers too, so a list of them is a list of drawers.
     /// </summary>
     public partial class TItemDrawer : __na21253d601aa31a4612b438b
     {

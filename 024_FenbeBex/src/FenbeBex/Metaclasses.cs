@@ -218,6 +218,8 @@ namespace FenbeBex.GUI
 		public partial class MetaTSectionOverviewFrameDrawer
 		{
 			public static MetaTSectionOverviewFrameDrawer Instance;
+			/// <summary>The reference where a filter drawer is asked for (the visualisation drawer of the library dialogs).</summary>
+			public static implicit operator Galretia.TItemDrawer.TFilterDrawer(MetaTSectionOverviewFrameDrawer reference) => reference == null ? null : new Galretia.TItemDrawer.TFilterDrawer(reference);
 		}
 	}
 	public partial class TSectionShapeComboBox
