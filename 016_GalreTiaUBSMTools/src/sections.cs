@@ -7,6 +7,7 @@ using GalreTia.UBSM.General;
 using GalreTia.UBSM.Physical;
 
 namespace GalreTia.UBSM.Tools {
+    using Math = System.Math;
   /// <summary>
   /// Static class that contains methods for working with ParametricSections
   /// </summary>
@@ -347,19 +348,19 @@ namespace GalreTia.UBSM.Tools {
                 break;
               case ValidationCriteria.GREATER_THAN_QUARTERPI:
                 // Angle bounds are in radians and widened by _TOL, so values at the limit pass.
-                result &= m.Value >= (0.25 * System.Math.PI - _TOL);
+                result &= m.Value >= (0.25 * Math.PI - _TOL);
                 break;
               case ValidationCriteria.GREATER_THAN_HALFPI:
-                result &= m.Value >= (0.5 * System.Math.PI - _TOL);
+                result &= m.Value >= (0.5 * Math.PI - _TOL);
                 break;
               case ValidationCriteria.LESS_THAN_HALFPI:
-                result &= m.Value <= (0.5 * System.Math.PI + _TOL);
+                result &= m.Value <= (0.5 * Math.PI + _TOL);
                 break;
               case ValidationCriteria.LESS_THAN_QUARTERPI:
-                result &= m.Value <= (0.25 * System.Math.PI + _TOL);
+                result &= m.Value <= (0.25 * Math.PI + _TOL);
                 break;
               case ValidationCriteria.LESS_THAN_PI:
-                result &= m.Value <= (System.Math.PI + _TOL);
+                result &= m.Value <= (Math.PI + _TOL);
                 break;
               default:
                 break;

@@ -430,7 +430,7 @@ namespace GalreTia {
                 int Result;
                 double x;
                 x = GetValue(key, s, materialID);
-                // System.Math.Round rounds halves to even, so 2.5 gives 2 and 3.5 gives 4. The checked
+                // Math.Round rounds halves to even, so 2.5 gives 2 and 3.5 gives 4. The checked
                 // conversion to long throws OverflowException for NaN, infinity or values beyond
                 // the long range.
                 Result = (int)(checked((long)(System.Math.Round(x))));

@@ -82,7 +82,7 @@ namespace Galretia
         }
         public static int op_Round(bsDouble a)
         {
-            // System.Math.Round rounds halves to even, so 2.5 gives 2 and 3.5 gives 4. The checked cast
+            // Math.Round rounds halves to even, so 2.5 gives 2 and 3.5 gives 4. The checked cast
             // throws OverflowException outside the long range.
             int _ = (int)checked((long)System.Math.Round(a.value));
             

@@ -2,10 +2,11 @@ using System;
 
 namespace GalreTia.Convert
 {
+    using Math = System.Math;
     public static class AngleExtension
     {
         // PI / 180
-        private const double PiOver180 = System.Math.PI / 180.0;
+        private const double PiOver180 = Math.PI / 180.0;
 
         /// <summary>
         /// Example: 180 degrees gives PI radians.

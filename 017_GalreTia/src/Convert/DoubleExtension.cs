@@ -2,16 +2,17 @@ using System;
 
 namespace GalreTia.Convert
 {
+    using Math = System.Math;
     public static class DoubleExtension
     {
         public static double Round(this double value, int decimals = 5)
         {
-            return System.Math.Round(value, decimals);
+            return Math.Round(value, decimals);
         }
 
         public static double Abs(this double value)
         {
-            return System.Math.Abs(value);
+            return Math.Abs(value);
         }
 
         /// <summary>

@@ -2,12 +2,13 @@ using System;
 
 namespace GalreTia.Convert
 {
+    using Math = System.Math;
     public static class IntExtension
     {
         public static int Abs(this int value)
         {
             // Math.Abs throws OverflowException for int.MinValue.
-            return System.Math.Abs(value);
+            return Math.Abs(value);
         }
 
         public static int ClampMin(this int value, int min)

@@ -7,6 +7,7 @@ using System.Windows.Shapes;
 
 namespace GalreTia.WPF.Library
 {
+    using Math = System.Math;
     /// <summary>
     /// PieSlice.
     /// </summary>
@@ -219,18 +220,18 @@ namespace GalreTia.WPF.Library
                 double r = Radius + 0.5 * StrokeThickness;
                 myPath.Height = 2 * r;
                 myPath.Width = 2 * r;
-                double s0 = StartAngle * System.Math.PI / 180;
-                double s = (StartAngle + Angle) * System.Math.PI / 180;
+                double s0 = StartAngle * Math.PI / 180;
+                double s = (StartAngle + Angle) * Math.PI / 180;
                 // Screen Y grows downward, hence r minus cos. StartAngle 0 with the numbers above
                 // gives (65, 5).
-                myFig.StartPoint = new Point() { X = r + Radius * System.Math.Sin(s0), Y = r - Radius * System.Math.Cos(s0) };
+                myFig.StartPoint = new Point() { X = r + Radius * Math.Sin(s0), Y = r - Radius * Math.Cos(s0) };
                 myArc.SweepDirection = SweepDirection.Clockwise;
                 // Both endpoints fit two arcs, and this picks the longer one once the sweep passes
                 // half a circle.
                 myArc.IsLargeArc = Angle > 180;
                 myArc.Size = new Size(Radius, Radius);
                 // StartAngle 0 and Angle 120 end at about (116.96, 95).
-                myArc.Point = new Point() { X = r + Radius * System.Math.Sin(s), Y = r - Radius * System.Math.Cos(s) };
+                myArc.Point = new Point() { X = r + Radius * Math.Sin(s), Y = r - Radius * Math.Cos(s) };
             }
         }
 

@@ -20,6 +20,7 @@ using Standards = GalreTia.UBSM.General.Standards;
 
 namespace GalreTia.MVVM
 {
+    using Math = System.Math;
 [TUnitName("GalreTia.MVVM.Common")]
 public class TMVVMSectionTools : GalreTia.UBSM.TCommonUBSM
 {
@@ -325,7 +326,7 @@ var result = default(int);
 var _tmpDouble = default(double);
 
 _tmpDouble = GetValue(key, s, materialID);
-// System.Math.Round uses banker's rounding, so 2.5 becomes 2 and 3.5 becomes 4.
+// Math.Round uses banker's rounding, so 2.5 becomes 2 and 3.5 becomes 4.
 result = (int)System.Math.Round(_tmpDouble);
 return result;
 }

@@ -7,6 +7,7 @@ using Borland.Vcl;
 
 namespace GalreTia.Material
 {
+	using Math = System.Math;
 
     [TUnitName("GalreTia.Material.Report")]
 	public partial class TMaterialReporter
@@ -31,7 +32,7 @@ namespace GalreTia.Material
 				int num3 = (columnWidths != null ? columnWidths.Length : 0) - 1;
 				for (i = 0; i <= num3; ++i)
 				{
-					columnWidths[i] = (int)System.Math.Round(columnWidths[i] * availableWidth / num);
+					columnWidths[i] = (int)Math.Round(columnWidths[i] * availableWidth / num);
 				}
 			}
 		}
@@ -42,9 +43,9 @@ namespace GalreTia.Material
 			// Zones come as flat pairs of lower and upper thickness bounds, so entries 2k and 2k+1
 			// form zone k.
 			TAdvListDouble zones = material.GetRangeZones(standard, TSteelParameterType.sptFy);
-			// System.Math.Round rounds half to even. An odd count of 5 gives 2 zones, so the last bound
+			// Math.Round rounds half to even. An odd count of 5 gives 2 zones, so the last bound
 			// is dropped.
-			int zoneCount = (int)System.Math.Round(zones.Count / 2d);
+			int zoneCount = (int)Math.Round(zones.Count / 2d);
 			// Row 0 holds the thickness ranges. Rows 1 and 2 hold the two strength types, in enum
 			// order 0 and 1. Column 0 holds the row captions.
 			string[][] table = new string[3][];
@@ -101,7 +102,7 @@ namespace GalreTia.Material
 						}
 						// Each column takes the widest cell plus offset. With offset 4 and cells
 						// 30 and 42 wide, the column is 46.
-						widths[column] = System.Math.Max(widths[column], aCanvas.TextWidth(data[row][column]) + offset);
+						widths[column] = Math.Max(widths[column], aCanvas.TextWidth(data[row][column]) + offset);
 					}
 				}
 			}

@@ -3,6 +3,7 @@ using System.Runtime.CompilerServices;
 using static Borland.Delphi.Units.System;
 
 namespace Galretia.Units;
+using Math = System.Math;
 
 public sealed class MathTools
 {
@@ -101,9 +102,9 @@ public sealed class MathTools
 		double acosRet = default;
 		double tmpres = default;
 
-		if (CheckFinite(System.Math.Abs(x)) > 1E-50)
+		if (CheckFinite(Math.Abs(x)) > 1E-50)
 		{
-			if (CheckFinite(System.Math.Abs(x)) < 1.0f)
+			if (CheckFinite(Math.Abs(x)) < 1.0f)
 			{
 				double B = Sqrt(CheckFinite(1 / (x * x) - 1));
 				tmpres = ArcTan(B);
@@ -139,9 +140,9 @@ public sealed class MathTools
 		double asinRet = default;
 		double tmpres = default;
 
-		if (CheckFinite(System.Math.Abs(x)) > 1E-50)
+		if (CheckFinite(Math.Abs(x)) > 1E-50)
 		{
-			if (CheckFinite(System.Math.Abs(x)) < 1.0f)
+			if (CheckFinite(Math.Abs(x)) < 1.0f)
 			{
 				double B = Sqrt(CheckFinite(1 / (1 - x * x) - 1));
 				tmpres = ArcTan(B);
@@ -185,13 +186,13 @@ public sealed class MathTools
 		{
 			PowerRet = Exp(CheckFinite(y * Ln(x)));
 		}
-		else if (x < 0.0f && CheckFinite(System.Math.Abs(CheckFinite(y - CheckFinite(2L * checked((long)System.Math.Round(y / 2.0)))))) == 1.0f)
+		else if (x < 0.0f && CheckFinite(Math.Abs(CheckFinite(y - CheckFinite(2L * checked((long)Math.Round(y / 2.0)))))) == 1.0f)
 		{
-			PowerRet = CheckFinite(-Exp(CheckFinite(y * Ln(CheckFinite(System.Math.Abs(x))))));
+			PowerRet = CheckFinite(-Exp(CheckFinite(y * Ln(CheckFinite(Math.Abs(x))))));
 		}
-		else if (x < 0.0f && CheckFinite(System.Math.Abs(CheckFinite(y - CheckFinite(2L * checked((long)System.Math.Round(y / 2.0)))))) == 0.0f)
+		else if (x < 0.0f && CheckFinite(Math.Abs(CheckFinite(y - CheckFinite(2L * checked((long)Math.Round(y / 2.0)))))) == 0.0f)
 		{
-			PowerRet = Exp(CheckFinite(y * Ln(CheckFinite(System.Math.Abs(x)))));
+			PowerRet = Exp(CheckFinite(y * Ln(CheckFinite(Math.Abs(x)))));
 		}
 		else
 		{
@@ -242,7 +243,7 @@ public sealed class MathTools
 
 		if (Value > 0.00000001 || Value < -0.00000001)
 		{
-			signRet = (int)checked((long)System.Math.Round(Value / CheckFinite(System.Math.Abs(Value))));
+			signRet = (int)checked((long)Math.Round(Value / CheckFinite(Math.Abs(Value))));
 		}
 		else
 		{
@@ -259,7 +260,7 @@ public sealed class MathTools
 	/// </summary>
 	public static void angle(double DeltaX, double DeltaY, ref double alpha)
 	{
-		if (CheckFinite(System.Math.Abs(DeltaX)) < 1E-28)
+		if (CheckFinite(Math.Abs(DeltaX)) < 1E-28)
 		{
 			if (DeltaY > 1E-28)
 			{

@@ -6,6 +6,7 @@ using GalreTia.Math.LinAlg;
 
 namespace Declarations2.Tools
 {
+    using Math = System.Math;
     /// <summary>
     /// Contains helper methods to determine shear factors of cross-sections
     /// </summary>
@@ -560,13 +561,13 @@ namespace Declarations2.Tools
             r_out = r_out * tr_eq60;
             r_in = r_in * tr_eq60;
 
-            var root3 = System.Math.Sqrt(3);
+            var root3 = Math.Sqrt(3);
 
             var B2 = 0.5 * root3 * B; // height of the outer triangle
             // At a 60 degree corner, an inner offset t moves the inner vertex by sqrt(3)*t along
             // the base. With B = 100 and t = 5, a1 = 8.66, a2 = 82.68 and B1 = 71.6.
             var a1 = root3 * t;
-            var l1 = System.Math.Sqrt(t * t + a1 * a1); // length of the diagonal edge of the inner triangle
+            var l1 = Math.Sqrt(t * t + a1 * a1); // length of the diagonal edge of the inner triangle
             var a2 = B - 2 * a1; // full width of the inner triangle
             var B1 = 0.5 * root3 * a2; // height of the inner triangle 
 
@@ -883,13 +884,13 @@ namespace Declarations2.Tools
             // Both angles are measured against the second axis. When n points away from it, the
             // sign of ad is flipped so that cos(2*ad) selects the principal inertia for this cut
             // direction.
-            double an = System.Math.Acos(n * new Vector2(0, 1));
-            double ad = System.Math.Acos(dir * new Vector2(0, 1));
-            if (an > System.Math.PI / 2) { ad = -ad; }
+            double an = Math.Acos(n * new Vector2(0, 1));
+            double ad = Math.Acos(dir * new Vector2(0, 1));
+            if (an > Math.PI / 2) { ad = -ad; }
 
             // Transforms the principal inertias to the cut direction. For ad = 0 this gives Iu,
             // and for ad = pi/2 it gives Iv.
-            double I = 0.5 * (Iu + Iv) - 0.5 * (Iv - Iu) * System.Math.Cos(2 * ad);
+            double I = 0.5 * (Iu + Iv) - 0.5 * (Iv - Iu) * Math.Cos(2 * ad);
 
             // Cuts that miss the section, or where negative parts cancel the whole width, return 0
             // rather than divide by zero or a negative width. The !(>0) form also catches NaN.
@@ -920,10 +921,10 @@ namespace Declarations2.Tools
             double vmax = 0; double vmin = 0;
             for (int i = 1; i < p.Length; i++)
             {
-                umax = System.Math.Min(umax, p[i].X);
-                umin = System.Math.Max(umin, p[i].X);
-                vmax = System.Math.Min(vmax, p[i].Y);
-                vmin = System.Math.Max(vmin, p[i].Y);
+                umax = Math.Min(umax, p[i].X);
+                umin = Math.Max(umin, p[i].X);
+                vmax = Math.Min(vmax, p[i].Y);
+                vmin = Math.Max(vmin, p[i].Y);
             }
 
             // The V sweep runs on a thread-pool thread through the delegate while the U sweep runs
@@ -948,7 +949,7 @@ namespace Declarations2.Tools
                 double f = i * 0.001;
                 // The cut line runs along the second axis, through the point whose first
                 // coordinate is interpolated between the bounds.
-                lambda = System.Math.Max(lambda, DetermineLambda(new Vector2((1 - f) * Umax + f * Umin, 0), dir, rects, tris, A, Iu, Iv));
+                lambda = Math.Max(lambda, DetermineLambda(new Vector2((1 - f) * Umax + f * Umin, 0), dir, rects, tris, A, Iu, Iv));
             }
             return lambda;
         }
@@ -960,7 +961,7 @@ namespace Declarations2.Tools
             for (int i = 1; i < 1000; i++)
             {
                 double f = i * 0.001;
-                lambda = System.Math.Max(lambda, DetermineLambda(new Vector2(0, (1 - f) * Vmax + f * Vmin), dir, rects, tris, A, Iu, Iv));
+                lambda = Math.Max(lambda, DetermineLambda(new Vector2(0, (1 - f) * Vmax + f * Vmin), dir, rects, tris, A, Iu, Iv));
             }
             return lambda;
         }
@@ -999,18 +1000,18 @@ namespace Declarations2.Tools
                     // those cases use 45 degrees.
                     if (Iz - Iy < 1e-6)
                     {
-                        return System.Math.PI / 4;
+                        return Math.PI / 4;
                     }
-                    return 0.5 * System.Math.Atan(2 * Iyz / (Iz - Iy));
+                    return 0.5 * Math.Atan(2 * Iyz / (Iz - Iy));
                 }
             }
             public double Iu
             {
-                get { return Iz * System.Math.Cos(Alpha) * System.Math.Cos(Alpha) + System.Math.Sin(2 * Alpha) * Iyz + Iy * (System.Math.Sin(Alpha) * System.Math.Sin(Alpha)); }
+                get { return Iz * Math.Cos(Alpha) * Math.Cos(Alpha) + Math.Sin(2 * Alpha) * Iyz + Iy * (Math.Sin(Alpha) * Math.Sin(Alpha)); }
             }
             public double Iv
             {
-                get { return 0.5 * (Iy + Iz) - 0.5 * (Iz - Iy) * System.Math.Cos(2 * Alpha) - Iyz * System.Math.Sin(2 * Alpha); }
+                get { return 0.5 * (Iy + Iz) - 0.5 * (Iz - Iy) * Math.Cos(2 * Alpha) - Iyz * Math.Sin(2 * Alpha); }
             }
             /// <summary>
             /// Rotates by Alpha into the principal frame used for all corner points and cut
@@ -1022,8 +1023,8 @@ namespace Declarations2.Tools
                 {
                     // we need the sines and cosines of alpha
                     var matrix = new DenseMatrix(2);
-                    matrix[0, 0] = System.Math.Cos(Alpha);
-                    matrix[0, 1] = System.Math.Sin(Alpha);
+                    matrix[0, 0] = Math.Cos(Alpha);
+                    matrix[0, 1] = Math.Sin(Alpha);
                     matrix[1, 0] = -matrix[0, 1];
                     matrix[1, 1] = matrix[0, 0];
                     return matrix;
@@ -1239,7 +1240,7 @@ namespace Declarations2.Tools
                 double denominator = dir.Y * PbPe.X - dir.X * PbPe.Y;
                 // With a parallel edge the denominator is near zero, so lambda is set to 1e15,
                 // which lies outside [0,1] and marks the side as not cut.
-                double lambda = System.Math.Abs(denominator) > eps ? (dir.X * PbP.Y - dir.Y * PbP.X) / denominator : 1e15;
+                double lambda = Math.Abs(denominator) > eps ? (dir.X * PbP.Y - dir.Y * PbP.X) / denominator : 1e15;
 
 
                 // The cut counts as crossing this side only when it lands between the side's start
@@ -1263,7 +1264,7 @@ namespace Declarations2.Tools
                 Vector2 d2 = pC - pA;
                 // Taking the absolute value makes the result independent of vertex order, so
                 // sub-triangles may be listed clockwise or counter-clockwise.
-                double A = System.Math.Abs(Vector2.CrossProduct(d1,d2)) * 0.5;
+                double A = Math.Abs(Vector2.CrossProduct(d1,d2)) * 0.5;
                 Vector2 cG = (pA + pB + pC) / 3;
                 // The moment arm is measured from the origin, not from pRef. The origin is the
                 // centroid after the rotation in the public methods, so the sum is the first

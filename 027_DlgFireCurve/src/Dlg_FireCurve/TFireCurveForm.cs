@@ -481,7 +481,7 @@ namespace Dlg_FireCurve {
                     // Marks a member for clearing when its exposure time moved by more than 0.01
                     // or its curve ID changed. Example: 30 to 30.005 keeps the stored results,
                     // while 30 to 30.5 clears them.
-                    FSelectedFireInfosPaintRemove[i] = !(System.Math.Abs((pSectionFactor - FSelectedFireInfos[i].ExposureTime)) <= 0.01
+                    FSelectedFireInfosPaintRemove[i] = !(Math.Abs((pSectionFactor - FSelectedFireInfos[i].ExposureTime)) <= 0.01
                                 && (FromID == FSelectedFireInfos[i].FireCurveID));
                 }
                 num6 = ((FSelectedFireInfosPaintRemove == null) ? 0 : FSelectedFireInfosPaintRemove.Length) - 1;

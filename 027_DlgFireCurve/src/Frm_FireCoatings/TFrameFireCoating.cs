@@ -1,5 +1,6 @@
 using System;
 using Borland.Vcl.Units;
+using Math = System.Math;
 namespace Frm_FireCoatings { 
 [Borland.Delphi.TUnitName("Frm_FireCoatings")]
 public partial class TFrameFireCoating : Borland.Vcl.TFrame {
@@ -210,7 +211,7 @@ public partial class TFrameFireCoating : Borland.Vcl.TFrame {
         if (count > 0 && FSelectedFireInfosPaintRemove != null) {
             // Copying into the resized array preserves old values, but the loop below clears them
             // all anyway, so the result depends only on the current frames.
-            System.Array.Copy(FSelectedFireInfosPaintRemove, resized, System.Math.Min(FSelectedFireInfosPaintRemove.Length, count));
+            System.Array.Copy(FSelectedFireInfosPaintRemove, resized, Math.Min(FSelectedFireInfosPaintRemove.Length, count));
         }
         FSelectedFireInfosPaintRemove = resized;
         for (index2 = 0, max_index2 = FSelectedFireInfosPaintRemove.Length-1; index2 <= max_index2; index2++) {

@@ -239,7 +239,7 @@ Label1.Caption = Borland.Vcl.Units.SysUtils.Format("(%.2f - %.2f mm)", new objec
 
 // Limits of 0,0 mean the product has no approved range for this section and coating type. The
 // caption then reads "(0.00 - 0.00 mm)" and a hint explains why.
-if ((System.Math.Abs(_min) < 1.0f) && (System.Math.Abs(_max) < 1.0f))
+if ((Math.Abs(_min) < 1.0f) && (Math.Abs(_max) < 1.0f))
 {
    Label1.ShowHint = true;
    Label1.Hint = "coating not applicable for this section and boundary type";
@@ -474,7 +474,7 @@ internal double ExtractValue(ref Borland.Vcl.TEdit e, ref bool IsZero, double v=
    Result = v;
    // A maximum of about zero means the product has no limit for this case, so it is turned into
    // the -1 "no limit" marker before any range test.
-   if ((System.Math.Abs(PreferredMax))<10e-6)
+   if ((Math.Abs(PreferredMax))<10e-6)
       PreferredMax =  -1.0f; 
    try {
       if (Galretia.Units.GeneralTools.IsDouble(e.Text, true))
@@ -484,21 +484,21 @@ internal double ExtractValue(ref Borland.Vcl.TEdit e, ref bool IsZero, double v=
          // it is taken as exactly that limit. Otherwise a limit shown rounded down, such as 0.192
          // shown as 0.19, would count as below range. Limits are in thousandths of a millimetre,
          // so 192 is compared as 0.192.
-         if (( (System.Math.Abs(PreferredMin+1)) > 0.001) && (Result < PreferredMin / 1000) && (Result == Galretia.Units.GeneralTools.StringToFloat(Diamonds.Units.MainInterface.MainFormInterface.GetUnitsParameters().GetUserUnit(CoatingThicknessUnit, (PreferredMin / 1000), false)))) 
+         if (( (Math.Abs(PreferredMin+1)) > 0.001) && (Result < PreferredMin / 1000) && (Result == Galretia.Units.GeneralTools.StringToFloat(Diamonds.Units.MainInterface.MainFormInterface.GetUnitsParameters().GetUserUnit(CoatingThicknessUnit, (PreferredMin / 1000), false)))) 
             Result = PreferredMin / 1000;
          // The same snapping applies to the upper limit, so a displayed maximum that was rounded
          // up still counts as in range.
-         if (( (System.Math.Abs(PreferredMax+1)) > 0.001) && (Result > PreferredMax / 1000) && (Result == Galretia.Units.GeneralTools.StringToFloat(Diamonds.Units.MainInterface.MainFormInterface.GetUnitsParameters().GetUserUnit(CoatingThicknessUnit, (PreferredMax / 1000), false))))
+         if (( (Math.Abs(PreferredMax+1)) > 0.001) && (Result > PreferredMax / 1000) && (Result == Galretia.Units.GeneralTools.StringToFloat(Diamonds.Units.MainInterface.MainFormInterface.GetUnitsParameters().GetUserUnit(CoatingThicknessUnit, (PreferredMax / 1000), false))))
             Result = PreferredMax / 1000 ;
          // IsZero is worked out before the min test, so a typed 0 reports zero even though it then
          // falls back to v.
-         IsZero = System.Math.Abs(Result) < 10e-5;
+         IsZero = Math.Abs(Result) < 10e-5;
          // Values at or below min, text that is not a number, and any parse exception all return
          // the fallback v and turn the edit red. An invalid edit therefore never overwrites the
          // stored thickness.
          if (Result > min)
          {
-             if (((System.Math.Abs(PreferredMin+1)) > 10e-5) && ((System.Math.Abs(PreferredMax+1)) > 10e-5))
+             if (((Math.Abs(PreferredMin+1)) > 10e-5) && ((Math.Abs(PreferredMax+1)) > 10e-5))
              {
                 // The preferred range is half-open: a value equal to PreferredMax/1000 is out of
                 // range and is coloured yellow. The colours are VCL BGR values: 0xffffff is white,
@@ -604,7 +604,7 @@ Borland.Vcl.TSpeedButton sb;
 int ToIndex;
 // At most nine coating buttons exist, so extra icons are ignored. Only buttons that get an icon
 // become visible.
-ToIndex = System.Math.Min(IconsToLoad.Count , 9 );
+ToIndex = Math.Min(IconsToLoad.Count , 9 );
 for (i = 0;i <=  ToIndex -1 ; i ++)
 {
 sb = this.getButtonByIndex(i);

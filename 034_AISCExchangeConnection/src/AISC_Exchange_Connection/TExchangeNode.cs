@@ -5,6 +5,7 @@ using Galretia.Units;
 using AISC_Exchange_SSC.Units;
 using AISC_Exchange_SSC_SinglePlate.Units;
 using AISC_Exchange_SSC_WebEndPlate.Units;
+using Math = System.Math;
 
 namespace AISC_Exchange_Connection {
 
@@ -92,10 +93,10 @@ public partial class TExchangeNode
                         switch (ExcNode.GetConnection(i).Get_ConnectionType())
                         {
                             case 100:
-                                result = System.Math.Max(result, FRM_Conn.Calculate(ExcNode.GetConnection(i), Method));
+                                result = Math.Max(result, FRM_Conn.Calculate(ExcNode.GetConnection(i), Method));
                                 break;
                             case 200:
-                                result = System.Math.Max(result, FMW_Conn.Calculate(ExcNode.GetConnection(i), Method));
+                                result = Math.Max(result, FMW_Conn.Calculate(ExcNode.GetConnection(i), Method));
                                 break;
                         }
                     }
@@ -104,10 +105,10 @@ public partial class TExchangeNode
                         switch (ExcNode.GetConnection(i).Get_ConnectionType())
                         {
                             case 300:
-                                result = System.Math.Max(result, FMC_Conn.Calculate(ExcNode.GetConnection(i), Method));
+                                result = Math.Max(result, FMC_Conn.Calculate(ExcNode.GetConnection(i), Method));
                                 break;
                             case 500:
-                                result = System.Math.Max(result, BSP_Conn.Calculate(ExcNode.GetConnection(i), Method));
+                                result = Math.Max(result, BSP_Conn.Calculate(ExcNode.GetConnection(i), Method));
                                 break;
                         }
                     }
@@ -119,13 +120,13 @@ public partial class TExchangeNode
                         switch (GetConnectionType(ExcNode.GetConnection(i)))
                         {
                             case Enumerators.EConnectionType.FlexibleEndPlate:
-                                result = System.Math.Max(result, SCS3_Conn.Calculate(ExcNode.GetConnection(i), Method));
+                                result = Math.Max(result, SCS3_Conn.Calculate(ExcNode.GetConnection(i), Method));
                                 break;
                             case Enumerators.EConnectionType.FinPlate:
-                                result = System.Math.Max(result, SCS2_Conn.Calculate(ExcNode.GetConnection(i), Method));
+                                result = Math.Max(result, SCS2_Conn.Calculate(ExcNode.GetConnection(i), Method));
                                 break;
                             default:
-                                result = System.Math.Max(result, SCS_Conn.Calculate(ExcNode.GetConnection(i), Method));
+                                result = Math.Max(result, SCS_Conn.Calculate(ExcNode.GetConnection(i), Method));
                                 break;
                         }
                     }

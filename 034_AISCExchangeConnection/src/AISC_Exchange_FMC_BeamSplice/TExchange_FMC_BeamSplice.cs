@@ -234,7 +234,7 @@ public class TExchange_FMC_BeamSplice
 
         // Axial and shear forces are rotated by the bar angle less a quarter turn into the splice
         // axes. When Angle2 is π/2 the angle is 0, giving Nh = N and Ne = V.
-        angle = data_bar.Get_Angle2() - System.Math.PI / 2;
+        angle = data_bar.Get_Angle2() - Math.PI / 2;
         Nh = N * MathTools.CalcCos(angle) - V * MathTools.CalcSin(angle);
         Ne = V * MathTools.CalcCos(angle) + N * MathTools.CalcSin(angle);
         M = UnitConversion.KNmToKipIn(data_bar.GetM(i, false));
@@ -249,7 +249,7 @@ public class TExchange_FMC_BeamSplice
         }
 
         // The reported value is the worst usage ratio over all combinations.
-        result = System.Math.Max(result, BeamSpliceConnection.MostCriticalCheck.UsageRatio());
+        result = Math.Max(result, BeamSpliceConnection.MostCriticalCheck.UsageRatio());
       }
     }
     return result;

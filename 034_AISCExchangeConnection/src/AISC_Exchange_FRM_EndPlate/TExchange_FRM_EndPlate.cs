@@ -38,7 +38,7 @@ namespace AISC_Exchange_FRM_EndPlate {
             // For a haunch at position 1 the beam angle is mirrored, so the same triangle formulas
             // serve both the upper and the lower haunch.
             if ( Haunch.Get_Position() == 1 )
-                RealAngle = System.Math.PI - Beam.Get_Angle2();
+                RealAngle = Math.PI - Beam.Get_Angle2();
             else
                 RealAngle = Beam.Get_Angle2();
             HaunchHeight = Haunch.Get_height();
@@ -46,35 +46,35 @@ namespace AISC_Exchange_FRM_EndPlate {
             // Law of cosines on the haunch triangle, with height and length as two sides and
             // RealAngle between them. This gives the sloped side, and the law of sines on the next
             // line gives the angle opposite the height.
-            diagonal = System.Math.Sqrt(HaunchHeight * HaunchHeight + HaunchLength * HaunchLength - 2 * HaunchHeight * HaunchLength * Galretia.Units.MathTools.CalcCos(RealAngle));
+            diagonal = Math.Sqrt(HaunchHeight * HaunchHeight + HaunchLength * HaunchLength - 2 * HaunchHeight * HaunchLength * Galretia.Units.MathTools.CalcCos(RealAngle));
             HaunchAngle = Galretia.Units.MathTools.asin(Galretia.Units.MathTools.CalcSin(RealAngle) * HaunchHeight / diagonal);
             // Third angle of the triangle. The next line turns it into the flange's inclination
             // from the vertical, measured against pi/2.
-            Calpha = System.Math.PI - RealAngle - HaunchAngle;
-            Calpha = System.Math.PI / 2f - Calpha;
+            Calpha = Math.PI - RealAngle - HaunchAngle;
+            Calpha = Math.PI / 2f - Calpha;
             // Geometry with only the cut at the end of the length applied. Cibeta is the flange
             // angle used when only that cut counts.
-            HaunchHeight = Haunch.Get_height() + Haunch.Get_CutDistanceAtTheEndOfLength() * Galretia.Units.MathTools.CalcTan(RealAngle - System.Math.PI / 2f) - Haunch.Get_ThicknessPlateOnCutAtTheEndOfHeight();
-            HaunchLength = Haunch.Get_length() - Haunch.Get_CutDistanceAtTheEndOfLength() / Galretia.Units.MathTools.CalcCos(RealAngle - System.Math.PI / 2f);
-            diagonal = System.Math.Sqrt(HaunchHeight * HaunchHeight + HaunchLength * HaunchLength - 2 * HaunchHeight * HaunchLength * Galretia.Units.MathTools.CalcCos(RealAngle));
+            HaunchHeight = Haunch.Get_height() + Haunch.Get_CutDistanceAtTheEndOfLength() * Galretia.Units.MathTools.CalcTan(RealAngle - Math.PI / 2f) - Haunch.Get_ThicknessPlateOnCutAtTheEndOfHeight();
+            HaunchLength = Haunch.Get_length() - Haunch.Get_CutDistanceAtTheEndOfLength() / Galretia.Units.MathTools.CalcCos(RealAngle - Math.PI / 2f);
+            diagonal = Math.Sqrt(HaunchHeight * HaunchHeight + HaunchLength * HaunchLength - 2 * HaunchHeight * HaunchLength * Galretia.Units.MathTools.CalcCos(RealAngle));
             HaunchAngle = Galretia.Units.MathTools.asin(Galretia.Units.MathTools.CalcSin(RealAngle) * HaunchHeight / diagonal);
-            Cibeta = System.Math.PI - RealAngle - HaunchAngle;
-            Cibeta = System.Math.PI / 2f - Cibeta;
+            Cibeta = Math.PI - RealAngle - HaunchAngle;
+            Cibeta = Math.PI / 2f - Cibeta;
             // Geometry with only the cut at the end of the height applied. Ciibeta belongs to this
             // case.
             HaunchHeight = Haunch.Get_height() - Haunch.Get_CutDistanceAtTheEndOfHeight();
-            HaunchLength = Haunch.Get_length() - Haunch.Get_ThicknessPlateOnCutAtTheEndOfLength() / Galretia.Units.MathTools.CalcCos(RealAngle - System.Math.PI / 2f);
-            diagonal = System.Math.Sqrt(HaunchHeight * HaunchHeight + HaunchLength * HaunchLength - 2 * HaunchHeight * HaunchLength * Galretia.Units.MathTools.CalcCos(RealAngle));
+            HaunchLength = Haunch.Get_length() - Haunch.Get_ThicknessPlateOnCutAtTheEndOfLength() / Galretia.Units.MathTools.CalcCos(RealAngle - Math.PI / 2f);
+            diagonal = Math.Sqrt(HaunchHeight * HaunchHeight + HaunchLength * HaunchLength - 2 * HaunchHeight * HaunchLength * Galretia.Units.MathTools.CalcCos(RealAngle));
             HaunchAngle = Galretia.Units.MathTools.asin(Galretia.Units.MathTools.CalcSin(RealAngle) * HaunchHeight / diagonal);
-            Ciibeta = System.Math.PI - RealAngle - HaunchAngle;
-            Ciibeta = System.Math.PI / 2f - Ciibeta;
+            Ciibeta = Math.PI - RealAngle - HaunchAngle;
+            Ciibeta = Math.PI / 2f - Ciibeta;
             // Geometry with both cuts applied. Cgbeta belongs to this case.
-            HaunchHeight = Haunch.Get_height() + Haunch.Get_CutDistanceAtTheEndOfLength() * Galretia.Units.MathTools.CalcTan(RealAngle - System.Math.PI / 2f) - Haunch.Get_ThicknessPlateOnCutAtTheEndOfHeight() - Haunch.Get_CutDistanceAtTheEndOfHeight();
-            HaunchLength = Haunch.Get_length() - (Haunch.Get_CutDistanceAtTheEndOfLength() + Haunch.Get_ThicknessPlateOnCutAtTheEndOfLength()) / Galretia.Units.MathTools.CalcCos(RealAngle - System.Math.PI / 2f);
-            diagonal = System.Math.Sqrt(HaunchHeight * HaunchHeight + HaunchLength * HaunchLength - 2 * HaunchHeight * HaunchLength * Galretia.Units.MathTools.CalcCos(RealAngle));
+            HaunchHeight = Haunch.Get_height() + Haunch.Get_CutDistanceAtTheEndOfLength() * Galretia.Units.MathTools.CalcTan(RealAngle - Math.PI / 2f) - Haunch.Get_ThicknessPlateOnCutAtTheEndOfHeight() - Haunch.Get_CutDistanceAtTheEndOfHeight();
+            HaunchLength = Haunch.Get_length() - (Haunch.Get_CutDistanceAtTheEndOfLength() + Haunch.Get_ThicknessPlateOnCutAtTheEndOfLength()) / Galretia.Units.MathTools.CalcCos(RealAngle - Math.PI / 2f);
+            diagonal = Math.Sqrt(HaunchHeight * HaunchHeight + HaunchLength * HaunchLength - 2 * HaunchHeight * HaunchLength * Galretia.Units.MathTools.CalcCos(RealAngle));
             HaunchAngle = Galretia.Units.MathTools.asin(Galretia.Units.MathTools.CalcSin(RealAngle) * HaunchHeight / diagonal);
-            Cgbeta = System.Math.PI - RealAngle - HaunchAngle;
-            Cgbeta = System.Math.PI / 2f - Cgbeta;
+            Cgbeta = Math.PI - RealAngle - HaunchAngle;
+            Cgbeta = Math.PI / 2f - Cgbeta;
             CutAtLength = false;
             CutAtHeight = false;
             // A cut only counts when it is longer than the flange thickness projected onto that
@@ -273,7 +273,7 @@ namespace AISC_Exchange_FRM_EndPlate {
             // Equals 1 for a horizontal beam, where Get_Angle2 is pi/2, and drops toward 0 as the
             // beam tilts. Dividing tf by it gives the flange's vertical thickness on the plate:
             // with a 30° slope, cos is 0.866 and a 12 mm flange covers 13.86 mm.
-            normalInclination = Galretia.Units.MathTools.CalcCos(Beam.Get_Angle2() - System.Math.PI / 2);
+            normalInclination = Galretia.Units.MathTools.CalcCos(Beam.Get_Angle2() - Math.PI / 2);
             // Guards the division below when the beam is almost perpendicular to the plate. In
             // that case the raw tf is used.
             if ( Galretia.Units.GeneralTools.CompareReal(normalInclination, 0, 0.001) )
@@ -300,7 +300,7 @@ namespace AISC_Exchange_FRM_EndPlate {
             EndPlate_FRM.Beam.Section.FlangeProperties.v = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.get_PoissonRatio(GalreTia.UBSM.General.Standards.AISC));
             // Stored as the tilt from horizontal, the same offset used for the force rotation in
             // Calculate.
-            EndPlate_FRM.Beam.AngleOfInclination = Beam.Get_Angle2() - System.Math.PI / 2;
+            EndPlate_FRM.Beam.AngleOfInclination = Beam.Get_Angle2() - Math.PI / 2;
             // The beam's lower left corner sits at the bottom overhang, matching the plate-bottom
             // origin used for the flanges.
             EndPlate_FRM.Beam.SetLowerLeftCorner(0, LowerDistance);
@@ -474,7 +474,7 @@ namespace AISC_Exchange_FRM_EndPlate {
                     // Rotates the beam's axial and shear forces into the plate's normal and
                     // in-plane directions. With a horizontal beam, Angle is 0 and N and V pass
                     // through unchanged.
-                    Angle = TheBeam.Get_Angle2() - System.Math.PI / 2f;
+                    Angle = TheBeam.Get_Angle2() - Math.PI / 2f;
                     NResult = N * Galretia.Units.MathTools.CalcCos(Angle) - V * Galretia.Units.MathTools.CalcSin(Angle);
                     VResult = V * Galretia.Units.MathTools.CalcCos(Angle) + N * Galretia.Units.MathTools.CalcSin(Angle);
                     EndPlate_FRM.SetForce(NResult, VResult);
@@ -488,7 +488,7 @@ namespace AISC_Exchange_FRM_EndPlate {
                         EndPlate_FRM.Calculate("ASD");
                     // Starting from -1 means any real ratio, including 0, replaces the no-result
                     // marker.
-                    result = System.Math.Max(result, EndPlate_FRM.CriticalCheck.UsageRatio());
+                    result = Math.Max(result, EndPlate_FRM.CriticalCheck.UsageRatio());
                 }
             }
             return result;

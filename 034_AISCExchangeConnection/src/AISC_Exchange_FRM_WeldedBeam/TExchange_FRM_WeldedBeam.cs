@@ -116,8 +116,8 @@ public class TExchange_FRM_WeldedBeam : TExchangeConnection
       PCDecl.Basic.UnitConversion.MMToInch(BeamItem.GetWelds().GetDistanceEnd(3)));
     // Limited by the shorter of two paths to a column end: the distance above the beam centre less
     // half the beam contact depth, or the column length plus that half depth.
-    WeldedBeamConnection.UpperFlangeWelds.DistanceToColumnEnd = System.Math.Min(
-      PCDecl.Basic.UnitConversion.MMToInch(System.Math.Max(ColumnItem.Get_UpperBarLength(), PwCLibraryExchange.Extensions.Units.Bar.DistanceFromConnectionCenterToTop(this, ExcConnection, null))
+    WeldedBeamConnection.UpperFlangeWelds.DistanceToColumnEnd = Math.Min(
+      PCDecl.Basic.UnitConversion.MMToInch(Math.Max(ColumnItem.Get_UpperBarLength(), PwCLibraryExchange.Extensions.Units.Bar.DistanceFromConnectionCenterToTop(this, ExcConnection, null))
         - PwCLibraryExchange.Extensions.Units.Bar.GetBarContactDimension(this, BeamItem, "H") / 2),
       PCDecl.Basic.UnitConversion.MMToInch(ColumnItem.Get_BarLength() + PwCLibraryExchange.Extensions.Units.Bar.GetBarContactDimension(this, BeamItem, "H") / 2));
 
@@ -132,8 +132,8 @@ public class TExchange_FRM_WeldedBeam : TExchangeConnection
       PCDecl.Basic.UnitConversion.MMToInch(BeamItem.GetWelds().GetDistanceEnd(7)));
     // The lower flange sits one half beam depth below the centre, so the signs of the half-depth
     // terms are the reverse of those for the upper flange.
-    WeldedBeamConnection.LowerFlangeWelds.DistanceToColumnEnd = System.Math.Min(
-      PCDecl.Basic.UnitConversion.MMToInch(System.Math.Max(ColumnItem.Get_UpperBarLength(), PwCLibraryExchange.Extensions.Units.Bar.DistanceFromConnectionCenterToTop(this, ExcConnection, null))
+    WeldedBeamConnection.LowerFlangeWelds.DistanceToColumnEnd = Math.Min(
+      PCDecl.Basic.UnitConversion.MMToInch(Math.Max(ColumnItem.Get_UpperBarLength(), PwCLibraryExchange.Extensions.Units.Bar.DistanceFromConnectionCenterToTop(this, ExcConnection, null))
         + PwCLibraryExchange.Extensions.Units.Bar.GetBarContactDimension(this, BeamItem, "H") / 2),
       PCDecl.Basic.UnitConversion.MMToInch(ColumnItem.Get_BarLength() - PwCLibraryExchange.Extensions.Units.Bar.GetBarContactDimension(this, BeamItem, "H") / 2));
 
@@ -187,7 +187,7 @@ public class TExchange_FRM_WeldedBeam : TExchangeConnection
           // Subtracting a quarter turn from the beam angle turns the axial and shear forces into
           // global X and Y. For example, at a beam angle of 90 degrees the rotation is zero, so Fx
           // equals the axial force and Fy equals the shear.
-          double AngleInRad = BeamItem.Get_Angle2() - System.Math.PI / 2;
+          double AngleInRad = BeamItem.Get_Angle2() - Math.PI / 2;
           double Fx = An * MathTools.CalcCos(AngleInRad) - Av * MathTools.CalcSin(AngleInRad);
           double Fy = Av * MathTools.CalcCos(AngleInRad) + An * MathTools.CalcSin(AngleInRad);
 
@@ -214,7 +214,7 @@ public class TExchange_FRM_WeldedBeam : TExchangeConnection
           }
 
           // Keeps the worst usage ratio found over all combinations.
-          MaxRattio = System.Math.Max(MaxRattio, WeldedBeamConnection.MostCriticalCheck.UsageRatio());
+          MaxRattio = Math.Max(MaxRattio, WeldedBeamConnection.MostCriticalCheck.UsageRatio());
         }
       }
     }

@@ -142,7 +142,7 @@ namespace AISC_Exchange_SSC
                     // Host forces come in kN and are converted to kips for the design checks.
                     Axial = UnitConversion.KNToKip(Bar1.GetN(i, false));
                     Shear = UnitConversion.KNToKip(Bar1.GetV(i, false));
-                    Angle = Bar1.Get_Angle2() - System.Math.PI / 2;
+                    Angle = Bar1.Get_Angle2() - Math.PI / 2;
                     // The bar forces are rotated into the connection's axes by the bar angle less
                     // a quarter turn. With Angle2 = π/2 the angle is 0, so axial and shear pass
                     // through unchanged; with Angle2 = π the angle is π/2, giving (-Shear, Axial).
@@ -156,7 +156,7 @@ namespace AISC_Exchange_SSC
                         FConnection.Calculate(2);
                     // Keeps the worst usage ratio over all combinations, so the result is the
                     // governing combination.
-                    result = System.Math.Max(result, FConnection.MostCriticalCheck.UsageRatio());
+                    result = Math.Max(result, FConnection.MostCriticalCheck.UsageRatio());
                 }
             }
 

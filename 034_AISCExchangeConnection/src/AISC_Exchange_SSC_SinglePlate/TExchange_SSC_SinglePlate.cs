@@ -164,7 +164,7 @@ namespace AISC_Exchange_SSC_SinglePlate
                     SinglePlate.Column.Orientation = Enumerators.EColumnOrientation.coWeakAxis;
 
                 // Column length above the connection: the upper bar length less half the beam
-                // depth, plus the plate's upper distance, flange and root radius. System.Math.Max keeps
+                // depth, plus the plate's upper distance, flange and root radius. Math.Max keeps
                 // the first term from going below zero when the upper bar is shorter than half the
                 // beam depth.
                 SinglePlate.Column.UpperLength = PCDecl.Basic.UnitConversion.MMToInch(TUnitType.Units, System.Math.Max(Column.Get_UpperBarLength(), beamSection["H"] / 2.0) - beamSection["H"] / 2.0 + FinPlate.Get_UpperDistance() + beamSection["tf"] + beamSection["r"]);
@@ -230,11 +230,11 @@ namespace AISC_Exchange_SSC_SinglePlate
 
                     // Each check group's governing ratio is folded into the running maximum, so
                     // one failing group decides the result.
-                    Result = System.Math.Max(Result, SinglePlate.CopedBeam.CriticalCheck.UsageRatio());
-                    Result = System.Math.Max(Result, SinglePlate.CriticalCheck.UsageRatio());
-                    Result = System.Math.Max(Result, SinglePlate.BoltGroup.CriticalCheck.UsageRatio());
-                    Result = System.Math.Max(Result, SinglePlate.WeldGroup.CriticalCheck.UsageRatio());
-                    Result = System.Math.Max(Result, SinglePlate.Column.CriticalCheck.UsageRatio());
+                    Result = Math.Max(Result, SinglePlate.CopedBeam.CriticalCheck.UsageRatio());
+                    Result = Math.Max(Result, SinglePlate.CriticalCheck.UsageRatio());
+                    Result = Math.Max(Result, SinglePlate.BoltGroup.CriticalCheck.UsageRatio());
+                    Result = Math.Max(Result, SinglePlate.WeldGroup.CriticalCheck.UsageRatio());
+                    Result = Math.Max(Result, SinglePlate.Column.CriticalCheck.UsageRatio());
                 }
             }
 

@@ -288,7 +288,7 @@ namespace AISC_Exchange_SSC_WebEndPlate
 					WebEndPlate.Calculate((short) (SubCodeIndex));
 					// Each combination overwrites the force on the shared model, so only the
 					// running maximum is kept.
-					result = System.Math.Max(result, WebEndPlate.MostCriticalCheck.UsageRatio());
+					result = Math.Max(result, WebEndPlate.MostCriticalCheck.UsageRatio());
 				}
 			}
 			return result;

@@ -6,6 +6,7 @@ using GalreTia.UBSM.General;
 
 namespace GalreTia.Gateway.Client
 {
+    using Math = System.Math;
     public class BoltDataContainer : Notifier, IDataContainer
     {
         private RequestQueue _requestqueue;
@@ -662,7 +663,7 @@ namespace GalreTia.Gateway.Client
             // [a,x,c] gives same = 1.
             int same = 0;
             int i = 0;
-            int end = System.Math.Min(listhistory.Count, newhistory.Count);
+            int end = Math.Min(listhistory.Count, newhistory.Count);
             while (i < end)
             {
                 if (listhistory[i].Equals(newhistory[i++]))
@@ -1305,7 +1306,7 @@ namespace GalreTia.Gateway.Client
 
                             // The timeout grows by 15 seconds per item and is capped at 60.
                             // Example: 2 items wait up to 30 s, 5 or more wait up to 60 s.
-                            if (elapsed.TotalSeconds > System.Math.Min(15 * savelist.Count, 60)) //timeout
+                            if (elapsed.TotalSeconds > Math.Min(15 * savelist.Count, 60)) //timeout
                                 nec = false;
                             else
                             {

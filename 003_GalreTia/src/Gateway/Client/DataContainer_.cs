@@ -18,6 +18,7 @@ using System.Linq;
 
 namespace GalreTia.Gateway.Client
 {
+    using Math = System.Math;
     public partial class DataContainer<TItem, TData, TViewModel> : Notifier, IDataContainer
         where TItem : IItem
         where TData : IData, ICloneable, IEquatable<TData>, IEquatableContent<TData>, IHasheable, new()
@@ -153,7 +154,7 @@ namespace GalreTia.Gateway.Client
 
             // The index is advanced inside the Equals call, so setting i to max on a mismatch ends
             // the loop without counting further entries.
-            for (int i = 0, max = System.Math.Min(listitemhist.Count, othiercollectionhist.Count); i < max; )
+            for (int i = 0, max = Math.Min(listitemhist.Count, othiercollectionhist.Count); i < max; )
             {
 
                 VersionInformation info1 = listitemhist[i],

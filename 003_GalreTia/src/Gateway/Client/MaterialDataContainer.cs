@@ -16,6 +16,7 @@ using GalreTia.UBSM.Client;
 
 namespace GalreTia.Gateway.Client
 {
+    using Math = System.Math;
     #region MaterialDataContainer
 
     /// <summary>
@@ -1290,7 +1291,7 @@ namespace GalreTia.Gateway.Client
             int i = 0;
             // Counts the leading history entries that agree; the first difference sets i to j to
             // end the loop.
-            int j = System.Math.Min(lhistory.Count, nhistory.Count);
+            int j = Math.Min(lhistory.Count, nhistory.Count);
             while (i < j)
             {
                 // i is post-incremented inside the comparison, so lhistory[i] and nhistory[i] use
@@ -1830,7 +1831,7 @@ namespace GalreTia.Gateway.Client
 
                             // Timeout grows 15 seconds per item and is capped at 60, e.g. 2 items
                             // wait up to 30 seconds, 10 items up to 60.
-                            if (DateTime.Now.Subtract(now).TotalSeconds > System.Math.Min(15 * itms.Count, 60))
+                            if (DateTime.Now.Subtract(now).TotalSeconds > Math.Min(15 * itms.Count, 60))
                                 stillWaiting = false;
                             else
                             { // no timeout yet

@@ -25,7 +25,7 @@ namespace PwCLibraryExchange.Extensions.Units
 				"r"
 			}))
 			{
-				double angle = Bar.Get_Angle2() - System.Math.PI / 2.0;
+				double angle = Bar.Get_Angle2() - Math.PI / 2.0;
 				// A cosine near zero means the bar is almost parallel to the face, where the
 				// projected size would grow without bound.
 				if (GeneralTools.CompareReal(DelphiSystem.Cos(angle), 0.0, 0.001))
@@ -122,13 +122,13 @@ namespace PwCLibraryExchange.Extensions.Units
 						TDLL_Stiffener stiffener = (TDLL_Stiffener)column.GetConnectedElement(index);
 						// A stiffener thicker than the flange sticks out by half the difference on
 						// each side; this never goes below zero.
-						stiffenerExcess = System.Math.Max((stiffener.Get_Thickness() - flangeThickness) / 2.0, 0.0);
+						stiffenerExcess = Math.Max((stiffener.Get_Thickness() - flangeThickness) / 2.0, 0.0);
 					}
 					double secondDistance = 0.0;
 					// Half the beam depth, plus the rise of the inclined beam across half the
 					// column and the end plate, plus the larger of connector or stiffener
 					// overhang, less the eccentricity.
-					distance = GetBarContactDimension(xCon, beam, "H") / 2.0 + (columnDepth / 2.0 + plateThickness) * System.Math.Tan(beam.Get_Angle1() - System.Math.PI / 2.0) + System.Math.Max(stiffenerExcess, connectorHeight) - beam.Get_Eccentricity();
+					distance = GetBarContactDimension(xCon, beam, "H") / 2.0 + (columnDepth / 2.0 + plateThickness) * Math.Tan(beam.Get_Angle1() - Math.PI / 2.0) + Math.Max(stiffenerExcess, connectorHeight) - beam.Get_Eccentricity();
 					index = beam.GetNumberOfAConnectedElement(1, 1);
 					if (index > -1)
 					{
@@ -178,7 +178,7 @@ namespace PwCLibraryExchange.Extensions.Units
 								connectorHeight = xCon.GetParametricSection(angleCleat.SectionID)["B"];
 							}
 						}
-						secondDistance = GetBarContactDimension(xCon, secondBeam, "H") / 2.0 + (columnDepth / 2.0 + plateThickness) * System.Math.Tan(secondBeam.Get_Angle1() - System.Math.PI / 2.0) + System.Math.Max(stiffenerExcess, connectorHeight) - secondBeam.Get_Eccentricity();
+						secondDistance = GetBarContactDimension(xCon, secondBeam, "H") / 2.0 + (columnDepth / 2.0 + plateThickness) * Math.Tan(secondBeam.Get_Angle1() - Math.PI / 2.0) + Math.Max(stiffenerExcess, connectorHeight) - secondBeam.Get_Eccentricity();
 						index = secondBeam.GetNumberOfAConnectedElement(1, 1);
 						if (index > -1)
 						{
@@ -188,7 +188,7 @@ namespace PwCLibraryExchange.Extensions.Units
 					}
 					// When Connection2 is null, secondDistance stays 0, so only the first beam
 					// counts unless its distance is negative.
-					distance = System.Math.Max(secondDistance, distance);
+					distance = Math.Max(secondDistance, distance);
 					index = column.GetNumberOfAConnectedElement(4, -1);
 					if (index > -1)
 					{
@@ -224,7 +224,7 @@ namespace PwCLibraryExchange.Extensions.Units
 						TDLL_EndPlate endPlate = (TDLL_EndPlate)beam.GetConnectedElement(index);
 						horizontalDistance += endPlate.Get_Thickness();
 					}
-					distance -= horizontalDistance * System.Math.Tan(beam.Get_Angle1() - System.Math.PI / 2.0);
+					distance -= horizontalDistance * Math.Tan(beam.Get_Angle1() - Math.PI / 2.0);
 					distance += beam.Get_Eccentricity();
 					distance += BottomAuxiliar(xCon, beam);
 					if (Connection2 != null)
@@ -237,12 +237,12 @@ namespace PwCLibraryExchange.Extensions.Units
 							TDLL_EndPlate endPlate = (TDLL_EndPlate)beam.GetConnectedElement(index);
 							horizontalDistance += endPlate.Get_Thickness();
 						}
-						secondDistance += horizontalDistance * System.Math.Tan(beam.Get_Angle1() - System.Math.PI / 2.0);
+						secondDistance += horizontalDistance * Math.Tan(beam.Get_Angle1() - Math.PI / 2.0);
 						secondDistance += beam.Get_Eccentricity();
 						secondDistance += BottomAuxiliar(xCon, beam);
 					}
 					// Clamped so that an upward-sloping beam never gives a negative depth.
-					return System.Math.Max(0.0, System.Math.Max(distance, secondDistance));
+					return Math.Max(0.0, Math.Max(distance, secondDistance));
 				}
 				return 0;
 			}
@@ -291,7 +291,7 @@ namespace PwCLibraryExchange.Extensions.Units
 					TDLL_EndPlateStiffener endPlateStiffener = (TDLL_EndPlateStiffener)Poutre.GetConnectedElement(index);
 					// With an end plate, the stiffener and the plate's lower extension overlap, so
 					// only the larger of the two counts.
-					result += System.Math.Max(endPlateStiffener.Get_Height(), endPlate.Get_LowerDistance());
+					result += Math.Max(endPlateStiffener.Get_Height(), endPlate.Get_LowerDistance());
 				}
 				else
 				{
