@@ -14,6 +14,7 @@ using static Borland.Vcl.Units.SysUtils;
 using static Borland.Vcl.Units.Windows;
 using static GalreTia.Units.Print;
 using static Borland.Vcl.Units.Math;
+using TClass = Borland.Delphi.__na21253d601aa31a4612b438b;
 
 namespace GalreTia
 {
@@ -931,7 +932,7 @@ namespace GalreTia
 		}
 
 		[return: TAliasType(typeof(TClass))]
-		public __na21253d601aa31a4612b438b ClassType()
+		public TClass ClassType()
 		{
 			return TObjectHelper.ClassType(this);
 		}
@@ -950,7 +951,7 @@ namespace GalreTia
 
 		[TMethod(4)]
 		[return: TAliasType(typeof(TClass))]
-		public static __na21253d601aa31a4612b438b ClassParent(MetaTPrinterTools Self)
+		public static TClass ClassParent(MetaTPrinterTools Self)
 		{
 			return TObjectHelper.ClassParent(Self);
 		}

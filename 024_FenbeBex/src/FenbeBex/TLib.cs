@@ -2,6 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 using Borland.Delphi;
 using GalreTia.Gateway.Client.Delphi;
+using TClass = Borland.Delphi.__na21253d601aa31a4612b438b;
 
 namespace FenbeBex
 {
@@ -35,8 +36,8 @@ namespace FenbeBex
 		{
 			Borland.Delphi.TObjectHelper.Free(this);
 		}
-		[return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-		public __na21253d601aa31a4612b438b ClassType()
+		[return: TAliasType(typeof(TClass))]
+		public TClass ClassType()
 		{
 			return Borland.Delphi.TObjectHelper.ClassType(this);
 		}
@@ -51,8 +52,8 @@ namespace FenbeBex
 			return Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
 		}
 		[TMethod(4)]
-		[return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-		public static __na21253d601aa31a4612b438b ClassParent(TLib.MetaTLib Self)
+		[return: TAliasType(typeof(TClass))]
+		public static TClass ClassParent(TLib.MetaTLib Self)
 		{
 			return Borland.Delphi.TObjectHelper.ClassParent(Self);
 		}
