@@ -8,6 +8,7 @@ using GalreTia.UBSM.Physical.Connections;
 
 namespace GalreTia.Gateway.Contracts.Remoting
 {
+    using Material = GalreTia.UBSM.Physical.Material;
     /// <summary>
     /// Defines a service which interfaces the UBSM database present in the gateway database.
     /// </summary>
@@ -29,7 +30,7 @@ namespace GalreTia.Gateway.Contracts.Remoting
         /// Gets the UBSM materials.
         /// </summary>
         /// <returns></returns>
-        List<GalreTia.UBSM.Physical.Material> GetMaterials();
+        List<Material> GetMaterials();
         /// <summary>
         /// Gets a database item history for a material.
         /// </summary>
@@ -41,7 +42,7 @@ namespace GalreTia.Gateway.Contracts.Remoting
         /// </summary>
         /// <param name="id">The ID.</param>
         /// <returns></returns>
-        GalreTia.UBSM.Physical.Material GetMaterial(Guid id);
+        Material GetMaterial(Guid id);
 
         /// <summary>
         /// Gets an old material in the database for it's GUID.
@@ -51,7 +52,7 @@ namespace GalreTia.Gateway.Contracts.Remoting
         /// <param name="id">The ID.</param>
         /// <param name="version">The version number</param>
         /// <returns></returns>
-        GalreTia.UBSM.Physical.Material GetOldMaterial(Guid id, int version);
+        Material GetOldMaterial(Guid id, int version);
 
         /// <summary>
         /// Gets a material item in the database for it's GUID and version.
@@ -62,7 +63,7 @@ namespace GalreTia.Gateway.Contracts.Remoting
         /// <param name="id"></param>
         /// <param name="props"></param>
         /// <returns></returns>
-        GalreTia.UBSM.Physical.Material GetMaterialItem(Guid id, int version, out MaterialProperties props);
+        Material GetMaterialItem(Guid id, int version, out MaterialProperties props);
 
         /// <summary>
         /// Gets material properties for a certain material.
@@ -418,12 +419,12 @@ namespace GalreTia.Gateway.Contracts.Remoting
         /// </summary>
         /// <param name="mat"></param>
         /// <returns></returns>
-        void SaveMaterial(GalreTia.UBSM.Physical.Material mat, MaterialProperties props);
+        void SaveMaterial(Material mat, MaterialProperties props);
 
         /// <summary>
         /// Saves materials to the database.
         /// </summary>
-        void SaveMaterials(List<GalreTia.UBSM.Physical.Material> materials, List<MaterialProperties> props);
+        void SaveMaterials(List<Material> materials, List<MaterialProperties> props);
 
         /// <summary>
         /// Saves parametric section to the database.

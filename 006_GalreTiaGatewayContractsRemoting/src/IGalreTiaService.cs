@@ -9,6 +9,7 @@ using GalreTia.UBSM.Physical.Connections;
 
 namespace GalreTia.Gateway.Contracts.Remoting
 {
+	using Material = GalreTia.UBSM.Physical.Material;
     /// <summary>
     /// Generic interface for a service.
     /// </summary>
@@ -125,7 +126,7 @@ namespace GalreTia.Gateway.Contracts.Remoting
 		/// Gets the UBSM materials.
 		/// </summary>
 		/// <returns></returns>
-		List<GalreTia.UBSM.Physical.Material> GetMaterials( Guid clientId );
+		List<Material> GetMaterials( Guid clientId );
 		/// <summary>
 		/// Gets a database item history for a material.
 		/// </summary>
@@ -138,7 +139,7 @@ namespace GalreTia.Gateway.Contracts.Remoting
 		/// <param name="clientId">The client identifier.</param>
 		/// <param name="id">The GUID.</param>
 		/// <returns></returns>
-		GalreTia.UBSM.Physical.Material GetMaterial( Guid clientid, Guid id );
+		Material GetMaterial( Guid clientid, Guid id );
 
 		/// <summary>
 		/// Gets a material item in the database for it's GUID and version.
@@ -149,7 +150,7 @@ namespace GalreTia.Gateway.Contracts.Remoting
 		/// <param name="id">The GUID.</param>
 		/// <param name="props">The corresponding analysis properties.</param>
 		/// <returns></returns>
-		GalreTia.UBSM.Physical.Material GetMaterialItem( Guid clientid, Guid id, int version, out MaterialProperties props );
+		Material GetMaterialItem( Guid clientid, Guid id, int version, out MaterialProperties props );
 
 		/// <summary>
 		/// Gets an old material in the database for it's GUID.
@@ -159,7 +160,7 @@ namespace GalreTia.Gateway.Contracts.Remoting
 		/// <param name="id">The ID.</param>
 		/// <param name="version">The version number</param>
 		/// <returns></returns>
-		GalreTia.UBSM.Physical.Material GetOldMaterial( Guid clientid, Guid id, int version);
+		Material GetOldMaterial( Guid clientid, Guid id, int version);
 
 		/// <summary>
 		/// Gets all section sets created able to be seen by a certain user..
@@ -522,7 +523,7 @@ namespace GalreTia.Gateway.Contracts.Remoting
 		/// <param name="CLIENTID"></param>
 		/// <param name="mat"></param>
 		/// <returns></returns>
-		void SaveMaterial(Guid clientid, GalreTia.UBSM.Physical.Material mat, MaterialProperties props);
+		void SaveMaterial(Guid clientid, Material mat, MaterialProperties props);
 
 		/// <summary>
 		/// Saves materials to the database.
@@ -530,7 +531,7 @@ namespace GalreTia.Gateway.Contracts.Remoting
 		/// <param name="CLIENTID"></param>
 		/// <param name="mats"></param>
 		/// <returns></returns>
-		void SaveMaterials(Guid clientid, List<GalreTia.UBSM.Physical.Material> mats, List<MaterialProperties> props);
+		void SaveMaterials(Guid clientid, List<Material> mats, List<MaterialProperties> props);
 
 		/// <summary>
 		/// Saves parametric section to the database.

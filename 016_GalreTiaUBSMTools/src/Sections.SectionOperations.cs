@@ -1,9 +1,9 @@
 using System.Collections.Generic;
 using Physical = GalreTia.UBSM.Physical;
-using Math = GalreTia.Math;
 
 namespace GalreTia.UBSM.Tools
 {
+	using Math = GalreTia.Math;
 	public static partial class Sections
 	{
 		internal static void TryGetSectionParts(Physical.CustomSectionPart part, List<Physical.ParametricSection> parametricSections, List<Physical.CustomSection> customSections, out Result result, out List<SectionPart> parts, SectionQuality quality = SectionQuality.Low)
@@ -66,7 +66,7 @@ namespace GalreTia.UBSM.Tools
 				for(int i = 0; i < outlines.Count; i++)
 				{
 					var currentPart = outlines[i];
-					var mappedPath = currentPart.Polygon.Clone() as GalreTia.Math.Geometry.Polygon2D;
+					var mappedPath = currentPart.Polygon.Clone() as Math.Geometry.Polygon2D;
 					if(part.MirroredZ)
 					{
 						// Mirroring flips the winding order, and the reverse restores the original
@@ -94,7 +94,7 @@ namespace GalreTia.UBSM.Tools
 				for(int i = 0; i < holes.Count; i++)
 				{
 					var currentPart = holes[i];
-					var mappedPath = currentPart.Polygon.Clone() as GalreTia.Math.Geometry.Polygon2D;
+					var mappedPath = currentPart.Polygon.Clone() as Math.Geometry.Polygon2D;
 					if(part.MirroredZ)
 					{
 						mappedPath.MirrorY(0d);

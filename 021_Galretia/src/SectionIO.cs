@@ -257,7 +257,7 @@ namespace GalreTia
             ESectionType tempSectionType;
             int tempSectionTypeInteger;
             string result = "";
-            // o.index goes into the SQL through %d after System.Convert.ToInt32, so only an integer can
+            // o.index goes into the SQL through %d after Convert.ToInt32, so only an integer can
             // reach the query text.
             string tempSQL = Borland.Vcl.Units.SysUtils.Format("SELECT * FROM Sections WHERE Id = %d", new object[] { System.Convert.ToInt32(o.index) });
             

@@ -12,6 +12,7 @@ using DiamondsLibrary.Loads.LoadCases;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using GalreTia.Math.LinAlg;
+using Database = ObvaNia.Database;
 
 namespace DiamondsLibrary
 {
@@ -179,7 +180,7 @@ namespace DiamondsLibrary
         #region Load - save a structure
         public void WriteToFileAsync(string path)
         {
-            ObvaNia.Database.WriteToFileDelegate DB = new ObvaNia.Database.WriteToFileDelegate(WriteToFile);
+            Database.WriteToFileDelegate DB = new Database.WriteToFileDelegate(WriteToFile);
             DB.BeginInvoke(path, null, null);
         }
         public void WriteToFile(string path)

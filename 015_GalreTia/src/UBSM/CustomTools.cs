@@ -9,6 +9,7 @@ using System.IO;
 
 namespace GalreTia.UBSM
 {
+    using Convert = System.Convert;
     #region "Static Class"
     /// <summary>
     /// Salted PBKDF2 hashing of strings. The stored result is 16 salt bytes followed by 20 derived
@@ -54,12 +55,12 @@ namespace GalreTia.UBSM
 
         public static string ConvertByteArrayToString(byte[] value)
         {
-            return System.Convert.ToBase64String(value);
+            return Convert.ToBase64String(value);
         }
 
         public static byte[] ConvertStringToByteArray(string value)
         {
-            return System.Convert.FromBase64String(value);
+            return Convert.FromBase64String(value);
         }
 
         /// <summary>

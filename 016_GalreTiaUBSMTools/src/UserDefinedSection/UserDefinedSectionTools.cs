@@ -6,6 +6,7 @@ namespace GalreTia.UBSM.Tools.UserDefinedSection {
     using System.Text.RegularExpressions;
     //INTERNAL USE:
     using GalreTia.Math.LinAlg;
+    using Convert = System.Convert;
 
     /// <summary>
     /// Static helpers that evaluate bracketed formulas into dimensions and turn path instruction
@@ -585,7 +586,7 @@ namespace GalreTia.UBSM.Tools.UserDefinedSection {
                         // The flag values are rounded by Convert.ToInt32, so 0.5 becomes 0 under
                         // banker's rounding.
                         if(values.Count == 7)
-                            instruction.AddEllipticalArcPathCommand(useAbsoluteCoord, values[0], values[1], values[2], System.Convert.ToInt32(values[3]), System.Convert.ToInt32(values[4]), new Vector2(values[5], values[6]));
+                            instruction.AddEllipticalArcPathCommand(useAbsoluteCoord, values[0], values[1], values[2], Convert.ToInt32(values[3]), Convert.ToInt32(values[4]), new Vector2(values[5], values[6]));
                         break;
                     case 'C': //CUBIC BEZIER
                     case 'c':
@@ -956,7 +957,7 @@ namespace GalreTia.UBSM.Tools.UserDefinedSection {
 
             // The arc flags are written as 0 or 1, matching the rounding done when they are read
             // back.
-            return string.Format("{0} {1} {2} {3} {4} {5}", str, GetPointString(xRadius.GetString(), yRadius.GetString()), rotationAngle.GetString(), System.Convert.ToInt32(isLargeArc), System.Convert.ToInt32(sweepDirection), GetPointString(xEndPoint.GetString(), yEndPoint.GetString()));
+            return string.Format("{0} {1} {2} {3} {4} {5}", str, GetPointString(xRadius.GetString(), yRadius.GetString()), rotationAngle.GetString(), Convert.ToInt32(isLargeArc), Convert.ToInt32(sweepDirection), GetPointString(xEndPoint.GetString(), yEndPoint.GetString()));
         }
 
         internal static string GetCloseInstruction()

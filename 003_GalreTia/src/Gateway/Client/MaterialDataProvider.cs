@@ -7,6 +7,7 @@ namespace GalreTia.Gateway.Client
     using GalreTia.Gateway.Client.Services;
     using GalreTia.UBSM.General;
     using GalreTia.UBSM.Physical;
+    using Material = GalreTia.UBSM.Physical.Material;
 
     /// <summary>
     /// Reads, saves and soft-deletes materials in the shared database. Every database call is
@@ -26,12 +27,12 @@ namespace GalreTia.Gateway.Client
 
             if (this.Database != null)
             {
-                List<GalreTia.UBSM.Physical.Material> mats = this.Database.GetAllMaterials();
+                List<Material> mats = this.Database.GetAllMaterials();
 
                 if (mats == null)
                     return baseitems;
 
-                foreach (GalreTia.UBSM.Physical.Material m in mats)
+                foreach (Material m in mats)
                 {
                     // Deleted materials stay stored and are only hidden here, because deletion
                     // just sets the status.
@@ -163,7 +164,7 @@ namespace GalreTia.Gateway.Client
         {
             return new MaterialOverviewItem
             {
-                Data = new MaterialDefinition { Definition = data.Definition.Clone() as GalreTia.UBSM.Physical.Material },
+                Data = new MaterialDefinition { Definition = data.Definition.Clone() as Material },
                 Location = loc,
                 State = itmstate
             };
@@ -176,7 +177,7 @@ namespace GalreTia.Gateway.Client
         public Data.MaterialItem CreateNewData()
         {
             Data.MaterialItem itmData = new Data.MaterialItem();
-            itmData.Definition = new GalreTia.UBSM.Physical.Material();
+            itmData.Definition = new Material();
             itmData.Properties = new UBSM.Analysis.MaterialProperties();
             return itmData;
         }
@@ -236,7 +237,7 @@ namespace GalreTia.Gateway.Client
 
             if (this.Database != null)
             {
-                GalreTia.UBSM.Physical.Material mat = this.Database.GetMaterial(id);
+                Material mat = this.Database.GetMaterial(id);
                 if (mat != null)
                 {
                     // Properties are looked up only after the definition is found, and may be null
@@ -269,7 +270,7 @@ namespace GalreTia.Gateway.Client
         {
             if (this.Database != null)
             {
-                List<GalreTia.UBSM.Physical.Material> matList = new List<GalreTia.UBSM.Physical.Material>();
+                List<Material> matList = new List<Material>();
                 List<UBSM.Analysis.MaterialProperties> propList = new List<UBSM.Analysis.MaterialProperties>();
                 foreach (Data.MaterialItem itm in itmList)
                 {
@@ -288,7 +289,7 @@ namespace GalreTia.Gateway.Client
         {
             if (this.Database != null)
             {
-                List<GalreTia.UBSM.Physical.Material> matList = new List<GalreTia.UBSM.Physical.Material>();
+                List<Material> matList = new List<Material>();
                 List<UBSM.Analysis.MaterialProperties> propList = new List<UBSM.Analysis.MaterialProperties>();
                 foreach (Data.MaterialItem beam in itm)
                 {

@@ -61,7 +61,7 @@ namespace GalreTia.Gateway.Client
             }
         }
 
-        protected virtual void OnPropertyChanged([System.Runtime.CompilerServices.CallerMemberName]string propertyname = "")
+        protected virtual void OnPropertyChanged([CallerMemberName]string propertyname = "")
         {
             OnPropertyChanged(propertyname, (List<PropertyChangedEventArgsWithTracking.Trace>)null);
         }

@@ -1,6 +1,7 @@
 using GalreTia.MVVM.UBSM.General;
 using GalreTia.UBSM.General;
 using System;
+using KeyValues = GalreTia.MVVM.UBSM.General.KeyValues;
 
 namespace GalreTia.MVVM.UBSM.Analysis.Loads
 {
@@ -28,7 +29,7 @@ namespace GalreTia.MVVM.UBSM.Analysis.Loads
             }
         }
 
-        public GalreTia.MVVM.UBSM.General.KeyValues Values { get; private set; }
+        public KeyValues Values { get; private set; }
 
     }
 }

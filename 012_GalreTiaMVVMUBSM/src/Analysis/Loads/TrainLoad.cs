@@ -1,6 +1,7 @@
 using GalreTia.MVVM.UBSM.General;
 using GalreTia.UBSM.General;
 using System;
+using AliasedString = GalreTia.MVVM.UBSM.General.AliasedString;
 
 namespace GalreTia.MVVM.UBSM.Analysis.Loads
 {
@@ -27,7 +28,7 @@ namespace GalreTia.MVVM.UBSM.Analysis.Loads
             }
         }
 
-        public GalreTia.MVVM.UBSM.General.AliasedString Name { get; private set; }
+        public AliasedString Name { get; private set; }
 
         /// <summary>
         /// Stored as given. This setter does not check the value against the axles or for sign.

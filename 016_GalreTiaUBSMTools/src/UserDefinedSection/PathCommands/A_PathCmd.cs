@@ -6,6 +6,7 @@ using GalreTia.Math.LinAlg;
 
 namespace GalreTia.UBSM.Tools.UserDefinedSection.PathCommands
 {
+    using Convert = System.Convert;
     /// <summary>
     /// Elliptical arc from the current point to an end point, flattened into straight segments
     /// whose count is set by the quality level.
@@ -32,8 +33,8 @@ namespace GalreTia.UBSM.Tools.UserDefinedSection.PathCommands
             _xRadius = xRadius;
             _yRadius = yRadius;
             _rotationAngle = rotationAngle;
-            _isLargeArc = System.Convert.ToBoolean(isLargeArcFlag);
-            _sweepDirection = System.Convert.ToBoolean(sweepDirectionFlag);
+            _isLargeArc = Convert.ToBoolean(isLargeArcFlag);
+            _sweepDirection = Convert.ToBoolean(sweepDirectionFlag);
             _endPoint = endPoint.Clone() as Vector2;
         }
 

@@ -7,6 +7,7 @@ using GalreTia.UBSM.Physical;
 
 namespace GalreTia.Gateway.Client.Data
 {
+    using Material = GalreTia.UBSM.Physical.Material;
     /// <summary>
     /// Wraps a Material so it can be held in a database library; identity and versioning come
     /// straight from the wrapped definition.
@@ -24,7 +25,7 @@ namespace GalreTia.Gateway.Client.Data
         public int Version { get { return Definition.Version; } set { Definition.Version = value; } }
         public DateTime LastSaved { get { return Definition.LastChanged; } set { Definition.LastChanged = value; } }
 
-        public GalreTia.UBSM.Physical.Material Definition { get; set; }
+        public Material Definition { get; set; }
 
         #endregion
 
@@ -35,7 +36,7 @@ namespace GalreTia.Gateway.Client.Data
         /// </summary>
         public MaterialDefinition()
         {
-            Definition = new GalreTia.UBSM.Physical.Material();
+            Definition = new Material();
         }
 
         #endregion
@@ -47,7 +48,7 @@ namespace GalreTia.Gateway.Client.Data
             // Clones the definition, so the copy can be edited without touching the original.
             return new MaterialDefinition()
             {
-                Definition = Definition.Clone() as GalreTia.UBSM.Physical.Material,
+                Definition = Definition.Clone() as Material,
             };
         }
         public bool Equals(MaterialDefinition other)

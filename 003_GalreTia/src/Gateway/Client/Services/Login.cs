@@ -10,6 +10,7 @@ using GalreTia.Gateway.Contracts.Remoting;
 
 namespace GalreTia.Gateway.Client.Services
 {
+    using Convert = System.Convert;
    /// <summary>
    /// Wraps one client's session with the gateway: registration, login and logout, and service
    /// availability. The constructor replaces the proxy on the shared RemotingBase.Instance, so the
@@ -170,7 +171,7 @@ namespace GalreTia.Gateway.Client.Services
          { Marshal.ZeroFreeGlobalAllocUnicode(pSecureString); }//end finally
          // No extra entropy is used, so decrypting needs only the same machine.
          byte[] barray = ProtectedData.Protect(result, null, DataProtectionScope.LocalMachine);
-         return System.Convert.ToBase64String(barray);
+         return Convert.ToBase64String(barray);
       }//end method
 
       public void RequestLogin()
