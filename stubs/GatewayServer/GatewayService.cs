@@ -112,7 +112,7 @@ namespace GatewayServer
                 var user = new User { ID = Guid.NewGuid(), UserName = name, DisplayName = name, Department = "", Color = new GalreTia.UBSM.Visualisation.Color() };
                 _store.Users.Add(user);
                 if (!string.IsNullOrEmpty(password))
-                    _store.Passwords[name] = SaltedString.ConvertByteArrayToString(SaltedString.GetHash(password, salt ?? SaltedString.GetNewSalt()));
+                    _store.Passwords[name] = Hash(password, salt ?? SaltedString.GetNewSalt());
                 if (_store.Teams.Count == 0)
                     _store.Teams.Add(new Team { ID = Guid.NewGuid(), Name = "Users", Members = new List<TeamMember>() });
                 _store.Teams[0].Members.Add(new TeamMember { UserID = user.ID, Role = _store.Teams[0].Members.Count == 0 ? MemberRole.Administrator : MemberRole.Contributor });
@@ -245,8 +245,11 @@ namespace GatewayServer
         {
             byte[] hash, salt;
             SaltedString.ReadHash(stored, out hash, out salt);
-            return password != null && SaltedString.ConvertByteArrayToString(SaltedString.GetHash(password, salt)) == stored;
+            return password != null && Hash(password, salt) == stored;
         }
+
+        /// <summary>The stored form of a password: its SaltedString hash with the salt.</summary>
+        public static string Hash(string password, byte[] salt) => SaltedString.ConvertByteArrayToString(SaltedString.GetHash(password, salt));
 
         private void SendFault(Guid clientid, string username)
         {

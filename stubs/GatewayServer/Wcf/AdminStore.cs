@@ -145,7 +145,7 @@ namespace GatewayServer
         public string NewPassword(UserInfo user)
         {
             string password = Guid.NewGuid().ToString("N").Substring(0, 10);
-            _gateway.Data(true, (users, teams, passwords) => passwords[user.UserName] = SaltedString.ConvertByteArrayToString(SaltedString.GetHash(password, user.Salt)));
+            _gateway.Data(true, (users, teams, passwords) => passwords[user.UserName] = GatewayService.Hash(password, user.Salt));
             return password;
         }
 
