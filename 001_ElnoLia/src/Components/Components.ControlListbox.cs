@@ -275,6 +275,10 @@ namespace ElnoLia.Components
 
         protected internal virtual void StartDrag()
         {
+            if (SelectedIndex() == -1)
+            {
+                return;
+            }
             fDragActive = true;
             if (fHighlightedCtrl != null)
             {
