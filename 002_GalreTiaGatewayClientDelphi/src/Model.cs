@@ -2170,6 +2170,12 @@ namespace GalreTia.Gateway.Client.Delphi
             // are appended to, never cleared.
             if (custom == null) custom = new List<CustomSection>();
 
+            GetCustomSectionParts(c, parametric, custom, new HashSet<Guid>());
+        }
+
+        // collects the parts of c, path holds the IDs of the custom sections currently being expanded
+        private void GetCustomSectionParts(CustomSection c, List<ParametricSection> parametric, List<CustomSection> custom, HashSet<Guid> path)
+        {
             foreach(CustomSectionPart p in ((CustomSection)c).Sections)
             {
                 // A part ID is tried as a parametric section first and then as a custom section.
@@ -2183,7 +2189,7 @@ namespace GalreTia.Gateway.Client.Delphi
                 else
                 {
                     CustomSectionOverviewItem customsection = GetCustomSectionOverview(p.SectionID);
-                    if(customsection != null)
+                    if(customsection != null && customsection.Data.Definition is CustomSection && path.Add(p.SectionID))
                     {
                         CustomSection d = customsection.Data.Definition as CustomSection;
                         // A nested custom section is added before its own parts, so the output
@@ -2191,7 +2197,8 @@ namespace GalreTia.Gateway.Client.Delphi
                         custom.Add(d);
 
                         // careful for circular dependencies!
-                        GetCustomSectionParts(d, ref parametric, ref custom);
+                        GetCustomSectionParts(d, parametric, custom, path);
+                        path.Remove(p.SectionID);
                     }
                 }
             }
