@@ -1129,6 +1129,14 @@ namespace GalreTia.Gateway.Client
                 ExternalDatabaseUpdates.Add(id);
         }
 
+        private int FindItemIndex(Guid id)
+        {
+            for (int k = 0; k < Items.Count; k++)
+                if (Items[k].Overview.ID == id)
+                    return k;
+            return -1;
+        }
+
         private void UpdateDatabaseItem(Guid id, bool force = false)
         {
             int i;
@@ -1149,9 +1157,9 @@ namespace GalreTia.Gateway.Client
                     // A forced update blocks the caller until it has run, so save and accept paths
                     // see the refreshed item. An unforced one is only queued.
                     if (force)
-                        _requestqueue.WaitFor(() => { PerformDatabaseItemUpdate(index, id, force); });
+                        _requestqueue.WaitFor(() => { int cur = FindItemIndex(id); if (cur != -1) PerformDatabaseItemUpdate(cur, id, force); });
                     else
-                        _requestqueue.Enqueue(() => { PerformDatabaseItemUpdate(index, id, force); });
+                        _requestqueue.Enqueue(() => { int cur = FindItemIndex(id); if (cur != -1) PerformDatabaseItemUpdate(cur, id, force); });
 
                     return;
                 }
@@ -1219,12 +1227,15 @@ namespace GalreTia.Gateway.Client
                             }
                             catch (Exception)
                             {
-                                nec = true;
+                                nec = DateTime.Now.Subtract(start).TotalSeconds <= 15;
                             }
                         }
                         // Forced refresh replaces the list entry with the saved central version
                         // and its history.
-                        UpdateDatabaseItem(itm.Overview.ID, true);
+                        if (dbver == null || dbver.LastSaved == lastsaved)
+                            itm.Model.Errors.Add(new Error { Description = "Server response timeout", Group = ErrorGroup.Save });
+                        else
+                            UpdateDatabaseItem(itm.Overview.ID, true);
                     }
                 }
                 catch (Exception e)
@@ -1318,7 +1329,7 @@ namespace GalreTia.Gateway.Client
                         }
                         catch (Exception)
                         {
-                            nec = true;
+                            nec = DateTime.Now.Subtract(start).TotalSeconds <= Math.Min(15 * savelist.Count, 60);
                         }
                     }
 
@@ -1552,7 +1563,7 @@ namespace GalreTia.Gateway.Client
         {
             // Exact type match; an instance of a subclass is rejected.
             if(data.GetType() == typeof(Data.BoltItem))
-                AddItem((Data.BoltItem)data);
+                AddItem((Data.BoltItem)data, false, loc);
             else throw new ArgumentException("Not correct type");
         }
 
@@ -1750,6 +1761,7 @@ namespace GalreTia.Gateway.Client
 
             // The central batch save runs before the local writes, so local copies get the central
             // version and save time.
+            bool refused = ExternalDatabaseUpdates.Count > 0;
             SaveOnDatabase(savedb);
             foreach (var itm in savedb)
             {
@@ -1772,13 +1784,22 @@ namespace GalreTia.Gateway.Client
             // baseline.
             foreach (var itm in value)
             {
-                if (itm.Model.CurrentState.Location != ItemLocation.Unused)
+                if (itm.Model.CurrentState.Location != ItemLocation.Unused && !HasSaveError(itm) && !(refused && (savedb.Contains(itm) || deletedb.Contains(itm))))
                     itm.Model.Commit();
             }
         }
 
+        private static bool HasSaveError(Item itm)
+        {
+            foreach (var err in itm.Model.Errors)
+                if (err.Group == ErrorGroup.Save)
+                    return true;
+            return false;
+        }
+
         public void SaveItem(Item itm)
         {
+            bool refused = ExternalDatabaseUpdates.Count > 0 && (ContainsLocation(itm.Model.CurrentState.Location, ItemLocation.Database) || (itm.Model.SavedState != null && ContainsLocation(itm.Model.SavedState.Location, ItemLocation.Database)));
             if (!itm.Overview.ReadOnly && itm.Model.CanCommit)
             {
                 // Clean up, ready for save and sort whats where
@@ -1800,8 +1821,9 @@ namespace GalreTia.Gateway.Client
             }
 
 
-            // Runs even when nothing was saved; Commit itself does nothing unless CanCommit holds.
-            if (itm.Model.CurrentState.Location != ItemLocation.Unused)
+            // Runs even when nothing needed saving, but not when a save was refused or failed;
+            // Commit itself does nothing unless CanCommit holds.
+            if (itm.Model.CurrentState.Location != ItemLocation.Unused && !refused && !HasSaveError(itm))
                 itm.Model.Commit();
         }
 
@@ -1878,6 +1900,9 @@ namespace GalreTia.Gateway.Client
                     {
                         case ConflictSolution.AddAsNew:
                             {
+                                System.Threading.Monitor.Exit(loadedLock);
+                                try
+                                {
                                 _requestqueue.WaitFor(() => 
                                 {
                                     var curguid = conflict.ProposedItemData.ID;
@@ -1908,6 +1933,11 @@ namespace GalreTia.Gateway.Client
 
                                     UnresolvedConflicts.Remove(conflict);
                                 });
+                                }
+                                finally
+                                {
+                                    System.Threading.Monitor.Enter(loadedLock);
+                                }
                             } break;
                         case ConflictSolution.ChangeToExisting:
                             {
