@@ -446,6 +446,7 @@ namespace GalreTia.Gateway.Client
                     Description = ex.Message,
                     Group = ErrorGroup.Save
                 });
+                itm.Model.IsEnabled = true;
             }
         }
         private void DeleteOnDatabase(Item<TItem, TData, TViewModel> itm)
