@@ -598,10 +598,10 @@ namespace GalreTia.Gateway.Client
                         // list.
                         if (found && ovitm.Location == ItemLocation.Unused)
                             _items.RemoveAt(k);
-                    }
 
-                    if (ovitm.Location == ItemLocation.Unused)
-                        Overview.Remove(ovitm);
+                        if (ovitm.Location == ItemLocation.Unused)
+                            Overview.Remove(ovitm);
+                    }
 
                     // Thrown after Overview and the model are updated, but before any store is
                     // touched.
@@ -636,11 +636,12 @@ namespace GalreTia.Gateway.Client
                     #region Save it in database if necessary
                     // Saving to the database needs a callback and a running database. A delete
                     // likewise needs the database to be running.
-                    if (ovitm.ContainsLocation(ItemLocation.Database) && _saveItemInDB != null && _dbIsRunning())
+                    if (ovitm.ContainsLocation(ItemLocation.Database))
                     {
-                        _saveItemInDB(itm.SavedState.Item);
+                        if (_saveItemInDB != null && _dbIsRunning())
+                            _saveItemInDB(itm.SavedState.Item);
                     }
-                    else if ((origLoc & ItemLocation.Database) == ItemLocation.Database && _dbIsRunning())
+                    else if ((origLoc & ItemLocation.Database) == ItemLocation.Database && _deleteItemInDB != null && _dbIsRunning())
                     {   // Old state contained database item, but new not
                         _deleteItemInDB(itm.SavedState.Item);
                     }
@@ -684,6 +685,8 @@ namespace GalreTia.Gateway.Client
                 + "In program: " + ((ov.Location & ItemLocation.Program) == ItemLocation.Program) + Environment.NewLine
                 + "In project: " + ((ov.Location & ItemLocation.Project) == ItemLocation.Project) + Environment.NewLine);
 
+            lock (_itemslock)
+            {
             int i = 0;
             while (i < _bufferedmodels.Count)
             {
@@ -709,6 +712,7 @@ namespace GalreTia.Gateway.Client
             }
 
             return null;
+            }
         }
         #endregion
 
