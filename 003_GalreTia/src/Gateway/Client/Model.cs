@@ -374,7 +374,7 @@ namespace GalreTia.Gateway.Client {
     /// <summary>
     /// When the counts match and IDs agree, changed items are updated in place with UpdateFields,
     /// so the same objects and positions are kept. Otherwise the list is cleared and refilled. IDs
-    /// are compared up to and including the first unequal item. Example: [A,B] with incoming
+    /// are compared for every item until one does not match. Example: [A,B] with incoming
     /// [A',B], where A' has A's ID, updates A only. Incoming [B,A] or a different count rebuilds
     /// the list.
     /// </summary>
@@ -382,10 +382,11 @@ namespace GalreTia.Gateway.Client {
       where T : IIdentifiable, IEquatable<T> {
       var same = thiscol.Count == othercol.Count;
       var okay = same;
-      for (var i = 0; same && i < othercol.Count; i++) {
+      for (var i = 0; okay && i < othercol.Count; i++) {
         var t = othercol[i];
-        same = t.Equals (thiscol[i]);
-        okay &= (same || othercol[i].ID == thiscol[i].ID);
+        var eq = t.Equals (thiscol[i]);
+        same &= eq;
+        okay &= (eq || othercol[i].ID == thiscol[i].ID);
       }
 
 
