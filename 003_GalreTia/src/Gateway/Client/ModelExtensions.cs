@@ -118,7 +118,7 @@ namespace GalreTia.Gateway.Client
          int index = _col.Count;
          _col.AddRange(list);
          List<object> newitms = new List<object>();
-         foreach (T itm in list)
+         foreach (T itm in _col.GetRange(index, _col.Count - index))
             newitms.Add(itm);
          // Fires even when the range is empty, with an empty NewItems.
          OnNotifyCollectionChanged(NotifyCollectionChangedAction.Add, index, null, newitms);
