@@ -74,7 +74,7 @@ namespace GalreTia.Gateway.Client
                             // Only a change of the child's Data is copied into this object's
                             // _data; other property names are just forwarded as notifications
                             // below.
-                            if (string.Compare(e.PropertyName, "Data") == 0 && !AdjustingData)
+                            if (string.Compare(e.PropertyName, "Data") == 0 && !AdjustingData && _data != null)
                             {
                                 // If the _data already exists we can start saving the data 
                                 Type datatype = _data.GetType();
