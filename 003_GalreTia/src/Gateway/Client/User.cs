@@ -148,7 +148,7 @@ namespace GalreTia.Gateway.Client
                 IsOnline = IsOnline,
                 Department = Department,
                 LastLoginTime = LastLoginTime,
-                Color = Color.Clone() as Color
+                Color = Color?.Clone() as Color
             };
         }
 
@@ -160,7 +160,7 @@ namespace GalreTia.Gateway.Client
                 (LastLoginTime == other.LastLoginTime) &&
                 (String.Compare(UserName, other.UserName, false) == 0) &&
                 (String.Compare(Department, other.Department, false) == 0) &&
-                Color.Equals(other.Color);
+                (Color == null || other.Color == null ? Color == other.Color : Color.Equals(other.Color));
         }
 
         void IIdentifiable.UpdateFields(IIdentifiable updatesource)
