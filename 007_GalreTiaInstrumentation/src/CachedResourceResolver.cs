@@ -26,12 +26,21 @@ namespace GalreTia.Instrumentation
 
         public string Resolve(ResourceInfo info)
         {
-            // This lookup runs outside the lock. A key that was never added matches an empty slot
+            // This lookup runs under the lock. A key that was never added matches an empty slot
             // only when it is null.
-            int foundIndex = Array.IndexOf(_keys, info.Key);
+            int foundIndex;
+            string cachedValue = null;
+            lock (_lock)
+            {
+                foundIndex = Array.IndexOf(_keys, info.Key);
+                if (foundIndex >= 0)
+                {
+                    cachedValue = _values[foundIndex];
+                }
+            }
             if (foundIndex >= 0)
             {
-                return string.Format(_values[foundIndex], info.FormatArguments);
+                return string.Format(cachedValue, info.FormatArguments);
             }
 
             string result = _worker.Resolve(info);
