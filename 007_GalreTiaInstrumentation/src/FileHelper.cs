@@ -55,9 +55,12 @@ namespace GalreTia.Instrumentation
 
         public void Flush()
         {
-            // This runs without the lock and throws when nothing has been written yet, because the
+            // This runs under the lock and does nothing when nothing has been written yet, because the
             // writer is still null.
-            _streamWriter.Flush();
+            lock (_lock)
+            {
+                _streamWriter?.Flush();
+            }
         }
 
         private void UpdateStreamWriter(string path)
