@@ -213,7 +213,7 @@ namespace GalreTia.Instrumentation
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         private double CalculateCurrent()
           => _childProgressStates.Select(kvp => kvp.Value)
-            .Sum(child => child.Scale * child.State.Percentage * child.Size);
+            .Sum(child => child.Size == 0 ? 0 : child.Scale * child.State.Percentage * child.Size);
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         private double CalculateMaximum()
