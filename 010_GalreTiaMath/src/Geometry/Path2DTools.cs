@@ -186,7 +186,7 @@ namespace GalreTia.Math.Geometry
             List<Path2D> subjectPaths = subjectPolygons.ConvertAll<Path2D>(s => new Path2D(s));
             List<Path2D> clipPaths = clipPolygonsOptional != null ? clipPolygonsOptional.ConvertAll<Path2D>(c => new Path2D(c)) : null;
             //Calculating Scale factor for double to integer conversion
-            Double scale = ScaleFactorForBooleanOperations(subjectPaths, clipPaths);
+            Double scale = (Int64)ScaleFactorForBooleanOperations(subjectPaths, clipPaths);
             //Calculating clipping polygon
 
             Clipper clipper = CreateClipper(subjectPaths, clipPaths, (Int64)scale);
@@ -294,11 +294,11 @@ namespace GalreTia.Math.Geometry
             {
                 if (System.Math.Abs(t1) < 1e-6) // if co-linear
                 {
-                    // Projects l2's endpoints onto l1 as fractions of l1's length; either in [0,1]
-                    // counts as overlap. A zero-length l1 divides by zero here.
+                    // Projects l2's endpoints onto l1 as fractions of l1's length; a projected
+                    // range meeting [0,1] counts as overlap. A zero-length l1 divides by zero here.
                     Double tu1 = (Vector)(u2m1) * (Vector)(p1) / (p1.DotProduct(p1));
                     Double tu2 = (Vector)(p2 + u2m1) * (Vector)(p1) / (p1.DotProduct(p1));
-                    if ((0 <= tu1 && tu1 <= 1) || (0 <= tu2 && tu2 <= 1))
+                    if (System.Math.Min(tu1, tu2) <= 1 && System.Math.Max(tu1, tu2) >= 0)
                         relation = GeometricRelation.Overlapping;
                 }
             }
@@ -499,7 +499,7 @@ namespace GalreTia.Math.Geometry
             List<Path2D> clipPaths = null;
             //Calculating Scale factor for double to integer conversion
 
-            Double scaleFactor = ScaleFactorForBooleanOperations(subjectPaths, clipPaths);
+            Double scaleFactor = (Int64)ScaleFactorForBooleanOperations(subjectPaths, clipPaths);
             ClipperOffset clipperOffset = CreateClipperOffset(path, offset, expandEnds, scaleFactor);
 
             List<List<IntPoint>> solution1 = new List<List<IntPoint>>();
