@@ -291,7 +291,7 @@ namespace GalreTia.Math.Geometry
 			double invDenom = dot00 * dot11 - dot01 * dot01;
 
 			// Test for denominator.
-			if (System.Math.Abs(invDenom) > _tol)
+			if (System.Math.Abs(invDenom) > _tol * dot00 * dot11)
 			{
 				// u weights the edge to Point2 and v the edge to Point3; the point is inside when
 				// u ≥ 0, v ≥ 0 and u + v ≤ 1, within the tolerance.
