@@ -44,15 +44,16 @@ namespace GalreTia.Math
         }
         public static void CartesianToSpherical(Vector3 cartCoords, out double outRadius, out double outPolar, out double outElevation)
         {
-            // Avoids division by zero in the Atan below; this changes the local copy's X and
+            // Avoids division by zero in the Atan below; this changes a local copy of X and
             // shifts the result slightly for points on the YZ plane.
-            if (cartCoords.X == 0)
-                cartCoords.X = 0.001;
-            outRadius = System.Math.Sqrt((cartCoords.X * cartCoords.X) + (cartCoords.Y * cartCoords.Y) + (cartCoords.Z * cartCoords.Z));
+            double x = cartCoords.X;
+            if (x == 0)
+                x = 0.001;
+            outRadius = System.Math.Sqrt((x * x) + (cartCoords.Y * cartCoords.Y) + (cartCoords.Z * cartCoords.Z));
             // Atan only covers -pi/2..pi/2, so the quadrant is corrected next; polar ends up in
             // -pi/2..3pi/2.
-            outPolar = System.Math.Atan(cartCoords.Z / cartCoords.X);
-            if (cartCoords.X < 0)
+            outPolar = System.Math.Atan(cartCoords.Z / x);
+            if (x < 0)
                 outPolar = outPolar + System.Math.PI;
             // A zero-length vector divides zero by zero here and yields NaN.
             outElevation = System.Math.Asin(cartCoords.Y / outRadius);
