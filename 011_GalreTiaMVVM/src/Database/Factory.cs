@@ -225,7 +225,7 @@ namespace GalreTia.MVVM.Database
 
             parameter.ParameterName = name;
 
-            if (outputtype == typeof(string)) parameter.DbType = DbType.String;
+            if (outputtype == typeof(string)) { parameter.DbType = DbType.String; parameter.Size = -1; }
             else if (outputtype == typeof(Guid)) parameter.DbType = DbType.Guid;
             else if (outputtype == typeof(int)) parameter.DbType = DbType.Int32;
             else if (outputtype == typeof(long)) parameter.DbType = DbType.Int64;
