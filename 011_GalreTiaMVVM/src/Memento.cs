@@ -39,9 +39,9 @@ namespace GalreTia.MVVM
                         Object otherargument = other.Arguments[i];
 
                         // Types must match exactly, so a boxed 1 and 1L differ. A null argument
-                        // throws NullReferenceException.
-                        result = argument.GetType() == otherargument.GetType();
-                        if (result)
+                        // matches only a null argument.
+                        result = (argument == null || otherargument == null) ? argument == otherargument : argument.GetType() == otherargument.GetType();
+                        if (result && argument != null)
                         {
                             if (argument.GetType() == typeof(Guid))
                             {
