@@ -76,6 +76,18 @@ namespace GalreTia.MVVM
             CollectionChanged += ObservableDataCollection_CollectionChanged;
         }
 
+        protected override void ClearItems()
+        {
+            if (_bgdata != null && !AdjustingData)
+            {
+                foreach (TData item in this)
+                {
+                    item.PropertyChanged -= _pceh;
+                }
+            }
+            base.ClearItems();
+        }
+
         /// <summary>
         /// Needs a non-null list at least Count long. Copies each wrapper's Data back into the list
         /// at the same index.
@@ -116,9 +128,14 @@ namespace GalreTia.MVVM
                         }
                         break;
                     case System.Collections.Specialized.NotifyCollectionChangedAction.Move:
+                        var movedDatum = _bgdata[e.OldStartingIndex];
+                        _bgdata.RemoveAt(e.OldStartingIndex);
+                        _bgdata.Insert(e.NewStartingIndex, movedDatum);
+                        break;
+                    case System.Collections.Specialized.NotifyCollectionChangedAction.Reset:
+                        _bgdata.Clear();
                         break;
                     case System.Collections.Specialized.NotifyCollectionChangedAction.Remove:
-                    case System.Collections.Specialized.NotifyCollectionChangedAction.Reset:
                         if (e.OldItems != null)
                         {
                             // Works from the highest index down so the earlier indexes stay valid.
