@@ -92,7 +92,7 @@ namespace GalreTia.MVVM
                             if (i == 0)
                             {
                                 // The first step reads straight from the item, so a null
-                                // intermediate value later in the chain reaches GetValue on the
+                                // intermediate value later in the chain is passed to the
                                 // next step.
                                 fx = x => pInfo.GetValue(x, null);
                             }
@@ -102,7 +102,7 @@ namespace GalreTia.MVVM
                                 // index is copied now so each closure reads its own predecessor;
                                 // for "A.B.C", step 2 reads C from step 1's B, which reads B from
                                 // step 0's A.
-                                fx = x => pInfo.GetValue(_nestedfuncs[index](x), null);
+                                fx = x => { object o = _nestedfuncs[index](x); return o == null ? null : pInfo.GetValue(o, null); };
                             }
                             // Only intermediate getters are stored; the last one becomes
                             // SortExpression instead of being added to the list.
@@ -286,9 +286,9 @@ namespace GalreTia.MVVM
 
                             if (_sortelements != null && _sortelements.Length > 0)
                             {
-                                // Only the first parameter's fault flag is checked; when it is
-                                // faulted no sorting is applied at all and the filter order is
-                                // kept.
+                                // When the first parameter is faulted no sorting is applied at
+                                // all and the filter order is kept; a faulted later parameter is
+                                // skipped.
                                 if (!_sortelements[0].IsFaulted)
                                 {
                                     IOrderedEnumerable<TResult> sortres;
@@ -301,6 +301,8 @@ namespace GalreTia.MVVM
                                     // array order sets sort priority.
                                     for (int i = 1; i < _sortelements.Length; i++)
                                     {
+                                        if (_sortelements[i].IsFaulted)
+                                            continue;
                                         if (_sortelements[i].Descending)
                                             sortres = sortres.ThenByDescending(_sortelements[i].SortExpression);
                                         else
