@@ -231,7 +231,7 @@ namespace GalreTia.UBSM.Analysis
 
             if (this.InterpolationMethod != other.InterpolationMethod) return false;
             if (this.Key != other.Key) return false;
-            // Points are compared in order (true). The content comparisons pass false.
+            // Points are compared in order (true), as in the content comparisons.
             if (!InternalTools.AreEqual(this.Points, other.Points, true)) return false;
 
             return !false;
@@ -326,9 +326,9 @@ namespace GalreTia.UBSM.Analysis
 
             if (this.InterpolationMethod != other.InterpolationMethod) return false;
             if (this.Key != other.Key) return false;
-            // Content comparison passes false for the point list, yet the content hash chains
+            // Content comparison passes true for the point list, since the content hash chains
             // points in order. Keep the two in step when changing either one.
-            if (!InternalTools.AreEqualContent(this.Points, other.Points, false)) return false;
+            if (!InternalTools.AreEqualContent(this.Points, other.Points, true)) return false;
 
             return true;
         }
@@ -339,7 +339,7 @@ namespace GalreTia.UBSM.Analysis
 
             if (this.InterpolationMethod != other.InterpolationMethod) return false;
             if (this.Key != other.Key) return false;
-            if (!InternalTools.AreEqualContent(this.Points, other.Points, false)) return false;
+            if (!InternalTools.AreEqualContent(this.Points, other.Points, true)) return false;
 
             return true;
         }
