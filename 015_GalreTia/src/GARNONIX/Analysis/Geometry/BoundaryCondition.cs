@@ -116,7 +116,17 @@ namespace GalreTia.UBSM.Analysis.Geometry
         }
         public override int GetHashCode()
         {
-            return this.GetStaticHashCode();
+            // LinearSpring is left out here because Equals compares it with a tolerance.
+            unchecked
+            {
+                int hash = 109;
+                hash = hash * 31 + this.BoundaryConditionType.GetHashCode();
+                hash = hash * 31 + this.ReleaseMode.GetHashCode();
+                hash = hash * 31 + this.WithFunction.GetHashCode();
+                hash = hash * 31 + this.FunctionID.GetHashCode();
+                hash = hash * 31 + this.IsFixed.GetHashCode();
+                return hash;
+            }
         }
         #endregion
     }
