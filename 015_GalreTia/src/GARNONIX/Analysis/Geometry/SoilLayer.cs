@@ -73,9 +73,9 @@ namespace GalreTia.UBSM.Analysis.Geometry
 				return false;
 			}
 
-			// ID is not compared, so layers that differ only in ID are equal. Thickness counts as
-			// equal within 1e-09, which is a nanometre for a value in m.
-			if (!InternalTools.CompareDouble(this.Thickness, other.Thickness, 1e-09))
+			// ID is not compared, so layers that differ only in ID are equal. Thickness is compared
+			// through the same invariant-culture "G" text that the hash uses.
+			if (this.Thickness.ToString("G", System.Globalization.CultureInfo.InvariantCulture) != other.Thickness.ToString("G", System.Globalization.CultureInfo.InvariantCulture))
 			{
 				return false;
 			}
