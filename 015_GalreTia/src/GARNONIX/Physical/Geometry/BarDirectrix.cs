@@ -65,7 +65,8 @@ namespace GalreTia.UBSM.Physical.Geometry
 
         public override int GetHashCode()
         {
-            return GetStaticHashCode();
+            // Equality on the radius is tolerant, so only the directrix type takes part here.
+            return DirectrixType.GetHashCode();
         }
 
         private void initialize()
