@@ -74,7 +74,8 @@ namespace GalreTia.UBSM.Physical.Geometry
 
         public override int GetHashCode()
         {
-            return GetStaticHashCode();
+            // Equality tolerates small differences in the dimensions, so only the kind is hashed.
+            return ChamferType.GetHashCode();
         }
 
         private void initialize()
