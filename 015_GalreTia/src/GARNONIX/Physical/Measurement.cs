@@ -73,12 +73,18 @@ namespace GalreTia.UBSM.Physical
             }
         }
         /// <summary>
-        /// This delegates to the static hash, so in-memory hashing and stored hashes use the same
-        /// value.
+        /// Value is left out here because Equals compares it within a tolerance, so only Name
+        /// and Quantity are hashed in memory.
         /// </summary>
         public override int GetHashCode()
         {
-            return this.GetStaticHashCode();
+            unchecked
+            {
+                uint hash = 101;
+                if (Name != null) { hash = (65111 * hash) + (uint)ExternalTools.GetStaticHashCode(Name, Hashfunction.CRC32); }
+                hash = (65111 * hash) + (uint)ExternalTools.GetStaticHashCode(Quantity, Hashfunction.CRC32);
+                return (int)hash;
+            }
         }
         public int GetContentHashCode()
         {
