@@ -144,7 +144,18 @@ namespace GalreTia.UBSM.Physical.Connections
                 return unchecked((int)hash);
             }
         }
-        public override int GetHashCode() { return GetStaticHashCode(); }
+        public override int GetHashCode()
+        {
+            // Diameter is compared with a tolerance, so it is left out of the in-memory hash.
+            unchecked
+            {
+                uint hash = 107;
+                hash = 65269 * hash + (uint)ExternalTools.GetStaticHashCode(ID, Hashfunction.CRC32);
+                hash = 65269 * hash + (uint)ExternalTools.GetStaticHashCode(MaterialID, Hashfunction.CRC32);
+                hash = 65269 * hash + (uint)ExternalTools.GetStaticHashCode(WasherType, Hashfunction.CRC32);
+                return unchecked((int)hash);
+            }
+        }
 
         /// <summary>
         /// Must cover exactly the fields HasEqualContent checks. Name adds its content hash.
