@@ -321,7 +321,7 @@ namespace GalreTia.UBSM.Physical
             {
                 return false;
             }
-            if (!InternalTools.AreEqualContent<string>(this.UserDefinedGeometryInstructions, other.UserDefinedGeometryInstructions, false))
+            if (!InternalTools.AreEqualContent<string>(this.UserDefinedGeometryInstructions, other.UserDefinedGeometryInstructions, true))
             {
                 return false;
             }
@@ -346,7 +346,7 @@ namespace GalreTia.UBSM.Physical
             {
                 return false;
             }
-            if (!InternalTools.AreEqualContent<string>(this.UserDefinedGeometryInstructions, other.UserDefinedGeometryInstructions, false))
+            if (!InternalTools.AreEqualContent<string>(this.UserDefinedGeometryInstructions, other.UserDefinedGeometryInstructions, true))
             {
                 return false;
             }
