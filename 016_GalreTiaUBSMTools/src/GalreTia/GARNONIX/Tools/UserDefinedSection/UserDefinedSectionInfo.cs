@@ -81,8 +81,9 @@ namespace GalreTia.UBSM.Tools.UserDefinedSection
                 }
                 else
                 {
-                    outlines = tmp;
-                    polygons = outlines;
+                    polygons = tmp;
+                    outlines = polygons.FindAll(delegate(Polygon2D item) { return !item.IsClockWise; });
+                    openings = polygons.FindAll(delegate(Polygon2D item) { return item.IsClockWise; });
                 }
 
                 double l = 0, r = 0, s = 0, minX = double.MaxValue, minY = double.MaxValue, maxX = double.MinValue, maxY = double.MinValue;
