@@ -430,7 +430,7 @@ namespace GalreTia.UBSM.Tools
                         isValid &= s2 > _PI / 2;
                         // B must hold a bend of r + t at each side.
                         isValid &= Bc > 2 * (rc + tc);
-                        isValid &= Bc > 2 * (C1 * System.Math.Cos(C2 - _PI / 2) + C2 * System.Math.Sin(lip / 2));
+                        isValid &= Bc > 2 * (C1 * System.Math.Cos(s2 - _PI / 2) + C2 * System.Math.Sin(s2 / 2));
                         break;
                     case ParametricSectionType.EccentricTWeb:
                         double tp = GetMeasurement(parameters, "t").Value;
