@@ -385,7 +385,15 @@ namespace GalreTia.UBSM.Tools
 			{
 				List<KeyValuePair<Guid, Polygon2D>> outlinesWithMatID;
 
-				TryGetOutlinesAndOpenings(parts, out disp, out result, out outlinesWithMatID, out openings);
+				GalreTia.UBSM.Math.Vector2 shift;
+
+				TryGetOutlinesAndOpenings(parts, out shift, out result, out outlinesWithMatID, out openings);
+
+				if (disp != null)
+				{
+					disp.X = shift.X;
+					disp.Y = shift.Y;
+				}
 
 				if (result == Result.SUCCESS)
 				{
