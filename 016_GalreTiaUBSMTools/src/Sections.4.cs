@@ -650,7 +650,7 @@ namespace GalreTia.UBSM.Tools
                             c = H * System.Math.Tan(_PI / 6d);
 
                             // add HEXAGON vertices
-                            AddPointsFromRegularPolygon(6, H, or, nPointsForFillet, ref outline);
+                            AddPointsFromRegularPolygon(6, c, or, nPointsForFillet, ref outline);
 
                             // hollow outline
                             opening = new Polygon2D();
@@ -687,7 +687,7 @@ namespace GalreTia.UBSM.Tools
                             c = H * System.Math.Tan(_PI / 8d);
 
                             // add OCTAGON vertices
-                            AddPointsFromRegularPolygon(8, H, r, nPointsForFillet, ref outline);
+                            AddPointsFromRegularPolygon(8, c, r, nPointsForFillet, ref outline);
                             break;
 
                         case ParametricSectionType.OctagonAsHollow:
@@ -2449,10 +2449,10 @@ namespace GalreTia.UBSM.Tools
                             }
 
                             // lip projections
-                            double firstLipX = c1 * System.Math.Cos(s2 - _PI / 2d);
-                            double firstLipY = c1 * System.Math.Sin(s2 - _PI / 2d);
-                            double secondLipX = c2 * System.Math.Sin(s1 / 2d);
-                            double secondLipY = c2 * System.Math.Cos(s1 / 2d);
+                            double firstLipX = c1 * System.Math.Cos(s1 - _PI / 2d);
+                            double firstLipY = c1 * System.Math.Sin(s1 - _PI / 2d);
+                            double secondLipX = c2 * System.Math.Sin(s2);
+                            double secondLipY = c2 * System.Math.Cos(s2);
 
                             // add centre line vertices
                             centreLine.AddVertex(new Vector2() { X = firstLipX + secondLipX, Y = H + firstLipY - secondLipY });
