@@ -110,7 +110,7 @@ namespace GalreTia.UBSM.Tools
 				                     		// opening's density. When several solids match, the
 				                     		// order of sectionParts decides which one is used.
 				                     		Int32 index = solidSectionPartsDensity.FindIndex(delegate(KeyValuePair<SectionPart, Double> sp)
-				                     		                                                 { return Path2DTools.GetGeometricPolygonRelation(part.Polygon, sp.Key.Polygon, 1e-6) == Path2DTools.GeometricPolygonRelation.DISJOINT; });
+				                     		                                                 { return Path2DTools.GetGeometricPolygonRelation(part.Polygon, sp.Key.Polygon, 1e-6) != Path2DTools.GeometricPolygonRelation.DISJOINT; });
 
 				                     		// If no solid part matches, the density is 0, so the
 				                     		// opening then adds nothing to the mass sums and does
