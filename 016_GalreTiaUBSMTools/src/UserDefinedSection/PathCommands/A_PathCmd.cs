@@ -111,7 +111,7 @@ namespace GalreTia.UBSM.Tools.UserDefinedSection.PathCommands
 
                 // This one matrix maps points into the space where the arc is a circle. Its
                 // inverse maps the results back at the end.
-                rotationMatrix *= xScaleMatrix;
+                rotationMatrix = xScaleMatrix * rotationMatrix;
 
 
                 // Transform the two points
@@ -166,7 +166,7 @@ namespace GalreTia.UBSM.Tools.UserDefinedSection.PathCommands
                 double angleDifference = System.Math.Abs(endAngle - startAngle);
                 // When the span is close to a multiple of a half turn, both arcs are about equal
                 // in size. In that case only the direction decides whether a full turn is added.
-                if (System.Math.IEEERemainder(angleDifference + 0.000005, System.Math.PI) < 0.00001)
+                if (System.Math.Abs(System.Math.IEEERemainder(angleDifference + 0.000005, System.Math.PI)) < 0.00001)
                 {
                     if (isCounterclockwise == (startAngle < endAngle))
                     {
