@@ -31,9 +31,11 @@ namespace GalreTia.UBSM.Tools.UserDefinedSection.PathCommands
 
         protected override sealed void AddToPoints(Vector2 previousPoint, bool absoluteOtherwiseRelative, int numberOfDivisionsCurvedPath, ref List<Vector2> points)
         {
-            // In either mode the start point is offset from the previous point. For a first move
-            // this starts at the origin, so it equals the given point.
-            Vector2 p = new Vector2(previousPoint.X + _startPoint.X, previousPoint.Y + _startPoint.Y);
+            // In relative mode the start point is offset from the previous point; in absolute mode
+            // it is used as given.
+            Vector2 p = absoluteOtherwiseRelative
+                ? new Vector2(_startPoint.X, _startPoint.Y)
+                : new Vector2(previousPoint.X + _startPoint.X, previousPoint.Y + _startPoint.Y);
             points.Add(p);
         }
 
