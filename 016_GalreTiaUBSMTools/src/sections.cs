@@ -336,7 +336,7 @@ namespace GalreTia.UBSM.Tools {
           criteria = parameters.Find(item => {
             return item.Key == m.Name;
           }).Value;
-          for (j = 0; j < criteria.Count; j++) {
+          for (j = 0; criteria != null && j < criteria.Count; j++) {
             switch (criteria[j]) {
               case ValidationCriteria.NOT_NEGATIVE:
                 // Exactly zero passes this check, while GREATER_THAN_ZERO also rejects values up
