@@ -119,8 +119,7 @@ namespace GalreTia.WCF
             }
 
 
-            // Returned when the CommunicationException handler swallows the error, e.g. null for a
-            // reference type or 0 for int.
+            // Starts as the default value, e.g. null for a reference type or 0 for int.
             var result = default(TResult);
 
             try
@@ -151,10 +150,11 @@ namespace GalreTia.WCF
                 // Same rethrow as the void overload.
                 throw;
             }
-            catch (CommunicationException)
+            catch (CommunicationException e)
             {
-                // Swallowed, so the caller gets default(TResult).
-                LogDebug("The service is offline");
+                // Reported as a fault so the caller does not mistake default(TResult) for a result.
+                LogError("The service is offline: " + e.Message, e.StackTrace);
+                throw new FaultException(e.Message);
             }
             catch (ServerException e)
             {
