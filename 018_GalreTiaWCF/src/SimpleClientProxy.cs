@@ -110,7 +110,7 @@ namespace GalreTia.WCF
                         if (reader.Name == "ExceptionDetail")
                         {
                             ExceptionDetail detail = messageFault.GetDetail<ExceptionDetail>();
-                            _logger.ErrorOrSkip(detail.InnerException.Message, detail.InnerException.StackTrace);
+                            _logger.ErrorOrSkip((detail.InnerException ?? detail).Message, (detail.InnerException ?? detail).StackTrace);
                         }
                     }
                     else
@@ -187,7 +187,7 @@ namespace GalreTia.WCF
                     if (reader.Name == "ExceptionDetail")
                     {
                         ExceptionDetail detail = messageFault.GetDetail<ExceptionDetail>();
-                        _logger.ErrorOrSkip(detail.InnerException.Message, detail.InnerException.StackTrace);
+                        _logger.ErrorOrSkip((detail.InnerException ?? detail).Message, (detail.InnerException ?? detail).StackTrace);
                     }
                 }
                 else
@@ -262,7 +262,7 @@ namespace GalreTia.WCF
                     if (reader.Name == "ExceptionDetail")
                     {
                         ExceptionDetail detail = messageFault.GetDetail<ExceptionDetail>();
-                        _logger.ErrorOrSkip(detail.InnerException.Message, detail.InnerException.StackTrace);
+                        _logger.ErrorOrSkip((detail.InnerException ?? detail).Message, (detail.InnerException ?? detail).StackTrace);
                     }
                 }
                 else
@@ -335,7 +335,7 @@ namespace GalreTia.WCF
                     if (reader.Name == "ExceptionDetail")
                     {
                         ExceptionDetail detail = messageFault.GetDetail<ExceptionDetail>();
-                        _logger.ErrorOrSkip(detail.InnerException.Message, detail.InnerException.StackTrace);
+                        _logger.ErrorOrSkip((detail.InnerException ?? detail).Message, (detail.InnerException ?? detail).StackTrace);
                     }
                 }
                 else
