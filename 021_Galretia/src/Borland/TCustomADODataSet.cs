@@ -400,7 +400,7 @@ namespace Borland {
                     // A variant of type 17 keeps its value in the one-byte member, so that member
                     // is widened here instead of reading the 16-bit member.
                     if ((Data.LData.VT == 17)) {
-                        System.Runtime.InteropServices.Marshal.WriteInt16(Data.Buffer, ((short)(Data.LData.cVal)));
+                        System.Runtime.InteropServices.Marshal.WriteInt16(Data.Buffer, ((short)(Data.LData.bVal)));
                     }
                     else {
                         System.Runtime.InteropServices.Marshal.WriteInt16(Data.Buffer, Data.LData.iVal);
@@ -660,8 +660,16 @@ namespace Borland {
                     if (Params.NativeFormat) {
                         TempBuffer = System.Runtime.InteropServices.Marshal.AllocHGlobal(Bytes.Length);
                         try {
+                            Self.DataConvert(Params.Field, Params.Buffer, TempBuffer, false);
                             System.Runtime.InteropServices.Marshal.Copy(TempBuffer, Bytes, 0, Bytes.Length);
-                            Self.DataConvert(Params.Field, Params.Buffer, TempBuffer, true);
+                        }
+                        finally {
+                            System.Runtime.InteropServices.Marshal.FreeHGlobal(TempBuffer);
+                        }
+                        TempBuffer = System.Runtime.InteropServices.Marshal.AllocHGlobal(sizeof(Borland.Vcl.TOleVarData));
+                        try {
+                            System.Runtime.InteropServices.Marshal.GetNativeVariantForObject(Bytes, TempBuffer);
+                            Data = (Borland.Vcl.TOleVarData)System.Runtime.InteropServices.Marshal.PtrToStructure(TempBuffer, typeof(Borland.Vcl.TOleVarData));
                         }
                         finally {
                             System.Runtime.InteropServices.Marshal.FreeHGlobal(TempBuffer);
