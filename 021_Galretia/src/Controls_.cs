@@ -24,9 +24,9 @@ namespace GalreTia {
 	[Borland.Delphi.TUnitNameAttribute("GalreTia.dglOpenGL")]
 	public delegate bool TwglGetSyncValuesOML(int hdc, long[] ust, long[] msc, long[] sbc);
 	[Borland.Delphi.TUnitNameAttribute("GalreTia.dglOpenGL")]
-	public delegate bool TwglIsEnabledFrameLockI3D(bool pFlag);
+	public delegate bool TwglIsEnabledFrameLockI3D(ref bool pFlag);
 	[Borland.Delphi.TUnitNameAttribute("GalreTia.dglOpenGL")]
-	public delegate bool TwglIsEnabledGenlockI3D(int hDC, bool pFlag);
+	public delegate bool TwglIsEnabledGenlockI3D(int hDC, ref bool pFlag);
 	[Borland.Delphi.TUnitNameAttribute("GalreTia.dglOpenGL")]
 	public delegate ByteBool TwglLoadDisplayColorTableEXT(ushort[] table, uint length);
 	[Borland.Delphi.TUnitNameAttribute("GalreTia.dglOpenGL")]
@@ -36,7 +36,7 @@ namespace GalreTia {
 	[Borland.Delphi.TUnitNameAttribute("GalreTia.dglOpenGL")]
 	public delegate LongBool TwglMakeCurrent(int DC, int p2);
 	[Borland.Delphi.TUnitNameAttribute("GalreTia.dglOpenGL")]
-	public delegate bool TwglQueryFrameLockMasterI3D(bool pFlag);
+	public delegate bool TwglQueryFrameLockMasterI3D(ref bool pFlag);
 	[Borland.Delphi.TUnitNameAttribute("GalreTia.dglOpenGL")]
 	public delegate bool TwglQueryFrameTrackingI3D(uint[] pFrameCount, uint[] pMissedFrames, float[] pLastMissedUsage);
 	[Borland.Delphi.TUnitNameAttribute("GalreTia.dglOpenGL")]
