@@ -141,6 +141,9 @@ public class TOldGalreTiaConcreteParameters : System.Object
   /// </summary>
   public virtual void Assign(GalreTia.TOldGalreTiaConcreteParameters item)
   {
+    Concrete_fck = item.Concrete_fck;
+    Concrete_fct = item.Concrete_fct;
+    Concrete_Gammac = item.Concrete_Gammac;
     LongReinforcement_fyk = item.LongReinforcement_fyk;
     TransReinforcement_fywk = item.TransReinforcement_fywk;
     Reinforcement_Gammas = item.Reinforcement_Gammas;
