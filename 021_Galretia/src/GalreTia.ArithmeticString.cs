@@ -463,7 +463,7 @@ namespace GalreTia
 			base.Write(ACanvas, X + 2 * d + cSpacing, Y);
 
 			ACanvas.MoveTo(X + 2 * d, up);
-			X += base.GetWidth(ACanvas) + 4 * cSpacing;
+			X += base.GetWidth(ACanvas) + 2 * d + 2 * cSpacing;
 			ACanvas.LineTo(X, up);
 			// A short leg hangs down at the right end of the overline.
 			ACanvas.LineTo(X, up + cLegSize);
