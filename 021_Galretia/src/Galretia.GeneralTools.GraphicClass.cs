@@ -200,19 +200,18 @@ namespace Galretia
                             part = parts[index];
                             // Markers are read in this order: '*' then '#' then the script marker,
                             // so "*#!x" gives bold italic subscript. A piece holding only a marker
-                            // is empty after removal, and indexing its first character then
-                            // throws.
+                            // is empty after removal and draws nothing.
                             if ((int)part[0] == 42)
                             {
                                 ACanvas.Font.Style = (Borland.Vcl.TFontStyles)(1 << (int)Borland.Vcl.TFontStyle.fsBold);
                                 Borland.Delphi.Units.System.__n69a0037439630d3c9fbaef53(ref part, 1, 1);
                             };
-                            if ((int)part[0] == 35)
+                            if (!string.IsNullOrEmpty(part) && (int)part[0] == 35)
                             {
                                 ACanvas.Font.Style = ACanvas.Font.Style | (Borland.Vcl.TFontStyles)(1 << (int)Borland.Vcl.TFontStyle.fsItalic);
                                 Borland.Delphi.Units.System.__n69a0037439630d3c9fbaef53(ref part, 1, 1);
                             };
-                            if ((int)part[0] == 33)
+                            if (!string.IsNullOrEmpty(part) && (int)part[0] == 33)
                             {
                                 ACanvas.Font.Size = scriptSize;
                                 Borland.Delphi.Units.System.__n69a0037439630d3c9fbaef53(ref part, 1, 1);
@@ -220,13 +219,11 @@ namespace Galretia
                             }
                             else
                             {
-                                if ((int)part[0] == 161)
+                                if (!string.IsNullOrEmpty(part) && (int)part[0] == 161)
                                 {
                                     ACanvas.Font.Size = scriptSize;
-                                    // The piece is read again from the list, which drops any bold
-                                    // or italic marker already removed, so after "*¡x" it is the
-                                    // '*' that gets cut and "¡x" is what is drawn.
-                                    part = parts[index];
+                                    // Any bold or italic marker is already removed, so after
+                                    // "*¡x" it is the '¡' that gets cut and "x" is what is drawn.
                                     Borland.Delphi.Units.System.__n69a0037439630d3c9fbaef53(ref part, 1, 1);
                                     ACanvas.TextOut(X + offsetX, Y - superShift, part);
                                 }
