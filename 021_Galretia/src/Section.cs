@@ -174,9 +174,9 @@ using Borland.Delphi;
 				{
 					t = (dir.x * PV1.y - dir.y * PV1.x) / Denominator;
 				}
-				// Both ends are inclusive, so a line through a vertex marks the two edges meeting
-				// there, and the first matching pair below wins.
-				this.FIntersects[i] = t >= 0.0 && t <= 1.0;
+				// The start is inclusive and the end exclusive, so a line through a vertex marks
+				// only the edge that starts there.
+				this.FIntersects[i] = t >= 0.0 && t < 1.0;
 				this.FIntersectionPoints[i].x = V1.x + t * V12.x;
 				this.FIntersectionPoints[i].y = V1.y + t * V12.y;
 			}
