@@ -92,8 +92,14 @@ public partial class TApplicationLauncher : System.IDisposable {
     if (!Disposed_) {
       // Disposing kills a child that is still running, so freeing the launcher ends the launched
       // program too.
-      if (fProcess != null && !fProcess.HasExited) {
-        fProcess.Kill();
+      if (fProcess != null) {
+        try {
+          if (!fProcess.HasExited) {
+            fProcess.Kill();
+          }
+        } catch (InvalidOperationException) {
+          // No process was ever started, so there is nothing to end.
+        }
       }
       Disposed_ = true;
     }
