@@ -5739,7 +5739,7 @@ namespace GalreTia
 
         public override string BDGetUnits(int Categorie, [System.Runtime.InteropServices.DefaultParameterValue(false)] bool ForRTF)
         {
-            return GetUnits(Categorie, false);
+            return GetUnits(Categorie, ForRTF);
         }
 
 
