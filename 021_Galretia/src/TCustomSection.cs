@@ -981,7 +981,7 @@ public partial class TCustomSection : Galretia.TSection
 
     public int GetNumberOfSurfaces()
     {
-        int Result = FDefinition.Sections.Count;
+        int Result = FDefinition.Surfaces.Count;
         return Result;
     }
 
