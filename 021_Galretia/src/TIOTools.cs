@@ -66,10 +66,10 @@ namespace GalreTia
 				uint result = 0;
 				do
 				{
-					// An empty read gives bytesRead 0. The inner loop then still runs once at
-					// index 0, adding that word again before the loop ends.
+					// An empty read gives bytesRead 0. The inner loop then adds nothing
+					// before the loop ends.
 					bytesRead = s.Read(ref buffer[0], sizeof(IntPtr));
-                    for (int i = 0;i <= (bytesRead - 1) / 4;i++) 
+                    for (int i = 0;i < (bytesRead + 3) / 4;i++) 
                     {
                         // The sum wraps modulo 2^32 instead of throwing.
                         result = unchecked(result + buffer[i]);
