@@ -129,6 +129,7 @@ namespace GalreTia {
             // Holds pairs of (conflicting ID, ID kept after UseImport). Only pairs whose ID
             // actually changed are recorded, so sections are rewritten only when needed.
             List<KeyValuePair<Guid, Guid>> keyValuePair = new List<KeyValuePair<Guid, Guid>>();
+            List<KeyValuePair<int, int>> versionPairs = new List<KeyValuePair<int, int>>();
             System.Collections.ArrayList conflict = import.GetAllConflicts();
             for (int i = 0; i <= (conflict.Count - 1); i++) {
                 conflictingID = import.GetID(import.GetConflictingItem(conflict[i]));
@@ -138,17 +139,18 @@ namespace GalreTia {
                     TImportManager.ResolveConflict(Self, import, conflict[i], GalreTia.Gateway.Client.ConflictSolution.UseImport, ref oldID, ref newID, ref oldVersion, ref newVersion);
                     if ((conflictingID != newID)) {
                         keyValuePair.Add(new KeyValuePair<Guid, Guid>(conflictingID, newID));
+                        versionPairs.Add(new KeyValuePair<int, int>(oldVersion, newVersion));
                     }
                 }
             }
-            // Every changed ID is applied to every section list. The version pair used is the one
-            // left by the last resolved conflict.
+            // Every changed ID is applied to every section list. Each ID uses the version pair
+            // recorded with its own resolved conflict.
             for (int k = 0; k <= (keyValuePair.Count - 1); k++) {
                 for (int l = 0; l <= (((sections != null) 
                                     ? sections.Length
                                     : 0) 
                                     - 1); l++) {
-                    TImportManager.Update(Self, keyValuePair[k].Key, oldVersion, keyValuePair[k].Value, newVersion, sections[l]);
+                    TImportManager.Update(Self, keyValuePair[k].Key, versionPairs[k].Key, keyValuePair[k].Value, versionPairs[k].Value, sections[l]);
                 }
             }
         }
