@@ -30,9 +30,17 @@ namespace GalreTia
 					// (1,10),(2,20) at x=4 gives 20+10*2=40.
 					result = CheckFinite(data.Data[m - 1].y + (data.Data[m].y - data.Data[m - 1].y) / (data.Data[m].x - data.Data[m - 1].x) * (x - data.Data[m - 1].x));
 				}
+				else {
+					// Inside the table the line through the two neighbouring points is used.
+					int i = 0;
+					while (i < m - 1 && x > data.Data[i + 1].x) {
+						i++;
+					}
+					result = CheckFinite(data.Data[i].y + (data.Data[i + 1].y - data.Data[i].y) / (data.Data[i + 1].x - data.Data[i].x) * (x - data.Data[i].x));
+				}
 			}
 
-			// Inside the table, or with fewer than two points, the result is 0.
+			// With fewer than two points, the result is 0.
 			return result;
 		}
 
