@@ -148,7 +148,7 @@ namespace GalreTia
 				}
 				else
 				{
-					if ((_annexes != null ? _annexes.Length : 0) > this.comboAnnex.ItemIndex)
+					if ((_annexes != null ? _annexes.Length : 0) > System.Math.Max(0, this.comboAnnex.ItemIndex))
 					{
 						_result = this.normsUsed[this.comboParent.ItemIndex][0];
 					}
@@ -164,6 +164,8 @@ namespace GalreTia
 		internal void SetCurrentStandard(GalreTia.UBSM.General.Standards value)
 		{
 			GalreTia.UBSM.General.Standards _parent;
+			bool _made = this.made;
+			this.made = false;
 			int norm = -1;
 			int annex = -1;
 			this.GetIndex(value, ref norm, ref annex);
@@ -179,6 +181,7 @@ namespace GalreTia
 			}
 			this.SetImplementedCheckbox(this.FStandardImplemented((GalreTia.UBSM.General.Standards)this.Standard));
 			this.SetCopyPasteButtons();
+			this.made = _made;
 		}
 
 		/// <summary>
