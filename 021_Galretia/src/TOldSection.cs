@@ -187,8 +187,8 @@ tempMeasurements.Add(new KeyValuePair<string, double>("sfw", System.Math.Atan(me
 tempMeasurements.Add(new KeyValuePair<string, double>("ct", measurements[(int) (6  ) ] )) ;
 tempMeasurements.Add(new KeyValuePair<string, double>("cb", measurements[(int) (6  ) ] )) ;
 tempMeasurements.Add(new KeyValuePair<string, double>("wd", measurements[(int) (7  ) ] )) ;
-tempMeasurements.Add(new KeyValuePair<string, double>("r", 8 )) ;
-tempMeasurements.Add(new KeyValuePair<string, double>("rw", 9 )) ;
+tempMeasurements.Add(new KeyValuePair<string, double>("r", measurements[(int) (8  ) ] )) ;
+tempMeasurements.Add(new KeyValuePair<string, double>("rw", measurements[(int) (9  ) ] )) ;
 measurementsBegin.Add(new KeyValuePair<string, double>("H", measurements[(int) (2  ) ] )) ;
 measurementsEnd.Add(new KeyValuePair<string, double>("H", measurements[(int) ( 11 ) ] )) ;
 }
@@ -416,7 +416,7 @@ if (sectionType == Galretia.ESectionType.RectangularHollow && m.Count == 5) {
 am[(int) 6 ] = (double) m[(int) 0 ] ;
 }
 if (sectionType == Galretia.ESectionType.SolidCircular && m.Count == 1) {
-am[(int) 1 ] = (double) m[(int) 0 ] ;
+am[(int) 2 ] = (double) m[(int) 0 ] ;
 }
 }
 return am;
