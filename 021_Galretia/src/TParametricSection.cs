@@ -1611,8 +1611,8 @@ namespace GalreTia
 				case Galretia.ESectionType.UnequalI:
 					thicknesses.Add("btl");
 					thicknesses.Add("btr");
-					thicknesses.Add("atl");
-					thicknesses.Add("atr");
+					thicknesses.Add("bbl");
+					thicknesses.Add("bbr");
 					thicknesses.Add("tw");
 					break;
 				case Galretia.ESectionType.L:
