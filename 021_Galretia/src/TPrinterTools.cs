@@ -264,9 +264,13 @@ namespace GalreTia
 				FromPage = 0;
 				ToPage = 0;
 			}
+			bool keepPageSettings = FPageSettings != null && FDocument.PrinterSettings == Value;
 			FDocument.PrinterSettings = Value;
 			FMeasurementGraphics = FDocument.PrinterSettings.CreateMeasurementGraphics();
-			FPageSettings = FDocument.PrinterSettings.DefaultPageSettings;
+			if (!keepPageSettings)
+			{
+				FPageSettings = FDocument.PrinterSettings.DefaultPageSettings;
+			}
 			OnPageSettingsChanged();
 		}
 
@@ -408,15 +412,22 @@ namespace GalreTia
 					if (FPrintcancelled)
 					{
 						Debug.WriteLine("DoPrint: print canceled");
-						FCanvas.Free();
-						FMetaFile.Free();
+						FCanvas?.Free();
+						FMetaFile?.Free();
 						// signal ready - because there will be no more
 						drawevent.Set();
 					}
-					else
+					else if (FMetaFile != null)
 					{
 						// save last part
 						SaveCurrent();
+					}
+					else
+					{
+						// no page was drawn - signal ready without data
+						FDataPtr = IntPtr.Zero;
+						FDataSize = 0;
+						drawevent.Set();
 					}
 				}
 			}
