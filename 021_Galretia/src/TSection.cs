@@ -565,7 +565,9 @@ namespace Galretia {
         /// <returns>Returns the value of the section property "prop".</returns>
         public object GetValue(Standards standard, Guid materialID, String prop, Boolean useDefault = true, Boolean useParent = true) {
             object result = null;
-            standard = Standards.None;
+            if (!Exists(prop, standard, materialID, useDefault, useParent)) {
+                standard = Standards.None;
+            }
             if (Exists(prop, standard, materialID, useDefault, useParent)) {
                 double conv = ESectionProperties.GetConversionFactor(ESectionProperties.gz.tj, prop);
                 Type typ = ESectionProperties.GetType(ESectionProperties.gz.tj, prop);
