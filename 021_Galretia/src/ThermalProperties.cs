@@ -94,6 +94,7 @@ namespace GalreTia {
 				GeneralTools.WriteStringInXMLFile(Objet, "Name", Name);
 			else
 				GeneralTools.WriteStringInXMLFile(Objet, "Name", "");
+			GeneralTools.WriteIntegerInXMLFile(Objet, VERSIONSTRING, VERSION);
 			GeneralTools.WriteStringInXMLFile(Objet, "Interpolation", TypInfo.GetEnumName(typeof(Interpolation),
 				(int)Interpolation));
 			GeneralTools.WriteIntegerInXMLFile(Objet, "Nodes", Data != null ? Data.Length : 0);
@@ -137,6 +138,7 @@ namespace GalreTia {
 			if (Name != null) GeneralTools.WriteStringInXML(Objet, "Name", Name);
 			else GeneralTools.WriteStringInXML(Objet, "Name", "");
 
+			GeneralTools.WriteIntegerInXML(Objet, VERSIONSTRING, VERSION);
 			GeneralTools.WriteStringInXML(Objet, "Interpolation", TypInfo.GetEnumName(typeof(Interpolation),
 				(int)Interpolation));
 			GeneralTools.WriteIntegerInXML(Objet, "Nodes", Data != null ? Data.Length : 0);
