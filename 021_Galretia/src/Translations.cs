@@ -113,10 +113,11 @@ public partial class TBDTaalBox
       FTaalBox.Design= false;
       FTaalBox.SetPathTaalBestand( FPath );
       FTaalBox.TranslationFile= @"TaalstrBDeclarations.Txt";
-      // Never lowers an already chosen language: the larger of the stored number and the number
-      // for the global culture wins. Example: FLanguage 0 and a culture mapping to 3 gives 3;
-      // FLanguage 5 and a culture mapping to 3 keeps 5.
-      FLanguage= System.Math.Max( FLanguage, GalreTia.TCultureSettings.Convert( GalreTia.TCultureSettings.Meta.Instance, GalreTia.TGlobalVariables.Culture ) );
+      // Keeps an already chosen language; only when none is chosen yet is the number for the
+      // global culture used. Example: FLanguage 0 and a culture mapping to 3 gives 3;
+      // FLanguage 2 and a culture mapping to 3 keeps 2.
+      if( FLanguage == 0 )
+        FLanguage= GalreTia.TCultureSettings.Convert( GalreTia.TCultureSettings.Meta.Instance, GalreTia.TGlobalVariables.Culture );
       // The language number is cast to byte, so values above 255 wrap; a dictionary value of 257
       // would select language 1.
       FTaalBox.SetLanguageNumber( (byte)( FLanguage ) );
