@@ -428,7 +428,7 @@ public class TArithmPartList : Galretia.TAdvList
     {
       ACharPos = DelimPos(ax.cOperators, RestContent);
       BracketPos = RestContent.IndexOf("{") + 1;
-      if (ACharPos > 0  &&  ACharPos < BracketPos)
+      if (ACharPos > 0  &&  (BracketPos == 0  ||  ACharPos < BracketPos))
       {
         // Text before the operator becomes a plain part only if it is non-empty. The operator
         // itself always becomes its own one-character part.
