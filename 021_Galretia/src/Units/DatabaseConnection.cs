@@ -73,7 +73,7 @@ public sealed partial class DatabaseConnection
 		bool __Result = false;
 		try
 		{
-			SysUtils.RenameFile(FileName, FileName);
+			__Result = !SysUtils.RenameFile(FileName, FileName);
 		}
 		catch
 		{
@@ -104,8 +104,15 @@ public sealed partial class DatabaseConnection
 					jr0.CompactDatabase("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + DB, "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + DB + "x;Jet OLEDB:Engine type=5");
 					// The original must be gone before the rename, since RenameFile does not
 					// overwrite an existing target.
-					Windows.DeleteFile(DB);
-					SysUtils.RenameFile(DB + "x", DB);
+					if (!Windows.DeleteFile(DB))
+					{
+						Windows.DeleteFile(DB + "x");
+						CompactAndRepairRet = false;
+					}
+					else
+					{
+						CompactAndRepairRet = SysUtils.RenameFile(DB + "x", DB);
+					}
 				}
 				finally
 				{
