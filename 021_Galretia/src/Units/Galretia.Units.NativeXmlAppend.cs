@@ -138,7 +138,9 @@ namespace GalreTia.Units {
                 try {
                     MSS.SetSize(diff + (Value ?? string.Empty).Length * 1);
                     MSS.Write(Value[0], (Value ?? string.Empty).Length * 1);
-                    MSS.CopyFrom(S, diff);
+                    if (diff > 0) {
+                        MSS.CopyFrom(S, diff);
+                    }
                     MSS.Position = 0;
                     S.Position = APos;
                     S.CopyFrom(MSS, MSS.Size);
