@@ -72,7 +72,17 @@ namespace ObvaNia.Database
         public void WriteToFileAsync(String path)
         {
             WriteToFileDelegate wtf = new WriteToFileDelegate(this.WriteToFile);
-            wtf.BeginInvoke(path, null, null);
+            wtf.BeginInvoke(path, delegate(IAsyncResult ar)
+            {
+                try
+                {
+                    wtf.EndInvoke(ar);
+                }
+                catch (Exception e)
+                {
+                    Console.WriteLine(e.Message);
+                }
+            }, null);
 
         }
         public void WriteToFile(String path)
