@@ -59,7 +59,7 @@ namespace EvnoZo
             while (input.ToLower() != "x")
             {
                 Console.Write("> ");
-                input = Console.ReadLine();
+                input = Console.ReadLine() ?? "x";
 
                 // Each toggle flips a static flag in Tools, so the change applies to every model
                 // in this process, not to a single client.
