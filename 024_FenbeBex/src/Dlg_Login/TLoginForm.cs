@@ -23,6 +23,8 @@ namespace Dlg_Login {
         
         internal bool FCancelEnabled;
         
+        private bool FLoginSucceeded;
+        
         /// <summary>
         /// Re-entrancy guard. It is false while the code itself changes edit text or colours, so
         /// the change, enter and exit handlers ignore the events those changes raise.
@@ -32,6 +34,7 @@ namespace Dlg_Login {
         public Language.TTaalbox Taalbox1;
         
         public void FormActivate(object Sender) {
+            this.FLoginSucceeded = false;
             this.made = false;
             this.Taalbox1.Execute(((byte)(GalreTia.TGlobalVariables.Language(GalreTia.TGlobalVariables.__n0d16f51c9d2b1a43e8c9a9bb.__nb235c1e93c71e7796b98d39c))), false, Borland.Vcl.Units.SysUtils.ExtractFilePath(Borland.Vcl.Units.Forms.Application.ExeName));
             try {
@@ -128,8 +131,8 @@ namespace Dlg_Login {
         
         public void FormCloseQuery(object Sender, ref bool CanClose) {
             // Closing is allowed only when cancel is enabled. Otherwise the dialog can only leave
-            // through NotifyLoginSuccess, which is reached while CancelEnabled is unchanged.
-            CanClose = this.FCancelEnabled;
+            // through NotifyLoginSuccess, which marks the login as succeeded.
+            CanClose = (this.FCancelEnabled || this.FLoginSucceeded);
         }
         
         internal void SetCancelEnabled([System.Runtime.InteropServices.In()] bool Value) {
@@ -178,6 +181,7 @@ namespace Dlg_Login {
         
         public void NotifyLoginSuccess() {
             // ModalResult 1 ends ShowModal with success before Close runs.
+            this.FLoginSucceeded = true;
             this.ModalResult = ((TModalResult)(1));
             this.Close();
         }
