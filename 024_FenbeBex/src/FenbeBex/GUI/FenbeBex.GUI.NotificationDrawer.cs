@@ -20,8 +20,8 @@ namespace FenbeBex.GUI
 	{
 		
 		/// <summary>
-		/// Used only to suffix the component Name; the constructor reads it but never increments
-		/// it, so every card gets the same suffix.
+		/// Used only to suffix the component Name; the constructor increments it after reading,
+		/// so every card gets its own suffix.
 		/// </summary>
 		internal static int count;
 		internal TPanel Panel1;
@@ -242,7 +242,7 @@ namespace FenbeBex.GUI
 			ParentBackground = false;
 			Color = unchecked((TColor) (-16777201));
 			
-			Name = "NotficationPanel" + SysUtils.IntToStr(count);
+			Name = "NotficationPanel" + SysUtils.IntToStr(count++);
 			
 			AlignWithMargins = true;
 			
@@ -457,7 +457,6 @@ namespace FenbeBex.GUI
 				// object may be touched after this branch, which is why Resize is called only in
 				// the else branch.
 				Parent = null;
-				this.Destroy();
 				Free();
 			}
 			else
