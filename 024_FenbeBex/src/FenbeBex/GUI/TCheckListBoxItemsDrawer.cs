@@ -224,6 +224,7 @@ public partial class TCheckListBoxItemsDrawer : TCheckListBox, IExpandable
 				// Each item's enabled state is set right after it is added, using the index of the
 				// newly added item.
 				base.set_ItemEnabled(Items.Count-1, FEnabledValue[i]);
+				this.set_Checked(Items.Count-1, FCheckedValue[i]);
 			}
 		}
 		this.Items.EndUpdate();
@@ -299,7 +300,8 @@ public partial class TCheckListBoxItemsDrawer : TCheckListBox, IExpandable
 		FExpanded = false;
 		this.Constraints.MaxHeight = (TConstraintSize)FConstraintValue;
 		// Shrinks only if the control is now above the restored limit.
-		this.Height = System.Math.Min(this.Height, (System.Int32)this.Constraints.MaxHeight);
+		if (FConstraintValue > 0)
+			this.Height = System.Math.Min(this.Height, (System.Int32)this.Constraints.MaxHeight);
 	}
 
 	void IExpandable.Collapse()
@@ -347,6 +349,7 @@ public partial class TCheckListBoxItemsDrawer : TCheckListBox, IExpandable
 		{
 			FVisibleValue[i] = true;
 			FEnabledValue[i] = true;
+			FCheckedValue[i] = false;
 		}
 		SetListHeight();
 	}
