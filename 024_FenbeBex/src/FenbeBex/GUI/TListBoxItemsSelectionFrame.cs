@@ -137,12 +137,16 @@ namespace FenbeBex.GUI
       CheckListBox1.Items = viewModel.Items;
       UpdateRemoveGUI();
       UpdateSelected();
+      if (FOnItemsChanged != null)
+        FOnItemsChanged(this, e);
     }
 
     internal void CheckedChanged(Object sender, NotifyCollectionChangedEventArgs e)
     {
       UpdateRemoveGUI();
       UpdateSelected();
+      if (FOnSelectedChanged != null)
+        FOnSelectedChanged(this, e);
     }
 
     internal void UpdateSearchGUI()
