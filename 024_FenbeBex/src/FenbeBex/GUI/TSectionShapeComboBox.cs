@@ -130,7 +130,7 @@ namespace FenbeBex.GUI
 				        Finded = true;
 			        I++;
 		        }
-		        ItemIndex = I-1;
+		        ItemIndex = Finded ? I-1 : -1;
 	        }
         }
         public ESectionType GetSelectedSectionType()
@@ -157,6 +157,7 @@ namespace FenbeBex.GUI
 
 	        if (index > -1)
 	        {
+                FListWithPossibleSectionTypes = (ESectionType[])FListWithPossibleSectionTypes.Clone();
                 for (I = index + 1; I <= FListLength - 1; I++)
 			        FListWithPossibleSectionTypes[I-1] = FListWithPossibleSectionTypes[I];
 
