@@ -63,7 +63,7 @@ namespace FenbeBex {
             k1 = model.ParametricSectionDatabase.UnresolvedConflicts.Count;
           } while (!(k1 == 0));
         }
-        k1 = model.CustomSectionDatabase.UnresolvedConflicts.Count;
+        k1 = model.CustomSectionDatabase != null ? model.CustomSectionDatabase.UnresolvedConflicts.Count : 0;
         if (k1 > 0) {
           do {
             // Every custom-library conflict is settled by sending the local changes to the
@@ -87,7 +87,7 @@ namespace FenbeBex {
       }
 
       /// <summary>
-      /// The custom and variable libraries are used here without null checks, unlike in the error
+      /// The custom and variable libraries are used here only when present, as in the error
       /// handler methods.
       /// </summary>
       protected internal override void AddContainerItemChangedHandlers() {
@@ -103,6 +103,7 @@ namespace FenbeBex {
             } while (!(k2==k1));
           }
         }
+        if (model.CustomSectionDatabase != null)
         {
           int k3;
           k3 = 0;k1 = System.Convert.ToInt32(model.CustomSectionDatabase.Items.Count - 1);
@@ -114,6 +115,7 @@ namespace FenbeBex {
             } while (!(k3==k1));
           }
         }
+        if (model.VariableSectionDatabase != null)
         {
           int k4;
           k4 = 0;k1 = System.Convert.ToInt32(model.VariableSectionDatabase.Items.Count - 1);
@@ -143,6 +145,7 @@ namespace FenbeBex {
             } while (!(k5==k1));
           }
         }
+        if (model.CustomSectionDatabase != null)
         {
           int k6;
           k6 = 0;k1 = System.Convert.ToInt32(model.CustomSectionDatabase.Items.Count - 1);
@@ -154,6 +157,7 @@ namespace FenbeBex {
             } while (!(k6==k1));
           }
         }
+        if (model.VariableSectionDatabase != null)
         {
           int k7;
           k7 = 0;k1 = System.Convert.ToInt32(model.VariableSectionDatabase.Items.Count - 1);
