@@ -25,10 +25,12 @@ namespace FenbeBex
 		[TMethod(4)]
 		public static void Stop(TLib.MetaTLib Self)
 		{
-			// Does not clear FOps, so Ops still returns the freed instance afterwards, and calling
-			// it before Start fails on null.
+			// Clears FOps, so Ops returns null afterwards, and calling
+			// it before Start does nothing.
+			if (FOps == null) return;
 			FOps.Stop();
 			FOps.Free();
+			FOps = null;
 		}
 		[System.ComponentModel.Browsable(false)]
 		public static TLibOp Ops { get { return FOps; } }
