@@ -52,16 +52,16 @@ namespace FenbeBex {
                                 name = "";
                                 {
                                     Int32 b__1 = 0;
-                                    // This rebuilds the base from every part except the last. The
-                                    // split removed the '(' characters, so "A(b)(3)" becomes
-                                    // "Ab)", not "A(b)".
+                                    // This rebuilds the base from every part except the last,
+                                    // putting back the '(' characters the split removed, so
+                                    // "A(b)(3)" becomes "A(b)".
                                     Int32 b__2 = (list == null ? 0 : list.Length) - 2;
             
                                     if (b__1 <= b__2){
                                         i = b__1;
                                         b__2++;
                                         do {
-                                            name += list[i];
+                                            name += (i > 0 ? "(" : "") + list[i];
                                             i++;
                                         } while (!(i == b__2));
                                     }
