@@ -197,6 +197,11 @@ namespace FenbeBex
 					ID = customsection.Definition.Surfaces[j].MaterialID;
 					if (ID != Guid.Empty & !allMaterials.Contains(ID)) allMaterials.Add(ID);
 				}
+				for (int j = 0; j < customsection.Definition.Lines.Count; j++) {
+					Guid ID;
+					ID = customsection.Definition.Lines[j].MaterialID;
+					if (ID != Guid.Empty & !allMaterials.Contains(ID)) allMaterials.Add(ID);
+				}
 				for (int j = 0; j < customsection.Definition.Sections.Count; j++) {
 					for (int k = 0; k < customsection.Definition.Sections[j].MaterialOverrides.Count; k++) {
 						Guid ID;
