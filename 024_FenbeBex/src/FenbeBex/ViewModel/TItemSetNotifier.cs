@@ -71,11 +71,11 @@ namespace FenbeBex.ViewModel
 		public event PropertyChangedEventHandler PropertyChanged {
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			add {
-				set_PropertyChanged(value);
+				set_PropertyChanged((PropertyChangedEventHandler)Delegate.Combine(get_PropertyChanged(), value));
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			remove {
-				if (get_PropertyChanged() == value) set_PropertyChanged(null);
+				set_PropertyChanged((PropertyChangedEventHandler)Delegate.Remove(get_PropertyChanged(), value));
 			}
 		}
 		[System.ComponentModel.Browsable(false)]
