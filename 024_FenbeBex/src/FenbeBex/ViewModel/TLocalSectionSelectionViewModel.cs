@@ -500,7 +500,10 @@ namespace FenbeBex.ViewModel
             for (i = 0; i <= ID.Count - 1; i++)
             {
                 if (ArrayList.ContainsKey(ID[i]))
+                {
                     ID[i] = ArrayList[ID[i]];
+                    arrayList.Add(ID[i]);
+                }
                 else
                 {
                     Guid tempGuid = (Guid)ID[i];
@@ -574,10 +577,9 @@ namespace FenbeBex.ViewModel
                         section.ID = newID;
                         lib.Update(section, false, false);
                     }
-                    // Keyed by the ID as given, before it was replaced in the list. ID[i] is still
-                    // the original value here, so a repeated entry is resolved to that value, not
-                    // to newID.
-                    ArrayList[tempGuid] = ID[i];
+                    // Keyed by the ID as given, so a repeated entry is resolved to the ID the
+                    // item was saved under.
+                    ArrayList[tempGuid] = newID;
                 }
             }
             // Only the local reference is replaced; the caller sees the new list because ID is
