@@ -39,9 +39,9 @@ namespace FenbeBex.ViewModel
             while ((i < FUserFilters.Count) && (!found))
             {
 
-                // The test is for TMaterialTypeFilter but the cast is to TMaterialTypeGroupFilter;
-                // a matching filter of another type makes the cast give null and GetList throws.
-                if ((FUserFilters[i] is TMaterialTypeFilter))
+                // The test and the cast both use TMaterialTypeGroupFilter, so GetList is only
+                // called on a filter of that type.
+                if ((FUserFilters[i] is TMaterialTypeGroupFilter))
                 {
                     found = true;
                     Result = (FUserFilters[i] as TMaterialTypeGroupFilter).GetList();
