@@ -52,6 +52,7 @@ namespace Frm_LoginStatus
                 // A login opened from the strip can be cancelled.
                 this.FLogForm.CancelEnabled = true;
                 this.FLogForm.ShowModal();
+                this.FLogForm = null;
             }
         }
 
