@@ -91,22 +91,22 @@ namespace AdvEdit {
    /// formatted string back into ExactValue. The finally block restores it even if formatting
    /// throws.
    /// </summary>
-   void EditExit(System.Object sender) {this.FMade = false;
+   void EditExit(System.Object sender) {bool made = this.FMade; this.FMade = false;
     try{
       base.Text = UnitsParameters.GetUserUnit(this.FCategory, this.ExactValue, false);
-       base.Color = TColor.clWindow;
-    }finally{this.FMade = true;}
+       base.Color = ((this.FWithMin && this.ExactValue < this.FMin) || (this.FWithMax && this.ExactValue > this.FMax)) ? TColor.clRed : TColor.clWindow;
+    }finally{this.FMade = made;}
   }
 
    /// <summary>
    /// On entry the value is shown in the editable format (the third argument is true) and selected,
    /// so typing replaces it.
    /// </summary>
-   void EditEnter(System.Object sender) {this.FMade = false;
+   void EditEnter(System.Object sender) {bool made = this.FMade; this.FMade = false;
     try{
       base.Text = UnitsParameters.GetUserUnit(this.FCategory, this.ExactValue, true);
        base.SelectAll();
-    }finally{this.FMade = true;}
+    }finally{this.FMade = made;}
   }
   #region property handlers
 /// <summary>
