@@ -953,15 +953,15 @@ namespace CustomFunctionVM {
                     case EBranchType.Value:
                         ACanvas.MoveTo(posL.X, posL.Y);
                         // py is the slope in screen units. At or below 1 the line reaches the left
-                        // edge; above 1 it ends at the bottom edge at the reciprocal width, e.g. 2
-                        // gives half the width.
+                        // edge; above 1 it ends at the bottom edge, offset by the reciprocal times
+                        // the half height, e.g. 2 gives half the half height.
                         py = ((rx * scaleX) / scaleY);
                         if ((py <= 1)) {
-                            ACanvas.LineTo((posL.X - halfWidth), (posL.Y + (int)System.Math.Round((py * halfHeight))));
+                            ACanvas.LineTo((posL.X - halfWidth), (posL.Y + (int)System.Math.Round((py * halfWidth))));
                         }
                         else {
                             px = (scaleY / (rx * scaleX));
-                            ACanvas.LineTo((posL.X - (int)System.Math.Round((px * halfWidth))), (posL.Y + halfHeight));
+                            ACanvas.LineTo((posL.X - (int)System.Math.Round((px * halfHeight))), (posL.Y + halfHeight));
                         }
                         break;
                     case EBranchType.UserDefined:
