@@ -83,6 +83,9 @@ namespace Dlg_FireCurve {
         public void sbRemoveFunctionClick(object Sender) {
             int i;
             bool Proceed = true;
+            if (((cbFireCurve.ItemIndex < 0) || (cbFireCurve.ItemIndex >= FireStore.NumberOfCurves))) {
+                return;
+            }
             TFireInfo[] stop1 = FSelectedFireInfos;
             for (i = 0; i <= (stop1 != null ? stop1.Length : 0) - 1; i++) {
                 // Asks for confirmation once if any selected member uses the curve being removed.
@@ -267,6 +270,7 @@ namespace Dlg_FireCurve {
             // or the time runs past t. It is reset to none after the curve is drawn.
             IntPtr ClipRegion = Borland.Vcl.Units.Windows.CreateRectRgn(mx, my, m + mx, n + my);
             Borland.Vcl.Units.Windows.SelectClipRgn(imgGraphic.Canvas.Handle, ClipRegion);
+            Borland.Vcl.Units.Windows.DeleteObject(ClipRegion);
             if ((FireCurve != null)) {
                 imgGraphic.Canvas.Pen.Color = Borland.Vcl.Units.Graphics.clBlack;
                 imgGraphic.Canvas.Pen.Width = 2;
