@@ -7,6 +7,7 @@ namespace Dlg_FireCurveEditor.Units {
             TFireCurveEditorForm TFireCurveEditorForm;
             bool NewValues = false;
             TFireCurveEditorForm = new TFireCurveEditorForm(FireCurve, Language, TaalboxPath);
+            try {
             if (TFireCurveEditorForm.ShowModal() == global::Borland.Vcl.Units.Controls.mrOk) {
                 // An existing curve is overwritten in place, so the caller keeps its own object.
                 // With no curve, the caller gets a clone of the edited one instead of the form's
@@ -19,6 +20,10 @@ namespace Dlg_FireCurveEditor.Units {
                 }
                 // This is reached only when the user confirms with OK.
                 NewValues = true;
+            }
+            }
+            finally {
+                TFireCurveEditorForm.Dispose();
             }
             return NewValues;
         }
