@@ -14,6 +14,7 @@ namespace Dlg_SectionSets.Units {
             // the form.
             if (((SectionsToShow != null) ? ((SectionsToShow != null) ? SectionsToShow.Length : 0) : 0) > 0) {
                 TFormSectionSets = new TFormSectionSets((Component)global::Borland.Vcl.Units.Forms.Application, SectionSetsDatabase, SectionsToShow, defaultMaterialID);
+                try {
                 // The runner and the language are set before ShowModal, so the form has them while
                 // it is shown.
                 TFormSectionSets.SectionUtilityRunner = SectionUtilityDelegate;
@@ -27,6 +28,9 @@ namespace Dlg_SectionSets.Units {
                         SectionsToShow[i].Assign(TFormSectionSets.SectionsToShow[i]);
                     }
                     NewValue = true;
+                }
+                } finally {
+                    TFormSectionSets.Dispose();
                 }
             }
             return NewValue;
