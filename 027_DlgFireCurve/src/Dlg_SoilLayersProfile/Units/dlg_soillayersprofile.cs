@@ -16,6 +16,7 @@ namespace Dlg_SoilLayersProfile.Units {
         /// when the user confirms with OK, which is also the only case that returns true.
         /// </summary>
         public static bool ShowSoilLayersProfilForm(ref TAdvList ListWithSoilLayersProfiles, ref int Index, params int[] OldIndexCorrespondance) {
+            int[] CallerIndexCorrespondance = OldIndexCorrespondance;
             if (OldIndexCorrespondance != null) {
                 OldIndexCorrespondance = (int[])OldIndexCorrespondance.Clone();
             }
@@ -71,7 +72,7 @@ namespace Dlg_SoilLayersProfile.Units {
                     int stop3 = ((OldIndexCorrespondance != null) ? OldIndexCorrespondance.Length : 0) - 1;
                     if (stop3 >= I) {
                         do {
-                            OldIndexCorrespondance[I] = SoilLayersProfilForm.LocOldIndexCorrespondance[I];
+                            CallerIndexCorrespondance[I] = SoilLayersProfilForm.LocOldIndexCorrespondance[I];
                             I++;
                         } while (I <= stop3);
                     }
