@@ -200,6 +200,7 @@ namespace Dlg_TrainDefinition {
 				}
 			} 
 			catch (Exception X){
+				made = true;
 				ErrorBox.Show(X, "");
 			}
 		}
@@ -266,10 +267,10 @@ namespace Dlg_TrainDefinition {
 				FTrain.InGlobalCoordinateSystem = input.InGlobalCoordinateSystem;
 				FTrain.L = input.L;
 				spinLoadCount.Value = input.Elements != null ? input.Elements.Length : 0;
-				// Elements are sized with length 0.0 because L has already been copied. Each
+				// Elements are sized with the already copied length L. Each
 				// element is then copied by Assign, so the caller's train is not changed while the
 				// dialog edits.
-				FTrain.ChangeLength(input.Elements != null ? input.Elements.Length : 0, 0.0);
+				FTrain.ChangeLength(input.Elements != null ? input.Elements.Length : 0, FTrain.L);
 				for (int i = 0; i <= (FTrain.Elements != null ? FTrain.Elements.Length : 0) - 1; i ++){
 					FTrain.Elements[i].Assign(input.Elements[i]);
 				}
