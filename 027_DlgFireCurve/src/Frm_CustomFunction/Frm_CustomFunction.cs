@@ -143,7 +143,7 @@ namespace Frm_CustomFunction
 			{
 				if (Clipbrd.Clipboard().HasFormat((ushort)1))
 				{
-					int i, n;
+					int i, n, k = 0;
 					double v, max;
 					TStringList slList, slSubList;
 
@@ -158,7 +158,7 @@ namespace Frm_CustomFunction
 					Galretia.doublexy[] slDataPoints = parameters;
 
 					// One slot per clipboard line; a line with fewer than two fields or an empty
-					// field stays at (0, 0) and still counts as a point.
+					// field is skipped and the unused slots are trimmed after parsing.
 					parameters = new Galretia.doublexy[((slList.Count < 0) ? 0 : slList.Count)];
 
 					if (slList.Count > 0 && slDataPoints != null)
@@ -183,11 +183,13 @@ namespace Frm_CustomFunction
 						{               
 							if ((slSubList.get_Strings(0) != "") && (slSubList.get_Strings(1) != ""))
 							{
-								parameters[i].x = GeneralTools.StringToFloat(slSubList.get_Strings(0));
-								parameters[i].y = GeneralTools.StringToFloat(slSubList.get_Strings(1));
+								parameters[k].x = GeneralTools.StringToFloat(slSubList.get_Strings(0));
+								parameters[k].y = GeneralTools.StringToFloat(slSubList.get_Strings(1));
+								k++;
 							}
 						}
 					}
+					System.Array.Resize(ref parameters, k);
 
 					// Needs at least two lines, so a single pasted line is rejected as an import
 					// error.
@@ -230,9 +232,8 @@ namespace Frm_CustomFunction
 					}
 
 					// Divides y by its largest magnitude, for example y values -3 and 2 become -1
-					// and 0.667. The test uses max2.x, which is already rescaled when the block
-					// above ran.
-					if ((min.y < -1) || (max2.x > 1))
+					// and 0.667. This is done when any y lies outside -1 to 1.
+					if ((min.y < -1) || (max2.y > 1))
 					{
 						// csharp: For statement
 						for (i = 0, n = parameters.Length - 1; i <= n; i++)
