@@ -240,6 +240,9 @@ public partial class TFrameFireCoating : Borland.Vcl.TFrame {
         FLanguage = Language;
         FTaalboxPath = TaalboxPath;
         Taalbox.Execute(Language, false, TaalboxPath);
+        for (int index = 0; index < ((System.Collections.ArrayList) FSectionFrames).Count; index++) {
+            (FSectionFrames[index] as Frm_SectionCoating.TFrameSectionCoating).SetUpLanguage(Language, TaalboxPath);
+        }
     }
 
     static TFrameFireCoating() {
