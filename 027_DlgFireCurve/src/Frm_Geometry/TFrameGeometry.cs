@@ -24,7 +24,7 @@ namespace Frm_Geometry
     {
         #region VCL class implementation
         /// <summary>
-        /// Holds the class data for TFrameGeometry. Its create method is virtual, not an override,
+        /// Holds the class data for TFrameGeometry. Its create method overrides the inherited one
         /// and takes only the owner.
         /// </summary>
         [System.Runtime.InteropServices.ComVisible(false)]
@@ -49,7 +49,7 @@ namespace Frm_Geometry
             /// <summary>
             /// Creates the frame owned by Owner.
             /// </summary>
-            public virtual object __n44d8890f883820620ec58307(System.ComponentModel.Component Owner)
+            public override object __n44d8890f883820620ec58307(System.ComponentModel.Component Owner)
             {
                 object result = new TFrameGeometry(Owner);
                 return result;
