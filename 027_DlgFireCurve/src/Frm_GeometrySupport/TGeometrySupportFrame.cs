@@ -480,6 +480,7 @@ namespace Frm_GeometrySupport
 			editValue.Enabled = val;
 			lblUnits.Enabled = val;
 			sbFunction.Enabled = val;
+			sbSoil.Enabled = val;
 			chkCompression.Enabled = val;
 			chkTension.Enabled = val;
 		}
@@ -711,8 +712,10 @@ namespace Frm_GeometrySupport
 				cmbMain.ItemIndex = 2;
 				editValue.Text = Borland.Vcl.Units.SysUtils.FloatToStr(FSupport.Value);
 			}
-			chkTension.Checked = FSupport.NoTension;
-			chkCompression.Checked = FSupport.NoCompression;
+			bool noTension = FSupport.NoTension;
+			bool noCompression = FSupport.NoCompression;
+			chkTension.Checked = noTension;
+			chkCompression.Checked = noCompression;
 			cmbMainChange(/*[In, DefaultParameterValue(null)]*/ null);
 		}
 		
