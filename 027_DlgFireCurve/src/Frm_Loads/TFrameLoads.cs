@@ -604,8 +604,7 @@ namespace Frm_Loads
 					break;
 			}
 			// Locking hides both the header and the tool panel, so the feature vanishes from the
-			// frame entirely.
-			if (Lock)
+			// frame entirely. Unlocking shows the header again.
 			{
 				switch (Panel)
 				{
@@ -645,8 +644,8 @@ namespace Frm_Loads
 						this.pnlFire.Top = this.pnlFireButton.Top + this.pnlFireButton.Height;
 						break;
 				}
-			} // end if Lockthe panel then
-			else
+			} // end of header and panel visibility
+			if (!Lock)
 				this.SwitchPanel(Panel, Lock);
 
 		} // end procedure LockPanel
