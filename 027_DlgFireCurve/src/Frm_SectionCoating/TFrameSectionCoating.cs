@@ -213,6 +213,7 @@ if (
    // a plate coating type that is in neither plate group, or for a beam setting outside 0..2.
    _min = 200;
    _max = 5400;
+   Panel1.Visible = true;
 if (Borland.Vcl.Units.SysUtils.UpperCase(Borland.Vcl.Units.SysUtils.GUIDToString(Material.ID)) == Borland.Vcl.Units.SysUtils.UpperCase("078A02E1-90EA-40D3-8C5F-81910FDD6C80") )
    ProductThicknessLimits("FX5090",FOriginalSectionProperties.SectionType ,getSelectedCoatingType() ,GetSelectedBeamSetting(),ref _min,ref _max,ref BeamPossible,ref ColumnPossible);
 if (Borland.Vcl.Units.SysUtils.UpperCase(Borland.Vcl.Units.SysUtils.GUIDToString(Material.ID)) == Borland.Vcl.Units.SysUtils.UpperCase("E1CE3689-1EE0-49EB-8CC4-D776267828F0") )
@@ -908,6 +909,10 @@ private static bool IsEquivalentCoatingType(ESectionType SType, EBoundaryType A,
         || ( ( B == EBoundaryType.bt1HUpTopEff   ) &&  ( A == EBoundaryType.bt2H1VUpTopEff                   ) )
         || ( ( A == EBoundaryType.TwoHorizontalOneVertical ) &&  ( B == EBoundaryType.TwoHorizontalTwoVerticalLowerTop ) )
         || ( ( B == EBoundaryType.TwoHorizontalOneVertical ) &&  ( A == EBoundaryType.TwoHorizontalTwoVerticalLowerTop ) )
+        || ( ( A == EBoundaryType.None           ) &&  ( B == EBoundaryType.bt2H1VAllCircuitEff              ) )
+        || ( ( B == EBoundaryType.None           ) &&  ( A == EBoundaryType.bt2H1VAllCircuitEff              ) )
+        || ( ( A == EBoundaryType.bt1HUpTopEff   ) &&  ( B == EBoundaryType.bt2H2VUpTopEff                   ) )
+        || ( ( B == EBoundaryType.bt1HUpTopEff   ) &&  ( A == EBoundaryType.bt2H2VUpTopEff                   ) )
         )
         {
            Result = true;
