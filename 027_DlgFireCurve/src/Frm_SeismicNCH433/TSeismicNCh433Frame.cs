@@ -221,6 +221,7 @@ namespace Frm_SeismicNCH433
                 : base(Owner)
         {
             this.SRSpectrum_NCH433 = SRSpectrum_NCH433;
+            Focused = EComponent.none;
             LoadData();
         }
     }
