@@ -200,10 +200,11 @@ namespace Frm_SeismicNCSE02
                 SRSpectrum_NCSE02.Importance = (NCSE02Importance) ((Int32) ((Byte) cbImportance.ItemIndex));
                 SRSpectrum_NCSE02.TerrainType = (NCSE02TerrainType) ((Int32) ((Byte) cbTerrainType.ItemIndex));
                 // For a preset terrain type, C is overwritten from a table (I=1, II=1.3, III=1.6,
-                // IV=2), discarding whatever was read from eC just above. eC can still be red from
-                // an earlier custom entry, and CheckColors then blocks the update.
+                // IV=2), discarding whatever was read from eC just above. eC is set back to white,
+                // so an earlier custom entry does not make CheckColors block the update.
                 if (SRSpectrum_NCSE02.TerrainType != NCSE02TerrainType.tCustom)
                 {
+                    eC.Color = (TColor) 16777215;
                     switch (SRSpectrum_NCSE02.TerrainType)
                     {
                         case NCSE02TerrainType.tI:
