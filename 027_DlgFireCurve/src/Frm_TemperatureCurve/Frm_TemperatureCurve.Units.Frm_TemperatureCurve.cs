@@ -371,6 +371,7 @@ namespace Frm_TemperatureCurve
 					if (CubicOrLinear)
 					{
 						spline = new global::Diamonds.TCubicSpline(nodes);
+						sLineFunction = null;
 						if (spline != null)
 						{
 							// maxTemp is the sampled maximum over CRESOLUTION evenly spaced times,
@@ -510,7 +511,7 @@ namespace Frm_TemperatureCurve
 					i1 = Frm_TemperatureCurve.Units.Frm_TemperatureCurve.CRESOLUTION - 1;
 					for (i = 0; i <= i1; i++)
 					{
-						x = RoundInt((double)(width * i) / Frm_TemperatureCurve.Units.Frm_TemperatureCurve.CRESOLUTION) + px;
+						x = RoundInt((double)(width * i) / (Frm_TemperatureCurve.Units.Frm_TemperatureCurve.CRESOLUTION - 1)) + px;
 						if (spline != null)
 						{
 							y = RoundInt(height * (1 - spline.Value(IsFinite(resultNum = (FExposureTime * i / (Frm_TemperatureCurve.Units.Frm_TemperatureCurve.CRESOLUTION - 1))) ? resultNum : throw new OverflowException()) / maxTemp)) + py;
