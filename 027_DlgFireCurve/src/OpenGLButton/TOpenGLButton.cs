@@ -93,8 +93,12 @@ namespace OpenGLButton
 		}
 		internal void setOpenGLPaint([In] TNotifyEvent value) => pnlOpenGLSurface.FOnPaint = value;
 
-		internal void enterMouse(object Sender) => testMouseOver();
-		internal void leaveMouse(object Sender) => testMouseOver();
+		/// <summary>
+		/// A pressed button only notes the hover change, so it stays pressed until it is clicked
+		/// again; setDown(false) then applies the noted state.
+		/// </summary>
+		internal void enterMouse(object Sender) { if (FDown) FEntered = true; else setMouseOver(true); }
+		internal void leaveMouse(object Sender) { if (FDown) FEntered = false; else setMouseOver(false); }
 		/// <summary>
 		/// Each click on the surface flips the pressed state.
 		/// </summary>
