@@ -85,11 +85,12 @@ namespace OpenGLButton
 			// The handler runs only when one is assigned and the context was made current;
 			// otherwise nothing is drawn, not even the panel background, because the base Paint is
 			// never called.
-			if (FOnPaint != null && Windows.wglMakeCurrent(Windows
-				.GetDC(this.Handle), new IntPtr(LeRCWindow)))
+			IntPtr DC = Windows.GetDC(this.Handle);
+			if (FOnPaint != null && Windows.wglMakeCurrent(DC, new IntPtr(LeRCWindow)))
 			{
 				FOnPaint(this);
 			}
+			Windows.ReleaseDC(this.Handle, DC);
 		}
 
 

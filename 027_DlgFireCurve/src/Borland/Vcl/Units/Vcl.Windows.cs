@@ -104,6 +104,13 @@ namespace Borland.Vcl.Units
     internal extern static nint GetDC([Borland.Vcl.THandle] nint hWnd);
 
     /// <summary>
+    /// Gives back a DC taken with GetDC; the return value is 1 when it was released.
+    /// </summary>
+    [DllImport("user32.dll", EntryPoint="ReleaseDC", CharSet=CharSet.Ansi, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity]
+    internal extern static int ReleaseDC([Borland.Vcl.THandle] nint hWnd, [Borland.Vcl.THandle] nint DC);
+
+    /// <summary>
     /// CharSet.Auto picks the wide entry point, so resource names are passed as Unicode.
     /// </summary>
 #if false // user32 is not here: the stand-in piece stubs/Borland/Units/Windows.032.cs declares it and builds
