@@ -257,6 +257,8 @@ namespace DiamondsLibrary
             obj.VerifyReactions = VerifyReactions;
             obj.Buckling = Buckling;
             obj.TakeShearDeformationIntoAccount = TakeShearDeformationIntoAccount;
+            obj.MaxParallelThreads = MaxParallelThreads;
+            obj.WriteModalTablesOnly = WriteModalTablesOnly;
             return obj;
         }
 
@@ -615,7 +617,7 @@ namespace DiamondsLibrary
                 int count = ModalDampingRatio.Count;
                 if (count > _MaxModes)
                 {
-                    ModalDampingRatio.RemoveRange(_MaxModes - 1, count - _MaxModes);
+                    ModalDampingRatio.RemoveRange(_MaxModes, count - _MaxModes);
                 }
                 else
                 {
@@ -805,6 +807,16 @@ namespace DiamondsLibrary
             ds.ReferenceCombinationIndex = ReferenceCombinationIndex;
             ds.SolverPath = SolverPath;
             ds.KeyCode = this.KeyCode;
+            ds.Convergence = this.Convergence;
+            ds.MinimumRelativeMass.X = this.MinimumRelativeMass.X;
+            ds.MinimumRelativeMass.Y = this.MinimumRelativeMass.Y;
+            ds.MinimumRelativeMass.Z = this.MinimumRelativeMass.Z;
+            ds.MinimumRelativeMassForCorrection.X = this.MinimumRelativeMassForCorrection.X;
+            ds.MinimumRelativeMassForCorrection.Y = this.MinimumRelativeMassForCorrection.Y;
+            ds.MinimumRelativeMassForCorrection.Z = this.MinimumRelativeMassForCorrection.Z;
+            ds.AperiodicSolver = this.AperiodicSolver;
+            ds.WithSectionRotationOnMass = this.WithSectionRotationOnMass;
+            ds.WithTorsionOnMass = this.WithTorsionOnMass;
             return ds;
         }
 
