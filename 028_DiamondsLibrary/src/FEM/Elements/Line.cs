@@ -155,6 +155,10 @@ namespace DiamondsLibrary.FEM.Elements
             clone.Material = this.Material;
             clone.LocalCS = (CoordinateSystem)LocalCS.Clone();
             if (this.Info != null) clone.Info = (SpecialLine)this.Info.Clone();
+            clone.IsRigidLink = this.IsRigidLink;
+            clone.EndConditions1 = this.EndConditions1;
+            clone.EndConditions2 = this.EndConditions2;
+            clone.WithSectionRotationOnMass = this.WithSectionRotationOnMass;
             return clone;
         }
 
