@@ -1015,6 +1015,7 @@ namespace DiamondsLibrary.FEM.Elements
             tri.Section = this.Section;
             tri.OutsideSoil = this.OutsideSoil;
             tri.InsideSoil = this.InsideSoil;
+            tri.WithTorsionOnMass = this.WithTorsionOnMass;
             for (int i = 0; i < this.GeometryParents.Count; i++)
                 tri.GeometryParents.Add(this.GeometryParents[i]);
             tri.Material = this.Material;
