@@ -53,6 +53,7 @@ namespace DiamondsLibrary.Loads
     public static PointLoadOnLine operator *( double a, PointLoadOnLine p )
     {
       PointLoadOnLine plnew = new PointLoadOnLine();
+      plnew.Alpha = p.Alpha;
       plnew.Fx = a * p.Fx;
       plnew.Fy = a * p.Fy;
       plnew.Fz = a * p.Fz;
@@ -65,6 +66,7 @@ namespace DiamondsLibrary.Loads
     public static PointLoadOnLine operator *( PointLoadOnLine p, double a )
     {
       PointLoadOnLine plnew = new PointLoadOnLine();
+      plnew.Alpha = p.Alpha;
       plnew.Fx = a * p.Fx;
       plnew.Fy = a * p.Fy;
       plnew.Fz = a * p.Fz;
