@@ -146,7 +146,7 @@ namespace DiamondsLibrary.Loads
                         else if (Period >= TB && Period < TC)
                             acceleration = Sms / e;
                         else
-                            acceleration = Sm1 / Math.Pow(Period, 2) / e;
+                            acceleration = Sm1 / Period / e;
 
                         // The 1.5 factor is applied after the branch choice, so it scales every
                         // period range. Values other than 2 and 3 get no factor.
