@@ -90,8 +90,8 @@ namespace DiamondsLibrary.Loads
         /// </summary>
         public SRS_NPR9998_2018()
         {
-            // Spectrum_W is not created here and stays null until assigned. Both the W direction
-            // and Clone dereference it.
+            // Spectrum_W is not created here and stays null until assigned. The W direction
+            // dereferences it.
             Props = new SeismicProperties();
             SuperpositionMethod = ModalSuperposition.SQR;
         }
@@ -187,7 +187,7 @@ namespace DiamondsLibrary.Loads
             srs.TBv = TBv;
             srs.TCv = TCv;
             srs.TDv = TDv;
-            srs.Spectrum_W = (CustomFunction) Spectrum_W.Clone();
+            srs.Spectrum_W = Spectrum_W == null ? null : (CustomFunction) Spectrum_W.Clone();
             return srs;
         }
     }
