@@ -66,7 +66,7 @@ namespace DiamondsLibrary.Loads
       {
         // Switching orthogonality on ties V to U at once, so the V axis is rebuilt from PsiU.
         if ( value == true )
-          PsiV = PsiU - 90;
+          PsiV = PsiU + 90;
         _Orthogonal = value;
       }
     }
