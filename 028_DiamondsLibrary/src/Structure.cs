@@ -181,7 +181,17 @@ namespace DiamondsLibrary
         public void WriteToFileAsync(string path)
         {
             Database.WriteToFileDelegate DB = new Database.WriteToFileDelegate(WriteToFile);
-            DB.BeginInvoke(path, null, null);
+            DB.BeginInvoke(path, delegate(IAsyncResult ar)
+            {
+                try
+                {
+                    DB.EndInvoke(ar);
+                }
+                catch (Exception e)
+                {
+                    Console.WriteLine(e.Message);
+                }
+            }, null);
         }
         public void WriteToFile(string path)
         {
