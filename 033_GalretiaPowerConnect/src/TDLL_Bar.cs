@@ -388,7 +388,8 @@ namespace Galretia.PowerConnect
             {
                 same = same
                     && GetWelds().IsTheSame(Bar.GetWelds())
-                    && GetNumberOfCombinations() == Bar.GetNumberOfCombinations();
+                    && GetNumberOfCombinations() == Bar.GetNumberOfCombinations()
+                    && GetNumberOfConnectedElements() == Bar.GetNumberOfConnectedElements();
                 // Loads are compared combination by combination. Each x and y value of this member
                 // is compared with Bar's value through the 1-based getters.
                 for (int index = 0; same && index < GetNumberOfCombinations(); index++)
