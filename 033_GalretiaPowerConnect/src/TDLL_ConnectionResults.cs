@@ -868,10 +868,10 @@ public partial class TDLL_ConnectionResults: IDisposable
 		    	        mmi = System.Math.Min(mmi, Get_MFromTableForColumnBase(x));
 		    	        mma = System.Math.Max(mma, Get_MFromTableForColumnBase(x));
 		    	    }
-		    	    double DxMi = 0;
-		    	    double DxMa = 0;
-		    	    double DyMi = 0;
-		    	    double DyMa = 0;
+		    	    double DxMi = xmi;
+		    	    double DxMa = xma;
+		    	    double DyMi = mmi;
+		    	    double DyMa = mma;
 		    	    int NMCount;
 		    	    if (NMList == null)
 		    	    {
@@ -882,10 +882,10 @@ public partial class TDLL_ConnectionResults: IDisposable
 		    	    }
 		    	    for (var x = 0; x <= NMCount - 1; x++)
 		    	    {
-		    	        DxMi = System.Math.Min(xmi, NMList[x].x);
-		    	        DxMa = System.Math.Max(xma, NMList[x].y);
-		    	        DyMi = System.Math.Min(mmi, NMList[x].x);
-		    	        DyMa = System.Math.Max(mma, NMList[x].y);
+		    	        DxMi = System.Math.Min(DxMi, NMList[x].x);
+		    	        DxMa = System.Math.Max(DxMa, NMList[x].x);
+		    	        DyMi = System.Math.Min(DyMi, NMList[x].y);
+		    	        DyMa = System.Math.Max(DyMa, NMList[x].y);
 		    	    }
 		    	    // The data span fills 80% of the zone, leaving a 10% margin on each side.
 		    	    // Example: a 500 px wide zone and N from -50 to 150 give ax = 0.8*500/200 = 2
