@@ -76,12 +76,12 @@ namespace Galretia.PowerConnect
             if (Result)
             {
                 TDLL_FlexibleEndPlate FlexibleEndPlate = (TDLL_FlexibleEndPlate)Element;
-                if ((Result) && (!GeneralTools.CompareReal(UpperDistance, FlexibleEndPlate.Get_UpperDistance(), 30))) Result = false;
-                if ((Result) && (!GeneralTools.CompareReal(LowerDistance, FlexibleEndPlate.Get_LowerDistance(), 30))) Result = false;
-                if ((Result) && (!GeneralTools.CompareReal(Width, FlexibleEndPlate.Get_Width(), 100))) Result = false;
+                if ((Result) && (!GeneralTools.CompareReal(UpperDistance, FlexibleEndPlate.Get_UpperDistance(), 0.001))) Result = false;
+                if ((Result) && (!GeneralTools.CompareReal(LowerDistance, FlexibleEndPlate.Get_LowerDistance(), 0.001))) Result = false;
+                if ((Result) && (!GeneralTools.CompareReal(Width, FlexibleEndPlate.Get_Width(), 0.001))) Result = false;
                 if ((Result) && (!GeneralTools.CompareReal(Height, FlexibleEndPlate.Get_Height(), 0.001))) Result = false;
-                if ((Result) && (!GeneralTools.CompareReal(Thickness, FlexibleEndPlate.Get_Thickness(), 10))) Result = false;
-                if ((Result) && (!GeneralTools.CompareReal(FrictionCoefficient, FlexibleEndPlate.Get_FrictionCoefficient(), 0.2))) Result = false;
+                if ((Result) && (!GeneralTools.CompareReal(Thickness, FlexibleEndPlate.Get_Thickness(), 0.001))) Result = false;
+                if ((Result) && (!GeneralTools.CompareReal(FrictionCoefficient, FlexibleEndPlate.Get_FrictionCoefficient(), 0.001))) Result = false;
                 if ((Result) && (!BoltGroup.IsTheSame(FlexibleEndPlate.Get_BoltGroup()))) Result = false;
             }
             return Result;
