@@ -89,8 +89,6 @@ public sealed class TypeToDraw
                     int current;
                     int next;
                     int afterNext;
-                    double slope;
-                    double nextSlope;
                     double crossing;
                     // Each edge runs from current to next; the modulo wraps the last point back to
                     // the first, and afterNext does the same.
@@ -108,17 +106,21 @@ public sealed class TypeToDraw
                             if (Galretia.Units.GeneralTools.CompareReal(Table[current].x, Table[next].x, 0.0001))
                             {
                                 TypeToDraw.InsertEcart(ref x, Table[current].y);
-                                TypeToDraw.InsertEcart(ref x, Table[next].x);
+                                TypeToDraw.InsertEcart(ref x, Table[next].y);
                             }
                             else if (Galretia.Units.GeneralTools.CompareReal(Table[current].x, PX, 0.0001) || Galretia.Units.GeneralTools.CompareReal(Table[next].x, PX, 0.0001))
                             {
                                 if (!Galretia.Units.GeneralTools.CompareReal(Table[next].x, Table[afterNext].x, 0.0001))
                                 {
-                                    slope = (Table[next].y - Table[current].y) / (Table[next].x - Table[current].x);
-                                    nextSlope = (Table[next].y - Table[current].y) / (Table[next].x - Table[current].x);
-                                    if (Galretia.Units.GeneralTools.CompareReal(Table[next].x, PX, 0.0001) && ((slope <= 0.0) || ((slope > 0.0) && (nextSlope > 0.0))))
+                                    if (Galretia.Units.GeneralTools.CompareReal(Table[next].x, PX, 0.0001))
                                     {
                                         TypeToDraw.InsertEcart(ref x, Table[next].y);
+                                        // Where the outline turns back in x at next, the vertex ends one inside span and
+                                        // starts another, so it counts twice.
+                                        if ((Table[next].x - Table[current].x) * (Table[afterNext].x - Table[next].x) < 0.0)
+                                        {
+                                            TypeToDraw.InsertEcart(ref x, Table[next].y);
+                                        }
                                     }
                                 }
                             }
