@@ -84,6 +84,7 @@ public partial class TExchangeNode
                 int stop = ExcNode.GetNumberOfConnection() - 1;
                 for ( i = 0; i <= stop; i++ )
                 {
+                    double rate = -1;
 
                     // Type codes are grouped in ranges. Below 300 only 100 and 200 are calculated,
                     // below 700 only 300 and 500, and only 700 is looked at more closely. Any
@@ -93,10 +94,10 @@ public partial class TExchangeNode
                         switch (ExcNode.GetConnection(i).Get_ConnectionType())
                         {
                             case 100:
-                                result = Math.Max(result, FRM_Conn.Calculate(ExcNode.GetConnection(i), Method));
+                                rate = FRM_Conn.Calculate(ExcNode.GetConnection(i), Method);
                                 break;
                             case 200:
-                                result = Math.Max(result, FMW_Conn.Calculate(ExcNode.GetConnection(i), Method));
+                                rate = FMW_Conn.Calculate(ExcNode.GetConnection(i), Method);
                                 break;
                         }
                     }
@@ -105,10 +106,10 @@ public partial class TExchangeNode
                         switch (ExcNode.GetConnection(i).Get_ConnectionType())
                         {
                             case 300:
-                                result = Math.Max(result, FMC_Conn.Calculate(ExcNode.GetConnection(i), Method));
+                                rate = FMC_Conn.Calculate(ExcNode.GetConnection(i), Method);
                                 break;
                             case 500:
-                                result = Math.Max(result, BSP_Conn.Calculate(ExcNode.GetConnection(i), Method));
+                                rate = BSP_Conn.Calculate(ExcNode.GetConnection(i), Method);
                                 break;
                         }
                     }
@@ -120,19 +121,20 @@ public partial class TExchangeNode
                         switch (GetConnectionType(ExcNode.GetConnection(i)))
                         {
                             case Enumerators.EConnectionType.FlexibleEndPlate:
-                                result = Math.Max(result, SCS3_Conn.Calculate(ExcNode.GetConnection(i), Method));
+                                rate = SCS3_Conn.Calculate(ExcNode.GetConnection(i), Method);
                                 break;
                             case Enumerators.EConnectionType.FinPlate:
-                                result = Math.Max(result, SCS2_Conn.Calculate(ExcNode.GetConnection(i), Method));
+                                rate = SCS2_Conn.Calculate(ExcNode.GetConnection(i), Method);
                                 break;
                             default:
-                                result = Math.Max(result, SCS_Conn.Calculate(ExcNode.GetConnection(i), Method));
+                                rate = SCS_Conn.Calculate(ExcNode.GetConnection(i), Method);
                                 break;
                         }
                     }
-                    // The running maximum is stored, not this connection's own rate. For example,
-                    // rates 0.8 then 0.5 store 0.8 on both connections.
-                    ExcNode.GetConnection(i).Get_Results().UsageRate = result;
+                    // Each connection stores its own rate, while result keeps the running maximum.
+                    // For example, rates 0.8 then 0.5 store 0.8 and 0.5 and return 0.8.
+                    result = Math.Max(result, rate);
+                    ExcNode.GetConnection(i).Get_Results().UsageRate = rate;
                 }
             }
         }
