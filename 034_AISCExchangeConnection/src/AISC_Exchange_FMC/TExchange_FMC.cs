@@ -206,19 +206,19 @@ namespace AISC_Exchange_FMC
 			EPlateType plateType = plate.PlateType;
 			if (plateType == EPlateType.FM_ConnectingAngle)
 			{
-				// Corner points of the angle-type outline are built in millimetres on the right
+				// Corner points of the angle-type outline are built in inches on the right
 				// half (positive x), from the bottom chamfer up to the top edge; the whole outline
-				// stays in model units.
-				outline.AddPoint(Finite(0.5 * ConnectingPlate.LongDepth - ConnectingPlate.Chamfer), 0.0);
-				outline.AddPoint(Finite(0.5 * ConnectingPlate.LongDepth), ConnectingPlate.Chamfer);
-				outline.AddPoint(Finite(0.5 * ConnectingPlate.LongDepth), Finite(ConnectingPlate.Length - ConnectingPlate.Cope));
-				((TVector2D)startPoint).SetCoordinates(Finite(0.5 * ConnectingPlate.ShortDepth + ConnectingPlate.Fillet), Finite(ConnectingPlate.Length - ConnectingPlate.Cope + ConnectingPlate.Fillet));
-				((TVector2D)endPoint).SetCoordinates(Finite(0.5 * ConnectingPlate.ShortDepth + ConnectingPlate.Fillet), Finite(ConnectingPlate.Length - ConnectingPlate.Cope));
+				// is converted from model units.
+				outline.AddPoint(ToInch(Finite(0.5 * ConnectingPlate.LongDepth - ConnectingPlate.Chamfer)), 0.0);
+				outline.AddPoint(ToInch(Finite(0.5 * ConnectingPlate.LongDepth)), ToInch(ConnectingPlate.Chamfer));
+				outline.AddPoint(ToInch(Finite(0.5 * ConnectingPlate.LongDepth)), ToInch(Finite(ConnectingPlate.Length - ConnectingPlate.Cope)));
+				((TVector2D)startPoint).SetCoordinates(ToInch(Finite(0.5 * ConnectingPlate.ShortDepth + ConnectingPlate.Fillet)), ToInch(Finite(ConnectingPlate.Length - ConnectingPlate.Cope + ConnectingPlate.Fillet)));
+				((TVector2D)endPoint).SetCoordinates(ToInch(Finite(0.5 * ConnectingPlate.ShortDepth + ConnectingPlate.Fillet)), ToInch(Finite(ConnectingPlate.Length - ConnectingPlate.Cope)));
 				// The fillet corner adds its arc points here; with the three points before and the
 				// one after, the right half must come to exactly 14 points for the mirror loop
 				// below.
 				outline.AddCircularPath(startPoint, endPoint, -System.Math.PI / 2, 10);
-				outline.AddPoint(Finite(0.5 * ConnectingPlate.ShortDepth), ConnectingPlate.Length);
+				outline.AddPoint(ToInch(Finite(0.5 * ConnectingPlate.ShortDepth)), ToInch(ConnectingPlate.Length));
 				// Mirror the 14 points of the right half to close the outline on the left.
 				for (int index = 14; index >= 1; index--)
 					AddMirroredPoint(outline, index);
@@ -228,10 +228,10 @@ namespace AISC_Exchange_FMC
 			}
 			else if (plateType == EPlateType.FM_GussetPlate)
 			{
-				outline.AddPoint(Finite(0.5 * ConnectingPlate.LongDepth - ConnectingPlate.Chamfer), 0.0);
-				outline.AddPoint(Finite(0.5 * ConnectingPlate.LongDepth), ConnectingPlate.Chamfer);
-				outline.AddPoint(Finite(0.5 * ConnectingPlate.LongDepth), Finite(ConnectingPlate.Length - ConnectingPlate.Cope));
-				outline.AddPoint(Finite(0.5 * ConnectingPlate.ShortDepth), ConnectingPlate.Length);
+				outline.AddPoint(ToInch(Finite(0.5 * ConnectingPlate.LongDepth - ConnectingPlate.Chamfer)), 0.0);
+				outline.AddPoint(ToInch(Finite(0.5 * ConnectingPlate.LongDepth)), ToInch(ConnectingPlate.Chamfer));
+				outline.AddPoint(ToInch(Finite(0.5 * ConnectingPlate.LongDepth)), ToInch(Finite(ConnectingPlate.Length - ConnectingPlate.Cope)));
+				outline.AddPoint(ToInch(Finite(0.5 * ConnectingPlate.ShortDepth)), ToInch(ConnectingPlate.Length));
 				// Walks back from the top point to the first so the mirrored left half continues
 				// the outline in order; for example point 4 at (0.5*ShortDepth, Length) becomes
 				// point 5 at (-0.5*ShortDepth, Length).
