@@ -318,7 +318,7 @@ namespace AISC_Exchange_FRM_EndPlate {
             EndPlate_FRM.Column.Section.FlangeProperties.v = PCDecl.Basic.UnitConversion.NPermm2ToKsi(mat.get_PoissonRatio(GalreTia.UBSM.General.Standards.AISC));
             if ( WebDoubler != null ) {
                 EndPlate_FRM.Column.WebDoublerPlate.Present = true;
-                EndPlate_FRM.Column.WebDoublerPlate.Thickness = WebDoubler.Get_Thickness();
+                EndPlate_FRM.Column.WebDoublerPlate.Thickness = PCDecl.Basic.UnitConversion.MMToInch(WebDoubler.Get_Thickness());
                 // A WebPlate value of 0 marks the doubler as double sided.
                 EndPlate_FRM.Column.WebDoublerPlate.DoubleSided = WebDoubler.Get_DoubleSided() == 0;
             }
@@ -392,7 +392,7 @@ namespace AISC_Exchange_FRM_EndPlate {
                 EndPlate_FRM.UpperFlangeWelds.set_Longitude(2, PCDecl.Basic.UnitConversion.MMToInch(UpperHaunch.Get_Welds().GetWeldLength(4)));
                 EndPlate_FRM.UpperFlangeWelds.set_Longitude(3, PCDecl.Basic.UnitConversion.MMToInch(UpperHaunch.Get_Welds().GetDistanceEnd(4)));
                 EndPlate_FRM.UHaunch.WebWelds.ElectrodeStrength = Beam.GetWelds().GetElectrodeStrength(4);
-                EndPlate_FRM.UHaunch.WebWelds.EffectiveThroat = PCDecl.Basic.UnitConversion.MMToInch(UpperHaunch.Get_Welds().GetThroat(4));
+                EndPlate_FRM.UHaunch.WebWelds.EffectiveThroat = PCDecl.Basic.UnitConversion.MMToInch(UpperHaunch.Get_Welds().GetThroat(1));
                 EndPlate_FRM.UHaunch.WebWelds.WeldType = (Enumerators.EWeldType)Beam.GetWelds().GetWeldTypeInt(4);
                 EndPlate_FRM.UHaunch.WebWelds.set_Longitude(1, PCDecl.Basic.UnitConversion.MMToInch(UpperHaunch.Get_Welds().GetWeldLength(1)));
                 EndPlate_FRM.UHaunch.WebWelds.set_Longitude(3, PCDecl.Basic.UnitConversion.MMToInch(UpperHaunch.Get_Welds().GetDistanceEnd(1)));
