@@ -51,8 +51,8 @@ namespace AISC_Exchange_SSC_SinglePlate
                 }
             }
 
-            // Without a fin plate nothing is set up and false is returned, so Calculate yields -1.
-            if (FinPlate != null)
+            // Without a fin plate or a column nothing is set up and false is returned, so Calculate yields -1.
+            if (FinPlate != null && Column != null)
             {
                 int numberOfBoltRows = FinPlate.Get_BoltGroup().GetNumberOfBoltRows();
                 double height = 0.0;
@@ -94,8 +94,8 @@ namespace AISC_Exchange_SSC_SinglePlate
                 SinglePlate.BoltGroup.SetConvergenceCriterium(0.01);
                 SinglePlate.BoltGroup.NumberOfIterations = 50;
 
-                // Beam and Column are used unchecked here; a connection holding a fin plate but no
-                // column bar fails at this point.
+                // Beam and Column are both set here: the fin plate was found on a beam and a column
+                // bar is required above.
                 Galretia.TMaterial material = GetMaterial(Beam.MaterialID);
                 GalreTia.TParametricSection beamSection = GetParametricSection(Beam.SectionID);
                 GalreTia.TParametricSection columnSection = GetParametricSection(Column.SectionID);
