@@ -403,7 +403,9 @@ namespace ReinforcementDesign.JSON
             // multi-byte characters are never split.
             List<byte> mem = new List<byte>();
 
-            strategy body = null, escape = null, done = null;
+            strategy body = null, escape = null, done = null, unicode = null;
+            int hexCount = 0, code = 0;
+            char high = '\0';
 
             sub = delegate (byte b)
             {
@@ -422,7 +424,23 @@ namespace ReinforcementDesign.JSON
                 else if (b == SMALL_R) mem.Add(0x0d);
                 else if (b == SMALL_B) mem.Add(0x08);
                 else if (b == SMALL_F) mem.Add(0x0c);
+                else if (b == (byte)'u') { code = 0; hexCount = 0; sub = unicode; return true; }
                 else mem.Add(b);
+                sub = body;
+                return true;
+            };
+
+            unicode = delegate (byte b)
+            {
+                code = code * 16 + int.Parse(_s(b), NumberStyles.HexNumber, CultureInfo.InvariantCulture);
+                if (++hexCount < 4) return true;
+                char c = (char)code;
+                if (char.IsHighSurrogate(c)) high = c;
+                else
+                {
+                    mem.AddRange(Encoding.UTF8.GetBytes(high != '\0' && char.IsLowSurrogate(c) ? new char[] { high, c } : new char[] { c }));
+                    high = '\0';
+                }
                 sub = body;
                 return true;
             };
@@ -479,6 +497,12 @@ namespace ReinforcementDesign.JSON
                 return true;
             };
 
+            cb track = delegate (byte b)
+            {
+                double v;
+                if (double.TryParse(Encoding.UTF8.GetString(mem.ToArray()), NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out v)) num.value = v;
+            };
+
             strategy first;
 
             // This start state is re-entered after "e" so that the exponent can take a sign.
@@ -491,6 +515,7 @@ namespace ReinforcementDesign.JSON
                 )
                 {
                     mem.Add(b);
+                    track(b);
 
                     sub = digit;
                     return true;
@@ -510,6 +535,7 @@ namespace ReinforcementDesign.JSON
                 if (isDigit(b))
                 {
                     mem.Add(b);
+                    track(b);
                     return true;
                 }
                 else if (b == POINT)
@@ -552,8 +578,8 @@ namespace ReinforcementDesign.JSON
                 }
 
 
-                // Ends the number. A number at the very end of the input is never finalized,
-                // because no terminating byte arrives, and so it stays 0.
+                // Ends the number. A number at the very end of the input gets no terminating
+                // byte, so its value is kept current as each digit arrives.
                 finalize(b);
                 sub = done;
 
