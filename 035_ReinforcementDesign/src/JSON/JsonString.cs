@@ -23,10 +23,16 @@ namespace ReinforcementDesign.JSON
 
         public override String ToString()
         {
-            // Only backslash and quote are escaped, so control characters are written out raw.
+            // Backslash and quote are escaped, and control characters are written as \u escapes.
             string str = value.Replace("\\", "\\\\");
             str = str.Replace("\"", "\\\"");
-            return "\"" + str + "\"";
+            StringBuilder esc = new StringBuilder();
+            foreach (char c in str)
+            {
+                if (c < ' ') esc.Append("\\u").Append(((int)c).ToString("x4"));
+                else esc.Append(c);
+            }
+            return "\"" + esc.ToString() + "\"";
 
         }
 
@@ -40,7 +46,7 @@ namespace ReinforcementDesign.JSON
         /// </summary>
         public static implicit operator string (JsonString str)
         {
-            return str.value;
+            return str == null ? null : str.value;
         }
 
     }
