@@ -100,6 +100,7 @@ namespace ReinforcementDesign
             // Stdout is read to the end before stderr, so a large stderr output could stall the
             // child until stdout closes.
             var output = stdOutput.ReadToEnd() + stdError.ReadToEnd();
+            process.WaitForExit();
             string exitCode = process.ExitCode.ToString();
             if (exitCode != "0")
             {
