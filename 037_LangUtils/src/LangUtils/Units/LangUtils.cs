@@ -136,9 +136,9 @@ namespace LangUtils.Units
 				Borland.Delphi.Units.System.__na044272106ae1f054dd32890(ref Kopie, BestandsNaam);
 				Borland.Delphi.Units.System.__n35bc455062a619f2579e4bdf(Kopie);
 				Borland.Delphi.Units.System.__n59b97438b7f5db8dad1b3afd();
-				// OpenOrCreate does not truncate, so an older and longer TaalStr.TMP keeps its
-				// trailing bytes after the BOM.
-				MyStream = new FileStream("TaalStr.TMP", FileMode.OpenOrCreate, FileAccess.ReadWrite);
+				// Create truncates an older TaalStr.TMP, so only the BOM remains before the
+				// text is appended.
+				MyStream = new FileStream("TaalStr.TMP", FileMode.Create, FileAccess.ReadWrite);
 				try
 				{
 					Writer = new BinaryWriter(MyStream);
