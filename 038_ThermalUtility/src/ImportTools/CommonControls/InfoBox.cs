@@ -106,13 +106,12 @@ namespace ThermalUtility.ImportTools.CommonControls
         {
             if (T != null)
             {
-                // T is sampled over the same 293 to 1293 range, but it is plotted from 0 to
-                // T.Xmax. The maximum used for scaling may therefore come from a different range
-                // than the one drawn.
-                _Tmax = T.Y(293.0);
+                // T is sampled over 0 to T.Xmax, the same range and points it is plotted with,
+                // so the maximum used for scaling comes from the range that is drawn.
+                _Tmax = T.Y(0.0);
                 for (int j = 0; j <= nPlot; j++)
                 {
-                    _Tmax = Math.Max(_Tmax, T.Y(293.0 + 1000.0 * j / 60));
+                    _Tmax = Math.Max(_Tmax, T.Y(T.Xmax * j / nPlot));
                 }
             }
         }
