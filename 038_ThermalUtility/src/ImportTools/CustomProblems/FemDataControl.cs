@@ -284,8 +284,9 @@ namespace ThermalUtility.ImportTools.CustomProblems
             switch (stopReason)
             {
                 case StopReasons.CalculationFailed:
-                    // Only exceptions tagged with ERROR_TYPE update the panel message; untagged
-                    // ones just mark the sub-problem as failed.
+                    // Exceptions tagged with ERROR_TYPE may refine the panel message; others keep
+                    // the general failure message.
+                    this.UpdateStatus(Status.CalculationFailed, LangThermalUtility.txtError1);
                     if (calcException.Data["ERROR_TYPE"] != null)
                     {
                         CalculationProblem problemType = (CalculationProblem)calcException.Data["ERROR_TYPE"];
