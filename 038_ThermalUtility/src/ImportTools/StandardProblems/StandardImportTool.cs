@@ -102,14 +102,24 @@ namespace ThermalUtility.ImportTools.StandardProblems
 
             try
             {
-                // Any exception ends optimisation quietly, leaving later problems unoptimised with
-                // nothing reported.
+                // A failing problem is marked and reported on the panel; optimisation continues with
+                // the remaining problems.
                 for (int i = 0; i < this.FireProblem.FireProblems.Count; i++)
                 {
-                    this.FireProblem.OptimiseThickness(i);
+                    try { this.FireProblem.OptimiseThickness(i); }
+                    catch
+                    {
+                        this.CheckPanel.SetSubStatus(Status.CalculationFailed, i);
+                        this.CheckPanel.ErrorMessage = LangThermalUtility.txtCalculationFailed;
+                        this.CheckPanel.CurrentStatus = Status.CalculationFailed;
+                    }
                 }
             }
-            catch { }
+            catch
+            {
+                this.CheckPanel.ErrorMessage = LangThermalUtility.txtCalculationFailed;
+                this.CheckPanel.CurrentStatus = Status.CalculationFailed;
+            }
         }
 
         public void WriteSectionFactor()
