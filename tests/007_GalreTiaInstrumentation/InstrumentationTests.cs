@@ -57,6 +57,13 @@ namespace Tests.GalreTiaInstrumentation
         }
 
         [Fact]
+        public void FlushBeforeAnyLineDoesNothing()
+        {
+            using (var files = new FileHelper(Path.Combine(Path.GetTempPath(), "galretia-log-" + Guid.NewGuid())))
+                files.Flush();
+        }
+
+        [Fact]
         public void ProviderAddsReplacesAndCachesFactoryLoggers()
         {
             int made = 0;
@@ -98,6 +105,18 @@ namespace Tests.GalreTiaInstrumentation
             plain.Update(99);
             steps.Finish();
             Assert.Equal(1.0, states[4].Percentage, 6);
+        }
+
+        [Fact]
+        public void AChildOfSizeZeroLeavesTheTotalANumber()
+        {
+            var container = new ProgressToolContainer(null);
+            ProgressState last = null;
+            container.ProgressChanged += (s, e) => last = e;
+            var plain = container.AddProgressTool(10);
+            container.AddProgressTool(0).Finish();
+            plain.Update(5);
+            Assert.Equal(0.5, last.Percentage, 6);
         }
 
         [Fact]
