@@ -81,6 +81,29 @@ namespace Tests.GalreTiaMath
         }
 
         [Fact]
+        public void BooleanOperationAndOffsetKeepLargeCoordinatesInPlace()
+        {
+            var cut = Path2DTools.Intersection(new List<Polygon2D> { Rect(100000, 0, 100010, 10) }, new List<Polygon2D> { Rect(100005, 5, 100015, 15) });
+            Assert.Equal(100005.0, Enumerable.Range(0, cut[0].PointsCount).Min(i => cut[0].GetPoint(i).X), 3);
+            var band = new PolyLine2D(new List<Vector2> { new Vector2(100000, 0), new Vector2(100010, 0) }).Widen(1.0);
+            Assert.Equal(100000.0, Enumerable.Range(0, band[0].PointsCount).Min(i => band[0].GetPoint(i).X), 3);
+        }
+
+        [Fact]
+        public void ACollinearSegmentInsideAnotherOverlapsIt()
+        {
+            Assert.Equal(Path2DTools.GeometricRelation.Overlapping, Path2DTools.GetGeometricRelation(
+                new LineSegment2D(new Vector2(1, 0), new Vector2(2, 0)), new LineSegment2D(new Vector2(0, 0), new Vector2(3, 0))));
+        }
+
+        [Fact]
+        public void ASmallTriangleIsHit()
+        {
+            var triangle = new Triangle3D(new Vector3(0, 0, 0), new Vector3(0.005, 0, 0), new Vector3(0, 0.005, 0));
+            Assert.True(triangle.TryGetIntersectionPoint(new Ray(new Vector3(0.001, 0.001, 1), new Vector3(0, 0, -1)), out Vector3 hit));
+        }
+
+        [Fact]
         public void PointInPolygonAndPolygonRelation()
         {
             Polygon2D big = Rect(0, 0, 10, 10);
