@@ -76,6 +76,20 @@ namespace Tests.GalreTiaMVVM
             Assert.Equal(new[] { "B", "i", "c" }, backing.Select(a => a.Street));
             Assert.Equal(backing, person.Others.Select(o => o.Data));
         }
+
+        [Fact]
+        public void ObservableNotifyCollectionMovesAndClearsItsBackingList()
+        {
+            var person = new PersonNO { Data = new Person { Others = new List<Address> { new Address { Street = "a" }, new Address { Street = "b" }, new Address { Street = "c" } } } };
+            var backing = person.Data.Others;
+
+            person.Others.Move(0, 2);
+            Assert.Equal(new[] { "b", "c", "a" }, backing.Select(a => a.Street));
+            person.Others.Clear();
+            Assert.Empty(backing);
+            person.Others.Add(new AddressNO { Data = new Address { Street = "d" } });
+            Assert.Equal(new[] { "d" }, backing.Select(a => a.Street));
+        }
     }
 
     public class UndoRedoTests
@@ -113,6 +127,13 @@ namespace Tests.GalreTiaMVVM
 
             Assert.True(new MementoDescription("k", 1, "s").Equals(new MementoDescription("k", 1, "s")));
             Assert.False(new MementoDescription("k", 1).Equals(new MementoDescription("k", 1L)));
+        }
+
+        [Fact]
+        public void MementoDescriptionsWithANullArgumentCompare()
+        {
+            Assert.True(new MementoDescription("k", "s", null).Equals(new MementoDescription("k", "s", null)));
+            Assert.False(new MementoDescription("k", "s", null).Equals(new MementoDescription("k", "s", 1)));
         }
     }
 
