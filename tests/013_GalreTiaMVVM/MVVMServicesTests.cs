@@ -74,6 +74,19 @@ namespace Tests.GalreTiaMVVMServices
         }
 
         [Fact]
+        public void SearchEngineSortsByANestedPathThroughANullAndSkipsAnUnknownLaterKey()
+        {
+            var engine = new SearchEngine<Item>(i => true,
+                new SearchEngine<Item>.SortParameter("Owner.Name"), new SearchEngine<Item>.SortParameter("Weight"));
+            Provider.Dispatcher = new ImmediateDispatcher();
+            engine.Source = new ObservableCollection<Item>
+            {
+                new Item { Name = "beam", Owner = new Owner { Name = "z" } }, new Item { Name = "brace" }, new Item { Name = "column", Owner = new Owner { Name = "m" } }
+            };
+            Assert.Equal(new[] { "brace", "column", "beam" }, engine.Results.Select(r => r.Name));
+        }
+
+        [Fact]
         public void RelayCommandsRunAndFollowTheProviderCommandManager()
         {
             var manager = new CommandManager();
