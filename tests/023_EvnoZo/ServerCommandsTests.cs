@@ -27,6 +27,18 @@ namespace Tests.EvnoZoTests
                 Assert.Contains("> Unknown command (type \"help\" to display a list of possible commands)", output);
             }
         }
+
+        [Fact]
+        public void ClosedInputEndsTheServerWithoutACrash()
+        {
+            using (Process server = ExampleClient.StartServer())
+            {
+                server.StandardInput.Close();
+                server.StandardOutput.ReadToEnd();
+                Assert.True(server.WaitForExit(10000));
+                Assert.Equal(0, server.ExitCode);
+            }
+        }
     }
 }
 
