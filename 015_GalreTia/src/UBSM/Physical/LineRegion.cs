@@ -257,9 +257,16 @@ namespace GalreTia.UBSM.Physical
                 {
                     return false;
                 }
-                if (!InternalTools.AreEqualContent<Tag>(this.Tags, other.Tags, false))
+                if (this.Tags.Count != other.Tags.Count)
                 {
                     return false;
+                }
+                for (int index = 0; index < this.Tags.Count; index++)
+                {
+                    if (!this.Tags[index].HasEqualCriticalContent(other.Tags[index]))
+                    {
+                        return false;
+                    }
                 }
                 return true;
             }
