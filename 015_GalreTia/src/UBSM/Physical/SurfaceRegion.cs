@@ -197,8 +197,8 @@ namespace GalreTia.UBSM.Physical
         }
         
         /// <summary>
-        /// Compares the same fields as HasEqualContent; the two differ only in the tag hashes used
-        /// by the matching hash methods.
+        /// Compares the same fields as HasEqualContent, but tags by their critical content, as in
+        /// the matching hash methods.
         /// </summary>
         public bool HasEqualCriticalContent(SurfaceRegion other)
         {
@@ -206,7 +206,8 @@ namespace GalreTia.UBSM.Physical
             if (!InternalTools.AreEqualContent(this.Contour, other.Contour)) return false;
             if (!InternalTools.AreEqualContent(this.Triangles, other.Triangles)) return false;
             if (this.IsOpening != other.IsOpening) return false;
-            if (!InternalTools.AreEqualContent(this.Tags, other.Tags)) return false;
+            if (this.Tags.Count != other.Tags.Count) return false;
+            for (int i = 0; i < this.Tags.Count; i++) if (!this.Tags[i].HasEqualCriticalContent(other.Tags[i])) return false;
             return true;
         }
         
