@@ -127,6 +127,50 @@ namespace Tests.GalreTiaUBSMTools
         }
 
         [Fact]
+        public void HollowHexagonHasTheOutlineOfTheSolidOne()
+        {
+            // Across the flats both are H = 100 wide; the hollow one's wall only takes away inside.
+            foreach (var type in new[] { ParametricSectionType.Hexagon, ParametricSectionType.HexagonAsHollow })
+            {
+                Sections.TryGetDimensions(Section(type, ("H", 100), ("r", 0), ("tw", 10)), out var result, out double width, out _);
+                Assert.Equal(Sections.Result.SUCCESS, result);
+                Assert.Equal(100, width, 6);
+            }
+            Sections.TryGetDimensions(Section(ParametricSectionType.Octagon, ("H", 100), ("r", 0)), out _, out double octagon, out _);
+            Sections.TryGetDimensions(Section(ParametricSectionType.OctagonAsHollow, ("H", 100), ("r", 0), ("tw", 10)), out _, out double hollowOctagon, out _);
+            Assert.Equal(hollowOctagon, octagon, 6);
+        }
+
+        [Fact]
+        public void AnOpeningMovesTheGravityCentreOfTheSolidAroundIt()
+        {
+            // A 200 x 100 plate with a round hole 30 right of its centre.
+            var plate = Section(ParametricSectionType.Rectangle, ("B", 200), ("H", 100));
+            plate.ID = Guid.NewGuid();
+            var hole = new PointRegion { Radius = 20, IsOpening = true, Location = new UVector2 { X = 30 } };
+            var custom = new CustomSection { ID = Guid.NewGuid() };
+            custom.Sections.Add(new CustomSectionPart { SectionID = plate.ID, ReferencePoint = new UVector2() });
+            custom.Points.Add(hole);
+            Sections.TryGetGravityCenter(custom, new List<ParametricSection> { plate }, new List<CustomSection>(), null, null, null, out var result, out UVector2 gc);
+            Assert.Equal(Sections.Result.SUCCESS, result);
+            double holeArea = System.Math.Abs(hole.ToMath().SignedArea());
+            Assert.Equal(-30 * holeArea / (20000 - holeArea), gc.X, 6);
+        }
+
+        [Fact]
+        public void SolidsThatEncloseAHoleGiveAnOutlineAndAnOpening()
+        {
+            // Four bars of a 100 x 100 frame with walls of 20, each an instruction of its own.
+            var instructions = new List<string> { "M 0;0 H 100 V 20 H 0 Z", "M 0;80 H 100 V 100 H 0 Z", "M 0;0 H 20 V 100 H 0 Z", "M 80;0 H 100 V 100 H 80 Z" };
+            var data = new UserDefinedSectionGeomData(new List<Measurement>(), instructions);
+            Assert.Equal(10000 - 3600, data.GetArea(Sections.SectionQuality.Low), 2);
+            data.GetOutlinesAndOpenings(Sections.SectionQuality.Low, false, out var outlines, out var openings);
+            Assert.Single(outlines);
+            Assert.Single(openings);
+            Assert.Equal(3600, Path2DTools.GetArea(openings), 2);
+        }
+
+        [Fact]
         public void UserDefinedSectionFromThePathLanguage()
         {
             // A B x H rectangle with a 20 x 20 opening, written in the path language.
