@@ -171,6 +171,17 @@ namespace Tests.GalreTiaUBSMTools
         }
 
         [Fact]
+        public void ArcFlagsPickTheSmallOrTheLargeArc()
+        {
+            // A chord of 10 * sqrt(3) cuts a circle of radius 10 into arcs of 120 and 240 degrees;
+            // closed by the chord they give segments of 50 * (θ - sin θ): 61.4 and 252.7.
+            double Segment(string largeArc) => new UserDefinedSectionGeomData(new List<Measurement>(),
+                new List<string> { "M 0;0 A 10;10 0 " + largeArc + " 0 17.320508;0 Z" }).GetArea(Sections.SectionQuality.High);
+            Assert.InRange(Segment("0"), 60.5, 61.5);
+            Assert.InRange(Segment("1"), 251.5, 252.8);
+        }
+
+        [Fact]
         public void UserDefinedSectionFromThePathLanguage()
         {
             // A B x H rectangle with a 20 x 20 opening, written in the path language.
