@@ -72,6 +72,19 @@ namespace Tests.GalreTiaUBSM
         }
 
         [Fact]
+        public void RegionsWhoseTagsDifferOnlyInNameHaveTheSameCriticalContent()
+        {
+            // A tag's name is no critical content, so it counts for the content only.
+            var a = new PointRegion { Radius = 5 };
+            a.Tags.Add(new Tag());
+            var b = (PointRegion)a.Clone();
+            b.Tags[0].Name.Default = "Edge";
+            Assert.False(a.HasEqualContent(b));
+            Assert.True(a.HasEqualCriticalContent(b));
+            Assert.Equal(a.GetCriticalContentHashCode(), b.GetCriticalContentHashCode());
+        }
+
+        [Fact]
         public void ContentEqualityIgnoresOrderWhereTheModelSaysSo()
         {
             var a = new CorrespondingPoint();
