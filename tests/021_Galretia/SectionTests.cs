@@ -42,6 +42,17 @@ namespace Tests.Galretia
         }
 
         [Fact]
+        public void PropertiesAreReadForTheRequestedStandard()
+        {
+            var s = Section(ESectionType.SolidRectangular, ("B", 100), ("H", 200));
+            s.SetSurface(15000, Standards.Eurocode, Guid.Empty);
+            Assert.Equal(15000, s.GetSurface(Standards.Eurocode, Guid.Empty), 3);
+            // A property the standard does not hold comes from the default group.
+            Assert.Equal(100, s.GetZs(Standards.Eurocode, Guid.Empty), 6);
+            Assert.Equal(20000, P(s, s.GetSurface), 3);
+        }
+
+        [Fact]
         public void SymmetricIGivesTheHandValues()
         {
             var s = Section(ESectionType.SymmetricI, ("H", 200), ("B", 100), ("tw", 6), ("tf", 10), ("r", 0));
