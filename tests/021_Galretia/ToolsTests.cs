@@ -76,6 +76,24 @@ namespace Tests.Galretia
         }
 
         [Fact]
+        public void LinearFunctionInterpolatesInsideTheTable()
+        {
+            var data = new TFunctionData { Data = new[] { new doublexy { x = 0, y = 0 }, new doublexy { x = 1, y = 10 }, new doublexy { x = 3, y = 30 } } };
+            Assert.Equal(20, TXYFunction.GetFunction(data).GetValue(2), 9);
+        }
+
+        [Fact]
+        public void FunctionDataKeepsItsInterpolationThroughXml()
+        {
+            var data = new TFunctionData { Data = new[] { new doublexy { x = 0, y = 1 } }, Interpolation = GalreTia.UBSM.Math.Interpolation.Spline };
+            var xml = new TNativeXml();
+            data.WriteToXMLDoc(xml.Root);
+            var read = new TFunctionData();
+            read.ReadFromXMLDoc(xml.Root);
+            Assert.Equal(GalreTia.UBSM.Math.Interpolation.Spline, read.Interpolation);
+        }
+
+        [Fact]
         public void GeneralToolsXmlHelpersFindTheIndexedChildren()
         {
             var xml = new TNativeXml();
