@@ -48,6 +48,12 @@ namespace Tests.Galretia
         }
 
         [Fact]
+        public void ALauncherThatNeverRanIsDisposed()
+        {
+            new TApplicationLauncher(Shell, "").Dispose();
+        }
+
+        [Fact]
         public void HelpManagerTakesOverApplicationHelp()
         {
             var manager = new THelpManager();
