@@ -1033,11 +1033,11 @@ namespace CustomFunctionVM {
                         ACanvas.MoveTo(posL.X, posL.Y);
                         py = ((ry * scaleX) / scaleY);
                         if ((py <= 1)) {
-                            ACanvas.LineTo((posL.X + halfWidth), (posL.Y - (int)System.Math.Round((py * halfHeight))));
+                            ACanvas.LineTo((posL.X + halfWidth), (posL.Y - (int)System.Math.Round((py * halfWidth))));
                         }
                         else {
                             px = (scaleY / (ry * scaleX));
-                            ACanvas.LineTo((posL.X + (int)System.Math.Round((px * halfWidth))), (posL.Y - halfHeight));
+                            ACanvas.LineTo((posL.X + (int)System.Math.Round((px * halfHeight))), (posL.Y - halfHeight));
                         }
                         break;
                     case EBranchType.UserDefined:
