@@ -104,7 +104,7 @@ namespace Dlg_FireCurve {
 
         public void sbEditFunctionClick(object Sender) {
             int ItemIndex = cbFireCurve.ItemIndex;
-            if (FireStore.get_FireCurve(ItemIndex) is TCustomFireCurve) {
+            if ((ItemIndex > -1) && (ItemIndex < FireStore.NumberOfCurves) && (FireStore.get_FireCurve(ItemIndex) is TCustomFireCurve)) {
                 TCustomFireCurve CustomFireCurve = (FireStore.get_FireCurve(ItemIndex) as TCustomFireCurve);
                 // The result of the editor is ignored. The combo is reloaded anyway so that a
                 // renamed curve shows, and the index is restored because reloading clears it.
