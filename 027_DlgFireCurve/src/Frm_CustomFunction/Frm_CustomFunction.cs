@@ -298,7 +298,7 @@ namespace Frm_CustomFunction
 			{
 				if (Clipbrd.Clipboard().HasFormat((ushort)1))
 				{
-					int i, n;
+					int i, n, k = 0;
 					double v;
 					TStringList slList, slSubList;
 
@@ -333,11 +333,13 @@ namespace Frm_CustomFunction
 						{
 							if ((slSubList.get_Strings(0) != "") && (slSubList.get_Strings(1) != ""))
 							{
-								parameters[i].x = GeneralTools.StringToFloat(slSubList.get_Strings(0));
-								parameters[i].y = GeneralTools.StringToFloat(slSubList.get_Strings(1));
+								parameters[k].x = GeneralTools.StringToFloat(slSubList.get_Strings(0));
+								parameters[k].y = GeneralTools.StringToFloat(slSubList.get_Strings(1));
+								k++;
 							}
 						}
 					}
+					System.Array.Resize(ref parameters, k);
 
 					if (parameters.Length <= 1)
 					{
