@@ -7,6 +7,7 @@ namespace Dlg_FireCurve.Units {
             TFireCurveForm TFireCurveForm;
             bool NewValue = false;
             TFireCurveForm = new TFireCurveForm(FireStore, SelectedBars, SectionSetsDatabase, Language, TaalboxPath, ViewMode);
+            try {
             // A form that returns OK with no fire store counts as cancelled, and the caller's
             // store is left as it was.
             if (TFireCurveForm.ShowModal() == global::Borland.Vcl.Units.Controls.mrOk && TFireCurveForm.FireStore != null) {
@@ -24,6 +25,10 @@ namespace Dlg_FireCurve.Units {
                 TFireCurveForm.CopyUnlockedInfo();
                 SectionSetsDatabase.Assign(TFireCurveForm.SectionSetsDatabase);
                 NewValue = true;
+            }
+            }
+            finally {
+                TFireCurveForm.Free();
             }
             return NewValue;
         }
