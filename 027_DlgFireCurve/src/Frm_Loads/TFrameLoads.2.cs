@@ -23,8 +23,7 @@ namespace Frm_Loads
     {
         #region VCL class implementation
         /// <summary>
-        /// Holds the class data for TFrameLoads. Its create method is declared virtual, not
-        /// override.
+        /// Holds the class data for TFrameLoads. Its create method overrides the inherited one.
         /// </summary>
         [System.CLSCompliant(false)]
         [System.Runtime.InteropServices.ComVisible(false)]
@@ -48,7 +47,7 @@ namespace Frm_Loads
             /// <summary>
             /// Creates the frame owned by Owner.
             /// </summary>
-            public virtual object __n44d8890f883820620ec58307(System.ComponentModel.Component Owner)
+            public override object __n44d8890f883820620ec58307(System.ComponentModel.Component Owner)
             {
                 object result = new TFrameLoads(Owner);
                 return result;
