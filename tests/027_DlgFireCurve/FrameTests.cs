@@ -47,5 +47,16 @@ namespace Tests.DlgFireCurve
 			frame.btnWind.Click();
 			Assert.False(frame.pnlWind.Visible);
 		}
+
+		/// <summary>Unlocking a feature shows its header again, shut.</summary>
+		[Fact]
+		public void LoadsFrameShowsAnUnlockedFeatureAgain()
+		{
+			var frame = new TFrameLoads(null);
+			frame.LockPanel(EPanelFeature.pfWind, true);
+			Assert.False(frame.pnlWindButton.Visible);
+			frame.LockPanel(EPanelFeature.pfWind, false);
+			Assert.Equal((true, false), (frame.pnlWindButton.Visible, frame.pnlWind.Visible));
+		}
 	}
 }
