@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Borland.Vcl;
 using Diamonds;
 using Xunit;
@@ -94,6 +95,16 @@ namespace Tests.DlgFireCurve
 			Assert.Equal(TColor.clRed, f.eR0.Color);
 		}
 
+		/// <summary>The frame shows the stored R0, and a combo change keeps it.</summary>
+		[Fact]
+		public void Nch433FrameKeepsTheStoredR0()
+		{
+			var s = new TSRSpectrum_NCH433 { R0 = 5 };
+			var f = new Frm_SeismicNCH433.TSeismicNCh433Frame(null, s);
+			Pick(f.cbGroundType, (int)ENCH433_GroundType.II);
+			Assert.Equal(("5.000", 5.0), (f.eR0.Text, s.R0));
+		}
+
 		[Fact]
 		public void Ncse02Frame()
 		{
@@ -151,6 +162,19 @@ namespace Tests.DlgFireCurve
 			Assert.Equal((3.2, true), (s.Acceleration_Ref, valid));
 			f.ePeriod.Text = "no";
 			Assert.Equal((TColor.clRed, false), (f.ePeriod.Color, valid));
+		}
+
+		/// <summary>Points pasted as a spreadsheet copies them (ending in a line break): y is scaled to at most 1, no point is added.</summary>
+		[Fact]
+		public void UserDefinedSpectrumImportsPastedPoints()
+		{
+			var s = new TSRSpectrum_UserDefined();
+			var f = new Frm_CustomSpectrum.TCustomSpectrumFrame(null, s);
+			Borland.Vcl.Units.Clipbrd.Clipboard().AsText = "0\t1\n0.5\t3\n1\t2\n";
+			f.CustomFunctionFrame.tbImportDataClick(null);
+			var t = s.Spectrum;
+			Assert.Equal(new[] { (0.0, 1 / 3.0), (0.5, 1.0), (1.0, 2 / 3.0) },
+				Enumerable.Range(0, t.DataCount).Select(i => (t.get_tParameter(i), t.get_aParameter(i))));
 		}
 	}
 }
