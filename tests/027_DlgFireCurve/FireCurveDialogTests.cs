@@ -55,6 +55,21 @@ namespace Tests.DlgFireCurve
 			// Bar 1's paint result went with its curve; bar 3 was not selected.
 			Assert.Equal(new[] { (3, Guid.Empty) }, store.FireResults.PaintResults);
 		}
+
+		/// <summary>With the blank entry chosen, Remove and Edit do nothing.</summary>
+		[Fact]
+		public void RemoveAndEditWithTheBlankEntryDoNothing()
+		{
+			var store = new TFireStore();
+			store.AddFireCurve(new TCustomFireCurve());
+			IModelBar[] bars = { new Bar() };
+			var f = new TFireCurveForm(store, bars, new TSectionSetsDatabase(), 0, "", 0);
+			f.cbFireCurve.ItemIndex = 1;
+			f.sbRemoveFunctionClick(f);
+			f.sbEditFunctionClick(f);
+			Assert.Equal(1, f.FireStore.NumberOfCurves);
+			f.Free();
+		}
 	}
 
 	/// <summary>The coating frames use the library's material filters: they run one at a time with the other library users.</summary>
