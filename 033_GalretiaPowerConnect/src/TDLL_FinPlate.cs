@@ -80,30 +80,27 @@ namespace Galretia.PowerConnect
       if (Result)
       {
         TDLL_FinPlate Element_ = Element as TDLL_FinPlate;
-        // The third argument of CompareReal differs per field (30 for distances, 100 for width and
-        // height, 10 for thickness, 0.2 for friction) and matches the size of each default read
-        // value, so it is passed as a scale for the comparison.
-        if (Result && GeneralTools.CompareReal(UpperDistance, Element_.Get_UpperDistance(), 30.0))
+        if (Result && GeneralTools.CompareReal(UpperDistance, Element_.Get_UpperDistance(), 0.001))
           Result = true;
         else
           Result = false;
-        if (Result && GeneralTools.CompareReal(LowerDistance, Element_.Get_LowerDistance(), 30.0))
+        if (Result && GeneralTools.CompareReal(LowerDistance, Element_.Get_LowerDistance(), 0.001))
           Result = true;
         else
           Result = false;
-        if (Result && GeneralTools.CompareReal(Width, Element_.Get_Width(), 100.0))
+        if (Result && GeneralTools.CompareReal(Width, Element_.Get_Width(), 0.001))
           Result = true;
         else
           Result = false;
-        if (Result && GeneralTools.CompareReal(Height, Element_.Get_Height(), 100.0))
+        if (Result && GeneralTools.CompareReal(Height, Element_.Get_Height(), 0.001))
           Result = true;
         else
           Result = false;
-        if (Result && GeneralTools.CompareReal(Thickness, Element_.Get_Thickness(), 10.0))
+        if (Result && GeneralTools.CompareReal(Thickness, Element_.Get_Thickness(), 0.001))
           Result = true;
         else
           Result = false;
-        if (Result && GeneralTools.CompareReal(FrictionCoefficient, Element_.Get_FrictionCoefficient(), 0.2))
+        if (Result && GeneralTools.CompareReal(FrictionCoefficient, Element_.Get_FrictionCoefficient(), 0.001))
           Result = true;
         else
           Result = false;
