@@ -146,6 +146,30 @@ namespace Tests.DiamondsLibraryTests
         }
 
         [Fact]
+        public void NprSpectraFallAsOneOverThePeriodAndCloneWithoutAVerticalCurve()
+        {
+            // Beyond TC the ordinate is Sm1 / T / q, continuous at TC = Sm1 / Sms: 0.3 at TC, 0.15 at 2 TC.
+            SRS_NPR9998 npr = new SRS_NPR9998 { SoilConditions = 1, Sms = 0.6, Sm1 = 0.3, TB = 0.1, TC = 0.5, qu = 2 };
+            Assert.Equal(0.3, npr.ResponseSpectrum(0.5, SeismicDirection.U), 9);
+            Assert.Equal(0.15, npr.ResponseSpectrum(1.0, SeismicDirection.U), 9);
+            SRS_NPR9998_2018 horizontal = new SRS_NPR9998_2018 { agS = 0.2, TC = 0.5 };
+            Assert.Null(((SRS_NPR9998_2018)horizontal.Clone()).Spectrum_W);
+        }
+
+        [Fact]
+        public void FewerModesKeepTheFirstDampingRatiosAndOrthogonalKeepsPsiU()
+        {
+            DiamondsLibrary.DynamicSettings ds = new DiamondsLibrary.DynamicSettings { MaxModes = 12 };
+            for (int i = 0; i < 12; i++) ds.ModalDampingRatio[i] = 0.01 * (i + 1);
+            ds.MaxModes = 10;
+            Assert.Equal(new[] { 0.01, 0.02, 0.03, 0.04, 0.05, 0.06, 0.07, 0.08, 0.09, 0.10 }, ds.ModalDampingRatio.ConvertAll(r => Math.Round(r, 9)));
+            SeismicProperties p = new SeismicProperties { PsiU = 30 };
+            p.Orthogonal = true;
+            Assert.Equal(30, p.PsiU, 9);
+            Assert.Equal(120, p.PsiV, 9);
+        }
+
+        [Fact]
         public void SlowRampReachesTheStaticDeflectionAndTimeCombinationsScaleIt()
         {
             DiamondsLibrary.Structure s = Cantilever.Build();
