@@ -237,5 +237,34 @@ namespace Tests.PowerConnect
 			Assert.False(GalreTia.PowerConnect.Units.TypeToDraw.IsPointInTheRegion(square, 4, 15, 5));
 			Assert.False(GalreTia.PowerConnect.Units.TypeToDraw.IsPointInTheRegion(square, 4, 5, -1));
 		}
+
+		[Fact]
+		public void IsPointInTheRegionCountsVerticalEdgesAndVerticesAtThePointsX()
+		{
+			Func<double[], doublexy[]> outline = v => { var p = new doublexy[v.Length / 2]; for (int i = 0; i < p.Length; i++) p[i] = new doublexy { x = v[2 * i], y = v[2 * i + 1] }; return p; };
+			// An L whose vertical edge at x = 4 runs from y 0 to 2; (4, 3) lies above it, outside.
+			Assert.False(GalreTia.PowerConnect.Units.TypeToDraw.IsPointInTheRegion(outline(new double[] { 0, 0, 4, 0, 4, 2, 2, 2, 2, 6, 0, 6 }), 6, 4, 3));
+			// A square with a notch whose tip (2, 2) touches x = 2, and a diamond whose top and bottom lie on x = 1.
+			Assert.True(GalreTia.PowerConnect.Units.TypeToDraw.IsPointInTheRegion(outline(new double[] { 0, 0, 4, 0, 4, 4, 0, 4, 2, 2 }), 5, 2, 3));
+			Assert.True(GalreTia.PowerConnect.Units.TypeToDraw.IsPointInTheRegion(outline(new double[] { 0, 1, 1, 2, 2, 1, 1, 0 }), 4, 1, 1));
+		}
+
+		[Fact]
+		public void IsTheSameSeesAMissingPlateAndPlatesOfAnotherSize()
+		{
+			var plain = new TDLL_Bar();
+			var plated = new TDLL_Bar();
+			plated.AddConnectedElement(new TDLL_EndPlate());
+			Assert.False(plain.IsTheSame(plated));
+			Assert.False(plated.IsTheSame(plain));
+			var fin = new TDLL_FinPlate();
+			var widerFin = new TDLL_FinPlate();
+			widerFin.Set_Width(fin.Get_Width() + 50);
+			Assert.False(fin.IsTheSame(widerFin));
+			var endPlate = new TDLL_FlexibleEndPlate();
+			var thickerEndPlate = new TDLL_FlexibleEndPlate();
+			thickerEndPlate.Set_Thickness(endPlate.Get_Thickness() + 5);
+			Assert.False(endPlate.IsTheSame(thickerEndPlate));
+		}
 	}
 }
