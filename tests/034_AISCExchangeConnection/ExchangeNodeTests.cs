@@ -74,6 +74,23 @@ namespace Tests.AISCExchange
 		}
 
 		[Fact]
+		public void EachConnectionKeepsItsOwnRatioAndAFinPlateWithoutAColumnIsNotCalculated()
+		{
+			Tests.Galretia.TranslationFile.Ensure();
+			// The fin-plate connection (700) between the welded ones has two beams and no column: it gives -1.
+			var node = Node(Standards.AISC, 200, 700, 200);
+			node.GetConnection(1).Get_Bar(0).Set_BarType(2);
+			var plate = new TDLL_FinPlate { MaterialID = ((TMaterial)node.MaterialList[0]).ID };
+			plate.Set_Height(200);
+			plate.Set_Width(100);
+			plate.Set_Thickness(10);
+			node.GetConnection(1).Get_Bar(1).AddConnectedElement(plate);
+			node.GetConnection(2).Get_Results().UsageRate = 0.5;
+			Assert.Equal(0, TExchangeNode.CalculateNode(node));
+			Assert.Equal(new[] { 0, -1.0, 0 }, new[] { 0, 1, 2 }.Select(i => node.GetConnection(i).Get_Results().UsageRate));
+		}
+
+		[Fact]
 		public void AFailingConnectionIsReportedAndEndsTheCalculation()
 		{
 			Tests.Galretia.TranslationFile.Ensure();
