@@ -105,6 +105,15 @@ namespace Tests.ReinforcementDesign
         }
 
         [Fact]
+        public void UnicodeEscapesControlCharactersAndATrailingNumberAreKept()
+        {
+            var parser = new JsonParser();
+            Assert.Equal("caf\u00e9", (string)parser.ParseString("\"caf\\u00e9\""));
+            Assert.Equal(42.5, (double)parser.ParseNumber("42.5"));
+            Assert.Equal("\"a\\u000ab\"", new JsonString("a\nb").ToString());
+        }
+
+        [Fact]
         public void ACompanionThatEndsIsStartedAgainOnTheNextCall()
         {
             Assert.Equal(new[] { "before start", "start", "connected True", "before start", "start", "baked" }, InHost(() =>
