@@ -177,8 +177,8 @@ namespace GalreTia.Gateway.Client
                 LastLoginTime = u.LastLoginTime;
 
                 // The colour is cloned so the two users never share one colour instance.
-                if (!Color.Equals(u.Color))
-                    Color = u.Color.Clone() as Color;
+                if (Color == null || u.Color == null ? Color != u.Color : !Color.Equals(u.Color))
+                    Color = u.Color?.Clone() as Color;
             }
             else
                 throw new ArgumentException("Should be a User");
