@@ -147,7 +147,7 @@ namespace GalreTia.Gateway.Client
                         eventinfo = t.GetEvent("PropertyChanged", propflags);
                         PropertyChangedEventHandler eh3 = new PropertyChangedEventHandler((s, e) =>
                         {
-                            if (string.Compare(e.PropertyName, "Data", false) == 0 && !AdjustingData)
+                            if (string.Compare(e.PropertyName, "Data", false) == 0 && !AdjustingData && _data != null)
                             {
                                 Type datatype = _data.GetType();
                                 object edited = propinfo.GetValue(this, null);
