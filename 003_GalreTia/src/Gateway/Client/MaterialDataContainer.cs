@@ -1955,7 +1955,7 @@ namespace GalreTia.Gateway.Client
         {
             // Only an exact MaterialItem type is accepted; subclasses are rejected.
             if (data.GetType() == typeof(Data.MaterialItem))
-                AddItem((Data.MaterialItem)data);
+                AddItem((Data.MaterialItem)data, false, loc);
             else
                 throw new ArgumentException("Not correct type");
         }
