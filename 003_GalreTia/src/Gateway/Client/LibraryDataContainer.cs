@@ -1021,7 +1021,7 @@ namespace GalreTia.Gateway.Client
         public void AddItem(object data, ItemLocation loc = ItemLocation.Unused)
         {
             if (data.GetType() == typeof(TData))
-                AddItem((TData)data);
+                AddItem((TData)data, false, loc);
             else
                 throw new ArgumentException("Not correct type");
         }
