@@ -571,11 +571,10 @@ namespace GalreTia.Gateway.Client
 
         public void AddItem(object data, ItemLocation loc = ItemLocation.Unused)
         {
-            // Requires the exact type TData; a derived type is rejected. The loc argument is not
-            // passed on, so the item is created with ItemLocation.Unused.
+            // Requires the exact type TData; a derived type is rejected.
             if (data.GetType() == typeof(TData))
             {
-                AddItem((TData)data);
+                AddItem((TData)data, false, loc);
             }
             else throw new ArgumentException("Not correct type");
         }
