@@ -1728,8 +1728,7 @@ namespace GalreTia.Gateway.Client
                         itm.Overview.State = ItemState.Existing;
 
                         // Polls until the server shows a new save time or 15 seconds pass;
-                        // exceptions during polling retry, so a provider that keeps throwing keeps
-                        // the loop running.
+                        // exceptions during polling retry until then.
                         DateTime now = DateTime.Now;
                         bool wdloop = true;
                         while (wdloop)
@@ -1739,8 +1738,6 @@ namespace GalreTia.Gateway.Client
                                 // wait until the saved item shows a new save time or the request times out
                                 DatabaseResult dbr;
                                 Data.MaterialItem tdb = _provider.GetDatabaseItemData(itm.Overview.ID, out dbr);
-                                // The time check runs only after a poll returns; a thrown poll
-                                // skips it.
                                 if (DateTime.Now.Subtract(now).TotalSeconds > 15)
                                     wdloop = false;
                                 else if (tdb != null)
@@ -1748,7 +1745,7 @@ namespace GalreTia.Gateway.Client
                             }
                             catch (Exception)
                             {
-                                wdloop = true;
+                                wdloop = DateTime.Now.Subtract(now).TotalSeconds <= 15;
                             }
                         }
 
@@ -1843,7 +1840,7 @@ namespace GalreTia.Gateway.Client
                         }
                         catch (Exception)
                         {
-                            stillWaiting = true;
+                            stillWaiting = DateTime.Now.Subtract(now).TotalSeconds <= Math.Min(15 * itms.Count, 60);
                         }
                     }
                     for (int i = 0; i < itms.Count; i++)
