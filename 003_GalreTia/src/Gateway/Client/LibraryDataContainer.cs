@@ -884,7 +884,7 @@ namespace GalreTia.Gateway.Client
                             }
                             catch (Exception)
                             {
-                                wdloop = true;
+                                wdloop = DateTime.Now.Subtract(now).TotalSeconds <= 15;
                             }
                         }
                         UpdateDatabaseItem(itm.Overview.ID, true);
@@ -950,7 +950,7 @@ namespace GalreTia.Gateway.Client
                         }
                         catch (Exception)
                         {
-                            stillWaiting = true;
+                            stillWaiting = DateTime.Now.Subtract(now).TotalSeconds <= System.Math.Min(15 * itms.Count, 60);
                         }
                     }
                     for (int i = 0; i < itms.Count; i++)
