@@ -2427,6 +2427,9 @@ namespace GalreTia.Gateway.Client
                     switch (solution)
                     {
                         case ConflictSolution.AddAsNew:
+                            System.Threading.Monitor.Exit(loadedLock);
+                            try
+                            {
                             _requestqueue.WaitFor(() =>
                                 {
                                     // get identifier
@@ -2456,6 +2459,11 @@ namespace GalreTia.Gateway.Client
 
                                     UnresolvedConflicts.Remove(conflict);
                                 });
+                            }
+                            finally
+                            {
+                                System.Threading.Monitor.Enter(loadedLock);
+                            }
                             break;
                         case ConflictSolution.ChangeToExisting:
                             if (conflict.Candidates.Count > 0)
