@@ -1313,6 +1313,9 @@ namespace GalreTia.Gateway.Client
                     switch (solution)
                     {
                         case ConflictSolution.AddAsNew:
+                            System.Threading.Monitor.Exit(loadedLock);
+                            try
+                            {
                             _requestqueue.WaitFor(() =>
                                 {
                                     Guid newID = conflict.ProposedItemData.ID;
@@ -1332,6 +1335,11 @@ namespace GalreTia.Gateway.Client
                                     Items.Add(dine);
                                     UnresolvedConflicts.Remove(conflict);
                                 });
+                            }
+                            finally
+                            {
+                                System.Threading.Monitor.Enter(loadedLock);
+                            }
                             break;
                         case ConflictSolution.ChangeToExisting:
                             if (conflict.Candidates.Count > 0)
