@@ -2042,6 +2042,14 @@ namespace GalreTia.Gateway.Client
                 ExternalDatabaseUpdates.Add(id);
         }
 
+        int FindItemIndex(Guid id)
+        {
+            for (int k = 0; k < Items.Count; k++)
+                if (Items[k].Overview.ID == id)
+                    return k;
+            return -1;
+        }
+
         void UpdateDatabaseItem(Guid id, bool force = false)
         {
             // check whether item is in list
@@ -2063,10 +2071,10 @@ namespace GalreTia.Gateway.Client
                     // return; save paths depend on this before re-enabling the model.
                     _requestqueue.WaitFor(() =>
                         {
-                            // index is captured when the call is made; the queued action uses it
-                            // as it stands, so removals or inserts in Items before it runs shift
-                            // which entry it hits.
-                            PerformDatabaseItemUpdate(index, id, force);
+                            // The index is looked up again when the action runs, as Items may
+                            // have changed since the call.
+                            int cur = FindItemIndex(id);
+                            if (cur != -1) PerformDatabaseItemUpdate(cur, id, force);
                         });
                     return;
                 }
@@ -2074,7 +2082,8 @@ namespace GalreTia.Gateway.Client
                 {
                     _requestqueue.Enqueue(() =>
                         {
-                            PerformDatabaseItemUpdate(index, id, force);
+                            int cur = FindItemIndex(id);
+                            if (cur != -1) PerformDatabaseItemUpdate(cur, id, force);
                         });
                     return;
                 }
