@@ -1076,6 +1076,13 @@ namespace GalreTia.Gateway.Client
             else if (!foundguid)
                 ExternalDatabaseUpdates.Add(id);
         }
+        int FindItemIndex(Guid id)
+        {
+            for (int k = 0; k < Items.Count; k++)
+                if (Items[k].Overview.ID == id)
+                    return k;
+            return -1;
+        }
         void UpdateDatabaseItem(Guid id, bool force = false)
         {
             int i = 0;
@@ -1091,7 +1098,8 @@ namespace GalreTia.Gateway.Client
                 {
                     _requestqueue.WaitFor(() =>
                         {
-                            PerformDatabaseItemUpdate(index, id, force);
+                            int cur = FindItemIndex(id);
+                            if (cur != -1) PerformDatabaseItemUpdate(cur, id, force);
                         });
                     return;
                 }
@@ -1099,7 +1107,8 @@ namespace GalreTia.Gateway.Client
                 {
                     _requestqueue.Enqueue(() =>
                         {
-                            PerformDatabaseItemUpdate(index, id, force);
+                            int cur = FindItemIndex(id);
+                            if (cur != -1) PerformDatabaseItemUpdate(cur, id, force);
                         });
                     return;
                 }
