@@ -1731,13 +1731,14 @@ namespace GalreTia.Gateway.Client
                         // exceptions during polling retry until then.
                         DateTime now = DateTime.Now;
                         bool wdloop = true;
+                        Data.MaterialItem tdb = null;
                         while (wdloop)
                         {
                             try
                             {
                                 // wait until the saved item shows a new save time or the request times out
                                 DatabaseResult dbr;
-                                Data.MaterialItem tdb = _provider.GetDatabaseItemData(itm.Overview.ID, out dbr);
+                                tdb = _provider.GetDatabaseItemData(itm.Overview.ID, out dbr);
                                 if (DateTime.Now.Subtract(now).TotalSeconds > 15)
                                     wdloop = false;
                                 else if (tdb != null)
@@ -1749,8 +1750,11 @@ namespace GalreTia.Gateway.Client
                             }
                         }
 
-                        // update the database item
-                        UpdateDatabaseItem(itm.Overview.ID, true);
+                        // update the database item, or report a save the server did not confirm
+                        if (tdb == null || tdb.LastSaved == prevsave)
+                            itm.Model.Errors.Add(new Error() { Description = "Server response timeout", Group = ErrorGroup.Save });
+                        else
+                            UpdateDatabaseItem(itm.Overview.ID, true);
                     }
                 }
                 catch (Exception ex)
@@ -2272,6 +2276,7 @@ namespace GalreTia.Gateway.Client
                 Items.Remove(itm);
 
             // All database saves go in one batch before the local saves.
+            bool refused = ExternalDatabaseUpdates.Count > 0;
             SaveOnDatabase(saveondb);
 
             foreach (var item in saveondb)
@@ -2287,12 +2292,21 @@ namespace GalreTia.Gateway.Client
                 // enable the model
                 item.Model.IsEnabled = true;
             }
-            // Items with an Unused location are not committed.
+            // Items with an Unused location are not committed, nor are items whose save was
+            // refused or failed.
             foreach (Item itm in value)
             {
-                if (itm.Model.CurrentState.Location != ItemLocation.Unused)
+                if (itm.Model.CurrentState.Location != ItemLocation.Unused && !HasSaveError(itm) && !(refused && (saveondb.Contains(itm) || deleteondb.Contains(itm))))
                     itm.Model.Commit();
             }
+        }
+
+        static bool HasSaveError(Item itm)
+        {
+            foreach (var err in itm.Model.Errors)
+                if (err.Group == ErrorGroup.Save)
+                    return true;
+            return false;
         }
 
         /// <summary>
@@ -2301,6 +2315,7 @@ namespace GalreTia.Gateway.Client
         /// <param name="itm"></param>
         public void SaveItem(Item itm)
         {
+            bool refused = ExternalDatabaseUpdates.Count > 0 && (ContainsLocation(itm.Model.CurrentState.Location, ItemLocation.Database) || (itm.Model.SavedState != null && ContainsLocation(itm.Model.SavedState.Location, ItemLocation.Database)));
             // on setting, the definition and information of the data are used to create an definable object in the gateway itself.
             if (!itm.Overview.ReadOnly && itm.Model.CanCommit)
             {
@@ -2326,8 +2341,9 @@ namespace GalreTia.Gateway.Client
                 itm.Model.IsEnabled = true;
             }
 
-            // Commit runs even when nothing was saved; Commit itself checks CanCommit.
-            if (itm.Model.CurrentState.Location != ItemLocation.Unused)
+            // Commit runs even when nothing needed saving, but not when a save was refused or
+            // failed; Commit itself checks CanCommit.
+            if (itm.Model.CurrentState.Location != ItemLocation.Unused && !refused && !HasSaveError(itm))
                 itm.Model.Commit();
         }
 
