@@ -871,12 +871,13 @@ namespace GalreTia.Gateway.Client
                         itm.Overview.State = ItemState.Existing;
                         DateTime now = DateTime.Now;
                         bool wdloop = true;
+                        TData tdb = null;
                         while (wdloop)
                         {
                             try
                             {
                                 DatabaseResult dbr;
-                                TData tdb = _provider.GetDatabaseItemData(itm.Overview.ID, out dbr);
+                                tdb = _provider.GetDatabaseItemData(itm.Overview.ID, out dbr);
                                 if (DateTime.Now.Subtract(now).TotalSeconds > 15)
                                     wdloop = false;
                                 else if (tdb != null)
@@ -887,7 +888,10 @@ namespace GalreTia.Gateway.Client
                                 wdloop = DateTime.Now.Subtract(now).TotalSeconds <= 15;
                             }
                         }
-                        UpdateDatabaseItem(itm.Overview.ID, true);
+                        if (tdb == null || tdb.LastSaved == prevsave)
+                            itm.Model.Errors.Add(new Error() { Description = "Server response timeout", Group = ErrorGroup.Save });
+                        else
+                            UpdateDatabaseItem(itm.Overview.ID, true);
                     }
                 }
                 catch (Exception ex)
@@ -1229,6 +1233,7 @@ namespace GalreTia.Gateway.Client
             }
             foreach (Item itm in cleanuplocaly)
                 Items.Remove(itm);
+            bool refused = ExternalDatabaseUpdates.Count > 0;
             SaveOnDatabase(saveondb);
             foreach (var item in saveondb)
             {
@@ -1243,12 +1248,20 @@ namespace GalreTia.Gateway.Client
             }
             foreach (Item itm in value)
             {
-                if (itm.Model.CurrentState.Location != ItemLocation.Unused)
+                if (itm.Model.CurrentState.Location != ItemLocation.Unused && !HasSaveError(itm) && !(refused && (saveondb.Contains(itm) || deleteondb.Contains(itm))))
                     itm.Model.Commit();
             }
         }
+        static bool HasSaveError(Item itm)
+        {
+            foreach (var err in itm.Model.Errors)
+                if (err.Group == ErrorGroup.Save)
+                    return true;
+            return false;
+        }
         public void SaveItem(Item itm)
         {
+            bool refused = ExternalDatabaseUpdates.Count > 0 && (ContainsLocation(itm.Model.CurrentState.Location, ItemLocation.Database) || (itm.Model.SavedState != null && ContainsLocation(itm.Model.SavedState.Location, ItemLocation.Database)));
             if (!itm.Overview.ReadOnly && itm.Model.CanCommit)
             {
                 itm.Model.IsEnabled = false;
@@ -1262,7 +1275,7 @@ namespace GalreTia.Gateway.Client
                 ExecuteLocalSave(itm);
                 itm.Model.IsEnabled = true;
             }
-            if (itm.Model.CurrentState.Location != ItemLocation.Unused)
+            if (itm.Model.CurrentState.Location != ItemLocation.Unused && !refused && !HasSaveError(itm))
                 itm.Model.Commit();
         }
         public void DeleteItem(Item itm)
