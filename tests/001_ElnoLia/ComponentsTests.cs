@@ -18,6 +18,13 @@ namespace Tests.ElnoLia
         public void FlatButton1Click(object Sender) => Clicks++;
     }
 
+    /// <summary>A list box with multiple selection whose held press can be played out.</summary>
+    public class TMultiSelectListbox : TControlListbox
+    {
+        public TMultiSelectListbox() : base(null) { fMultiSelect = true; DragItemsEnabled = true; }
+        public void HoldPress() => DelayStartDrag(this);
+    }
+
     public class ComponentsTests
     {
         static IntPtr At(int X, int Y) => (IntPtr)(((Y & 0xFFFF) << 16) | (X & 0xFFFF));
@@ -108,6 +115,21 @@ namespace Tests.ElnoLia
             Assert.Equal(new[] { 2, 0, 1 }, frames.Select(f => box.IndexOf(f)));
             box.RemoveAt(0);
             Assert.Equal(2, box.ItemCount());
+        }
+
+        [Fact]
+        public void HoldingTheOnlySelectedFrameUnderMultipleSelectionStartsNoDrag()
+        {
+            var box = new TMultiSelectListbox();
+            var frame = new TTestFrame(null);
+            box.AddItem(frame);
+            MessageQueue.Post(frame.Handle, 513, IntPtr.Zero, At(5, 5));
+            Borland.Vcl.Units.Forms.Application.ProcessMessages();
+            Assert.Equal(-1, box.SelectedIndex());
+            box.HoldPress();
+            MessageQueue.Post(frame.Handle, 514, IntPtr.Zero, At(5, 5));
+            Borland.Vcl.Units.Forms.Application.ProcessMessages();
+            Assert.Equal((-1, 1), (box.SelectedIndex(), box.ItemCount()));
         }
 
         [Fact]

@@ -31,6 +31,27 @@ namespace Tests.Gateway
         }
 
         [Fact]
+        public void UsersWithoutAColourCloneAndCompare()
+        {
+            var u = new User { ID = Guid.NewGuid(), UserName = "dave" };
+            var copy = (User)u.Clone();
+            Assert.Null(copy.Color);
+            Assert.True(copy.Equals(u));
+            ((IIdentifiable)copy).UpdateFields(u);
+            Assert.True(u.Equals(copy));
+        }
+
+        [Fact]
+        public void AnItemAddedAsAnObjectKeepsItsLocation()
+        {
+            var bolts = new BoltDataContainer(new BoltDataProvider());
+            var data = new GalreTia.Gateway.Client.Data.BoltItem { Definition = new GalreTia.UBSM.Physical.Connections.Bolt { ID = Guid.NewGuid() } };
+            bolts.AddItem((object)data, ItemLocation.Project);
+            Assert.True(GatewayServerFixture.Wait(() => bolts.Items.Count == 1));
+            Assert.Equal(ItemLocation.Project, bolts.Items[0].Overview.Location);
+        }
+
+        [Fact]
         public void ExchangeRequestCarriesImportAndExportPlugins()
         {
             var m = MessageTools.CreateExchangeRequest(Guid.NewGuid(), HostType.Diamonds, Guid.Empty, HostType.PowerConnect);
