@@ -52,5 +52,27 @@ namespace Tests.FenbeBex
             root.Deactivate(4);
             Assert.Equal(new[] { 2, 4, 6 }, root.Items.Cast<int>());
         }
+
+        /// <summary>Both listeners of an item set hear a change of its item IDs.</summary>
+        [Fact]
+        public void EveryListenerOfAnItemSetHearsItsChanges()
+        {
+            var set = new global::FenbeBex.ViewModel.TItemSetNotifier(new GalreTia.Gateway.Contracts.Remoting.ItemSet { ItemIDs = new System.Collections.Generic.List<System.Guid>() });
+            var heard = new System.Collections.Generic.List<string>();
+            set.PropertyChanged += (s, e) => heard.Add("a " + e.PropertyName);
+            set.PropertyChanged += (s, e) => heard.Add("b " + e.PropertyName);
+            set.ItemIDs.Add(System.Guid.NewGuid());
+            Assert.Equal(new[] { "a ItemIDs", "b ItemIDs" }, heard);
+        }
+
+        /// <summary>The next free name of a name with brackets before its counter keeps those brackets.</summary>
+        [Fact]
+        public void TheNextNameKeepsTheBracketsOfItsBase()
+        {
+            var taken = new Borland.Vcl.TStringList();
+            taken.Add("IPE(a)(1)");
+            var name = TLibOpTools.GetNextName(null, null, new GalreTia.UBSM.General.AliasedString { Default = "IPE(a)(1)" }, (m, l) => taken);
+            Assert.Equal("IPE(a)(2)", name.Default);
+        }
     }
 }
