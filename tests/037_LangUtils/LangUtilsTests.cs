@@ -131,5 +131,16 @@ namespace Tests.LangUtils
             Assert.True(compatible);
             Assert.Equal(("F", "C", "Hint", "", "twee"), (back.NaamForm, back.NaamComponent, back.TypeVertaling, back.Vertalingen[0], back.Vertalingen[1]));
         }
+
+        [Fact]
+        public void KopieerBestandReplacesAnOlderLongerCopy()
+        {
+            File.WriteAllText("TaalStr.TMP", string.Concat(Enumerable.Repeat(Line("Old", "Edit9", "Old"), 5)));
+            string[] copy;
+            try { LU.KopieerBestand(Dir + "taal.txt", new TList(), "TaalForm"); copy = File.ReadAllLines("TaalStr.TMP"); }
+            finally { File.Delete("TaalStr.TMP"); }
+            Assert.Equal(3, copy.Length);
+            Assert.StartsWith("Other|Edit1\t", copy[0].TrimStart('\uFEFF'));
+        }
     }
 }
