@@ -66,7 +66,7 @@ namespace Tests.EvnoZoTests
                         "ipc://" + DiamondsSettings.PipeName + "-" + server.Id + "/" + DiamondsSettings.FactoryName);
                     factory.SetCulture("en-US");
                     Assert.Throws<NotSupportedException>(() => factory.CreatePowerConnect());
-                    string dir = Path.Combine(Path.GetTempPath(), "issue7_client_" + Guid.NewGuid().ToString("N"));
+                    string dir = Path.Combine(Path.GetTempPath(), "evnozo_client_" + Guid.NewGuid().ToString("N"));
                     IDiamondsModel model = factory.CreateDiamonds("Cantilever", dir);
                     Assert.Equal("DB_Cantilever", model.Database.Name);
 

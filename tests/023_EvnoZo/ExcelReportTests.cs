@@ -37,7 +37,7 @@ namespace Tests.EvnoZoTests
             GalreTia.Remoting.Tools.RegisterIPCChannel("PipeDiamondsClient-" + Process.GetCurrentProcess().Id, "ipc diamonds client", 20, "Diamonds", false);
             IGalreTiaFactory factory = (IGalreTiaFactory)Activator.GetObject(typeof(IGalreTiaFactory),
                 "ipc://" + DiamondsSettings.PipeName + "-" + server.Id + "/" + DiamondsSettings.FactoryName);
-            IDiamondsModel model = factory.CreateDiamonds(name, Path.Combine(Path.GetTempPath(), "issue18_" + Guid.NewGuid().ToString("N")));
+            IDiamondsModel model = factory.CreateDiamonds(name, Path.Combine(Path.GetTempPath(), "evnozo_excel_model_" + Guid.NewGuid().ToString("N")));
             GalreTiaModelEventProxy proxy = new GalreTiaModelEventProxy();
             proxy.WarningGenerated += warnings.Add;
             model.WarningGenerated += proxy.OnWarningGenerated;
@@ -66,7 +66,7 @@ namespace Tests.EvnoZoTests
         [Fact]
         public void TheAddInGetsTheWorksheetsItsSettingsAskFor()
         {
-            string folder = Path.Combine(Path.GetTempPath(), "issue18_excel_" + Guid.NewGuid().ToString("N"));
+            string folder = Path.Combine(Path.GetTempPath(), "evnozo_excel_" + Guid.NewGuid().ToString("N"));
             using (Process addin = ExampleClient.StartServer("ExcelAddIn.exe", folder + " Nodes Lines LoadCases SelectedNodes=9 ShowStresses ShowLayers"))
             using (Process server = ExampleClient.StartServer())
             {

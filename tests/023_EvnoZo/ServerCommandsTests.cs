@@ -51,7 +51,7 @@ namespace Tests.EvnoZoTests
         {
             System.Globalization.CultureInfo before = System.Threading.Thread.CurrentThread.CurrentCulture;
             EvnoZo.GalreTiaFactory factory = new EvnoZo.GalreTiaFactory();
-            string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "issue7_factory");
+            string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "evnozo_factory");
             QuanoNia.IDiamondsModel model = factory.CreateDiamonds("Frame1", dir);
             Assert.Equal("Frame1", model.Name);
             Assert.Equal("DB_Frame1", model.Database.Name);

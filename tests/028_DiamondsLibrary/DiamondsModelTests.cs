@@ -24,7 +24,7 @@ namespace Tests.DiamondsLibraryTests
         private static DiamondsModel Model(string name, DiamondsLibrary.Structure structure = null)
         {
             DiamondsModel m = new DiamondsModel { Name = name, Model = structure ?? Cantilever.Build() };
-            m.Database = new Database("DB_" + name, Path.Combine(Path.GetTempPath(), "issue7_" + Guid.NewGuid().ToString("N")));
+            m.Database = new Database("DB_" + name, Path.Combine(Path.GetTempPath(), "diamonds_model_" + Guid.NewGuid().ToString("N")));
             Assert.True(m.Initialize());
             return m;
         }
