@@ -57,16 +57,16 @@ namespace GalreTia
 				result = count == itemCount && Norm == item.Norm;
 				if(result)
 				{
-					for(int num = 0; result && num < count; num++)
+					for(int i = 0; result && i < count; i++)
 					{
-						result = strengths[num].Equals(item.strengths[num]);
+						result = strengths[i].Equals(item.strengths[i]);
 					}
 
-					for(int num = 0; result && num < 8; num++)
+					for(int i = 0; result && i < 8; i++)
 					{
 						// With a tolerance of 0.01, factors such as 1.10 and 1.105 count as equal,
 						// so saving and reading them again does not make the settings differ.
-						result = Galretia.Units.GeneralTools.CompareReal(Steel_GammaM[num], item.Steel_GammaM[num], 0.01);
+						result = Galretia.Units.GeneralTools.CompareReal(Steel_GammaM[i], item.Steel_GammaM[i], 0.01);
 					}
 				}
 			}
@@ -184,7 +184,7 @@ namespace GalreTia
 			for(int i = 0; i != 2; i++)
 			{
 				ArrayList arrayList = new ArrayList();
-				double num = 0;
+				double rangeStart = 0;
 				for(int j = 0; j != (strengths == null ? 0 : strengths.Length); j++)
 				{
 					if(strengths[j] is TNormItem)
@@ -196,39 +196,39 @@ namespace GalreTia
 						if(Galretia.Units.GeneralTools.CompareReal(tNormItem.upperLimit, 0, 1E-06) == false)
 						{
 							Vector2 vector = new Vector2();
-							vector.X = num;
-							double num2 = tNormItem.values[i] * 1E+06;
-							if(double.IsNaN(num2) || double.IsInfinity(num2))
+							vector.X = rangeStart;
+							double value = tNormItem.values[i] * 1E+06;
+							if(double.IsNaN(value) || double.IsInfinity(value))
 							{
 								throw new OverflowException();
 							}
 
-							vector.Y = num2;
+							vector.Y = value;
 							arrayList.Add(vector);
 							// Only the last row of the table closes the curve with a zero value at
 							// its upper limit.
 							if(j == ((strengths == null ? 0 : strengths.Length) - 1))
 							{
 								Vector2 vector2 = new Vector2();
-								num2 = (double)tNormItem.upperLimit * 0.001;
-								if(double.IsNaN(num2) || double.IsInfinity(num2))
+								value = (double)tNormItem.upperLimit * 0.001;
+								if(double.IsNaN(value) || double.IsInfinity(value))
 								{
 									throw new OverflowException();
 								}
 
-								vector2.X = num2;
+								vector2.X = value;
 								vector2.Y = 0;
 								arrayList.Add(vector2);
 							}
 
-							num2 = (double)tNormItem.upperLimit * 0.001;
-							if(double.IsNaN(num2) || double.IsInfinity(num2))
+							value = (double)tNormItem.upperLimit * 0.001;
+							if(double.IsNaN(value) || double.IsInfinity(value))
 							{
 								throw new OverflowException();
 							}
 
 							// The next TNormItem range starts where this one ended.
-							num = num2;
+							rangeStart = value;
 						}
 					}
 					else if(strengths[j] is TNADItem)
@@ -237,42 +237,42 @@ namespace GalreTia
 						Vector2 vector3 = new Vector2();
 						// A TNADItem starts at its own lower limit rather than at the previous
 						// row's upper limit.
-						double num2 = (double)tNADItem.lowerLimit * 0.001;
-						if(double.IsNaN(num2) || double.IsInfinity(num2))
+						double value = (double)tNADItem.lowerLimit * 0.001;
+						if(double.IsNaN(value) || double.IsInfinity(value))
 						{
 							throw new OverflowException();
 						}
 
-						vector3.X = num2;
-						num2 = tNADItem.values[i] * 1E+06;
-						if(double.IsNaN(num2) || double.IsInfinity(num2))
+						vector3.X = value;
+						value = tNADItem.values[i] * 1E+06;
+						if(double.IsNaN(value) || double.IsInfinity(value))
 						{
 							throw new OverflowException();
 						}
 
-						vector3.Y = num2;
+						vector3.Y = value;
 						arrayList.Add(vector3);
 						if(j == ((strengths == null ? 0 : strengths.Length) - 1))
 						{
 							Vector2 vector4 = new Vector2();
-							num2 = (double)tNADItem.upperLimit * 0.001;
-							if(double.IsNaN(num2) || double.IsInfinity(num2))
+							value = (double)tNADItem.upperLimit * 0.001;
+							if(double.IsNaN(value) || double.IsInfinity(value))
 							{
 								throw new OverflowException();
 							}
 
-							vector4.X = num2;
+							vector4.X = value;
 							vector4.Y = 0;
 							arrayList.Add(vector4);
 						}
 
-						num2 = (double)tNADItem.upperLimit * 0.001;
-						if(double.IsNaN(num2) || double.IsInfinity(num2))
+						value = (double)tNADItem.upperLimit * 0.001;
+						if(double.IsNaN(value) || double.IsInfinity(value))
 						{
 							throw new OverflowException();
 						}
 
-						num = num2;
+						rangeStart = value;
 					}
 				}
 
@@ -289,7 +289,7 @@ namespace GalreTia
 		[TMethodAttribute(TMethodAttributeKind.ClassMethod)]
 		public static double GetStandardGamma(TGalreTiaSteelParameters.Meta Self, int gammaIndex, GalreTia.UBSM.General.Standards standard)
 		{
-			double num = 1;
+			double result = 1;
 			switch(standard)
 			{
 				case GalreTia.UBSM.General.Standards.Spain:
@@ -298,49 +298,49 @@ namespace GalreTia
 					{
 						case 0:
 						{
-							num = 1.1;
+							result = 1.1;
 							break;
 						}
 
 						case 1:
 						{
-							num = 1.1;
+							result = 1.1;
 							break;
 						}
 
 						case 2:
 						{
-							num = 1.25;
+							result = 1.25;
 							break;
 						}
 
 						case 3:
 						{
-							num = 1.25;
+							result = 1.25;
 							break;
 						}
 
 						case 4:
 						{
-							num = 1;
+							result = 1;
 							break;
 						}
 
 						case 5:
 						{
-							num = 1;
+							result = 1;
 							break;
 						}
 
 						case 6:
 						{
-							num = 1;
+							result = 1;
 							break;
 						}
 
 						case 7:
 						{
-							num = 1.1;
+							result = 1.1;
 							break;
 						}
 					}
@@ -355,49 +355,49 @@ namespace GalreTia
 					{
 						case 0:
 						{
-							num = 1;
+							result = 1;
 							break;
 						}
 
 						case 1:
 						{
-							num = 1;
+							result = 1;
 							break;
 						}
 
 						case 2:
 						{
-							num = 1.25;
+							result = 1.25;
 							break;
 						}
 
 						case 3:
 						{
-							num = 1.25;
+							result = 1.25;
 							break;
 						}
 
 						case 4:
 						{
-							num = 1;
+							result = 1;
 							break;
 						}
 
 						case 5:
 						{
-							num = 1;
+							result = 1;
 							break;
 						}
 
 						case 6:
 						{
-							num = 1;
+							result = 1;
 							break;
 						}
 
 						case 7:
 						{
-							num = 1.1;
+							result = 1.1;
 							break;
 						}
 					}
@@ -411,31 +411,31 @@ namespace GalreTia
 					{
 						case 0:
 						{
-							num = 1.1;
+							result = 1.1;
 							break;
 						}
 
 						case 1:
 						{
-							num = 1.25;
+							result = 1.25;
 							break;
 						}
 
 						case 2:
 						{
-							num = 1.25;
+							result = 1.25;
 							break;
 						}
 
 						case 3:
 						{
-							num = 1.25;
+							result = 1.25;
 							break;
 						}
 
 						case 4:
 						{
-							num = 1.25;
+							result = 1.25;
 							break;
 						}
 
@@ -443,19 +443,19 @@ namespace GalreTia
 						{
 							// A default of 0 here, and in the Portugal, UserDefined and fallback
 							// tables, means the slot has no default factor for that standard.
-							num = 0;
+							result = 0;
 							break;
 						}
 
 						case 6:
 						{
-							num = 0;
+							result = 0;
 							break;
 						}
 
 						case 7:
 						{
-							num = 0;
+							result = 0;
 							break;
 						}
 					}
@@ -469,49 +469,49 @@ namespace GalreTia
 					{
 						case 0:
 						{
-							num = 1.05;
+							result = 1.05;
 							break;
 						}
 
 						case 1:
 						{
-							num = 1.05;
+							result = 1.05;
 							break;
 						}
 
 						case 2:
 						{
-							num = 1.25;
+							result = 1.25;
 							break;
 						}
 
 						case 3:
 						{
-							num = 1.25;
+							result = 1.25;
 							break;
 						}
 
 						case 4:
 						{
-							num = 1;
+							result = 1;
 							break;
 						}
 
 						case 5:
 						{
-							num = 1;
+							result = 1;
 							break;
 						}
 
 						case 6:
 						{
-							num = 1;
+							result = 1;
 							break;
 						}
 
 						case 7:
 						{
-							num = 1.1;
+							result = 1.1;
 							break;
 						}
 					}
@@ -525,49 +525,49 @@ namespace GalreTia
 					{
 						case 0:
 						{
-							num = 1;
+							result = 1;
 							break;
 						}
 
 						case 1:
 						{
-							num = 1;
+							result = 1;
 							break;
 						}
 
 						case 2:
 						{
-							num = 0;
+							result = 0;
 							break;
 						}
 
 						case 3:
 						{
-							num = 0;
+							result = 0;
 							break;
 						}
 
 						case 4:
 						{
-							num = 0;
+							result = 0;
 							break;
 						}
 
 						case 5:
 						{
-							num = 0;
+							result = 0;
 							break;
 						}
 
 						case 6:
 						{
-							num = 0;
+							result = 0;
 							break;
 						}
 
 						case 7:
 						{
-							num = 0;
+							result = 0;
 							break;
 						}
 					}
@@ -581,49 +581,49 @@ namespace GalreTia
 					{
 						case 0:
 						{
-							num = 0;
+							result = 0;
 							break;
 						}
 
 						case 1:
 						{
-							num = 0;
+							result = 0;
 							break;
 						}
 
 						case 2:
 						{
-							num = 0;
+							result = 0;
 							break;
 						}
 
 						case 3:
 						{
-							num = 0;
+							result = 0;
 							break;
 						}
 
 						case 4:
 						{
-							num = 0;
+							result = 0;
 							break;
 						}
 
 						case 5:
 						{
-							num = 0;
+							result = 0;
 							break;
 						}
 
 						case 6:
 						{
-							num = 0;
+							result = 0;
 							break;
 						}
 
 						case 7:
 						{
-							num = 0;
+							result = 0;
 							break;
 						}
 					}
@@ -638,49 +638,49 @@ namespace GalreTia
 					{
 						case 0:
 						{
-							num = 1.05;
+							result = 1.05;
 							break;
 						}
 
 						case 1:
 						{
-							num = 1.05;
+							result = 1.05;
 							break;
 						}
 
 						case 2:
 						{
-							num = 1.25;
+							result = 1.25;
 							break;
 						}
 
 						case 3:
 						{
-							num = 1.25;
+							result = 1.25;
 							break;
 						}
 
 						case 4:
 						{
-							num = 1;
+							result = 1;
 							break;
 						}
 
 						case 5:
 						{
-							num = 1;
+							result = 1;
 							break;
 						}
 
 						case 6:
 						{
-							num = 1;
+							result = 1;
 							break;
 						}
 
 						case 7:
 						{
-							num = 1.1;
+							result = 1.1;
 							break;
 						}
 					}
@@ -695,49 +695,49 @@ namespace GalreTia
 					{
 						case 0:
 						{
-							num = 1.1;
+							result = 1.1;
 							break;
 						}
 
 						case 1:
 						{
-							num = 1.25;
+							result = 1.25;
 							break;
 						}
 
 						case 2:
 						{
-							num = 1.25;
+							result = 1.25;
 							break;
 						}
 
 						case 3:
 						{
-							num = 1.25;
+							result = 1.25;
 							break;
 						}
 
 						case 4:
 						{
-							num = 1.25;
+							result = 1.25;
 							break;
 						}
 
 						case 5:
 						{
-							num = 0;
+							result = 0;
 							break;
 						}
 
 						case 6:
 						{
-							num = 0;
+							result = 0;
 							break;
 						}
 
 						case 7:
 						{
-							num = 0;
+							result = 0;
 							break;
 						}
 					}
@@ -746,7 +746,7 @@ namespace GalreTia
 				}
 			}
 
-			return num;
+			return result;
 		}
 		
 		[IndexerName("GammaM")]

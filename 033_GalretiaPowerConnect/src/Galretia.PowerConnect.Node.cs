@@ -445,14 +445,14 @@ namespace Galretia.PowerConnect
                 string name = Galretia.Units.GeneralTools.ReadStringInXML(Objet, "PriorityStandardName", "", -1);
                 if (string.Compare(name, "") == 0)
                 {
-                    int num1 = Galretia.Units.GeneralTools.ReadIntegerInXML(Objet, "SubCode", 0, -1);
-                    Set_PriorityStandard(Galretia.Units.NormInformation.GetStandard(Galretia.Units.GeneralTools.ReadIntegerInXML(Objet, "PriorityStandard", 1, -1), num1, GalreTia.UBSM.Physical.MaterialType.Steel));
+                    int subCode = Galretia.Units.GeneralTools.ReadIntegerInXML(Objet, "SubCode", 0, -1);
+                    Set_PriorityStandard(Galretia.Units.NormInformation.GetStandard(Galretia.Units.GeneralTools.ReadIntegerInXML(Objet, "PriorityStandard", 1, -1), subCode, GalreTia.UBSM.Physical.MaterialType.Steel));
                     // In the older format, SubCode 2 sets calculation method 2. Every other
                     // SubCode, including 0, is copied as the method.
-                    if (num1 == 2)
-                        FCalculationMethod = (num1 == 2 || num1 == 7) ? 2 : 1;
+                    if (subCode == 2)
+                        FCalculationMethod = (subCode == 2 || subCode == 7) ? 2 : 1;
                     else
-                        FCalculationMethod = num1;
+                        FCalculationMethod = subCode;
                 }
                 else
                 {
@@ -565,12 +565,12 @@ namespace Galretia.PowerConnect
                 string name = Galretia.Units.GeneralTools.ReadStringInXMLFile(Objet, "PriorityStandardName", "", -1);
                 if (string.Compare(name, "") == 0)
                 {
-                    int num1 = Galretia.Units.GeneralTools.ReadIntegerInXMLFile(Objet, "SubCode", 0, -1);
-                    Set_PriorityStandard(Galretia.Units.NormInformation.GetStandard(Galretia.Units.GeneralTools.ReadIntegerInXMLFile(Objet, "PriorityStandard", 1, -1), num1, GalreTia.UBSM.Physical.MaterialType.Steel));
-                    if (num1 == 2)
-                        FCalculationMethod = (num1 == 2 || num1 == 7) ? 2 : 1;
+                    int subCode = Galretia.Units.GeneralTools.ReadIntegerInXMLFile(Objet, "SubCode", 0, -1);
+                    Set_PriorityStandard(Galretia.Units.NormInformation.GetStandard(Galretia.Units.GeneralTools.ReadIntegerInXMLFile(Objet, "PriorityStandard", 1, -1), subCode, GalreTia.UBSM.Physical.MaterialType.Steel));
+                    if (subCode == 2)
+                        FCalculationMethod = (subCode == 2 || subCode == 7) ? 2 : 1;
                     else
-                        FCalculationMethod = num1;
+                        FCalculationMethod = subCode;
                 }
                 else
                 {
@@ -911,32 +911,32 @@ namespace Galretia.PowerConnect
                 if (GetConnection(0).Get_ConnectionType() > 600 && GetConnection(0).Get_ConnectionType() < 700)
                 {
                     GalreTia.TParametricSection parametricSection = GetParametricSection(GetConnection(0).Get_Bar(0).SectionID);
-                    double num1 = parametricSection.Height;
+                    double height = parametricSection.Height;
                     // Special case for a single connection whose type lies strictly between 600
                     // and 700. Bar 0 is laid horizontally from -3 to +3 times its section height,
                     // centred on the origin.
-                    double XB = -3.0 * num1;
+                    double XB = -3.0 * height;
                     double YB = 0.0;
-                    double XE = 3.0 * num1;
+                    double XE = 3.0 * height;
                     double YE = 0.0;
                     GetConnection(0).Get_Bar(0).ContructDrawing(this, XB, YB, XE, YE);
                     for (int index1 = 1; index1 < GetConnection(0).Get_NumberOfBars(); ++index1)
                     {
-                        double num2 = GetConnection(0).Get_Bar(index1).Get_Angle1();
+                        double angle = GetConnection(0).Get_Bar(index1).Get_Angle1();
                         GalreTia.TParametricSection parametricSection1 = GetParametricSection(GetConnection(0).Get_Bar(index1).SectionID);
-                        double num3 = parametricSection1.Height;
-                        double num4;
+                        double branchHeight = parametricSection1.Height;
+                        double startDistance;
                         // An angle within 0.001 of zero would make the sine near zero, so such a
                         // bar starts at the origin instead.
-                        if (!Galretia.Units.GeneralTools.CompareReal(num2, 0.0, 0.001))
-                            num4 = num1 / 2.0 / Borland.Delphi.Units.System.Sin(System.Math.Abs(num2));
+                        if (!Galretia.Units.GeneralTools.CompareReal(angle, 0.0, 0.001))
+                            startDistance = height / 2.0 / Borland.Delphi.Units.System.Sin(System.Math.Abs(angle));
                         else
-                            num4 = 0.0;
-                        XB = num4 * Borland.Delphi.Units.System.Cos(num2);
-                        YB = num4 * Borland.Delphi.Units.System.Sin(num2);
+                            startDistance = 0.0;
+                        XB = startDistance * Borland.Delphi.Units.System.Cos(angle);
+                        YB = startDistance * Borland.Delphi.Units.System.Sin(angle);
                         // Every branch bar is drawn three times its own section height long.
-                        XE = XB + 3.0 * num3 * Borland.Delphi.Units.System.Cos(num2);
-                        YE = YB + 3.0 * num3 * Borland.Delphi.Units.System.Sin(num2);
+                        XE = XB + 3.0 * branchHeight * Borland.Delphi.Units.System.Cos(angle);
+                        YE = YB + 3.0 * branchHeight * Borland.Delphi.Units.System.Sin(angle);
                         GetConnection(0).Get_Bar(index1).ContructDrawing(this, XB, YB, XE, YE);
                     }
                     flag = true;

@@ -162,12 +162,12 @@ namespace ElnoLia.Components
 				FTransparentColor = Value.TransparentColor;
 				if (Value.Width % Value.Height == 0)
 				{
-					int num = Value.Width / Value.Height;
-					if (num > 4)
+					int glyphs = Value.Width / Value.Height;
+					if (glyphs > 4)
 					{
-						num = 1;
+						glyphs = 1;
 					}
-					SetNumGlyphs((TNumGlyphs)(byte)num);
+					SetNumGlyphs((TNumGlyphs)(byte)glyphs);
 				}
 			}
 		}
@@ -503,23 +503,23 @@ namespace ElnoLia.Components
 			}
 			if (FIndexs[(int)(byte)State] == -1 && (FOriginal.Width | FOriginal.Height) != 0)
 			{
-				int num = FOriginal.Width / (int)FNumGlyphs;
-				int num2 = FOriginal.Height;
+				int glyphWidth = FOriginal.Width / (int)FNumGlyphs;
+				int glyphHeight = FOriginal.Height;
 				if (FGlyphList == null)
 				{
 					if (BtnGlyphBasics.GlyphCache == null)
 					{
 						BtnGlyphBasics.GlyphCache = new TGlyphCache();
 					}
-					FGlyphList = BtnGlyphBasics.GlyphCache.GetList(num, num2);
+					FGlyphList = BtnGlyphBasics.GlyphCache.GetList(glyphWidth, glyphHeight);
 				}
 				TBitmap tBitmap = new TBitmap();
 				try
 				{
-					tBitmap.Width = num;
-					tBitmap.Height = num2;
+					tBitmap.Width = glyphWidth;
+					tBitmap.Height = glyphHeight;
 					TBitmap tBitmap2;
-					TRect Source = Types.Rect(0, 0, num, num2);
+					TRect Source = Types.Rect(0, 0, glyphWidth, glyphHeight);
 					tBitmap.Canvas.Brush.Color = Graphics.clBtnFace;
 					tBitmap.Palette = Graphics.CopyPalette(FOriginal.Palette);
 					TButtonState tButtonState = State;
@@ -528,7 +528,7 @@ namespace ElnoLia.Components
 					{
 						tButtonState = TButtonState.bsUp;
 					}
-					TRect tRect = Types.Rect((int)(byte)tButtonState * num, 0, ((int)(byte)tButtonState + 1) * num, num2);
+					TRect tRect = Types.Rect((int)(byte)tButtonState * glyphWidth, 0, ((int)(byte)tButtonState + 1) * glyphWidth, glyphHeight);
 					switch (State)
 					{
 						default:
@@ -562,36 +562,36 @@ namespace ElnoLia.Components
 										TCanvas canvas = tBitmap.Canvas;
 										canvas.CopyRect(Source, tBitmap3.Canvas, tRect);
 										tBitmap2.Monochrome = true;
-										tBitmap2.Width = num;
-										tBitmap2.Height = num2;
+										tBitmap2.Width = glyphWidth;
+										tBitmap2.Height = glyphHeight;
 										tBitmap3.Canvas.Brush.Color = Graphics.clWhite;
 										tBitmap2.Canvas.CopyRect(Source, tBitmap3.Canvas, tRect);
 										canvas.Brush.Color = Graphics.clBtnHighlight;
 										IntPtr handle = canvas.Handle;
 										Borland.Vcl.Units.Windows.SetTextColor(handle, 0u);
 										Borland.Vcl.Units.Windows.SetBkColor(handle, 16777215u);
-										Borland.Vcl.Units.Windows.BitBlt(handle, 0, 0, num, num2, tBitmap2.Canvas.Handle, 0, 0, 14812998u);
+										Borland.Vcl.Units.Windows.BitBlt(handle, 0, 0, glyphWidth, glyphHeight, tBitmap2.Canvas.Handle, 0, 0, 14812998u);
 										tBitmap3.Canvas.Brush.Color = Graphics.clGray;
 										tBitmap2.Canvas.CopyRect(Source, tBitmap3.Canvas, tRect);
 										canvas.Brush.Color = Graphics.clBtnShadow;
 										handle = canvas.Handle;
 										Borland.Vcl.Units.Windows.SetTextColor(handle, 0u);
 										Borland.Vcl.Units.Windows.SetBkColor(handle, 16777215u);
-										Borland.Vcl.Units.Windows.BitBlt(handle, 0, 0, num, num2, tBitmap2.Canvas.Handle, 0, 0, 14812998u);
+										Borland.Vcl.Units.Windows.BitBlt(handle, 0, 0, glyphWidth, glyphHeight, tBitmap2.Canvas.Handle, 0, 0, 14812998u);
 										tBitmap3.Canvas.Brush.Color = (TColor)Graphics.ColorToRGB(FTransparentColor);
 										tBitmap2.Canvas.CopyRect(Source, tBitmap3.Canvas, tRect);
 										canvas.Brush.Color = Graphics.clBtnFace;
 										handle = canvas.Handle;
 										Borland.Vcl.Units.Windows.SetTextColor(handle, 0u);
 										Borland.Vcl.Units.Windows.SetBkColor(handle, 16777215u);
-										Borland.Vcl.Units.Windows.BitBlt(handle, 0, 0, num, num2, tBitmap2.Canvas.Handle, 0, 0, 14812998u);
+										Borland.Vcl.Units.Windows.BitBlt(handle, 0, 0, glyphWidth, glyphHeight, tBitmap2.Canvas.Handle, 0, 0, 14812998u);
 									}
 									else
 									{
 										tBitmap2.Assign(FOriginal);
 										tBitmap2.HandleType = TBitmapHandleType.bmDDB;
 										tBitmap2.Canvas.Brush.Color = Graphics.clBlack;
-										tBitmap2.Width = num;
+										tBitmap2.Width = glyphWidth;
 										if (tBitmap2.Monochrome)
 										{
 											tBitmap2.Canvas.Font.Color = Graphics.clWhite;
@@ -605,11 +605,11 @@ namespace ElnoLia.Components
 										canvas2.Brush.Color = Graphics.clBtnHighlight;
 										Borland.Vcl.Units.Windows.SetTextColor(canvas2.Handle, 0u);
 										Borland.Vcl.Units.Windows.SetBkColor(canvas2.Handle, 16777215u);
-										Borland.Vcl.Units.Windows.BitBlt(canvas2.Handle, 1, 1, num, num2, tBitmap2.Canvas.Handle, 0, 0, 14812998u);
+										Borland.Vcl.Units.Windows.BitBlt(canvas2.Handle, 1, 1, glyphWidth, glyphHeight, tBitmap2.Canvas.Handle, 0, 0, 14812998u);
 										canvas2.Brush.Color = Graphics.clBtnShadow;
 										Borland.Vcl.Units.Windows.SetTextColor(canvas2.Handle, 0u);
 										Borland.Vcl.Units.Windows.SetBkColor(canvas2.Handle, 16777215u);
-										Borland.Vcl.Units.Windows.BitBlt(canvas2.Handle, 0, 0, num, num2, tBitmap2.Canvas.Handle, 0, 0, 14812998u);
+										Borland.Vcl.Units.Windows.BitBlt(canvas2.Handle, 0, 0, glyphWidth, glyphHeight, tBitmap2.Canvas.Handle, 0, 0, 14812998u);
 									}
 								}
 								finally

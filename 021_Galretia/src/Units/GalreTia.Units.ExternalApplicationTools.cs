@@ -11,7 +11,7 @@ namespace GalreTia.Units
         /// </summary>
         public static int WinExecAndWait(string FName, string Arguments, bool Show)
         {
-            int num;
+            int processId;
             if (!string.IsNullOrEmpty(FName))
             {
                 Process process = new Process {
@@ -28,7 +28,7 @@ namespace GalreTia.Units
                 // If the start fails, the exception reaches the caller, and no -1 is returned in
                 // that case.
                 process.Start();
-                num = process.Id;
+                processId = process.Id;
                 // This loop spins without sleeping, so it keeps the CPU busy for as long as the
                 // program runs.
                 while (!process.HasExited)
@@ -39,9 +39,9 @@ namespace GalreTia.Units
             }
             else
             {
-                num = -1;
+                processId = -1;
             }
-            return num;
+            return processId;
         }
     }
 }
