@@ -20,19 +20,18 @@ namespace GalreTia.Material
 		internal static void AdaptColumnWidthToAvailableWidth(TMaterialReporter.ip Self, double availableWidth, ref int[] columnWidths)
 		{
 			int i;
-			int num = 0;
+			int totalWidth = 0;
 			// A null array gives -1 here, so both loops are skipped and nothing is changed.
-			int num2 = (columnWidths != null ? columnWidths.Length : 0) - 1;
-			for (i = 0; i <= num2; ++i)
+			int last = (columnWidths != null ? columnWidths.Length : 0) - 1;
+			for (i = 0; i <= last; ++i)
 			{
-				num = num + columnWidths[i];
+				totalWidth = totalWidth + columnWidths[i];
 			}
-			if (num > availableWidth)
+			if (totalWidth > availableWidth)
 			{
-				int num3 = (columnWidths != null ? columnWidths.Length : 0) - 1;
-				for (i = 0; i <= num3; ++i)
+				for (i = 0; i <= last; ++i)
 				{
-					columnWidths[i] = (int)Math.Round(columnWidths[i] * availableWidth / num);
+					columnWidths[i] = (int)Math.Round(columnWidths[i] * availableWidth / totalWidth);
 				}
 			}
 		}
