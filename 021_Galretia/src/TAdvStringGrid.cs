@@ -109,7 +109,7 @@ namespace Galretia
 			for (int I = 0; I < this.ComboBoxes.Count; I++)
 			{
 				ComboBox = (TGridComboBox)this.ComboBoxes.get_Items(I);
-				if (ComboBox.Handle == ((TGridComboBox)(object)Control).Handle)
+				if (ComboBox.Handle == ((TGridComboBox)Control).Handle)
 				{
 					break;
 				}

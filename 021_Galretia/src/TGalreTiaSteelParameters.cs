@@ -189,7 +189,7 @@ namespace GalreTia
 				{
 					if(strengths[j] is TNormItem)
 					{
-						TNormItem tNormItem = (TNormItem)(object)strengths[j];
+						TNormItem tNormItem = (TNormItem)strengths[j];
 						// A TNormItem whose upper limit is about zero adds no point and leaves the
 						// start of the next range unchanged. If it is the last row, the curve gets
 						// no closing (x, 0) point.
@@ -210,7 +210,7 @@ namespace GalreTia
 							if(j == ((strengths == null ? 0 : strengths.Length) - 1))
 							{
 								Vector2 vector2 = new Vector2();
-								value = (double)tNormItem.upperLimit * 0.001;
+								value = tNormItem.upperLimit * 0.001;
 								if(double.IsNaN(value) || double.IsInfinity(value))
 								{
 									throw new OverflowException();
@@ -221,7 +221,7 @@ namespace GalreTia
 								arrayList.Add(vector2);
 							}
 
-							value = (double)tNormItem.upperLimit * 0.001;
+							value = tNormItem.upperLimit * 0.001;
 							if(double.IsNaN(value) || double.IsInfinity(value))
 							{
 								throw new OverflowException();
@@ -233,11 +233,11 @@ namespace GalreTia
 					}
 					else if(strengths[j] is TNADItem)
 					{
-						TNADItem tNADItem = (TNADItem)(object)strengths[j];
+						TNADItem tNADItem = (TNADItem)strengths[j];
 						Vector2 vector3 = new Vector2();
 						// A TNADItem starts at its own lower limit rather than at the previous
 						// row's upper limit.
-						double value = (double)tNADItem.lowerLimit * 0.001;
+						double value = tNADItem.lowerLimit * 0.001;
 						if(double.IsNaN(value) || double.IsInfinity(value))
 						{
 							throw new OverflowException();
@@ -255,7 +255,7 @@ namespace GalreTia
 						if(j == ((strengths == null ? 0 : strengths.Length) - 1))
 						{
 							Vector2 vector4 = new Vector2();
-							value = (double)tNADItem.upperLimit * 0.001;
+							value = tNADItem.upperLimit * 0.001;
 							if(double.IsNaN(value) || double.IsInfinity(value))
 							{
 								throw new OverflowException();
@@ -266,7 +266,7 @@ namespace GalreTia
 							arrayList.Add(vector4);
 						}
 
-						value = (double)tNADItem.upperLimit * 0.001;
+						value = tNADItem.upperLimit * 0.001;
 						if(double.IsNaN(value) || double.IsInfinity(value))
 						{
 							throw new OverflowException();

@@ -87,7 +87,7 @@ protected internal override void UpdateContents()
   base.UpdateContents();
   // Assigned after the base call, so the grid's EditFont is the font left in place whenever the
   // editor's contents are refreshed.
-  Font.Assign(((TAdvStringGrid)(object)Grid).EditFont);
+  Font.Assign(((TAdvStringGrid)Grid).EditFont);
 }
 
   [System.Diagnostics.DebuggerNonUserCode]

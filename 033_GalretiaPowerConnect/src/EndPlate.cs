@@ -78,7 +78,7 @@ namespace Galretia.PowerConnect
             base.Assign(Element);
             if (Element.Get_ElementType() == 2)
             {
-                TDLL_EndPlate tDLL_EndPlate = (TDLL_EndPlate)(object)Element;
+                TDLL_EndPlate tDLL_EndPlate = (TDLL_EndPlate)Element;
                 UpperDistance = tDLL_EndPlate.UpperDistance;
                 LowerDistance = tDLL_EndPlate.LowerDistance;
                 Width = tDLL_EndPlate.Width;
@@ -100,7 +100,7 @@ namespace Galretia.PowerConnect
             if (result)
             {
                 // The unchecked cast assumes base.IsTheSame rejects elements of other classes.
-                TDLL_EndPlate tDLL_EndPlate = (TDLL_EndPlate)(object)Element;
+                TDLL_EndPlate tDLL_EndPlate = (TDLL_EndPlate)Element;
                 result = result && GeneralTools.CompareReal(UpperDistance, tDLL_EndPlate.Get_UpperDistance(), 0.001);
                 result = result && GeneralTools.CompareReal(LowerDistance, tDLL_EndPlate.Get_LowerDistance(), 0.001);
                 result = result && GeneralTools.CompareReal(Width, tDLL_EndPlate.Get_Width(), 0.001);

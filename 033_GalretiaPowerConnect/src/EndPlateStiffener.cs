@@ -84,7 +84,7 @@ namespace Galretia.PowerConnect
             {
                 // The cast relies on the type code check above. Another class reporting code 6
                 // would fail here with an invalid cast.
-                TDLL_EndPlateStiffener tDLL_EndPlateStiffener = (TDLL_EndPlateStiffener)(object)Element;
+                TDLL_EndPlateStiffener tDLL_EndPlateStiffener = (TDLL_EndPlateStiffener)Element;
                 Length = tDLL_EndPlateStiffener.Length;
                 Height = tDLL_EndPlateStiffener.Height;
                 Thickness = tDLL_EndPlateStiffener.Thickness;
@@ -112,7 +112,7 @@ namespace Galretia.PowerConnect
             {
                 // There is no type check before this cast. It assumes base.IsTheSame already
                 // returned false for an element of a different class.
-                TDLL_EndPlateStiffener tDLL_EndPlateStiffener = (TDLL_EndPlateStiffener)(object)Element;
+                TDLL_EndPlateStiffener tDLL_EndPlateStiffener = (TDLL_EndPlateStiffener)Element;
                 result = result && GeneralTools.CompareReal(Length, tDLL_EndPlateStiffener.Length, 0.001);
                 result = result && GeneralTools.CompareReal(Height, tDLL_EndPlateStiffener.Height, 0.001);
                 result = result && GeneralTools.CompareReal(Thickness, tDLL_EndPlateStiffener.Thickness, 0.001);

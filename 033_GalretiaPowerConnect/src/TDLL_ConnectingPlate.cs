@@ -64,7 +64,7 @@ namespace Galretia.PowerConnect
             base.Assign(Element);
             if (Element.Get_ElementType() == (int)TDLL_Element.eElementType.etConnectingPlate)
             {
-                temp = (TDLL_ConnectingPlate)(object)Element;
+                temp = (TDLL_ConnectingPlate)Element;
 
                 FLength = ((TDLL_ConnectingPlate)temp).FLength;
                 FLongDepth = ((TDLL_ConnectingPlate)temp).FLongDepth;
@@ -99,7 +99,7 @@ namespace Galretia.PowerConnect
             if (Result)
             {
                 {
-                    TDLL_ConnectingPlate seg1 = (TDLL_ConnectingPlate)(object)Element;
+                    TDLL_ConnectingPlate seg1 = (TDLL_ConnectingPlate)Element;
                     if (Result)
                     {
                         // A tolerance of 0.001 means a thickness of 8.0005 equals 8.0, while 8.01

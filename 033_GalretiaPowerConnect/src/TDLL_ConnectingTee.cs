@@ -60,7 +60,7 @@ namespace Galretia.PowerConnect
             base.Assign(Element);
             if (Element.Get_ElementType() == (int)TDLL_Element.eElementType.etConnectingTee)
             {
-                temp = (TDLL_ConnectingTee)(object)Element;
+                temp = (TDLL_ConnectingTee)Element;
                 FLength = ((TDLL_ConnectingTee)temp).FLength;
                 FDepth = ((TDLL_ConnectingTee)temp).FDepth;
                 FDistanceToUpperFlange = ((TDLL_ConnectingTee)temp).FDistanceToUpperFlange;
@@ -86,7 +86,7 @@ namespace Galretia.PowerConnect
             if (Result)
             {
                 {
-                    TDLL_ConnectingTee seg1 = (TDLL_ConnectingTee)(object)Element;
+                    TDLL_ConnectingTee seg1 = (TDLL_ConnectingTee)Element;
                     if (Result)
                     {
                         // Values that differ by less than about 0.001 count as equal. For example,

@@ -150,7 +150,7 @@ namespace Tests.GalreTiaGeneral
 
             ICloneGenerator cloner = new CloneableClassCloneGenerator<Part>();
             var original = new Part { Name = "web" };
-            var copy = (Part)cloner.Clone((object)original);
+            var copy = (Part)cloner.Clone(original);
             Assert.NotSame(original, copy);
             Assert.Equal("web", copy.Name);
             Assert.Throws<ArgumentException>(() => cloner.Clone("not a part"));
