@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using Borland.Vcl;
+using static Borland.Vcl.Units.Messages;
 using ElnoLia.Components;
 using ElnoLia.Components.Units;
 using Xunit;
@@ -28,7 +29,7 @@ namespace Tests.ElnoLia
     public class ComponentsTests
     {
         static IntPtr At(int X, int Y) => (IntPtr)(((Y & 0xFFFF) << 16) | (X & 0xFFFF));
-        static void Press(TControl C, int X = 5, int Y = 5) { C.Perform(513, IntPtr.Zero, At(X, Y)); C.Perform(514, IntPtr.Zero, At(X, Y)); }
+        static void Press(TControl C, int X = 5, int Y = 5) { C.Perform(WM_LBUTTONDOWN, IntPtr.Zero, At(X, Y)); C.Perform(514, IntPtr.Zero, At(X, Y)); }
 
         [Fact]
         public void FlatButtonsOfAGroupStayExclusiveAndClickOnRelease()
@@ -43,7 +44,7 @@ namespace Tests.ElnoLia
             Assert.Equal((true, false, 1), (a.Down, b.Down, clicks));
             a.Down = false;
             Assert.True(a.Down);
-            a.Perform(513, IntPtr.Zero, At(5, 5));
+            a.Perform(WM_LBUTTONDOWN, IntPtr.Zero, At(5, 5));
             a.Perform(514, IntPtr.Zero, At(40, 5));
             Assert.Equal(1, clicks);
             var c = new TFlatButton(null) { Caption = "&Ok", Glyph = new TBitmap { Width = 32, Height = 16 } };
@@ -108,7 +109,7 @@ namespace Tests.ElnoLia
             box.OnSelect += s => selects++;
             box[2] = true;
             Assert.Equal((2, 0), (box.SelectedIndex(), selects));
-            MessageQueue.Post(frames[1].Handle, 513, IntPtr.Zero, At(5, 5));
+            MessageQueue.Post(frames[1].Handle, WM_LBUTTONDOWN, IntPtr.Zero, At(5, 5));
             Borland.Vcl.Units.Forms.Application.ProcessMessages();
             Assert.Equal((1, 1), (box.SelectedIndex(), selects));
             box.MoveItem(2, 0);
@@ -194,7 +195,7 @@ namespace Tests.ElnoLia
             s.Perform(256, (IntPtr)38, IntPtr.Zero);
             Assert.Equal(10, s.Value);
             var down = s.Button.DownButton;
-            down.Perform(513, IntPtr.Zero, At(5, 5));
+            down.Perform(WM_LBUTTONDOWN, IntPtr.Zero, At(5, 5));
             var timer = (TTimer)Borland.Vcl.TComponentHelper.get_Components(down, 0);
             Assert.Equal(Spin.InitRepeatPause, timer.Interval);
             timer.Timer();
@@ -214,7 +215,7 @@ namespace Tests.ElnoLia
             var split = new TBSSplitter(panel) { Parent = panel, Left = 100 };
             int moved = 0;
             split.OnMoved = _ => moved++;
-            split.Perform(513, IntPtr.Zero, At(0, 5));
+            split.Perform(WM_LBUTTONDOWN, IntPtr.Zero, At(0, 5));
             split.Perform(512, IntPtr.Zero, At(50, 5));
             Assert.Equal(150, left.Width);
             split.Perform(512, IntPtr.Zero, At(-90, 5));

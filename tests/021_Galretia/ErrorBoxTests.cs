@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using Borland.Vcl;
+using static Borland.Vcl.Units.Messages;
 using GalreTia;
 using Xunit;
 
@@ -10,7 +11,7 @@ namespace Tests.Galretia
     {
         static void Click(TWinControl c)
         {
-            MessageQueue.Post(c.Handle, 0x201, IntPtr.Zero, IntPtr.Zero);
+            MessageQueue.Post(c.Handle, WM_LBUTTONDOWN, IntPtr.Zero, IntPtr.Zero);
             MessageQueue.Post(c.Handle, 0x202, IntPtr.Zero, IntPtr.Zero);
         }
 

@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using Borland.Delphi;
 using Borland.Vcl;
+using static Borland.Vcl.Units.Messages;
 using Language;
 using LangUtils;
 using Xunit;
@@ -85,7 +86,7 @@ namespace Tests.LangUtils
             // Without a line of its own a caption takes the global translation of its text; a negative Tag is left alone.
             Assert.Equal(("Other-2", "Other-1"), (f.Label2.Caption, f.Label3.Caption));
             // A click posted to the button is delivered by ShowModal and closes the form with its ModalResult.
-            MessageQueue.Post(f.Button1.Handle, 513, IntPtr.Zero, (IntPtr)0x00050005);
+            MessageQueue.Post(f.Button1.Handle, WM_LBUTTONDOWN, IntPtr.Zero, (IntPtr)0x00050005);
             MessageQueue.Post(f.Button1.Handle, 514, IntPtr.Zero, (IntPtr)0x00050005);
             Assert.Equal(1, f.ShowModal());
             Assert.Equal((1, 1), (f.Shown, f.Clicked));

@@ -260,7 +260,7 @@ namespace Borland.Vcl
 		[MessageMethod(512)] public virtual void WMMouseMove(ref TWMMouse Message) { var p = Pos(Message); MouseMove((TShiftState)0, p.X, p.Y); }
 		bool FClicked;
 		/// <summary>With csClickEvents a press and a release inside the control click it, as in the VCL.</summary>
-		[MessageMethod(513)] public virtual void WMLButtonDown(ref TWMMouse Message)
+		[MessageMethod(Units.Messages.WM_LBUTTONDOWN)] public virtual void WMLButtonDown(ref TWMMouse Message)
 		{
 			FClicked = (ControlStyle & TControlStyle.csClickEvents) != 0;
 			var p = Pos(Message); MouseDown(TMouseButton.mbLeft, TShiftState.ssLeft, p.X, p.Y);
@@ -271,14 +271,14 @@ namespace Borland.Vcl
 			if (FClicked) { FClicked = false; if (p.X >= 0 && p.X < ClientWidth && p.Y >= 0 && p.Y < ClientHeight) Click(); }
 			MouseUp(TMouseButton.mbLeft, (TShiftState)0, p.X, p.Y);
 		}
-		[MessageMethod(515)] public virtual void WMLButtonDblClk(ref TWMMouse Message)
+		[MessageMethod(Units.Messages.WM_LBUTTONDBLCLK)] public virtual void WMLButtonDblClk(ref TWMMouse Message)
 		{
 			var p = Pos(Message);
 			MouseDown(TMouseButton.mbLeft, TShiftState.ssLeft | TShiftState.ssDouble, p.X, p.Y);
 			if ((ControlStyle & TControlStyle.csDoubleClicks) != 0) DblClick();
 		}
-		[MessageMethod(45075)] public virtual void CMMouseEnter(ref TMessage Message) => OnMouseEnter?.Invoke(this);
-		[MessageMethod(45076)] public virtual void CMMouseLeave(ref TMessage Message) => OnMouseLeave?.Invoke(this);
+		[MessageMethod(Units.Controls.CM_MOUSEENTER)] public virtual void CMMouseEnter(ref TMessage Message) => OnMouseEnter?.Invoke(this);
+		[MessageMethod(Units.Controls.CM_MOUSELEAVE)] public virtual void CMMouseLeave(ref TMessage Message) => OnMouseLeave?.Invoke(this);
 	}
 
 	/// <summary>A windowed control: holds child controls and gets a handle for messages.</summary>
