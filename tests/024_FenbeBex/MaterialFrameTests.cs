@@ -90,13 +90,13 @@ namespace Tests.FenbeBex
 
             frame.Edit5.Text = "0.8";
             frame.Edit20.Text = "0.6";
-            var common2 = common.FMaterial;
-            Assert.Equal(0.8, Value(common2, EMaterialProperties.GetEtaMod(EMaterialProperties.hd.Instance, 0, EMaterialProperties.PERMANENT), Standards.SIA), 9);
-            Assert.Equal(0.6, Value(common2, EMaterialProperties.GetPhi(EMaterialProperties.hd.Instance, 2), Standards.SIA), 9);
+            var frameMaterial = common.FMaterial;
+            Assert.Equal(0.8, Value(frameMaterial, EMaterialProperties.GetEtaMod(EMaterialProperties.hd.Instance, 0, EMaterialProperties.PERMANENT), Standards.SIA), 9);
+            Assert.Equal(0.6, Value(frameMaterial, EMaterialProperties.GetPhi(EMaterialProperties.hd.Instance, 2), Standards.SIA), 9);
 
             frame.Edit5.Text = "-1";
             Assert.Equal(TColor.clRed, frame.Edit5.Color);
-            Assert.Equal(0.8, Value(common2, EMaterialProperties.GetEtaMod(EMaterialProperties.hd.Instance, 0, EMaterialProperties.PERMANENT), Standards.SIA), 9);
+            Assert.Equal(0.8, Value(frameMaterial, EMaterialProperties.GetEtaMod(EMaterialProperties.hd.Instance, 0, EMaterialProperties.PERMANENT), Standards.SIA), 9);
         }
 
         /// <summary>The default timber frame from its layout: gamma_M typed is stored for the standard shown.</summary>
