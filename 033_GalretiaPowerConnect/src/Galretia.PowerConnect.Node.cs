@@ -977,7 +977,7 @@ namespace Galretia.PowerConnect
                                         // Angle1 is shifted by a quarter turn so that the
                                         // trigonometry below is measured from the vertical bar
                                         // axis.
-                                        double angle1 = GetConnection(index2).Get_Bar(index4).Get_Angle1() - 1.5707963267948966;
+                                        double angle1 = GetConnection(index2).Get_Bar(index4).Get_Angle1() - System.Math.PI / 2;
                                         double XB;
                                         double YB1;
                                         if (GetConnection(index2).Get_NumberOfBars() > 1)
@@ -1074,7 +1074,7 @@ namespace Galretia.PowerConnect
                                         double num6 = 0.0;
                                         if (GetConnection(index2).Get_NumberOfBars() > 1)
                                         {
-                                            double angle2 = GetConnection(index2).Get_Bar(1).Get_Angle1() - 1.5707963267948966;
+                                            double angle2 = GetConnection(index2).Get_Bar(1).Get_Angle1() - System.Math.PI / 2;
                                             GalreTia.TParametricSection t4 = GetParametricSection(GetConnection(index2).Get_Bar(0).SectionID);
                                             double num7 = !GetConnection(index2).Get_Bar(index4).Get_WeakAxis() ? t4["H"] / 2.0 * Borland.Vcl.Units.Math.Tan(angle2) : t4["tw"] / 2.0 * Borland.Vcl.Units.Math.Tan(angle2);
                                             double num8 = num7 + GetConnection(index2).Get_Bar(1).Get_Gap() * Borland.Vcl.Units.Math.Tan(angle2) - GetConnection(index2).Get_Bar(1).Get_Eccentricity();
@@ -1090,7 +1090,7 @@ namespace Galretia.PowerConnect
                                             // the column span in the same way.
                                             if (GetNumberOfConnection() > 1)
                                             {
-                                                double angle3 = GetConnection(1).Get_Bar(1).Get_Angle1() - 1.5707963267948966;
+                                                double angle3 = GetConnection(1).Get_Bar(1).Get_Angle1() - System.Math.PI / 2;
                                                 GalreTia.TParametricSection t6 = GetParametricSection(GetConnection(index2).Get_Bar(0).SectionID);
                                                 double num9;
                                                 if (!GetConnection(index2).Get_Bar(index4).Get_WeakAxis())

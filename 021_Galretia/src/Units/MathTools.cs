@@ -116,12 +116,12 @@ public sealed class MathTools
 		}
 		else
 		{
-			tmpres = 1.5707963267948966;
+			tmpres = Math.PI / 2;
 		}
 
 		if (x < 0.0f)
 		{
-			acosRet = CheckFinite(3.141592653589793 - tmpres);
+			acosRet = CheckFinite(Math.PI - tmpres);
 		}
 		else
 		{
@@ -149,7 +149,7 @@ public sealed class MathTools
 			}
 			else
 			{
-				tmpres = 1.5707963267948966;
+				tmpres = Math.PI / 2;
 			}
 		}
 		else
@@ -264,11 +264,11 @@ public sealed class MathTools
 		{
 			if (DeltaY > 1E-28)
 			{
-				alpha = 1.5707963267948966;
+				alpha = Math.PI / 2;
 			}
 			else if (DeltaY < -1E-28)
 			{
-				alpha = -1.5707963267948966;
+				alpha = -Math.PI / 2;
 			}
 			else
 			{
@@ -282,18 +282,18 @@ public sealed class MathTools
 			{
 				if (alpha < 0.0f)
 				{
-					alpha = CheckFinite(alpha + 3.141592653589793);
+					alpha = CheckFinite(alpha + Math.PI);
 				}
 				else
 				{
-					alpha = CheckFinite(alpha - 3.141592653589793);
+					alpha = CheckFinite(alpha - Math.PI);
 				}
 			}
 		}
 
 		if (alpha < 0.0f)
 		{
-			alpha = CheckFinite(alpha + 6.283185307179586);
+			alpha = CheckFinite(alpha + 2 * Math.PI);
 		}
 	}
 

@@ -274,7 +274,7 @@ namespace AISC_Exchange_SSC_WebEndPlate
 					// Rotates the beam's axial force N and shear V into the connection frame.
 					// Alpha is the beam angle minus 90 degrees, so a beam at 90 degrees gives ha =
 					// N and vc = V.
-					Alpha = BarBeam.Get_Angle2() - 1.5707963267948966;
+					Alpha = BarBeam.Get_Angle2() - System.Math.PI / 2;
 					ha = va * Galretia.Units.MathTools.CalcCos(Alpha) - vb * Galretia.Units.MathTools.CalcSin(Alpha);
 					if (double.IsInfinity(ha)) {
 						throw new System.OverflowException();
