@@ -224,17 +224,17 @@ namespace Galretia.PowerConnect
 
         public bool IsTheSame(TDLL_Node Node, [DefaultParameterValue(false)] bool OnlySimplifiedNode, [DefaultParameterValue(false)] bool WithVariableSectionVerification, [DefaultParameterValue(false)] bool WithReport)
         {
-            bool flag = true;
+            bool same = true;
             // The members are compared only when the GUIDs differ or either one is empty. Two
             // nodes with the same non-empty GUID count as equal at once.
             if (string.Compare(Get_NodeGUID(), Node.Get_NodeGUID()) != 0 || string.Compare(Get_NodeGUID(), "") == 0 || string.Compare(Node.Get_NodeGUID(), "") == 0)
             {
-                if (flag && GetNumberOfConnection() != Node.GetNumberOfConnection())
+                if (same && GetNumberOfConnection() != Node.GetNumberOfConnection())
                 {
-                    flag = false;
+                    same = false;
                 }
                 // When WithReport is set, each mismatch found is reported in a message box.
-                if (!flag && WithReport)
+                if (!same && WithReport)
                 {
                     Dialogs.ShowMessage("TDLL_Node : number of connections = " + SysUtils.IntToStr(GetNumberOfConnection()) + " <> " + SysUtils.IntToStr(Node.GetNumberOfConnection()));
                 }
@@ -242,73 +242,73 @@ namespace Galretia.PowerConnect
                 {
                     // Connections are compared pairwise by position, so the same connections in a
                     // different order make the nodes different.
-                    for (int index1 = 0; index1 < Node.GetNumberOfConnection() & flag; ++index1)
+                    for (int index1 = 0; index1 < Node.GetNumberOfConnection() & same; ++index1)
                     {
-                        if (flag && !GetConnection(index1).IsTheSame(Node.GetConnection(index1), OnlySimplifiedNode, WithVariableSectionVerification, WithReport))
+                        if (same && !GetConnection(index1).IsTheSame(Node.GetConnection(index1), OnlySimplifiedNode, WithVariableSectionVerification, WithReport))
                         {
-                            flag = false;
+                            same = false;
                         }
-                        if (!flag && WithReport)
+                        if (!same && WithReport)
                         {
                             Dialogs.ShowMessage("TDLL_Node : connection " + SysUtils.IntToStr(index1 + 1) + " not the same");
                         }
                     }
-                    if (!OnlySimplifiedNode & flag)
+                    if (!OnlySimplifiedNode & same)
                     {
-                        if (flag && FMatList.Count != Node.FMatList.Count)
+                        if (same && FMatList.Count != Node.FMatList.Count)
                         {
-                            flag = false;
+                            same = false;
                         }
                         // Materials are compared as a set. Each material of Node must match some
                         // material here by all comparisons, whatever its position, and the counts
                         // must match.
-                        for (int index1 = 0; index1 < Node.FMatList.Count & flag; ++index1)
+                        for (int index1 = 0; index1 < Node.FMatList.Count & same; ++index1)
                         {
                             int index2 = 0;
-                            bool flag1 = false;
-                            while (index2 < FMatList.Count & flag && !flag1)
+                            bool found = false;
+                            while (index2 < FMatList.Count & same && !found)
                             {
-                                flag1 = TMaterial.Equals(TMaterial.All_Comparisons, FMatList[index2] as TMaterial, Node.FMatList[index1] as TMaterial);
+                                found = TMaterial.Equals(TMaterial.All_Comparisons, FMatList[index2] as TMaterial, Node.FMatList[index1] as TMaterial);
                                 ++index2;
                             }
-                            flag = flag & flag1;
+                            same = same & found;
                         }
                     }
-                    if (!OnlySimplifiedNode & flag)
+                    if (!OnlySimplifiedNode & same)
                     {
-                        if (flag && FSectionList.Count != Node.FSectionList.Count)
+                        if (same && FSectionList.Count != Node.FSectionList.Count)
                         {
-                            flag = false;
+                            same = false;
                         }
                         // Sections are compared as a set in the same way, using the Equals of
                         // IDatabaseItem.
-                        for (int index1 = 0; index1 < Node.FSectionList.Count & flag; ++index1)
+                        for (int index1 = 0; index1 < Node.FSectionList.Count & same; ++index1)
                         {
                             int index2 = 0;
-                            bool flag1 = false;
-                            while (index2 < FSectionList.Count & flag && !flag1)
+                            bool found = false;
+                            while (index2 < FSectionList.Count & same && !found)
                             {
-                                flag1 = (Node.FSectionList[index1] as GalreTia.IDatabaseItem).Equals(FSectionList[index2] as GalreTia.IDatabaseItem);
+                                found = (Node.FSectionList[index1] as GalreTia.IDatabaseItem).Equals(FSectionList[index2] as GalreTia.IDatabaseItem);
                                 ++index2;
                             }
-                            flag = flag & flag1;
+                            same = same & found;
                         }
                     }
-                    if (!OnlySimplifiedNode & flag)
+                    if (!OnlySimplifiedNode & same)
                     {
-                        if (flag && GetNumberOfLoadCases() != Node.GetNumberOfLoadCases())
+                        if (same && GetNumberOfLoadCases() != Node.GetNumberOfLoadCases())
                         {
-                            flag = false;
+                            same = false;
                         }
-                        if (flag)
+                        if (same)
                         {
                             // Load combination names are compared by position and are case
                             // sensitive.
                             for (int index2 = 0; index2 < Node.GetNumberOfLoadCases(); ++index2)
                             {
-                                if (flag && string.Compare(LoadCombinationsList[index2], Node.LoadCombinationsList[index2]) != 0)
+                                if (same && string.Compare(LoadCombinationsList[index2], Node.LoadCombinationsList[index2]) != 0)
                                 {
-                                    flag = false;
+                                    same = false;
                                 }
                             }
                         }
@@ -317,39 +317,39 @@ namespace Galretia.PowerConnect
                     // comparison, as are every check that follows.
                     if (!OnlySimplifiedNode)
                     {
-                        if (flag && Get_PriorityStandard() != Node.Get_PriorityStandard())
+                        if (same && Get_PriorityStandard() != Node.Get_PriorityStandard())
                         {
-                            flag = false;
+                            same = false;
                         }
-                        if (flag && FCalculationMethod != Node.FCalculationMethod)
+                        if (same && FCalculationMethod != Node.FCalculationMethod)
                         {
-                            flag = false;
+                            same = false;
                         }
                     }
-                    if (!OnlySimplifiedNode && flag && NodeCompletelyDefined != Node.NodeCompletelyDefined)
+                    if (!OnlySimplifiedNode && same && NodeCompletelyDefined != Node.NodeCompletelyDefined)
                     {
-                        flag = false;
+                        same = false;
                     }
-                    if (!OnlySimplifiedNode & flag)
+                    if (!OnlySimplifiedNode & same)
                     {
-                        if (flag && GetNumberOfLineInComments() != Node.GetNumberOfLineInComments())
+                        if (same && GetNumberOfLineInComments() != Node.GetNumberOfLineInComments())
                         {
-                            flag = false;
+                            same = false;
                         }
-                        if (flag)
+                        if (same)
                         {
                             for (int index2 = 0; index2 < Node.GetNumberOfLineInComments(); ++index2)
                             {
-                                if (flag && string.Compare(Comments[index2], Node.Comments[index2]) != 0)
+                                if (same && string.Compare(Comments[index2], Node.Comments[index2]) != 0)
                                 {
-                                    flag = false;
+                                    same = false;
                                 }
                             }
                         }
                     }
                 }
             }
-            return flag;
+            return same;
         }
 
         /// <summary>
@@ -405,7 +405,7 @@ namespace Galretia.PowerConnect
         /// </summary>
         public void ReadFromXMLDoc(GalreTia.TXmlNode Objet)
         {
-            bool flag1 = false;
+            bool found = false;
             try
             {
                 // The converter shares this node's material and section lists, so connections read
@@ -415,24 +415,24 @@ namespace Galretia.PowerConnect
                 // A file without a GUID gets a fresh one, so every node read has a non-empty GUID.
                 if (string.Compare(NodeGUID, "") == 0)
                     GenerateNewCodeGUID();
-                var childNode1 = Galretia.Units.GeneralTools.GetXMLChild(Objet, "PowerConnectVersion", ref flag1);
+                var childNode1 = Galretia.Units.GeneralTools.GetXMLChild(Objet, "PowerConnectVersion", ref found);
                 // Without a version element the node keeps its current version. When the element
                 // is there but lacks Major or Minor, those parts default to 2019 and 0.
-                if (flag1)
+                if (found)
                     FPowerConnectVersion = new System.Version(Galretia.Units.GeneralTools.ReadIntegerInXML(childNode1, "Major", 2019, -1), Galretia.Units.GeneralTools.ReadIntegerInXML(childNode1, "Minor", 0, -1));
                 // The connections are cleared before reading, so reading replaces the node's
                 // connections rather than adding to them.
                 IniConnectionList();
-                var childNode2 = Galretia.Units.GeneralTools.GetXMLChild(Objet, "ListWithConnections", ref flag1);
-                if (flag1)
+                var childNode2 = Galretia.Units.GeneralTools.GetXMLChild(Objet, "ListWithConnections", ref found);
+                if (found)
                 {
                     int count = childNode2.NodeCount;
                     for (int index1 = 0; index1 < count; ++index1)
                     {
                         // Only the child nodes that are found are turned into connections.
                         // AddConnection numbers them 1..n in the order they are read.
-                        var childNode3 = Galretia.Units.GeneralTools.GetXMLChildWithIndex(childNode2, index1, ref flag1);
-                        if (flag1)
+                        var childNode3 = Galretia.Units.GeneralTools.GetXMLChildWithIndex(childNode2, index1, ref found);
+                        if (found)
                         {
                             var connection = new TDLL_Connection();
                             connection.ReadFromXMLDoc(childNode3, converter);
@@ -463,8 +463,8 @@ namespace Galretia.PowerConnect
                 // The load combinations and comments are reset before reading, so a file without
                 // these elements leaves them empty.
                 LoadCombinationsList = new string[0];
-                var childNode4 = Galretia.Units.GeneralTools.GetXMLChild(Objet, "ListWithCombinationName", ref flag1);
-                if (flag1)
+                var childNode4 = Galretia.Units.GeneralTools.GetXMLChild(Objet, "ListWithCombinationName", ref found);
+                if (found)
                 {
                     LoadCombinationsList = new string[childNode4.NodeCount];
                     for (int index2 = 0; index2 < childNode4.NodeCount; ++index2)
@@ -474,8 +474,8 @@ namespace Galretia.PowerConnect
                 Name = Galretia.Units.GeneralTools.ReadStringInXML(Objet, "NodeName", "", -1);
                 fDefaultSavePath = Galretia.Units.GeneralTools.ReadStringInXML(Objet, "DefaultSavePath", "", -1);
                 Comments = new string[0];
-                var childNode5 = Galretia.Units.GeneralTools.GetXMLChild(Objet, "Comments", ref flag1);
-                if (flag1)
+                var childNode5 = Galretia.Units.GeneralTools.GetXMLChild(Objet, "Comments", ref found);
+                if (found)
                 {
                     Comments = new string[childNode5.NodeCount];
                     for (int index2 = 0; index2 < childNode5.NodeCount; ++index2)
@@ -536,25 +536,25 @@ namespace Galretia.PowerConnect
         /// </summary>
         public void ReadFromXMLDocument(IXMLNode Objet)
         {
-            bool flag1 = false;
+            bool found = false;
             try
             {
                 var converter = new GalreTia.PowerConnect.TUBSMConverter(FMatList, FSectionList);
                 NodeGUID = Galretia.Units.GeneralTools.ReadStringInXMLFile(Objet, "NodeGUID", "", -1);
                 if (string.Compare(NodeGUID, "") == 0)
                     GenerateNewCodeGUID();
-                var childObject1 = Galretia.Units.GeneralTools.GetXMLChildObject(Objet, "PowerConnectVersion", ref flag1);
-                if (flag1)
+                var childObject1 = Galretia.Units.GeneralTools.GetXMLChildObject(Objet, "PowerConnectVersion", ref found);
+                if (found)
                     FPowerConnectVersion = new System.Version(Galretia.Units.GeneralTools.ReadIntegerInXMLFile(childObject1, "Major", 2019, -1), Galretia.Units.GeneralTools.ReadIntegerInXMLFile(childObject1, "Minor", 0, -1));
                 IniConnectionList();
-                var childNodeObject1 = Galretia.Units.GeneralTools.GetXMLChildObject(Objet, "ListWithConnections", ref flag1);
-                if (flag1)
+                var childNodeObject1 = Galretia.Units.GeneralTools.GetXMLChildObject(Objet, "ListWithConnections", ref found);
+                if (found)
                 {
                     int count = childNodeObject1.GetChildNodes().GetCount();
                     for (int index1 = 0; index1 < count; ++index1)
                     {
-                        var childObjectWithIndex = Galretia.Units.GeneralTools.GetXMLChildObjectWithIndex(childNodeObject1, index1, ref flag1);
-                        if (flag1)
+                        var childObjectWithIndex = Galretia.Units.GeneralTools.GetXMLChildObjectWithIndex(childNodeObject1, index1, ref found);
+                        if (found)
                         {
                             var connection = new TDLL_Connection();
                             connection.ReadFromXMLDocument(childObjectWithIndex, converter);
@@ -579,8 +579,8 @@ namespace Galretia.PowerConnect
                 }
                 NodeCompletelyDefined = Galretia.Units.GeneralTools.ReadBooleanInXMLFile(Objet, "NodeCompletelyDefined", false, -1);
                 LoadCombinationsList = new string[0];
-                var childObject2 = Galretia.Units.GeneralTools.GetXMLChildObject(Objet, "ListWithCombinationName", ref flag1);
-                if (flag1)
+                var childObject2 = Galretia.Units.GeneralTools.GetXMLChildObject(Objet, "ListWithCombinationName", ref found);
+                if (found)
                 {
                     LoadCombinationsList = new string[childObject2.GetChildNodes().GetCount()];
                     for (int index2 = 0; index2 < childObject2.GetChildNodes().GetCount(); ++index2)
@@ -590,8 +590,8 @@ namespace Galretia.PowerConnect
                 Name = Galretia.Units.GeneralTools.ReadStringInXMLFile(Objet, "NodeName", "", -1);
                 fDefaultSavePath = Galretia.Units.GeneralTools.ReadStringInXMLFile(Objet, "DefaultSavePath", "", -1);
                 Comments = new string[0];
-                var childObject3 = Galretia.Units.GeneralTools.GetXMLChildObject(Objet, "Comments", ref flag1);
-                if (flag1)
+                var childObject3 = Galretia.Units.GeneralTools.GetXMLChildObject(Objet, "Comments", ref found);
+                if (found)
                 {
                     Comments = new string[childObject3.GetChildNodes().GetCount()];
                     for (int index2 = 0; index2 < childObject3.GetChildNodes().GetCount(); ++index2)
@@ -810,11 +810,11 @@ namespace Galretia.PowerConnect
 
         public bool IsColumnBaseConnection()
         {
-            bool flag = false;
+            bool result = false;
             // A column base is a node with exactly one connection of type 400.
             if (GetNumberOfConnection() == 1 && GetConnection(0).Get_ConnectionType() == 400)
-                flag = true;
-            return flag;
+                result = true;
+            return result;
         }
 
         public void AddNewLoadCombinationName(string NewName)
@@ -827,13 +827,13 @@ namespace Galretia.PowerConnect
 
         public void AddNewLoadCombinationName(string NewName, out int CombinationNumber)
         {
-            bool flag = false;
+            bool found = false;
             int index;
             // The search is case sensitive. The loop increments once more after a match, so index
             // ends as the 1-based number of the name found.
-            for (index = 0; index < (LoadCombinationsList != null ? LoadCombinationsList.Length : 0) && !flag; ++index)
-                flag = string.Compare(LoadCombinationsList[index], NewName) == 0;
-            if (!flag)
+            for (index = 0; index < (LoadCombinationsList != null ? LoadCombinationsList.Length : 0) && !found; ++index)
+                found = string.Compare(LoadCombinationsList[index], NewName) == 0;
+            if (!found)
             {
                 var loadCombinationsList = LoadCombinationsList;
                 // A new name is appended and gets number count + 1, so combination numbers stay
@@ -905,7 +905,7 @@ namespace Galretia.PowerConnect
             // pile up shapes.
             ListLineToDraw = new GalreTia.PowerConnect.TLineToDraw[0];
             ListTriangleToDraw = new GalreTia.PowerConnect.TTriangleToDraw[0];
-            bool flag = false;
+            bool drawn = false;
             if (GetNumberOfConnection() == 1)
             {
                 if (GetConnection(0).Get_ConnectionType() > 600 && GetConnection(0).Get_ConnectionType() < 700)
@@ -939,21 +939,21 @@ namespace Galretia.PowerConnect
                         YE = YB + 3.0 * branchHeight * Borland.Delphi.Units.System.Sin(angle);
                         GetConnection(0).Get_Bar(index1).ContructDrawing(this, XB, YB, XE, YE);
                     }
-                    flag = true;
+                    drawn = true;
                 }
                 // A single connection with one bar, not of the 600 range, is drawn vertically from
                 // 3 section heights down to the origin.
-                if (!flag && GetConnection(0).Get_NumberOfBars() == 1)
+                if (!drawn && GetConnection(0).Get_NumberOfBars() == 1)
                 {
                     double XB = 0.0;
                     double YB = 3.0 * GetParametricSection(GetConnection(0).Get_Bar(0).SectionID).Height;
                     double XE = 0.0;
                     double YE = 0.0;
                     GetConnection(0).Get_Bar(0).ContructDrawing(this, XB, YB, XE, YE);
-                    flag = true;
+                    drawn = true;
                 }
             }
-            if (!flag)
+            if (!drawn)
             {
                 for (int index2 = 0; index2 < GetNumberOfConnection(); ++index2)
                 {
@@ -1439,13 +1439,13 @@ namespace Galretia.PowerConnect
             {
                 // Loads are copied only when both nodes have the same number of connections and
                 // the same number of bars in each; bars are matched by position.
-                bool flag = GetNumberOfConnection() == NodeWithLoadsToCopy.GetNumberOfConnection();
-                if (flag)
+                bool sameLayout = GetNumberOfConnection() == NodeWithLoadsToCopy.GetNumberOfConnection();
+                if (sameLayout)
                 {
-                    for (int index = 0; index < GetNumberOfConnection() & flag; ++index)
-                        flag = GetConnection(index).Get_NumberOfBars() == NodeWithLoadsToCopy.GetConnection(index).Get_NumberOfBars();
+                    for (int index = 0; index < GetNumberOfConnection() & sameLayout; ++index)
+                        sameLayout = GetConnection(index).Get_NumberOfBars() == NodeWithLoadsToCopy.GetConnection(index).Get_NumberOfBars();
                 }
-                if (flag)
+                if (sameLayout)
                 {
                     // CombinationNumberToCopy is 1-based and must be within Node's load cases;
                     // otherwise nothing is copied and no message is shown.
@@ -1503,12 +1503,12 @@ namespace Galretia.PowerConnect
         public void UseMaterialInNode(TMaterial mat)
         {
             int index = 0;
-            bool flag = false;
+            bool found = false;
             // Materials are matched by ID only, and a clone is stored, so later changes to mat do
             // not reach the node.
-            for (; index < FMatList.Count && !flag; flag = ((GalreTia.TDatabaseItem)mat).ID == ((GalreTia.TDatabaseItem)(FMatList[index] as TMaterial)).ID, ++index)
+            for (; index < FMatList.Count && !found; found = ((GalreTia.TDatabaseItem)mat).ID == ((GalreTia.TDatabaseItem)(FMatList[index] as TMaterial)).ID, ++index)
                 ;
-            if (flag)
+            if (found)
                 return;
             FMatList.Add(mat.Clone());
         }
@@ -1559,11 +1559,11 @@ namespace Galretia.PowerConnect
         public void UseSectionInNode(GalreTia.IDatabaseItem section)
         {
             int index = 0;
-            bool flag = false;
+            bool found = false;
             // Sections are also matched by ID only, and a clone is stored.
-            for (; index < FSectionList.Count && !flag; flag = section.GetID() == (FSectionList[index] as GalreTia.IDatabaseItem).GetID(), ++index)
+            for (; index < FSectionList.Count && !found; found = section.GetID() == (FSectionList[index] as GalreTia.IDatabaseItem).GetID(), ++index)
                 ;
-            if (flag)
+            if (found)
                 return;
             FSectionList.Add(((System.ICloneable)section).Clone());
         }
