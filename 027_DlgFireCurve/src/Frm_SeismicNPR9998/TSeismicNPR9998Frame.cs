@@ -271,30 +271,30 @@ namespace Frm_SeismicNPR9998
         /// </summary>
         internal bool CheckColors()
         {
-            bool flag = true;
-            if (((flag) && (this.eGroundAcceleration.Color == Graphics.clWhite)))
+            bool Result = true;
+            if (((Result) && (this.eGroundAcceleration.Color == Graphics.clWhite)))
             {
-                flag = true;
+                Result = true;
             }
             else
             {
-                flag = false;
+                Result = false;
             }
-            if ((flag) && (this.eConsequenceClass.Color == Graphics.clWhite))
+            if ((Result) && (this.eConsequenceClass.Color == Graphics.clWhite))
             {
-                flag = true;
+                Result = true;
             }
             else
             {
-                flag = false;
+                Result = false;
             }
             if (OnInputCheck!=null)
             {
                 // Listeners receive the result on every check, both pass and fail.
-                this.OnInputCheck(flag);           
+                this.OnInputCheck(Result);           
             }
 
-            return flag;
+            return Result;
         }
 
         /// <summary>
