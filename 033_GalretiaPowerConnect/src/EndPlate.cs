@@ -143,7 +143,7 @@ namespace Galretia.PowerConnect
         public override void ReadFromXMLDoc(TXmlNode Objet, TUBSMConverter UBSMConverter)
         {
             TXmlNode tXmlNode;
-            bool flag = default(bool);
+            bool found = default(bool);
             try
             {
                 base.ReadFromXMLDoc(Objet, UBSMConverter);
@@ -153,10 +153,10 @@ namespace Galretia.PowerConnect
                 Height = GeneralTools.ReadDoubleInXML(Objet, "Height", 100.0, -1);
                 Thickness = GeneralTools.ReadDoubleInXML(Objet, "Thickness", 10.0, -1);
                 FrictionCoefficient = GeneralTools.ReadDoubleInXML(Objet, "FrictionCoefficient", 0.2, -1);
-                tXmlNode = GeneralTools.GetXMLChild(Objet, "BoltGroup", ref flag);
+                tXmlNode = GeneralTools.GetXMLChild(Objet, "BoltGroup", ref found);
                 // The bolt group is read only if a "BoltGroup" child exists. Otherwise the current
                 // bolts are kept.
-                if (flag)
+                if (found)
                 {
                     BoltGroup.ReadFromXMLDoc(tXmlNode);
                 }
@@ -197,7 +197,7 @@ namespace Galretia.PowerConnect
         public override void ReadFromXMLDocument(IXMLNode Objet, TUBSMConverter UBSMConverter)
         {
             IXMLNode iXMLNode;
-            bool flag = default(bool);
+            bool found = default(bool);
             try
             {
                 base.ReadFromXMLDocument(Objet, UBSMConverter);
@@ -207,8 +207,8 @@ namespace Galretia.PowerConnect
                 Height = GeneralTools.ReadDoubleInXMLFile(Objet, "Height", 100.0, -1);
                 Thickness = GeneralTools.ReadDoubleInXMLFile(Objet, "Thickness", 10.0, -1);
                 FrictionCoefficient = GeneralTools.ReadDoubleInXMLFile(Objet, "FrictionCoefficient", 0.2, -1);
-                iXMLNode = GeneralTools.GetXMLChildObject(Objet, "BoltGroup", ref flag);
-                if (flag)
+                iXMLNode = GeneralTools.GetXMLChildObject(Objet, "BoltGroup", ref found);
+                if (found)
                 {
                     BoltGroup.ReadFromXMLDocument(iXMLNode);
                 }

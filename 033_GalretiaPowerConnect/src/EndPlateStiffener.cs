@@ -164,7 +164,7 @@ namespace Galretia.PowerConnect
         public override void ReadFromXMLDoc(TXmlNode Objet, TUBSMConverter UBSMConverter)
         {
             TXmlNode tXmlNode;
-            bool flag = default(bool);
+            bool found = default(bool);
             try
             {
                 base.ReadFromXMLDoc(Objet, UBSMConverter);
@@ -177,10 +177,10 @@ namespace Galretia.PowerConnect
                 VerticalCutParallelWithColumn = GeneralTools.ReadBooleanInXML(Objet, "VerticalCutParallelWithColumn", false, -1);
                 GapHeightOnInternalCorner = GeneralTools.ReadDoubleInXML(Objet, "GapHeightOnInternalCorner", 0.0, -1);
                 GapLengthOnInternalCorner = GeneralTools.ReadDoubleInXML(Objet, "GapLengthOnInternalCorner", 0.0, -1);
-                tXmlNode = GeneralTools.GetXMLChild(Objet, "Welds", ref flag);
+                tXmlNode = GeneralTools.GetXMLChild(Objet, "Welds", ref found);
                 // When there is no "Welds" child, the current weld values are kept rather than
                 // reset.
-                if (flag)
+                if (found)
                 {
                     Welds.ReadFromXMLDoc(tXmlNode);
                 }
@@ -226,7 +226,7 @@ namespace Galretia.PowerConnect
         public override void ReadFromXMLDocument(IXMLNode Objet, TUBSMConverter UBSMConverter)
         {
             IXMLNode iXMLNode;
-            bool flag = default(bool);
+            bool found = default(bool);
             try
             {
                 base.ReadFromXMLDocument(Objet, UBSMConverter);
@@ -239,8 +239,8 @@ namespace Galretia.PowerConnect
                 VerticalCutParallelWithColumn = GeneralTools.ReadBooleanInXMLFile(Objet, "VerticalCutParallelWithColumn", false, -1);
                 GapHeightOnInternalCorner = GeneralTools.ReadDoubleInXMLFile(Objet, "GapHeightOnInternalCorner", 0.0, -1);
                 GapLengthOnInternalCorner = GeneralTools.ReadDoubleInXMLFile(Objet, "GapLengthOnInternalCorner", 0.0, -1);
-                iXMLNode = GeneralTools.GetXMLChildObject(Objet, "Welds", ref flag);
-                if (flag)
+                iXMLNode = GeneralTools.GetXMLChildObject(Objet, "Welds", ref found);
+                if (found)
                 {
                     Welds.ReadFromXMLDocument(iXMLNode);
                 }

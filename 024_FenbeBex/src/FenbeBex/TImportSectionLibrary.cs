@@ -24,7 +24,7 @@ namespace FenbeBex
             IXMLNode xMLChildObject;
             IXMLNode xMLChildObjectWithIndex;
             IXMLNode xMLNode;
-            bool flag = false;
+            bool found = false;
             ArrayList list = null;
             ArrayList list2 = null;
             materials = new ArrayList();
@@ -47,20 +47,20 @@ namespace FenbeBex
                     document = new TXMLDocument(path);
                     // A non-.xml file is read as an XML document with a Models node; each child
                     // model's structure node adds sections, materials and groups.
-                    xMLChildObject = GeneralTools.@GetXMLChildObject(document.DocumentElement, "Models", ref flag);
-                    if (flag)
+                    xMLChildObject = GeneralTools.@GetXMLChildObject(document.DocumentElement, "Models", ref found);
+                    if (found)
                     {
                         int index = 0;
                         int stop = (xMLChildObject.GetChildNodes().GetCount() - 1);
                         for (int index2 = index; index2 <= stop; index2++)
                         {
-                            // flag is reused for each lookup; a model with no structure node is
+                            // found is reused for each lookup; a model with no structure node is
                             // skipped, not treated as an error.
-                            xMLChildObjectWithIndex = GeneralTools.@GetXMLChildObjectWithIndex(xMLChildObject, index2, ref flag);
-                            if (flag)
+                            xMLChildObjectWithIndex = GeneralTools.@GetXMLChildObjectWithIndex(xMLChildObject, index2, ref found);
+                            if (found)
                             {
-                                xMLNode = GeneralTools.@GetXMLChildObject(xMLChildObjectWithIndex, "structure", ref flag);
-                                if (flag)
+                                xMLNode = GeneralTools.@GetXMLChildObject(xMLChildObjectWithIndex, "structure", ref found);
+                                if (found)
                                 {
                                     TSectionLibraryOperations.ReadSections(TSectionLibraryOperations.ic.Instance, xMLNode, ref result, ref list, ref list2);
                                     materials.AddRange(list);
