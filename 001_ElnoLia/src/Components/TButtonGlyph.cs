@@ -195,11 +195,11 @@ namespace ElnoLia.Components
 			TButtonState tButtonState = TButtonState.bsUp;
 			do
 			{
-				if (FIndexs[(int)(byte)tButtonState] != -1)
+				if (FIndexs[(int)tButtonState] != -1)
 				{
-					FGlyphList.Delete(FIndexs[(int)(byte)tButtonState]);
+					FGlyphList.Delete(FIndexs[(int)tButtonState]);
 				}
-				FIndexs[(int)(byte)tButtonState] = -1;
+				FIndexs[(int)tButtonState] = -1;
 				tButtonState = (TButtonState)(byte)(tButtonState + 1);
 			}
 			while (tButtonState <= TButtonState.bsExclusive);
@@ -442,7 +442,7 @@ namespace ElnoLia.Components
 			TButtonState tButtonState = TButtonState.bsUp;
 			do
 			{
-				FIndexs[(int)(byte)tButtonState] = -1;
+				FIndexs[(int)tButtonState] = -1;
 				tButtonState = (TButtonState)(byte)(tButtonState + 1);
 			}
 			while (tButtonState <= TButtonState.bsExclusive);
@@ -501,7 +501,7 @@ namespace ElnoLia.Components
 			{
 				State = TButtonState.bsUp;
 			}
-			if (FIndexs[(int)(byte)State] == -1 && (FOriginal.Width | FOriginal.Height) != 0)
+			if (FIndexs[(int)State] == -1 && (FOriginal.Width | FOriginal.Height) != 0)
 			{
 				int glyphWidth = FOriginal.Width / (int)FNumGlyphs;
 				int glyphHeight = FOriginal.Height;
@@ -524,22 +524,22 @@ namespace ElnoLia.Components
 					tBitmap.Palette = Graphics.CopyPalette(FOriginal.Palette);
 					TButtonState tButtonState = State;
 					// A state with no image of its own in the strip is cut from the first image.
-					if ((int)(byte)tButtonState >= (int)NumGlyphs)
+					if ((int)tButtonState >= (int)NumGlyphs)
 					{
 						tButtonState = TButtonState.bsUp;
 					}
-					TRect tRect = Types.Rect((int)(byte)tButtonState * glyphWidth, 0, ((int)(byte)tButtonState + 1) * glyphWidth, glyphHeight);
+					TRect tRect = Types.Rect((int)tButtonState * glyphWidth, 0, ((int)tButtonState + 1) * glyphWidth, glyphHeight);
 					switch (State)
 					{
 						default:
 							tBitmap.Canvas.CopyRect(Source, FOriginal.Canvas, tRect);
 							if (FOriginal.TransparentMode == TTransparentMode.tmFixed)
 							{
-								FIndexs[(int)(byte)State] = FGlyphList.AddMasked(tBitmap, FTransparentColor);
+								FIndexs[(int)State] = FGlyphList.AddMasked(tBitmap, FTransparentColor);
 							}
 							else
 							{
-								FIndexs[(int)(byte)State] = FGlyphList.AddMasked(tBitmap, Graphics.clDefault);
+								FIndexs[(int)State] = FGlyphList.AddMasked(tBitmap, Graphics.clDefault);
 							}
 							break;
 						// The disabled look is built from monochrome masks of the source image.
@@ -618,7 +618,7 @@ namespace ElnoLia.Components
 									tBitmap3.Free();
 									tBitmap2.Free();
 								}
-								FIndexs[(int)(byte)State] = FGlyphList.AddMasked(tBitmap, Graphics.clDefault);
+								FIndexs[(int)State] = FGlyphList.AddMasked(tBitmap, Graphics.clDefault);
 								break;
 							}
 					}
@@ -631,7 +631,7 @@ namespace ElnoLia.Components
 				// list.
 				FOriginal.Dormant();
 			}
-			return FIndexs[(int)(byte)State];
+			return FIndexs[(int)State];
 		}
 
 		public void SetWordWrap([In] bool Value)
