@@ -1,5 +1,5 @@
 // Stand-in for the window calls of Borland.Vcl.Units.Windows that 021's grid controls make (user32.dll,
-// Windows only; SetWindowPos is 024's piece); compiled into the main library as a piece of the partial Windows class. A window handle
+// Windows only; SetWindowPos is in Windows.Messages.cs); compiled into the main library as a piece of the partial Windows class. A window handle
 // names a stand-in control (Borland.Vcl.MessageQueue): these calls act on that control.
 using System;
 using Borland.Delphi;

@@ -113,7 +113,7 @@ namespace Borland.Vcl.Units
     /// <summary>
     /// CharSet.Auto picks the wide entry point, so resource names are passed as Unicode.
     /// </summary>
-#if false // user32 is not here: the stand-in piece stubs/Borland/Units/Windows.032.cs declares it and builds
+#if false // user32 is not here: the stand-in piece stubs/Borland/Units/Windows.Bitmaps.cs declares it and builds
     [DllImport("user32.dll", EntryPoint="LoadBitmap", CharSet=CharSet.Auto, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity]
     [return: Borland.Vcl.THandle()]
@@ -127,7 +127,7 @@ namespace Borland.Vcl.Units
     [SuppressUnmanagedCodeSecurity]
     internal extern static Borland.Delphi.LongBool LockWindowUpdate([Borland.Vcl.THandle] nint hWndLock);
 
-#if false // also in the stand-in's managed piece of this partial class (stubs/Borland/Units/Windows.024.cs): user32 is not here
+#if false // also in the stand-in's managed piece of this partial class (stubs/Borland/Units/Windows.Messages.cs): user32 is not here
     [DllImport("user32.dll", EntryPoint="MessageBox", CharSet=CharSet.Auto, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static int MessageBox([Borland.Vcl.THandle] nint hWnd, string lpText, string lpCaption, uint uType);
@@ -137,7 +137,7 @@ namespace Borland.Vcl.Units
     /// Queues the message and returns at once. SendMessage below waits until the window has handled
     /// the message.
     /// </summary>
-#if false // also in the stand-in's managed piece of this partial class (stubs/Borland/Units/Windows.024.cs): user32 is not here
+#if false // also in the stand-in's managed piece of this partial class (stubs/Borland/Units/Windows.Messages.cs): user32 is not here
     [DllImport("user32.dll", EntryPoint="PostMessage", CharSet=CharSet.Auto, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static Borland.Delphi.LongBool PostMessage([Borland.Vcl.THandle] nint hWnd, uint Msg, [Borland.Vcl.THandle] nint wParam, [Borland.Vcl.THandle] nint lParam);
@@ -149,7 +149,7 @@ namespace Borland.Vcl.Units
     internal extern static Borland.Delphi.LongBool ReleaseCapture();
 #endif
 
-#if false // also in the stand-in's managed piece of this partial class (stubs/Borland/Units/Windows.024.cs): user32 is not here
+#if false // also in the stand-in's managed piece of this partial class (stubs/Borland/Units/Windows.Messages.cs): user32 is not here
     [DllImport("user32.dll", EntryPoint="SendMessage", CharSet=CharSet.Auto, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity]
     [return: Borland.Vcl.THandle()]

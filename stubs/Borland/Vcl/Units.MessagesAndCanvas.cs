@@ -66,7 +66,7 @@ namespace Borland.Vcl.Units
 {
 	public sealed partial class SysUtils
 	{
-		/// <summary>StrToFloat without the exception (see Units.021.cs).</summary>
+		/// <summary>StrToFloat without the exception (see Units.StringAndFloatRoutines.cs).</summary>
 		public static bool TryStrToFloat(string S, out double Value)
 		{
 			try { Value = StrToFloat(S); return true; }
@@ -193,7 +193,7 @@ namespace Borland.Vcl
 		public TOpenOptions Options { get; set; } = TOpenOptions.ofHideReadOnly;
 	}
 
-	/// <summary>Opening and clearing the clipboard (its text: Forms.024.cs).</summary>
+	/// <summary>Opening and clearing the clipboard (its text: Forms.CreateModeAndClipboard.cs).</summary>
 	public partial class TClipboard
 	{
 		public void Open() { }

@@ -30,7 +30,7 @@ namespace Borland.Vcl
 		public TBevel(Component AOwner) : base(AOwner) { SetBounds(0, 0, 50, 50); }
 	}
 
-	/// <summary>Check box (see Vcl.021.cs).</summary>
+	/// <summary>Check box (see Vcl.StreamsAndControls.cs).</summary>
 	public partial class TCheckBox
 	{
 		public partial class __n0f88f974a697c0c66d749be4 : TWinControl.__n5ba6374a88a2a02f3be7817a
