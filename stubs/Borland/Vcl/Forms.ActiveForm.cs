@@ -1,4 +1,4 @@
-// Stand-in for the VCL form constructors that 027's forms call: CreateNew with its create mode.
+// Stand-in for the VCL screen's active form (TScreen.ActiveForm): the form shown last on the thread and its change event.
 using System;
 using System.ComponentModel;
 
