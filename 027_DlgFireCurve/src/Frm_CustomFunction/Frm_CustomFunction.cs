@@ -16,7 +16,7 @@ namespace Frm_CustomFunction
 	/// <summary>
 	/// Raised with true only when every validated input field currently holds an acceptable value.
 	/// </summary>
-#if false // a repeat of TOnInputCheck in Frm_CustomFunction.2.cs, which builds
+#if false // a repeat of TOnInputCheck in Frm_CustomFunction.Delegates.cs, which builds
 	public delegate   void   TOnInputCheck(bool isValid);
 #endif
 
