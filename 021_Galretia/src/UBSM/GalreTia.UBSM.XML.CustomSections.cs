@@ -201,11 +201,11 @@ public partial class TUBSMXMLGenerator
         Physical.CustomSection defaultValue = new Physical.CustomSection();
         // The ID attribute is read as a Guid, with the default ID used when it is absent.
         itm.ID = Galretia.Units.GeneralTools.ReadGuidAttributeInXML(ParentObject, "ID", defaultValue.ID);
-        bool flag = false;
-        node = Galretia.Units.GeneralTools.GetXMLChild(ParentObject, "Name", ref flag);
+        bool found = false;
+        node = Galretia.Units.GeneralTools.GetXMLChild(ParentObject, "Name", ref found);
         // Name is read into the existing itm.Name object rather than replaced, so it keeps its
         // defaults when the Name element is missing.
-        if(flag)
+        if(found)
             ReadAliasedStringFromXMLFile(Self, itm.Name, node);
 
         // The default is passed as an enum name so that a missing element parses to the default
@@ -214,8 +214,8 @@ public partial class TUBSMXMLGenerator
         var strTemp = Galretia.Units.GeneralTools.ReadStringInXML(ParentObject, "ProductionMethod", GetEnumName(typeof(Physical.ProductionMethodType), (int) defaultValue.ProductionMethod), -1);
         itm.ProductionMethod = (Physical.ProductionMethodType) Enum.Parse(typeof(Physical.ProductionMethodType), strTemp);
 
-        node = Galretia.Units.GeneralTools.GetXMLChild(ParentObject, "Points", ref flag);
-        if(flag)
+        node = Galretia.Units.GeneralTools.GetXMLChild(ParentObject, "Points", ref found);
+        if(found)
         {
             // Children are visited by position, not matched by name, so every child under Points
             // is read as a PointRegion whatever its element name. For three children the loop runs
@@ -223,10 +223,10 @@ public partial class TUBSMXMLGenerator
             int capUpper1 = node.NodeCount - 1;
             for(i = 0; i <= capUpper1; ++i)
             {
-                // flag is reused here; a child that cannot be fetched at index i is skipped
+                // found is reused here; a child that cannot be fetched at index i is skipped
                 // without stopping the loop.
-                subNode = Galretia.Units.GeneralTools.GetXMLChildWithIndex(node, i, ref flag);
-                if(flag)
+                subNode = Galretia.Units.GeneralTools.GetXMLChildWithIndex(node, i, ref found);
+                if(found)
                 {
                     objTemp = new Physical.PointRegion();
                     ReadPointRegionFromXMLFile(Self, objTemp as Physical.PointRegion, subNode);
@@ -235,14 +235,14 @@ public partial class TUBSMXMLGenerator
             }
         }
 
-        node = Galretia.Units.GeneralTools.GetXMLChild(ParentObject, "Lines", ref flag);
-        if(flag)
+        node = Galretia.Units.GeneralTools.GetXMLChild(ParentObject, "Lines", ref found);
+        if(found)
         {
             int capUpper2 = node.NodeCount - 1;
             for(i = 0; i <= capUpper2; ++i)
             {
-                subNode = Galretia.Units.GeneralTools.GetXMLChildWithIndex(node, i, ref flag);
-                if(flag)
+                subNode = Galretia.Units.GeneralTools.GetXMLChildWithIndex(node, i, ref found);
+                if(found)
                 {
                     objTemp = new Physical.LineRegion();
                     ReadLineRegionFromXMLFile(Self, objTemp as Physical.LineRegion, subNode);
@@ -251,14 +251,14 @@ public partial class TUBSMXMLGenerator
             }
         }
 
-        node = Galretia.Units.GeneralTools.GetXMLChild(ParentObject, "Surfaces", ref flag);
-        if(flag)
+        node = Galretia.Units.GeneralTools.GetXMLChild(ParentObject, "Surfaces", ref found);
+        if(found)
         {
             int capUpper3 = node.NodeCount - 1;
             for(i = 0; i <= capUpper3; ++i)
             {
-                subNode = Galretia.Units.GeneralTools.GetXMLChildWithIndex(node, i, ref flag);
-                if(flag)
+                subNode = Galretia.Units.GeneralTools.GetXMLChildWithIndex(node, i, ref found);
+                if(found)
                 {
                     objTemp = new Physical.SurfaceRegion();
                     ReadSurfaceRegionFromXMLFile(Self, objTemp as Physical.SurfaceRegion, subNode);
@@ -267,14 +267,14 @@ public partial class TUBSMXMLGenerator
             }
         }
 
-        node = Galretia.Units.GeneralTools.GetXMLChild(ParentObject, "Sections", ref flag);
-        if(flag)
+        node = Galretia.Units.GeneralTools.GetXMLChild(ParentObject, "Sections", ref found);
+        if(found)
         {
             int capUpper4 = node.NodeCount - 1;
             for(i = 0; i <= capUpper4; ++i)
             {
-                subNode = Galretia.Units.GeneralTools.GetXMLChildWithIndex(node, i, ref flag);
-                if(flag)
+                subNode = Galretia.Units.GeneralTools.GetXMLChildWithIndex(node, i, ref found);
+                if(found)
                 {
                     objTemp = new Physical.CustomSectionPart();
                     ReadCustomSectionPartFromXMLFile(Self, objTemp as Physical.CustomSectionPart, subNode);
@@ -310,25 +310,25 @@ public partial class TUBSMXMLGenerator
         int capUpper2;
         Physical.CustomSection defaultValue = new Physical.CustomSection();
         itm.ID = Galretia.Units.GeneralTools.ReadGuidAttributeInXMLFile(ParentObject, "ID", defaultValue.ID);
-        bool flag = false;
-        var node = Galretia.Units.GeneralTools.GetXMLChildObject(ParentObject, "Name", ref flag);
-        if(flag)
+        bool found = false;
+        var node = Galretia.Units.GeneralTools.GetXMLChildObject(ParentObject, "Name", ref found);
+        if(found)
             ReadAliasedStringFromXMLFile(Self, itm.Name, node);
 
         Borland.Vcl.IXMLNode subNode;
         var strTemp = Galretia.Units.GeneralTools.ReadStringInXMLFile(ParentObject, "ProductionMethod", GetEnumName(typeof(Physical.ProductionMethodType), (int) defaultValue.ProductionMethod), -1);
         itm.ProductionMethod = (Physical.ProductionMethodType) Enum.Parse(typeof(Physical.ProductionMethodType), strTemp);
 
-        node = Galretia.Units.GeneralTools.GetXMLChildObject(ParentObject, "Points", ref flag);
-        if(flag)
+        node = Galretia.Units.GeneralTools.GetXMLChildObject(ParentObject, "Points", ref found);
+        if(found)
         {
             // The child count comes from GetChildNodes() here, where the TXmlNode overload uses
             // NodeCount.
             capUpper1 = node.GetChildNodes().GetCount() - 1;
             for(i = 0; i <= capUpper1; ++i)
             {
-                subNode = Galretia.Units.GeneralTools.GetXMLChildObjectWithIndex(node, i, ref flag);
-                if(flag)
+                subNode = Galretia.Units.GeneralTools.GetXMLChildObjectWithIndex(node, i, ref found);
+                if(found)
                 {
                     objTemp = new Physical.PointRegion();
                     ReadPointRegionFromXMLFile(Self, objTemp as Physical.PointRegion, subNode);
@@ -337,14 +337,14 @@ public partial class TUBSMXMLGenerator
             }
         }
 
-        node = Galretia.Units.GeneralTools.GetXMLChildObject(ParentObject, "Lines", ref flag);
-        if(flag)
+        node = Galretia.Units.GeneralTools.GetXMLChildObject(ParentObject, "Lines", ref found);
+        if(found)
         {
             capUpper2 = node.GetChildNodes().GetCount() - 1;
             for(i = 0; i <= capUpper2; ++i)
             {
-                subNode = Galretia.Units.GeneralTools.GetXMLChildObjectWithIndex(node, i, ref flag);
-                if(flag)
+                subNode = Galretia.Units.GeneralTools.GetXMLChildObjectWithIndex(node, i, ref found);
+                if(found)
                 {
                     objTemp = new Physical.LineRegion();
                     ReadLineRegionFromXMLFile(Self, objTemp as Physical.LineRegion, subNode);
@@ -353,14 +353,14 @@ public partial class TUBSMXMLGenerator
             }
         }
 
-        node = Galretia.Units.GeneralTools.GetXMLChildObject(ParentObject, "Surfaces", ref flag);
-        if(flag)
+        node = Galretia.Units.GeneralTools.GetXMLChildObject(ParentObject, "Surfaces", ref found);
+        if(found)
         {
             int capUpper3 = node.GetChildNodes().GetCount() - 1;
             for(i = 0; i <= capUpper3; ++i)
             {
-                subNode = Galretia.Units.GeneralTools.GetXMLChildObjectWithIndex(node, i, ref flag);
-                if(flag)
+                subNode = Galretia.Units.GeneralTools.GetXMLChildObjectWithIndex(node, i, ref found);
+                if(found)
                 {
                     objTemp = new Physical.SurfaceRegion();
                     ReadSurfaceRegionFromXMLFile(Self, objTemp as Physical.SurfaceRegion, subNode);
@@ -369,14 +369,14 @@ public partial class TUBSMXMLGenerator
             }
         }
 
-        node = Galretia.Units.GeneralTools.GetXMLChildObject(ParentObject, "Sections", ref flag);
-        if(flag)
+        node = Galretia.Units.GeneralTools.GetXMLChildObject(ParentObject, "Sections", ref found);
+        if(found)
         {
             int capUpper4 = node.GetChildNodes().GetCount() - 1;
             for(i = 0; i <= capUpper4; ++i)
             {
-                subNode = Galretia.Units.GeneralTools.GetXMLChildObjectWithIndex(node, i, ref flag);
-                if(flag)
+                subNode = Galretia.Units.GeneralTools.GetXMLChildObjectWithIndex(node, i, ref found);
+                if(found)
                 {
                     objTemp = new Physical.CustomSectionPart();
                     ReadCustomSectionPartFromXMLFile(Self, objTemp as Physical.CustomSectionPart, subNode);
@@ -475,21 +475,21 @@ public partial class TUBSMXMLGenerator
         Physical.CorrespondingPoint defaultValue = new Physical.CorrespondingPoint();
         itm.ID = Galretia.Units.GeneralTools.ReadIntegerAttributeInXML(ParentObject, "ID", defaultValue.ID);
         itm.IsReversed = Galretia.Units.GeneralTools.ReadBooleanInXML(ParentObject, "IsReversed", defaultValue.IsReversed, -1);
-        bool flag = false;
-        node = Galretia.Units.GeneralTools.GetXMLChild(ParentObject, "BeginPoint", ref flag);
-        if(flag)
+        bool found = false;
+        node = Galretia.Units.GeneralTools.GetXMLChild(ParentObject, "BeginPoint", ref found);
+        if(found)
             ReadVector2FromXMLFile(Self, itm.BeginPoint, node);
 
-        node = Galretia.Units.GeneralTools.GetXMLChild(ParentObject, "EndPoints", ref flag);
-        if(flag)
+        node = Galretia.Units.GeneralTools.GetXMLChild(ParentObject, "EndPoints", ref found);
+        if(found)
         {
             // Every child of EndPoints is read as a Vector2 regardless of its element name, and in
             // document order.
             int capUpper1 = node.NodeCount - 1;
             for(i = 0; i <= capUpper1; ++i)
             {
-                subNode = Galretia.Units.GeneralTools.GetXMLChildWithIndex(node, i, ref flag);
-                if(flag)
+                subNode = Galretia.Units.GeneralTools.GetXMLChildWithIndex(node, i, ref found);
+                if(found)
                 {
                     objTemp = new Math.Vector2();
                     ReadVector2FromXMLFile(Self, objTemp as Math.Vector2, subNode);
@@ -505,19 +505,19 @@ public partial class TUBSMXMLGenerator
         Physical.CorrespondingPoint defaultValue = new Physical.CorrespondingPoint();
         itm.ID = Galretia.Units.GeneralTools.ReadIntegerAttributeInXMLFile(ParentObject, "ID", defaultValue.ID);
         itm.IsReversed = Galretia.Units.GeneralTools.ReadBooleanInXMLFile(ParentObject, "IsReversed", defaultValue.IsReversed, -1);
-        bool flag = false;
-        var node = Galretia.Units.GeneralTools.GetXMLChildObject(ParentObject, "BeginPoint", ref flag);
-        if(flag)
+        bool found = false;
+        var node = Galretia.Units.GeneralTools.GetXMLChildObject(ParentObject, "BeginPoint", ref found);
+        if(found)
             ReadVector2FromXMLFile(Self, itm.BeginPoint, node);
 
-        node = Galretia.Units.GeneralTools.GetXMLChildObject(ParentObject, "EndPoints", ref flag);
-        if(flag)
+        node = Galretia.Units.GeneralTools.GetXMLChildObject(ParentObject, "EndPoints", ref found);
+        if(found)
         {
             int capUpper1 = node.GetChildNodes().GetCount() - 1;
             for(i = 0; i <= capUpper1; ++i)
             {
-                var subNode = Galretia.Units.GeneralTools.GetXMLChildObjectWithIndex(node, i, ref flag);
-                if(flag)
+                var subNode = Galretia.Units.GeneralTools.GetXMLChildObjectWithIndex(node, i, ref found);
+                if(found)
                 {
                     var objTemp = new Math.Vector2();
                     ReadVector2FromXMLFile(Self, objTemp, subNode);
