@@ -196,7 +196,6 @@ public partial class TUBSMXMLGenerator
     {
         int i;
         TXmlNode node;
-        object objTemp;
         TXmlNode subNode;
         Physical.CustomSection defaultValue = new Physical.CustomSection();
         // The ID attribute is read as a Guid, with the default ID used when it is absent.
@@ -228,9 +227,9 @@ public partial class TUBSMXMLGenerator
                 subNode = Galretia.Units.GeneralTools.GetXMLChildWithIndex(node, i, ref found);
                 if(found)
                 {
-                    objTemp = new Physical.PointRegion();
-                    ReadPointRegionFromXMLFile(Self, objTemp as Physical.PointRegion, subNode);
-                    itm.Points.Add(objTemp as Physical.PointRegion);
+                    var pointRegion = new Physical.PointRegion();
+                    ReadPointRegionFromXMLFile(Self, pointRegion, subNode);
+                    itm.Points.Add(pointRegion);
                 }
             }
         }
@@ -244,9 +243,9 @@ public partial class TUBSMXMLGenerator
                 subNode = Galretia.Units.GeneralTools.GetXMLChildWithIndex(node, i, ref found);
                 if(found)
                 {
-                    objTemp = new Physical.LineRegion();
-                    ReadLineRegionFromXMLFile(Self, objTemp as Physical.LineRegion, subNode);
-                    itm.Lines.Add(objTemp as Physical.LineRegion);
+                    var lineRegion = new Physical.LineRegion();
+                    ReadLineRegionFromXMLFile(Self, lineRegion, subNode);
+                    itm.Lines.Add(lineRegion);
                 }
             }
         }
@@ -260,9 +259,9 @@ public partial class TUBSMXMLGenerator
                 subNode = Galretia.Units.GeneralTools.GetXMLChildWithIndex(node, i, ref found);
                 if(found)
                 {
-                    objTemp = new Physical.SurfaceRegion();
-                    ReadSurfaceRegionFromXMLFile(Self, objTemp as Physical.SurfaceRegion, subNode);
-                    itm.Surfaces.Add(objTemp as Physical.SurfaceRegion);
+                    var surfaceRegion = new Physical.SurfaceRegion();
+                    ReadSurfaceRegionFromXMLFile(Self, surfaceRegion, subNode);
+                    itm.Surfaces.Add(surfaceRegion);
                 }
             }
         }
@@ -276,9 +275,9 @@ public partial class TUBSMXMLGenerator
                 subNode = Galretia.Units.GeneralTools.GetXMLChildWithIndex(node, i, ref found);
                 if(found)
                 {
-                    objTemp = new Physical.CustomSectionPart();
-                    ReadCustomSectionPartFromXMLFile(Self, objTemp as Physical.CustomSectionPart, subNode);
-                    itm.Sections.Add(objTemp as Physical.CustomSectionPart);
+                    var part = new Physical.CustomSectionPart();
+                    ReadCustomSectionPartFromXMLFile(Self, part, subNode);
+                    itm.Sections.Add(part);
                 }
             }
         }
@@ -305,7 +304,6 @@ public partial class TUBSMXMLGenerator
     public static void ReadCustomSectionFromXMLFile(ha Self, Physical.CustomSection itm, Borland.Vcl.IXMLNode ParentObject)
     {
         int i;
-        object objTemp;
         int capUpper1;
         int capUpper2;
         Physical.CustomSection defaultValue = new Physical.CustomSection();
@@ -330,9 +328,9 @@ public partial class TUBSMXMLGenerator
                 subNode = Galretia.Units.GeneralTools.GetXMLChildObjectWithIndex(node, i, ref found);
                 if(found)
                 {
-                    objTemp = new Physical.PointRegion();
-                    ReadPointRegionFromXMLFile(Self, objTemp as Physical.PointRegion, subNode);
-                    itm.Points.Add(objTemp as Physical.PointRegion);
+                    var pointRegion = new Physical.PointRegion();
+                    ReadPointRegionFromXMLFile(Self, pointRegion, subNode);
+                    itm.Points.Add(pointRegion);
                 }
             }
         }
@@ -346,9 +344,9 @@ public partial class TUBSMXMLGenerator
                 subNode = Galretia.Units.GeneralTools.GetXMLChildObjectWithIndex(node, i, ref found);
                 if(found)
                 {
-                    objTemp = new Physical.LineRegion();
-                    ReadLineRegionFromXMLFile(Self, objTemp as Physical.LineRegion, subNode);
-                    itm.Lines.Add(objTemp as Physical.LineRegion);
+                    var lineRegion = new Physical.LineRegion();
+                    ReadLineRegionFromXMLFile(Self, lineRegion, subNode);
+                    itm.Lines.Add(lineRegion);
                 }
             }
         }
@@ -362,9 +360,9 @@ public partial class TUBSMXMLGenerator
                 subNode = Galretia.Units.GeneralTools.GetXMLChildObjectWithIndex(node, i, ref found);
                 if(found)
                 {
-                    objTemp = new Physical.SurfaceRegion();
-                    ReadSurfaceRegionFromXMLFile(Self, objTemp as Physical.SurfaceRegion, subNode);
-                    itm.Surfaces.Add(objTemp as Physical.SurfaceRegion);
+                    var surfaceRegion = new Physical.SurfaceRegion();
+                    ReadSurfaceRegionFromXMLFile(Self, surfaceRegion, subNode);
+                    itm.Surfaces.Add(surfaceRegion);
                 }
             }
         }
@@ -378,9 +376,9 @@ public partial class TUBSMXMLGenerator
                 subNode = Galretia.Units.GeneralTools.GetXMLChildObjectWithIndex(node, i, ref found);
                 if(found)
                 {
-                    objTemp = new Physical.CustomSectionPart();
-                    ReadCustomSectionPartFromXMLFile(Self, objTemp as Physical.CustomSectionPart, subNode);
-                    itm.Sections.Add(objTemp as Physical.CustomSectionPart);
+                    var part = new Physical.CustomSectionPart();
+                    ReadCustomSectionPartFromXMLFile(Self, part, subNode);
+                    itm.Sections.Add(part);
                 }
             }
         }
@@ -470,7 +468,6 @@ public partial class TUBSMXMLGenerator
     {
         int i;
         TXmlNode node;
-        object objTemp;
         TXmlNode subNode;
         Physical.CorrespondingPoint defaultValue = new Physical.CorrespondingPoint();
         itm.ID = Galretia.Units.GeneralTools.ReadIntegerAttributeInXML(ParentObject, "ID", defaultValue.ID);
@@ -491,9 +488,9 @@ public partial class TUBSMXMLGenerator
                 subNode = Galretia.Units.GeneralTools.GetXMLChildWithIndex(node, i, ref found);
                 if(found)
                 {
-                    objTemp = new Math.Vector2();
-                    ReadVector2FromXMLFile(Self, objTemp as Math.Vector2, subNode);
-                    itm.EndPoints.Add(objTemp as Math.Vector2);
+                    var endPoint = new Math.Vector2();
+                    ReadVector2FromXMLFile(Self, endPoint, subNode);
+                    itm.EndPoints.Add(endPoint);
                 }
             }
         }
@@ -519,9 +516,9 @@ public partial class TUBSMXMLGenerator
                 var subNode = Galretia.Units.GeneralTools.GetXMLChildObjectWithIndex(node, i, ref found);
                 if(found)
                 {
-                    var objTemp = new Math.Vector2();
-                    ReadVector2FromXMLFile(Self, objTemp, subNode);
-                    itm.EndPoints.Add(objTemp);
+                    var endPoint = new Math.Vector2();
+                    ReadVector2FromXMLFile(Self, endPoint, subNode);
+                    itm.EndPoints.Add(endPoint);
                 }
             }
         }
