@@ -162,7 +162,6 @@ namespace GalreTia.UBSM
 			bool found = false;
 			TXmlNode childNodes;
 			int i = 0;
-			object newItem;
 			// ID is read from an attribute, matching how the writer stores it; an absent attribute
 			// gives the default ID.
 			itm.ID = Galretia.Units.GeneralTools.ReadIntegerAttributeInXML(ParentObject, "ID", defaults.ID);
@@ -184,12 +183,12 @@ namespace GalreTia.UBSM
 					childNode = Galretia.Units.GeneralTools.GetXMLChildWithIndex(childNodes, i, ref found);
 					if(found)
 					{
-						newItem = new GalreTia.UBSM.Math.Vector2();
-						ReadVector2FromXMLFile(Self, newItem as GalreTia.UBSM.Math.Vector2, childNode);
+						GalreTia.UBSM.Math.Vector2 newItem = new GalreTia.UBSM.Math.Vector2();
+						ReadVector2FromXMLFile(Self, newItem, childNode);
 						// Points are appended, never replaced, so reading into an item that
 						// already holds points leaves the old ones in front. Callers are expected
 						// to pass a fresh item.
-						itm.Points.Add(newItem as GalreTia.UBSM.Math.Vector2);
+						itm.Points.Add(newItem);
 					}
 				}
 			}
@@ -204,7 +203,6 @@ namespace GalreTia.UBSM
 			bool found = false;
 			Borland.Vcl.IXMLNode childNodes;
 			int i = 0;
-			object newItem;
 			itm.ID = Galretia.Units.GeneralTools.ReadIntegerAttributeInXMLFile(ParentObject, "ID", defaults.ID);
 			{
 				// Enum.Parse throws when the stored name matches no Interpolation member, so a
@@ -225,11 +223,11 @@ namespace GalreTia.UBSM
 					childNode = Galretia.Units.GeneralTools.GetXMLChildObjectWithIndex(childNodes, i, ref found);
 					if(found)
 					{
-						newItem = new GalreTia.UBSM.Math.Vector2();
-						ReadVector2FromXMLFile(Self, newItem as GalreTia.UBSM.Math.Vector2, childNode);
+						GalreTia.UBSM.Math.Vector2 newItem = new GalreTia.UBSM.Math.Vector2();
+						ReadVector2FromXMLFile(Self, newItem, childNode);
 						// Points are appended to whatever itm already holds; the list is not
 						// cleared first.
-						itm.Points.Add(newItem as GalreTia.UBSM.Math.Vector2);
+						itm.Points.Add(newItem);
 					}
 				}
 			}
@@ -370,7 +368,6 @@ namespace GalreTia.UBSM
 			bool found = false;
 			TXmlNode childNodes;
 			int i = 0;
-			object newItem;
 			itm.ID = Galretia.Units.GeneralTools.ReadIntegerAttributeInXML(ParentObject, "ID", defaults.ID);
 			{
 				string enumName = Galretia.Units.GeneralTools.ReadStringInXML(ParentObject, "Standard", TypInfo.GetEnumName(typeof(GalreTia.UBSM.General.Standards), (int)defaults.Standard), -1);
@@ -389,11 +386,11 @@ namespace GalreTia.UBSM
 					childNode = Galretia.Units.GeneralTools.GetXMLChildWithIndex(childNodes, i, ref found);
 					if(found)
 					{
-						newItem = new GalreTia.UBSM.Analysis.PropertyValue();
-						ReadPropertyValueFromXMLFile(Self, newItem as GalreTia.UBSM.Analysis.PropertyValue, childNode);
+						GalreTia.UBSM.Analysis.PropertyValue newItem = new GalreTia.UBSM.Analysis.PropertyValue();
+						ReadPropertyValueFromXMLFile(Self, newItem, childNode);
 						// Each list is appended to rather than cleared, so the group should be
 						// freshly constructed before reading or entries will be duplicated.
-						itm.Values.Add(newItem as GalreTia.UBSM.Analysis.PropertyValue);
+						itm.Values.Add(newItem);
 					}
 				}
 			}
@@ -407,9 +404,9 @@ namespace GalreTia.UBSM
 					childNode = Galretia.Units.GeneralTools.GetXMLChildWithIndex(childNodes, i, ref found);
 					if(found)
 					{
-						newItem = new GalreTia.UBSM.Analysis.PropertyFlag();
-						ReadPropertyFlagFromXMLFile(Self, newItem as GalreTia.UBSM.Analysis.PropertyFlag, childNode);
-						itm.Flags.Add(newItem as GalreTia.UBSM.Analysis.PropertyFlag);
+						GalreTia.UBSM.Analysis.PropertyFlag newItem = new GalreTia.UBSM.Analysis.PropertyFlag();
+						ReadPropertyFlagFromXMLFile(Self, newItem, childNode);
+						itm.Flags.Add(newItem);
 					}
 				}
 			}
@@ -421,9 +418,9 @@ namespace GalreTia.UBSM
 					childNode = Galretia.Units.GeneralTools.GetXMLChildWithIndex(childNodes, i, ref found);
 					if(found)
 					{
-						newItem = new GalreTia.UBSM.Analysis.PropertyText();
-						ReadPropertyTextFromXMLFile(Self, newItem as GalreTia.UBSM.Analysis.PropertyText, childNode);
-						itm.Texts.Add(newItem as GalreTia.UBSM.Analysis.PropertyText);
+						GalreTia.UBSM.Analysis.PropertyText newItem = new GalreTia.UBSM.Analysis.PropertyText();
+						ReadPropertyTextFromXMLFile(Self, newItem, childNode);
+						itm.Texts.Add(newItem);
 					}
 				}
 			}
@@ -435,9 +432,9 @@ namespace GalreTia.UBSM
 					childNode = Galretia.Units.GeneralTools.GetXMLChildWithIndex(childNodes, i, ref found);
 					if(found)
 					{
-						newItem = new GalreTia.UBSM.Analysis.PropertyFunction();
-						ReadPropertyFunctionFromXMLFile(Self, newItem as GalreTia.UBSM.Analysis.PropertyFunction, childNode);
-						itm.Functions.Add(newItem as GalreTia.UBSM.Analysis.PropertyFunction);
+						GalreTia.UBSM.Analysis.PropertyFunction newItem = new GalreTia.UBSM.Analysis.PropertyFunction();
+						ReadPropertyFunctionFromXMLFile(Self, newItem, childNode);
+						itm.Functions.Add(newItem);
 					}
 				}
 			}
@@ -452,7 +449,6 @@ namespace GalreTia.UBSM
 			bool found = false;
 			Borland.Vcl.IXMLNode childNodes;
 			int i = 0;
-			object newItem;
 			itm.ID = Galretia.Units.GeneralTools.ReadIntegerAttributeInXMLFile(ParentObject, "ID", defaults.ID);
 			{
 				string enumName = Galretia.Units.GeneralTools.ReadStringInXMLFile(ParentObject, "Standard", TypInfo.GetEnumName(typeof(GalreTia.UBSM.General.Standards), (int)defaults.Standard), -1);
@@ -471,11 +467,11 @@ namespace GalreTia.UBSM
 					childNode = Galretia.Units.GeneralTools.GetXMLChildObjectWithIndex(childNodes, i, ref found);
 					if(found)
 					{
-						newItem = new GalreTia.UBSM.Analysis.PropertyValue();
-						ReadPropertyValueFromXMLFile(Self, newItem as GalreTia.UBSM.Analysis.PropertyValue, childNode);
+						GalreTia.UBSM.Analysis.PropertyValue newItem = new GalreTia.UBSM.Analysis.PropertyValue();
+						ReadPropertyValueFromXMLFile(Self, newItem, childNode);
 						// Each list is appended to rather than cleared, so read into a freshly
 						// constructed group to avoid duplicated entries.
-						itm.Values.Add(newItem as GalreTia.UBSM.Analysis.PropertyValue);
+						itm.Values.Add(newItem);
 					}
 				}
 			}
@@ -487,9 +483,9 @@ namespace GalreTia.UBSM
 					childNode = Galretia.Units.GeneralTools.GetXMLChildObjectWithIndex(childNodes, i, ref found);
 					if(found)
 					{
-						newItem = new GalreTia.UBSM.Analysis.PropertyFlag();
-						ReadPropertyFlagFromXMLFile(Self, newItem as GalreTia.UBSM.Analysis.PropertyFlag, childNode);
-						itm.Flags.Add(newItem as GalreTia.UBSM.Analysis.PropertyFlag);
+						GalreTia.UBSM.Analysis.PropertyFlag newItem = new GalreTia.UBSM.Analysis.PropertyFlag();
+						ReadPropertyFlagFromXMLFile(Self, newItem, childNode);
+						itm.Flags.Add(newItem);
 					}
 				}
 			}
@@ -501,9 +497,9 @@ namespace GalreTia.UBSM
 					childNode = Galretia.Units.GeneralTools.GetXMLChildObjectWithIndex(childNodes, i, ref found);
 					if(found)
 					{
-						newItem = new GalreTia.UBSM.Analysis.PropertyText();
-						ReadPropertyTextFromXMLFile(Self, newItem as GalreTia.UBSM.Analysis.PropertyText, childNode);
-						itm.Texts.Add(newItem as GalreTia.UBSM.Analysis.PropertyText);
+						GalreTia.UBSM.Analysis.PropertyText newItem = new GalreTia.UBSM.Analysis.PropertyText();
+						ReadPropertyTextFromXMLFile(Self, newItem, childNode);
+						itm.Texts.Add(newItem);
 					}
 				}
 			}
@@ -515,9 +511,9 @@ namespace GalreTia.UBSM
 					childNode = Galretia.Units.GeneralTools.GetXMLChildObjectWithIndex(childNodes, i, ref found);
 					if(found)
 					{
-						newItem = new GalreTia.UBSM.Analysis.PropertyFunction();
-						ReadPropertyFunctionFromXMLFile(Self, newItem as GalreTia.UBSM.Analysis.PropertyFunction, childNode);
-						itm.Functions.Add(newItem as GalreTia.UBSM.Analysis.PropertyFunction);
+						GalreTia.UBSM.Analysis.PropertyFunction newItem = new GalreTia.UBSM.Analysis.PropertyFunction();
+						ReadPropertyFunctionFromXMLFile(Self, newItem, childNode);
+						itm.Functions.Add(newItem);
 					}
 				}
 			}
