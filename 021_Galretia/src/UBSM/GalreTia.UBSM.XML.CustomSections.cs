@@ -16,7 +16,6 @@ public partial class TUBSMXMLGenerator
         int i;
         var defaultValue = new Physical.CustomSection();
         TXmlNode node;
-        object strTemp;
 
         // ID is stored as an attribute on the parent element, while the other members become child
         // elements.
@@ -91,8 +90,8 @@ public partial class TUBSMXMLGenerator
             // The "o" format with the invariant culture is a round-trip date and time string that
             // includes the DateTime kind. The reader parses it with RoundtripKind, so changing
             // either side breaks loading of saved files.
-            strTemp = itm.LastChanged.ToString("o", System.Globalization.CultureInfo.InvariantCulture);
-            Galretia.Units.GeneralTools.WriteStringInXML(ParentObject, "LastChanged", (string) strTemp, -1);
+            string lastChanged = itm.LastChanged.ToString("o", System.Globalization.CultureInfo.InvariantCulture);
+            Galretia.Units.GeneralTools.WriteStringInXML(ParentObject, "LastChanged", lastChanged, -1);
         }
 
         // Enums are stored by member name, not by number. Renaming a member of DatabaseStatus or
@@ -113,7 +112,6 @@ public partial class TUBSMXMLGenerator
     {
         int i;
         var defaultValue = new Physical.CustomSection();
-        object strTemp;
 
         if(!(AreEqual(Self, (object) itm.ID, (object) defaultValue.ID)))
             Galretia.Units.GeneralTools.WriteAttributeInXMLFile(ParentObject, "ID", (object) itm.ID);
@@ -176,8 +174,8 @@ public partial class TUBSMXMLGenerator
 
         if(!(AreEqual(Self, (object) itm.LastChanged, (object) defaultValue.LastChanged)))
         {
-            strTemp = itm.LastChanged.ToString("o", System.Globalization.CultureInfo.InvariantCulture);
-            Galretia.Units.GeneralTools.WriteStringInXMLFile(ParentObject, "LastChanged", (string) strTemp, -1);
+            string lastChanged = itm.LastChanged.ToString("o", System.Globalization.CultureInfo.InvariantCulture);
+            Galretia.Units.GeneralTools.WriteStringInXMLFile(ParentObject, "LastChanged", lastChanged, -1);
         }
 
         if(!(AreEqual(Self, (object) itm.Status, (object) defaultValue.Status)))
@@ -210,8 +208,8 @@ public partial class TUBSMXMLGenerator
         // The default is passed as an enum name so that a missing element parses to the default
         // member. Enum.Parse throws on a name that is not a member, and it is case sensitive in
         // this overload.
-        var strTemp = Galretia.Units.GeneralTools.ReadStringInXML(ParentObject, "ProductionMethod", GetEnumName(typeof(Physical.ProductionMethodType), (int) defaultValue.ProductionMethod), -1);
-        itm.ProductionMethod = (Physical.ProductionMethodType) Enum.Parse(typeof(Physical.ProductionMethodType), strTemp);
+        var value = Galretia.Units.GeneralTools.ReadStringInXML(ParentObject, "ProductionMethod", GetEnumName(typeof(Physical.ProductionMethodType), (int) defaultValue.ProductionMethod), -1);
+        itm.ProductionMethod = (Physical.ProductionMethodType) Enum.Parse(typeof(Physical.ProductionMethodType), value);
 
         node = Galretia.Units.GeneralTools.GetXMLChild(ParentObject, "Points", ref found);
         if(found)
@@ -286,13 +284,13 @@ public partial class TUBSMXMLGenerator
 
         // The default is formatted the same way the writer formats a value, so a missing element
         // parses back to defaultValue.LastChanged.
-        strTemp = defaultValue.LastChanged.ToString("o", System.Globalization.CultureInfo.InvariantCulture);
-        strTemp = Galretia.Units.GeneralTools.ReadStringInXML(ParentObject, "LastChanged", (string) strTemp, -1);
+        value = defaultValue.LastChanged.ToString("o", System.Globalization.CultureInfo.InvariantCulture);
+        value = Galretia.Units.GeneralTools.ReadStringInXML(ParentObject, "LastChanged", value, -1);
         // Throws FormatException if the stored text is not a parsable date.
-        itm.LastChanged = DateTime.Parse((string) strTemp, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.RoundtripKind);
+        itm.LastChanged = DateTime.Parse(value, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.RoundtripKind);
 
-        strTemp = Galretia.Units.GeneralTools.ReadStringInXML(ParentObject, "Status", GetEnumName(typeof(General.DatabaseStatus), (int) defaultValue.Status), -1);
-        itm.Status = (General.DatabaseStatus) Enum.Parse(typeof(General.DatabaseStatus), strTemp);
+        value = Galretia.Units.GeneralTools.ReadStringInXML(ParentObject, "Status", GetEnumName(typeof(General.DatabaseStatus), (int) defaultValue.Status), -1);
+        itm.Status = (General.DatabaseStatus) Enum.Parse(typeof(General.DatabaseStatus), value);
 
         itm.ReadOnly = Galretia.Units.GeneralTools.ReadBooleanInXML(ParentObject, "ReadOnly", defaultValue.ReadOnly, -1);
     }
@@ -314,8 +312,8 @@ public partial class TUBSMXMLGenerator
             ReadAliasedStringFromXMLFile(Self, itm.Name, node);
 
         Borland.Vcl.IXMLNode subNode;
-        var strTemp = Galretia.Units.GeneralTools.ReadStringInXMLFile(ParentObject, "ProductionMethod", GetEnumName(typeof(Physical.ProductionMethodType), (int) defaultValue.ProductionMethod), -1);
-        itm.ProductionMethod = (Physical.ProductionMethodType) Enum.Parse(typeof(Physical.ProductionMethodType), strTemp);
+        var value = Galretia.Units.GeneralTools.ReadStringInXMLFile(ParentObject, "ProductionMethod", GetEnumName(typeof(Physical.ProductionMethodType), (int) defaultValue.ProductionMethod), -1);
+        itm.ProductionMethod = (Physical.ProductionMethodType) Enum.Parse(typeof(Physical.ProductionMethodType), value);
 
         node = Galretia.Units.GeneralTools.GetXMLChildObject(ParentObject, "Points", ref found);
         if(found)
@@ -385,12 +383,12 @@ public partial class TUBSMXMLGenerator
 
         itm.Version = Galretia.Units.GeneralTools.ReadIntegerInXMLFile(ParentObject, "Version", defaultValue.Version, -1);
 
-        strTemp = defaultValue.LastChanged.ToString("o", System.Globalization.CultureInfo.InvariantCulture);
-        strTemp = Galretia.Units.GeneralTools.ReadStringInXMLFile(ParentObject, "LastChanged", (string) strTemp, -1);
-        itm.LastChanged = DateTime.Parse((string) strTemp, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.RoundtripKind);
+        value = defaultValue.LastChanged.ToString("o", System.Globalization.CultureInfo.InvariantCulture);
+        value = Galretia.Units.GeneralTools.ReadStringInXMLFile(ParentObject, "LastChanged", value, -1);
+        itm.LastChanged = DateTime.Parse(value, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.RoundtripKind);
 
-        strTemp = Galretia.Units.GeneralTools.ReadStringInXMLFile(ParentObject, "Status", GetEnumName(typeof(General.DatabaseStatus), (int) defaultValue.Status), -1);
-        itm.Status = (General.DatabaseStatus) Enum.Parse(typeof(General.DatabaseStatus), strTemp);
+        value = Galretia.Units.GeneralTools.ReadStringInXMLFile(ParentObject, "Status", GetEnumName(typeof(General.DatabaseStatus), (int) defaultValue.Status), -1);
+        itm.Status = (General.DatabaseStatus) Enum.Parse(typeof(General.DatabaseStatus), value);
 
         itm.ReadOnly = Galretia.Units.GeneralTools.ReadBooleanInXMLFile(ParentObject, "ReadOnly", defaultValue.ReadOnly, -1);
     }
