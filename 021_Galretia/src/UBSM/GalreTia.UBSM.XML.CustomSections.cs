@@ -39,10 +39,9 @@ public partial class TUBSMXMLGenerator
         if(!(AreEqual(Self, itm.Points, defaultValue.Points)) && itm.Points.Count > 0)
         {
             node = Galretia.Units.GeneralTools.SetXMLChild(ParentObject, "Points", -1);
-            int capUpper1 = itm.Points.Count - 1;
             // Items are written in list order with their index, and the reader adds them back in
             // child order, so the list order survives a round trip.
-            for(i = 0; i <= capUpper1; ++i)
+            for(i = 0; i < itm.Points.Count; ++i)
             {
                 var subNode = Galretia.Units.GeneralTools.SetXMLChild(node, "PointRegion", i);
                 WritePointRegionInXMLFile(Self, itm.Points[i], subNode);
@@ -52,8 +51,7 @@ public partial class TUBSMXMLGenerator
         if(!(AreEqual(Self, itm.Lines, defaultValue.Lines)) && itm.Lines.Count > 0)
         {
             node = Galretia.Units.GeneralTools.SetXMLChild(ParentObject, "Lines", -1);
-            int capUpper2 = itm.Lines.Count - 1;
-            for(i = 0; i <= capUpper2; ++i)
+            for(i = 0; i < itm.Lines.Count; ++i)
             {
                 var subNode = Galretia.Units.GeneralTools.SetXMLChild(node, "LineRegion", i);
                 WriteLineRegionInXMLFile(Self, itm.Lines[i], subNode);
@@ -63,8 +61,7 @@ public partial class TUBSMXMLGenerator
         if(!(AreEqual(Self, itm.Surfaces, defaultValue.Surfaces)) && itm.Surfaces.Count > 0)
         {
             node = Galretia.Units.GeneralTools.SetXMLChild(ParentObject, "Surfaces", -1);
-            int capUpper3 = itm.Surfaces.Count - 1;
-            for(i = 0; i <= capUpper3; ++i)
+            for(i = 0; i < itm.Surfaces.Count; ++i)
             {
                 var subNode = Galretia.Units.GeneralTools.SetXMLChild(node, "SurfaceRegion", i);
                 WriteSurfaceRegionInXMLFile(Self, itm.Surfaces[i], subNode);
@@ -74,8 +71,7 @@ public partial class TUBSMXMLGenerator
         if(!(AreEqual(Self, itm.Sections, defaultValue.Sections)) && itm.Sections.Count > 0)
         {
             node = Galretia.Units.GeneralTools.SetXMLChild(ParentObject, "Sections", -1);
-            int capUpper4 = itm.Sections.Count - 1;
-            for(i = 0; i <= capUpper4; ++i)
+            for(i = 0; i < itm.Sections.Count; ++i)
             {
                 var subNode = Galretia.Units.GeneralTools.SetXMLChild(node, "CustomSectionPart", i);
                 WriteCustomSectionPartInXMLFile(Self, itm.Sections[i], subNode);
@@ -128,8 +124,7 @@ public partial class TUBSMXMLGenerator
         if(!(AreEqual(Self, itm.Points, defaultValue.Points)) && itm.Points.Count > 0)
         {
             var node = Galretia.Units.GeneralTools.SetXMLChildObject(ParentObject, "Points", -1);
-            int capUpper1 = itm.Points.Count - 1;
-            for(i = 0; i <= capUpper1; ++i)
+            for(i = 0; i < itm.Points.Count; ++i)
             {
                 var subNode = Galretia.Units.GeneralTools.SetXMLChildObject(node, "PointRegion", i);
                 WritePointRegionInXMLFile(Self, itm.Points[i], subNode);
@@ -139,8 +134,7 @@ public partial class TUBSMXMLGenerator
         if(!(AreEqual(Self, itm.Lines, defaultValue.Lines)) && itm.Lines.Count > 0)
         {
             var node = Galretia.Units.GeneralTools.SetXMLChildObject(ParentObject, "Lines", -1);
-            int capUpper2 = itm.Lines.Count - 1;
-            for(i = 0; i <= capUpper2; ++i)
+            for(i = 0; i < itm.Lines.Count; ++i)
             {
                 var subNode = Galretia.Units.GeneralTools.SetXMLChildObject(node, "LineRegion", i);
                 WriteLineRegionInXMLFile(Self, itm.Lines[i], subNode);
@@ -150,8 +144,7 @@ public partial class TUBSMXMLGenerator
         if(!(AreEqual(Self, itm.Surfaces, defaultValue.Surfaces)) && itm.Surfaces.Count > 0)
         {
             var node = Galretia.Units.GeneralTools.SetXMLChildObject(ParentObject, "Surfaces", -1);
-            int capUpper3 = itm.Surfaces.Count - 1;
-            for(i = 0; i <= capUpper3; ++i)
+            for(i = 0; i < itm.Surfaces.Count; ++i)
             {
                 var subNode = Galretia.Units.GeneralTools.SetXMLChildObject(node, "SurfaceRegion", i);
                 WriteSurfaceRegionInXMLFile(Self, itm.Surfaces[i], subNode);
@@ -161,8 +154,7 @@ public partial class TUBSMXMLGenerator
         if(!(AreEqual(Self, itm.Sections, defaultValue.Sections)) && itm.Sections.Count > 0)
         {
             var node = Galretia.Units.GeneralTools.SetXMLChildObject(ParentObject, "Sections", -1);
-            int capUpper4 = itm.Sections.Count - 1;
-            for(i = 0; i <= capUpper4; ++i)
+            for(i = 0; i < itm.Sections.Count; ++i)
             {
                 var subNode = Galretia.Units.GeneralTools.SetXMLChildObject(node, "CustomSectionPart", i);
                 WriteCustomSectionPartInXMLFile(Self, itm.Sections[i], subNode);
@@ -217,8 +209,7 @@ public partial class TUBSMXMLGenerator
             // Children are visited by position, not matched by name, so every child under Points
             // is read as a PointRegion whatever its element name. For three children the loop runs
             // i = 0, 1, 2.
-            int capUpper1 = node.NodeCount - 1;
-            for(i = 0; i <= capUpper1; ++i)
+            for(i = 0; i < node.NodeCount; ++i)
             {
                 // found is reused here; a child that cannot be fetched at index i is skipped
                 // without stopping the loop.
@@ -235,8 +226,7 @@ public partial class TUBSMXMLGenerator
         node = Galretia.Units.GeneralTools.GetXMLChild(ParentObject, "Lines", ref found);
         if(found)
         {
-            int capUpper2 = node.NodeCount - 1;
-            for(i = 0; i <= capUpper2; ++i)
+            for(i = 0; i < node.NodeCount; ++i)
             {
                 subNode = Galretia.Units.GeneralTools.GetXMLChildWithIndex(node, i, ref found);
                 if(found)
@@ -251,8 +241,7 @@ public partial class TUBSMXMLGenerator
         node = Galretia.Units.GeneralTools.GetXMLChild(ParentObject, "Surfaces", ref found);
         if(found)
         {
-            int capUpper3 = node.NodeCount - 1;
-            for(i = 0; i <= capUpper3; ++i)
+            for(i = 0; i < node.NodeCount; ++i)
             {
                 subNode = Galretia.Units.GeneralTools.GetXMLChildWithIndex(node, i, ref found);
                 if(found)
@@ -267,8 +256,7 @@ public partial class TUBSMXMLGenerator
         node = Galretia.Units.GeneralTools.GetXMLChild(ParentObject, "Sections", ref found);
         if(found)
         {
-            int capUpper4 = node.NodeCount - 1;
-            for(i = 0; i <= capUpper4; ++i)
+            for(i = 0; i < node.NodeCount; ++i)
             {
                 subNode = Galretia.Units.GeneralTools.GetXMLChildWithIndex(node, i, ref found);
                 if(found)
@@ -302,8 +290,6 @@ public partial class TUBSMXMLGenerator
     public static void ReadCustomSectionFromXMLFile(ha Self, Physical.CustomSection itm, Borland.Vcl.IXMLNode ParentObject)
     {
         int i;
-        int capUpper1;
-        int capUpper2;
         Physical.CustomSection defaultValue = new Physical.CustomSection();
         itm.ID = Galretia.Units.GeneralTools.ReadGuidAttributeInXMLFile(ParentObject, "ID", defaultValue.ID);
         bool found = false;
@@ -320,8 +306,7 @@ public partial class TUBSMXMLGenerator
         {
             // The child count comes from GetChildNodes() here, where the TXmlNode overload uses
             // NodeCount.
-            capUpper1 = node.GetChildNodes().GetCount() - 1;
-            for(i = 0; i <= capUpper1; ++i)
+            for(i = 0; i < node.GetChildNodes().GetCount(); ++i)
             {
                 subNode = Galretia.Units.GeneralTools.GetXMLChildObjectWithIndex(node, i, ref found);
                 if(found)
@@ -336,8 +321,7 @@ public partial class TUBSMXMLGenerator
         node = Galretia.Units.GeneralTools.GetXMLChildObject(ParentObject, "Lines", ref found);
         if(found)
         {
-            capUpper2 = node.GetChildNodes().GetCount() - 1;
-            for(i = 0; i <= capUpper2; ++i)
+            for(i = 0; i < node.GetChildNodes().GetCount(); ++i)
             {
                 subNode = Galretia.Units.GeneralTools.GetXMLChildObjectWithIndex(node, i, ref found);
                 if(found)
@@ -352,8 +336,7 @@ public partial class TUBSMXMLGenerator
         node = Galretia.Units.GeneralTools.GetXMLChildObject(ParentObject, "Surfaces", ref found);
         if(found)
         {
-            int capUpper3 = node.GetChildNodes().GetCount() - 1;
-            for(i = 0; i <= capUpper3; ++i)
+            for(i = 0; i < node.GetChildNodes().GetCount(); ++i)
             {
                 subNode = Galretia.Units.GeneralTools.GetXMLChildObjectWithIndex(node, i, ref found);
                 if(found)
@@ -368,8 +351,7 @@ public partial class TUBSMXMLGenerator
         node = Galretia.Units.GeneralTools.GetXMLChildObject(ParentObject, "Sections", ref found);
         if(found)
         {
-            int capUpper4 = node.GetChildNodes().GetCount() - 1;
-            for(i = 0; i <= capUpper4; ++i)
+            for(i = 0; i < node.GetChildNodes().GetCount(); ++i)
             {
                 subNode = Galretia.Units.GeneralTools.GetXMLChildObjectWithIndex(node, i, ref found);
                 if(found)
@@ -421,8 +403,7 @@ public partial class TUBSMXMLGenerator
         if(!(AreEqual(Self, itm.EndPoints, defaultValue.EndPoints)) && itm.EndPoints.Count > 0)
         {
             TXmlNode node = Galretia.Units.GeneralTools.SetXMLChild(ParentObject, "EndPoints", -1);
-            int capUpper1 = itm.EndPoints.Count - 1;
-            for(i = 0; i <= capUpper1; ++i)
+            for(i = 0; i < itm.EndPoints.Count; ++i)
             {
                 TXmlNode subNode = Galretia.Units.GeneralTools.SetXMLChild(node, "Vector2", i);
                 WriteVector2InXMLFile(Self, itm.EndPoints[i], subNode);
@@ -449,8 +430,7 @@ public partial class TUBSMXMLGenerator
         if(!(AreEqual(Self, itm.EndPoints, defaultValue.EndPoints)) && itm.EndPoints.Count > 0)
         {
             var node = Galretia.Units.GeneralTools.SetXMLChildObject(ParentObject, "EndPoints", -1);
-            int capUpper1 = itm.EndPoints.Count - 1;
-            for(i = 0; i <= capUpper1; ++i)
+            for(i = 0; i < itm.EndPoints.Count; ++i)
             {
                 var subNode = Galretia.Units.GeneralTools.SetXMLChildObject(node, "Vector2", i);
                 WriteVector2InXMLFile(Self, itm.EndPoints[i], subNode);
@@ -480,8 +460,7 @@ public partial class TUBSMXMLGenerator
         {
             // Every child of EndPoints is read as a Vector2 regardless of its element name, and in
             // document order.
-            int capUpper1 = node.NodeCount - 1;
-            for(i = 0; i <= capUpper1; ++i)
+            for(i = 0; i < node.NodeCount; ++i)
             {
                 subNode = Galretia.Units.GeneralTools.GetXMLChildWithIndex(node, i, ref found);
                 if(found)
@@ -508,8 +487,7 @@ public partial class TUBSMXMLGenerator
         node = Galretia.Units.GeneralTools.GetXMLChildObject(ParentObject, "EndPoints", ref found);
         if(found)
         {
-            int capUpper1 = node.GetChildNodes().GetCount() - 1;
-            for(i = 0; i <= capUpper1; ++i)
+            for(i = 0; i < node.GetChildNodes().GetCount(); ++i)
             {
                 var subNode = Galretia.Units.GeneralTools.GetXMLChildObjectWithIndex(node, i, ref found);
                 if(found)
@@ -542,8 +520,7 @@ public partial class TUBSMXMLGenerator
         if(!(AreEqual(Self, itm.CustomDefinition, defaultValue.CustomDefinition)) && itm.CustomDefinition.Count > 0)
         {
             TXmlNode node = Galretia.Units.GeneralTools.SetXMLChild(ParentObject, "CustomDefinition", -1);
-            int capUpper1 = itm.CustomDefinition.Count - 1;
-            for(i = 0; i <= capUpper1; ++i)
+            for(i = 0; i < itm.CustomDefinition.Count; ++i)
             {
                 TXmlNode subNode = Galretia.Units.GeneralTools.SetXMLChild(node, "CorrespondingPoint", i);
                 WriteCorrespondingPointInXMLFile(Self, itm.CustomDefinition[i], subNode);
@@ -564,8 +541,7 @@ public partial class TUBSMXMLGenerator
         if(!(AreEqual(Self, itm.CustomDefinition, defaultValue.CustomDefinition)) && itm.CustomDefinition.Count > 0)
         {
             var node = Galretia.Units.GeneralTools.SetXMLChildObject(ParentObject, "CustomDefinition", -1);
-            int capUpper1 = itm.CustomDefinition.Count - 1;
-            for(i = 0; i <= capUpper1; ++i)
+            for(i = 0; i < itm.CustomDefinition.Count; ++i)
             {
                 var subNode = Galretia.Units.GeneralTools.SetXMLChildObject(node, "CorrespondingPoint", i);
                 WriteCorrespondingPointInXMLFile(Self, itm.CustomDefinition[i], subNode);
