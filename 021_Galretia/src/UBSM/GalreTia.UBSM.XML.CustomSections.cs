@@ -19,8 +19,8 @@ public partial class TUBSMXMLGenerator
 
         // ID is stored as an attribute on the parent element, while the other members become child
         // elements.
-        if(!(AreEqual(Self, (object) itm.ID, (object) defaultValue.ID)))
-            Galretia.Units.GeneralTools.WriteAttributeInXML(ParentObject, "ID", (object) itm.ID);
+        if(!(AreEqual(Self, itm.ID, defaultValue.ID)))
+            Galretia.Units.GeneralTools.WriteAttributeInXML(ParentObject, "ID", itm.ID);
 
         if(!(AreEqual(Self, itm.Name, defaultValue.Name)))
         {
@@ -30,7 +30,7 @@ public partial class TUBSMXMLGenerator
             WriteAliasedStringInXMLFile(Self, itm.Name, node);
         }
 
-        if(!(AreEqual(Self, (object) itm.ProductionMethod, (object) defaultValue.ProductionMethod)))
+        if(!(AreEqual(Self, itm.ProductionMethod, defaultValue.ProductionMethod)))
             Galretia.Units.GeneralTools.WriteStringInXML(ParentObject, "ProductionMethod", GetEnumName(typeof(Physical.ProductionMethodType), (int) itm.ProductionMethod), -1);
 
         // An empty list is never written, even if it differs from the default. On reading, a
@@ -78,10 +78,10 @@ public partial class TUBSMXMLGenerator
             }
         }
 
-        if(!(AreEqual(Self, (object) itm.Version, (object) defaultValue.Version)))
+        if(!(AreEqual(Self, itm.Version, defaultValue.Version)))
             Galretia.Units.GeneralTools.WriteIntegerInXML(ParentObject, "Version", itm.Version, -1);
 
-        if(!(AreEqual(Self, (object) itm.LastChanged, (object) defaultValue.LastChanged)))
+        if(!(AreEqual(Self, itm.LastChanged, defaultValue.LastChanged)))
         {
             // The "o" format with the invariant culture is a round-trip date and time string that
             // includes the DateTime kind. The reader parses it with RoundtripKind, so changing
@@ -93,10 +93,10 @@ public partial class TUBSMXMLGenerator
         // Enums are stored by member name, not by number. Renaming a member of DatabaseStatus or
         // ProductionMethodType makes existing files fail to load, because the reader passes the
         // stored name to Enum.Parse.
-        if(!(AreEqual(Self, (object) itm.Status, (object) defaultValue.Status)))
+        if(!(AreEqual(Self, itm.Status, defaultValue.Status)))
             Galretia.Units.GeneralTools.WriteStringInXML(ParentObject, "Status", GetEnumName(typeof(General.DatabaseStatus), (int) itm.Status), -1);
 
-        if(!(AreEqual(Self, (object) itm.ReadOnly, (object) defaultValue.ReadOnly)))
+        if(!(AreEqual(Self, itm.ReadOnly, defaultValue.ReadOnly)))
             Galretia.Units.GeneralTools.WriteBooleanInXML(ParentObject, "ReadOnly", itm.ReadOnly, -1);
     }
 
@@ -109,8 +109,8 @@ public partial class TUBSMXMLGenerator
         int i;
         var defaultValue = new Physical.CustomSection();
 
-        if(!(AreEqual(Self, (object) itm.ID, (object) defaultValue.ID)))
-            Galretia.Units.GeneralTools.WriteAttributeInXMLFile(ParentObject, "ID", (object) itm.ID);
+        if(!(AreEqual(Self, itm.ID, defaultValue.ID)))
+            Galretia.Units.GeneralTools.WriteAttributeInXMLFile(ParentObject, "ID", itm.ID);
 
         if(!(AreEqual(Self, itm.Name, defaultValue.Name)))
         {
@@ -118,7 +118,7 @@ public partial class TUBSMXMLGenerator
             WriteAliasedStringInXMLFile(Self, itm.Name, node);
         }
 
-        if(!(AreEqual(Self, (object) itm.ProductionMethod, (object) defaultValue.ProductionMethod)))
+        if(!(AreEqual(Self, itm.ProductionMethod, defaultValue.ProductionMethod)))
             Galretia.Units.GeneralTools.WriteStringInXMLFile(ParentObject, "ProductionMethod", GetEnumName(typeof(Physical.ProductionMethodType), (int) itm.ProductionMethod), -1);
 
         if(!(AreEqual(Self, itm.Points, defaultValue.Points)) && itm.Points.Count > 0)
@@ -161,19 +161,19 @@ public partial class TUBSMXMLGenerator
             }
         }
 
-        if(!(AreEqual(Self, (object) itm.Version, (object) defaultValue.Version)))
+        if(!(AreEqual(Self, itm.Version, defaultValue.Version)))
             Galretia.Units.GeneralTools.WriteIntegerInXMLFile(ParentObject, "Version", itm.Version, -1);
 
-        if(!(AreEqual(Self, (object) itm.LastChanged, (object) defaultValue.LastChanged)))
+        if(!(AreEqual(Self, itm.LastChanged, defaultValue.LastChanged)))
         {
             string lastChanged = itm.LastChanged.ToString("o", System.Globalization.CultureInfo.InvariantCulture);
             Galretia.Units.GeneralTools.WriteStringInXMLFile(ParentObject, "LastChanged", lastChanged, -1);
         }
 
-        if(!(AreEqual(Self, (object) itm.Status, (object) defaultValue.Status)))
+        if(!(AreEqual(Self, itm.Status, defaultValue.Status)))
             Galretia.Units.GeneralTools.WriteStringInXMLFile(ParentObject, "Status", GetEnumName(typeof(General.DatabaseStatus), (int) itm.Status), -1);
 
-        if(!(AreEqual(Self, (object) itm.ReadOnly, (object) defaultValue.ReadOnly)))
+        if(!(AreEqual(Self, itm.ReadOnly, defaultValue.ReadOnly)))
             Galretia.Units.GeneralTools.WriteBooleanInXMLFile(ParentObject, "ReadOnly", itm.ReadOnly, -1);
     }
 
@@ -384,10 +384,10 @@ public partial class TUBSMXMLGenerator
     {
         int i;
         var defaultValue = new Physical.CorrespondingPoint();
-        if(!(AreEqual(Self, (object) itm.ID, (object) defaultValue.ID)))
-            Galretia.Units.GeneralTools.WriteAttributeInXML(ParentObject, "ID", (object) itm.ID);
+        if(!(AreEqual(Self, itm.ID, defaultValue.ID)))
+            Galretia.Units.GeneralTools.WriteAttributeInXML(ParentObject, "ID", itm.ID);
 
-        if(!(AreEqual(Self, (object) itm.IsReversed, (object) defaultValue.IsReversed)))
+        if(!(AreEqual(Self, itm.IsReversed, defaultValue.IsReversed)))
             Galretia.Units.GeneralTools.WriteBooleanInXML(ParentObject, "IsReversed", itm.IsReversed, -1);
 
         // BeginPoint is compared as a whole; if it equals the default, no element is written, and
@@ -415,10 +415,10 @@ public partial class TUBSMXMLGenerator
     {
         int i;
         var defaultValue = new Physical.CorrespondingPoint();
-        if(!(AreEqual(Self, (object) itm.ID, (object) defaultValue.ID)))
-            Galretia.Units.GeneralTools.WriteAttributeInXMLFile(ParentObject, "ID", (object) itm.ID);
+        if(!(AreEqual(Self, itm.ID, defaultValue.ID)))
+            Galretia.Units.GeneralTools.WriteAttributeInXMLFile(ParentObject, "ID", itm.ID);
 
-        if(!(AreEqual(Self, (object) itm.IsReversed, (object) defaultValue.IsReversed)))
+        if(!(AreEqual(Self, itm.IsReversed, defaultValue.IsReversed)))
             Galretia.Units.GeneralTools.WriteBooleanInXMLFile(ParentObject, "IsReversed", itm.IsReversed, -1);
 
         if(!(AreEqual(Self, itm.BeginPoint, defaultValue.BeginPoint)))
@@ -508,10 +508,10 @@ public partial class TUBSMXMLGenerator
     {
         int i;
         var defaultValue = new Physical.SectionConnection();
-        if(!(AreEqual(Self, (object) itm.ID, (object) defaultValue.ID)))
-            Galretia.Units.GeneralTools.WriteAttributeInXML(ParentObject, "ID", (object) itm.ID);
+        if(!(AreEqual(Self, itm.ID, defaultValue.ID)))
+            Galretia.Units.GeneralTools.WriteAttributeInXML(ParentObject, "ID", itm.ID);
 
-        if(!(AreEqual(Self, (object) itm.IsPredefined, (object) defaultValue.IsPredefined)))
+        if(!(AreEqual(Self, itm.IsPredefined, defaultValue.IsPredefined)))
             Galretia.Units.GeneralTools.WriteBooleanInXML(ParentObject, "IsPredefined", itm.IsPredefined, -1);
 
         // Each entry is written through WriteCorrespondingPointInXMLFile, so an entry whose
@@ -532,10 +532,10 @@ public partial class TUBSMXMLGenerator
     {
         int i;
         var defaultValue = new Physical.SectionConnection();
-        if(!(AreEqual(Self, (object) itm.ID, (object) defaultValue.ID)))
-            Galretia.Units.GeneralTools.WriteAttributeInXMLFile(ParentObject, "ID", (object) itm.ID);
+        if(!(AreEqual(Self, itm.ID, defaultValue.ID)))
+            Galretia.Units.GeneralTools.WriteAttributeInXMLFile(ParentObject, "ID", itm.ID);
 
-        if(!(AreEqual(Self, (object) itm.IsPredefined, (object) defaultValue.IsPredefined)))
+        if(!(AreEqual(Self, itm.IsPredefined, defaultValue.IsPredefined)))
             Galretia.Units.GeneralTools.WriteBooleanInXMLFile(ParentObject, "IsPredefined", itm.IsPredefined, -1);
 
         if(!(AreEqual(Self, itm.CustomDefinition, defaultValue.CustomDefinition)) && itm.CustomDefinition.Count > 0)

@@ -16,11 +16,11 @@ namespace GalreTia.UBSM
             // A new instance supplies the reference defaults. Changing the LineRegion constructor
             // therefore changes which values are left out of the file.
             GalreTia.UBSM.Physical.LineRegion defaults = new GalreTia.UBSM.Physical.LineRegion();
-            if (!AreEqual(Self, (Object)itm.ID, (Object)defaults.ID))
-                Galretia.Units.GeneralTools.WriteAttributeInXML(ParentObject, "ID", (Object)itm.ID);
-            if (!AreEqual(Self, (Object)itm.MaterialID, (Object)defaults.MaterialID))
+            if (!AreEqual(Self, itm.ID, defaults.ID))
+                Galretia.Units.GeneralTools.WriteAttributeInXML(ParentObject, "ID", itm.ID);
+            if (!AreEqual(Self, itm.MaterialID, defaults.MaterialID))
                 Galretia.Units.GeneralTools.WriteStringInXML(ParentObject, "MaterialID", itm.MaterialID.ToString(), -1);
-            if (!AreEqual(Self, (Object)itm.IsOpening, (Object)defaults.IsOpening))
+            if (!AreEqual(Self, itm.IsOpening, defaults.IsOpening))
                 Galretia.Units.GeneralTools.WriteBooleanInXML(ParentObject, "IsOpening", itm.IsOpening, -1);
             TXmlNode childNode;
             // The curve is written as a nested "Curve" element holding only the points that differ
@@ -30,7 +30,7 @@ namespace GalreTia.UBSM
                 childNode = Galretia.Units.GeneralTools.SetXMLChild(ParentObject, "Curve", -1);
                 GalreTia.UBSM.TUBSMXMLGenerator.WriteBezierCurve2DInXMLFile(Self, itm.Curve, childNode);
             }
-            if (!AreEqual(Self, (Object)itm.Thickness, (Object)defaults.Thickness))
+            if (!AreEqual(Self, itm.Thickness, defaults.Thickness))
                 Galretia.Units.GeneralTools.WriteDoubleInXML(ParentObject, "Thickness", itm.Thickness, -1);
             // An empty tag list never writes a "Tags" element, even when it differs from the
             // default list. On reading, a missing "Tags" element adds nothing.
@@ -54,11 +54,11 @@ namespace GalreTia.UBSM
         public static void WriteLineRegionInXMLFile(TUBSMXMLGenerator.MetaClass Self, GalreTia.UBSM.Physical.LineRegion itm, Borland.Vcl.IXMLNode ParentObject)
         {
             GalreTia.UBSM.Physical.LineRegion defaults = new GalreTia.UBSM.Physical.LineRegion();
-            if (!AreEqual(Self, (Object)itm.ID, (Object)defaults.ID))
-                Galretia.Units.GeneralTools.WriteAttributeInXMLFile(ParentObject, "ID", (Object)itm.ID);
-            if (!AreEqual(Self, (Object)itm.MaterialID, (Object)defaults.MaterialID))
+            if (!AreEqual(Self, itm.ID, defaults.ID))
+                Galretia.Units.GeneralTools.WriteAttributeInXMLFile(ParentObject, "ID", itm.ID);
+            if (!AreEqual(Self, itm.MaterialID, defaults.MaterialID))
                 Galretia.Units.GeneralTools.WriteStringInXMLFile(ParentObject, "MaterialID", itm.MaterialID.ToString(), -1);
-            if (!AreEqual(Self, (Object)itm.IsOpening, (Object)defaults.IsOpening))
+            if (!AreEqual(Self, itm.IsOpening, defaults.IsOpening))
                 Galretia.Units.GeneralTools.WriteBooleanInXMLFile(ParentObject, "IsOpening", itm.IsOpening, -1);
             Borland.Vcl.IXMLNode childNode;
             if (!AreEqual(Self, itm.Curve, defaults.Curve))
@@ -66,7 +66,7 @@ namespace GalreTia.UBSM
                 childNode = Galretia.Units.GeneralTools.SetXMLChildObject(ParentObject, "Curve", -1);
                 GalreTia.UBSM.TUBSMXMLGenerator.WriteBezierCurve2DInXMLFile(Self, itm.Curve, childNode);
             }
-            if (!AreEqual(Self, (Object)itm.Thickness, (Object)defaults.Thickness))
+            if (!AreEqual(Self, itm.Thickness, defaults.Thickness))
                 Galretia.Units.GeneralTools.WriteDoubleInXMLFile(ParentObject, "Thickness", itm.Thickness, -1);
             if (!AreEqual(Self, itm.Tags, defaults.Tags) && itm.Tags.Count > 0)
             {
@@ -353,9 +353,9 @@ namespace GalreTia.UBSM
         public static void WriteSurfaceRegionInXMLFile(TUBSMXMLGenerator.MetaClass Self, GalreTia.UBSM.Physical.SurfaceRegion itm, TXmlNode ParentObject)
         {
             GalreTia.UBSM.Physical.SurfaceRegion defaults = new GalreTia.UBSM.Physical.SurfaceRegion();
-            if (!AreEqual(Self, (Object)itm.ID, (Object)defaults.ID))
-                Galretia.Units.GeneralTools.WriteAttributeInXML(ParentObject, "ID", (Object)itm.ID);
-            if (!AreEqual(Self, (Object)itm.MaterialID, (Object)defaults.MaterialID))
+            if (!AreEqual(Self, itm.ID, defaults.ID))
+                Galretia.Units.GeneralTools.WriteAttributeInXML(ParentObject, "ID", itm.ID);
+            if (!AreEqual(Self, itm.MaterialID, defaults.MaterialID))
                 Galretia.Units.GeneralTools.WriteStringInXML(ParentObject, "MaterialID", itm.MaterialID.ToString(), -1);
             TXmlNode itemNode, listNode;
             // Contour curves are written in list order. The reader rebuilds them by position, so
@@ -380,7 +380,7 @@ namespace GalreTia.UBSM
                     GalreTia.UBSM.TUBSMXMLGenerator.WriteTriangle2DInXMLFile(Self, itm.Triangles[index], itemNode);
                 }
             }
-            if (!AreEqual(Self, (Object)itm.IsOpening, (Object)defaults.IsOpening))
+            if (!AreEqual(Self, itm.IsOpening, defaults.IsOpening))
                 Galretia.Units.GeneralTools.WriteBooleanInXML(ParentObject, "IsOpening", itm.IsOpening, -1);
             if (!AreEqual(Self, itm.Tags, defaults.Tags) && itm.Tags.Count > 0)
             {
@@ -399,9 +399,9 @@ namespace GalreTia.UBSM
         public static void WriteSurfaceRegionInXMLFile(TUBSMXMLGenerator.MetaClass Self, GalreTia.UBSM.Physical.SurfaceRegion itm, Borland.Vcl.IXMLNode ParentObject)
         {
             GalreTia.UBSM.Physical.SurfaceRegion defaults = new GalreTia.UBSM.Physical.SurfaceRegion();
-            if (!AreEqual(Self, (Object)itm.ID, (Object)defaults.ID))
-                Galretia.Units.GeneralTools.WriteAttributeInXMLFile(ParentObject, "ID", (Object)itm.ID);
-            if (!AreEqual(Self, (Object)itm.MaterialID, (Object)defaults.MaterialID))
+            if (!AreEqual(Self, itm.ID, defaults.ID))
+                Galretia.Units.GeneralTools.WriteAttributeInXMLFile(ParentObject, "ID", itm.ID);
+            if (!AreEqual(Self, itm.MaterialID, defaults.MaterialID))
                 Galretia.Units.GeneralTools.WriteStringInXMLFile(ParentObject, "MaterialID", itm.MaterialID.ToString(), -1);
             Borland.Vcl.IXMLNode listNode, itemNode;
             if (!AreEqual(Self, itm.Contour, defaults.Contour) && itm.Contour.Count > 0)
@@ -422,7 +422,7 @@ namespace GalreTia.UBSM
                     GalreTia.UBSM.TUBSMXMLGenerator.WriteTriangle2DInXMLFile(Self, itm.Triangles[index], itemNode);
                 }
             }
-            if (!AreEqual(Self, (Object)itm.IsOpening, (Object)defaults.IsOpening))
+            if (!AreEqual(Self, itm.IsOpening, defaults.IsOpening))
                 Galretia.Units.GeneralTools.WriteBooleanInXMLFile(ParentObject, "IsOpening", itm.IsOpening, -1);
             if (!AreEqual(Self, itm.Tags, defaults.Tags) && itm.Tags.Count > 0)
             {
