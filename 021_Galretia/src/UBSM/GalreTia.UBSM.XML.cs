@@ -105,14 +105,14 @@ namespace GalreTia.UBSM
 			// the default list is empty.
 			if((!AreEqual(Self, itm.Points, defaults.Points) && (itm.Points.Count > 0)))
 			{
-				TXmlNode childNodes;
-				childNodes = Galretia.Units.GeneralTools.SetXMLChild(ParentObject, "Points", -1);
+				TXmlNode listNode;
+				listNode = Galretia.Units.GeneralTools.SetXMLChild(ParentObject, "Points", -1);
 				for (i = 0; i <= itm.Points.Count - 1; i++)
 				{
 					// The index i is passed so each Vector2 gets its own child node; the reader
 					// later walks them in the same order, so point order is preserved, which
 					// matters for an interpolated curve.
-					childNode = Galretia.Units.GeneralTools.SetXMLChild(childNodes, "Vector2", i);
+					childNode = Galretia.Units.GeneralTools.SetXMLChild(listNode, "Vector2", i);
 					WriteVector2InXMLFile(Self, itm.Points[i], childNode);
 				}
 			}
@@ -141,13 +141,13 @@ namespace GalreTia.UBSM
 			// no points to add.
 			if((!AreEqual(Self, itm.Points, defaults.Points) && (itm.Points.Count > 0)))
 			{
-				Borland.Vcl.IXMLNode childNodes;
-				childNodes = Galretia.Units.GeneralTools.SetXMLChildObject(ParentObject, "Points", -1);
+				Borland.Vcl.IXMLNode listNode;
+				listNode = Galretia.Units.GeneralTools.SetXMLChildObject(ParentObject, "Points", -1);
 				for (i = 0; i <= itm.Points.Count - 1; i++)
 				{
 					// The index keeps one child per point, in list order, which the reader relies
 					// on to rebuild the curve in sequence.
-					childNode = Galretia.Units.GeneralTools.SetXMLChildObject(childNodes, "Vector2", i);
+					childNode = Galretia.Units.GeneralTools.SetXMLChildObject(listNode, "Vector2", i);
 					WriteVector2InXMLFile(Self, itm.Points[i], childNode);
 				}
 			}
@@ -160,7 +160,7 @@ namespace GalreTia.UBSM
 			GalreTia.UBSM.Analysis.PropertyFunction defaults = new GalreTia.UBSM.Analysis.PropertyFunction();
 			TXmlNode childNode;
 			bool found = false;
-			TXmlNode childNodes;
+			TXmlNode listNode;
 			int i = 0;
 			// ID is read from an attribute, matching how the writer stores it; an absent attribute
 			// gives the default ID.
@@ -172,15 +172,15 @@ namespace GalreTia.UBSM
 				itm.InterpolationMethod = ((GalreTia.UBSM.Math.Interpolation)Enum.Parse(typeof(GalreTia.UBSM.Math.Interpolation), enumName));
 			}
 			itm.Key = Galretia.Units.GeneralTools.ReadStringInXML(ParentObject, "Key", defaults.Key, -1);
-			childNodes = Galretia.Units.GeneralTools.GetXMLChild(ParentObject, "Points", ref found);
+			listNode = Galretia.Units.GeneralTools.GetXMLChild(ParentObject, "Points", ref found);
 			if(found)
 			{
-				for (i = 0; i <= childNodes.NodeCount - 1; i++)
+				for (i = 0; i <= listNode.NodeCount - 1; i++)
 				{
 					// The found flag is reused from the Points lookup; each child is fetched by
 					// position, so element names under Points are not checked and any child is
 					// read as a Vector2.
-					childNode = Galretia.Units.GeneralTools.GetXMLChildWithIndex(childNodes, i, ref found);
+					childNode = Galretia.Units.GeneralTools.GetXMLChildWithIndex(listNode, i, ref found);
 					if(found)
 					{
 						GalreTia.UBSM.Math.Vector2 newItem = new GalreTia.UBSM.Math.Vector2();
@@ -201,7 +201,7 @@ namespace GalreTia.UBSM
 			GalreTia.UBSM.Analysis.PropertyFunction defaults = new GalreTia.UBSM.Analysis.PropertyFunction();
 			Borland.Vcl.IXMLNode childNode;
 			bool found = false;
-			Borland.Vcl.IXMLNode childNodes;
+			Borland.Vcl.IXMLNode listNode;
 			int i = 0;
 			itm.ID = Galretia.Units.GeneralTools.ReadIntegerAttributeInXMLFile(ParentObject, "ID", defaults.ID);
 			{
@@ -213,14 +213,14 @@ namespace GalreTia.UBSM
 				itm.InterpolationMethod = ((GalreTia.UBSM.Math.Interpolation)Enum.Parse(typeof(GalreTia.UBSM.Math.Interpolation), enumName));
 			}
 			itm.Key = Galretia.Units.GeneralTools.ReadStringInXMLFile(ParentObject, "Key", defaults.Key, -1);
-			childNodes = Galretia.Units.GeneralTools.GetXMLChildObject(ParentObject, "Points", ref found);
+			listNode = Galretia.Units.GeneralTools.GetXMLChildObject(ParentObject, "Points", ref found);
 			if(found)
 			{
-				for (i = 0; i <= childNodes.GetChildNodes().GetCount() - 1; i++)
+				for (i = 0; i <= listNode.GetChildNodes().GetCount() - 1; i++)
 				{
 					// Children are taken by position, not by name, so every child of Points is
 					// read as a Vector2 whatever its tag.
-					childNode = Galretia.Units.GeneralTools.GetXMLChildObjectWithIndex(childNodes, i, ref found);
+					childNode = Galretia.Units.GeneralTools.GetXMLChildObjectWithIndex(listNode, i, ref found);
 					if(found)
 					{
 						GalreTia.UBSM.Math.Vector2 newItem = new GalreTia.UBSM.Math.Vector2();
@@ -240,7 +240,7 @@ namespace GalreTia.UBSM
 			// Writes scalar fields first, then the four lists, each under its own container
 			// element; a list is skipped entirely when equal to the default or empty.
 			GalreTia.UBSM.Analysis.MaterialPropertyGroup defaults = new GalreTia.UBSM.Analysis.MaterialPropertyGroup();
-			TXmlNode childNodes;
+			TXmlNode listNode;
 			TXmlNode childNode;
 			int i = 0;
 			if((!AreEqual(Self, itm.ID, defaults.ID)))
@@ -261,39 +261,39 @@ namespace GalreTia.UBSM
 			// empty list never produces an empty Values element.
 			if((!AreEqual(Self, itm.Values, defaults.Values) && (itm.Values.Count > 0)))
 			{
-				// The same childNodes variable is reused for each container, so each loop must
+				// The same listNode variable is reused for each container, so each loop must
 				// finish before the next container is created.
-				childNodes = Galretia.Units.GeneralTools.SetXMLChild(ParentObject, "Values", -1);
+				listNode = Galretia.Units.GeneralTools.SetXMLChild(ParentObject, "Values", -1);
 				for (i = 0; i <= itm.Values.Count - 1; i++)
 				{
-					childNode = Galretia.Units.GeneralTools.SetXMLChild(childNodes, "PropertyValue", i);
+					childNode = Galretia.Units.GeneralTools.SetXMLChild(listNode, "PropertyValue", i);
 					WritePropertyValueInXMLFile(Self, itm.Values[i], childNode);
 				}
 			}
 			if((!AreEqual(Self, itm.Flags, defaults.Flags) && (itm.Flags.Count > 0)))
 			{
-				childNodes = Galretia.Units.GeneralTools.SetXMLChild(ParentObject, "Flags", -1);
+				listNode = Galretia.Units.GeneralTools.SetXMLChild(ParentObject, "Flags", -1);
 				for (i = 0; i <= itm.Flags.Count - 1; i++)
 				{
-					childNode = Galretia.Units.GeneralTools.SetXMLChild(childNodes, "PropertyFlag", i);
+					childNode = Galretia.Units.GeneralTools.SetXMLChild(listNode, "PropertyFlag", i);
 					WritePropertyFlagInXMLFile(Self, itm.Flags[i], childNode);
 				}
 			}
 			if((!AreEqual(Self, itm.Texts, defaults.Texts) && (itm.Texts.Count > 0)))
 			{
-				childNodes = Galretia.Units.GeneralTools.SetXMLChild(ParentObject, "Texts", -1);
+				listNode = Galretia.Units.GeneralTools.SetXMLChild(ParentObject, "Texts", -1);
 				for (i = 0; i <= itm.Texts.Count - 1; i++)
 				{
-					childNode = Galretia.Units.GeneralTools.SetXMLChild(childNodes, "PropertyText", i);
+					childNode = Galretia.Units.GeneralTools.SetXMLChild(listNode, "PropertyText", i);
 					WritePropertyTextInXMLFile(Self, itm.Texts[i], childNode);
 				}
 			}
 			if((!AreEqual(Self, itm.Functions, defaults.Functions) && (itm.Functions.Count > 0)))
 			{
-				childNodes = Galretia.Units.GeneralTools.SetXMLChild(ParentObject, "Functions", -1);
+				listNode = Galretia.Units.GeneralTools.SetXMLChild(ParentObject, "Functions", -1);
 				for (i = 0; i <= itm.Functions.Count - 1; i++)
 				{
-					childNode = Galretia.Units.GeneralTools.SetXMLChild(childNodes, "PropertyFunction", i);
+					childNode = Galretia.Units.GeneralTools.SetXMLChild(listNode, "PropertyFunction", i);
 					WritePropertyFunctionInXMLFile(Self, itm.Functions[i], childNode);
 				}
 			}
@@ -304,7 +304,7 @@ namespace GalreTia.UBSM
 		public static void WriteMaterialPropertyGroupInXMLFile(TUBSMXMLGenerator.ha Self, GalreTia.UBSM.Analysis.MaterialPropertyGroup itm, Borland.Vcl.IXMLNode ParentObject)
 		{
 			GalreTia.UBSM.Analysis.MaterialPropertyGroup defaults = new GalreTia.UBSM.Analysis.MaterialPropertyGroup();
-			Borland.Vcl.IXMLNode childNodes;
+			Borland.Vcl.IXMLNode listNode;
 			Borland.Vcl.IXMLNode childNode;
 			int i = 0;
 			if((!AreEqual(Self, itm.ID, defaults.ID)))
@@ -321,37 +321,37 @@ namespace GalreTia.UBSM
 			}
 			if((!AreEqual(Self, itm.Values, defaults.Values) && (itm.Values.Count > 0)))
 			{
-				childNodes = Galretia.Units.GeneralTools.SetXMLChildObject(ParentObject, "Values", -1);
+				listNode = Galretia.Units.GeneralTools.SetXMLChildObject(ParentObject, "Values", -1);
 				for (i = 0; i <= itm.Values.Count - 1; i++)
 				{
-					childNode = Galretia.Units.GeneralTools.SetXMLChildObject(childNodes, "PropertyValue", i);
+					childNode = Galretia.Units.GeneralTools.SetXMLChildObject(listNode, "PropertyValue", i);
 					WritePropertyValueInXMLFile(Self, itm.Values[i], childNode);
 				}
 			}
 			if((!AreEqual(Self, itm.Flags, defaults.Flags) && (itm.Flags.Count > 0)))
 			{
-				childNodes = Galretia.Units.GeneralTools.SetXMLChildObject(ParentObject, "Flags", -1);
+				listNode = Galretia.Units.GeneralTools.SetXMLChildObject(ParentObject, "Flags", -1);
 				for (i = 0; i <= itm.Flags.Count - 1; i++)
 				{
-					childNode = Galretia.Units.GeneralTools.SetXMLChildObject(childNodes, "PropertyFlag", i);
+					childNode = Galretia.Units.GeneralTools.SetXMLChildObject(listNode, "PropertyFlag", i);
 					WritePropertyFlagInXMLFile(Self, itm.Flags[i], childNode);
 				}
 			}
 			if((!AreEqual(Self, itm.Texts, defaults.Texts) && (itm.Texts.Count > 0)))
 			{
-				childNodes = Galretia.Units.GeneralTools.SetXMLChildObject(ParentObject, "Texts", -1);
+				listNode = Galretia.Units.GeneralTools.SetXMLChildObject(ParentObject, "Texts", -1);
 				for (i = 0; i <= itm.Texts.Count - 1; i++)
 				{
-					childNode = Galretia.Units.GeneralTools.SetXMLChildObject(childNodes, "PropertyText", i);
+					childNode = Galretia.Units.GeneralTools.SetXMLChildObject(listNode, "PropertyText", i);
 					WritePropertyTextInXMLFile(Self, itm.Texts[i], childNode);
 				}
 			}
 			if((!AreEqual(Self, itm.Functions, defaults.Functions) && (itm.Functions.Count > 0)))
 			{
-				childNodes = Galretia.Units.GeneralTools.SetXMLChildObject(ParentObject, "Functions", -1);
+				listNode = Galretia.Units.GeneralTools.SetXMLChildObject(ParentObject, "Functions", -1);
 				for (i = 0; i <= itm.Functions.Count - 1; i++)
 				{
-					childNode = Galretia.Units.GeneralTools.SetXMLChildObject(childNodes, "PropertyFunction", i);
+					childNode = Galretia.Units.GeneralTools.SetXMLChildObject(listNode, "PropertyFunction", i);
 					WritePropertyFunctionInXMLFile(Self, itm.Functions[i], childNode);
 				}
 			}
@@ -366,7 +366,7 @@ namespace GalreTia.UBSM
 			GalreTia.UBSM.Analysis.MaterialPropertyGroup defaults = new GalreTia.UBSM.Analysis.MaterialPropertyGroup();
 			TXmlNode childNode;
 			bool found = false;
-			TXmlNode childNodes;
+			TXmlNode listNode;
 			int i = 0;
 			itm.ID = Galretia.Units.GeneralTools.ReadIntegerAttributeInXML(ParentObject, "ID", defaults.ID);
 			{
@@ -376,14 +376,14 @@ namespace GalreTia.UBSM
 				itm.Standard = ((GalreTia.UBSM.General.Standards)Enum.Parse(typeof(GalreTia.UBSM.General.Standards), enumName));
 			}
 			itm.UserDefined = Galretia.Units.GeneralTools.ReadBooleanInXML(ParentObject, "UserDefined", defaults.UserDefined, -1);
-			childNodes = Galretia.Units.GeneralTools.GetXMLChild(ParentObject, "Values", ref found);
+			listNode = Galretia.Units.GeneralTools.GetXMLChild(ParentObject, "Values", ref found);
 			if(found)
 			{
-				for (i = 0; i <= childNodes.NodeCount - 1; i++)
+				for (i = 0; i <= listNode.NodeCount - 1; i++)
 				{
 					// Children are fetched by position; the tag name is not checked, so every
 					// child of Values is read as a PropertyValue.
-					childNode = Galretia.Units.GeneralTools.GetXMLChildWithIndex(childNodes, i, ref found);
+					childNode = Galretia.Units.GeneralTools.GetXMLChildWithIndex(listNode, i, ref found);
 					if(found)
 					{
 						GalreTia.UBSM.Analysis.PropertyValue newItem = new GalreTia.UBSM.Analysis.PropertyValue();
@@ -396,12 +396,12 @@ namespace GalreTia.UBSM
 			}
 			// The found flag is overwritten here, so its value from the Values loop no longer
 			// matters.
-			childNodes = Galretia.Units.GeneralTools.GetXMLChild(ParentObject, "Flags", ref found);
+			listNode = Galretia.Units.GeneralTools.GetXMLChild(ParentObject, "Flags", ref found);
 			if(found)
 			{
-				for (i = 0; i <= childNodes.NodeCount - 1; i++)
+				for (i = 0; i <= listNode.NodeCount - 1; i++)
 				{
-					childNode = Galretia.Units.GeneralTools.GetXMLChildWithIndex(childNodes, i, ref found);
+					childNode = Galretia.Units.GeneralTools.GetXMLChildWithIndex(listNode, i, ref found);
 					if(found)
 					{
 						GalreTia.UBSM.Analysis.PropertyFlag newItem = new GalreTia.UBSM.Analysis.PropertyFlag();
@@ -410,12 +410,12 @@ namespace GalreTia.UBSM
 					}
 				}
 			}
-			childNodes = Galretia.Units.GeneralTools.GetXMLChild(ParentObject, "Texts", ref found);
+			listNode = Galretia.Units.GeneralTools.GetXMLChild(ParentObject, "Texts", ref found);
 			if(found)
 			{
-				for (i = 0; i <= childNodes.NodeCount - 1; i++)
+				for (i = 0; i <= listNode.NodeCount - 1; i++)
 				{
-					childNode = Galretia.Units.GeneralTools.GetXMLChildWithIndex(childNodes, i, ref found);
+					childNode = Galretia.Units.GeneralTools.GetXMLChildWithIndex(listNode, i, ref found);
 					if(found)
 					{
 						GalreTia.UBSM.Analysis.PropertyText newItem = new GalreTia.UBSM.Analysis.PropertyText();
@@ -424,12 +424,12 @@ namespace GalreTia.UBSM
 					}
 				}
 			}
-			childNodes = Galretia.Units.GeneralTools.GetXMLChild(ParentObject, "Functions", ref found);
+			listNode = Galretia.Units.GeneralTools.GetXMLChild(ParentObject, "Functions", ref found);
 			if(found)
 			{
-				for (i = 0; i <= childNodes.NodeCount - 1; i++)
+				for (i = 0; i <= listNode.NodeCount - 1; i++)
 				{
-					childNode = Galretia.Units.GeneralTools.GetXMLChildWithIndex(childNodes, i, ref found);
+					childNode = Galretia.Units.GeneralTools.GetXMLChildWithIndex(listNode, i, ref found);
 					if(found)
 					{
 						GalreTia.UBSM.Analysis.PropertyFunction newItem = new GalreTia.UBSM.Analysis.PropertyFunction();
@@ -447,7 +447,7 @@ namespace GalreTia.UBSM
 			GalreTia.UBSM.Analysis.MaterialPropertyGroup defaults = new GalreTia.UBSM.Analysis.MaterialPropertyGroup();
 			Borland.Vcl.IXMLNode childNode;
 			bool found = false;
-			Borland.Vcl.IXMLNode childNodes;
+			Borland.Vcl.IXMLNode listNode;
 			int i = 0;
 			itm.ID = Galretia.Units.GeneralTools.ReadIntegerAttributeInXMLFile(ParentObject, "ID", defaults.ID);
 			{
@@ -457,14 +457,14 @@ namespace GalreTia.UBSM
 				itm.Standard = ((GalreTia.UBSM.General.Standards)Enum.Parse(typeof(GalreTia.UBSM.General.Standards), enumName));
 			}
 			itm.UserDefined = Galretia.Units.GeneralTools.ReadBooleanInXMLFile(ParentObject, "UserDefined", defaults.UserDefined, -1);
-			childNodes = Galretia.Units.GeneralTools.GetXMLChildObject(ParentObject, "Values", ref found);
+			listNode = Galretia.Units.GeneralTools.GetXMLChildObject(ParentObject, "Values", ref found);
 			if(found)
 			{
-				for (i = 0; i <= childNodes.GetChildNodes().GetCount() - 1; i++)
+				for (i = 0; i <= listNode.GetChildNodes().GetCount() - 1; i++)
 				{
 					// Children are fetched by position and read as PropertyValue regardless of
 					// their tag.
-					childNode = Galretia.Units.GeneralTools.GetXMLChildObjectWithIndex(childNodes, i, ref found);
+					childNode = Galretia.Units.GeneralTools.GetXMLChildObjectWithIndex(listNode, i, ref found);
 					if(found)
 					{
 						GalreTia.UBSM.Analysis.PropertyValue newItem = new GalreTia.UBSM.Analysis.PropertyValue();
@@ -475,12 +475,12 @@ namespace GalreTia.UBSM
 					}
 				}
 			}
-			childNodes = Galretia.Units.GeneralTools.GetXMLChildObject(ParentObject, "Flags", ref found);
+			listNode = Galretia.Units.GeneralTools.GetXMLChildObject(ParentObject, "Flags", ref found);
 			if(found)
 			{
-				for (i = 0; i <= childNodes.GetChildNodes().GetCount() - 1; i++)
+				for (i = 0; i <= listNode.GetChildNodes().GetCount() - 1; i++)
 				{
-					childNode = Galretia.Units.GeneralTools.GetXMLChildObjectWithIndex(childNodes, i, ref found);
+					childNode = Galretia.Units.GeneralTools.GetXMLChildObjectWithIndex(listNode, i, ref found);
 					if(found)
 					{
 						GalreTia.UBSM.Analysis.PropertyFlag newItem = new GalreTia.UBSM.Analysis.PropertyFlag();
@@ -489,12 +489,12 @@ namespace GalreTia.UBSM
 					}
 				}
 			}
-			childNodes = Galretia.Units.GeneralTools.GetXMLChildObject(ParentObject, "Texts", ref found);
+			listNode = Galretia.Units.GeneralTools.GetXMLChildObject(ParentObject, "Texts", ref found);
 			if(found)
 			{
-				for (i = 0; i <= childNodes.GetChildNodes().GetCount() - 1; i++)
+				for (i = 0; i <= listNode.GetChildNodes().GetCount() - 1; i++)
 				{
-					childNode = Galretia.Units.GeneralTools.GetXMLChildObjectWithIndex(childNodes, i, ref found);
+					childNode = Galretia.Units.GeneralTools.GetXMLChildObjectWithIndex(listNode, i, ref found);
 					if(found)
 					{
 						GalreTia.UBSM.Analysis.PropertyText newItem = new GalreTia.UBSM.Analysis.PropertyText();
@@ -503,12 +503,12 @@ namespace GalreTia.UBSM
 					}
 				}
 			}
-			childNodes = Galretia.Units.GeneralTools.GetXMLChildObject(ParentObject, "Functions", ref found);
+			listNode = Galretia.Units.GeneralTools.GetXMLChildObject(ParentObject, "Functions", ref found);
 			if(found)
 			{
-				for (i = 0; i <= childNodes.GetChildNodes().GetCount() - 1; i++)
+				for (i = 0; i <= listNode.GetChildNodes().GetCount() - 1; i++)
 				{
-					childNode = Galretia.Units.GeneralTools.GetXMLChildObjectWithIndex(childNodes, i, ref found);
+					childNode = Galretia.Units.GeneralTools.GetXMLChildObjectWithIndex(listNode, i, ref found);
 					if(found)
 					{
 						GalreTia.UBSM.Analysis.PropertyFunction newItem = new GalreTia.UBSM.Analysis.PropertyFunction();
@@ -526,7 +526,7 @@ namespace GalreTia.UBSM
 			// Writes a whole material property set; each group is delegated to the group writer,
 			// which applies its own default-omission rule to nested items.
 			GalreTia.UBSM.Analysis.MaterialProperties defaults = new GalreTia.UBSM.Analysis.MaterialProperties();
-			TXmlNode childNodes;
+			TXmlNode listNode;
 			TXmlNode childNode;
 			int i = 0;
 			if((!AreEqual(Self, itm.ID, defaults.ID)))
@@ -551,12 +551,12 @@ namespace GalreTia.UBSM
 			// otherwise no PropertyGroups element appears.
 			if((!AreEqual(Self, itm.PropertyGroups, defaults.PropertyGroups) && (itm.PropertyGroups.Count > 0)))
 			{
-				childNodes = Galretia.Units.GeneralTools.SetXMLChild(ParentObject, "PropertyGroups", -1);
+				listNode = Galretia.Units.GeneralTools.SetXMLChild(ParentObject, "PropertyGroups", -1);
 				for (i = 0; i <= itm.PropertyGroups.Count - 1; i++)
 				{
 					// Each group gets an indexed child so groups keep their list order in the
 					// file.
-					childNode = Galretia.Units.GeneralTools.SetXMLChild(childNodes, "MaterialPropertyGroup", i);
+					childNode = Galretia.Units.GeneralTools.SetXMLChild(listNode, "MaterialPropertyGroup", i);
 					WriteMaterialPropertyGroupInXMLFile(Self, itm.PropertyGroups[i], childNode);
 				}
 			}
@@ -567,7 +567,7 @@ namespace GalreTia.UBSM
 		public static void WriteMaterialPropertiesInXMLFile(TUBSMXMLGenerator.ha Self, GalreTia.UBSM.Analysis.MaterialProperties itm, Borland.Vcl.IXMLNode ParentObject)
 		{
 			GalreTia.UBSM.Analysis.MaterialProperties defaults = new GalreTia.UBSM.Analysis.MaterialProperties();
-			Borland.Vcl.IXMLNode childNodes;
+			Borland.Vcl.IXMLNode listNode;
 			Borland.Vcl.IXMLNode childNode;
 			int i = 0;
 			if((!AreEqual(Self, itm.ID, defaults.ID)))
@@ -590,10 +590,10 @@ namespace GalreTia.UBSM
 			// An empty or default group list produces no PropertyGroups element.
 			if((!AreEqual(Self, itm.PropertyGroups, defaults.PropertyGroups) && (itm.PropertyGroups.Count > 0)))
 			{
-				childNodes = Galretia.Units.GeneralTools.SetXMLChildObject(ParentObject, "PropertyGroups", -1);
+				listNode = Galretia.Units.GeneralTools.SetXMLChildObject(ParentObject, "PropertyGroups", -1);
 				for (i = 0; i <= itm.PropertyGroups.Count - 1; i++)
 				{
-					childNode = Galretia.Units.GeneralTools.SetXMLChildObject(childNodes, "MaterialPropertyGroup", i);
+					childNode = Galretia.Units.GeneralTools.SetXMLChildObject(listNode, "MaterialPropertyGroup", i);
 					WriteMaterialPropertyGroupInXMLFile(Self, itm.PropertyGroups[i], childNode);
 				}
 			}
