@@ -23,7 +23,7 @@ namespace GalreTia.UBSM
             // The Name, ItemIDs and UserIDs members must be non-null before the reads below fill
             // them. Lists that already exist are kept, so IDs read here are appended to any
             // entries they hold.
-            if ((object)itm.Name == null)
+            if (itm.Name == null)
                 itm.Name = new AliasedString();
             if (itm.ItemIDs == null)
                 itm.ItemIDs = new List<Guid>();
@@ -80,7 +80,7 @@ namespace GalreTia.UBSM
             ItemSet defaults = new ItemSet();
             defaults.ItemIDs = new List<Guid>();
             defaults.UserIDs = new List<Guid>();
-            if ((object)itm.Name == null)
+            if (itm.Name == null)
                 itm.Name = new AliasedString();
             if (itm.ItemIDs == null)
                 itm.ItemIDs = new List<Guid>();
