@@ -201,7 +201,7 @@ namespace GalreTia.UBSM
 			int i;
 			GalreTia.UBSM.Physical.ParametricSection defaults = new GalreTia.UBSM.Physical.ParametricSection();
 			itm.ID = Galretia.Units.GeneralTools.ReadGuidAttributeInXML(ParentObject, "ID", defaults.ID);
-			bool found = default(bool);
+			bool found = false;
 			childNode = Galretia.Units.GeneralTools.GetXMLChild(ParentObject, "Name", ref found);
 			if (found)
 			{
@@ -266,7 +266,7 @@ namespace GalreTia.UBSM
 			int i;
 			GalreTia.UBSM.Physical.ParametricSection defaults = new GalreTia.UBSM.Physical.ParametricSection();
 			itm.ID = Galretia.Units.GeneralTools.ReadGuidAttributeInXMLFile(ParentObject, "ID", defaults.ID);
-			bool found = default(bool);
+			bool found = false;
 			Borland.Vcl.IXMLNode childNode = Galretia.Units.GeneralTools.GetXMLChildObject(ParentObject, "Name", ref found);
 			if (found)
 			{
@@ -470,7 +470,7 @@ namespace GalreTia.UBSM
 			// Throws if SectionID is present but is not a valid Guid string.
 			itm.SectionID = new Guid(Galretia.Units.GeneralTools.ReadStringInXML(ParentObject, "SectionID", defaults.SectionID.ToString(), -1));
 			itm.Version = Galretia.Units.GeneralTools.ReadIntegerInXML(ParentObject, "Version", defaults.Version, -1);
-			bool found = default(bool);
+			bool found = false;
 			childNode = Galretia.Units.GeneralTools.GetXMLChild(ParentObject, "ReferencePoint", ref found);
 			if (found)
 			{
@@ -525,7 +525,7 @@ namespace GalreTia.UBSM
 			itm.ID = Galretia.Units.GeneralTools.ReadIntegerAttributeInXMLFile(ParentObject, "ID", defaults.ID);
 			itm.SectionID = new Guid(Galretia.Units.GeneralTools.ReadStringInXMLFile(ParentObject, "SectionID", defaults.SectionID.ToString(), -1));
 			itm.Version = Galretia.Units.GeneralTools.ReadIntegerInXMLFile(ParentObject, "Version", defaults.Version, -1);
-			bool found = default(bool);
+			bool found = false;
 			Borland.Vcl.IXMLNode childNode = Galretia.Units.GeneralTools.GetXMLChildObject(ParentObject, "ReferencePoint", ref found);
 			if (found)
 			{
