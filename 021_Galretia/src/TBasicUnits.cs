@@ -1281,13 +1281,13 @@ namespace GalreTia
                     switch (Angle)
                     {
                         case 0:
-                            result = CheckedValue(Value * 3.141592653589793 / 180d);
+                            result = CheckedValue(Value * System.Math.PI / 180d);
                             break;
                         case 1:
                             result = Value;
                             break;
                         case 2:
-                            result = CheckedValue(Value * 3.141592653589793 / 200d);
+                            result = CheckedValue(Value * System.Math.PI / 200d);
                             break;
                     }
 
@@ -1930,19 +1930,19 @@ namespace GalreTia
                             result = Value;
                             break;
                         case 1:
-                            result = CheckedValue(Value * 0.00981 * 180d / 3.141592653589793);
+                            result = CheckedValue(Value * 0.00981 * 180d / System.Math.PI);
                             break;
                         case 2:
-                            result = CheckedValue(Value * 9.81 * 180d / 3.141592653589793);
+                            result = CheckedValue(Value * 9.81 * 180d / System.Math.PI);
                             break;
                         case 3:
-                            result = CheckedValue(Value / 1000d * 180d / 3.141592653589793);
+                            result = CheckedValue(Value / 1000d * 180d / System.Math.PI);
                             break;
                         case 4:
-                            result = CheckedValue(Value / 100d * 180d / 3.141592653589793);
+                            result = CheckedValue(Value / 100d * 180d / System.Math.PI);
                             break;
                         case 5:
-                            result = CheckedValue(Value * 180d / 3.141592653589793);
+                            result = CheckedValue(Value * 180d / System.Math.PI);
                             break;
                         case 6:
                             result = CheckedValue(Value * 0.0001129848);
@@ -1957,16 +1957,16 @@ namespace GalreTia
                             result = CheckedValue(Value * 1.355818);
                             break;
                         case 10:
-                            result = CheckedValue(Value * 0.0001129848 * 180d / 3.141592653589793);
+                            result = CheckedValue(Value * 0.0001129848 * 180d / System.Math.PI);
                             break;
                         case 11:
-                            result = CheckedValue(Value * 0.1129848 * 180d / 3.141592653589793);
+                            result = CheckedValue(Value * 0.1129848 * 180d / System.Math.PI);
                             break;
                         case 12:
-                            result = CheckedValue(Value * 0.001355818 * 180d / 3.141592653589793);
+                            result = CheckedValue(Value * 0.001355818 * 180d / System.Math.PI);
                             break;
                         case 13:
-                            result = CheckedValue(Value * 1.355818 * 180d / 3.141592653589793);
+                            result = CheckedValue(Value * 1.355818 * 180d / System.Math.PI);
                             break;
                     }
 
@@ -1986,49 +1986,49 @@ namespace GalreTia
                             result = CheckedValue(Value * 1000d);
                             break;
                         case 3:
-                            result = CheckedValue(Value * 0.00981 * 180d / 3.141592653589793);
+                            result = CheckedValue(Value * 0.00981 * 180d / System.Math.PI);
                             break;
                         case 4:
-                            result = CheckedValue(Value * 0.00981 * 180d / 3.141592653589793 * 100d);
+                            result = CheckedValue(Value * 0.00981 * 180d / System.Math.PI * 100d);
                             break;
                         case 5:
-                            result = CheckedValue(Value * 0.00981 * 180d / 3.141592653589793 * 1000d);
+                            result = CheckedValue(Value * 0.00981 * 180d / System.Math.PI * 1000d);
                             break;
                         case 6:
-                            result = CheckedValue(Value * 9.81 * 180d / 3.141592653589793);
+                            result = CheckedValue(Value * 9.81 * 180d / System.Math.PI);
                             break;
                         case 7:
-                            result = CheckedValue(Value * 9.81 * 180d / 3.141592653589793 * 100d);
+                            result = CheckedValue(Value * 9.81 * 180d / System.Math.PI * 100d);
                             break;
                         case 8:
-                            result = CheckedValue(Value * 9.81 * 180d / 3.141592653589793 * 1000d);
+                            result = CheckedValue(Value * 9.81 * 180d / System.Math.PI * 1000d);
                             break;
                         case 9:
-                            result = CheckedValue(Value / 1000d * 180d / 3.141592653589793);
+                            result = CheckedValue(Value / 1000d * 180d / System.Math.PI);
                             break;
                         case 10:
-                            result = CheckedValue(Value / 1000d * 180d / 3.141592653589793 * 100d);
+                            result = CheckedValue(Value / 1000d * 180d / System.Math.PI * 100d);
                             break;
                         case 11:
-                            result = CheckedValue(Value / 1000d * 180d / 3.141592653589793 * 1000d);
+                            result = CheckedValue(Value / 1000d * 180d / System.Math.PI * 1000d);
                             break;
                         case 12:
-                            result = CheckedValue(Value / 100d * 180d / 3.141592653589793);
+                            result = CheckedValue(Value / 100d * 180d / System.Math.PI);
                             break;
                         case 13:
-                            result = CheckedValue(Value / 100d * 180d / 3.141592653589793 * 100d);
+                            result = CheckedValue(Value / 100d * 180d / System.Math.PI * 100d);
                             break;
                         case 14:
-                            result = CheckedValue(Value / 100d * 180d / 3.141592653589793 * 1000d);
+                            result = CheckedValue(Value / 100d * 180d / System.Math.PI * 1000d);
                             break;
                         case 15:
-                            result = CheckedValue(Value * 180d / 3.141592653589793);
+                            result = CheckedValue(Value * 180d / System.Math.PI);
                             break;
                         case 16:
-                            result = CheckedValue(Value * 180d / 3.141592653589793 * 100d);
+                            result = CheckedValue(Value * 180d / System.Math.PI * 100d);
                             break;
                         case 17:
-                            result = CheckedValue(Value * 180d / 3.141592653589793 * 1000d);
+                            result = CheckedValue(Value * 180d / System.Math.PI * 1000d);
                             break;
                         case 18:
                             result = CheckedValue(Value * 0.0001129848 / 0.0254);
@@ -2055,28 +2055,28 @@ namespace GalreTia
                             result = CheckedValue(Value * 1.355818 / 0.3048);
                             break;
                         case 26:
-                            result = CheckedValue(Value * 0.0001129848 * 180d / 3.141592653589793 / 0.0254);
+                            result = CheckedValue(Value * 0.0001129848 * 180d / System.Math.PI / 0.0254);
                             break;
                         case 27:
-                            result = CheckedValue(Value * 0.0001129848 * 180d / 3.141592653589793 / 0.3048);
+                            result = CheckedValue(Value * 0.0001129848 * 180d / System.Math.PI / 0.3048);
                             break;
                         case 28:
-                            result = CheckedValue(Value * 0.1129848 * 180d / 3.141592653589793 / 0.0254);
+                            result = CheckedValue(Value * 0.1129848 * 180d / System.Math.PI / 0.0254);
                             break;
                         case 29:
-                            result = CheckedValue(Value * 0.1129848 * 180d / 3.141592653589793 / 0.3048);
+                            result = CheckedValue(Value * 0.1129848 * 180d / System.Math.PI / 0.3048);
                             break;
                         case 30:
-                            result = CheckedValue(Value * 0.001355818 * 180d / 3.141592653589793 / 0.0254);
+                            result = CheckedValue(Value * 0.001355818 * 180d / System.Math.PI / 0.0254);
                             break;
                         case 31:
-                            result = CheckedValue(Value * 0.001355818 * 180d / 3.141592653589793 / 0.3048);
+                            result = CheckedValue(Value * 0.001355818 * 180d / System.Math.PI / 0.3048);
                             break;
                         case 32:
-                            result = CheckedValue(Value * 1.355818 * 180d / 3.141592653589793 / 0.0254);
+                            result = CheckedValue(Value * 1.355818 * 180d / System.Math.PI / 0.0254);
                             break;
                         case 33:
-                            result = CheckedValue(Value * 1.355818 * 180d / 3.141592653589793 / 0.3048);
+                            result = CheckedValue(Value * 1.355818 * 180d / System.Math.PI / 0.3048);
                             break;
                     }
 
@@ -2574,13 +2574,13 @@ namespace GalreTia
                     {
                         case 0:
                             // 3.14159 rad gives 180 when degrees are selected.
-                            result = CheckedValue(Value / 3.141592653589793 * 180d);
+                            result = CheckedValue(Value / System.Math.PI * 180d);
                             break;
                         case 1:
                             result = Value;
                             break;
                         case 2:
-                            result = CheckedValue(Value / 3.141592653589793 * 200d);
+                            result = CheckedValue(Value / System.Math.PI * 200d);
                             break;
                     }
 
@@ -3190,20 +3190,20 @@ namespace GalreTia
                             result = Value;
                             break;
                         case 1:
-                            result = CheckedValue(Value / 0.00981 / 180d * 3.141592653589793);
+                            result = CheckedValue(Value / 0.00981 / 180d * System.Math.PI);
                             break;
                         case 2:
-                            result = CheckedValue(Value / 9.81 / 180d * 3.141592653589793);
+                            result = CheckedValue(Value / 9.81 / 180d * System.Math.PI);
                             break;
                         case 3:
-                            result = CheckedValue(Value * 1000d / 180d * 3.141592653589793);
+                            result = CheckedValue(Value * 1000d / 180d * System.Math.PI);
                             break;
                         case 4:
-                            result = CheckedValue(Value * 100d / 180d * 3.141592653589793);
+                            result = CheckedValue(Value * 100d / 180d * System.Math.PI);
                             break;
                         case 5:
                             // 57.296 kNm/rad gives 1 kNm/°.
-                            result = CheckedValue(Value / 180d * 3.141592653589793);
+                            result = CheckedValue(Value / 180d * System.Math.PI);
                             break;
                         case 6:
                             result = CheckedValue(Value / 0.0001129848);
@@ -3218,16 +3218,16 @@ namespace GalreTia
                             result = CheckedValue(Value / 1.355818);
                             break;
                         case 10:
-                            result = CheckedValue(Value / 0.0001129848 / 180d * 3.141592653589793);
+                            result = CheckedValue(Value / 0.0001129848 / 180d * System.Math.PI);
                             break;
                         case 11:
-                            result = CheckedValue(Value / 0.1129848 / 180d * 3.141592653589793);
+                            result = CheckedValue(Value / 0.1129848 / 180d * System.Math.PI);
                             break;
                         case 12:
-                            result = CheckedValue(Value / 0.001355818 / 180d * 3.141592653589793);
+                            result = CheckedValue(Value / 0.001355818 / 180d * System.Math.PI);
                             break;
                         case 13:
-                            result = CheckedValue(Value / 1.355818 / 180d * 3.141592653589793);
+                            result = CheckedValue(Value / 1.355818 / 180d * System.Math.PI);
                             break;
                     }
 
@@ -3245,49 +3245,49 @@ namespace GalreTia
                             result = CheckedValue(Value / 1000d);
                             break;
                         case 3:
-                            result = CheckedValue(Value / 0.00981 / 180d * 3.141592653589793);
+                            result = CheckedValue(Value / 0.00981 / 180d * System.Math.PI);
                             break;
                         case 4:
-                            result = CheckedValue(Value / 0.00981 / 180d * 3.141592653589793 / 100d);
+                            result = CheckedValue(Value / 0.00981 / 180d * System.Math.PI / 100d);
                             break;
                         case 5:
-                            result = CheckedValue(Value / 0.00981 / 180d * 3.141592653589793 / 1000d);
+                            result = CheckedValue(Value / 0.00981 / 180d * System.Math.PI / 1000d);
                             break;
                         case 6:
-                            result = CheckedValue(Value / 9.81 / 180d * 3.141592653589793);
+                            result = CheckedValue(Value / 9.81 / 180d * System.Math.PI);
                             break;
                         case 7:
-                            result = CheckedValue(Value / 9.81 / 180d * 3.141592653589793 / 100d);
+                            result = CheckedValue(Value / 9.81 / 180d * System.Math.PI / 100d);
                             break;
                         case 8:
-                            result = CheckedValue(Value / 9.81 / 180d * 3.141592653589793 / 1000d);
+                            result = CheckedValue(Value / 9.81 / 180d * System.Math.PI / 1000d);
                             break;
                         case 9:
-                            result = CheckedValue(Value * 1000d / 180d * 3.141592653589793);
+                            result = CheckedValue(Value * 1000d / 180d * System.Math.PI);
                             break;
                         case 10:
-                            result = CheckedValue(Value * 1000d / 180d * 3.141592653589793 / 100d);
+                            result = CheckedValue(Value * 1000d / 180d * System.Math.PI / 100d);
                             break;
                         case 11:
-                            result = CheckedValue(Value * 1000d / 180d * 3.141592653589793 / 1000d);
+                            result = CheckedValue(Value * 1000d / 180d * System.Math.PI / 1000d);
                             break;
                         case 12:
-                            result = CheckedValue(Value * 100d / 180d * 3.141592653589793);
+                            result = CheckedValue(Value * 100d / 180d * System.Math.PI);
                             break;
                         case 13:
-                            result = CheckedValue(Value * 100d / 180d * 3.141592653589793 / 100d);
+                            result = CheckedValue(Value * 100d / 180d * System.Math.PI / 100d);
                             break;
                         case 14:
-                            result = CheckedValue(Value * 100d / 180d * 3.141592653589793 / 1000d);
+                            result = CheckedValue(Value * 100d / 180d * System.Math.PI / 1000d);
                             break;
                         case 15:
-                            result = CheckedValue(Value / 180d * 3.141592653589793);
+                            result = CheckedValue(Value / 180d * System.Math.PI);
                             break;
                         case 16:
-                            result = CheckedValue(Value / 180d * 3.141592653589793 / 100d);
+                            result = CheckedValue(Value / 180d * System.Math.PI / 100d);
                             break;
                         case 17:
-                            result = CheckedValue(Value / 180d * 3.141592653589793 / 1000d);
+                            result = CheckedValue(Value / 180d * System.Math.PI / 1000d);
                             break;
                         case 18:
                             result = CheckedValue(Value / 0.0001129848 * 0.0254);
@@ -3314,28 +3314,28 @@ namespace GalreTia
                             result = CheckedValue(Value / 1.355818 * 0.3048);
                             break;
                         case 26:
-                            result = CheckedValue(Value / 0.0001129848 / 180d * 3.141592653589793 * 0.0254);
+                            result = CheckedValue(Value / 0.0001129848 / 180d * System.Math.PI * 0.0254);
                             break;
                         case 27:
-                            result = CheckedValue(Value / 0.0001129848 / 180d * 3.141592653589793 * 0.3048);
+                            result = CheckedValue(Value / 0.0001129848 / 180d * System.Math.PI * 0.3048);
                             break;
                         case 28:
-                            result = CheckedValue(Value / 0.1129848 / 180d * 3.141592653589793 * 0.0254);
+                            result = CheckedValue(Value / 0.1129848 / 180d * System.Math.PI * 0.0254);
                             break;
                         case 29:
-                            result = CheckedValue(Value / 0.1129848 / 180d * 3.141592653589793 * 0.3048);
+                            result = CheckedValue(Value / 0.1129848 / 180d * System.Math.PI * 0.3048);
                             break;
                         case 30:
-                            result = CheckedValue(Value / 0.001355818 / 180d * 3.141592653589793 * 0.0254);
+                            result = CheckedValue(Value / 0.001355818 / 180d * System.Math.PI * 0.0254);
                             break;
                         case 31:
-                            result = CheckedValue(Value / 0.001355818 / 180d * 3.141592653589793 * 0.3048);
+                            result = CheckedValue(Value / 0.001355818 / 180d * System.Math.PI * 0.3048);
                             break;
                         case 32:
-                            result = CheckedValue(Value / 1.355818 / 180d * 3.141592653589793 * 0.0254);
+                            result = CheckedValue(Value / 1.355818 / 180d * System.Math.PI * 0.0254);
                             break;
                         case 33:
-                            result = CheckedValue(Value / 1.355818 / 180d * 3.141592653589793 * 0.3048);
+                            result = CheckedValue(Value / 1.355818 / 180d * System.Math.PI * 0.3048);
                             break;
                     }
 
