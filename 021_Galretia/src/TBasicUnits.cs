@@ -2541,7 +2541,7 @@ namespace GalreTia
         {
             double result = Value;
             int decimals;
-            string text;
+            string formatted;
             switch (Categorie)
             {
                 case 0:
@@ -3778,7 +3778,7 @@ namespace GalreTia
             // ignored.
             if (WithAllDecimals)
             {
-                text = Borland.Vcl.Units.SysUtils.FloatToStr(result);
+                formatted = Borland.Vcl.Units.SysUtils.FloatToStr(result);
             }
             else
             {
@@ -3911,42 +3911,42 @@ namespace GalreTia
                 switch (decimals)
                 {
                     case 0:
-                        text = Borland.Vcl.Units.SysUtils.Format("%.0f", new object[] { result });
+                        formatted = Borland.Vcl.Units.SysUtils.Format("%.0f", new object[] { result });
                         break;
                     case 1:
-                        text = Borland.Vcl.Units.SysUtils.Format("%.1f", new object[] { result });
+                        formatted = Borland.Vcl.Units.SysUtils.Format("%.1f", new object[] { result });
                         break;
                     case 2:
-                        text = Borland.Vcl.Units.SysUtils.Format("%.2f", new object[] { result });
+                        formatted = Borland.Vcl.Units.SysUtils.Format("%.2f", new object[] { result });
                         break;
                     case 3:
-                        text = Borland.Vcl.Units.SysUtils.Format("%.3f", new object[] { result });
+                        formatted = Borland.Vcl.Units.SysUtils.Format("%.3f", new object[] { result });
                         break;
                     case 4:
-                        text = Borland.Vcl.Units.SysUtils.Format("%.4f", new object[] { result });
+                        formatted = Borland.Vcl.Units.SysUtils.Format("%.4f", new object[] { result });
                         break;
                     case 5:
-                        text = Borland.Vcl.Units.SysUtils.Format("%.5f", new object[] { result });
+                        formatted = Borland.Vcl.Units.SysUtils.Format("%.5f", new object[] { result });
                         break;
                     case 6:
-                        text = Borland.Vcl.Units.SysUtils.Format("%.6f", new object[] { result });
+                        formatted = Borland.Vcl.Units.SysUtils.Format("%.6f", new object[] { result });
                         break;
                     case 7:
-                        text = Borland.Vcl.Units.SysUtils.Format("%.7f", new object[] { result });
+                        formatted = Borland.Vcl.Units.SysUtils.Format("%.7f", new object[] { result });
                         break;
                     case 8:
-                        text = Borland.Vcl.Units.SysUtils.Format("%.8f", new object[] { result });
+                        formatted = Borland.Vcl.Units.SysUtils.Format("%.8f", new object[] { result });
                         break;
                     case 9:
-                        text = Borland.Vcl.Units.SysUtils.Format("%.9f", new object[] { result });
+                        formatted = Borland.Vcl.Units.SysUtils.Format("%.9f", new object[] { result });
                         break;
                     default:
-                        text = Borland.Vcl.Units.SysUtils.Format("%.10f", new object[] { result });
+                        formatted = Borland.Vcl.Units.SysUtils.Format("%.10f", new object[] { result });
                         break;
                 }
             }
 
-            return text;
+            return formatted;
         }
 
 
