@@ -474,10 +474,10 @@ namespace GalreTia.Gateway.Client
                     {
                         // Equal content with only version or save time changed is applied without
                         // an undo step, so a save does not appear as an undoable edit.
-                        bool hd = _undoredoactive;
+                        bool wasactive = _undoredoactive;
                         _undoredoactive = false;
                         CurrentState.Data = new DataProvider { Item = (Data.BoltItem)data.Clone(), Location = loc };
-                        _undoredoactive = hd;
+                        _undoredoactive = wasactive;
                     }
                     else
                         CurrentState.Data = new DataProvider { Item = (Data.BoltItem)data.Clone(), Location = loc };
@@ -633,17 +633,17 @@ namespace GalreTia.Gateway.Client
         {
             // Order matters: a merge by ID comes first, then the content-based duplicate search,
             // and only if both fail is a new list entry added.
-            bool found = false;
+            bool merged = false;
             int i = 0;
-            while (!found && i < Items.Count)
+            while (!merged && i < Items.Count)
             {
-                found = TryMergeItem(Items[i++], itm, itmdata);
+                merged = TryMergeItem(Items[i++], itm, itmdata);
             }
 
-            if (!found)
-                found = TryFindPossibleDuplicates(itm, itmdata);
+            if (!merged)
+                merged = TryFindPossibleDuplicates(itm, itmdata);
 
-            if (!found)
+            if (!merged)
                 AddToItemList(itm, itmdata);
         }
 
@@ -981,7 +981,7 @@ namespace GalreTia.Gateway.Client
 
         private bool TryMergeItem(Item listitem, BoltOverviewItem newitm, Data.BoltItem newitmdata)
         {
-            bool res = false;
+            bool merged = false;
             // Returns true whenever the IDs match, even when a conflict was raised. This stops
             // TryAddOrMergeItem from treating the item as a duplicate or adding it again.
             if( listitem.Overview.ID == newitm.ID)
@@ -1004,10 +1004,10 @@ namespace GalreTia.Gateway.Client
                         TryMergeItemWithoutHistory(listitem, newitm, newitmdata);
                 }
 
-                res = true;
+                merged = true;
             }
 
-            return res;
+            return merged;
         }
 
         #endregion
@@ -1028,13 +1028,13 @@ namespace GalreTia.Gateway.Client
             {
                 var ct = candidates[i];
 
-                bool only = false;
-                for (int j = i - 1; !only && j >= 0; j--)
+                bool remove = false;
+                for (int j = i - 1; !remove && j >= 0; j--)
                 {
-                    only = candidates[j].IsBetterThan(ct);
+                    remove = candidates[j].IsBetterThan(ct);
                 }
 
-                if (only)
+                if (remove)
                     candidates.RemoveAt(i);
             }
 

@@ -276,14 +276,14 @@ namespace GalreTia.Gateway.Client
                     int pversion = CurrentState.Item.Data.Version;
                     if (data.HasEqualContent(CurrentState.Data.Item) && loc == CurrentState.Data.Location)
                     {
-                        bool b = this._undoredoactive;
+                        bool wasactive = this._undoredoactive;
                         _undoredoactive = false;
                         CurrentState.Data = new DataProvider()
                         {
                             Item = (TData)data.Clone(),
                             Location = loc
                         };
-                        _undoredoactive = b;
+                        _undoredoactive = wasactive;
                     }
                     else
                     {
@@ -551,9 +551,9 @@ namespace GalreTia.Gateway.Client
                 if (DatabaseLoaded)
                     return;
                 ExternalDatabaseUpdates.Clear();
-                bool i = Items.Count > 0;
+                bool more = Items.Count > 0;
                 int j = 0;
-                while (i)
+                while (more)
                 {
                     if (ContainsLocation(Items[j].Overview.Location, ItemLocation.Program) ||
                         ContainsLocation(Items[j].Overview.Location, ItemLocation.Project))
@@ -566,7 +566,7 @@ namespace GalreTia.Gateway.Client
                     }
                     else
                         Items.RemoveAt(j);
-                    i = j < Items.Count;
+                    more = j < Items.Count;
                 }
                 int UnCleanIndex = Items.Count;
                 List<TOverview> l = _provider.GetDatabaseItems();
@@ -664,13 +664,13 @@ namespace GalreTia.Gateway.Client
         }
         void TryAddOrMergeItem(TOverview itm, TData itmdata)
         {
-            bool flag = false;
+            bool merged = false;
             int i = 0;
-            while (!flag && i < Items.Count)
-                flag = TryMergeItem(Items[i++], itm, itmdata);
-            if (!flag)
-                flag = TryFindPossibleDuplicates(itm, itmdata);
-            if (!flag)
+            while (!merged && i < Items.Count)
+                merged = TryMergeItem(Items[i++], itm, itmdata);
+            if (!merged)
+                merged = TryFindPossibleDuplicates(itm, itmdata);
+            if (!merged)
                 AddToItemList(itm, itmdata);
         }
         void TryMergeItemBothWithHistory(Item listitem, TOverview newitm, TData newitmdata)
@@ -742,19 +742,19 @@ namespace GalreTia.Gateway.Client
         static void AddBackgroundVersion(Item listitem, int version, TData data)
         {
             int q = 0;
-            bool flagv = false;
-            while (!flagv && q < listitem.BackgroundData.Count)
+            bool found = false;
+            while (!found && q < listitem.BackgroundData.Count)
             {
                 var tmpd = listitem.BackgroundData[q++];
                 if (tmpd.Version == version)
-                    flagv = true;
+                    found = true;
                 else if (tmpd.Version > version)
                 {
                     listitem.BackgroundData.Insert(q - 1, new DataVersion(version, data));
-                    flagv = true;
+                    found = true;
                 }
             }
-            if (!flagv && listitem.GetBackgroundData(version) == null)
+            if (!found && listitem.GetBackgroundData(version) == null)
                 listitem.BackgroundData.Add(new DataVersion(version, data));
         }
         void TryMergeItemListItemWithHistory(Item listitem, TOverview newitm, TData newitmdata)
@@ -812,7 +812,7 @@ namespace GalreTia.Gateway.Client
         }
         bool TryMergeItem(Item listitem, TOverview newitm, TData newitmdata)
         {
-            bool flag = false;
+            bool merged = false;
             if (listitem.Overview.ID == newitm.ID)
             {
                 bool hasHistory = listitem.Overview.History != null && listitem.Overview.History.Count > 0;
@@ -825,9 +825,9 @@ namespace GalreTia.Gateway.Client
                     TryMergeItemNewItemWithHistory(listitem, newitm, newitmdata);
                 else
                     TryMergeItemWithoutHistory(listitem, newitm, newitmdata);
-                flag = true;
+                merged = true;
             }
-            return flag;
+            return merged;
         }
         bool TryFindPossibleDuplicates(TOverview newitm, TData newitmdata)
         {
@@ -837,11 +837,11 @@ namespace GalreTia.Gateway.Client
             for (int i = candidates.Count - 1; i >= 0; i--)
             {
                 var candidate = candidates[i];
-                bool b = false;
-                for (int j = i - 1; !b && j >= 0; j--)
+                bool remove = false;
+                for (int j = i - 1; !remove && j >= 0; j--)
                 {
-                    b = candidates[j].IsBetterThan(candidate);
-                    if (b)
+                    remove = candidates[j].IsBetterThan(candidate);
+                    if (remove)
                         candidates.RemoveAt(i);
                 }
             }
@@ -1166,11 +1166,11 @@ namespace GalreTia.Gateway.Client
                         Guid itmid = ExternalDatabaseUpdates[0];
                         UpdateDatabaseItem(itmid, true);
                         int k = 0;
-                        for (bool b = false; k < ExternalDatabaseUpdates.Count && !b; k++)
+                        for (bool found = false; k < ExternalDatabaseUpdates.Count && !found; k++)
                         {
                             if (ExternalDatabaseUpdates[k] == itmid)
                             {
-                                b = true;
+                                found = true;
                                 ExternalDatabaseUpdates.RemoveAt(k);
                             }
                         }
@@ -1315,9 +1315,9 @@ namespace GalreTia.Gateway.Client
         }
         public void AddError(Guid id, Error error)
         {
-            bool flag = false;
+            bool found = false;
             int i = 0;
-            while (!flag && i < Items.Count)
+            while (!found && i < Items.Count)
             {
                 Item itm = Items[i++];
                 if (itm.Overview.ID == id)

@@ -519,14 +519,14 @@ namespace GalreTia.Gateway.Client
                     // set the stateful item object. ItemData is deep cloned to prevent timestamp issues
                     if (data.HasEqualContent(CurrentState.Data.Item) && loc == CurrentState.Data.Location)
                     {
-                        bool b = this._undoredoactive;
+                        bool wasactive = this._undoredoactive;
                         _undoredoactive = false;
                         CurrentState.Data = new DataProvider()
                         {
                             Item = (Data.MaterialItem)data.Clone(),
                             Location = loc
                         };
-                        _undoredoactive = b;
+                        _undoredoactive = wasactive;
                     }
                     else
                     {
@@ -1076,9 +1076,9 @@ namespace GalreTia.Gateway.Client
                 ExternalDatabaseUpdates.Clear();
                 
                 // remove all database that was loaded previously and is being reloaded
-                bool i = Items.Count > 0;
+                bool more = Items.Count > 0;
                 int j = 0;
-                while (i)
+                while (more)
                 {
                     // Items also held by program or project stay with the Database flag cleared;
                     // items held only by the database are removed and reloaded from the fresh list
@@ -1101,7 +1101,7 @@ namespace GalreTia.Gateway.Client
 
                     // j advances only when an item is kept; after RemoveAt the same index already
                     // points at the next item.
-                    i = j < Items.Count;
+                    more = j < Items.Count;
                 }
                 // Items from this index on are added by the reload and are not searched as local
                 // matches.
@@ -1266,18 +1266,18 @@ namespace GalreTia.Gateway.Client
 
         void TryAddOrMergeItem(MaterialOverviewItem itm, Data.MaterialItem itmdata)
         {
-            bool flag = false;
+            bool merged = false;
             int i = 0;
             // Stops at the first list item with the same ID; TryMergeItem returns true on an ID
             // match whether it merged or raised a conflict.
-            while (!flag && i < Items.Count)
-                flag = TryMergeItem(Items[i++], itm, itmdata);
+            while (!merged && i < Items.Count)
+                merged = TryMergeItem(Items[i++], itm, itmdata);
 
             // stop here if possible missing duplicate has been added as a ContainerConflict
-            if (!flag)
-                flag = TryFindPossibleDuplicates(itm, itmdata);
+            if (!merged)
+                merged = TryFindPossibleDuplicates(itm, itmdata);
 
-            if (!flag)
+            if (!merged)
                 // send to item addition function
                 AddToItemList(itm, itmdata);
         }
@@ -1346,26 +1346,26 @@ namespace GalreTia.Gateway.Client
                     listitem.Overview.Location |= newitm.Location;
                     // add the versioninformation in sequence of the background data versioning
                     int q = 0;
-                    bool flagv = false;
+                    bool found = false;
                     // BackgroundData is kept sorted by version; the loop inserts before the first
                     // larger version or stops on an equal one.
-                    while (!flagv && q < listitem.BackgroundData.Count)
+                    while (!found && q < listitem.BackgroundData.Count)
                     {
                         var tmpd = listitem.BackgroundData[q++];
                         // if the version is already in container -> skip. has been checked already
                         if (tmpd.Version == newitm.Version)
-                            flagv = true;
+                            found = true;
                         // else if the version locates another version older than the insert -> insert (alos edge case)
                         else if (tmpd.Version > newitm.Version)
                         {
                             // q was already incremented, so q - 1 is the position of the larger
                             // version, and the new one goes just before it.
                             listitem.BackgroundData.Insert(q - 1, new DataVersion(newitm.Version, newitmdata));
-                            flagv = true;
+                            found = true;
                         }
                     }
                     // if after checking all versions the version is still missing -> add it
-                    if (!flagv && listitem.GetBackgroundData(newitm.Version) == null)
+                    if (!found && listitem.GetBackgroundData(newitm.Version) == null)
                         listitem.BackgroundData.Add(new DataVersion(newitm.Version, newitmdata));
                 }
                 else
@@ -1386,22 +1386,22 @@ namespace GalreTia.Gateway.Client
                     listitem.Overview.Location |= newitm.Location;
                     // add the versioninformation in sequence of the background data versioning
                     int q = 0;
-                    bool flagv = false;
-                    while (!flagv && q < listitem.BackgroundData.Count)
+                    bool found = false;
+                    while (!found && q < listitem.BackgroundData.Count)
                     {
                         var tmpd = listitem.BackgroundData[q++];
                         // if the version is already in container -> skip. has been checked already
                         if (tmpd.Version == newitm.Version)
-                            flagv = true;
+                            found = true;
                         // else if the version locates another version older than the insert -> insert (alos edge case)
                         else if (tmpd.Version > newitm.Version)
                         {
                             listitem.BackgroundData.Insert(q - 1, new DataVersion(newitm.Version, newitmdata));
-                            flagv = true;
+                            found = true;
                         }
                     }
                     // if after checking all versions the version is still missing -> add it
-                    if (!flagv && listitem.GetBackgroundData(newitm.Version) == null)
+                    if (!found && listitem.GetBackgroundData(newitm.Version) == null)
                         listitem.BackgroundData.Add(new DataVersion(newitm.Version, newitmdata));
                 }
                 else
@@ -1427,18 +1427,18 @@ namespace GalreTia.Gateway.Client
                 newitmdata.GetStaticHashCode(), newitmdata.GetContentHashCode(), newitmdata.GetCriticalContentHashCode());
 
             // see if it is in the history (non ordered order)
-            bool cd = false;
+            bool match = false;
             int j = 0;
-            while (!cd && j < listitem.Overview.History.Count)
+            while (!match && j < listitem.Overview.History.Count)
             {
                 VersionInformation vli = listitem.Overview.History[j++];
                 // VersionInformation equality decides whether the new data is one of the known
                 // versions.
-                cd = vli.Equals(vin);
+                match = vli.Equals(vin);
             }
 
             // if in the history
-            if (cd)
+            if (match)
             {
                 // merge by adding the ItemLocation
                 listitem.Overview.Location |= newitm.Location;
@@ -1454,22 +1454,22 @@ namespace GalreTia.Gateway.Client
 
                 // add the versioninformation in sequence of the background data versioning
                 int q = 0;
-                bool flagv = false;
-                while (!flagv && q < listitem.BackgroundData.Count)
+                bool found = false;
+                while (!found && q < listitem.BackgroundData.Count)
                 {
                     var tmpd = listitem.BackgroundData[q++];
                     // if the version is already in container -> skip. has been checked already
                     if (tmpd.Version == newitm.Version)
-                        flagv = true;
+                        found = true;
                     // else if the version locates another version older than the insert -> insert (alos edge case)
                     else if (tmpd.Version > newitm.Version)
                     {
                         listitem.BackgroundData.Insert(q - 1, new DataVersion(newitm.Version, newitmdata));
-                        flagv = true;
+                        found = true;
                     }
                 }
                 // if after checking all versions the version is still missing -> add it
-                if (!flagv && listitem.GetBackgroundData(newitm.Version) == null)
+                if (!found && listitem.GetBackgroundData(newitm.Version) == null)
                     listitem.BackgroundData.Add(new DataVersion(newitm.Version, newitmdata));
             }
 
@@ -1514,34 +1514,34 @@ namespace GalreTia.Gateway.Client
                 {
                     // A version outside the history range may still hold the content of some known
                     // version; every history entry is searched.
-                    cd = false;
+                    match = false;
                     j = 0;
                     // indetifier for a match without background data available. 
-                    bool x = false;
-                    while (!cd && j < listitem.Overview.History.Count)
+                    bool missingbackgrounddata = false;
+                    while (!match && j < listitem.Overview.History.Count)
                     {
                         // get the other version information
                         VersionInformation pvi = listitem.Overview.History[j++];
 
                         // if the version information contains the same contenthascode
-                        cd = pvi.ContentHashCode == newitmdata.GetContentHashCode();
-                        if (cd)
+                        match = pvi.ContentHashCode == newitmdata.GetContentHashCode();
+                        if (match)
                         {
-                            // A hash match is confirmed by full content where data is loaded; x
-                            // records a hash match that could not be confirmed.
+                            // A hash match is confirmed by full content where data is loaded;
+                            // missingbackgrounddata records a hash match that could not be confirmed.
                             Data.MaterialItem itmdb = listitem.GetBackgroundData(pvi.Version);
                             if (itmdb != null)
-                                cd = itmdb.HasEqualContent(newitmdata);
+                                match = itmdb.HasEqualContent(newitmdata);
                             else
                                 // there is match in version info, however we don't have enough background data to analyse it.
-                                x = true;
+                                missingbackgrounddata = true;
                         }
                     }
                     //  a match is found
-                    if (cd)
+                    if (match)
                         listitem.Overview.Location |= newitm.Location;
                     // the version is not found, add a conflict
-                    else if (!x)
+                    else if (!missingbackgrounddata)
                         AddConflict(ConflictType.ContentClash, newitm, newitmdata,
                             new List<ContainerConflict.Candidate>() { new ContainerConflict.Candidate(listitem, false, newitm.Version) });
                 }
@@ -1610,7 +1610,7 @@ namespace GalreTia.Gateway.Client
 
         bool TryMergeItem(Item listitem, MaterialOverviewItem newitm, Data.MaterialItem newitmdata)
         {
-            bool flag = false;
+            bool merged = false;
             // only if identities are equal proceed for a merge
             if (listitem.Overview.ID == newitm.ID)
             {
@@ -1656,9 +1656,9 @@ namespace GalreTia.Gateway.Client
                     TryMergeItemWithoutHistory(listitem, newitm, newitmdata);
 
                 // mark the items as a match
-                flag = true;
+                merged = true;
             }
-            return flag;
+            return merged;
         }
 
         bool TryFindPossibleDuplicates(MaterialOverviewItem newitm, Data.MaterialItem newitmdata)
@@ -1675,12 +1675,12 @@ namespace GalreTia.Gateway.Client
             for (int i = candidates.Count - 1; i >= 0; i--)
             {
                 var candidate = candidates[i];
-                bool b = false;
+                bool remove = false;
                 // b stops the inner loop after the first removal so index i is not removed twice.
-                for (int j = i - 1; !b && j >= 0; j--)
+                for (int j = i - 1; !remove && j >= 0; j--)
                 {
-                    b = candidates[j].IsBetterThan(candidate);
-                    if (b)
+                    remove = candidates[j].IsBetterThan(candidate);
+                    if (remove)
                         candidates.RemoveAt(i);
                 }
             }
@@ -2167,11 +2167,11 @@ namespace GalreTia.Gateway.Client
                         // anyway so the while loop always ends.
                         UpdateDatabaseItem(itmid, true);
                         int k = 0;
-                        for (bool b = false; k < ExternalDatabaseUpdates.Count && !b; k++)
+                        for (bool found = false; k < ExternalDatabaseUpdates.Count && !found; k++)
                         {
                             if (ExternalDatabaseUpdates[k] == itmid)
                             {
-                                b = true;
+                                found = true;
                                 // Only the first occurrence is removed per pass; duplicates are
                                 // handled by later passes.
                                 ExternalDatabaseUpdates.RemoveAt(k);
@@ -2423,10 +2423,10 @@ namespace GalreTia.Gateway.Client
         public void AddError(Guid id, Error error)
         {
             // find the item
-            bool flag = false;
+            bool found = false;
             int i = 0;
-            // flag is never set, so every item with a matching ID gets the error.
-            while (!flag && i < Items.Count)
+            // found is never set, so every item with a matching ID gets the error.
+            while (!found && i < Items.Count)
             {
                 Item itm = Items[i++];
                 if (itm.Overview.ID == id)
