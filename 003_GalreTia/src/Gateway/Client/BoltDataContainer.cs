@@ -195,20 +195,20 @@ namespace GalreTia.Gateway.Client
                 {
                     int i = 0;
 
-                    Data.BoltItem ter = null;
-                    while (i < BackgroundData.Count && ter == null)
+                    Data.BoltItem data = null;
+                    while (i < BackgroundData.Count && data == null)
                     {
-                        var idx = BackgroundData[i++];
-                        if (idx.Version == version)
-                            ter = idx.Data;
+                        var stored = BackgroundData[i++];
+                        if (stored.Version == version)
+                            data = stored.Data;
                     }
-                    if(ter == null)
+                    if(data == null)
                     {
-                        ter = _prov.GetDatabaseItemData(_ov.ID, version);
-                        if (ter != null)
-                            BackgroundData.Add(new DataVersion(version, ter));
+                        data = _prov.GetDatabaseItemData(_ov.ID, version);
+                        if (data != null)
+                            BackgroundData.Add(new DataVersion(version, data));
                     }
-                    return ter;
+                    return data;
                 }
             }
 
@@ -322,10 +322,10 @@ namespace GalreTia.Gateway.Client
                     }
 
                     IsEnabled = false;
-                    var ter = _getversion(_selversion);
-                    var td = new DataProvider { Item = ter, Location = ItemLocation.Database };
+                    var item = _getversion(_selversion);
+                    var dp = new DataProvider { Item = item, Location = ItemLocation.Database };
 
-                    _oldversioncontainer.Data = td;
+                    _oldversioncontainer.Data = dp;
                     return _oldversioncontainer;
                 }
             }
@@ -360,7 +360,7 @@ namespace GalreTia.Gateway.Client
             /// True only when editing is not switched off and the newest version is selected. With
             /// one or no versions, the version check passes.
             /// </summary>
-            public bool IsEnabled { get { var vers = HasVersions ? _selversion == AvailableVersions[AvailableVersions.Count - 1] : true; if (_en) return vers; else return false; } set { _en = value; OnPropertyChanged("IsEnabled"); } } private bool _en = true;
+            public bool IsEnabled { get { var latest = HasVersions ? _selversion == AvailableVersions[AvailableVersions.Count - 1] : true; if (_en) return latest; else return false; } set { _en = value; OnPropertyChanged("IsEnabled"); } } private bool _en = true;
 
             public ObservableCollection<Error> Errors { get; private set; }
 
@@ -717,10 +717,10 @@ namespace GalreTia.Gateway.Client
                     bool found = false;
                     while (!found && j < listitem.BackgroundData.Count)
                     {
-                        var kv = listitem.BackgroundData[j++];
-                        if (kv.Version == newitm.Version)
+                        var stored = listitem.BackgroundData[j++];
+                        if (stored.Version == newitm.Version)
                             found = true;
-                        else if (kv.Version > newitm.Version)
+                        else if (stored.Version > newitm.Version)
                         {
                             listitem.BackgroundData.Insert(j - 1, new DataVersion(newitm.Version, newitmdata));
                             found = true;
@@ -756,10 +756,10 @@ namespace GalreTia.Gateway.Client
                     bool found = false;
                     while (!found && j < listitem.BackgroundData.Count)
                     {
-                        var kv = listitem.BackgroundData[j++];
-                        if (kv.Version == newitm.Version)
+                        var stored = listitem.BackgroundData[j++];
+                        if (stored.Version == newitm.Version)
                             found = true;
-                        else if (kv.Version > newitm.Version)
+                        else if (stored.Version > newitm.Version)
                         {
                             listitem.BackgroundData.Insert(j - 1, new DataVersion(newitm.Version, newitmdata));
                             found = true;
@@ -820,10 +820,10 @@ namespace GalreTia.Gateway.Client
                 bool found = false;
                 while (!found && j < listitem.BackgroundData.Count)
                 {
-                    var kv = listitem.BackgroundData[j++];
-                    if (kv.Version == newitm.Version)
+                    var stored = listitem.BackgroundData[j++];
+                    if (stored.Version == newitm.Version)
                         found = true;
-                    else if (kv.Version > newitm.Version)
+                    else if (stored.Version > newitm.Version)
                     {
                         listitem.BackgroundData.Insert(j - 1, new DataVersion(newitm.Version, newitmdata));
                         found = true;
@@ -1026,12 +1026,12 @@ namespace GalreTia.Gateway.Client
             // earlier entry beats survive, and they keep their original order.
             for (int i = candidates.Count - 1; i >= 0; i--)
             {
-                var ct = candidates[i];
+                var candidate = candidates[i];
 
                 bool remove = false;
                 for (int j = i - 1; !remove && j >= 0; j--)
                 {
-                    remove = candidates[j].IsBetterThan(ct);
+                    remove = candidates[j].IsBetterThan(candidate);
                 }
 
                 if (remove)
@@ -1945,12 +1945,12 @@ namespace GalreTia.Gateway.Client
                                 // must be within Candidates.
                                 if (conflict.Candidates.Count > 0)
                                 {
-                                    var idx = conflict.Candidates[conflict.SelectedCandidateIndex];
+                                    var candidate = conflict.Candidates[conflict.SelectedCandidateIndex];
                                     // The listed item takes over the proposed item's locations;
                                     // its data is unchanged.
-                                    idx.ListItem.Overview.Location |= conflict.ProposedItem.Location;
+                                    candidate.ListItem.Overview.Location |= conflict.ProposedItem.Location;
 
-                                    OnItemReplaced(conflict.ProposedItem, idx.ListItem);
+                                    OnItemReplaced(conflict.ProposedItem, candidate.ListItem);
 
                                     UnresolvedConflicts.Remove(conflict);
                                 }

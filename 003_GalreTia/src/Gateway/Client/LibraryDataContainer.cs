@@ -186,8 +186,8 @@ namespace GalreTia.Gateway.Client
             {
                 get
                 {
-                    bool btemp = !(HasVersions) || _selversion == AvailableVersions[AvailableVersions.Count - 1];
-                    if (_en) return btemp;
+                    bool latest = !(HasVersions) || _selversion == AvailableVersions[AvailableVersions.Count - 1];
+                    if (_en) return latest;
                     return false;
                 }
                 set
@@ -400,20 +400,20 @@ namespace GalreTia.Gateway.Client
                 lock (_backgrounddatalock)
                 {
                     int i = 0;
-                    TData d = null;
-                    while (i < BackgroundData.Count && d == null)
+                    TData data = null;
+                    while (i < BackgroundData.Count && data == null)
                     {
-                        var tempdatver = BackgroundData[i++];
-                        if (tempdatver.Version == version)
-                            d = tempdatver.Data;
+                        var stored = BackgroundData[i++];
+                        if (stored.Version == version)
+                            data = stored.Data;
                     }
-                    if (d == null)
+                    if (data == null)
                     {
-                        d = _prov.GetDatabaseItemData(_ov.ID, version);
-                        if(d != null)
-                            BackgroundData.Add(new DataVersion(version, d));
+                        data = _prov.GetDatabaseItemData(_ov.ID, version);
+                        if(data != null)
+                            BackgroundData.Add(new DataVersion(version, data));
                     }
-                    return d;
+                    return data;
                 }
             }
             public void ResetModel()
@@ -745,10 +745,10 @@ namespace GalreTia.Gateway.Client
             bool found = false;
             while (!found && q < listitem.BackgroundData.Count)
             {
-                var tmpd = listitem.BackgroundData[q++];
-                if (tmpd.Version == version)
+                var stored = listitem.BackgroundData[q++];
+                if (stored.Version == version)
                     found = true;
-                else if (tmpd.Version > version)
+                else if (stored.Version > version)
                 {
                     listitem.BackgroundData.Insert(q - 1, new DataVersion(version, data));
                     found = true;
@@ -1351,10 +1351,10 @@ namespace GalreTia.Gateway.Client
                                     conflict.ProposedItem.SyncWithItem(conflict.ProposedItemData);
                                     TOverview overview = _provider.CreateItem(conflict.ProposedItemData,
                                         conflict.ProposedItem.Location, conflict.ProposedItem.State);
-                                    Item dine = new Item(overview, _provider);
-                                    dine.BackgroundData.Add(new DataVersion(0, conflict.ProposedItemData));
-                                    dine.Overview.Edited = dine.Overview.State == ItemState.New;
-                                    Items.Add(dine);
+                                    Item listitem = new Item(overview, _provider);
+                                    listitem.BackgroundData.Add(new DataVersion(0, conflict.ProposedItemData));
+                                    listitem.Overview.Edited = listitem.Overview.State == ItemState.New;
+                                    Items.Add(listitem);
                                     UnresolvedConflicts.Remove(conflict);
                                 });
                             }
@@ -1382,10 +1382,10 @@ namespace GalreTia.Gateway.Client
                                 newitem.ID = candidate.ListItem.Overview.ID;
                                 newitem.Version = candidate.ListItem.Overview.Version;
                                 newitem.LastSaved = candidate.ListItem.Overview.LastSaved;
-                                var ll = (EditModel.DataProvider)candidate.ListItem.Model.CurrentState.Data.Clone();
-                                ll.Item = newitem;
-                                ll.Location |= conflict.ProposedItem.Location;
-                                candidate.ListItem.Model.CurrentState.Data = ll;
+                                var store = (EditModel.DataProvider)candidate.ListItem.Model.CurrentState.Data.Clone();
+                                store.Item = newitem;
+                                store.Location |= conflict.ProposedItem.Location;
+                                candidate.ListItem.Model.CurrentState.Data = store;
                                 OnItemReplaced(conflict.ProposedItem, candidate.ListItem);
                                 UnresolvedConflicts.Remove(conflict);
                             }

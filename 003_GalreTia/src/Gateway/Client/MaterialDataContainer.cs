@@ -346,10 +346,10 @@ namespace GalreTia.Gateway.Client
                 get
                 {
                     // only allow edits on the latest version
-                    bool btemp = !(HasVersions) || _selversion == AvailableVersions[AvailableVersions.Count - 1];
+                    bool latest = !(HasVersions) || _selversion == AvailableVersions[AvailableVersions.Count - 1];
 
                     //allow edits if allowed by the source container
-                    if (_en) return btemp;
+                    if (_en) return latest;
                     return false;
                 }
                 set
@@ -735,26 +735,26 @@ namespace GalreTia.Gateway.Client
                 lock (_backgrounddatalock)
                 {
                     int i = 0;
-                    Data.MaterialItem d = null;
+                    Data.MaterialItem data = null;
                     // The first stored entry with the requested version is returned; the loop ends
                     // once found.
-                    while (i < BackgroundData.Count && d == null)
+                    while (i < BackgroundData.Count && data == null)
                     {
-                        var tempdatver = BackgroundData[i++];
-                        if (tempdatver.Version == version)
-                            d = tempdatver.Data;
+                        var stored = BackgroundData[i++];
+                        if (stored.Version == version)
+                            data = stored.Data;
                     }
 
-                    if (d == null)
+                    if (data == null)
                     {
                         // Versions not yet loaded are fetched from the database and cached; a null
                         // result is not cached, so it is asked again next time.
-                        d = _prov.GetDatabaseItemData(_ov.ID, version);
-                        if(d != null)
-                            BackgroundData.Add(new DataVersion(version, d));
+                        data = _prov.GetDatabaseItemData(_ov.ID, version);
+                        if(data != null)
+                            BackgroundData.Add(new DataVersion(version, data));
                     }
 
-                    return d;
+                    return data;
                 }
             }
 
@@ -1351,12 +1351,12 @@ namespace GalreTia.Gateway.Client
                     // larger version or stops on an equal one.
                     while (!found && q < listitem.BackgroundData.Count)
                     {
-                        var tmpd = listitem.BackgroundData[q++];
+                        var stored = listitem.BackgroundData[q++];
                         // if the version is already in container -> skip. has been checked already
-                        if (tmpd.Version == newitm.Version)
+                        if (stored.Version == newitm.Version)
                             found = true;
                         // else if the version locates another version older than the insert -> insert (alos edge case)
-                        else if (tmpd.Version > newitm.Version)
+                        else if (stored.Version > newitm.Version)
                         {
                             // q was already incremented, so q - 1 is the position of the larger
                             // version, and the new one goes just before it.
@@ -1389,12 +1389,12 @@ namespace GalreTia.Gateway.Client
                     bool found = false;
                     while (!found && q < listitem.BackgroundData.Count)
                     {
-                        var tmpd = listitem.BackgroundData[q++];
+                        var stored = listitem.BackgroundData[q++];
                         // if the version is already in container -> skip. has been checked already
-                        if (tmpd.Version == newitm.Version)
+                        if (stored.Version == newitm.Version)
                             found = true;
                         // else if the version locates another version older than the insert -> insert (alos edge case)
-                        else if (tmpd.Version > newitm.Version)
+                        else if (stored.Version > newitm.Version)
                         {
                             listitem.BackgroundData.Insert(q - 1, new DataVersion(newitm.Version, newitmdata));
                             found = true;
@@ -1457,12 +1457,12 @@ namespace GalreTia.Gateway.Client
                 bool found = false;
                 while (!found && q < listitem.BackgroundData.Count)
                 {
-                    var tmpd = listitem.BackgroundData[q++];
+                    var stored = listitem.BackgroundData[q++];
                     // if the version is already in container -> skip. has been checked already
-                    if (tmpd.Version == newitm.Version)
+                    if (stored.Version == newitm.Version)
                         found = true;
                     // else if the version locates another version older than the insert -> insert (alos edge case)
-                    else if (tmpd.Version > newitm.Version)
+                    else if (stored.Version > newitm.Version)
                     {
                         listitem.BackgroundData.Insert(q - 1, new DataVersion(newitm.Version, newitmdata));
                         found = true;
@@ -2477,10 +2477,10 @@ namespace GalreTia.Gateway.Client
                                     MaterialOverviewItem overview = _provider.CreateItem(conflict.ProposedItemData,
                                         conflict.ProposedItem.Location, conflict.ProposedItem.State);
 
-                                    Item dine = new Item(overview, _provider);
-                                    dine.BackgroundData.Add(new DataVersion(0, conflict.ProposedItemData));
-                                    dine.Overview.Edited = dine.Overview.State == ItemState.New;
-                                    Items.Add(dine);
+                                    Item listitem = new Item(overview, _provider);
+                                    listitem.BackgroundData.Add(new DataVersion(0, conflict.ProposedItemData));
+                                    listitem.Overview.Edited = listitem.Overview.State == ItemState.New;
+                                    Items.Add(listitem);
 
                                     UnresolvedConflicts.Remove(conflict);
                                 });
@@ -2515,13 +2515,13 @@ namespace GalreTia.Gateway.Client
                                 newitem.LastSaved = candidate.ListItem.Overview.LastSaved;
                                 // The current state is cloned and replaced as a whole so the
                                 // change goes through the state provider's notification.
-                                var ll = (EditModel.DataProvider)candidate.ListItem.Model.CurrentState.Data.Clone();
-                                ll.Item = newitem;
-                                ll.Location |= conflict.ProposedItem.Location;
+                                var store = (EditModel.DataProvider)candidate.ListItem.Model.CurrentState.Data.Clone();
+                                store.Item = newitem;
+                                store.Location |= conflict.ProposedItem.Location;
 
                                 // Assigning Data triggers CurrentState_PropertyChanged, which
                                 // saves an undo state and updates the overview.
-                                candidate.ListItem.Model.CurrentState.Data = ll;
+                                candidate.ListItem.Model.CurrentState.Data = store;
                                 OnItemReplaced(conflict.ProposedItem, candidate.ListItem);
 
                                 UnresolvedConflicts.Remove(conflict);
