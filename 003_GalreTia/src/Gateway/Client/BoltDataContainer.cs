@@ -1967,9 +1967,9 @@ namespace GalreTia.Gateway.Client
                                     // version and save time, so saving it produces the candidate's
                                     // next version.
                                     var itm = (Data.BoltItem)conflict.ProposedItemData.Clone();
-                                    itm.ID = ((BoltOverviewItem)candidate.ListItem.Overview).ID;
-                                    itm.Version = ((BoltOverviewItem)candidate.ListItem.Overview).Version;
-                                    itm.LastSaved = ((BoltOverviewItem)candidate.ListItem.Overview).LastSaved;
+                                    itm.ID = candidate.ListItem.Overview.ID;
+                                    itm.Version = candidate.ListItem.Overview.Version;
+                                    itm.LastSaved = candidate.ListItem.Overview.LastSaved;
 
                                     var store = (EditModel.DataProvider)candidate.ListItem.Model.CurrentState.Data.Clone();
                                     store.Item = itm;

@@ -157,8 +157,6 @@ namespace GalreTia.Gateway.Client
             for (int i = 0, max = Math.Min(listitemhist.Count, othiercollectionhist.Count); i < max; )
             {
 
-                VersionInformation info1 = listitemhist[i],
-                    info2 = othiercollectionhist[i];
                 if (listitemhist[i].Equals(othiercollectionhist[i++]))//on same history line for this version
                 {
                     sameitems++;

@@ -939,7 +939,6 @@ namespace GalreTia.Gateway.Client
                         {
                             for (int i = 0; i < itms.Count; i++)
                             {
-                                TItem tdbPlaceholder = null;
                                 DatabaseResult dbr;
                                 TData tdb = _provider.GetDatabaseItemData(itms[i].Overview.ID, out dbr);
                                 saveDetected[i] = saveDetected[i] ? true : tdb == null ? false : tdb.LastSaved > vats[i];

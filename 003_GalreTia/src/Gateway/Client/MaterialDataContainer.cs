@@ -1822,7 +1822,6 @@ namespace GalreTia.Gateway.Client
                             // check if all saves we requested actually went trough and updated
                             for (int i = 0; i < itms.Count; i++)
                             {
-                                MaterialItem tdbPlaceholder = null;
                                 DatabaseResult dbr;
                                 Data.MaterialItem tdb = _provider.GetDatabaseItemData(itms[i].Overview.ID, out dbr);
                                 // Once detected an item stays detected; a null result counts as
