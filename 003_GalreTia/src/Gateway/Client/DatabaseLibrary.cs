@@ -532,13 +532,13 @@ namespace GalreTia.Gateway.Client
         private void RemoveItemModel(TOverview ov)
         {
             int j = 0;
-            bool found2 = false;
-            while (!found2 && j < _bufferedmodels.Count)
+            bool found = false;
+            while (!found && j < _bufferedmodels.Count)
             {
                 ItemModel itoov = _bufferedmodels[j++];
-                found2 = _isCorrespondingItem(ov, itoov.SavedState.Item);
+                found = _isCorrespondingItem(ov, itoov.SavedState.Item);
 
-                if (found2)
+                if (found)
                 {
                     _bufferedmodels.RemoveAt(--j);
                 }
@@ -566,7 +566,7 @@ namespace GalreTia.Gateway.Client
                     ItemLocation origLoc = og.Location;
 
                     ItemModel.StateProvider cp = itm.CurrentState;
-                    TItem x = cp.Item;
+                    TItem currentitem = cp.Item;
 
                     itm.Commit();
 
@@ -576,7 +576,7 @@ namespace GalreTia.Gateway.Client
                     ovitm.Edited = false;
                     ovitm.DataEdited = false;
 
-                    ovitm.SyncWithItem(x.Data);
+                    ovitm.SyncWithItem(currentitem.Data);
                     #endregion
                     #region Change item list
                     bool found = false;
