@@ -98,10 +98,10 @@ namespace GalreTia.Gateway.Client
 
         #region conflicts
 
-        private void AddConflict(ConflictType descr, BoltOverviewItem itm, Data.BoltItem dt, List<ContainerConflict.Candidate> cand)
+        private void AddConflict(ConflictType descr, BoltOverviewItem itm, Data.BoltItem data, List<ContainerConflict.Candidate> candidates)
         {
             lock (_conflictlock)
-                UnresolvedConflicts.Add(new ContainerConflict(descr, itm, dt, cand));
+                UnresolvedConflicts.Add(new ContainerConflict(descr, itm, data, candidates));
         }
 
         #endregion
@@ -127,10 +127,10 @@ namespace GalreTia.Gateway.Client
             public int Version { get; private set; }
             public Data.BoltItem Data { get; private set; }
 
-            public DataVersion(int v, Data.BoltItem dt)
+            public DataVersion(int version, Data.BoltItem data)
             {
-                Version = v;
-                Data = dt;
+                Version = version;
+                Data = data;
             }
         }
 
@@ -249,19 +249,19 @@ namespace GalreTia.Gateway.Client
 
             internal class MementoManager : MementoManager<DataProvider>
             {
-                public void UpdateVersionInformation(int v, DateTime dt)
+                public void UpdateVersionInformation(int version, DateTime lastsaved)
                 {
                     // Rewrites version and save time in every stored state, so undo or redo after
                     // a save does not restore an outdated version number.
                     foreach (IMemento<DataProvider> itm in _undoStack)
                     {
-                        itm.State.Item.Version = v;
-                        itm.State.Item.LastSaved = dt;
+                        itm.State.Item.Version = version;
+                        itm.State.Item.LastSaved = lastsaved;
                     }
                     foreach (IMemento<DataProvider> itm in _redoStack)
                     {
-                        itm.State.Item.Version = v;
-                        itm.State.Item.LastSaved = dt;
+                        itm.State.Item.Version = version;
+                        itm.State.Item.LastSaved = lastsaved;
                     }
                 }
             }
@@ -285,9 +285,9 @@ namespace GalreTia.Gateway.Client
                     _provider = stateprovider;
                 }
 
-                public void UpdateVersionInformation(int v, System.DateTime dt)
+                public void UpdateVersionInformation(int version, System.DateTime lastsaved)
                 {
-                    (_mm as MementoManager).UpdateVersionInformation(v, dt);
+                    (_mm as MementoManager).UpdateVersionInformation(version, lastsaved);
                 }
             }
 
@@ -1614,24 +1614,24 @@ namespace GalreTia.Gateway.Client
 
                 try
                 {
-                    foreach (var itm in data)
+                    foreach (var id in data)
                     {
-                        if (itm is Guid)
+                        if (id is Guid)
                         {
                             int index = -1;
 
                             int c = 0;
                             while (c < Items.Count && index == -1)
                             {
-                                if (Items[c].Overview.ID == (Guid)itm)
+                                if (Items[c].Overview.ID == (Guid)id)
                                     index = c;
                                 ++c;
                             }
 
                             if (index != -1)
-                                PerformDatabaseItemUpdate(index, (Guid)itm, false);
+                                PerformDatabaseItemUpdate(index, (Guid)id, false);
                             else
-                                AddToItemList((Guid)itm);
+                                AddToItemList((Guid)id);
                         }
                     }
                 }
@@ -2035,11 +2035,11 @@ namespace GalreTia.Gateway.Client
                 public bool SharesContent { get; private set; }
                 public int Version { get; private set; }
 
-                public Candidate(Item li, bool cont, int v)
+                public Candidate(Item listitem, bool sharescontent, int version)
                 {
-                    ListItem = li;
-                    SharesContent = cont;
-                    Version = v;
+                    ListItem = listitem;
+                    SharesContent = sharescontent;
+                    Version = version;
                 }
 
                 /// <summary>
@@ -2067,13 +2067,13 @@ namespace GalreTia.Gateway.Client
                 }
             }
 
-            public ContainerConflict(ConflictType d, BoltOverviewItem pi, Data.BoltItem pid, List<Candidate> cand)
+            public ContainerConflict(ConflictType description, BoltOverviewItem proposeditem, Data.BoltItem proposeditemdata, List<Candidate> candidates)
             {
                 ID = Guid.NewGuid();
-                Description = d;
-                ProposedItem = pi;
-                ProposedItemData = pid;
-                Candidates = cand;
+                Description = description;
+                ProposedItem = proposeditem;
+                ProposedItemData = proposeditemdata;
+                Candidates = candidates;
             }
         }
         #endregion

@@ -66,13 +66,13 @@ namespace GalreTia.Gateway.Client
         #region Private Methods
 
         private readonly object _conflictlock = new object();
-        void AddConflict(ConflictType descr, TItem itm, TData dt, List<ContainerConflict<TItem, TData, TViewModel>.Candidate> cand)
+        void AddConflict(ConflictType descr, TItem itm, TData data, List<ContainerConflict<TItem, TData, TViewModel>.Candidate> candidates)
         {
             // Conflicts are added under a lock because the merge methods run inside queued
             // requests.
             lock(this._conflictlock)
             {
-                this.UnresolvedConflicts.Add(new ContainerConflict<TItem, TData, TViewModel>(descr, itm, dt, cand));
+                this.UnresolvedConflicts.Add(new ContainerConflict<TItem, TData, TViewModel>(descr, itm, data, candidates));
             }
         }
 

@@ -23,10 +23,10 @@ namespace GalreTia.Gateway.Client
         {
             public int Version { get; private set; }
             public TData Data { get; private set; }
-            public DataVersion(int v, TData dt)
+            public DataVersion(int version, TData data)
             {
-                this.Version = v;
-                this.Data = dt;
+                this.Version = version;
+                this.Data = data;
             }
         }
         public class EditModel : Notifier
@@ -62,17 +62,17 @@ namespace GalreTia.Gateway.Client
             }
             internal class MementoManager : Gateway.Client.MementoManager<DataProvider>
             {
-                public void UpdateVersionInformation(int v, DateTime dt)
+                public void UpdateVersionInformation(int version, DateTime lastsaved)
                 {
                     foreach (IMemento<DataProvider> u in _undoStack)
                     {
-                        u.State.Item.Version = v;
-                        u.State.Item.LastSaved = dt;
+                        u.State.Item.Version = version;
+                        u.State.Item.LastSaved = lastsaved;
                     }
                     foreach (IMemento<DataProvider> r in _redoStack)
                     {
-                        r.State.Item.Version = v;
-                        r.State.Item.LastSaved = dt;
+                        r.State.Item.Version = version;
+                        r.State.Item.LastSaved = lastsaved;
                     }
                 }
             }
@@ -91,9 +91,9 @@ namespace GalreTia.Gateway.Client
                     };
                     _provider = stateprovider;
                 }
-                public void UpdateVersionInformation(int v, DateTime dt)
+                public void UpdateVersionInformation(int version, DateTime lastsaved)
                 {
-                    (_mm as MementoManager).UpdateVersionInformation(v, dt);
+                    (_mm as MementoManager).UpdateVersionInformation(version, lastsaved);
                 }
             }
             private TOverview _overview;
@@ -433,24 +433,24 @@ namespace GalreTia.Gateway.Client
                 get { return _selcandidateIndex; }
                 set { _selcandidateIndex = value; OnPropertyChanged("SelectedCandidateIndex"); }
             }
-            public ContainerConflict(ConflictType d, TOverview pi, TData pid, List<Candidate> cand)
+            public ContainerConflict(ConflictType description, TOverview proposeditem, TData proposeditemdata, List<Candidate> candidates)
             {
                 this.ID = Guid.NewGuid();
-                this.Description = d;
-                this.ProposedItem = pi;
-                this.ProposedItemData = pid;
-                this.Candidates = cand;
+                this.Description = description;
+                this.ProposedItem = proposeditem;
+                this.ProposedItemData = proposeditemdata;
+                this.Candidates = candidates;
             }
             public class Candidate
             {
                 public Item ListItem { get; private set; }
                 public bool SharesContent { get; private set; }
                 public int Version { get; private set; }
-                public Candidate(Item li, bool cont, int v)
+                public Candidate(Item listitem, bool sharescontent, int version)
                 {
-                    this.ListItem = li;
-                    this.SharesContent = cont;
-                    this.Version = v;
+                    this.ListItem = listitem;
+                    this.SharesContent = sharescontent;
+                    this.Version = version;
                 }
                 internal bool IsBetterThan(Candidate c)
                 {
@@ -535,10 +535,10 @@ namespace GalreTia.Gateway.Client
             UnresolvedConflicts = new ObservableCollection<ContainerConflict>();
             ExternalDatabaseUpdates = new ObservableCollection<Guid>();
         }
-        void AddConflict(ConflictType descr, TOverview itm, TData dt, List<ContainerConflict.Candidate> cand)
+        void AddConflict(ConflictType descr, TOverview itm, TData data, List<ContainerConflict.Candidate> candidates)
         {
             lock (_conflictlock)
-                UnresolvedConflicts.Add(new ContainerConflict(descr, itm, dt, cand));
+                UnresolvedConflicts.Add(new ContainerConflict(descr, itm, data, candidates));
         }
         bool ContainsLocation(ItemLocation reflocation, ItemLocation testlocation)
         {
@@ -1135,18 +1135,18 @@ namespace GalreTia.Gateway.Client
                 }
                 try
                 {
-                    foreach (object dt in data)
-                        if (dt is Guid)
+                    foreach (object id in data)
+                        if (id is Guid)
                         {
                             int i = 0;
                             int index = -1;
                             for (; i < Items.Count && index == -1; i++)
-                                if (Items[i].Overview.ID == (Guid)dt)
+                                if (Items[i].Overview.ID == (Guid)id)
                                     index = i;
                             if (index != -1)
-                                PerformDatabaseItemUpdate(index, (Guid)dt, false);
+                                PerformDatabaseItemUpdate(index, (Guid)id, false);
                             else
-                                AddToItemList((Guid)dt);
+                                AddToItemList((Guid)id);
                         }
                 }
                 finally

@@ -42,13 +42,13 @@ namespace GalreTia.Gateway.Client
             /// <summary>
             /// Construct with version and data
             /// </summary>
-            /// <param name="v"></param>
-            /// <param name="dt"></param>
-            public DataVersion(int v, Data.MaterialItem dt)
+            /// <param name="version"></param>
+            /// <param name="data"></param>
+            public DataVersion(int version, Data.MaterialItem data)
             {
                 // Data is stored as given; callers keep their own copy if they edit it.
-                this.Version = v;
-                this.Data = dt;
+                this.Version = version;
+                this.Data = data;
             }
         }
         #endregion
@@ -136,21 +136,21 @@ namespace GalreTia.Gateway.Client
                 /// <summary>
                 /// corrects version information in the undo and redo stacks
                 /// </summary>
-                /// <param name="v"></param>
-                /// <param name="dt"></param>
-                public void UpdateVersionInformation(int v, DateTime dt)
+                /// <param name="version"></param>
+                /// <param name="lastsaved"></param>
+                public void UpdateVersionInformation(int version, DateTime lastsaved)
                 {
                     // Saves give the stored mementos the new version and save time, so undo does
                     // not bring back an old version number.
                     foreach (IMemento<DataProvider> u in _undoStack)
                     {
-                        u.State.Item.Version = v;
-                        u.State.Item.LastSaved = dt;
+                        u.State.Item.Version = version;
+                        u.State.Item.LastSaved = lastsaved;
                     }
                     foreach (IMemento<DataProvider> r in _redoStack)
                     {
-                        r.State.Item.Version = v;
-                        r.State.Item.LastSaved = dt;
+                        r.State.Item.Version = version;
+                        r.State.Item.LastSaved = lastsaved;
                     }
                 }
             }
@@ -183,11 +183,11 @@ namespace GalreTia.Gateway.Client
                 /// <summary>
                 /// Corrects version information in the memento lists
                 /// </summary>
-                /// <param name="v"></param>
-                /// <param name="dt"></param>
-                public void UpdateVersionInformation(int v, DateTime dt)
+                /// <param name="version"></param>
+                /// <param name="lastsaved"></param>
+                public void UpdateVersionInformation(int version, DateTime lastsaved)
                 {
-                    (_mm as MementoManager).UpdateVersionInformation(v, dt);
+                    (_mm as MementoManager).UpdateVersionInformation(version, lastsaved);
                 }
             }
             #endregion
@@ -816,17 +816,17 @@ namespace GalreTia.Gateway.Client
             /// <summary>
             /// Construct the container
             /// </summary>
-            /// <param name="d"></param>
-            /// <param name="pi"></param>
-            /// <param name="pid"></param>
-            /// <param name="cand"></param>
-            public ContainerConflict(ConflictType d, MaterialOverviewItem pi, Data.MaterialItem pid, List<Candidate> cand)
+            /// <param name="description"></param>
+            /// <param name="proposeditem"></param>
+            /// <param name="proposeditemdata"></param>
+            /// <param name="candidates"></param>
+            public ContainerConflict(ConflictType description, MaterialOverviewItem proposeditem, Data.MaterialItem proposeditemdata, List<Candidate> candidates)
             {
                 this.ID = Guid.NewGuid();
-                this.Description = d;
-                this.ProposedItem = pi;
-                this.ProposedItemData = pid;
-                this.Candidates = cand;
+                this.Description = description;
+                this.ProposedItem = proposeditem;
+                this.ProposedItemData = proposeditemdata;
+                this.Candidates = candidates;
             }
             #endregion
 
@@ -851,14 +851,14 @@ namespace GalreTia.Gateway.Client
                 /// <summary>
                 /// Construct with candidate information
                 /// </summary>
-                /// <param name="li"></param>
-                /// <param name="cont"></param>
-                /// <param name="v"></param>
-                public Candidate(MaterialDataContainer.Item li, bool cont, int v)
+                /// <param name="listitem"></param>
+                /// <param name="sharescontent"></param>
+                /// <param name="version"></param>
+                public Candidate(MaterialDataContainer.Item listitem, bool sharescontent, int version)
                 {
-                    this.ListItem = li;
-                    this.SharesContent = cont;
-                    this.Version = v;
+                    this.ListItem = listitem;
+                    this.SharesContent = sharescontent;
+                    this.Version = version;
                 }
                 /// <summary>
                 /// Returns true if this Candidate is better than the paramter <see cref="Candidate"/>
@@ -1039,14 +1039,14 @@ namespace GalreTia.Gateway.Client
         /// </summary>
         /// <param name="descr"></param>
         /// <param name="itm"></param>
-        /// <param name="dt"></param>
-        /// <param name="cand"></param>
-        void AddConflict(ConflictType descr, MaterialOverviewItem itm, Data.MaterialItem dt, List<ContainerConflict.Candidate> cand)
+        /// <param name="data"></param>
+        /// <param name="candidates"></param>
+        void AddConflict(ConflictType descr, MaterialOverviewItem itm, Data.MaterialItem data, List<ContainerConflict.Candidate> candidates)
         {
             // The lock covers only adding; other code reads and clears UnresolvedConflicts without
             // it.
             lock (_conflictlock)
-                UnresolvedConflicts.Add(new ContainerConflict(descr, itm, dt, cand));
+                UnresolvedConflicts.Add(new ContainerConflict(descr, itm, data, candidates));
         }
         /// <summary>
         /// Determine if location contains the flags of testlocation
@@ -2126,21 +2126,21 @@ namespace GalreTia.Gateway.Client
                 // indicator whether all valid updates are in progress
                 try
                 {
-                    foreach (object dt in data)
-                        if (dt is Guid)
+                    foreach (object id in data)
+                        if (id is Guid)
                         {
                             // check whether item is in list
                             int i = 0;
                             int index = -1;
                             for (; i < Items.Count && index == -1; i++)
-                                if (Items[i].Overview.ID == (Guid)dt)
+                                if (Items[i].Overview.ID == (Guid)id)
                                     index = i;
 
                             if (index != -1)
-                                PerformDatabaseItemUpdate(index, (Guid)dt, false);
+                                PerformDatabaseItemUpdate(index, (Guid)id, false);
                             else
                                 // if item is not found add the item to the collection
-                                AddToItemList((Guid)dt);
+                                AddToItemList((Guid)id);
                         }
                 }
                 finally
