@@ -427,28 +427,28 @@ namespace GalreTia.Gateway.Client
 
             private static object[] CreateUndoArgumentsFromTrace(PropertyChangedEventArgsWithTracking e)
             {
-                var tr = e.Origin;
+                var tracemap = e.Origin;
 
-                var rts = new List<object>();
+                var res = new List<object>();
 
                 // The trace is read from last to first. Each level adds its type name, its ID when
                 // it has a public ID property, and the property name.
-                for (int i = 0; i < tr.Count; i++)
+                for (int i = 0; i < tracemap.Count; i++)
                 {
-                    var itm = tr[(tr.Count - 1) - i];
+                    var current = tracemap[(tracemap.Count - 1) - i];
 
-                    var tyit = itm.Sender.GetType();
+                    var type = current.Sender.GetType();
 
-                    rts.Add(tyit.ToString());
+                    res.Add(type.ToString());
 
-                    var tyitidprp = tyit.GetProperty("ID", System.Reflection.BindingFlags.IgnoreCase | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance);
-                    if (tyitidprp != null)
-                        rts.Add(tyitidprp.GetValue(itm.Sender, null));
+                    var idproperty = type.GetProperty("ID", System.Reflection.BindingFlags.IgnoreCase | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance);
+                    if (idproperty != null)
+                        res.Add(idproperty.GetValue(current.Sender, null));
 
-                    rts.Add(itm.PropertyName);
+                    res.Add(current.PropertyName);
                 }
 
-                return rts.ToArray();
+                return res.ToArray();
             }
 
             internal void Commit()
@@ -697,9 +697,9 @@ namespace GalreTia.Gateway.Client
                 else
                 {
                     // could be an edited version
-                    var poss = new List<ContainerConflict.Candidate>();
-                    poss.Add(new ContainerConflict.Candidate(listitem, false, listhistory[listhistory.Count - 1].Version));
-                    AddConflict(ConflictType.DifferentHistory, newitm, newitmdata, poss);
+                    var candidates = new List<ContainerConflict.Candidate>();
+                    candidates.Add(new ContainerConflict.Candidate(listitem, false, listhistory[listhistory.Count - 1].Version));
+                    AddConflict(ConflictType.DifferentHistory, newitm, newitmdata, candidates);
                 }
             }
             else if (listhistory.Count == newhistory.Count)
@@ -738,9 +738,9 @@ namespace GalreTia.Gateway.Client
                 }
                 else
                 {
-                    var poss = new List<ContainerConflict.Candidate>();
-                    poss.Add(new ContainerConflict.Candidate(listitem, false, listhistory[listhistory.Count - 1].Version));
-                    AddConflict(ConflictType.DifferentHistory, newitm, newitmdata, poss);
+                    var candidates = new List<ContainerConflict.Candidate>();
+                    candidates.Add(new ContainerConflict.Candidate(listitem, false, listhistory[listhistory.Count - 1].Version));
+                    AddConflict(ConflictType.DifferentHistory, newitm, newitmdata, candidates);
                 }
             }
             else
@@ -775,9 +775,9 @@ namespace GalreTia.Gateway.Client
                 }
                 else
                 {
-                    var poss = new List<ContainerConflict.Candidate>();
-                    poss.Add(new ContainerConflict.Candidate(listitem, false, listhistory[listhistory.Count - 1].Version));
-                    AddConflict(ConflictType.DifferentHistory, newitm, newitmdata, poss);
+                    var candidates = new List<ContainerConflict.Candidate>();
+                    candidates.Add(new ContainerConflict.Candidate(listitem, false, listhistory[listhistory.Count - 1].Version));
+                    AddConflict(ConflictType.DifferentHistory, newitm, newitmdata, candidates);
                 }
             }
         }
@@ -861,9 +861,9 @@ namespace GalreTia.Gateway.Client
                             }
                             else
                             {
-                                var poss = new List<ContainerConflict.Candidate>();
-                                poss.Add(new ContainerConflict.Candidate(listitem, false, newitm.Version));
-                                AddConflict(ConflictType.ContentClash, newitm, newitmdata, poss);
+                                var candidates = new List<ContainerConflict.Candidate>();
+                                candidates.Add(new ContainerConflict.Candidate(listitem, false, newitm.Version));
+                                AddConflict(ConflictType.ContentClash, newitm, newitmdata, candidates);
                                 return;
                             }
                         }
@@ -871,9 +871,9 @@ namespace GalreTia.Gateway.Client
                     else
                     {
                         // really only get the version number, unable to do content match
-                        var poss = new List<ContainerConflict.Candidate>();
-                        poss.Add(new ContainerConflict.Candidate(listitem, false, newitm.Version));
-                        AddConflict(ConflictType.ContentClash, newitm, newitmdata, poss);
+                        var candidates = new List<ContainerConflict.Candidate>();
+                        candidates.Add(new ContainerConflict.Candidate(listitem, false, newitm.Version));
+                        AddConflict(ConflictType.ContentClash, newitm, newitmdata, candidates);
                         return;
                     }
                 }
@@ -914,9 +914,9 @@ namespace GalreTia.Gateway.Client
                         //unrelated, but still possible
                         if (!missingbackgrounddata)
                         {
-                            var poss = new List<ContainerConflict.Candidate>();
-                            poss.Add(new ContainerConflict.Candidate(listitem, false, newitm.Version));
-                            AddConflict(ConflictType.ContentClash, newitm, newitmdata, poss);
+                            var candidates = new List<ContainerConflict.Candidate>();
+                            candidates.Add(new ContainerConflict.Candidate(listitem, false, newitm.Version));
+                            AddConflict(ConflictType.ContentClash, newitm, newitmdata, candidates);
                         }
                     }
                 }
@@ -937,9 +937,9 @@ namespace GalreTia.Gateway.Client
 
             if (!mp.Item.HasEqualContent(newitmdata))
             {
-                var poss = new List<ContainerConflict.Candidate>();
-                poss.Add(new ContainerConflict.Candidate(listitem, false, newitm.Version));
-                AddConflict(ConflictType.ContentClash, newitm, newitmdata, poss);
+                var candidates = new List<ContainerConflict.Candidate>();
+                candidates.Add(new ContainerConflict.Candidate(listitem, false, newitm.Version));
+                AddConflict(ConflictType.ContentClash, newitm, newitmdata, candidates);
                 return;
             }
 
@@ -972,9 +972,9 @@ namespace GalreTia.Gateway.Client
                 return;
             }
 
-            var poss = new List<ContainerConflict.Candidate>();
-            poss.Add(new ContainerConflict.Candidate(listitem, false, newitm.Version));
-            AddConflict(ConflictType.ContentClash, newitm, newitmdata, poss);
+            var candidates = new List<ContainerConflict.Candidate>();
+            candidates.Add(new ContainerConflict.Candidate(listitem, false, newitm.Version));
+            AddConflict(ConflictType.ContentClash, newitm, newitmdata, candidates);
         }
 
         #endregion

@@ -251,11 +251,11 @@ namespace GalreTia.Gateway.Client
                 for (int i = 0; i < tracemap.Count; i++)
                 {
                     PropertyChangedEventArgsWithTracking.Trace current = tracemap[tracemap.Count - 1 - i];
-                    Type t = current.Sender.GetType();
-                    res.Add(t.ToString());
-                    PropertyInfo pi = t.GetProperty("ID", BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
-                    if (pi != null)
-                        res.Add(pi.GetValue(current.Sender, null));
+                    Type type = current.Sender.GetType();
+                    res.Add(type.ToString());
+                    PropertyInfo idproperty = type.GetProperty("ID", BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
+                    if (idproperty != null)
+                        res.Add(idproperty.GetValue(current.Sender, null));
                     res.Add(current.PropertyName);
                 }
                 return res.ToArray();
@@ -702,9 +702,9 @@ namespace GalreTia.Gateway.Client
                 }
                 else
                 {
-                    List<ContainerConflict.Candidate> clist = new List<ContainerConflict.Candidate>();
-                    clist.Add(new ContainerConflict.Candidate(listitem, false, lhistory[lhistory.Count - 1].Version));
-                    AddConflict(ConflictType.DifferentHistory, newitm, newitmdata, clist);
+                    List<ContainerConflict.Candidate> candidates = new List<ContainerConflict.Candidate>();
+                    candidates.Add(new ContainerConflict.Candidate(listitem, false, lhistory[lhistory.Count - 1].Version));
+                    AddConflict(ConflictType.DifferentHistory, newitm, newitmdata, candidates);
                 }
             }
             else if (lhistory.Count == nhistory.Count)
@@ -716,9 +716,9 @@ namespace GalreTia.Gateway.Client
                 }
                 else
                 {
-                    List<ContainerConflict.Candidate> clist = new List<ContainerConflict.Candidate>();
-                    clist.Add(new ContainerConflict.Candidate(listitem, false, lhistory[lhistory.Count - 1].Version));
-                    AddConflict(ConflictType.DifferentHistory, newitm, newitmdata, clist);
+                    List<ContainerConflict.Candidate> candidates = new List<ContainerConflict.Candidate>();
+                    candidates.Add(new ContainerConflict.Candidate(listitem, false, lhistory[lhistory.Count - 1].Version));
+                    AddConflict(ConflictType.DifferentHistory, newitm, newitmdata, candidates);
                 }
             }
             else // newitem has less history than olditem
@@ -730,9 +730,9 @@ namespace GalreTia.Gateway.Client
                 }
                 else
                 {
-                    List<ContainerConflict.Candidate> clist = new List<ContainerConflict.Candidate>();
-                    clist.Add(new ContainerConflict.Candidate(listitem, false, lhistory[lhistory.Count - 1].Version));
-                    AddConflict(ConflictType.DifferentHistory, newitm, newitmdata, clist);
+                    List<ContainerConflict.Candidate> candidates = new List<ContainerConflict.Candidate>();
+                    candidates.Add(new ContainerConflict.Candidate(listitem, false, lhistory[lhistory.Count - 1].Version));
+                    AddConflict(ConflictType.DifferentHistory, newitm, newitmdata, candidates);
                 }
             }
         }

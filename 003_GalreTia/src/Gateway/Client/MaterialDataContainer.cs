@@ -469,17 +469,17 @@ namespace GalreTia.Gateway.Client
                     PropertyChangedEventArgsWithTracking.Trace current = tracemap[tracemap.Count - 1 - i];
 
                     // get the type of the sender
-                    Type t = current.Sender.GetType();
+                    Type type = current.Sender.GetType();
 
                     // register the type as a string
-                    res.Add(t.ToString());
+                    res.Add(type.ToString());
 
                     // if the type has an ID property add this also
-                    PropertyInfo pi = t.GetProperty("ID", BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
+                    PropertyInfo idproperty = type.GetProperty("ID", BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
                     // An ID property, matched case-insensitively, is added so the undo step names
                     // the changed object.
-                    if (pi != null)
-                        res.Add(pi.GetValue(current.Sender, null));
+                    if (idproperty != null)
+                        res.Add(idproperty.GetValue(current.Sender, null));
 
                     // add the propertyname
                     res.Add(current.PropertyName);
@@ -1326,11 +1326,11 @@ namespace GalreTia.Gateway.Client
                 else
                 {
                     // the new version is based on some other version and can't be merged
-                    List<ContainerConflict.Candidate> clist = new List<ContainerConflict.Candidate>();
+                    List<ContainerConflict.Candidate> candidates = new List<ContainerConflict.Candidate>();
                     // A diverging history cannot be merged automatically; the last list version is
                     // offered as the single candidate.
-                    clist.Add(new ContainerConflict.Candidate(listitem, false, lhistory[lhistory.Count - 1].Version));
-                    AddConflict(ConflictType.DifferentHistory, newitm, newitmdata, clist);
+                    candidates.Add(new ContainerConflict.Candidate(listitem, false, lhistory[lhistory.Count - 1].Version));
+                    AddConflict(ConflictType.DifferentHistory, newitm, newitmdata, candidates);
                 }
             }
             // if they have the same range of versions
@@ -1371,9 +1371,9 @@ namespace GalreTia.Gateway.Client
                 else
                 {
                     // this version is based on some other version and can't be merged
-                    List<ContainerConflict.Candidate> clist = new List<ContainerConflict.Candidate>();
-                    clist.Add(new ContainerConflict.Candidate(listitem, false, lhistory[lhistory.Count - 1].Version));
-                    AddConflict(ConflictType.DifferentHistory, newitm, newitmdata, clist);
+                    List<ContainerConflict.Candidate> candidates = new List<ContainerConflict.Candidate>();
+                    candidates.Add(new ContainerConflict.Candidate(listitem, false, lhistory[lhistory.Count - 1].Version));
+                    AddConflict(ConflictType.DifferentHistory, newitm, newitmdata, candidates);
                 }
             }
             else // newitem has less history than olditem
@@ -1407,9 +1407,9 @@ namespace GalreTia.Gateway.Client
                 else
                 {
                     // this version is based on some other version and can't be merged
-                    List<ContainerConflict.Candidate> clist = new List<ContainerConflict.Candidate>();
-                    clist.Add(new ContainerConflict.Candidate(listitem, false, lhistory[lhistory.Count - 1].Version));
-                    AddConflict(ConflictType.DifferentHistory, newitm, newitmdata, clist);
+                    List<ContainerConflict.Candidate> candidates = new List<ContainerConflict.Candidate>();
+                    candidates.Add(new ContainerConflict.Candidate(listitem, false, lhistory[lhistory.Count - 1].Version));
+                    AddConflict(ConflictType.DifferentHistory, newitm, newitmdata, candidates);
                 }
             }
         }
