@@ -602,30 +602,30 @@ namespace GalreTia.Gateway.Client
 
         private void AddToItemList(BoltOverviewItem itm, Data.BoltItem itmdata)
         {
-            var it = new Item(itm, _provider);
+            var listitem = new Item(itm, _provider);
 
             if(itmdata != null)
-                it.BackgroundData.Add(new DataVersion(itm.Version, itmdata));
+                listitem.BackgroundData.Add(new DataVersion(itm.Version, itmdata));
 
             // Newly created items count as edited at once, so they appear as needing a save.
-            it.Overview.Edited = it.Overview.State == ItemState.New;
+            listitem.Overview.Edited = listitem.Overview.State == ItemState.New;
 
-            Items.Add(it);
+            Items.Add(listitem);
         }
 
         private void AddToItemList(Guid ID)
         {
-            var itmn = _provider.GetDatabaseItem(ID);
-            if (itmn != null)
+            var newitm = _provider.GetDatabaseItem(ID);
+            if (newitm != null)
             {
-                var it = new Item(itmn, _provider);
+                var listitem = new Item(newitm, _provider);
 
-                var dt = _provider.GetDatabaseItemData(itmn.ID, itmn.Version);
-                it.BackgroundData.Add(new DataVersion(itmn.Version, dt));
+                var newitmdata = _provider.GetDatabaseItemData(newitm.ID, newitm.Version);
+                listitem.BackgroundData.Add(new DataVersion(newitm.Version, newitmdata));
 
-                it.Overview.Edited = it.Overview.State == ItemState.New;
+                listitem.Overview.Edited = listitem.Overview.State == ItemState.New;
 
-                Items.Add(it);
+                Items.Add(listitem);
             }
         }
 

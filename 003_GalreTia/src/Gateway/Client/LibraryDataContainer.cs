@@ -644,22 +644,22 @@ namespace GalreTia.Gateway.Client
         }
         void AddToItemList(TOverview itm, TData itmdata)
         {
-            Item l = new Item(itm, _provider);
+            Item listitem = new Item(itm, _provider);
             if (itmdata != null)
-                l.BackgroundData.Add(new DataVersion(itm.Version, itmdata));
-            l.Overview.Edited = l.Overview.State == ItemState.New;
-            Items.Add(l);
+                listitem.BackgroundData.Add(new DataVersion(itm.Version, itmdata));
+            listitem.Overview.Edited = listitem.Overview.State == ItemState.New;
+            Items.Add(listitem);
         }
         void AddToItemList(Guid ID)
         {
             TOverview newitm = _provider.GetDatabaseItem(ID);
             if (newitm != null)
             {
-                Item litm = new Item(newitm, _provider);
-                TData newitmdt = _provider.GetDatabaseItemData(newitm.ID, newitm.Version);
-                litm.BackgroundData.Add(new DataVersion(newitm.Version, newitmdt));
-                litm.Overview.Edited = litm.Overview.State == ItemState.New;
-                Items.Add(litm);
+                Item listitem = new Item(newitm, _provider);
+                TData newitmdata = _provider.GetDatabaseItemData(newitm.ID, newitm.Version);
+                listitem.BackgroundData.Add(new DataVersion(newitm.Version, newitmdata));
+                listitem.Overview.Edited = listitem.Overview.State == ItemState.New;
+                Items.Add(listitem);
             }
         }
         void TryAddOrMergeItem(TOverview itm, TData itmdata)

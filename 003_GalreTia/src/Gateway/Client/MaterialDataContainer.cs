@@ -1232,17 +1232,17 @@ namespace GalreTia.Gateway.Client
         /// <param name="itmdata"></param>
         void AddToItemList(MaterialOverviewItem itm, Data.MaterialItem itmdata)
         {
-            Item l = new Item(itm, _provider);
+            Item listitem = new Item(itm, _provider);
             // if addition is requested using the complete mode add the backgrounddata, if not, data should be 
             // retreived from the data source every time.
             if (itmdata != null)
-                l.BackgroundData.Add(new DataVersion(itm.Version, itmdata));
+                listitem.BackgroundData.Add(new DataVersion(itm.Version, itmdata));
 
             // if overview says item is new, set the edited flag so when added, the model can be directly commited and
             // and model will think there are unsaved items
-            l.Overview.Edited = l.Overview.State == ItemState.New;
+            listitem.Overview.Edited = listitem.Overview.State == ItemState.New;
 
-            Items.Add(l);
+            Items.Add(listitem);
         }
         /// <summary>
         /// Adds an item from the database. This method is used to replaced database
@@ -1254,13 +1254,13 @@ namespace GalreTia.Gateway.Client
             MaterialOverviewItem newitm = _provider.GetDatabaseItem(ID);
             if (newitm != null)
             {
-                Item litm = new Item(newitm, _provider);
-                Data.MaterialItem newitmdt = _provider.GetDatabaseItemData(newitm.ID, newitm.Version);
-                litm.BackgroundData.Add(new DataVersion(newitm.Version, newitmdt));
+                Item listitem = new Item(newitm, _provider);
+                Data.MaterialItem newitmdata = _provider.GetDatabaseItemData(newitm.ID, newitm.Version);
+                listitem.BackgroundData.Add(new DataVersion(newitm.Version, newitmdata));
                 // if overview says item is new, set the edited flag so when added, the model can be directly commited and
                 // and model will think there are unsaved items
-                litm.Overview.Edited = litm.Overview.State == ItemState.New;
-                Items.Add(litm);
+                listitem.Overview.Edited = listitem.Overview.State == ItemState.New;
+                Items.Add(listitem);
             }
         }
 
