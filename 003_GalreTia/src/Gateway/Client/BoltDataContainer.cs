@@ -1456,7 +1456,7 @@ namespace GalreTia.Gateway.Client
                     var external = _provider.GetDatabaseItems();
                     var updateexternal = new List<Guid>();
 
-                    foreach (var l in external)
+                    foreach (var overview in external)
                     {
                         bool found = false;
                         int index = -1;
@@ -1464,15 +1464,15 @@ namespace GalreTia.Gateway.Client
                         int i = 0;
                         while (i < rest && !found)
                         {
-                            if (Items[i].Overview.ID == l.ID)
+                            if (Items[i].Overview.ID == overview.ID)
                             {
                                 index = i;
                                 // An item counts as found only when the version matches and the
                                 // cached data equals the central data. The same ID with different
                                 // data is queued for a conflict check.
-                                if (Items[i].Overview.Version == l.Version)
+                                if (Items[i].Overview.Version == overview.Version)
                                 {
-                                    var db = _provider.GetDatabaseItemData(l.ID, l.Version);
+                                    var db = _provider.GetDatabaseItemData(overview.ID, overview.Version);
                                     found = Items[i].GetBackgroundData(Items[i].Overview.Version).Equals(db);
                                 }
                             }
@@ -1492,13 +1492,13 @@ namespace GalreTia.Gateway.Client
                         {
                             // conflict check needed
                             if (index != -1)
-                                updateexternal.Add(l.ID);
+                                updateexternal.Add(overview.ID);
                             else
                             {
                                 // In any mode other than Complete, only the overview is added, and
                                 // data is fetched later on demand.
-                                var newitem = ItemMode == DataContainerItemOptions.Complete ? _provider.GetDatabaseItemData(l.ID, l.Version) : null;
-                                AddToItemList(l, newitem);
+                                var newitem = ItemMode == DataContainerItemOptions.Complete ? _provider.GetDatabaseItemData(overview.ID, overview.Version) : null;
+                                AddToItemList(overview, newitem);
                             }
                         }
                     }
@@ -1508,13 +1508,13 @@ namespace GalreTia.Gateway.Client
                     // TryAddOrMergeItem may add new conflicts to UnresolvedConflicts, which would
                     // break an enumeration over it.
                     var fixedconflicts = new List<ContainerConflict>();
-                    foreach (var f in UnresolvedConflicts)
+                    foreach (var conflict in UnresolvedConflicts)
                     {
-                        fixedconflicts.Add(f);
+                        fixedconflicts.Add(conflict);
                     }
                     UnresolvedConflicts.Clear();
-                    foreach (var f in fixedconflicts)
-                        TryAddOrMergeItem(f.ProposedItem, f.ProposedItemData);
+                    foreach (var conflict in fixedconflicts)
+                        TryAddOrMergeItem(conflict.ProposedItem, conflict.ProposedItemData);
                     #endregion
 
                     // Pending IDs are published only after the flag is set, so observers see them
@@ -1531,11 +1531,11 @@ namespace GalreTia.Gateway.Client
         private void LoadProgramItems()
         {
             var items = _provider.GetProgramItemDatas();
-            foreach (var itm in items)
+            foreach (var data in items)
             {
                 // Program items enter as Existing with the Program location and are merged by ID
                 // or content with what is already listed.
-                TryAddOrMergeItem(_provider.CreateItem(itm, ItemLocation.Program, ItemState.Existing), itm);
+                TryAddOrMergeItem(_provider.CreateItem(data, ItemLocation.Program, ItemState.Existing), data);
             }
 
             ProgramLoaded = true;
@@ -1544,8 +1544,8 @@ namespace GalreTia.Gateway.Client
         private void LoadProjectItems()
         {
             var items = _provider.GetProjectItemDatas();
-            foreach (var itm in items)
-                TryAddOrMergeItem(_provider.CreateItem(itm, ItemLocation.Project, ItemState.Existing), itm);
+            foreach (var data in items)
+                TryAddOrMergeItem(_provider.CreateItem(data, ItemLocation.Project, ItemState.Existing), data);
 
             ProjectLoaded = true;
         }

@@ -96,16 +96,16 @@ namespace GalreTia.Gateway.Client
         }
         private void LoadProgramItems()
         {
-            List<TData> loaductimes = this._provider.GetProgramItemDatas();
-            foreach (TData data in loaductimes)
+            List<TData> items = this._provider.GetProgramItemDatas();
+            foreach (TData data in items)
             {
                 TryAddOrMergeItem(this._provider.CreateItem(data, ItemLocation.Program, ItemState.Existing), data);
             }
         }
         private void LoadProjectItems()
         {
-            List<TData> loaductimes = this._provider.GetProjectItemDatas();
-            foreach (TData data in loaductimes)
+            List<TData> items = this._provider.GetProjectItemDatas();
+            foreach (TData data in items)
             {
                 TryAddOrMergeItem(this._provider.CreateItem(data, ItemLocation.Project, ItemState.Existing), data);
             }

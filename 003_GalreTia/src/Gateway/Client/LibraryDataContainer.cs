@@ -569,19 +569,19 @@ namespace GalreTia.Gateway.Client
                     more = j < Items.Count;
                 }
                 int UnCleanIndex = Items.Count;
-                List<TOverview> l = _provider.GetDatabaseItems();
+                List<TOverview> external = _provider.GetDatabaseItems();
                 List<Guid> AddedAsUpdates = new List<Guid>();
-                foreach (TOverview m in l)
+                foreach (TOverview overview in external)
                 {
                     bool foundhcdata = false;
                     int matchindex = -1;
                     for (int k = 0; k < UnCleanIndex && !foundhcdata; k++)
-                        if (Items[k].Overview.ID == m.ID)
+                        if (Items[k].Overview.ID == overview.ID)
                         {
                             matchindex = k;
-                            if (Items[k].Overview.Version == m.Version)
+                            if (Items[k].Overview.Version == overview.Version)
                             {
-                                TData hcdata = _provider.GetDatabaseItemData(m.ID, m.Version);
+                                TData hcdata = _provider.GetDatabaseItemData(overview.ID, overview.Version);
                                 foundhcdata = Items[k].GetBackgroundData(Items[k].Overview.Version).Equals(hcdata);
                             }
                         }
@@ -594,19 +594,19 @@ namespace GalreTia.Gateway.Client
                         continue;
                     }
                     else if (matchindex != -1)
-                        AddedAsUpdates.Add(m.ID);
+                        AddedAsUpdates.Add(overview.ID);
                     else
                     {
-                        TData itmdata = ItemMode == DataContainerItemOptions.Complete ? _provider.GetDatabaseItemData(m.ID, m.Version) : null;
-                        AddToItemList(m, itmdata);
+                        TData itmdata = ItemMode == DataContainerItemOptions.Complete ? _provider.GetDatabaseItemData(overview.ID, overview.Version) : null;
+                        AddToItemList(overview, itmdata);
                     }
                 }
                 List<ContainerConflict> oldconflicts = new List<ContainerConflict>();
-                foreach (ContainerConflict c in UnresolvedConflicts)
-                    oldconflicts.Add(c);
+                foreach (ContainerConflict conflict in UnresolvedConflicts)
+                    oldconflicts.Add(conflict);
                 UnresolvedConflicts.Clear();
-                foreach (ContainerConflict oc in oldconflicts)
-                    TryAddOrMergeItem(oc.ProposedItem, oc.ProposedItemData);
+                foreach (ContainerConflict conflict in oldconflicts)
+                    TryAddOrMergeItem(conflict.ProposedItem, conflict.ProposedItemData);
                 DatabaseLoaded = true;
                 foreach (Guid guid in AddedAsUpdates)
                     ExternalDatabaseUpdates.Add(guid);
@@ -614,16 +614,16 @@ namespace GalreTia.Gateway.Client
         }
         void LoadProgramItems()
         {
-            List<TData> l = _provider.GetProgramItemDatas();
-            foreach (TData m in l)
-                TryAddOrMergeItem(_provider.CreateItem(m, ItemLocation.Program, ItemState.Existing), m);
+            List<TData> items = _provider.GetProgramItemDatas();
+            foreach (TData data in items)
+                TryAddOrMergeItem(_provider.CreateItem(data, ItemLocation.Program, ItemState.Existing), data);
             ProgramLoaded = true;
         }
         void LoadProjectItems()
         {
-            List<TData> l = _provider.GetProjectItemDatas();
-            foreach (TData m in l)
-                TryAddOrMergeItem(_provider.CreateItem(m, ItemLocation.Project, ItemState.Existing), m);
+            List<TData> items = _provider.GetProjectItemDatas();
+            foreach (TData data in items)
+                TryAddOrMergeItem(_provider.CreateItem(data, ItemLocation.Project, ItemState.Existing), data);
             ProjectLoaded = true;
         }
         void InspectContent(Item listitem, TOverview newitm, TData newitmdata, ref List<ContainerConflict.Candidate> candidates)

@@ -1108,25 +1108,25 @@ namespace GalreTia.Gateway.Client
                 int UnCleanIndex = Items.Count;
 
                 // get all the database items (clean)
-                List<MaterialOverviewItem> l = _provider.GetDatabaseItems();
+                List<MaterialOverviewItem> external = _provider.GetDatabaseItems();
 
                 // those that equals end
                 // those that do not equal -> go on for more inspection
                 // those that are in the list but are not equal are updates. these are added separately
                 List<Guid> AddedAsUpdates = new List<Guid>();
-                foreach (MaterialOverviewItem m in l)
+                foreach (MaterialOverviewItem overview in external)
                 {
                     bool foundhcdata = false;
                     int matchindex = -1;
                     // The search stops at the first ID whose version and full data match the
                     // database; an ID match with different data still records matchindex.
                     for (int k = 0; k < UnCleanIndex && !foundhcdata; k++)
-                        if (Items[k].Overview.ID == m.ID)
+                        if (Items[k].Overview.ID == overview.ID)
                         {
                             matchindex = k;
-                            if (Items[k].Overview.Version == m.Version)
+                            if (Items[k].Overview.Version == overview.Version)
                             {
-                                Data.MaterialItem hcdata = _provider.GetDatabaseItemData(m.ID, m.Version);
+                                Data.MaterialItem hcdata = _provider.GetDatabaseItemData(overview.ID, overview.Version);
                                 // GetBackgroundData may itself query the provider when the version
                                 // is not cached.
                                 foundhcdata = Items[k].GetBackgroundData(Items[k].Overview.Version).Equals(hcdata);
@@ -1146,13 +1146,13 @@ namespace GalreTia.Gateway.Client
                         continue;
                     }
                     else if (matchindex != -1)
-                        AddedAsUpdates.Add(m.ID);
+                        AddedAsUpdates.Add(overview.ID);
                     else
                     {
                         // In Complete mode the data is loaded now; otherwise BackgroundData stays
                         // empty and is fetched on demand by GetBackgroundData.
-                        Data.MaterialItem itmdata = ItemMode == DataContainerItemOptions.Complete ? _provider.GetDatabaseItemData(m.ID, m.Version) : null;
-                        AddToItemList(m, itmdata);
+                        Data.MaterialItem itmdata = ItemMode == DataContainerItemOptions.Complete ? _provider.GetDatabaseItemData(overview.ID, overview.Version) : null;
+                        AddToItemList(overview, itmdata);
                     }
                 }
 
@@ -1162,13 +1162,13 @@ namespace GalreTia.Gateway.Client
                 // Conflicts are copied out and the collection cleared first, because
                 // TryAddOrMergeItem may add new conflicts to UnresolvedConflicts while this loop
                 // runs.
-                foreach (ContainerConflict c in UnresolvedConflicts)
-                    oldconflicts.Add(c);
+                foreach (ContainerConflict conflict in UnresolvedConflicts)
+                    oldconflicts.Add(conflict);
 
                 UnresolvedConflicts.Clear();
 
-                foreach (ContainerConflict oc in oldconflicts)
-                    TryAddOrMergeItem(oc.ProposedItem, oc.ProposedItemData);
+                foreach (ContainerConflict conflict in oldconflicts)
+                    TryAddOrMergeItem(conflict.ProposedItem, conflict.ProposedItemData);
 
                 // update field
                 DatabaseLoaded = true;
@@ -1183,9 +1183,9 @@ namespace GalreTia.Gateway.Client
         /// </summary>
         void LoadProgramItems()
         {
-            List<Data.MaterialItem> l = _provider.GetProgramItemDatas();
-            foreach (Data.MaterialItem m in l)
-                TryAddOrMergeItem(_provider.CreateItem(m, ItemLocation.Program, ItemState.Existing), m);
+            List<Data.MaterialItem> items = _provider.GetProgramItemDatas();
+            foreach (Data.MaterialItem data in items)
+                TryAddOrMergeItem(_provider.CreateItem(data, ItemLocation.Program, ItemState.Existing), data);
 
             ProgramLoaded = true;
         }
@@ -1194,9 +1194,9 @@ namespace GalreTia.Gateway.Client
         /// </summary>
         void LoadProjectItems()
         {
-            List<Data.MaterialItem> l = _provider.GetProjectItemDatas();
-            foreach (Data.MaterialItem m in l)
-                TryAddOrMergeItem(_provider.CreateItem(m, ItemLocation.Project, ItemState.Existing), m);
+            List<Data.MaterialItem> items = _provider.GetProjectItemDatas();
+            foreach (Data.MaterialItem data in items)
+                TryAddOrMergeItem(_provider.CreateItem(data, ItemLocation.Project, ItemState.Existing), data);
 
             ProjectLoaded = true;
         }
