@@ -1209,11 +1209,11 @@ namespace GalreTia.Gateway.Client
                         itm.Overview.State = ItemState.Existing;
 
                         DateTime start = DateTime.Now;
-                        bool nec = true;
+                        bool stillWaiting = true;
                         // Polls until LastSaved differs or 15 seconds pass. A null read or a
                         // thrown exception keeps it polling, so only the timeout ends a wait that
                         // never sees the change.
-                        while (nec)
+                        while (stillWaiting)
                         {
                             try
                             {
@@ -1221,13 +1221,13 @@ namespace GalreTia.Gateway.Client
                                 dbver = _provider.GetDatabaseItemData(itm.Overview.ID, out result);
                                 TimeSpan now = DateTime.Now.Subtract(start);
                                 if (now.TotalSeconds > 15) //timeout
-                                    nec = false;
+                                    stillWaiting = false;
                                 else if (dbver != null)
-                                    nec = dbver.LastSaved == lastsaved; //wait until this is the new version
+                                    stillWaiting = dbver.LastSaved == lastsaved; //wait until this is the new version
                             }
                             catch (Exception)
                             {
-                                nec = DateTime.Now.Subtract(start).TotalSeconds <= 15;
+                                stillWaiting = DateTime.Now.Subtract(start).TotalSeconds <= 15;
                             }
                         }
                         // Forced refresh replaces the list entry with the saved central version
@@ -1256,32 +1256,32 @@ namespace GalreTia.Gateway.Client
                 var savelist = new List<Item>();
                 var saveitmlist = new List<Data.BoltItem>();
 
-                // curdbver runs parallel to savelist and saveitmlist: index i holds the pre-save
-                // timestamp of savelist[i].
-                var curdbver = new List<DateTime>();
+                // lastsavedtimes runs parallel to savelist and saveitmlist: index i holds the
+                // pre-save timestamp of savelist[i].
+                var lastsavedtimes = new List<DateTime>();
 
-                foreach (var i in itm)
+                foreach (var listitem in itm)
                 {
-                    i.Model.CurrentState.Item.Definition.Status = DatabaseStatus.Visible;
+                    listitem.Model.CurrentState.Item.Definition.Status = DatabaseStatus.Visible;
 
                     //check for changes
 
-                    var dbver = _provider.GetDatabaseItemData(i.Overview.ID);
+                    var dbver = _provider.GetDatabaseItemData(listitem.Overview.ID);
 
                     bool changed = true;
-                    if (dbver != null && i.Model.CurrentState.Item.Data.GetStaticHashCode() == dbver.GetStaticHashCode())
-                        changed = !i.Model.CurrentState.Item.Data.Equals(dbver);
+                    if (dbver != null && listitem.Model.CurrentState.Item.Data.GetStaticHashCode() == dbver.GetStaticHashCode())
+                        changed = !listitem.Model.CurrentState.Item.Data.Equals(dbver);
 
                     //save if changed
                     if (changed)
                     {
-                        savelist.Add(i);
-                        saveitmlist.Add(i.Model.CurrentState.Data.Item);
+                        savelist.Add(listitem);
+                        saveitmlist.Add(listitem.Model.CurrentState.Data.Item);
 
-                        DateTime lastsaved = i.Overview.LastSaved;
+                        DateTime lastsaved = listitem.Overview.LastSaved;
                         if(dbver != null)
                             lastsaved = dbver.LastSaved;
-                        curdbver.Add(lastsaved);
+                        lastsavedtimes.Add(lastsaved);
                     }
                 }
 
@@ -1291,14 +1291,14 @@ namespace GalreTia.Gateway.Client
                     // item.
                     _provider.SaveItemDataInDatabase(saveitmlist);
 
-                    foreach (var i in savelist)
-                        i.Overview.State = ItemState.Existing;
+                    foreach (var listitem in savelist)
+                        listitem.Overview.State = ItemState.Existing;
 
                     DateTime start = DateTime.Now;
-                    bool nec = true;
+                    bool stillWaiting = true;
                     bool[] saved = new bool[savelist.Count];
 
-                    while (nec)
+                    while (stillWaiting)
                     {
                         try
                         {
@@ -1309,7 +1309,7 @@ namespace GalreTia.Gateway.Client
                                 var dbver = _provider.GetDatabaseItemData(savelist[i].Overview.ID, out result);
                                 // A saved flag, once true, stays true. A later failed read cannot
                                 // undo a confirmation.
-                                saved[i] = saved[i] || (dbver != null && (dbver.LastSaved > curdbver[i]));
+                                saved[i] = saved[i] || (dbver != null && (dbver.LastSaved > lastsavedtimes[i]));
                             }
 
                             DateTime now = DateTime.Now;
@@ -1318,18 +1318,18 @@ namespace GalreTia.Gateway.Client
                             // The timeout grows by 15 seconds per item and is capped at 60.
                             // Example: 2 items wait up to 30 s, 5 or more wait up to 60 s.
                             if (elapsed.TotalSeconds > Math.Min(15 * savelist.Count, 60)) //timeout
-                                nec = false;
+                                stillWaiting = false;
                             else
                             {
-                                nec = false;
+                                stillWaiting = false;
                                 int i = 0;
-                                while (!nec && i < saved.Length)
-                                    nec = !saved[i++]; //wait until all are saved
+                                while (!stillWaiting && i < saved.Length)
+                                    stillWaiting = !saved[i++]; //wait until all are saved
                             }
                         }
                         catch (Exception)
                         {
-                            nec = DateTime.Now.Subtract(start).TotalSeconds <= Math.Min(15 * savelist.Count, 60);
+                            stillWaiting = DateTime.Now.Subtract(start).TotalSeconds <= Math.Min(15 * savelist.Count, 60);
                         }
                     }
 

@@ -858,37 +858,37 @@ namespace GalreTia.Gateway.Client
             {
                 try
                 {
-                    bool wssave = true;
-                    TData curdb = _provider.GetDatabaseItemData(itm.Overview.ID);
-                    if (curdb != null && itm.Model.CurrentState.Item.Data.GetStaticHashCode() == curdb.GetStaticHashCode())
-                        wssave = !itm.Model.CurrentState.Item.Data.Equals(curdb);
-                    if (wssave)
+                    bool changed = true;
+                    TData dbver = _provider.GetDatabaseItemData(itm.Overview.ID);
+                    if (dbver != null && itm.Model.CurrentState.Item.Data.GetStaticHashCode() == dbver.GetStaticHashCode())
+                        changed = !itm.Model.CurrentState.Item.Data.Equals(dbver);
+                    if (changed)
                     {
-                        DateTime prevsave = itm.Overview.LastSaved;
-                        if (curdb != null)
-                            prevsave = curdb.LastSaved;
+                        DateTime lastsaved = itm.Overview.LastSaved;
+                        if (dbver != null)
+                            lastsaved = dbver.LastSaved;
                         _provider.SaveItemDataInDatabase(itm.Model.CurrentState.Data.Item);
                         itm.Overview.State = ItemState.Existing;
                         DateTime now = DateTime.Now;
-                        bool wdloop = true;
+                        bool stillWaiting = true;
                         TData tdb = null;
-                        while (wdloop)
+                        while (stillWaiting)
                         {
                             try
                             {
-                                DatabaseResult dbr;
-                                tdb = _provider.GetDatabaseItemData(itm.Overview.ID, out dbr);
+                                DatabaseResult result;
+                                tdb = _provider.GetDatabaseItemData(itm.Overview.ID, out result);
                                 if (DateTime.Now.Subtract(now).TotalSeconds > 15)
-                                    wdloop = false;
+                                    stillWaiting = false;
                                 else if (tdb != null)
-                                    wdloop = tdb.LastSaved == prevsave;
+                                    stillWaiting = tdb.LastSaved == lastsaved;
                             }
                             catch (Exception)
                             {
-                                wdloop = DateTime.Now.Subtract(now).TotalSeconds <= 15;
+                                stillWaiting = DateTime.Now.Subtract(now).TotalSeconds <= 15;
                             }
                         }
-                        if (tdb == null || tdb.LastSaved == prevsave)
+                        if (tdb == null || tdb.LastSaved == lastsaved)
                             itm.Model.Errors.Add(new Error() { Description = "Server response timeout", Group = ErrorGroup.Save });
                         else
                             UpdateDatabaseItem(itm.Overview.ID, true);
@@ -906,44 +906,44 @@ namespace GalreTia.Gateway.Client
         {
             if (ExternalDatabaseUpdates.Count == 0)
             {
-                List<Item> itms = new List<Item>();
-                List<TData> mdds = new List<TData>();
-                List<DateTime> vats = new List<DateTime>();
-                foreach (Item cdi in itm)
+                List<Item> savelist = new List<Item>();
+                List<TData> saveitmlist = new List<TData>();
+                List<DateTime> lastsavedtimes = new List<DateTime>();
+                foreach (Item listitem in itm)
                 {
-                    bool wssave = true;
-                    TData curdb = _provider.GetDatabaseItemData(cdi.Overview.ID);
-                    if (curdb != null && cdi.Model.CurrentState.Item.Data.GetStaticHashCode() == curdb.GetStaticHashCode())
-                        wssave = !cdi.Model.CurrentState.Item.Data.Equals(curdb);
-                    if (wssave)
+                    bool changed = true;
+                    TData dbver = _provider.GetDatabaseItemData(listitem.Overview.ID);
+                    if (dbver != null && listitem.Model.CurrentState.Item.Data.GetStaticHashCode() == dbver.GetStaticHashCode())
+                        changed = !listitem.Model.CurrentState.Item.Data.Equals(dbver);
+                    if (changed)
                     {
-                        itms.Add(cdi);
-                        mdds.Add(cdi.Model.CurrentState.Data.Item);
-                        DateTime prevsave = cdi.Overview.LastSaved;
-                        if (curdb != null)
-                            prevsave = curdb.LastSaved;
-                        vats.Add(prevsave);
+                        savelist.Add(listitem);
+                        saveitmlist.Add(listitem.Model.CurrentState.Data.Item);
+                        DateTime lastsaved = listitem.Overview.LastSaved;
+                        if (dbver != null)
+                            lastsaved = dbver.LastSaved;
+                        lastsavedtimes.Add(lastsaved);
                     }
                 }
-                if (itms.Count > 0)
+                if (savelist.Count > 0)
                 {
-                    _provider.SaveItemDataInDatabase(mdds);
-                    foreach (Item cdi in itms)
-                        cdi.Overview.State = ItemState.Existing;
+                    _provider.SaveItemDataInDatabase(saveitmlist);
+                    foreach (Item listitem in savelist)
+                        listitem.Overview.State = ItemState.Existing;
                     DateTime now = DateTime.Now;
                     bool stillWaiting = true;
-                    bool[] saveDetected = new bool[itms.Count];
+                    bool[] saveDetected = new bool[savelist.Count];
                     while (stillWaiting)
                     {
                         try
                         {
-                            for (int i = 0; i < itms.Count; i++)
+                            for (int i = 0; i < savelist.Count; i++)
                             {
-                                DatabaseResult dbr;
-                                TData tdb = _provider.GetDatabaseItemData(itms[i].Overview.ID, out dbr);
-                                saveDetected[i] = saveDetected[i] ? true : tdb == null ? false : tdb.LastSaved > vats[i];
+                                DatabaseResult result;
+                                TData tdb = _provider.GetDatabaseItemData(savelist[i].Overview.ID, out result);
+                                saveDetected[i] = saveDetected[i] ? true : tdb == null ? false : tdb.LastSaved > lastsavedtimes[i];
                             }
-                            if (DateTime.Now.Subtract(now).TotalSeconds > System.Math.Min(15 * itms.Count, 60))
+                            if (DateTime.Now.Subtract(now).TotalSeconds > System.Math.Min(15 * savelist.Count, 60))
                                 stillWaiting = false;
                             else
                             { // no timeout yet
@@ -953,15 +953,15 @@ namespace GalreTia.Gateway.Client
                         }
                         catch (Exception)
                         {
-                            stillWaiting = DateTime.Now.Subtract(now).TotalSeconds <= System.Math.Min(15 * itms.Count, 60);
+                            stillWaiting = DateTime.Now.Subtract(now).TotalSeconds <= System.Math.Min(15 * savelist.Count, 60);
                         }
                     }
-                    for (int i = 0; i < itms.Count; i++)
+                    for (int i = 0; i < savelist.Count; i++)
                     {
                         if (saveDetected[i])
-                            UpdateDatabaseItem(itms[i].Overview.ID, true);
+                            UpdateDatabaseItem(savelist[i].Overview.ID, true);
                         else
-                            itms[i].Model.Errors.Add(new Error() { Description = "Server response timeout", Group = ErrorGroup.Save });
+                            savelist[i].Model.Errors.Add(new Error() { Description = "Server response timeout", Group = ErrorGroup.Save });
                     }
                 }
             }

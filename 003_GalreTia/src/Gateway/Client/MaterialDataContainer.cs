@@ -1705,21 +1705,21 @@ namespace GalreTia.Gateway.Client
                 try
                 {
                     // save the item
-                    bool wssave = true;
-                    Data.MaterialItem curdb = _provider.GetDatabaseItemData(itm.Overview.ID);
+                    bool changed = true;
+                    Data.MaterialItem dbver = _provider.GetDatabaseItemData(itm.Overview.ID);
                     // With equal static hashes the full data decides; when nothing differs no save
                     // is sent.
-                    if (curdb != null && itm.Model.CurrentState.Item.Data.GetStaticHashCode() == curdb.GetStaticHashCode())
-                        wssave = !itm.Model.CurrentState.Item.Data.Equals(curdb);
+                    if (dbver != null && itm.Model.CurrentState.Item.Data.GetStaticHashCode() == dbver.GetStaticHashCode())
+                        changed = !itm.Model.CurrentState.Item.Data.Equals(dbver);
 
-                    if (wssave)
+                    if (changed)
                     {
                         // note item save time
-                        DateTime prevsave = itm.Overview.LastSaved;
+                        DateTime lastsaved = itm.Overview.LastSaved;
                         // The server's own last save time is the reference for the wait loop when
                         // the record exists.
-                        if (curdb != null)
-                            prevsave = curdb.LastSaved;
+                        if (dbver != null)
+                            lastsaved = dbver.LastSaved;
 
                         // call for a save
                         _provider.SaveItemDataInDatabase(itm.Model.CurrentState.Data.Item);
@@ -1730,28 +1730,28 @@ namespace GalreTia.Gateway.Client
                         // Polls until the server shows a new save time or 15 seconds pass;
                         // exceptions during polling retry until then.
                         DateTime now = DateTime.Now;
-                        bool wdloop = true;
+                        bool stillWaiting = true;
                         Data.MaterialItem tdb = null;
-                        while (wdloop)
+                        while (stillWaiting)
                         {
                             try
                             {
                                 // wait until the saved item shows a new save time or the request times out
-                                DatabaseResult dbr;
-                                tdb = _provider.GetDatabaseItemData(itm.Overview.ID, out dbr);
+                                DatabaseResult result;
+                                tdb = _provider.GetDatabaseItemData(itm.Overview.ID, out result);
                                 if (DateTime.Now.Subtract(now).TotalSeconds > 15)
-                                    wdloop = false;
+                                    stillWaiting = false;
                                 else if (tdb != null)
-                                    wdloop = tdb.LastSaved == prevsave;
+                                    stillWaiting = tdb.LastSaved == lastsaved;
                             }
                             catch (Exception)
                             {
-                                wdloop = DateTime.Now.Subtract(now).TotalSeconds <= 15;
+                                stillWaiting = DateTime.Now.Subtract(now).TotalSeconds <= 15;
                             }
                         }
 
                         // update the database item, or report a save the server did not confirm
-                        if (tdb == null || tdb.LastSaved == prevsave)
+                        if (tdb == null || tdb.LastSaved == lastsaved)
                             itm.Model.Errors.Add(new Error() { Description = "Server response timeout", Group = ErrorGroup.Save });
                         else
                             UpdateDatabaseItem(itm.Overview.ID, true);
@@ -1777,61 +1777,61 @@ namespace GalreTia.Gateway.Client
             {
 
                 // local variables
-                List<Item> itms = new List<Item>();
-                List<Data.MaterialItem> mdds = new List<Data.MaterialItem>();
-                List<DateTime> vats = new List<DateTime>();
+                List<Item> savelist = new List<Item>();
+                List<Data.MaterialItem> saveitmlist = new List<Data.MaterialItem>();
+                List<DateTime> lastsavedtimes = new List<DateTime>();
                 // create instances
-                foreach (Item cdi in itm)
+                foreach (Item listitem in itm)
                 {
-                    bool wssave = true;
-                    Data.MaterialItem curdb = _provider.GetDatabaseItemData(cdi.Overview.ID);
-                    if (curdb != null && cdi.Model.CurrentState.Item.Data.GetStaticHashCode() == curdb.GetStaticHashCode())
-                        wssave = !cdi.Model.CurrentState.Item.Data.Equals(curdb);
+                    bool changed = true;
+                    Data.MaterialItem dbver = _provider.GetDatabaseItemData(listitem.Overview.ID);
+                    if (dbver != null && listitem.Model.CurrentState.Item.Data.GetStaticHashCode() == dbver.GetStaticHashCode())
+                        changed = !listitem.Model.CurrentState.Item.Data.Equals(dbver);
 
-                    if (wssave)
+                    if (changed)
                     {
-                        itms.Add(cdi);
-                        mdds.Add(cdi.Model.CurrentState.Data.Item);
+                        savelist.Add(listitem);
+                        saveitmlist.Add(listitem.Model.CurrentState.Data.Item);
 
                         // note item save time
-                        DateTime prevsave = cdi.Overview.LastSaved;
-                        if (curdb != null)
-                            prevsave = curdb.LastSaved;
+                        DateTime lastsaved = listitem.Overview.LastSaved;
+                        if (dbver != null)
+                            lastsaved = dbver.LastSaved;
 
-                        // vats holds, per item in itms order, the save time the server must pass
-                        // before the save counts as seen.
-                        vats.Add(prevsave);
+                        // lastsavedtimes holds, per item in savelist order, the save time the server
+                        // must pass before the save counts as seen.
+                        lastsavedtimes.Add(lastsaved);
                     }
                 }
-                if (itms.Count > 0)
+                if (savelist.Count > 0)
                 {
                     // save all items in the list
-                    _provider.SaveItemDataInDatabase(mdds);
+                    _provider.SaveItemDataInDatabase(saveitmlist);
                     // set the items in container to existing since they now are propagated to server
-                    foreach (Item cdi in itms)
-                        cdi.Overview.State = ItemState.Existing;
+                    foreach (Item listitem in savelist)
+                        listitem.Overview.State = ItemState.Existing;
 
                     DateTime now = DateTime.Now;
                     bool stillWaiting = true;
-                    bool[] saveDetected = new bool[itms.Count];
+                    bool[] saveDetected = new bool[savelist.Count];
 
                     while (stillWaiting)
                     {
                         try
                         {
                             // check if all saves we requested actually went trough and updated
-                            for (int i = 0; i < itms.Count; i++)
+                            for (int i = 0; i < savelist.Count; i++)
                             {
-                                DatabaseResult dbr;
-                                Data.MaterialItem tdb = _provider.GetDatabaseItemData(itms[i].Overview.ID, out dbr);
+                                DatabaseResult result;
+                                Data.MaterialItem tdb = _provider.GetDatabaseItemData(savelist[i].Overview.ID, out result);
                                 // Once detected an item stays detected; a null result counts as
                                 // not yet saved.
-                                saveDetected[i] = saveDetected[i] ? true : tdb == null ? false : tdb.LastSaved > vats[i];
+                                saveDetected[i] = saveDetected[i] ? true : tdb == null ? false : tdb.LastSaved > lastsavedtimes[i];
                             }
 
                             // Timeout grows 15 seconds per item and is capped at 60, e.g. 2 items
                             // wait up to 30 seconds, 10 items up to 60.
-                            if (DateTime.Now.Subtract(now).TotalSeconds > Math.Min(15 * itms.Count, 60))
+                            if (DateTime.Now.Subtract(now).TotalSeconds > Math.Min(15 * savelist.Count, 60))
                                 stillWaiting = false;
                             else
                             { // no timeout yet
@@ -1843,17 +1843,17 @@ namespace GalreTia.Gateway.Client
                         }
                         catch (Exception)
                         {
-                            stillWaiting = DateTime.Now.Subtract(now).TotalSeconds <= Math.Min(15 * itms.Count, 60);
+                            stillWaiting = DateTime.Now.Subtract(now).TotalSeconds <= Math.Min(15 * savelist.Count, 60);
                         }
                     }
-                    for (int i = 0; i < itms.Count; i++)
+                    for (int i = 0; i < savelist.Count; i++)
                     {
                         // Only items whose save was seen are reloaded; the rest get a timeout
                         // error.
                         if (saveDetected[i])
-                            UpdateDatabaseItem(itms[i].Overview.ID, true);
+                            UpdateDatabaseItem(savelist[i].Overview.ID, true);
                         else
-                            itms[i].Model.Errors.Add(new Error() { Description = "Server response timeout", Group = ErrorGroup.Save });
+                            savelist[i].Model.Errors.Add(new Error() { Description = "Server response timeout", Group = ErrorGroup.Save });
                     }
                 }
             }
