@@ -1676,7 +1676,7 @@ namespace GalreTia.Gateway.Client
             {
                 var candidate = candidates[i];
                 bool remove = false;
-                // b stops the inner loop after the first removal so index i is not removed twice.
+                // remove stops the inner loop after the first removal so index i is not removed twice.
                 for (int j = i - 1; !remove && j >= 0; j--)
                 {
                     remove = candidates[j].IsBetterThan(candidate);
