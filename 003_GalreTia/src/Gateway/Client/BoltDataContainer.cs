@@ -1909,9 +1909,9 @@ namespace GalreTia.Gateway.Client
 
                                     // A colliding ID is replaced with a new Guid, so the added
                                     // item never merges into an existing one by ID.
-                                    foreach (var t in Items)
+                                    foreach (var itm in Items)
                                     {
-                                        if (t.Overview.ID == curguid)
+                                        if (itm.Overview.ID == curguid)
                                             curguid = Guid.NewGuid();
                                     }
 
@@ -1925,8 +1925,8 @@ namespace GalreTia.Gateway.Client
                                     // before the list entry is built from it.
                                     conflict.ProposedItem.Data = new Data.BoltDefinition { Definition = conflict.ProposedItemData.Definition };
 
-                                    var overv = _provider.CreateItem(conflict.ProposedItemData, conflict.ProposedItem.Location, conflict.ProposedItem.State);
-                                    var listitem = new Item(overv, _provider);
+                                    var overview = _provider.CreateItem(conflict.ProposedItemData, conflict.ProposedItem.Location, conflict.ProposedItem.State);
+                                    var listitem = new Item(overview, _provider);
                                     listitem.BackgroundData.Add(new DataVersion(0, conflict.ProposedItemData));
                                     listitem.Overview.Edited = listitem.Overview.State == ItemState.New;
                                     Items.Add(listitem);
@@ -1966,13 +1966,13 @@ namespace GalreTia.Gateway.Client
                                     // The proposed content is rebased onto the candidate's ID,
                                     // version and save time, so saving it produces the candidate's
                                     // next version.
-                                    var itm = (Data.BoltItem)conflict.ProposedItemData.Clone();
-                                    itm.ID = candidate.ListItem.Overview.ID;
-                                    itm.Version = candidate.ListItem.Overview.Version;
-                                    itm.LastSaved = candidate.ListItem.Overview.LastSaved;
+                                    var newitem = (Data.BoltItem)conflict.ProposedItemData.Clone();
+                                    newitem.ID = candidate.ListItem.Overview.ID;
+                                    newitem.Version = candidate.ListItem.Overview.Version;
+                                    newitem.LastSaved = candidate.ListItem.Overview.LastSaved;
 
                                     var store = (EditModel.DataProvider)candidate.ListItem.Model.CurrentState.Data.Clone();
-                                    store.Item = itm;
+                                    store.Item = newitem;
                                     store.Location |= conflict.ProposedItem.Location;
 
                                     // Assigning a new Data raises change events on the state. That
