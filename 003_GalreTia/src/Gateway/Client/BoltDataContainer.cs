@@ -1061,17 +1061,17 @@ namespace GalreTia.Gateway.Client
             for (i = 0; i < ExternalDatabaseUpdates.Count && !wasexternal; i++)
                 wasexternal = ExternalDatabaseUpdates[i] == id;
 
-            var ret = _provider.GetDatabaseItemData(id);
+            var dbdata = _provider.GetDatabaseItemData(id);
             
             // The update is applied only when forced or when the central content equals the
             // current edit. Otherwise the ID is kept as a pending external update, so local edits
             // are not overwritten silently.
-            if (force || ret.HasEqualContent(Items[index].Model.CurrentState.Item.Data))
+            if (force || dbdata.HasEqualContent(Items[index].Model.CurrentState.Item.Data))
             {
                 if (wasexternal)
                     ExternalDatabaseUpdates.Remove(id);
 
-                if (ret.Definition.Status == DatabaseStatus.Removed)
+                if (dbdata.Definition.Status == DatabaseStatus.Removed)
                 {
                     // An item deleted centrally is dropped at once if it is not used anywhere. If
                     // it lives only in the database, a first unforced pass records it as pending,
@@ -1090,11 +1090,11 @@ namespace GalreTia.Gateway.Client
                         // CanCommit is read before the Database flag is cleared. An unedited item
                         // is then committed so that losing its database location alone does not
                         // mark it as edited.
-                        var canc = Items[index].Model.CanCommit;
+                        var modelcommited = Items[index].Model.CanCommit;
 
                         Items[index].Overview.Location &= ~ItemLocation.Database;
 
-                        if (!canc)
+                        if (!modelcommited)
                             Items[index].Model.Commit();
                     }
 
@@ -1103,23 +1103,23 @@ namespace GalreTia.Gateway.Client
                 }
                 else
                 {
-                    var hist = _provider.GetDatabaseItemHistory(id);
+                    var history = _provider.GetDatabaseItemHistory(id);
 
                     // Rebuilds the entry from the central data. Local program and project bits are
                     // kept and Database is added. The old model and undo history are discarded
                     // with the old Item.
                     var loc = Items[index].Overview.Location & ~ItemLocation.Database;
-                    var overview = _provider.CreateItem(ret, loc | ItemLocation.Database, ItemState.Existing);
+                    var overview = _provider.CreateItem(dbdata, loc | ItemLocation.Database, ItemState.Existing);
 
-                    foreach (var h in hist)
+                    foreach (var info in history)
                     {
-                        overview.History.Add(h);
+                        overview.History.Add(info);
                     }
 
-                    var it = new Item(overview, _provider);
-                    it.BackgroundData.Add(new DataVersion(overview.Version, ret));
+                    var item = new Item(overview, _provider);
+                    item.BackgroundData.Add(new DataVersion(overview.Version, dbdata));
 
-                    Items[index] = it;
+                    Items[index] = item;
                     return;
                 }
             }
@@ -1861,8 +1861,8 @@ namespace GalreTia.Gateway.Client
             // BackgroundData[0] find an entry.
             for (int i = 0; i < Items.Count; i++)
             {
-                var storaapp = Items[i];
-                storaapp.GetBackgroundData(storaapp.Overview.Version);
+                var listitem = Items[i];
+                listitem.GetBackgroundData(listitem.Overview.Version);
             }
 
             AddItem(itm);

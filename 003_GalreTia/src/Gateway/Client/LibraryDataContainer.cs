@@ -1037,21 +1037,21 @@ namespace GalreTia.Gateway.Client
         }
         void PerformDatabaseItemUpdate(int index, Guid id, bool force)
         {
-            bool foundguid = false;
+            bool wasexternal = false;
             int i;
-            for (i = 0; i < ExternalDatabaseUpdates.Count && !foundguid; foundguid = ExternalDatabaseUpdates[i] == id, i++) ;
-            TData mi = _provider.GetDatabaseItemData(id);
-            if (force || mi.HasEqualContent(Items[index].Model.CurrentState.Item.Data))
+            for (i = 0; i < ExternalDatabaseUpdates.Count && !wasexternal; wasexternal = ExternalDatabaseUpdates[i] == id, i++) ;
+            TData dbdata = _provider.GetDatabaseItemData(id);
+            if (force || dbdata.HasEqualContent(Items[index].Model.CurrentState.Item.Data))
             {
-                if (foundguid)
+                if (wasexternal)
                     ExternalDatabaseUpdates.Remove(id);
-                if (((dynamic)mi).Definition.Status == GalreTia.UBSM.General.DatabaseStatus.Removed)
+                if (((dynamic)dbdata).Definition.Status == GalreTia.UBSM.General.DatabaseStatus.Removed)
                 {
                     if (Items[index].Overview.Location == ItemLocation.Unused)
                         Items.RemoveAt(index);
                     else if (Items[index].Overview.Location == ItemLocation.Database)
                     {
-                        if (foundguid)
+                        if (wasexternal)
                             Items.RemoveAt(index);
                         else
                             ExternalDatabaseUpdates.Add(Items[index].Overview.ID);
@@ -1066,17 +1066,17 @@ namespace GalreTia.Gateway.Client
                 }
                 else
                 {
-                    IEnumerable<VersionInformation> vi = _provider.GetDatabaseItemHistory(id);
-                    ItemLocation l = Items[index].Overview.Location & ~ItemLocation.Database;
-                    TOverview moi = _provider.CreateItem(mi, l | ItemLocation.Database, ItemState.Existing);
-                    foreach (VersionInformation v in vi)
-                        moi.History.Add(v);
-                    Item item = new Item(moi, _provider);
-                    item.BackgroundData.Add(new DataVersion(moi.Version, mi));
+                    IEnumerable<VersionInformation> history = _provider.GetDatabaseItemHistory(id);
+                    ItemLocation loc = Items[index].Overview.Location & ~ItemLocation.Database;
+                    TOverview overview = _provider.CreateItem(dbdata, loc | ItemLocation.Database, ItemState.Existing);
+                    foreach (VersionInformation info in history)
+                        overview.History.Add(info);
+                    Item item = new Item(overview, _provider);
+                    item.BackgroundData.Add(new DataVersion(overview.Version, dbdata));
                     Items[index] = item;
                 }
             }
-            else if (!foundguid)
+            else if (!wasexternal)
                 ExternalDatabaseUpdates.Add(id);
         }
         int FindItemIndex(Guid id)
@@ -1298,15 +1298,15 @@ namespace GalreTia.Gateway.Client
             ((dynamic)itm).Definition.ID = Guid.NewGuid();
             ((dynamic)itm).Definition.Version = 0;
             ((dynamic)itm).Definition.Name.Default += "(Copy)";
-            Item tmpitm;
-            TData tmpdmi;
+            Item listitem;
+            TData data;
             int id = 1;
             for (int i = 0; i < Items.Count; i++)
             {
-                tmpitm = Items[i];
-                tmpdmi = tmpitm.GetBackgroundData(tmpitm.Overview.Version);
-                if (((dynamic)tmpdmi).Properties.ID >= id)
-                    id = ((dynamic)tmpdmi).Properties.ID + 1;
+                listitem = Items[i];
+                data = listitem.GetBackgroundData(listitem.Overview.Version);
+                if (((dynamic)data).Properties.ID >= id)
+                    id = ((dynamic)data).Properties.ID + 1;
             }
             ((dynamic)itm).Properties.ID = id;
             ((dynamic)itm).Properties.MaterialID = itm.ID;

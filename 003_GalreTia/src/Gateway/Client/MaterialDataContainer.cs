@@ -1976,29 +1976,29 @@ namespace GalreTia.Gateway.Client
         void PerformDatabaseItemUpdate(int index, Guid id, bool force)
         {
             // look for the guid to be available
-            bool foundguid = false;
+            bool wasexternal = false;
             int i;
             // Scans ExternalDatabaseUpdates for id; the comma clause sets foundguid before i++, so
             // the loop stops one step past the match and only foundguid is used afterwards.
-            for (i = 0; i < ExternalDatabaseUpdates.Count && !foundguid; foundguid = ExternalDatabaseUpdates[i] == id, i++) ;
+            for (i = 0; i < ExternalDatabaseUpdates.Count && !wasexternal; wasexternal = ExternalDatabaseUpdates[i] == id, i++) ;
 
             // get hc info of server
-            Data.MaterialItem mi = _provider.GetDatabaseItemData(id);
+            Data.MaterialItem dbdata = _provider.GetDatabaseItemData(id);
 
             // With force false, the server copy replaces the list item only when its content
             // equals the local current data; otherwise the id is queued as an outstanding update
             // so no user edits are overwritten.
-            if (force || mi.HasEqualContent(Items[index].Model.CurrentState.Item.Data))
+            if (force || dbdata.HasEqualContent(Items[index].Model.CurrentState.Item.Data))
             {
                 // remove the item silently, don't try anything from it
                 // or used for cleanup purposes
-                if (foundguid)
+                if (wasexternal)
                     ExternalDatabaseUpdates.Remove(id);
 
                 // A server record marked Removed removes the item only when nothing but the
                 // database held it; items also in program or project keep their place and just lose
                 // the Database flag.
-                if (mi.Definition.Status == GalreTia.UBSM.General.DatabaseStatus.Removed)
+                if (dbdata.Definition.Status == GalreTia.UBSM.General.DatabaseStatus.Removed)
                 {
                     if (Items[index].Overview.Location == ItemLocation.Unused)
                         Items.RemoveAt(index);
@@ -2006,7 +2006,7 @@ namespace GalreTia.Gateway.Client
                     {
                         // Without a queued update the removal is deferred: the id is queued so the
                         // user confirms it through AcceptExternalUpdates.
-                        if (foundguid)
+                        if (wasexternal)
                             Items.RemoveAt(index);
                         else
                             ExternalDatabaseUpdates.Add(Items[index].Overview.ID);
@@ -2024,24 +2024,24 @@ namespace GalreTia.Gateway.Client
                 }
                 else
                 {
-                    IEnumerable<VersionInformation> vi = _provider.GetDatabaseItemHistory(id);
+                    IEnumerable<VersionInformation> history = _provider.GetDatabaseItemHistory(id);
                     // The Database flag is stripped and re-added so the replacement item keeps its
                     // program and project flags while marking the database copy as present.
-                    ItemLocation l = Items[index].Overview.Location & ~ItemLocation.Database;
-                    MaterialOverviewItem moi = _provider.CreateItem(mi, l | ItemLocation.Database, ItemState.Existing);
-                    foreach (VersionInformation v in vi)
-                        moi.History.Add(v);
+                    ItemLocation loc = Items[index].Overview.Location & ~ItemLocation.Database;
+                    MaterialOverviewItem overview = _provider.CreateItem(dbdata, loc | ItemLocation.Database, ItemState.Existing);
+                    foreach (VersionInformation info in history)
+                        overview.History.Add(info);
 
                     // update the overview items
-                    Item item = new Item(moi, _provider);
-                    item.BackgroundData.Add(new DataVersion(moi.Version, mi));
+                    Item item = new Item(overview, _provider);
+                    item.BackgroundData.Add(new DataVersion(overview.Version, dbdata));
 
                     // The whole Item is replaced, so any EditModel, undo history and loaded
                     // background versions of the old item are dropped.
                     Items[index] = item;
                 }
             }
-            else if (!foundguid)
+            else if (!wasexternal)
                 ExternalDatabaseUpdates.Add(id);
         }
 
@@ -2392,17 +2392,17 @@ namespace GalreTia.Gateway.Client
             itm.Definition.Name.Default += "(Copy)";
 
             // create a unique material identifier
-            Item tmpitm;
+            Item listitem;
             // Takes one more than the highest Properties.ID in the list, e.g. IDs 1, 4 and 2 give
             // 5; this needs loaded background data for every item.
-            Data.MaterialItem tmpdmi;
+            Data.MaterialItem data;
             int id = 1;
             for (int i = 0; i < Items.Count; i++)
             {
-                tmpitm = Items[i];
-                tmpdmi = tmpitm.GetBackgroundData(tmpitm.Overview.Version);
-                if (tmpdmi.Properties.ID >= id)
-                    id = tmpdmi.Properties.ID + 1;
+                listitem = Items[i];
+                data = listitem.GetBackgroundData(listitem.Overview.Version);
+                if (data.Properties.ID >= id)
+                    id = data.Properties.ID + 1;
             }
             
             // A clean unique identifier ensures that the resultant item will
