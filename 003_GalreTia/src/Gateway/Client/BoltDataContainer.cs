@@ -1139,30 +1139,16 @@ namespace GalreTia.Gateway.Client
 
         private void UpdateDatabaseItem(Guid id, bool force = false)
         {
-            int i;
-            for (i = 0; i < Items.Count; i++)
+            if (FindItemIndex(id) != -1)
             {
-                int index = -1;
-                // Finds the first item with this ID. The outer loop only ends the scan; the return
-                // after queueing makes sure the update is scheduled once.
-                while (i < Items.Count && index == -1)
-                {
-                    if (Items[i].Overview.ID == id)
-                        index = i;
-                    i++;
-                }
+                // A forced update blocks the caller until it has run, so save and accept paths
+                // see the refreshed item. An unforced one is only queued.
+                if (force)
+                    _requestqueue.WaitFor(() => { int cur = FindItemIndex(id); if (cur != -1) PerformDatabaseItemUpdate(cur, id, force); });
+                else
+                    _requestqueue.Enqueue(() => { int cur = FindItemIndex(id); if (cur != -1) PerformDatabaseItemUpdate(cur, id, force); });
 
-                if (index != -1)
-                {
-                    // A forced update blocks the caller until it has run, so save and accept paths
-                    // see the refreshed item. An unforced one is only queued.
-                    if (force)
-                        _requestqueue.WaitFor(() => { int cur = FindItemIndex(id); if (cur != -1) PerformDatabaseItemUpdate(cur, id, force); });
-                    else
-                        _requestqueue.Enqueue(() => { int cur = FindItemIndex(id); if (cur != -1) PerformDatabaseItemUpdate(cur, id, force); });
-
-                    return;
-                }
+                return;
             }
 
             //still not found

@@ -1088,13 +1088,7 @@ namespace GalreTia.Gateway.Client
         }
         void UpdateDatabaseItem(Guid id, bool force = false)
         {
-            int i = 0;
-            int index = -1;
-            for (; i < Items.Count && index == -1; i++)
-            {
-                if (Items[i].Overview.ID == id)
-                    index = i;
-            }
+            int index = FindItemIndex(id);
             if (index != -1)
             {
                 if (force)

@@ -2056,13 +2056,7 @@ namespace GalreTia.Gateway.Client
         void UpdateDatabaseItem(Guid id, bool force = false)
         {
             // check whether item is in list
-            int i = 0;
-            int index = -1;
-            for (; i < Items.Count && index == -1; i++)
-            {
-                if (Items[i].Overview.ID == id)
-                    index = i;
-            }
+            int index = FindItemIndex(id);
             // if item is found, check whether the item is equal or not.
             // this prevents reloading when new entries are made and user
             // saves them.
