@@ -254,6 +254,26 @@ namespace GalreTia.UBSM
         }
 
         /// <summary>
+        /// Lists of the same length whose items have, in order, equal critical content; a null list
+        /// or item equals only null.
+        /// </summary>
+        public static bool AreEqualCriticalContent<T>(this List<T> list1, List<T> list2) where T : class, IEquatableContent<T>
+        {
+            if (list1 == null || list2 == null) return list1 == list2;
+            if (list1.Count != list2.Count) return false;
+            for (int i = 0; i < list1.Count; i++)
+            {
+                if (list1[i] == null || list2[i] == null)
+                {
+                    if (list1[i] != list2[i]) return false;
+                    continue;
+                }
+                if (!list1[i].HasEqualCriticalContent(list2[i])) return false;
+            }
+            return true;
+        }
+
+        /// <summary>
         /// Lists whose item types may differ, compared item by item in order.
         /// </summary>
         public static bool AreEqual<T1, T2>(IEnumerable<T1> list1, IEnumerable<T2> list2, bool exactListCheck = true)

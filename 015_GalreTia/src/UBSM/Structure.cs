@@ -278,28 +278,13 @@ public class Structure : ICloneable, IEquatable<Structure>, IHasheable, IEquatab
 	  if ( !(Name.HasEqualCriticalContent(other.Name)) ) return false;
 	  if ( !(PhysicalModel.HasEqualCriticalContent(other.PhysicalModel)) ) return false;
 
-	  if ( !(AreEqualCriticalContent(AnalysisModels, other.AnalysisModels)) ) return false;
+	  if ( !(InternalTools.AreEqualCriticalContent(AnalysisModels, other.AnalysisModels)) ) return false;
 
 	  if ( !(Visualisation.HasEqualCriticalContent(other.Visualisation)) ) return false;
 
 		return true;
 	}
 
-	/// <summary>
-	/// Compares two lists of analysis models item by item on their critical content.
-	/// </summary>
-	private static bool AreEqualCriticalContent(List<Analysis.Model> a, List<Analysis.Model> b) {
-		if ( (object)a == null || (object)b == null ) return (object)a == (object)b;
-		if ( a.Count != b.Count ) return false;
-		for (int i = 0; i < a.Count; i++) {
-			if ( (object)a[i] == null || (object)b[i] == null ) {
-				if ( (object)a[i] != (object)b[i] ) return false;
-				continue;
-			}
-			if ( !(a[i].HasEqualCriticalContent((object)b[i])) ) return false;
-		}
-		return true;
-	}
 	#endregion
 
 }

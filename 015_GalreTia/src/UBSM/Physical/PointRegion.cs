@@ -254,16 +254,9 @@ namespace GalreTia.UBSM.Physical
                 {
                     return false;
                 }
-                if (this.Tags.Count != other.Tags.Count)
+                if (!InternalTools.AreEqualCriticalContent<Tag>(this.Tags, other.Tags))
                 {
                     return false;
-                }
-                for (int index = 0; index < this.Tags.Count; index++)
-                {
-                    if (!this.Tags[index].HasEqualCriticalContent(other.Tags[index]))
-                    {
-                        return false;
-                    }
                 }
                 return true;
             }

@@ -200,8 +200,7 @@ namespace GalreTia.UBSM.Physical
             if (!InternalTools.CompareDouble(this.Angle, other.Angle)) return false;
             if (this.IsOpening != other.IsOpening) return false;
             if (this.MirroredZ != other.MirroredZ) return false;
-            if (this.Tags.Count != other.Tags.Count) return false;
-            for (int i = 0; i < this.Tags.Count; i++) if (!this.Tags[i].HasEqualCriticalContent(other.Tags[i])) return false;
+            if (!InternalTools.AreEqualCriticalContent(this.Tags, other.Tags)) return false;
             return true;
         }
         

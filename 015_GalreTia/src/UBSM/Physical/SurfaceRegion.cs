@@ -206,8 +206,7 @@ namespace GalreTia.UBSM.Physical
             if (!InternalTools.AreEqualContent(this.Contour, other.Contour)) return false;
             if (!InternalTools.AreEqualContent(this.Triangles, other.Triangles)) return false;
             if (this.IsOpening != other.IsOpening) return false;
-            if (this.Tags.Count != other.Tags.Count) return false;
-            for (int i = 0; i < this.Tags.Count; i++) if (!this.Tags[i].HasEqualCriticalContent(other.Tags[i])) return false;
+            if (!InternalTools.AreEqualCriticalContent(this.Tags, other.Tags)) return false;
             return true;
         }
         
