@@ -102,7 +102,7 @@ namespace ObvaNia.Database
             {
                 using (FileStream fs = new FileStream(path, FileMode.Open))
                 {
-                    formatter = new BinaryFormatter();
+                    formatter = new BinaryFormatter { Binder = new SavedTypesBinder() };
                     db = (Database)formatter.Deserialize(fs);
                 }
             }

@@ -1,5 +1,9 @@
 using System;
+using System.Collections;
 using System.IO;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
+using DiamondsLibrary.Results;
 using ObvaNia.Database;
 using Xunit;
 
@@ -51,6 +55,24 @@ namespace Tests.ObvaNiaDatabase
             Assert.Equal(5, read[0][0]);
             Assert.True(changed[0][0]);
             Assert.False(changed[1][1]);
+        }
+
+        [Fact]
+        public void SavedDatabaseReadsBackAndAFileOfAnotherTypeIsRefused()
+        {
+            var dir = Path.Combine(Path.GetTempPath(), "db" + Guid.NewGuid().ToString("N"));
+            var db = new Database("DB_test", dir);
+            db.Tables.Add(new Table(db, new ResultTableInfo(ResultGroup.NodalDisplacement, "LoadCases", "End load")));
+            var path = Path.Combine(dir, "DB_test.bin");
+            db.WriteToFile(path);
+            var back = Database.ReadFromFile(path);
+            Assert.Equal("DB_test", back.Name);
+            Assert.Same(back, back.Tables[0].Owner);
+            Assert.Equal(db.Tables[0].Path, back.Tables[0].Path);
+
+            using (var fs = new FileStream(path, FileMode.Create))
+                new BinaryFormatter().Serialize(fs, new Hashtable { { "Name", "DB_test" } });
+            Assert.Throws<SerializationException>(() => Database.ReadFromFile(path));
         }
     }
 }
