@@ -211,7 +211,7 @@ namespace DiamondsLibrary
                 //Load the Database.
                 using (FileStream rt = new FileStream(path, FileMode.Open))
                 {
-                    frmt = new BinaryFormatter();
+                    frmt = new BinaryFormatter { Binder = new Database.SavedTypesBinder() };
                     DB = (Structure)frmt.Deserialize(rt);
                 }
                 return DB;

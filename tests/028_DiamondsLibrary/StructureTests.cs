@@ -1,4 +1,7 @@
+using System.Collections;
 using System.IO;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using DiamondsLibrary;
 using DiamondsLibrary.FEM.Elements;
 using DiamondsLibrary.Geometry;
@@ -32,6 +35,23 @@ namespace Tests.DiamondsLibraryTests
             Assert.Equal(Cantilever.Iv, s.Mesh.Lines[3].Section.Iv);
             File.Delete(path);
             Assert.Null(Structure.ReadFromFile(path));
+        }
+
+        [Fact]
+        public void CalculatedStructureReadsBackAndAFileOfAnotherTypeIsRefused()
+        {
+            string path = Path.GetTempFileName();
+            Structure s = Cantilever.Build();
+            new DiamondsCalculations.DiamondsModel { Model = s }.Initialize();
+            s.WriteToFile(path);
+            Structure back = Structure.ReadFromFile(path);
+            Assert.Same(back.Mesh.Nodes[8], back.Mesh.Lines[7].Node2);
+            Assert.Equal(-Cantilever.P, back.LoadCases[0].SubLoadCases[0].NodalLoads[8].Py);
+
+            using (FileStream fs = new FileStream(path, FileMode.Create))
+                new BinaryFormatter().Serialize(fs, new Hashtable { { "Mesh", "Cantilever" } });
+            Assert.Throws<SerializationException>(() => Structure.ReadFromFile(path));
+            File.Delete(path);
         }
 
         [Fact]
