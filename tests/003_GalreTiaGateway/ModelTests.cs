@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using GalreTia.Gateway.Client;
 using Xunit;
 
@@ -59,6 +61,45 @@ namespace Tests.Gateway
             m.LoginService.RequestLogin();
             Assert.True(GatewayServerFixture.Wait(() => m.IsAuthenticated));
             m.Stop();
+        }
+
+        [Fact]
+        public void StatusBufferDeliversAnItemQueuedWhileTheDelegateRunsAndNeverRunsItTwiceAtOnce()
+        {
+            var delivered = new List<string>();
+            var running = 0;
+            var overlapped = false;
+            var started = new ManualResetEventSlim();
+            var release = new ManualResetEventSlim();
+            Action<string> deliver = s =>
+            {
+                if (Interlocked.Increment(ref running) > 1)
+                    overlapped = true;
+                lock (delivered)
+                    delivered.Add(s);
+                if (s == "first")
+                {
+                    started.Set();
+                    release.Wait(5000);
+                }
+                Interlocked.Decrement(ref running);
+            };
+            var type = typeof(Model).Assembly.GetType("GalreTia.Gateway.Client.Library.Buffer`1").MakeGenericType(typeof(string));
+            var buffer = Activator.CreateInstance(type, deliver);
+            var enqueue = type.GetMethod("Enqueue");
+
+            var first = new Thread(() => enqueue.Invoke(buffer, new object[] { "first" }));
+            first.Start();
+            Assert.True(started.Wait(5000));
+            var second = new Thread(() => enqueue.Invoke(buffer, new object[] { "second" }));
+            second.Start();
+            Assert.True(second.Join(5000));
+            release.Set();
+            Assert.True(first.Join(5000));
+
+            Assert.True(GatewayServerFixture.Wait(() => { lock (delivered) return delivered.Count == 2; }, 5000));
+            Assert.Equal(new[] { "first", "second" }, delivered);
+            Assert.False(overlapped);
         }
 
         private static System.Security.SecureString Secure(string text)

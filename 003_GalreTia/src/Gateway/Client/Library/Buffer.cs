@@ -35,11 +35,16 @@ namespace GalreTia.Gateway.Client.Library
 
 		private void TryProcessWork()
 		{
-			if (!_processing)
+			bool start;
+			lock (_bufferlock)
+			{
+				start = !_processing;
+				_processing = true;
+			}
+			if (start)
 			{
 				try
 				{
-					_processing = true;
 					T item = default(T);
 					lock (_bufferlock)
 					{
@@ -55,12 +60,16 @@ namespace GalreTia.Gateway.Client.Library
 						// not blocked while it runs.
 						_del(item);
 					}
-					OnItemProcessed();
 				}
 				finally
 				{
-					_processing = false;
+					lock (_bufferlock)
+					{
+						_processing = false;
+					}
 				}
+				// Raised once the busy flag is cleared, so the run for an item queued meanwhile can start.
+				OnItemProcessed();
 			}
 		}
 
