@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using GalreTia.Gateway.Client;
 using MaterialProperties = GalreTia.UBSM.Analysis.MaterialProperties;
@@ -66,6 +67,36 @@ namespace Tests.Gateway
             Assert.Equal(DatabaseStatus.Removed, db.GetMaterial(id).Status);
             Assert.DoesNotContain(materials.Items, i => i.Overview.ID == id);
             m.Stop();
+        }
+
+        [Fact]
+        public void SavingItemsWritesAnEditedProgramOrProjectItemLocallyAndEnablesItAgain()
+        {
+            var materials = new MaterialDataContainer(new MaterialDataProvider());
+            var material = new GalreTia.Gateway.Client.Data.MaterialItem { Definition = LibraryTests.NewMaterial("Local"), Properties = new MaterialProperties() };
+            materials.AddItem(material, true, ItemLocation.Program);
+            var materialItem = materials.Items.First(i => i.Overview.ID == material.ID);
+            materialItem.Model.CurrentState.Item.Definition.Name.Default = "Local edited";
+            materials.SaveItems(new List<MaterialDataContainer.Item> { materialItem });
+            Assert.True(materialItem.Model.IsEnabled);
+            Assert.Equal(ItemState.Existing, materialItem.Overview.State);
+            Assert.False(materialItem.Model.CanCommit);
+
+            var bolts = new BoltDataContainer(new BoltDataProvider());
+            var bolt = new GalreTia.Gateway.Client.Data.BoltItem { Definition = new GalreTia.UBSM.Physical.Connections.Bolt { ID = Guid.NewGuid() } };
+            bolts.AddItem(bolt, true, ItemLocation.Project);
+            var boltItem = bolts.Items.First(i => i.Overview.ID == bolt.ID);
+            bolts.SaveItems(new List<BoltDataContainer.Item> { boltItem });
+            Assert.True(boltItem.Model.IsEnabled);
+            Assert.Equal(ItemState.Existing, boltItem.Overview.State);
+
+            var sections = new ParametricSectionDataContainer(new ParametricSectionDataProvider());
+            var section = new GalreTia.Gateway.Client.Data.ParametricSectionItem { Definition = new GalreTia.UBSM.Physical.ParametricSection { ID = Guid.NewGuid() } };
+            sections.AddItem(section, true, ItemLocation.Program);
+            var sectionItem = sections.Items.First(i => i.Overview.ID == section.ID);
+            sections.SaveItems(new List<ParametricSectionDataContainer.Item> { sectionItem });
+            Assert.True(sectionItem.Model.IsEnabled);
+            Assert.Equal(ItemState.Existing, sectionItem.Overview.State);
         }
     }
 }

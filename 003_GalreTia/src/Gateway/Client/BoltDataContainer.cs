@@ -1717,6 +1717,7 @@ namespace GalreTia.Gateway.Client
             var savedb = new List<Item>();
             var deletedb = new List<Item>();
             var del = new List<Item>();
+            var savelocal = new List<Item>();
 
             foreach (var store in value)
             {
@@ -1737,6 +1738,9 @@ namespace GalreTia.Gateway.Client
                         savedb.Add(store);
                     else if (store.Model.SavedState != null && ContainsLocation(store.Model.SavedState.Location, ItemLocation.Database))
                         deletedb.Add(store);
+                    // Otherwise only the local locations are written.
+                    else
+                        savelocal.Add(store);
                 }
             }
 
@@ -1761,6 +1765,13 @@ namespace GalreTia.Gateway.Client
                 DeleteOnDatabase(itm);
                 // Local locations are written even after a central delete, because the item may
                 // still live in the program or project.
+                ExecuteLocalSave(itm);
+
+                itm.Model.IsEnabled = true;
+            }
+
+            foreach (var itm in savelocal)
+            {
                 ExecuteLocalSave(itm);
 
                 itm.Model.IsEnabled = true;

@@ -1210,6 +1210,7 @@ namespace GalreTia.Gateway.Client
             var saveondb = new List<Item>();
             var deleteondb = new List<Item>();
             var cleanuplocaly = new List<Item>();
+            var saveonlocal = new List<Item>();
             foreach (Item itm in value)
             {
                 if (!itm.Overview.ReadOnly && itm.Model.CanCommit)
@@ -1222,6 +1223,8 @@ namespace GalreTia.Gateway.Client
                         saveondb.Add(itm);
                     else if (itm.Model.SavedState != null && ContainsLocation(itm.Model.SavedState.Location, ItemLocation.Database))
                         deleteondb.Add(itm);
+                    else
+                        saveonlocal.Add(itm);
                 }
             }
             foreach (Item itm in cleanuplocaly)
@@ -1236,6 +1239,11 @@ namespace GalreTia.Gateway.Client
             foreach (var item in deleteondb)
             {
                 DeleteOnDatabase(item);
+                ExecuteLocalSave(item);
+                item.Model.IsEnabled = true;
+            }
+            foreach (var item in saveonlocal)
+            {
                 ExecuteLocalSave(item);
                 item.Model.IsEnabled = true;
             }

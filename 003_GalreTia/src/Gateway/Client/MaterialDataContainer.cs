@@ -2238,6 +2238,7 @@ namespace GalreTia.Gateway.Client
             var saveondb = new List<Item>();
             var deleteondb = new List<Item>();
             var cleanuplocaly = new List<Item>();
+            var saveonlocal = new List<Item>();
 
             foreach (Item itm in value)
             {
@@ -2262,6 +2263,9 @@ namespace GalreTia.Gateway.Client
                     // if item is not in database and previously was in database -> delete on database
                     else if (itm.Model.SavedState != null && ContainsLocation(itm.Model.SavedState.Location, ItemLocation.Database))
                         deleteondb.Add(itm);
+                    // otherwise the item is only saved locally
+                    else
+                        saveonlocal.Add(itm);
                 }
             }
             // cleanup the items
@@ -2281,6 +2285,12 @@ namespace GalreTia.Gateway.Client
             foreach (var item in deleteondb)
             {
                 DeleteOnDatabase(item);
+                ExecuteLocalSave(item);
+                // enable the model
+                item.Model.IsEnabled = true;
+            }
+            foreach (var item in saveonlocal)
+            {
                 ExecuteLocalSave(item);
                 // enable the model
                 item.Model.IsEnabled = true;
