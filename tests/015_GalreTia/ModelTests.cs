@@ -72,6 +72,18 @@ namespace Tests.GalreTiaUBSM
         }
 
         [Fact]
+        public void JointLimitsInTheGeneralSettingsKeepAKeyEach()
+        {
+            // An avoid-plasticity limit stored earlier stays under its key, beside the Sj limit.
+            var settings = new GalreTia.UBSM.Analysis.Settings();
+            settings.General.DoubleValues.Add(new KeyDoubleValue { Key = "PlasticityLimit", Value = 0.9 });
+            settings.General.DoubleValues.Add(new KeyDoubleValue { Key = GalreTia.UBSM.Analysis.Settings.KeyVal.JointBehaviourSjLimit, Value = 0.5 });
+            double Read(string key) => Assert.Single(settings.General.DoubleValues.FindAll(v => v.Key == key)).Value;
+            Assert.Equal(0.9, Read(GalreTia.UBSM.Analysis.Settings.KeyVal.JointBehaviourAvoidPlasticityLimit));
+            Assert.Equal(0.5, Read(GalreTia.UBSM.Analysis.Settings.KeyVal.JointBehaviourSjLimit));
+        }
+
+        [Fact]
         public void RegionsWhoseTagsDifferOnlyInNameHaveTheSameCriticalContent()
         {
             // A tag's name is no critical content, so it counts for the content only.

@@ -177,7 +177,7 @@ namespace GalreTia.UBSM.Analysis
 
 			public const string JointBehaviourSj = "Sj";
 
-			public const string JointBehaviourSjLimit = "PlasticityLimit";
+			public const string JointBehaviourSjLimit = "SjLimit";
 
 			public const string JointBehaviourInitialStiffnessSjini = "InitialStiffnessSjini";
 
