@@ -97,6 +97,20 @@ namespace Tests.GalreTiaUBSM
         }
 
         [Fact]
+        public void SectionPartsWhoseAnglesAreEqualWithinTheToleranceHashAlike()
+        {
+            // The same quarter turn in radians, once stored rounded to 12 decimals.
+            var a = new CustomSectionPart { SectionID = Guid.NewGuid(), Angle = System.Math.PI / 4 };
+            var b = (CustomSectionPart)a.Clone();
+            b.Angle = System.Math.Round(b.Angle, 12);
+            Assert.True(a.Equals(b) && a.HasEqualContent(b) && a.HasEqualCriticalContent(b));
+            Assert.Equal(a.GetStaticHashCode(), b.GetStaticHashCode());
+            Assert.Equal(a.GetContentHashCode(), b.GetContentHashCode());
+            Assert.Equal(a.GetCriticalContentHashCode(), b.GetCriticalContentHashCode());
+            Assert.Contains(b, new System.Collections.Generic.HashSet<CustomSectionPart> { a });
+        }
+
+        [Fact]
         public void ContentEqualityIgnoresOrderWhereTheModelSaysSo()
         {
             var a = new CorrespondingPoint();

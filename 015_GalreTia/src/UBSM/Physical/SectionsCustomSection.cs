@@ -68,9 +68,9 @@ namespace GalreTia.UBSM.Physical
             if (this.SectionID != other.SectionID) return false;
             if (this.Version != other.Version) return false;
             if (!this.ReferencePoint.Equals(other.ReferencePoint)) return false;
-            // Angle is compared with the CompareDouble helper, while the hashes use the "G"
-            // invariant string form of Angle. Two angles accepted as equal but printed differently
-            // give different hashes.
+            // Angle is compared with the CompareDouble helper (within 1e-9), and the hashes use the
+            // "G" invariant string form of Angle rounded to 9 decimals, so angles that differ only
+            // below that tolerance hash alike (unless they lie on either side of a rounding step).
             if (!InternalTools.CompareDouble(this.Angle, other.Angle)) return false;
             if (this.IsOpening != other.IsOpening) return false;
             if (this.MirroredZ != other.MirroredZ) return false;
@@ -92,9 +92,9 @@ namespace GalreTia.UBSM.Physical
             hash = (65111 * hash) + (uint)GalreTia.UBSM.ExternalTools.GetStaticHashCode(this.SectionID);
             hash = (65111 * hash) + (uint)GalreTia.UBSM.ExternalTools.GetStaticHashCode(this.Version);
             hash = (65111 * hash) + (uint)GalreTia.UBSM.ExternalTools.GetStaticHashCode(this.ReferencePoint);
-            // Hashes the culture-invariant "G" text of Angle, so the value does not change with
-            // the current thread culture.
-            hash = (65111 * hash) + (uint)GalreTia.UBSM.ExternalTools.GetStaticHashCode(this.Angle.ToString("G", System.Globalization.CultureInfo.InvariantCulture));
+            // Hashes the culture-invariant "G" text of Angle rounded to the 1e-9 tolerance of
+            // Equals, so the value does not change with the current thread culture.
+            hash = (65111 * hash) + (uint)GalreTia.UBSM.ExternalTools.GetStaticHashCode(System.Math.Round(this.Angle, 9).ToString("G", System.Globalization.CultureInfo.InvariantCulture));
             hash = (65111 * hash) + (uint)GalreTia.UBSM.ExternalTools.GetStaticHashCode(this.IsOpening);
             hash = (65111 * hash) + (uint)GalreTia.UBSM.ExternalTools.GetStaticHashCode(this.MirroredZ);
             uint materialOverridesHash = 47;
@@ -144,7 +144,7 @@ namespace GalreTia.UBSM.Physical
             hash = (65111 * hash) + (uint)GalreTia.UBSM.ExternalTools.GetStaticHashCode(this.SectionID);
             //No version
             hash = (65111 * hash) + (uint)GalreTia.UBSM.ExternalTools.GetStaticHashCode(this.ReferencePoint);
-            hash = (65111 * hash) + (uint)GalreTia.UBSM.ExternalTools.GetStaticHashCode(this.Angle.ToString("G", System.Globalization.CultureInfo.InvariantCulture));
+            hash = (65111 * hash) + (uint)GalreTia.UBSM.ExternalTools.GetStaticHashCode(System.Math.Round(this.Angle, 9).ToString("G", System.Globalization.CultureInfo.InvariantCulture));
             hash = (65111 * hash) + (uint)GalreTia.UBSM.ExternalTools.GetStaticHashCode(this.IsOpening);
             hash = (65111 * hash) + (uint)GalreTia.UBSM.ExternalTools.GetStaticHashCode(this.MirroredZ);
             //No material overrides
@@ -162,7 +162,7 @@ namespace GalreTia.UBSM.Physical
             uint hash = 173;
             hash = (65111 * hash) + (uint)GalreTia.UBSM.ExternalTools.GetStaticHashCode(this.SectionID);
             hash = (65111 * hash) + (uint)GalreTia.UBSM.ExternalTools.GetStaticHashCode(this.ReferencePoint);
-            hash = (65111 * hash) + (uint)GalreTia.UBSM.ExternalTools.GetStaticHashCode(this.Angle.ToString("G", System.Globalization.CultureInfo.InvariantCulture));
+            hash = (65111 * hash) + (uint)GalreTia.UBSM.ExternalTools.GetStaticHashCode(System.Math.Round(this.Angle, 9).ToString("G", System.Globalization.CultureInfo.InvariantCulture));
             hash = (65111 * hash) + (uint)GalreTia.UBSM.ExternalTools.GetStaticHashCode(this.IsOpening);
             hash = (65111 * hash) + (uint)GalreTia.UBSM.ExternalTools.GetStaticHashCode(this.MirroredZ);
             uint tagsHash = 47;
