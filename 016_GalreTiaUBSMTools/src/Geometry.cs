@@ -82,10 +82,11 @@ namespace GalreTia.UBSM.Tools
 			// temporarily flip around if mirrored
 			if (result == Sections.Result.SUCCESS)
 			{
-				// Unlike the overload above, this one negates the lateral coordinate for CT only.
-				// CT (centre top) is TopInLineGC above; the analysis enum has no points in line with
-				// the centroid, and its top point on the centre line is TopCentre.
-				if (mirroredAroundZ && cardinalPoint == Analysis.Geometry.BarCardinalPoint.TopCentre)
+				// Negates the lateral coordinate for the same points as the overload above: the
+				// centroid and CT, CB, CL, CR (TopInLineGC, BottomInLineGC, LeftInLineGC, RightInLineGC
+				// there). The analysis enum has no points in line with the centroid; its points on the
+				// centre lines are TopCentre, BottomCentre, MidDepthLeft and MidDepthRight.
+				if (mirroredAroundZ && (cardinalPoint == Analysis.Geometry.BarCardinalPoint.GeometricCentroid || cardinalPoint == Analysis.Geometry.BarCardinalPoint.TopCentre || cardinalPoint == Analysis.Geometry.BarCardinalPoint.BottomCentre || cardinalPoint == Analysis.Geometry.BarCardinalPoint.MidDepthLeft || cardinalPoint == Analysis.Geometry.BarCardinalPoint.MidDepthRight))
 					refLoc.X = -refLoc.X;
 				refPoint -= refLoc.X * y + refLoc.Y * z;
 			}

@@ -261,6 +261,22 @@ namespace Tests.GalreTiaUBSMTools
         }
 
         [Fact]
+        public void MirroredAnalysisBarPlacesTheCentroidAndCentreLinePointsOnTheMirroredSide()
+        {
+            // A 100 x 100 angle with legs of 10: its centroid lies 50 - 54500 / 1900 left of the box centre.
+            var info = new SectionInfo(Section(ParametricSectionType.LProfile, ("H", 100), ("B", 100), ("t", 10)));
+            var zero = new UVector3();
+            foreach (var point in new[] { GalreTia.UBSM.Analysis.Geometry.BarCardinalPoint.GeometricCentroid, GalreTia.UBSM.Analysis.Geometry.BarCardinalPoint.MidDepthLeft })
+            {
+                Geometry.TryGetReferencePoint(zero, zero, zero, false, point, new GalreTia.UBSM.Math.CoordinateSystem(), info, null, null, null, out var result, out var plain);
+                Assert.Equal(Sections.Result.SUCCESS, result);
+                Assert.Equal(point == GalreTia.UBSM.Analysis.Geometry.BarCardinalPoint.MidDepthLeft ? 50 : 50 - 54500 / 1900.0, plain.Y, 6);
+                Geometry.TryGetReferencePoint(zero, zero, zero, true, point, new GalreTia.UBSM.Math.CoordinateSystem(), info, null, null, null, out result, out var mirrored);
+                Assert.Equal((-plain.Y, plain.Z), (mirrored.Y, mirrored.Z));
+            }
+        }
+
+        [Fact]
         public void ConverterBetweenModelAndMathVectors()
         {
             var v = new UVector3 { X = 1, Y = -2, Z = 3 };
