@@ -171,6 +171,17 @@ namespace Tests.GalreTiaUBSMTools
         }
 
         [Fact]
+        public void ClosedSubpathsReturnToTheirOwnStart()
+        {
+            // Two 10 x 10 squares in one instruction, each closed after its own move.
+            var data = new UserDefinedSectionGeomData(new List<Measurement>(), new List<string> { "M 0;0 H 10 V 10 H 0 Z M 20;0 H 30 V 10 H 20 Z" });
+            Assert.Equal(200, data.GetArea(Sections.SectionQuality.Low), 2);
+            data.GetOutlinesAndOpenings(Sections.SectionQuality.Low, false, out var outlines, out var openings);
+            Assert.Equal(2, outlines.Count);
+            Assert.Empty(openings);
+        }
+
+        [Fact]
         public void ArcFlagsPickTheSmallOrTheLargeArc()
         {
             // A chord of 10 * sqrt(3) cuts a circle of radius 10 into arcs of 120 and 240 degrees;

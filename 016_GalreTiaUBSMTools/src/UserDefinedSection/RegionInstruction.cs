@@ -93,7 +93,7 @@ namespace GalreTia.UBSM.Tools.UserDefinedSection
 
         internal void AddClosePathCommand(bool absoluteOtherwiseRelative)
         {
-            Z_PathCmd newCommand = new Z_PathCmd(absoluteOtherwiseRelative);
+            Z_PathCmd newCommand = new Z_PathCmd(absoluteOtherwiseRelative, _pathCommands.FindLast(pc => pc.Type == PathCommand.CommandType.M_MOVE) as M_PathCmd);
             _pathCommands.Add(newCommand);
         }
 

@@ -12,6 +12,7 @@ namespace GalreTia.UBSM.Tools.UserDefinedSection.PathCommands
         #region Private fields
 
         private Vector2 _startPoint;
+        private Vector2 _leadBackPoint;
 
         #endregion // Private fields
 
@@ -27,6 +28,19 @@ namespace GalreTia.UBSM.Tools.UserDefinedSection.PathCommands
         #endregion // Constructor
 
 
+        #region Public properties
+
+        /// <summary>
+        /// The point this command added last, where a close command of its subpath leads back to.
+        /// </summary>
+        internal Vector2 LeadBackPoint
+        {
+            get { return _leadBackPoint; }
+        }
+
+        #endregion // Public properties
+
+
         #region Public methods
 
         protected override sealed void AddToPoints(Vector2 previousPoint, bool absoluteOtherwiseRelative, int numberOfDivisionsCurvedPath, ref List<Vector2> points)
@@ -37,6 +51,7 @@ namespace GalreTia.UBSM.Tools.UserDefinedSection.PathCommands
                 ? new Vector2(_startPoint.X, _startPoint.Y)
                 : new Vector2(previousPoint.X + _startPoint.X, previousPoint.Y + _startPoint.Y);
             points.Add(p);
+            _leadBackPoint = p;
         }
 
         #endregion // Public methods
