@@ -119,7 +119,7 @@ namespace Galretia
 			ComboBox.Canvas.FillRect(Rect);
 			if (ComboBox.Bitmaps[Index] != null)
 			{
-				TGraphic Graphic = (TGraphic)ComboBox.Bitmaps[Index];
+				TBitmap Graphic = (TBitmap)ComboBox.Bitmaps[Index];
 				ComboBox.Canvas.Draw(Rect.Left, Rect.Top, Graphic);
 				ComboBox.Canvas.TextOut(Rect.Left + Graphic.Width + 1, Rect.Top, ComboBox.Items.get_Strings(Index));
 			}
@@ -1551,7 +1551,7 @@ namespace Galretia
 			}
 		}
 
-		public void AddBitmapToComboBox(int Col, int Row, string Text, tagBITMAP Bitmap)
+		public void AddBitmapToComboBox(int Col, int Row, string Text, TBitmap Bitmap)
 		{
 			TGridComboBox ComboBox = this.ZoekComboBox(Col, Row);
 			if (ComboBox != null)

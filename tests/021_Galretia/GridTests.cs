@@ -42,6 +42,21 @@ namespace Tests.Galretia
         }
 
         [Fact]
+        public void ComboBoxPaintsItemsWithAndWithoutABitmap()
+        {
+            var grid = new TAdvStringGrid(null);
+            grid.AddComboBox(2, 1);
+            grid.AddStringToComboBox(2, 1, "plain");
+            grid.AddBitmapToComboBox(2, 1, "picture", new TBitmap { Width = 16, Height = 16 });
+            var combo = grid.GetComboBox(2, 1);
+            Assert.Equal(TComboBoxStyle.csOwnerDrawFixed, combo.Style);
+            Assert.Equal(2, combo.Items.Count);
+
+            combo.OnDrawItem(combo, 0, TRect.Create(0, 0, 80, 16), default(TOwnerDrawState));
+            combo.OnDrawItem(combo, 1, TRect.Create(0, 16, 80, 32), TOwnerDrawState.odSelected);
+        }
+
+        [Fact]
         public void ReadOnlyCellsKeepTheirTextAndEditsGoThroughTheHandlers()
         {
             var grid = new TAdvStringGrid(null);
