@@ -932,6 +932,9 @@ concreteCover.top = FUpperCover ;
 concreteCover.bottom = FLowerCover ;
 concreteCover.left = FLeftCover ;
 concreteCover.right = FRightCover ;
+if (Galretia.TLegacyReader.FOnLegacyItemFound != null) {
+Galretia.TLegacyReader.FOnLegacyItemFound(new TSectionConcreteCover(ID, concreteCover));
+}
 if ((FSectionUtilityPolygonen != null ? FSectionUtilityPolygonen.Length : 0) > 0 && (__result is TCustomSection)) {
 returnValue = (TCustomSection) __result ;
 AddToSection(meta, FSectionUtilityPolygonen, returnValue );

@@ -100,5 +100,29 @@ namespace Tests.Galretia
             Assert.Equal(ESectionType.SolidRectangular, s.SectionType);
             Assert.Equal(200, s.GetMeasurement("H"), 6);
         }
+
+        [Fact]
+        public void OldSectionCoversAreReportedWithTheConvertedSection()
+        {
+            var doc = new TXMLDocument((System.ComponentModel.Component)null);
+            var node = doc.AddChild("Section", "");
+            GT.WriteStringInXMLFile(node, "Name", "300x500");
+            GT.WriteIntegerInXMLFile(node, "SectionType", 1);
+            foreach (var (name, v) in new[] { ("UpperCover", 30.0), ("LowerCover", 40.0), ("LeftCover", 25.0), ("RightCover", 45.0) })
+                GT.WriteDoubleInXMLFile(node, name, v);
+            var list = GT.SetXMLChildObject(node, "Measurements", -1);
+            foreach (var (v, i) in new[] { (300.0, 0), (500.0, 1), (300.0, 2), (500.0, 3) })
+                GT.WriteDoubleInXMLFile(list, "M", v, i);
+            IDatabaseItem item = null;
+            ArrayList materials = null;
+            string group = null;
+            var reader = new TLegacyReader();
+            reader.Attach();
+            try { TSectionIO.ReadFromXMLDocument(TSectionIO.hw.uk, node, ref item, ref materials, ref group); }
+            finally { reader.Detach(); }
+            var found = Assert.IsType<TSectionConcreteCover>(Assert.Single(reader.legacyItems));
+            Assert.Equal(item.ID, found.ID);
+            Assert.Equal((30.0, 40.0, 25.0, 45.0), (found.cover.top, found.cover.bottom, found.cover.left, found.cover.right));
+        }
     }
 }
