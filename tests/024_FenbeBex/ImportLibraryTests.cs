@@ -1,6 +1,8 @@
 using System;
 using System.Collections;
 using System.IO;
+using System.Reflection;
+using System.Threading;
 using FenbeBex;
 using Galretia;
 using GalreTia.Gateway.Client;
@@ -38,6 +40,42 @@ namespace Tests.FenbeBex
                 new ImportLibrary.TImportLibrary(m).ImportFile(file);
                 Assert.True(GatewayServerFixture.Wait(() => m.GetMaterialOverview(material.MaterialItem.Definition.ID) != null));
                 Assert.Equal("Float glass imported", m.GetMaterialOverview(material.MaterialItem.Definition.ID).Name.Default);
+            }
+            finally { TLib.Stop(TLib.MetaTLib.Instance); }
+        }
+
+        /// <summary>
+        /// A project material that is not cached yet is put into the material cache only once no other
+        /// thread reads the cache; later lookups then hand back that cached material.
+        /// </summary>
+        [Fact]
+        public void AProjectMaterialEntersTheCacheOnlyWhenNobodyReadsIt()
+        {
+            var material = new TMaterial();
+            material.MaterialItem.Definition.ID = Guid.NewGuid();
+            material.MaterialItem.Definition.Name.Default = "Project concrete";
+            material.MaterialType = GalreTia.UBSM.Physical.MaterialType.Concrete;
+
+            var m = new DelphiModel(new Host(), HostType.TypeDll, "material cache");
+            TLib.Start(TLib.MetaTLib.Instance, m, new TLibOpSettings { libSettings = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml"), defaultLibSettings = "" });
+            try
+            {
+                m.RequestLogin("alice", "");
+                Assert.True(GatewayServerFixture.Wait(() => { Borland.Vcl.Units.Forms.Application.ProcessMessages(); return m.MaterialsLoaded; }));
+                m.MaterialDatabase.AddItem(material.MaterialItem, true, ItemLocation.Project);
+                Assert.True(m.GetMaterialInLocation(material.ID, ItemLocation.Project));
+
+                var cacheLock = (ReaderWriterLock)typeof(TLibOp).GetField("fRWLockMaterials", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(TLib.Ops);
+                TMaterial found = null;
+                var lookup = new Thread(() => found = TLib.Ops[material.ID]);
+                cacheLock.AcquireReaderLock(Timeout.Infinite);
+                lookup.Start();
+                bool doneWhileRead = lookup.Join(1000);
+                cacheLock.ReleaseReaderLock();
+                Assert.False(doneWhileRead);
+                Assert.True(lookup.Join(10000));
+                Assert.NotNull(found);
+                Assert.Same(found, TLib.Ops[material.ID]);
             }
             finally { TLib.Stop(TLib.MetaTLib.Instance); }
         }

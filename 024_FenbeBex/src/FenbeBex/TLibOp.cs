@@ -275,8 +275,8 @@ namespace FenbeBex
         internal TMaterial GetMaterial(Guid ID)
         {
             TMaterial result = null;
-            // A reader lock is held, yet a miss can add to FMaterialsCache, so concurrent readers
-            // may both write to the list.
+            // A reader lock is held; a miss that adds to FMaterialsCache upgrades it to the writer
+            // lock, so concurrent readers never write to the list together.
             fRWLockMaterials.AcquireReaderLock((int)TLibOp.cLockTimeout);
             try
             {
@@ -301,11 +301,27 @@ namespace FenbeBex
                         // project. For any other material a new TMaterial is built on every call.
                         if (FGatewayModel.GetMaterialInLocation(ID, ItemLocation.Project))
                         {
-                            if (FMaterialsCache == null)
-                                FMaterialsCache = new List<TMaterial>();
-                            // add the found material to the cache
-                            FMaterialsCache.Add(result);
-                            UpdateItemHandler(result, true);
+                            // The upgrade may let another writer in first, so the cache is
+                            // searched again before the material is added.
+                            LockCookie LC = fRWLockMaterials.UpgradeToWriterLock((int)TLibOp.cLockTimeout);
+                            try
+                            {
+                                if (FMaterialsCache == null)
+                                    FMaterialsCache = new List<TMaterial>();
+                                int NDX = MaterialCacheIndex(ID);
+                                if (NDX == -1)
+                                {
+                                    // add the found material to the cache
+                                    FMaterialsCache.Add(result);
+                                    UpdateItemHandler(result, true);
+                                }
+                                else
+                                    result = FMaterialsCache[NDX];
+                            }
+                            finally
+                            {
+                                fRWLockMaterials.DowngradeFromWriterLock(ref LC);
+                            }
                         }
 
                     }
