@@ -98,6 +98,26 @@ namespace Tests.FenbeBex
             Assert.True(vm.NoLicense);
         }
 
+        /// <summary>The about screen shown modeless is hidden when its OK closes it, and only then freed.</summary>
+        [Fact]
+        public void AModelessAboutScreenIsHiddenBeforeItIsFreed()
+        {
+            string exe = System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Application.exe");
+            if (!System.IO.File.Exists(exe)) System.IO.File.Copy(exe.Replace("Application.exe", "LibraryInterface.exe"), exe);
+            var model = new DelphiModel(new Host(), HostType.TypeDll, "modeless splash");
+            var vm = new global::FenbeBex.ViewModel.TSplashViewModel(model, "en", "", false, true, false, false, false, false, false, false, true, new Borland.Vcl.TStringList());
+            var form = new global::FenbeBex.View.TSplashForm(Borland.Vcl.Units.Forms.Application);
+            form.DlgSetup(vm);
+            form.Show();
+            Assert.True(form.Visible);
+            bool? visibleWhenFreed = null;
+            var destroy = form.OnDestroy;
+            form.OnDestroy = s => { visibleWhenFreed = form.Visible; destroy(s); };
+            form.imgOK.Click();
+            Assert.True(vm.Closed);
+            Assert.False(visibleWhenFreed);
+        }
+
         /// <summary>The system status frame over a running Gateway lists its users; the one chosen is signed in by a click on the sign-in panel.</summary>
         [Fact]
         public void TheSystemStatusFrameSignsTheUserIn()

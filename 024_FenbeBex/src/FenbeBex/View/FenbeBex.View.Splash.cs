@@ -370,15 +370,15 @@ namespace FenbeBex.View
 				if (e.PropertyName == "Closed")
 				{
 					// Bit 8 of FormState marks a modal show: a modal form is ended through
-					// ModalResult, a modeless one is freed directly.
+					// ModalResult, a modeless one is hidden and then freed directly.
 					if (((int)base.FormState & 8) != 0)
 					{
 						base.ModalResult = TModalResult.mrOk;
 					}
 					else
 					{
-						this.Free();
 						this.Hide();
+						this.Free();
 					}
 				}
 				else
