@@ -1,4 +1,6 @@
+using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Linq;
 using FenbeBex;
 using Xunit;
@@ -51,6 +53,44 @@ namespace Tests.FenbeBex
             Assert.Equal(new[] { 2, 4, 5, 6 }, root.Items.Cast<int>().OrderBy(v => v));
             root.Deactivate(4);
             Assert.Equal(new[] { 2, 4, 6 }, root.Items.Cast<int>());
+        }
+
+        /// <summary>Named items with their IDs, which items can be added to and deleted from.</summary>
+        sealed class NamedItems : global::FenbeBex.ViewModel.IDynamicBasicItemList
+        {
+            public readonly Dictionary<Guid, string> Names = new Dictionary<Guid, string>();
+            public NamedItems(params string[] names) { foreach (var name in names) Names.Add(Guid.NewGuid(), name); }
+            public List<Guid> GetAllItemIDs() => Names.Keys.ToList();
+            public ArrayList GetAllItems() => new ArrayList(Names.Values.ToList());
+            public object GetItem(Guid ID) => Names.TryGetValue(ID, out var name) ? name : null;
+            public Guid GetID(object value) => Names.FirstOrDefault(n => n.Value == (string)value).Key;
+            public string GetName(Guid ID) => (string)GetItem(ID);
+            public string GetName(object value) => (string)value;
+            public string GetSearchName(Guid ID) => GetName(ID);
+            public string GetSearchName(object value) => GetName(value);
+            public bool CanDelete(Guid ID) => true;
+            public void Add(object obj, Guid ID) => Names.Add(ID, (string)obj);
+            public void Delete(Guid ID) => Names.Remove(ID);
+        }
+
+        /// <summary>
+        /// An item deleted through the dynamic selection list leaves both its source and the view list,
+        /// and the item after it becomes the selection.
+        /// </summary>
+        [Fact]
+        public void AnItemDeletedThroughTheDynamicSelectionLeavesTheViewList()
+        {
+            var items = new NamedItems("S235", "S275", "S355");
+            var ids = items.GetAllItemIDs();
+            var vm = new global::FenbeBex.ViewModel.TDynamicListSelectionViewModel(items, ids[1], new ArrayList(), null);
+            Borland.Vcl.Units.Forms.Application.ProcessMessages();
+            Assert.Equal(3, vm.GetViewList().Count);
+            vm.DeleteItem(ids[1]);
+            Borland.Vcl.Units.Forms.Application.ProcessMessages();
+            Assert.False(items.Names.ContainsKey(ids[1]));
+            Assert.Equal(new[] { "S235", "S355" }, Enumerable.Range(0, vm.GetViewList().Count).Select(i => vm.GetViewList()[i]));
+            Assert.Equal(ids[2], vm.GetSelected());
+            vm.Dispose();
         }
 
         /// <summary>Both listeners of an item set hear a change of its item IDs.</summary>

@@ -308,9 +308,11 @@ namespace FenbeBex.ViewModel
             // jump to the new item to be selected
             selected = GetViewListItemID(GetViewListItemIndex(selected) + 1);
 
-            (fItems as IDynamicBasicItemList).Delete(ID);
+            // The filtered list finds the item through the source, so it drops the item before
+            // the source deletes it.
             List<Guid> enumerable = new List<Guid> { ID };
             filteredItemList.RemoveItems(enumerable);
+            (fItems as IDynamicBasicItemList).Delete(ID);
         }
         public bool CanDeleteItem(Guid ID)
         {
