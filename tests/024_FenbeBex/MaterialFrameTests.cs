@@ -50,6 +50,38 @@ namespace Tests.FenbeBex
             Assert.Equal(0.7, material.get_Emissivity(Standards.Eurocode), 9);
             Assert.Equal(TColor.clRed, frame.edtEmissivity.Color);
         }
+
+        /// <summary>
+        /// A concrete material's conductivity curve is drawn from 20 to 1200 degrees and scaled to its
+        /// largest value (at 20): the lower limit of EN 1992-1-2 ends at k(1200) / k(20) of the height,
+        /// the average one at the mean of the upper and lower limits.
+        /// </summary>
+        [Fact]
+        public void ConcreteConductivityLowerLimitAndAverageFollowEn1992()
+        {
+            Tests.Galretia.TranslationFile.Ensure();
+            var material = new TMaterial { MaterialType = MaterialType.Concrete };
+            var frame = new TThermalPropertiesFrame(null) { Units = new TBasicUnits(), Taalbox = new Language.TTaalbox(null) { TranslationFile = System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "TaalstrBDeclarations.Txt") } };
+            frame.StandardList = Eurocode(material);
+            frame.Material = material;
+            frame.imgConductivity.Width = 300;
+            frame.imgConductivity.Height = 228;
+            System.Func<double, double> upper = t => 2 - 0.2451 * t / 100 + 0.0107 * (t / 100) * (t / 100);
+            System.Func<double, double> lower = t => 1.36 - 0.136 * t / 100 + 0.0057 * (t / 100) * (t / 100);
+            System.Func<double, double> average = t => (upper(t) + lower(t)) / 2;
+            // The plot is 200 pixels high below a 14 pixel margin; the curve's last point is at 1200.
+            int End(System.Func<double, double> k) => 14 + (int)System.Math.Round(200 * (1.0 - k(1200) / k(20)));
+
+            frame.cbConductivityType.ItemIndex = 2;
+            frame.cbConductivityType.OnChange(frame.cbConductivityType);
+            Assert.Equal(EConductivityType.ctEN1992_2004_1_2_3_1_Lower, material.get_ConductivityType(Standards.Eurocode));
+            Assert.Equal(End(lower), frame.imgConductivity.Canvas.PenPos.Y);
+
+            frame.cbConductivityType.ItemIndex = 3;
+            frame.cbConductivityType.OnChange(frame.cbConductivityType);
+            Assert.Equal(EConductivityType.ctEN1992_2004_1_2_3_1_Average, material.get_ConductivityType(Standards.Eurocode));
+            Assert.Equal(End(average), frame.imgConductivity.Canvas.PenPos.Y);
+        }
     }
 }
 

@@ -822,7 +822,7 @@ namespace Frm_ThermalProperties
 								for (int i = 0; i <= 100; i++)
 								{
 									double T0 = (20.0 + (i * 1180 / 100.0)) / 100.0;
-									k = 1.68 - (0.1905 * T0) + (0.0082 * T0 * T0);
+									k = 1.36 - (0.136 * T0) + (0.0057 * T0 * T0);
 									PropData2[i].x = 100.0 * T0;
 									PropData2[i].y = k;
 								}
@@ -835,7 +835,7 @@ namespace Frm_ThermalProperties
 								for (int i = 0; i <= 100; i++)
 								{
 									double T0 = (20.0 + (i * 1180 / 100.0)) / 100.0;
-									k = 1.36 - (0.136 * T0) + (0.0057 * T0 * T0);
+									k = 1.68 - (0.1905 * T0) + (0.0082 * T0 * T0);
 									PropData2[i].x = 100.0 * T0;
 									PropData2[i].y = k;
 								}
