@@ -131,6 +131,24 @@ namespace Tests.FenbeBex
             Assert.Equal(0.8, Value(frameMaterial, EMaterialProperties.GetEtaMod(EMaterialProperties.hd.Instance, 0, EMaterialProperties.PERMANENT), Standards.SIA), 9);
         }
 
+        /// <summary>
+        /// The SIA frame of a material without gamma_m over eta_m shows gamma_m: a value typed there is
+        /// stored as gamma_m, and the material still has no gamma_m over eta_m.
+        /// </summary>
+        [Fact]
+        public void SiaFrameStoresGammaMTypedOnTheGammaMPanel()
+        {
+            var material = new TMaterial { MaterialType = MaterialType.Timber };
+            material.Add(Standards.SIA, false);
+            var frame = new Frm_TimberParametersSIA.TFrameTimberParametersSIA(null);
+            var common = Load(frame, material, Standards.SIA);
+            Assert.True(frame.PanelLVL.Visible);
+
+            frame.Edit25.Text = "1.4";
+            Assert.Equal(1.4, Value(common.FMaterial, EMaterialProperties.GAMMAM, Standards.SIA), 9);
+            Assert.False(common.FMaterial.Exists(EMaterialProperties.GAMMAMOVERETAM, Standards.SIA, false, false));
+        }
+
         /// <summary>The default timber frame from its layout: gamma_M typed is stored for the standard shown.</summary>
         [Fact]
         public void DefaultFrameStoresGammaM()

@@ -537,10 +537,8 @@ public class TFrameTimberParametersSIA : Frm_TimberParameters.TFrameTimberParame
 			if (GeneralTools.IsDouble(Edit25.Text, true)) {
 				double temp = GeneralTools.StringToFloat(Edit25.Text);
 				if (temp >= 0) {
-					// Edit25 on PanelLVL and Edit26 on Panel2 both store through
-					// SetTimber_GammaMOverEtaM, so a value entered in either box replaces the same
-					// entry.
-					common.FMaterial.SetTimber_GammaMOverEtaM(common.FStandard, temp);
+					// Edit25 on PanelLVL stores gamma_m; Edit26 on Panel2 stores gamma_m over eta_m.
+					common.FMaterial.SetTimber_GammaM(common.FStandard, temp);
 					Edit25.Color = clWindow;
 					Edit25.Font.Color = clBlack;
 				}
@@ -927,7 +925,7 @@ public class TFrameTimberParametersSIA : Frm_TimberParameters.TFrameTimberParame
 			Panel2.Visible = false;
 			
 			// In this branch gamma_m is shown under its own name, while Edit26 on Panel2 shows
-			// "gamma_m over eta_m". Both boxes store through the same setter.
+			// "gamma_m over eta_m". Each box stores the property it shows.
 			Common.SetPropertyEdit("gamma_m", common.FMaterial, common.FStandard, this.Edit25, null, common.unitParameters );
 			
 			// Each eta_mod entry is keyed by an index and a load-duration string. The strings must
