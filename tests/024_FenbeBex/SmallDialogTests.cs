@@ -43,6 +43,29 @@ namespace Tests.FenbeBex
             Assert.Equal(Interpolation.Stepped, data.Interpolation);
         }
 
+        /// <summary>
+        /// Points pasted from a spreadsheet under a header row of two names: the header is skipped, the
+        /// pasted points come into the curve in x order and the table shows them.
+        /// </summary>
+        [Fact]
+        public void TheFunctionEditorSkipsAPastedHeaderRow()
+        {
+            var data = new TFunctionData { Name = "k", Interpolation = Interpolation.Linear, Data = new[] { new doublexy { x = 20, y = 2 }, new doublexy { x = 100, y = 4 } } };
+            var axes = new TAxisXY("T", "k", EUnitType.uTemperature, EUnitType.uNone);
+            using (new User<Dlg_FunctionEditor.TFunctionEditorForm>(f =>
+            {
+                Borland.Vcl.Units.Clipbrd.Clipboard().AsText = "T\tk\n600\t1\n200\t3\n1200\t0.5\n";
+                f.tbImportData.Click();
+                Assert.Equal("1200", f.dgvDataPoints.get_Cells(1, f.dgvDataPoints.RowCount - 1));
+                f.btnOk.Click();
+            }))
+                Assert.True(Dlg_FunctionEditor.Units.Dlg_FunctionEditor.ShowFunctionEditor(ref data, axes, null));
+            var x = System.Array.ConvertAll(data.Data, p => p.x);
+            Assert.Subset(new System.Collections.Generic.HashSet<double>(x), new System.Collections.Generic.HashSet<double> { 200, 600, 1200 });
+            Assert.Equal(System.Linq.Enumerable.OrderBy(x, v => v), x);
+            Assert.Equal(0.5, data.Data[data.NumberOfNodes - 1].y);
+        }
+
         /// <summary>The update-library dialog: replace gives 1, a merge its check boxes' code, Cancel 0.</summary>
         [Fact]
         public void TheUpdateLibraryDialogGivesTheChosenCode()

@@ -286,8 +286,9 @@ namespace Dlg_FunctionEditor
                     DataPair.StrictDelimiter = true;
                     DataPair.Delimiter = '\t';
                     // Each valid line overwrites node i, and the array is resized to i + 1, so the
-                    // pasted rows replace the curve from the top. Skipped lines leave gaps that
-                    // keep their old or default values.
+                    // pasted rows replace the curve from the top. Skipped lines (empty, one field or
+                    // not two numbers, such as a header row) leave gaps that keep their old or
+                    // default values.
                     for (var i = 0; i <= DataLines.Count - 1; i++)
                     {
                         if (DataLines[i] != "")
@@ -295,7 +296,8 @@ namespace Dlg_FunctionEditor
                             DataPair.Clear();
                             DataPair.DelimitedText = DataLines[i];
                             if (DataPair.Count >= 2 &&
-                                DataPair[0] != "" && DataPair[1] != "")
+                                DataPair[0] != "" && DataPair[1] != "" &&
+                                double.TryParse(DataPair[0], out _) && double.TryParse(DataPair[1], out _))
                             {
                                 var data = FFunctionData.Data;
                                 Array.Resize(ref data, i + 1);
