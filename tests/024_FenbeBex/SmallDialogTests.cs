@@ -66,6 +66,31 @@ namespace Tests.FenbeBex
             Assert.Equal(0.5, data.Data[data.NumberOfNodes - 1].y);
         }
 
+        /// <summary>
+        /// The thermal frame's custom conductivity of a material that has none yet: the editor starts
+        /// empty, and the points pasted into it are the material's curve on OK.
+        /// </summary>
+        [Fact]
+        public void TheFunctionEditorStartsEmptyForANewCustomCurve()
+        {
+            Tests.Galretia.TranslationFile.Ensure();
+            var material = new TMaterial { MaterialType = MaterialType.Concrete };
+            var frame = new Frm_ThermalProperties.TThermalPropertiesFrame(null) { Units = new TBasicUnits(), Taalbox = new Language.TTaalbox(null) { TranslationFile = System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "TaalstrBDeclarations.Txt") } };
+            frame.StandardList = MaterialFrameTests.Eurocode(material);
+            frame.Material = material;
+            frame.cbConductivityType.ItemIndex = 4;
+            frame.cbConductivityType.OnChange(frame.cbConductivityType);
+            using (new User<Dlg_FunctionEditor.TFunctionEditorForm>(f =>
+            {
+                Borland.Vcl.Units.Clipbrd.Clipboard().AsText = "20\t1.5\n1200\t0.5\n";
+                f.tbImportData.Click();
+                f.btnOk.Click();
+            }))
+                frame.sbEditConductivity.Click();
+            var curve = material.get_CustomConductivityData(GalreTia.UBSM.General.Standards.Eurocode);
+            Assert.Equal(new[] { (20.0, 1.5), (1200.0, 0.5) }, System.Array.ConvertAll(curve.Data, p => (p.x, p.y)));
+        }
+
         /// <summary>The update-library dialog: replace gives 1, a merge its check boxes' code, Cancel 0.</summary>
         [Fact]
         public void TheUpdateLibraryDialogGivesTheChosenCode()

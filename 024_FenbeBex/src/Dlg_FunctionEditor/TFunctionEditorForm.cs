@@ -729,13 +729,13 @@ namespace Dlg_FunctionEditor
         }
 
         /// <summary>
-        /// The editor from its layout over the given function and axes; when interpolation methods
-        /// are given, only their buttons are offered.
+        /// The editor from its layout over the given function (an empty one when none is given) and
+        /// axes; when interpolation methods are given, only their buttons are offered.
         /// </summary>
         public TFunctionEditorForm(TFunctionData FunctionData, TAxisXY axisProperties, params Interpolation[] interpolationMethods)
             : base((Component)null)
         {
-            FFunctionData = FunctionData;
+            FFunctionData = FunctionData ?? new TFunctionData();
             FAxisProperties = axisProperties;
             if (interpolationMethods != null && interpolationMethods.Length > 0)
             {
