@@ -112,5 +112,21 @@ namespace Tests.Declarations2
             Assert.Equal(135500.0 * 3800 / (10 * 22926666.667), lu, 3);
             Assert.Equal(24750.0 * 3800 / (20 * 1681666.667), lv, 3);
         }
+
+        [Fact]
+        public void AnAngleKeepsItsShearFactorsWhenMirroredOrLaidDown()
+        {
+            // An L 100 x 50 x 10 standing, its 40 wide flange to the left (product of inertia > 0)
+            // and to the right (< 0), and laid down (web 50 high, flange 90 wide: Iz < Iy). The
+            // principal axes follow the shape, so mirroring keeps both factors and laying it down
+            // swaps them.
+            SectionTools.DetermineShearFactorGeneralI(out double lu, out double lv, 10, 100, c: 40, d: 10);
+            SectionTools.DetermineShearFactorGeneralI(out double mirroredU, out double mirroredV, 10, 100, g: 40, h: 10);
+            SectionTools.DetermineShearFactorGeneralI(out double lyingU, out double lyingV, 10, 50, c: 90, d: 10);
+            Assert.Equal(lu, mirroredU, 6);
+            Assert.Equal(lv, mirroredV, 6);
+            Assert.Equal(lv, lyingU, 6);
+            Assert.Equal(lu, lyingV, 6);
+        }
     }
 }

@@ -990,15 +990,14 @@ namespace Declarations2.Tools
             {
                 get
                 {
-                    // A product of inertia below 1e-6 is treated as zero, giving a rotation angle
-                    // of 0. Because the test is signed, any negative Iyz also gives 0.
-                    if (Iyz < 1e-6)
+                    // A product of inertia below 1e-6 in size is treated as zero, giving a rotation
+                    // angle of 0.
+                    if (Math.Abs(Iyz) < 1e-6)
                     {
                         return 0;
                     }
-                    // Guards the division when Iz and Iy are close, and also whenever Iz < Iy;
-                    // those cases use 45 degrees.
-                    if (Iz - Iy < 1e-6)
+                    // Guards the division when Iz and Iy are close; that case uses 45 degrees.
+                    if (Math.Abs(Iz - Iy) < 1e-6)
                     {
                         return Math.PI / 4;
                     }
