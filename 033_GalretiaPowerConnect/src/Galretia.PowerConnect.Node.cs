@@ -447,12 +447,9 @@ namespace Galretia.PowerConnect
                 {
                     int subCode = Galretia.Units.GeneralTools.ReadIntegerInXML(Objet, "SubCode", 0, -1);
                     Set_PriorityStandard(Galretia.Units.NormInformation.GetStandard(Galretia.Units.GeneralTools.ReadIntegerInXML(Objet, "PriorityStandard", 1, -1), subCode, GalreTia.UBSM.Physical.MaterialType.Steel));
-                    // In the older format, SubCode 2 sets calculation method 2. Every other
-                    // SubCode, including 0, is copied as the method.
-                    if (subCode == 2)
-                        FCalculationMethod = (subCode == 2 || subCode == 7) ? 2 : 1;
-                    else
-                        FCalculationMethod = subCode;
+                    // In the older format, SubCode 2 or 7 sets calculation method 2; every other
+                    // SubCode, including 0, sets method 1.
+                    FCalculationMethod = (subCode == 2 || subCode == 7) ? 2 : 1;
                 }
                 else
                 {
@@ -567,10 +564,7 @@ namespace Galretia.PowerConnect
                 {
                     int subCode = Galretia.Units.GeneralTools.ReadIntegerInXMLFile(Objet, "SubCode", 0, -1);
                     Set_PriorityStandard(Galretia.Units.NormInformation.GetStandard(Galretia.Units.GeneralTools.ReadIntegerInXMLFile(Objet, "PriorityStandard", 1, -1), subCode, GalreTia.UBSM.Physical.MaterialType.Steel));
-                    if (subCode == 2)
-                        FCalculationMethod = (subCode == 2 || subCode == 7) ? 2 : 1;
-                    else
-                        FCalculationMethod = subCode;
+                    FCalculationMethod = (subCode == 2 || subCode == 7) ? 2 : 1;
                 }
                 else
                 {

@@ -117,6 +117,30 @@ namespace Tests.PowerConnect
 		}
 
 		[Fact]
+		public void AnOlderFileGetsCalculationMethodTwoOnlyForSubCodeTwoOrSeven()
+		{
+			// The older format has no standard name: EN 1993 (PriorityStandard 2) and its annex as SubCode.
+			foreach (var (subCode, method) in new[] { (0, 1), (2, 2), (6, 1), (7, 2) })
+			{
+				var doc = new TXMLDocument((System.ComponentModel.Component)null);
+				var root = doc.AddChild("NODE_POWERCONNECT", "");
+				GT.WriteIntegerInXMLFile(root, "PriorityStandard", 2);
+				GT.WriteIntegerInXMLFile(root, "SubCode", subCode);
+				var node = new TDLL_Node();
+				node.ReadFromXMLDocument(root);
+				var file = new TNativeXml("NODE_POWERCONNECT", TRootEncoding.eUTF8);
+				GT.WriteIntegerInXML(file.Root, "PriorityStandard", 2);
+				GT.WriteIntegerInXML(file.Root, "SubCode", subCode);
+				string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".ebc");
+				file.SaveToFile(path);
+				var fromFile = new TDLL_Node();
+				try { fromFile.LoadFromFile(path); }
+				finally { File.Delete(path); }
+				Assert.Equal((method, method), (node.CalculationMethod, fromFile.CalculationMethod));
+			}
+		}
+
+		[Fact]
 		public void AssignCopiesAndIsTheSameSeesADifference()
 		{
 			var node = SampleNode();
