@@ -54,7 +54,8 @@ namespace Tests.FenbeBex
             var axes = new TAxisXY("T", "k", EUnitType.uTemperature, EUnitType.uNone);
             using (new User<Dlg_FunctionEditor.TFunctionEditorForm>(f =>
             {
-                Borland.Vcl.Units.Clipbrd.Clipboard().AsText = "T\tk\n600\t1\n200\t3\n1200\t0.5\n";
+                // Pasted numbers are read in the current culture, as a user types them.
+                Borland.Vcl.Units.Clipbrd.Clipboard().AsText = string.Format("T\tk\n600\t1\n200\t3\n1200\t{0}\n", 0.5);
                 f.tbImportData.Click();
                 Assert.Equal("1200", f.dgvDataPoints.get_Cells(1, f.dgvDataPoints.RowCount - 1));
                 f.btnOk.Click();
@@ -82,7 +83,7 @@ namespace Tests.FenbeBex
             frame.cbConductivityType.OnChange(frame.cbConductivityType);
             using (new User<Dlg_FunctionEditor.TFunctionEditorForm>(f =>
             {
-                Borland.Vcl.Units.Clipbrd.Clipboard().AsText = "20\t1.5\n1200\t0.5\n";
+                Borland.Vcl.Units.Clipbrd.Clipboard().AsText = string.Format("20\t{0}\n1200\t{1}\n", 1.5, 0.5);
                 f.tbImportData.Click();
                 f.btnOk.Click();
             }))
