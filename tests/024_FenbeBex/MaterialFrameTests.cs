@@ -19,6 +19,16 @@ namespace Tests.FenbeBex
                 s => true, new[] { Standards.Eurocode }, false, material, Standards.Eurocode);
         }
 
+        /// <summary>The thermal properties frame over the material's Eurocode data, as the material dialog sets it up.</summary>
+        internal static TThermalPropertiesFrame ThermalFrame(TMaterial material)
+        {
+            Tests.Galretia.TranslationFile.Ensure();
+            var frame = new TThermalPropertiesFrame(null) { Units = new TBasicUnits(), Taalbox = new Language.TTaalbox(null) { TranslationFile = System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "TaalstrBDeclarations.Txt") } };
+            frame.StandardList = Eurocode(material);
+            frame.Material = material;
+            return frame;
+        }
+
         /// <summary>
         /// The thermal properties frame from its layout: a steel material offers none, the two EN 1993
         /// curves and a custom function; the type picked in each combo box and the emissivity typed
@@ -27,11 +37,8 @@ namespace Tests.FenbeBex
         [Fact]
         public void ThermalFrameWritesTheChosenCurvesAndEmissivityIntoTheMaterial()
         {
-            Tests.Galretia.TranslationFile.Ensure();
             var material = new TMaterial { MaterialType = MaterialType.Steel };
-            var frame = new TThermalPropertiesFrame(null) { Units = new TBasicUnits(), Taalbox = new Language.TTaalbox(null) { TranslationFile = System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "TaalstrBDeclarations.Txt") } };
-            frame.StandardList = Eurocode(material);
-            frame.Material = material;
+            var frame = ThermalFrame(material);
             Assert.Equal(4, frame.cbCapacityType.Items.Count);
             Assert.Equal(0, frame.cbCapacityType.ItemIndex);
 
@@ -59,11 +66,8 @@ namespace Tests.FenbeBex
         [Fact]
         public void ConcreteConductivityLowerLimitAndAverageFollowEn1992()
         {
-            Tests.Galretia.TranslationFile.Ensure();
             var material = new TMaterial { MaterialType = MaterialType.Concrete };
-            var frame = new TThermalPropertiesFrame(null) { Units = new TBasicUnits(), Taalbox = new Language.TTaalbox(null) { TranslationFile = System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "TaalstrBDeclarations.Txt") } };
-            frame.StandardList = Eurocode(material);
-            frame.Material = material;
+            var frame = ThermalFrame(material);
             frame.imgConductivity.Width = 300;
             frame.imgConductivity.Height = 228;
             System.Func<double, double> upper = t => 2 - 0.2451 * t / 100 + 0.0107 * (t / 100) * (t / 100);

@@ -74,11 +74,8 @@ namespace Tests.FenbeBex
         [Fact]
         public void TheFunctionEditorStartsEmptyForANewCustomCurve()
         {
-            Tests.Galretia.TranslationFile.Ensure();
             var material = new TMaterial { MaterialType = MaterialType.Concrete };
-            var frame = new Frm_ThermalProperties.TThermalPropertiesFrame(null) { Units = new TBasicUnits(), Taalbox = new Language.TTaalbox(null) { TranslationFile = System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "TaalstrBDeclarations.Txt") } };
-            frame.StandardList = MaterialFrameTests.Eurocode(material);
-            frame.Material = material;
+            var frame = MaterialFrameTests.ThermalFrame(material);
             frame.cbConductivityType.ItemIndex = 4;
             frame.cbConductivityType.OnChange(frame.cbConductivityType);
             using (new User<Dlg_FunctionEditor.TFunctionEditorForm>(f =>
@@ -115,6 +112,13 @@ namespace Tests.FenbeBex
         }
     
 
+        /// <summary>The splash shows the program's version: the program here is LibraryInterface.exe (the stand-in's ExeName).</summary>
+        private static void ProgramBesideTheTests()
+        {
+            string exe = System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Application.exe");
+            if (!System.IO.File.Exists(exe)) System.IO.File.Copy(exe.Replace("Application.exe", "LibraryInterface.exe"), exe);
+        }
+
         /// <summary>
         /// The splash without a licence (as its caller hands it) offers the licence search but no trial (the
         /// Gateway status waits behind the choice); the search goes to the caller's licence check, which
@@ -123,9 +127,7 @@ namespace Tests.FenbeBex
         [Fact]
         public void TheSplashWithoutLicenceOffersTheSearchAndKeepsItsState()
         {
-            // The splash shows the program's version: the program here is LibraryInterface.exe (the stand-in's ExeName).
-            string exe = System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Application.exe");
-            if (!System.IO.File.Exists(exe)) System.IO.File.Copy(exe.Replace("Application.exe", "LibraryInterface.exe"), exe);
+            ProgramBesideTheTests();
             var model = new DelphiModel(new Host(), HostType.TypeDll, "splash");
             var vm = new global::FenbeBex.ViewModel.TSplashViewModel(model, "en", "", false, false, false, true, false, false, false, true, false, new Borland.Vcl.TStringList());
             int checks = 0;
@@ -151,8 +153,7 @@ namespace Tests.FenbeBex
         [Fact]
         public void AModelessAboutScreenIsHiddenBeforeItIsFreed()
         {
-            string exe = System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Application.exe");
-            if (!System.IO.File.Exists(exe)) System.IO.File.Copy(exe.Replace("Application.exe", "LibraryInterface.exe"), exe);
+            ProgramBesideTheTests();
             var model = new DelphiModel(new Host(), HostType.TypeDll, "modeless splash");
             var vm = new global::FenbeBex.ViewModel.TSplashViewModel(model, "en", "", false, true, false, false, false, false, false, false, true, new Borland.Vcl.TStringList());
             var form = new global::FenbeBex.View.TSplashForm(Borland.Vcl.Units.Forms.Application);
