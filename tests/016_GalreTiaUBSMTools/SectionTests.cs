@@ -209,6 +209,14 @@ namespace Tests.GalreTiaUBSMTools
         }
 
         [Fact]
+        public void FormulaWithANestedFunctionCall()
+        {
+            // The width 10 * cos(atan(3/4)) = 8, as the builders give when a cosine takes an arctangent.
+            var data = new UserDefinedSectionGeomData(new List<Measurement>(), new List<string> { "M 0;0 H [10*Cos(Atan(3/4))] V 10 H 0 Z" });
+            Assert.Equal(80, data.GetArea(Sections.SectionQuality.Low), 2);
+        }
+
+        [Fact]
         public void ParametricUserDefinedBuildersAreRecognised()
         {
             var material = Guid.NewGuid();

@@ -136,9 +136,16 @@ namespace GalreTia.UBSM.Tools.UserDefinedSection {
                 if (poly[idt_start] != _FUNC_START)
                     break;
 
-                // Takes the first ')' after the opening, so a nested call like Sin(Cos(x)) cuts
-                // its argument at the inner ')'.
-                int idt_end = poly.IndexOf(_FUNC_END, idt_start);
+                // Takes the ')' that matches the opening, so a nested call like Sin(Cos(x)) keeps
+                // its whole argument.
+                int idt_end = -1;
+                for (int n = idt_start, depth = 0; n < poly.Length && idt_end < 0; n++)
+                {
+                    if (poly[n] == _FUNC_START)
+                        depth++;
+                    else if (poly[n] == _FUNC_END && --depth == 0)
+                        idt_end = n;
+                }
 
                 if (idt_end > idt_start)
                 {
