@@ -217,6 +217,14 @@ namespace Tests.GalreTiaUBSMTools
         }
 
         [Fact]
+        public void FormulaEndingWithAnOperator()
+        {
+            // A trailing operator is passed over: the width is 4 and the height 10.
+            var data = new UserDefinedSectionGeomData(new List<Measurement>(), new List<string> { "M 0;0 H [4+] V [10*] H 0 Z" });
+            Assert.Equal(40, data.GetArea(Sections.SectionQuality.Low), 2);
+        }
+
+        [Fact]
         public void ParametricUserDefinedBuildersAreRecognised()
         {
             var material = Guid.NewGuid();

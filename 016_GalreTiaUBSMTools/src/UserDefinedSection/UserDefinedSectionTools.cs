@@ -267,10 +267,10 @@ namespace GalreTia.UBSM.Tools.UserDefinedSection {
                     items.Add(new KeyValuePair<bool, string>(needsPlus, text.Trim()));
                 }
 
-                // A separator as the last character would leave no text to process, so the loop
-                // stops there.
+                // A separator as the last character would leave no text to process, so the items
+                // are complete there.
                 if (idt >= textToBeProcessed.Length - 1)
-                    break;
+                    return items;
 
                 // Trimming makes a separator right after another one land at index 0, so no empty
                 // item is added.
