@@ -995,10 +995,10 @@ public partial class TCustomSection : Galretia.TSection
         return Result;
     }
 
-    public GalreTia.MVVM.UBSM.Physical.CustomSectionPart GetSurface(int index)
+    public GalreTia.MVVM.UBSM.Physical.SurfaceRegion GetSurface(int index)
     {
-        GalreTia.MVVM.UBSM.Physical.CustomSectionPart Result = new GalreTia.MVVM.UBSM.Physical.CustomSectionPart();
-        Result.Data = FDefinition.Sections[index];
+        GalreTia.MVVM.UBSM.Physical.SurfaceRegion Result = new GalreTia.MVVM.UBSM.Physical.SurfaceRegion();
+        Result.Data = FDefinition.Surfaces[index];
         Result.PropertyChanged += DefinitionPropertyChanged;
         return Result;
     }
@@ -1192,9 +1192,9 @@ public partial class TCustomSection : Galretia.TSection
         return Result;
     }
 
-    public GalreTia.MVVM.UBSM.Physical.CustomSectionPart get_Surfaces(int index)
+    public GalreTia.MVVM.UBSM.Physical.SurfaceRegion get_Surfaces(int index)
     {
-        GalreTia.MVVM.UBSM.Physical.CustomSectionPart Result = GetSurface(index);
+        GalreTia.MVVM.UBSM.Physical.SurfaceRegion Result = GetSurface(index);
         return Result;
     }
 

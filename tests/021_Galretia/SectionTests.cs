@@ -96,6 +96,14 @@ namespace Tests.Galretia
         }
 
         [Fact]
+        public void CustomSectionGivesItsSurfaceByIndex()
+        {
+            var s = new TCustomSection(true);
+            s.AddPolygon(Box(0, 0, 0.1, 0.2));
+            Assert.Same(s.Definition.Surfaces[0], s.GetSurface(0).Data);
+        }
+
+        [Fact]
         public void RibbedPlateGivesItsEquivalentTSection()
         {
             // Slab 200 mm with ribs 100 wide every 500 and 500 deep: per metre a T of 1000 x 200 over a 200 x 300 web.
