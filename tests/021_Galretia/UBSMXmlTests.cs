@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.IO;
+using System.Linq;
 using Borland.Vcl;
 using Galretia;
 using GalreTia;
@@ -39,6 +40,27 @@ namespace Tests.Galretia
                 Assert.Equal(section.ID, s.ID);
                 Assert.Equal(ESectionType.SolidRectangular, s.SectionType);
                 Assert.Equal(200, s.GetMeasurement("H"), 6);
+            }
+            finally { File.Delete(path); }
+        }
+
+        [Fact]
+        public void TUBSMIOWritesATaperedSectionAndReadsItBack()
+        {
+            var begin = new TParametricSection(true) { ID = Guid.NewGuid(), SectionType = ESectionType.SolidRectangular, DefaultName = "R100x200" };
+            var end = new TParametricSection(true) { ID = Guid.NewGuid(), SectionType = ESectionType.SolidRectangular, DefaultName = "R100x300" };
+            foreach (var (s, h) in new[] { (begin, 200.0), (end, 300.0) }) { s.SetMeasurement("B", 100); s.SetMeasurement("H", h); }
+            var data = new VariableSection { ID = Guid.NewGuid(), BeginSectionID = begin.ID, EndSectionID = end.ID };
+            var tapered = new TVariableSection(new GalreTia.MVVM.UBSM.Physical.VariableSection { Data = data }, begin, end);
+            string path = TempFile();
+            try
+            {
+                new TUBSMIO(path).Write(new ArrayList(), new ArrayList { begin, end, tapered }, null);
+                var sections = new TUBSMIO(path).ReadSections();
+                var t = Assert.Single(sections.OfType<TVariableSection>());
+                Assert.Equal(data.ID, t.ID);
+                Assert.Equal(begin.ID, t.BeginSection.ID);
+                Assert.Equal(end.ID, t.EndSection.ID);
             }
             finally { File.Delete(path); }
         }

@@ -43,7 +43,8 @@ public partial class TUBSMIO {
   /// Turns the flat list read from the file into application objects in three passes, and the order
   /// matters. Definitions are wrapped first, then analysis properties are attached by ID, and only
   /// then are section properties calculated, so each calculation sees the properties read from the
-  /// file. VariableSection definitions have no branch here, so they never appear in the result.
+  /// file. A VariableSection is wrapped with the first sections read before it whose IDs match its
+  /// begin and end, and is left out when either is missing.
   /// </summary>
   internal ArrayList Convert(ArrayList UBSMObjects) {
     ArrayList result = new ArrayList();
@@ -68,6 +69,18 @@ public partial class TUBSMIO {
           TMaterial tm = new TMaterial();
           tm.MaterialItem.Definition = (Material)UBSMObjects[i];
           result.Add(tm);
+        }
+        else if (UBSMObjects[i] is VariableSection) {
+          VariableSection vs = (VariableSection)UBSMObjects[i];
+          TSection beginSection = null, endSection = null;
+          foreach (object o in result) {
+            if (beginSection == null && o is TSection && ((TSection)o).ID == vs.BeginSectionID)
+              beginSection = (TSection)o;
+            if (endSection == null && o is TSection && ((TSection)o).ID == vs.EndSectionID)
+              endSection = (TSection)o;
+          }
+          if (beginSection != null && endSection != null)
+            result.Add(new TVariableSection(new GalreTia.MVVM.UBSM.Physical.VariableSection { Data = vs }, beginSection, endSection));
         }
       }
     }
@@ -531,7 +544,7 @@ public partial class TUBSMIO {
         }
         else if (sectionList[i] is TVariableSection) {
           TVariableSection tvs = ((TVariableSection)sectionList[i]);
-          defVSections.Add(tvs.Definition);
+          defVSections.Add(tvs.Definition.Data);
         }
       }
     }
