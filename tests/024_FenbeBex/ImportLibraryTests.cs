@@ -5,11 +5,13 @@ using System.Reflection;
 using System.Threading;
 using FenbeBex;
 using Galretia;
+using GalreTia;
 using GalreTia.Gateway.Client;
 using Tests.Gateway;
 using Tests.GatewayDelphi;
 using Xunit;
 using DelphiModel = GalreTia.Gateway.Client.Delphi.Model;
+using Data = GalreTia.Gateway.Client.Data;
 
 namespace Tests.FenbeBex
 {
@@ -76,6 +78,46 @@ namespace Tests.FenbeBex
                 Assert.True(lookup.Join(10000));
                 Assert.NotNull(found);
                 Assert.Same(found, TLib.Ops[material.ID]);
+            }
+            finally { TLib.Stop(TLib.MetaTLib.Instance); }
+        }
+
+        /// <summary>Starts the library on a new model and waits until its four databases are loaded.</summary>
+        static DelphiModel StartLibrary(string name)
+        {
+            var m = new DelphiModel(new Host(), HostType.TypeDll, name);
+            TLib.Start(TLib.MetaTLib.Instance, m, new TLibOpSettings { libSettings = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml"), defaultLibSettings = "" });
+            m.RequestLogin("alice", "");
+            Assert.True(GatewayServerFixture.Wait(() => { Borland.Vcl.Units.Forms.Application.ProcessMessages(); return m.MaterialsLoaded && m.ParametricSectionsLoaded && m.CustomSectionsLoaded && m.VariableSectionsLoaded; }));
+            return m;
+        }
+
+        static TParametricSection Rectangle(string name, double h)
+        {
+            var s = new TParametricSection(true) { SectionType = ESectionType.SolidRectangular, DefaultName = name, ID = Guid.NewGuid() };
+            s.SetMeasurement("B", 100);
+            s.SetMeasurement("H", h);
+            return s;
+        }
+
+        /// <summary>
+        /// A tapered section like a library one, whose earlier conflict is still open, is updated: both
+        /// its conflicts are settled on the library's section.
+        /// </summary>
+        [Fact]
+        public void ATaperedSectionWithAnOpenConflictIsSettledOnTheLibrarysOnUpdate()
+        {
+            try
+            {
+                var m = StartLibrary("tapered update");
+                TParametricSection begin = Rectangle("begin", 211.1), end = Rectangle("end", 311.1);
+                var data = new GalreTia.UBSM.Physical.VariableSection { ID = Guid.NewGuid(), BeginSectionID = begin.ID, EndSectionID = end.ID };
+                TLib.Ops.Update(new TVariableSection(new GalreTia.MVVM.UBSM.Physical.VariableSection { Data = data }, begin, end), true, false, ItemLocation.Project);
+                var copyData = new GalreTia.UBSM.Physical.VariableSection { ID = Guid.NewGuid(), BeginSectionID = begin.ID, EndSectionID = end.ID };
+                m.VariableSectionDatabase.AddItem(new Data.VariableSectionItem { Definition = copyData }, true, ItemLocation.Project);
+                Assert.Single(m.VariableSectionDatabase.UnresolvedConflicts);
+                TLib.Ops.Update(new TVariableSection(new GalreTia.MVVM.UBSM.Physical.VariableSection { Data = copyData }, begin, end), true, false, ItemLocation.Project);
+                Assert.Empty(m.VariableSectionDatabase.UnresolvedConflicts);
             }
             finally { TLib.Stop(TLib.MetaTLib.Instance); }
         }

@@ -1744,18 +1744,19 @@ namespace FenbeBex
             {
                 TSectionLibraryOperations.Update(TSectionLibraryOperations.ic.Instance, value, FGatewayModel, withChildSections, location);
                 int iA = 0;
-                // Only conflicts proposing this section's own ID are resolved as UseExisting. The
-                // index moves forward while resolving, so if a resolve removes an entry, the entry
-                // after it is skipped and the count read at the start can run past the end.
-                int iC = FGatewayModel.VariableSectionDatabase.UnresolvedConflicts.Count - 1;
+                // Only conflicts proposing this section's own ID are resolved, by keeping the
+                // existing item. They are taken as a snapshot, so the resolves, which remove them
+                // from UnresolvedConflicts, do not disturb the index.
+                List<VariableSectionDataContainer.ContainerConflict> Conflicts = new List<VariableSectionDataContainer.ContainerConflict>(FGatewayModel.VariableSectionDatabase.UnresolvedConflicts);
+                int iC = Conflicts.Count - 1;
                 i = iA;
                 if (iC >= i)
                 {
                     iC = iC + 1;
                     do
                     {
-                        if (FGatewayModel.VariableSectionDatabase.UnresolvedConflicts[i].ProposedItem.ID == value.ID)
-                            FGatewayModel.VariableSectionDatabase.ResolveConflict(FGatewayModel.VariableSectionDatabase.UnresolvedConflicts[i], ConflictSolution.UseExisting);
+                        if (Conflicts[i].ProposedItem.ID == value.ID)
+                            FGatewayModel.VariableSectionDatabase.ResolveConflict(Conflicts[i], ConflictSolution.ChangeToExisting);
                         i = i + 1;
                     } while (i != iC);
                 }
@@ -1788,7 +1789,7 @@ namespace FenbeBex
                             iC2 = iC2 + 1;
                             do
                             {
-                                FGatewayModel.ParametricSectionDatabase.ResolveConflict((ParametricSectionDataContainer.ContainerConflict)LI[i], GalreTia.Gateway.Client.ConflictSolution.UseExisting);
+                                FGatewayModel.ParametricSectionDatabase.ResolveConflict((ParametricSectionDataContainer.ContainerConflict)LI[i], GalreTia.Gateway.Client.ConflictSolution.ChangeToExisting);
                                 i = i + 1;
                             } while (i != iC2);
                         }
@@ -1818,7 +1819,7 @@ namespace FenbeBex
                             iC4 = iC4 + 1;
                             do
                             {
-                                FGatewayModel.CustomSectionDatabase.ResolveConflict((CustomSectionDataContainer.ContainerConflict)LI[i], ConflictSolution.UseExisting);
+                                FGatewayModel.CustomSectionDatabase.ResolveConflict((CustomSectionDataContainer.ContainerConflict)LI[i], ConflictSolution.ChangeToExisting);
                                 i = i + 1;
                             } while (i != iC4);
                         }
