@@ -121,5 +121,22 @@ namespace Tests.FenbeBex
             }
             finally { TLib.Stop(TLib.MetaTLib.Instance); }
         }
+
+        /// <summary>The same for a parametric section like a library one.</summary>
+        [Fact]
+        public void AParametricSectionWithAnOpenConflictIsSettledOnTheLibrarysOnUpdate()
+        {
+            try
+            {
+                var m = StartLibrary("parametric update");
+                TLib.Ops.Update(Rectangle("library", 123.4), false, ItemLocation.Project);
+                var copy = Rectangle("copy", 123.4);
+                m.ParametricSectionDatabase.AddItem(new Data.ParametricSectionItem { Definition = copy.Definition, Properties = copy.Properties }, true, ItemLocation.Project);
+                Assert.Single(m.ParametricSectionDatabase.UnresolvedConflicts);
+                TLib.Ops.Update(copy, false, ItemLocation.Project);
+                Assert.Empty(m.ParametricSectionDatabase.UnresolvedConflicts);
+            }
+            finally { TLib.Stop(TLib.MetaTLib.Instance); }
+        }
     }
 }

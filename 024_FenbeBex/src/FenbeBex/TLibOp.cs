@@ -1844,15 +1844,16 @@ namespace FenbeBex
             {
                 TSectionLibraryOperations.Update(TSectionLibraryOperations.ic.Instance, value, FGatewayModel, location);
                 int iA = 0;
-                int iC = FGatewayModel.ParametricSectionDatabase.UnresolvedConflicts.Count - 1;
+                List<ParametricSectionDataContainer.ContainerConflict> Conflicts = new List<ParametricSectionDataContainer.ContainerConflict>(FGatewayModel.ParametricSectionDatabase.UnresolvedConflicts);
+                int iC = Conflicts.Count - 1;
                 i = iA;
                 if (iC >= i)
                 {
                     iC = iC + 1;
                     do
                     {
-                        if (FGatewayModel.ParametricSectionDatabase.UnresolvedConflicts[i].ProposedItem.ID == value.ID)
-                            FGatewayModel.ParametricSectionDatabase.ResolveConflict(FGatewayModel.ParametricSectionDatabase.UnresolvedConflicts[i], ConflictSolution.UseExisting);
+                        if (Conflicts[i].ProposedItem.ID == value.ID)
+                            FGatewayModel.ParametricSectionDatabase.ResolveConflict(Conflicts[i], ConflictSolution.ChangeToExisting);
                         i = i + 1;
                     } while (i != iC);
                 }
