@@ -100,6 +100,13 @@ namespace Tests.FenbeBex
             return s;
         }
 
+        static TCustomSection Triangle(string name, double w)
+        {
+            var s = new TCustomSection(true) { DefaultName = name, ID = Guid.NewGuid() };
+            s.AddPolygon(new[] { new doublexy(0, 0), new doublexy(w, 0), new doublexy(w, 0.2) });
+            return s;
+        }
+
         /// <summary>
         /// A tapered section like a library one, whose earlier conflict is still open, is updated: both
         /// its conflicts are settled on the library's section.
@@ -135,6 +142,28 @@ namespace Tests.FenbeBex
                 Assert.Single(m.ParametricSectionDatabase.UnresolvedConflicts);
                 TLib.Ops.Update(copy, false, ItemLocation.Project);
                 Assert.Empty(m.ParametricSectionDatabase.UnresolvedConflicts);
+            }
+            finally { TLib.Stop(TLib.MetaTLib.Instance); }
+        }
+
+        /// <summary>
+        /// A custom section with a custom part, both like library ones, is updated: its own conflict
+        /// comes before its part's, and both are settled on the library's sections.
+        /// </summary>
+        [Fact]
+        public void ACustomSectionAndItsPartLikeLibraryOnesAreSettledOnTheLibrarysOnUpdate()
+        {
+            try
+            {
+                var m = StartLibrary("custom update");
+                var existing = Triangle("library", 0.15);
+                existing[0] = Triangle("library part", 0.1);
+                TLib.Ops.Update(existing, true, false, ItemLocation.Project);
+                var copy = Triangle("copy", 0.15);
+                copy[0] = Triangle("copy part", 0.1);
+                TLib.Ops.Update(copy, true, false, ItemLocation.Project);
+                Assert.Empty(m.CustomSectionDatabase.UnresolvedConflicts);
+                Assert.Null(m.GetCustomSection(copy.ID));
             }
             finally { TLib.Stop(TLib.MetaTLib.Instance); }
         }

@@ -1877,15 +1877,16 @@ namespace FenbeBex
             {
                 TSectionLibraryOperations.Update(TSectionLibraryOperations.ic.Instance, value, FGatewayModel, withChildSections, location);
                 int iA = 0;
-                int iC = FGatewayModel.CustomSectionDatabase.UnresolvedConflicts.Count - 1;
+                List<CustomSectionDataContainer.ContainerConflict> Conflicts = new List<CustomSectionDataContainer.ContainerConflict>(FGatewayModel.CustomSectionDatabase.UnresolvedConflicts);
+                int iC = Conflicts.Count - 1;
                 i = iA;
                 if (iC >= i)
                 {
                     iC = iC + 1;
                     do
                     {
-                        if (FGatewayModel.CustomSectionDatabase.UnresolvedConflicts[i].ProposedItem.ID == value.ID)
-                            FGatewayModel.CustomSectionDatabase.ResolveConflict(FGatewayModel.CustomSectionDatabase.UnresolvedConflicts[i], ConflictSolution.UseExisting);
+                        if (Conflicts[i].ProposedItem.ID == value.ID)
+                            FGatewayModel.CustomSectionDatabase.ResolveConflict(Conflicts[i], ConflictSolution.ChangeToExisting);
                         i = i + 1;
                     } while (i != iC);
                 }
@@ -1925,7 +1926,7 @@ namespace FenbeBex
                                     iC3 = iC3 + 1;
                                     do
                                     {
-                                        FGatewayModel.ParametricSectionDatabase.ResolveConflict((ParametricSectionDataContainer.ContainerConflict)LI[i], GalreTia.Gateway.Client.ConflictSolution.UseExisting);
+                                        FGatewayModel.ParametricSectionDatabase.ResolveConflict((ParametricSectionDataContainer.ContainerConflict)LI[i], GalreTia.Gateway.Client.ConflictSolution.ChangeToExisting);
                                         i = i + 1;
                                     } while (i != iC3);
                                 }
@@ -1955,7 +1956,7 @@ namespace FenbeBex
                                     iC5 = iC5 + 1;
                                     do
                                     {
-                                        FGatewayModel.CustomSectionDatabase.ResolveConflict((CustomSectionDataContainer.ContainerConflict)LI[i], ConflictSolution.UseExisting);
+                                        FGatewayModel.CustomSectionDatabase.ResolveConflict((CustomSectionDataContainer.ContainerConflict)LI[i], ConflictSolution.ChangeToExisting);
                                         i = i + 1;
                                     } while (i != iC5);
                                 }
