@@ -167,5 +167,18 @@ namespace Tests.FenbeBex
             }
             finally { TLib.Stop(TLib.MetaTLib.Instance); }
         }
+
+        /// <summary>The used-items filters are found by their names, each under its parent filter (the material one beside the ID filter).</summary>
+        [Fact]
+        public void TheUsedItemsFiltersAreFoundUnderTheirParentFilters()
+        {
+            try
+            {
+                StartLibrary("used filters");
+                Assert.Same(TLib.Ops.get_Filter(TLibOp.MATERIALIDFILTER).Parent, TLib.Ops.get_Filter(TLibOp.USEDMATERIALITEMSFILTER).Parent);
+                Assert.NotNull(TLib.Ops.get_Filter(TLibOp.USEDSECTIONITEMSFILTER).Parent);
+            }
+            finally { TLib.Stop(TLib.MetaTLib.Instance); }
+        }
     }
 }

@@ -839,10 +839,9 @@ namespace FenbeBex
                 }
                 else
                 {
-                    // The parent filter for material selection, its ID child and its thermal child
-                    // are built and registered together, whichever of the three names is asked
-                    // for. USEDMATERIALITEMSFILTER is accepted here but never registered, so
-                    // asking for it makes this call fail with a duplicate key in FFilters.Add.
+                    // The parent filter for material selection, its ID child, its thermal child and
+                    // its used-items child are built and registered together, whichever of the
+                    // four names is asked for.
                     if (string.CompareOrdinal(index, (TLibOp.MATERIALIDFILTER)) == 0
                         || string.CompareOrdinal(index, (TLibOp.USEDMATERIALITEMSFILTER)) == 0
                         || string.CompareOrdinal(index, (TLibOp.MATERIALSELECTIONPARENTFILTER)) == 0
@@ -856,17 +855,20 @@ namespace FenbeBex
                         F2 = new TThermalFilter("Thermal material");
                         F.AddChild(F2);
                         FFilters.Add(TLibOp.THERMALMATERIALSFILTER, F2);
+                        F2 = new TFilter("Used material items", TestUsedLocation);
+                        F.AddChild(F2);
+                        FFilters.Add(TLibOp.USEDMATERIALITEMSFILTER, F2);
                         result = get_Filter(index);
                     }
                     else
                         if (string.CompareOrdinal(index, (TLibOp.USEDSECTIONITEMSFILTER)) == 0
                             || string.CompareOrdinal(index, (TLibOp.SECTIONPARENTFILTER)) == 0)
                     {
-                        // USEDSECTIONITEMSFILTER is likewise accepted but never registered; its
-                        // recursive lookup finds SECTIONPARENTFILTER already stored and goes on to
-                        // the ID filter branch, whose Add then throws on the duplicate key.
                         F = new TFilterNode("Section parent filter");
                         FFilters.Add(TLibOp.SECTIONPARENTFILTER, F);
+                        F2 = new TFilter("Used section items", TestUsedLocation);
+                        F.AddChild(F2);
+                        FFilters.Add(TLibOp.USEDSECTIONITEMSFILTER, F2);
                         result = get_Filter(index);
                     }
                     else
