@@ -43,6 +43,25 @@ namespace Tests.FenbeBex
             Assert.Equal(Interpolation.Stepped, data.Interpolation);
         }
 
+        /// <summary>The stand-in's answer whether a clip region is still selected (1) or none is (0).</summary>
+        [System.Runtime.InteropServices.DllImport("gdi32.so")]
+        static extern int GetClipRgn(System.IntPtr dc, System.IntPtr rgn);
+
+        /// <summary>
+        /// A curve of one node has no x range, so no curve is drawn in the plot box; the box's clip is
+        /// removed all the same, so the axis titles and later paints outside the box are drawn.
+        /// </summary>
+        [Fact]
+        public void TheFunctionEditorRemovesThePlotClipForASingleNode()
+        {
+            var data = new TFunctionData { Name = "k", Interpolation = Interpolation.Linear, Data = new[] { new doublexy { x = 20, y = 2 } } };
+            var axes = new TAxisXY("T", "k", EUnitType.uTemperature, EUnitType.uNone);
+            int clip = -1;
+            using (new User<Dlg_FunctionEditor.TFunctionEditorForm>(f => { clip = GetClipRgn(f.imgGraphic.Canvas.Handle, System.IntPtr.Zero); f.btnCancel.Click(); }))
+                Dlg_FunctionEditor.Units.Dlg_FunctionEditor.ShowFunctionEditor(ref data, axes, null);
+            Assert.Equal(0, clip);
+        }
+
         /// <summary>
         /// Points pasted from a spreadsheet under a header row of two names: the header is skipped, the
         /// pasted points come into the curve in x order and the table shows them.

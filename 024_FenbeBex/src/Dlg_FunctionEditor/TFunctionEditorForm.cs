@@ -545,6 +545,8 @@ namespace Dlg_FunctionEditor
                         imgGraphic.Canvas.Rectangle(screenX - 3, screenY - 3, screenX + 3, screenY + 3);
                     }
                 }
+                else
+                    SelectClipRgn(imgGraphic.Canvas.Handle, IntPtr.Zero);
 
                 imgGraphic.Canvas.Brush.Color = clWhite;
                 var str = Format("%s [%s]", new object[] { FAxisProperties.GetName(TAxisType.atYAxis),
