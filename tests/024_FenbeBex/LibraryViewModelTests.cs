@@ -58,6 +58,36 @@ namespace Tests.FenbeBex
             model.Stop();
         }
 
+        /// <summary>The material library over the Gateway with a new stainless steel in it, loaded; the view model starts with the given selection.</summary>
+        TMaterialLibraryViewModel LibraryWithStainless(string name, bool selected, out DelphiModel model, out Guid stainless)
+        {
+            Tests.Galretia.TranslationFile.Ensure();
+            var other = Tests.Gateway.ModelTests.StartLoggedIn(_server, "bob");
+            var material = Tests.Gateway.LibraryTests.NewMaterial(name, MaterialType.StainlessSteel);
+            other.DatabaseService.SaveMaterial(material, new MaterialProperties { MaterialID = material.ID });
+            other.Stop();
+            var m = model = new DelphiModel(new Host(), HostType.Diamonds, name);
+            model.Start();
+            model.RequestLogin("alice", "");
+            Assert.True(GatewayServerFixture.Wait(() => m.IsAuthenticated));
+            stainless = material.ID;
+            var vm = new TMaterialLibraryViewModel(model, id => false, Path.Combine(Path.GetTempPath(), "fenbebex-" + Guid.NewGuid()), null, null, selected ? material.ID : Guid.Empty);
+            Assert.True(Delivered(() => vm.ItemsLoaded() && vm.GetViewListItemIndex(material.ID) >= 0));
+            return vm;
+        }
+
+        /// <summary>The material dialog opened on a stainless steel shows its sub-type (ferritic, the first).</summary>
+        [Fact]
+        public void TheMaterialDialogShowsTheSubTypeOfTheStainlessSteelItOpensOn()
+        {
+            var vm = LibraryWithStainless("VM 1.4301", true, out var model, out _);
+            int subType = -2;
+            using (new Tests.DlgFireCurve.User<global::FenbeBex.View.TMaterialLibraryInterface>(f => { subType = f.cbMatSubType.ItemIndex; f.btnCancel.Click(); }))
+                global::FenbeBex.View.Units.MaterialLibrary.ShowMaterialLibraryForm(vm, global::FenbeBex.GUI.Units.FilterDrawers.MATERIALFILTERDRAWERS, null);
+            Assert.Equal(0, subType);
+            model.Stop();
+        }
+
         /// <summary>
         /// The section library over the Gateway: Add puts a new user-defined parametric section into
         /// the database, selected and writable, and Copy of it adds a second one with its own ID.

@@ -870,15 +870,15 @@ namespace FenbeBex.View
 
  			made = true;
 
- 			if (viewModel.ItemsLoaded())
-				UpdateSelectedMaterial();
-
- 			// The sub-type items are added after the first update, so a stainless material
- 			// selected during that update gets an ItemIndex on a list that is still empty.
+ 			// The sub-type items are added before the first update, so a stainless material
+ 			// selected during that update gets its sub-type shown.
  			cbMatSubType.Clear();
  			cbMatSubType.Items.Add(TBDTaalBox.GetString(TBDTaalBox.TLangageTexts.MaterialLibrary, 222));
  			cbMatSubType.Items.Add(TBDTaalBox.GetString(TBDTaalBox.TLangageTexts.MaterialLibrary, 223));
  			cbMatSubType.Items.Add(TBDTaalBox.GetString(TBDTaalBox.TLangageTexts.MaterialLibrary, 224));
+
+ 			if (viewModel.ItemsLoaded())
+				UpdateSelectedMaterial();
 		} //FenbeBex.View.MaterialLibrary.TMaterialLibraryInterface.DlgSetup
 		
 		public override void Destroy()
