@@ -88,6 +88,19 @@ namespace Tests.FenbeBex
             model.Stop();
         }
 
+        /// <summary>The material dialog opens on the initial material its caller sets, over a view model with nothing selected.</summary>
+        [Fact]
+        public void TheMaterialDialogOpensOnTheInitialMaterialOfItsSettings()
+        {
+            var vm = LibraryWithStainless("VM 1.4404", false, out var model, out var stainless);
+            var settings = new global::FenbeBex.View.Units.TMaterialLibraryFormParameters { initialMaterial = stainless, stainlessSteelStandard = GalreTia.UBSM.General.Standards.EC3, stainlessSteelNormsUsed = new[] { GalreTia.UBSM.General.Standards.NotApplicable, GalreTia.UBSM.General.Standards.EC3 } };
+            string shown = null;
+            using (new Tests.DlgFireCurve.User<global::FenbeBex.View.TMaterialLibraryInterface>(f => { shown = f.lblName.Caption; f.btnCancel.Click(); }))
+                global::FenbeBex.View.Units.MaterialLibrary.ShowMaterialLibraryForm(vm, settings, null);
+            Assert.Equal("VM 1.4404", shown);
+            model.Stop();
+        }
+
         /// <summary>
         /// The section library over the Gateway: Add puts a new user-defined parametric section into
         /// the database, selected and writable, and Copy of it adds a second one with its own ID.

@@ -297,6 +297,9 @@ namespace FenbeBex.View.Units
 
 				frmMatForm.HelpContext = settings.helpContext;  
                 frmMatForm.viewModel = viewModel; // Assign the View Model
+				// The dialog opens on the view model's selection, so an initial material is selected there.
+				if (settings.initialMaterial != Guid.Empty)
+					viewModel.Select(settings.initialMaterial);
 
                 // Binding Notifications Event
                 frmMatForm.viewModel.AddViewListChangedEventHandler(new NotifyCollectionChangedEventHandler(frmMatForm.ViewModelCollectionChanged));
