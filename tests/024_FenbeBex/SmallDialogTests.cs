@@ -63,6 +63,29 @@ namespace Tests.FenbeBex
         }
 
         /// <summary>
+        /// The editor opens with its curve's limits, so the curve is plotted and a press on its last node
+        /// picks that node: a node can then be added before it but not after.
+        /// </summary>
+        [Fact]
+        public void TheFunctionEditorPicksTheNodePressedAsItOpens()
+        {
+            var data = new TFunctionData { Name = "k", Interpolation = Interpolation.Linear, Data = new[] { new doublexy { x = 20, y = 2 }, new doublexy { x = 100, y = 4 } } };
+            var axes = new TAxisXY("T", "k", EUnitType.uTemperature, EUnitType.uNone);
+            bool before = false, after = true;
+            using (new User<Dlg_FunctionEditor.TFunctionEditorForm>(f =>
+            {
+                int mx = Dlg_FunctionEditor.TFunctionEditorForm.mx, my = Dlg_FunctionEditor.TFunctionEditorForm.my;
+                f.imgGraphicMouseDown(f.imgGraphic, Borland.Vcl.TMouseButton.mbLeft, default, mx + f.imgGraphic.Width - 2 * my, my);
+                before = f.tbAddBefore.Enabled;
+                after = f.tbAddAfter.Enabled;
+                f.btnCancel.Click();
+            }))
+                Dlg_FunctionEditor.Units.Dlg_FunctionEditor.ShowFunctionEditor(ref data, axes, null);
+            Assert.True(before);
+            Assert.False(after);
+        }
+
+        /// <summary>
         /// Points pasted from a spreadsheet under a header row of two names: the header is skipped, the
         /// pasted points come into the curve in x order and the table shows them.
         /// </summary>

@@ -745,6 +745,7 @@ namespace Dlg_FunctionEditor
                 tbLinearSpline.Visible = Array.IndexOf(interpolationMethods, Interpolation.Linear) >= 0;
                 tbStepped.Visible = Array.IndexOf(interpolationMethods, Interpolation.Stepped) >= 0;
             }
+            FindFunctionLimits();
             ShowCurveData();
         }
     }
