@@ -128,5 +128,16 @@ namespace Tests.Declarations2
             Assert.Equal(lv, lyingU, 6);
             Assert.Equal(lu, lyingV, 6);
         }
+
+        [Fact]
+        public void AHollowTriangleWithAnOuterRadiusKeepsItsShearFactor()
+        {
+            // Triangle 100 with wall 5 and outer radius 5: each corner loses an equilateral
+            // triangle of side 1.257617 * 5. A = 1318.73 and I = 885853 about every axis. The cut
+            // through the centroid crosses both side walls (t = 11.547) with S = 15177.78. Above
+            // the apex fillet's lower edge the fillet takes the whole width, so no cut there counts.
+            SectionTools.DetermineShearFactorTHS(out double lu, out double lv, 100, 5, 5);
+            Assert.Equal(15177.78 * 1318.73 / (11.547 * 885853), lu, 3);
+        }
     }
 }

@@ -892,9 +892,10 @@ namespace Declarations2.Tools
             // and for ad = pi/2 it gives Iv.
             double I = 0.5 * (Iu + Iv) - 0.5 * (Iv - Iu) * Math.Cos(2 * ad);
 
-            // Cuts that miss the section, or where negative parts cancel the whole width, return 0
-            // rather than divide by zero or a negative width. The !(>0) form also catches NaN.
-            if (!(thickness > 0))
+            // Cuts that miss the section, or where negative parts cancel the whole width (up to a
+            // rounding rest no larger than eps), return 0 rather than divide by zero, by that rest
+            // or by a negative width. The !(>eps) form also catches NaN.
+            if (!(thickness > eps))
             {
                 return 0;
             }
