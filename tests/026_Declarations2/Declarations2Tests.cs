@@ -139,5 +139,17 @@ namespace Tests.Declarations2
             SectionTools.DetermineShearFactorTHS(out double lu, out double lv, 100, 5, 5);
             Assert.Equal(15177.78 * 1318.73 / (11.547 * 885853), lu, 3);
         }
+
+        [Fact]
+        public void ATriangleRoundedIntoAHexagonHasTheHexagonsShearFactor()
+        {
+            // Triangle 100 with wall 100 / (2 sqrt 3), which closes the void, and outer radius
+            // 100 / 3 / 1.257617: each corner loses an equilateral triangle of side 100 / 3, which
+            // leaves a regular hexagon of side a = 100 / 3. Cut across its flats through the
+            // centre: S = 7 sqrt3 a^3 / 24, A = 3 sqrt3 a^2 / 2, I = 5 sqrt3 a^4 / 16, t = sqrt3 a,
+            // so lambdaV = 63 / 45 = 1.4.
+            SectionTools.DetermineShearFactorTHS(out double lu, out double lv, 100, 100 / (2 * Math.Sqrt(3)), 100 / 3.0 / 1.257617);
+            Assert.Equal(1.4, lv, 3);
+        }
     }
 }

@@ -611,7 +611,7 @@ namespace Declarations2.Tools
             P[08] = new Vector2(B2 - l1, 0.5 * B);
             P[09] = P[01] + new Vector2(0, -r_out); P[10] = P[03] + new Vector2(0, r_out);
             P[11] = P[03] + new Vector2(e_out, 0.5 * r_out); P[12] = P[04] + new Vector2(-e_out, -0.5 * r_out);
-            P[13] = P[04] + new Vector2(-e_out, 0.5 * r_out); P[14] = P[01] + new Vector2(e_out, 0.5 * r_out); P[15] = (P[01] + P[09]) * 0.5;
+            P[13] = P[04] + new Vector2(-e_out, 0.5 * r_out); P[14] = P[01] + new Vector2(e_out, -0.5 * r_out); P[15] = (P[01] + P[09]) * 0.5;
             P[16] = (P[10] + P[03]) * 0.5; P[17] = (P[13] + P[12]) * 0.5;
             P[18] = P[5] + new Vector2(0, -r_in); P[19] = P[7] + new Vector2(0, r_in);
             P[20] = P[7] + new Vector2(e_in, 0.5 * r_in); P[21] = P[8] + new Vector2(-e_in, -0.5 * r_in);
