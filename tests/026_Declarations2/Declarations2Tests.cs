@@ -151,5 +151,17 @@ namespace Tests.Declarations2
             SectionTools.DetermineShearFactorTHS(out double lu, out double lv, 100, 100 / (2 * Math.Sqrt(3)), 100 / 3.0 / 1.257617);
             Assert.Equal(1.4, lv, 3);
         }
+
+        [Fact]
+        public void AHollowTriangleWithBothRadiiHasItsHandShearFactors()
+        {
+            // Triangle 100 with wall 5, outer radius 10 and inner radius 5: the outer corners lose
+            // and the void's corners gain equilateral triangles of side 1.257617 r. A = 1216.00 and
+            // I = 748090.3 about every axis. The cut along the axis of symmetry crosses the base wall
+            // and the apex wall, which the two apex fillets leave 3 * 5 - sqrt3 / 2 * (12.576 -
+            // 6.288) = 9.5544 thick in all, with S = 13287.44.
+            SectionTools.DetermineShearFactorTHS(out double lu, out double lv, 100, 5, 10, 5);
+            Assert.Equal(13287.44 * 1216.00 / (9.5544 * 748090.3), lv, 3);
+        }
     }
 }

@@ -615,7 +615,7 @@ namespace Declarations2.Tools
             P[16] = (P[10] + P[03]) * 0.5; P[17] = (P[13] + P[12]) * 0.5;
             P[18] = P[5] + new Vector2(0, -r_in); P[19] = P[7] + new Vector2(0, r_in);
             P[20] = P[7] + new Vector2(e_in, 0.5 * r_in); P[21] = P[8] + new Vector2(-e_in, -0.5 * r_in);
-            P[22] = P[8] + new Vector2(-e_in, 0.5 * r_in); P[23] = P[5] + new Vector2(e_in, 0.5 * r_in);
+            P[22] = P[8] + new Vector2(-e_in, 0.5 * r_in); P[23] = P[5] + new Vector2(e_in, -0.5 * r_in);
             P[24] = (P[5] + P[18]) * 0.5; P[25] = (P[19] + P[7]) * 0.5; P[26] = (P[22] + P[21]) * 0.5;
 
             for (int i = 1; i < P.Length; i++)
