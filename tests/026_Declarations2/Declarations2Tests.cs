@@ -159,9 +159,11 @@ namespace Tests.Declarations2
             // and the void's corners gain equilateral triangles of side 1.257617 r. A = 1216.00 and
             // I = 748090.3 about every axis. The cut along the axis of symmetry crosses the base wall
             // and the apex wall, which the two apex fillets leave 3 * 5 - sqrt3 / 2 * (12.576 -
-            // 6.288) = 9.5544 thick in all, with S = 13287.44.
+            // 6.288) = 9.5544 thick in all, with S = 13287.44. The cut through the centroid across
+            // the axis crosses the two side walls (t = 11.547) with S = 13402.52.
             SectionTools.DetermineShearFactorTHS(out double lu, out double lv, 100, 5, 10, 5);
             Assert.Equal(13287.44 * 1216.00 / (9.5544 * 748090.3), lv, 3);
+            Assert.Equal(13402.52 * 1216.00 / (11.547 * 748090.3), lu, 3);
         }
     }
 }

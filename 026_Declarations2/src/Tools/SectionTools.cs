@@ -595,10 +595,10 @@ namespace Declarations2.Tools
 
             if (hasInside)
             {
-                AddTriangleToCharacteristics(props, 0.5 * r_in, e_in, t + r_in / 3, B - a1 - r_in / 3, false);
-                AddTriangleToCharacteristics(props, 0.5 * r_in, e_in, t + r_in / 3, B - a1 - 2.0 / 3 * r_in, true);
-                AddTriangleToCharacteristics(props, 0.5 * r_in, e_in, t + r_in / 3, a1 + 2.0 / 3 * r_in, false);
-                AddTriangleToCharacteristics(props, 0.5 * r_in, e_in, t + r_in / 3, a1 + r_in / 3, true);
+                AddTriangleToCharacteristics(props, 0.5 * r_in, e_in, t + e_in / 3, B - a1 - r_in / 3, false);
+                AddTriangleToCharacteristics(props, 0.5 * r_in, e_in, t + e_in / 3, B - a1 - 2.0 / 3 * r_in, true);
+                AddTriangleToCharacteristics(props, 0.5 * r_in, e_in, t + e_in / 3, a1 + 2.0 / 3 * r_in, false);
+                AddTriangleToCharacteristics(props, 0.5 * r_in, e_in, t + e_in / 3, a1 + r_in / 3, true);
                 AddTriangleToCharacteristics(props, 0.5 * r_in, e_in, B2 - l1 - 2.0 / 3 * e_in, 0.5 * B + r_in / 6, false, false);
                 AddTriangleToCharacteristics(props, 0.5 * r_in, e_in, B2 - l1 - 2.0 / 3 * e_in, 0.5 * B - r_in / 6, true, false);
             }
