@@ -48,6 +48,20 @@ namespace Tests.DlgFireCurve
 		}
 
 		[Fact]
+		public void TemperatureLoadFrameLabelsTheYGradientSidesWhenOnlyTheYGradientIsAllowed()
+		{
+			var frame = new Frm_TemperatureLoad.TTemperatureLoadFrame(null);
+			var units = MainFormInterface.GetUnitsParameters();
+			frame.allowed = STemperatureLoadsAllowed.tlaPositive | STemperatureLoadsAllowed.tlaGradientY;
+			frame.Total = 10;
+			var plate = new GalreTia.TPlateSection(null);
+			plate.Init();
+			frame.SetSection(plate);
+			string ten = "+" + units.GetUserUnit(28, 10, false) + " " + units.GetUnits(28, false);
+			Assert.Equal((ten, ten), (frame.StaticText3.Caption, frame.StaticText4.Caption));
+		}
+
+		[Fact]
 		public void ScaleSplitsTheRangeIntoSixths()
 		{
 			var scale = new TScale(null);

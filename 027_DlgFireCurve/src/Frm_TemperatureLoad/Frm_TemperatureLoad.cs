@@ -62,8 +62,8 @@ internal void DrawTemperature(double total, double gradientY, double gradientZ, 
 	hy = G.x / (_f.xMax - _f.xMin);
     hz = G.y / (_f.yMax - _f.yMin);
 	
-	// Nothing is drawn or labelled unless the Z gradient flag is set; the Y gradient block sits
-	// inside this one and also depends on it.
+	// The Z gradient flag draws the top and bottom values, the Y gradient flag the left and right
+	// ones, each on its own.
 	if ((allowed & Diamonds.STemperatureLoadsAllowed.tlaGradientZ) != 0) {
 
 		if (((allowed & Diamonds.STemperatureLoadsAllowed.tlaPositive) != 0) || ((allowed & Diamonds.STemperatureLoadsAllowed.tlaNegative) != 0)) {
@@ -92,6 +92,7 @@ internal void DrawTemperature(double total, double gradientY, double gradientZ, 
 			StaticText2.Visible = true;
 			SetStaticTextPosition(GetSign(_val) + ((TBasicUnits)MainFormInterface.GetUnitsParameters()).GetUserUnit((Int32)EUnitType.uStress, Math.Abs(_val), false) + " " + ((TBasicUnits)MainFormInterface.GetUnitsParameters()).GetUnits((Int32)EUnitType.uStress, false), pos, ETextPosition.tpLeftBottom, ref StaticText2);
 		}
+	}
 	
 		if ((allowed & Diamonds.STemperatureLoadsAllowed.tlaGradientY) != 0) {
 
@@ -117,7 +118,6 @@ internal void DrawTemperature(double total, double gradientY, double gradientZ, 
 		}
 		// Restores the solid brush that the dashed frame switched to clear.
 		_f.canvas.Brush.Style = TBrushStyle.bsSolid;
-	}
 }
 
 internal void SetTotal(double value)
