@@ -353,13 +353,17 @@ namespace ThermalUtility
         }
 
         /// <summary>
-        /// Only the custom frame is asked to stop.
+        /// The custom frame is asked to stop, and the standard frame too while its sets calculate.
         /// </summary>
         private void btnStop_Click(object sender, EventArgs e)
         {
             if (CustomFrame != null )
             {
                 CustomFrame.AskCalulationTermination();
+            }
+            if (_StandardState == MainState.Calculating)
+            {
+                StandardFrame.AskCalulationTermination();
             }
         }
 

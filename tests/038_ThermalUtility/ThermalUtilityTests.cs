@@ -131,6 +131,27 @@ namespace Tests.Thermal
             }
         }
 
+        [Fact]
+        public void StopHaltsTheStandardSetsThatCalculateAfterTheCustomRun()
+        {
+            using (var form = new MainForm())
+            {
+                form.Show();
+                Button calculate = form.Controls.OfType<Button>().Single(b => b.Name == "btnCalculate");
+                Button stop = form.Controls.OfType<Button>().Single(b => b.Name == "btnStop");
+                PumpUntil(() => calculate.Enabled, 10);
+                StandardFrame standard = form.Controls.OfType<StandardFrame>().Single();
+                Assert.True(standard.AddProblem(Write("halted.std", "[StandardFireSet]\nName=Halted\nProblem=HEA 200\n")));
+                MainState last = standard.CurrentState;
+                // The user stops as soon as the standard sets start, once the empty custom run is done.
+                standard.StatusChanged += (s, e) => { last = e.MainState; if (last == MainState.Calculating) stop.PerformClick(); };
+                calculate.PerformClick();
+                PumpUntil(() => last != MainState.ReadyToCalculate && last != MainState.Calculating);
+                Assert.Equal(MainState.CalculationFailed, last);
+                Assert.False(File.Exists(Path.Combine(Dir, "halted.std.log")));
+            }
+        }
+
         static Process RunBatch(string mode, string setText)
         {
             string set = Write(mode + ".std", setText);
