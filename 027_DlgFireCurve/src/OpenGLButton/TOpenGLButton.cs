@@ -233,15 +233,20 @@ namespace OpenGLButton
 				// previous value.
 				if (PixelFormat == 0)
 				{
+					Windows.ReleaseDC(pnlOpenGLSurface.Handle, DeviceContext);
 					Windows.MessageBox(IntPtr.Zero, MainFormInterface.GetLanguageString(1629), MainFormInterface.GetLanguageString(255), MB_ICONERROR);
 					return;
 				}
 				if ((int)Windows.SetPixelFormat(DeviceContext, (int)PixelFormat, ref pfd) == 0)
 				{
+					Windows.ReleaseDC(pnlOpenGLSurface.Handle, DeviceContext);
 					Windows.MessageBox(IntPtr.Zero, MainFormInterface.GetLanguageString(1630), MainFormInterface.GetLanguageString(255), MB_ICONERROR);
 					return;
 				}
 				pnlOpenGLSurface.LeRCWindow = (int)Windows.wglCreateContext(DeviceContext);
+				// The pixel format stays set on the window and the context outlives the DC, so the DC
+				// is given back; setOpenGLCurrent and the surface's Paint take one of their own.
+				Windows.ReleaseDC(pnlOpenGLSurface.Handle, DeviceContext);
 				if (pnlOpenGLSurface.LeRCWindow == 0)
 				{
 					Windows.MessageBox(IntPtr.Zero, MainFormInterface.GetLanguageString(1631), MainFormInterface.GetLanguageString(255), MB_ICONERROR);
