@@ -298,6 +298,18 @@ namespace Tests.DiamondsLibraryTests
             Assert.True(m.ModalAnalysis());
             Assert.Equal(Cantilever.FirstFrequency, Read(m, "ModalInfo", new ModalInfo())[0][0], 1);
         }
+
+        [Fact]
+        public void FictitiousConnectionStiffnessFollowsTheLastDisplacement()
+        {
+            // Axial curve with slope 100 up to 1 and 50 beyond: the secant at 2 is 75.
+            FictitiousConnection fc = new FictitiousConnection(null);
+            fc.Kx.MultLin = new MultiLinear(new Vector2(-2, -150), new Vector2(-1, -100), new Vector2(0, 0), new Vector2(1, 100), new Vector2(2, 150));
+            fc.Kx.BlockedPositive = fc.Kx.BlockedNegative = false;
+            bool stab;
+            fc.DetermineStiffness(2, 0, 0, 0, 0, 0, out stab);
+            Assert.Equal(75, fc.Stiffness()[3, 3], 6);
+        }
     
         [Fact]
         public void UniformWarmingLengthensTheCantileverAndAddScalesTheThermalLoads()

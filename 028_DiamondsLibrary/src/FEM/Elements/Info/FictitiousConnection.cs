@@ -80,10 +80,11 @@ namespace DiamondsLibrary.FEM.Elements.Info
             /// <param name="index">The row index of this DOF.</param>
             public void ConstructStiffness(ref DenseMatrix M, int index)
             {
-                // The stiffness is refreshed at zero displacement first. With either block flag
-                // set, zero counts as blocked and gives 1e13; otherwise it comes from the curve at
-                // zero, or 1e-6 with no curve.
-                bool test; UpdateActual(0, out test);
+                // A stiffness still at its rigid start value is refreshed at zero displacement
+                // first; one that UpdateActual has set from a displacement is kept. With either
+                // block flag set, zero counts as blocked and gives 1e13; otherwise it comes from
+                // the curve at zero, or 1e-6 with no curve.
+                bool test; if (_act == 1e13) UpdateActual(0, out test);
                 // A two-node spring: index is the DOF on the first node and 6 + index the same DOF
                 // on the second, so index must be 0..5 in a 12x12 matrix.
                 M[index, index] = _act;
