@@ -5,6 +5,8 @@ using System.Runtime.Serialization.Formatters.Binary;
 using DiamondsLibrary;
 using DiamondsLibrary.FEM.Elements;
 using DiamondsLibrary.Geometry;
+using DiamondsLibrary.Loads;
+using DiamondsLibrary.Loads.LoadCases;
 using DiamondsLibrary.Results;
 using Xunit;
 
@@ -23,6 +25,24 @@ namespace Tests.DiamondsLibraryTests
             Assert.Same(c.Mesh.Nodes[8], c.Mesh.Lines[7].Node2);
             Assert.Same(c.Mesh.Nodes[0], c.Mesh.Nodes[0].Support.Node);
             Assert.Equal(-Cantilever.P, c.LoadCases[0].SubLoadCases[0].NodalLoads[8].Py);
+        }
+
+        [Fact]
+        public void LoadCaseCloneKeepsTheSeismicSettingsOfEachSpectrum()
+        {
+            foreach (SeismicResponseSpectrum srs in new SeismicResponseSpectrum[] { new SRS_UserDefined(), new SRS_NPR9998(), new SRS_NPR9998_2018(), new SRS_Undefined() })
+            {
+                srs.Props.PsiU = 30;
+                srs.Props.WithVerticalComponent = true;
+                srs.SuperpositionMethod = ModalSuperposition.CQC;
+                srs.C_Displacement.X = 1.5;
+                LoadCase lc = new LoadCase("Quake", ActionType.SeismicLoad) { Spectrum = srs };
+                SeismicResponseSpectrum c = ((LoadCase)lc.Clone()).Spectrum;
+                Assert.Equal(120, c.Props.PsiV);
+                Assert.True(c.Props.WithVerticalComponent);
+                Assert.Equal(ModalSuperposition.CQC, c.SuperpositionMethod);
+                Assert.Equal(1.5, c.C_Displacement.X);
+            }
         }
 
         [Fact]

@@ -185,8 +185,6 @@ namespace DiamondsLibrary.Loads
         /// <returns></returns>
         public override object Clone()
         {
-            // Only the fields of this class are copied. Props and SuperpositionMethod in the clone
-            // come from its own constructor, not from this instance.
             SRS_NPR9998 srs = new SRS_NPR9998();
             srs.agr = agr;
             srs.Kag = Kag;
@@ -204,7 +202,7 @@ namespace DiamondsLibrary.Loads
             srs.TBv = TBv;
             srs.TCv = TCv;
             srs.SoilConditions = SoilConditions;
-            return srs;
+            return CopySettingsTo(srs);
         }
     }
 }

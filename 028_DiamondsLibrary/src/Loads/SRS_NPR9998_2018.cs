@@ -171,8 +171,7 @@ namespace DiamondsLibrary.Loads
         /// <returns></returns>
         public override object Clone()
         {
-            // Props and SuperpositionMethod are not copied, so the clone keeps its constructor's
-            // values. Spectrum_W is cloned rather than shared.
+            // Spectrum_W is cloned rather than shared.
             SRS_NPR9998_2018 srs = new SRS_NPR9998_2018();
             srs.agS = agS;
             srs.agSvert = agSvert;
@@ -188,7 +187,7 @@ namespace DiamondsLibrary.Loads
             srs.TCv = TCv;
             srs.TDv = TDv;
             srs.Spectrum_W = Spectrum_W == null ? null : (CustomFunction) Spectrum_W.Clone();
-            return srs;
+            return CopySettingsTo(srs);
         }
     }
 }

@@ -119,7 +119,7 @@ namespace DiamondsLibrary.Loads
             srs.Ref_Periods.X = Ref_Periods.X;
             srs.Ref_Periods.Y = Ref_Periods.Y;
             srs.Ref_Periods.Z = Ref_Periods.Z;
-            return srs;
+            return CopySettingsTo(srs);
         }
 
         #endregion

@@ -46,6 +46,28 @@ namespace DiamondsLibrary.Loads
 
     public abstract double ResponseSpectrum( double Period, SeismicDirection SeismicDirection, params double[] Parameters );
     public abstract object Clone();
+
+    /// <summary>
+    /// Copies the seismic properties, the superposition method and the adjustment factors of this
+    /// spectrum into its clone srs, and returns srs.
+    /// </summary>
+    protected object CopySettingsTo( SeismicResponseSpectrum srs )
+    {
+      // Orthogonal is set first, so that with it on PsiU and PsiV stay 90 degrees apart.
+      srs.Props.Orthogonal = Props.Orthogonal;
+      srs.Props.PsiU = Props.PsiU;
+      srs.Props.PsiV = Props.PsiV;
+      srs.Props.WithVerticalComponent = Props.WithVerticalComponent;
+      srs.Props.WithQuasiStaticCorrection = Props.WithQuasiStaticCorrection;
+      srs.Props.SuperpositionMethod = Props.SuperpositionMethod;
+      srs.SuperpositionMethod = SuperpositionMethod;
+      srs.C_Displacement = (Vector3)C_Displacement.Clone();
+      srs.C_InternalForces = (Vector3)C_InternalForces.Clone();
+      srs.C_Reactions = (Vector3)C_Reactions.Clone();
+      srs.C_Stresses = (Vector3)C_Stresses.Clone();
+      srs.C_OtherEffects = (Vector3)C_OtherEffects.Clone();
+      return srs;
+    }
   }
 
 
@@ -153,8 +175,7 @@ namespace DiamondsLibrary.Loads
 
     public override object Clone()
     {
-      // A new instance is returned, so Props and adjustment factors are reset, not copied.
-      return new SRS_Undefined();
+      return CopySettingsTo( new SRS_Undefined() );
     }
   }
 }
