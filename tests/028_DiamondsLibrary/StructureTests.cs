@@ -46,6 +46,22 @@ namespace Tests.DiamondsLibraryTests
         }
 
         [Fact]
+        public void LoadCaseCloneKeepsTheShimmySettingsOfItsSubLoadCases()
+        {
+            LoadCase lc = Cantilever.Build().LoadCases[0];
+            SubLoadCase slc = lc.SubLoadCases[0];
+            slc.Phi = 0.3;
+            slc.IsShimmy = true;
+            slc.ShimmyDirection.Z = 1;
+            slc.ShimmyPeakAcceleration = 2.5;
+            SubLoadCase c = ((LoadCase)lc.Clone()).SubLoadCases[0];
+            Assert.Equal(0.3, c.Phi);
+            Assert.True(c.IsShimmy);
+            Assert.Equal(1, c.ShimmyDirection.Z);
+            Assert.Equal(2.5, c.ShimmyPeakAcceleration);
+        }
+
+        [Fact]
         public void WrittenToFileReadsBackAndAMissingFileGivesNull()
         {
             string path = Path.GetTempFileName();

@@ -387,6 +387,10 @@ namespace DiamondsLibrary.Loads.LoadCases
         clone._trs.Add( _trs[i] != null ? (TriangleLoad)_trs[i].Clone() : null );
       if (_TimeVariation != null)
         clone._TimeVariation.Assign( _TimeVariation );
+      clone.Phi = Phi;
+      clone.IsShimmy = IsShimmy;
+      clone.ShimmyDirection = ShimmyDirection != null ? (Vector3)ShimmyDirection.Clone() : null;
+      clone.ShimmyPeakAcceleration = ShimmyPeakAcceleration;
       return clone;
     }
 
