@@ -114,5 +114,16 @@ namespace Tests.PrintPreview
             Assert.EndsWith(" - preview", caption);
             Assert.DoesNotContain(".", caption);
         }
+
+        [Fact]
+        public void PrintingFromAShowOnlyPreviewLeavesItShowOnly()
+        {
+            var box = Pages(2);
+            box.OnlyShowingWithPrintButtons = true;
+            var form = Built(box);
+            // The print dialog answers cancel: nobody presses OK here.
+            form.PrintBut.Click();
+            Assert.Equal((true, 2), (box.OnlyShowing, form.AantalPaginas));
+        }
     }
 }

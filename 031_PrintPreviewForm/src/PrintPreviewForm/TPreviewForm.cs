@@ -644,6 +644,7 @@ namespace PrintPreviewForm
                 StatusBar1.Update();
                 Screen.Cursor = (TCursor)0; // cDefault;
             }
+            ActualBox.OnlyShowing = Old_OnlyShowing;
             CheckNavButtons();
         }
 
