@@ -249,7 +249,7 @@ namespace PrintPreviewForm
             		    // stretched around its centre to match. Example: a 200x50 box in an
             		    // 800x600 client becomes 200x150, and Factor = 800/200 = 4.
             		    ZoomRect.Top = Convert.ToInt32(Math.Round((ZoomRect.Top + ZoomRect.Bottom)/2.0-(double)((ZoomRect.Right-ZoomRect.Left)*ClientHeight)/ClientWidth/2));
-            		    ZoomRect.Bottom = Convert.ToInt32(Math.Round((ZoomRect.Top + ZoomRect.Bottom)/2.0+(double)((ZoomRect.Right-ZoomRect.Left)*ClientHeight)/ClientWidth/2));
+            		    ZoomRect.Bottom = ZoomRect.Top + Convert.ToInt32(Math.Round((double)((ZoomRect.Right-ZoomRect.Left)*ClientHeight)/ClientWidth));
                         // Factor is the zoom scale: the client width divided by the box width, so
                         // the box fills the window after scaling.
                         Factor = 1/((double)(ZoomRect.Right-ZoomRect.Left)/(double)ClientWidth);
@@ -259,7 +259,7 @@ namespace PrintPreviewForm
             		    // The box is taller than the window's aspect, so its width is widened
             		    // around its centre instead, and Factor comes from the heights.
             		    ZoomRect.Left = Convert.ToInt32(Math.Round((ZoomRect.Right + ZoomRect.Left)/2.0-(double)((ZoomRect.Bottom-ZoomRect.Top)*ClientWidth)/ClientHeight/2));
-            		    ZoomRect.Right = Convert.ToInt32(Math.Round((ZoomRect.Right + ZoomRect.Left)/2.0+(double)((ZoomRect.Bottom-ZoomRect.Top)*ClientWidth)/ClientHeight/2));
+            		    ZoomRect.Right = ZoomRect.Left + Convert.ToInt32(Math.Round((double)((ZoomRect.Bottom-ZoomRect.Top)*ClientWidth)/ClientHeight));
                         Factor = 1/((double)(ZoomRect.Bottom-ZoomRect.Top)/(double)ClientHeight);
                     }
 
