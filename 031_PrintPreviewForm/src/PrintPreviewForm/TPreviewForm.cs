@@ -596,7 +596,7 @@ namespace PrintPreviewForm
                 Screen.Cursor = (TCursor)(-11); // = cHourGlass;
                 StatusBar1.Panels.get_Items(1).Text = this.TaalStrings[(sbyte)ActualBox.Language + 1 - 1, 1];
                 StatusBar1.Update();
-                var i = 1;
+                var i = ActualBox.ShowPrintDialog ? PrintDialog1.Copies : 1;
                 TPrinter _with1;
                 TMetafile MetaFileToPrint;
                 _with1 = Printers.Printer();
