@@ -743,6 +743,8 @@ namespace PrintPreviewForm
                                                 Windows.CombineRgn(DestRegion, SaveRegion, ClipRegion, Windows.RGN_AND);
                                                 Windows.SelectClipRgn(canvasBuffer.Handle, DestRegion);
                                                 Windows.DeleteObject(SaveRegion);
+                                                Windows.DeleteObject(ClipRegion);
+                                                Windows.DeleteObject(DestRegion);
                                             }
                                             canvasBuffer.StretchDraw(BladRect[cnt - 1], mtFileToPrint);
                                             if (ActualBox.Clipping)
