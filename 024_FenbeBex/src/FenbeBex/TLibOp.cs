@@ -1758,7 +1758,7 @@ namespace FenbeBex
                     do
                     {
                         if (Conflicts[i].ProposedItem.ID == value.ID)
-                            FGatewayModel.VariableSectionDatabase.ResolveConflict(Conflicts[i], ConflictSolution.ChangeToExisting);
+                            FGatewayModel.VariableSectionDatabase.ResolveConflict(Conflicts[i], ConflictSolution.UseExisting);
                         i = i + 1;
                     } while (i != iC);
                 }
@@ -1791,7 +1791,7 @@ namespace FenbeBex
                             iC2 = iC2 + 1;
                             do
                             {
-                                FGatewayModel.ParametricSectionDatabase.ResolveConflict((ParametricSectionDataContainer.ContainerConflict)LI[i], GalreTia.Gateway.Client.ConflictSolution.ChangeToExisting);
+                                FGatewayModel.ParametricSectionDatabase.ResolveConflict((ParametricSectionDataContainer.ContainerConflict)LI[i], GalreTia.Gateway.Client.ConflictSolution.UseExisting);
                                 i = i + 1;
                             } while (i != iC2);
                         }
@@ -1821,7 +1821,7 @@ namespace FenbeBex
                             iC4 = iC4 + 1;
                             do
                             {
-                                FGatewayModel.CustomSectionDatabase.ResolveConflict((CustomSectionDataContainer.ContainerConflict)LI[i], ConflictSolution.ChangeToExisting);
+                                FGatewayModel.CustomSectionDatabase.ResolveConflict((CustomSectionDataContainer.ContainerConflict)LI[i], ConflictSolution.UseExisting);
                                 i = i + 1;
                             } while (i != iC4);
                         }
@@ -1855,7 +1855,7 @@ namespace FenbeBex
                     do
                     {
                         if (Conflicts[i].ProposedItem.ID == value.ID)
-                            FGatewayModel.ParametricSectionDatabase.ResolveConflict(Conflicts[i], ConflictSolution.ChangeToExisting);
+                            FGatewayModel.ParametricSectionDatabase.ResolveConflict(Conflicts[i], ConflictSolution.UseExisting);
                         i = i + 1;
                     } while (i != iC);
                 }
@@ -1888,7 +1888,7 @@ namespace FenbeBex
                     do
                     {
                         if (Conflicts[i].ProposedItem.ID == value.ID)
-                            FGatewayModel.CustomSectionDatabase.ResolveConflict(Conflicts[i], ConflictSolution.ChangeToExisting);
+                            FGatewayModel.CustomSectionDatabase.ResolveConflict(Conflicts[i], ConflictSolution.UseExisting);
                         i = i + 1;
                     } while (i != iC);
                 }
@@ -1928,7 +1928,7 @@ namespace FenbeBex
                                     iC3 = iC3 + 1;
                                     do
                                     {
-                                        FGatewayModel.ParametricSectionDatabase.ResolveConflict((ParametricSectionDataContainer.ContainerConflict)LI[i], GalreTia.Gateway.Client.ConflictSolution.ChangeToExisting);
+                                        FGatewayModel.ParametricSectionDatabase.ResolveConflict((ParametricSectionDataContainer.ContainerConflict)LI[i], GalreTia.Gateway.Client.ConflictSolution.UseExisting);
                                         i = i + 1;
                                     } while (i != iC3);
                                 }
@@ -1958,7 +1958,7 @@ namespace FenbeBex
                                     iC5 = iC5 + 1;
                                     do
                                     {
-                                        FGatewayModel.CustomSectionDatabase.ResolveConflict((CustomSectionDataContainer.ContainerConflict)LI[i], ConflictSolution.ChangeToExisting);
+                                        FGatewayModel.CustomSectionDatabase.ResolveConflict((CustomSectionDataContainer.ContainerConflict)LI[i], ConflictSolution.UseExisting);
                                         i = i + 1;
                                     } while (i != iC5);
                                 }

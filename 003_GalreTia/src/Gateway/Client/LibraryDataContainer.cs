@@ -1364,6 +1364,8 @@ namespace GalreTia.Gateway.Client
                                 System.Threading.Monitor.Enter(loadedLock);
                             }
                             break;
+                        // Using the existing item is accepting it as the candidate, as the library operations ask.
+                        case ConflictSolution.UseExisting:
                         case ConflictSolution.ChangeToExisting:
                             if (conflict.Candidates.Count > 0)
                             {
