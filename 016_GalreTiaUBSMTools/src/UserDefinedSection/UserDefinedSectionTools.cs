@@ -229,8 +229,8 @@ namespace GalreTia.UBSM.Tools.UserDefinedSection {
         }
 
         /// <summary>
-        /// Functions are substituted in enum order. "Asin" contains "Sin", but the '(' check stops
-        /// at "Asin(" without replacing it, so Asin, Acos and Atan calls are cut short there.
+        /// Functions are substituted in enum order. Names are found case-sensitively, so "Sin" is
+        /// not found inside "Asin", nor "Cos" and "Tan" inside "Acos" and "Atan".
         /// </summary>
         private static void AdjustPolynomialByAllSupportedFunctions(ref List<Dimension> dimensions, ref string trimedPolynomialString)
         {
