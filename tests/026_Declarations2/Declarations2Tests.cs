@@ -130,6 +130,21 @@ namespace Tests.Declarations2
         }
 
         [Fact]
+        public void AZSectionKeepsItsShearFactorsWhenMirrored()
+        {
+            // Z 100 high, web 10, flanges 40 x 10, top flange to the left and bottom to the right:
+            // A = 1800, Iz = 2460000, Iy = 615000, Iyz = -900000, so the principal axes turn by
+            // -22.146 degrees and Iv = 248699.69. The cut along the major axis through the
+            // centroid crosses the web and both flanges at a slant, t = 10 / sin(22.146) +
+            // 20 / cos(22.146) = 48.120, with S = 8938.59. The mirrored Z gives the same.
+            SectionTools.DetermineShearFactorGeneralI(out double lu, out double lv, 10, 100, e: 40, f: 10, g: 40, h: 10);
+            SectionTools.DetermineShearFactorGeneralI(out double mirroredU, out double mirroredV, 10, 100, c: 40, d: 10, a: 40, b: 10);
+            Assert.Equal(8938.59 * 1800 / (48.120 * 248699.69), lv, 3);
+            Assert.Equal(mirroredU, lu, 6);
+            Assert.Equal(mirroredV, lv, 6);
+        }
+
+        [Fact]
         public void AHollowTriangleWithAnOuterRadiusKeepsItsShearFactor()
         {
             // Triangle 100 with wall 5 and outer radius 5: each corner loses an equilateral

@@ -1147,7 +1147,7 @@ namespace Declarations2.Tools
                 Thickness = (IntersectionPoints[3] - IntersectionPoints[1] as Vector).Norm;
 
                 FirstMomentOfArea = TriangleFirstMomentOfArea(r.Point1, r.Point2, IntersectionPoints[1], P, n);
-                FirstMomentOfArea += TriangleFirstMomentOfArea(r.Point2, IntersectionPoints[1], IntersectionPoints[3], P, n);
+                FirstMomentOfArea += TriangleFirstMomentOfArea(r.Point1, IntersectionPoints[1], IntersectionPoints[3], P, n);
                 FirstMomentOfArea += TriangleFirstMomentOfArea(r.Point4, IntersectionPoints[3], IntersectionPoints[1], P, n);
                 FirstMomentOfArea += TriangleFirstMomentOfArea(r.Point4, IntersectionPoints[1], r.Point3, P, n);
             }
