@@ -6,7 +6,7 @@ namespace FenbeBex.GUI
     /// <summary>
     /// Check list box that draws items and implements the expandable contract.
     /// </summary>
-    public class TCheckListBoxItemsDrawer : TCheckListBox, IExpandable
+    public partial class TCheckListBoxItemsDrawer : TCheckListBox, IExpandable
     {
     }
 }
