@@ -3,7 +3,7 @@ namespace Frm_SeismicCIRSOC.Units
     /// <summary>
     /// Empty class; it has no members.
     /// </summary>
-    public class Frm_SeismicCIRSOC
+    public partial class Frm_SeismicCIRSOC
     {
     }
 }

@@ -1,7 +1,7 @@
 namespace Frm_SeismicCIRSOC.Units
 {
 	// Begining of the class definition that respresents the Unit
-	sealed public class Frm_SeismicCIRSOC
+	sealed public partial class Frm_SeismicCIRSOC
 	{
 		 
 	}
