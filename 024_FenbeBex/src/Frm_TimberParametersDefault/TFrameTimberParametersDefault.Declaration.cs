@@ -8,7 +8,7 @@ namespace Frm_TimberParametersDefault
     /// <summary>
     /// Timber parameter frame used when no specific standard variant applies.
     /// </summary>
-    public class TFrameTimberParametersDefault : Frm_TimberParameters.TFrameTimberParameters
+    public partial class TFrameTimberParametersDefault : Frm_TimberParameters.TFrameTimberParameters
     {
     }
 }

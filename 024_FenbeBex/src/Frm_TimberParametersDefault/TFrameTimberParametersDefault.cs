@@ -10,7 +10,7 @@ namespace Frm_TimberParametersDefault
   /// common.FMaterial under common.FStandard, and UpdateGUI fills the same edits back from it.
   /// </summary>
   [TUnitNameAttribute("Frm_TimberParametersDefault")]
-  public class TFrameTimberParametersDefault : TFrameTimberParameters
+  public partial class TFrameTimberParametersDefault : TFrameTimberParameters
   {
     public TPanel Panel3;
     public TEdit Edit10;

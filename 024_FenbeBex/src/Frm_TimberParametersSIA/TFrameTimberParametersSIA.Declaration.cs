@@ -8,7 +8,7 @@ namespace Frm_TimberParametersSIA
     /// <summary>
     /// Timber parameter frame variant built on the shared timber base frame.
     /// </summary>
-    public class TFrameTimberParametersSIA : Frm_TimberParameters.TFrameTimberParameters
+    public partial class TFrameTimberParametersSIA : Frm_TimberParameters.TFrameTimberParameters
     {
     }
 }

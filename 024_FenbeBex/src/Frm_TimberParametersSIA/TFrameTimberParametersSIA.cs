@@ -17,7 +17,7 @@ using Frm_TimberParameters;
 /// stiffness factors.
 /// </summary>
 [TUnitName("Frm_TimberParametersSIA")]
-public class TFrameTimberParametersSIA : Frm_TimberParameters.TFrameTimberParameters {
+public partial class TFrameTimberParametersSIA : Frm_TimberParameters.TFrameTimberParameters {
 	public TPanel PanelLVL;
 	public TEdit Edit10;
 	public TEdit Edit11;

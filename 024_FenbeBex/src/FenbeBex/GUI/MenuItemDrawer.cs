@@ -9,7 +9,7 @@ namespace FenbeBex.GUI
 /// Named node of a menu tree. An empty children list makes a leaf item.
 /// </summary>
 [Borland.Delphi.TUnitNameAttribute("FenbeBex.GUI.MenuItemDrawer")]
-public class TMenuNode
+public partial class TMenuNode
 {
 	public string name;
 	public ArrayList children;
@@ -37,7 +37,7 @@ public class TMenuNode
 }
 
 [Borland.Delphi.TUnitNameAttribute("FenbeBex.GUI.MenuItemDrawer")]
-public class TMenuItemDrawer : TMenuItem
+public partial class TMenuItemDrawer : TMenuItem
 {
 
 	/// <summary>

@@ -8,14 +8,14 @@ namespace FenbeBex.GUI
     /// <summary>
     /// What the user sees when he clicks on a certain element in a TMenu
     /// </summary>
-    public class TMenuItemDrawer : TMenuItem
+    public partial class TMenuItemDrawer : TMenuItem
     {
     }
 
     /// <summary>
     /// What the user sees when he presses the right mouse button on a certain element in a TMenu
     /// </summary>
-    public class TPopupMenuDrawer : TPopupMenu
+    public partial class TPopupMenuDrawer : TPopupMenu
     {
     }
 }

@@ -8,7 +8,7 @@ namespace FenbeBex.GUI
     /// <summary>
     /// Node that describes one entry in a menu.
     /// </summary>
-    public class TMenuNode
+    public partial class TMenuNode
     {
     }
 }
