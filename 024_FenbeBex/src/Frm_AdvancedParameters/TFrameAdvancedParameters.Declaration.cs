@@ -1,4 +1,4 @@
-using Standards = AdvancedParameters.Standards;
+using Standards = GalreTia.UBSM.General.Standards;
 using AdvancedParameters;
 using Borland.Delphi.System;
 using Borland.Vcl;
@@ -9,7 +9,7 @@ namespace Frm_AdvancedParameters
     /// <summary>
     /// Abstract base frame for advanced parameter frames.
     /// </summary>
-    public abstract class TFrameAdvancedParameters : TFrame
+    public abstract partial class TFrameAdvancedParameters : TFrame
     {
     }
 }

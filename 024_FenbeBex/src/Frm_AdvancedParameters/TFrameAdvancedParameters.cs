@@ -7,7 +7,7 @@ using Galretia;
 namespace Frm_AdvancedParameters
 {
     [TUnitNameAttribute("Frm_AdvancedParameters")]
-    public abstract class TFrameAdvancedParameters : TFrame
+    public abstract partial class TFrameAdvancedParameters : TFrame
     {
         internal protected abstract void UpdateGUI();
 
