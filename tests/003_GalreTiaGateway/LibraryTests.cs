@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using GalreTia.Gateway.Client;
 using GalreTia.UBSM.Analysis;
@@ -72,6 +73,52 @@ namespace Tests.Gateway
             Assert.Equal(1, sectionItem.Model.CurrentState.Item.Data.Version);
             Assert.NotNull(sectionItem.Model.CurrentState.Item.Data.Properties);
             Assert.Contains(plates.Overview, o => o.ID == plate.ID && o.Version == 1);
+            m.Stop();
+        }
+
+        /// <summary>
+        /// Lists the database materials without their version history and ProgramItem as the one
+        /// program item; ProjectItemsRead tells that the last load request has run.
+        /// </summary>
+        private class HistorylessDatabaseProvider : MaterialDataProvider, IDataProvider<MaterialOverviewItem, GalreTia.Gateway.Client.Data.MaterialItem>
+        {
+            public GalreTia.Gateway.Client.Data.MaterialItem ProgramItem;
+            public volatile bool ProjectItemsRead;
+
+            public new List<MaterialOverviewItem> GetDatabaseItems()
+            {
+                var items = base.GetDatabaseItems();
+                items.ForEach(i => i.History.Clear());
+                return items;
+            }
+
+            public new List<GalreTia.Gateway.Client.Data.MaterialItem> GetProgramItemDatas()
+            {
+                return new List<GalreTia.Gateway.Client.Data.MaterialItem> { ProgramItem };
+            }
+
+            public new List<GalreTia.Gateway.Client.Data.MaterialItem> GetProjectItemDatas()
+            {
+                ProjectItemsRead = true;
+                return new List<GalreTia.Gateway.Client.Data.MaterialItem>();
+            }
+        }
+
+        [Fact]
+        public void AnOverviewOnlyContainerMergesAProgramItemIntoTheSameDatabaseItemWithoutHistory()
+        {
+            var m = ModelTests.StartLoggedIn(_server, "alice");
+            var mat = NewMaterial("S355 in program");
+            m.DatabaseService.SaveMaterial(mat, new MaterialProperties());
+            var provider = new HistorylessDatabaseProvider { Database = m.DatabaseService, ProgramItem = m.DatabaseService.GetMaterialItem(mat.ID, 1) };
+
+            var container = new DataContainer<MaterialOverviewItem, GalreTia.Gateway.Client.Data.MaterialItem, MaterialItem>(provider, DataContainerItemOptions.OnRequest);
+            container.Load();
+            Assert.True(GatewayServerFixture.Wait(() => provider.ProjectItemsRead));
+
+            var item = container.Items.Single(i => i.Overview.ID == mat.ID);
+            Assert.Equal(ItemLocation.Database | ItemLocation.Program, item.Overview.Location);
+            Assert.Empty(container.UnresolvedConflicts);
             m.Stop();
         }
     }

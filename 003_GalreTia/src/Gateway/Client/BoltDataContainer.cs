@@ -963,8 +963,9 @@ namespace GalreTia.Gateway.Client
 
         private void TryMergeItemWithoutHistory(Item listitem, BoltOverviewItem newitm, Data.BoltItem newitmdata)
         {
-            // Precondition: BackgroundData holds at least one entry. Only full content equality
-            // merges; anything else is a clash.
+            // Outside Complete mode a database item holds no data yet; its version is fetched first.
+            // Only full content equality merges; anything else is a clash.
+            if (listitem.BackgroundData.Count == 0) listitem.GetBackgroundData(listitem.Overview.Version);
             if(listitem.BackgroundData[0].Data.HasEqualContent(newitmdata))
             {
                 listitem.Overview.Update(newitm);

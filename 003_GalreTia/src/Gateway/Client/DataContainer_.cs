@@ -284,8 +284,8 @@ namespace GalreTia.Gateway.Client
         }
         private void TryMergeItemNewItemWithHistory(Item<TItem, TData, TViewModel> listitem, TItem newitm, TData newitmdata)
         {
-            // This path and TryMergeItemWithoutHistory read BackgroundData[0], so the list item
-            // must already hold at least one data version; an empty BackgroundData throws here.
+            // This path reads BackgroundData[0], so the list item must already hold at least one
+            // data version; an empty BackgroundData throws here.
             TData listitemlosestdata = listitem.BackgroundData[0].Data;
 
                 //first try this item (in memory), then trust my self to be the last saved version otherwise we must conclude that the other collection is newer
@@ -343,6 +343,8 @@ namespace GalreTia.Gateway.Client
         /// </summary>
         private void TryMergeItemWithoutHistory(Item<TItem, TData, TViewModel> listitem, TItem newitm, TData newitmdata)
         {
+            // Outside Complete mode a database item holds no data yet; its version is fetched first.
+            if (listitem.BackgroundData.Count == 0) listitem.GetBackgroundData(listitem.Overview.Version);
             TData listitemlosestdata = listitem.BackgroundData[0].Data;
 
             if (listitemlosestdata.HasEqualContent(newitmdata))

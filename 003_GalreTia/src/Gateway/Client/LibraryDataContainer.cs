@@ -802,6 +802,7 @@ namespace GalreTia.Gateway.Client
         }
         void TryMergeItemWithoutHistory(Item listitem, TOverview newitm, TData newitmdata)
         {
+            if (listitem.BackgroundData.Count == 0) listitem.GetBackgroundData(listitem.Overview.Version);
             if (listitem.BackgroundData[0].Data.HasEqualContent(newitmdata))
             {
                 listitem.Overview.Update(newitm);

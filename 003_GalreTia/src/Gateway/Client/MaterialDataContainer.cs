@@ -1598,7 +1598,9 @@ namespace GalreTia.Gateway.Client
         void TryMergeItemWithoutHistory(Item listitem, MaterialOverviewItem newitm, Data.MaterialItem newitmdata)
         {
             // Without history on either side only equal content merges; anything else becomes a
-            // ContentClash.
+            // ContentClash. Outside Complete mode a database item holds no data yet; its version is
+            // fetched first.
+            if (listitem.BackgroundData.Count == 0) listitem.GetBackgroundData(listitem.Overview.Version);
             if (listitem.BackgroundData[0].Data.HasEqualContent(newitmdata))
             {
                 listitem.Overview.Update(newitm);
