@@ -121,5 +121,21 @@ namespace Tests.Gateway
             Assert.Empty(container.UnresolvedConflicts);
             m.Stop();
         }
+
+        [Fact]
+        public void AnOverviewOnlyContainerAddsANewProgramItemBesideDatabaseItemsWithoutHistory()
+        {
+            var m = ModelTests.StartLoggedIn(_server, "alice");
+            m.DatabaseService.SaveMaterial(NewMaterial("S275 in database"), new MaterialProperties());
+            var program = new GalreTia.Gateway.Client.Data.MaterialItem { Definition = NewMaterial("AW-6060 in program", MaterialType.Aluminium), Properties = new MaterialProperties() };
+            var provider = new HistorylessDatabaseProvider { Database = m.DatabaseService, ProgramItem = program };
+
+            var container = new DataContainer<MaterialOverviewItem, GalreTia.Gateway.Client.Data.MaterialItem, MaterialItem>(provider, DataContainerItemOptions.OnRequest);
+            container.Load();
+            Assert.True(GatewayServerFixture.Wait(() => provider.ProjectItemsRead));
+
+            Assert.Equal(ItemLocation.Program, container.Items.Single(i => i.Overview.ID == program.ID).Overview.Location);
+            m.Stop();
+        }
     }
 }

@@ -591,8 +591,9 @@ namespace GalreTia.Gateway.Client
                 }
                 else
                 {
-                    // Without history, only the first cached version is compared. That entry must
-                    // exist.
+                    // Without history, only the first cached version is compared. A database item
+                    // loaded outside Complete mode holds none yet, so its version is fetched first.
+                    if (listitem.BackgroundData.Count == 0) listitem.GetBackgroundData(listitem.Overview.Version);
                     var data = listitem.BackgroundData[0];
                     if (data.Data.GetCriticalContentHashCode() == newitmdata.GetCriticalContentHashCode())
                         candidates.Add(new ContainerConflict.Candidate(listitem, data.Data.HasEqualContent(newitmdata), data.Version));

@@ -637,6 +637,7 @@ namespace GalreTia.Gateway.Client
             }
             else
             {
+                if (listitem.BackgroundData.Count == 0) listitem.GetBackgroundData(listitem.Overview.Version);
                 DataVersion dv = listitem.BackgroundData[0];
                 if (dv.Data.GetCriticalContentHashCode() == newitmdata.GetCriticalContentHashCode())
                     candidates.Add(new ContainerConflict.Candidate(listitem, dv.Data.HasEqualContent(newitmdata), dv.Version));

@@ -1217,8 +1217,9 @@ namespace GalreTia.Gateway.Client
             // if relevant for what is stored in the projectfile
             else
             {
-                // Without history only the first background version is compared, so the item must
-                // have at least one loaded version here.
+                // Without history only the first background version is compared; a database item
+                // loaded outside Complete mode holds none yet, so its version is fetched first.
+                if (listitem.BackgroundData.Count == 0) listitem.GetBackgroundData(listitem.Overview.Version);
                 DataVersion dv = listitem.BackgroundData[0];
                 if (dv.Data.GetCriticalContentHashCode() == newitmdata.GetCriticalContentHashCode())
                     candidates.Add(new ContainerConflict.Candidate(listitem, dv.Data.HasEqualContent(newitmdata), dv.Version));
